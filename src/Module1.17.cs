@@ -1,0 +1,1017 @@
+internal unsafe partial class Module1
+{
+    internal static void DestroyProcessMap(std.hbl* map)
+    {
+        amny((std.hbm*)map);
+    }
+    internal static HBRUSH__* BandwidthPageOnCtlColor(NBMBandwidthCtrlPageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        // The controls for which ashr returns 1470 or 1301 get the brush stored at offset 292.
+        // Every other control keeps the brush from ashs.
+        if (ashr(pWnd) == 1470)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 292);
+        }
+        if (ashr(pWnd) == 1301)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 292);
+        }
+        return brush;
+    }
+    internal static void BandwidthPageOnTimer(NBMBandwidthCtrlPageDlg* dialog, uint nIDEvent)
+    {
+        if (nIDEvent == 100u)
+        {
+            // Only timer 100 triggers amnl. Every event, this one included, is still passed on to
+            // asfz.
+            amnl(dialog);
+        }
+        asfz((CWnd*)dialog);
+    }
+    internal static void BandwidthPageSetProcessStatus(NBMBandwidthCtrlPageDlg* dialog, NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS eAction)
+    {
+        // The status at offset 152 is read and written only while the critical section at offset
+        // 156 is held. This keeps readers on other threads from seeing a partly written value.
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((nint)dialog + 156);
+        EnterCriticalSection(section);
+        *(int*)((nint)dialog + 152) = (int)eAction;
+        LeaveCriticalSection(section);
+    }
+    internal static int BandwidthPageGetProcessStatus(NBMBandwidthCtrlPageDlg* dialog)
+    {
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((nint)dialog + 156);
+        EnterCriticalSection(section);
+        int status = *(int*)((nint)dialog + 152);
+        LeaveCriticalSection(section);
+        return status;
+    }
+    internal static std.hbn* MapEnd(std.hbm* tree, std.hbn* result)
+    {
+        *(int*)result = *(int*)((nint)tree + 4);
+        return result;
+    }
+    internal static std.hbo* VectorInit(std.hbo* vector)
+    {
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+        return vector;
+    }
+    internal static void VectorDestroy(std.hbo* vector)
+    {
+        VectorTidy(vector);
+    }
+    internal static std.hbp* VectorBegin(std.hbo* vector, std.hbp* result)
+    {
+        *(int*)result = *(int*)vector;
+        return result;
+    }
+    internal static std.hbp* VectorEnd(std.hbo* vector, std.hbp* result)
+    {
+        *(int*)result = *(int*)((nint)vector + 4);
+        return result;
+    }
+    internal static uint VectorSize(std.hbo* vector)
+    {
+        // Each ProcessItem takes 12 bytes, so the count is the byte span divided by 12. For
+        // example, begin 0x1000 and end 0x1024 give 36 / 12 = 3 items.
+        return (uint)((*(int*)((nint)vector + 4) - *(int*)vector) / 12);
+    }
+    internal static std.has* MapConstIteratorInit(std.has* iterator)
+    {
+        *(int*)iterator = 0;
+        return iterator;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool MapConstIteratorNotEqual(std.has* iterator, std.has* _Right)
+    {
+        return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    internal static ProcessItem* VectorConstIteratorDeref(std.hbq* iterator)
+    {
+        return (ProcessItem*)((int*)iterator)[0];
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool VectorConstIteratorLess(std.hbq* iterator, std.hbq* _Right)
+    {
+        return (byte)((uint)(((int*)iterator)[0]) < (uint)(((int*)_Right)[0]) ? 1 : 0) != 0;
+    }
+    internal static std.hbr* MapIteratorArrow(std.hbn* iterator)
+    {
+        // A node stores its left, parent and right links in the first 12 bytes, then the value at
+        // offset 12. The colour byte is at 20 and the nil byte at 21.
+        return (std.hbr*)(((int*)iterator)[0] + 12);
+    }
+    internal static std.hbn* MapFind(std.hbm* tree, std.hbn* result, ATL.ck* _Keyval)
+    {
+        *(int*)result = ampl(tree, _Keyval);
+        return result;
+    }
+    internal static void MapEraseSubtree(std.hbm* tree, std.hbu._Node* _Rootnode)
+    {
+        std.hbu._Node* node = _Rootnode;
+        // The byte at offset 21 is the nil flag (see NodeIsNil). A nil root means there is nothing
+        // to erase.
+        if (*(sbyte*)((nint)_Rootnode + 21) == 0)
+        {
+            std.hbm* allocator = (std.hbm*)((nint)tree + 13);
+            do
+            {
+                // The right subtree is erased by recursion, and the left spine is walked by the
+                // loop. This way recursion depth follows right links only.
+                MapEraseSubtree(tree, ((std.hbu._Node**)node)[2]);
+                // The left child is read before the node is freed, because the node's memory
+                // cannot be read after delete.
+                node = ((std.hbu._Node**)node)[0];
+                // The stored value is destroyed before its node is deleted.
+                DestroyValue((std.hca*)allocator, (std.hbr*)((nint)_Rootnode + 12));
+                delete((void*)_Rootnode);
+                _Rootnode = node;
+            }
+            while (*(sbyte*)((nint)node + 21) == 0);
+        }
+    }
+    /// <summary>
+    /// The head node is at tree[1]. Its left link holds the leftmost node, its parent link holds
+    /// the root, and its right link holds the rightmost node.
+    /// </summary>
+    internal static std.hbu._Node** MapLeftmost(std.hbm* tree)
+    {
+        return (std.hbu._Node**)(((int*)tree)[1]);
+    }
+    internal static std.hbu._Node** MapRightmost(std.hbm* tree)
+    {
+        return (std.hbu._Node**)(((int*)tree)[1] + 8);
+    }
+    internal static std.hbu._Node** MapRoot(std.hbm* tree)
+    {
+        return (std.hbu._Node**)(((int*)tree)[1] + 4);
+    }
+    internal static void MapFreeHead(std.hbv* list)
+    {
+        delete((void*)((int*)list)[1]);
+    }
+    internal static ATL.ck* NodeKey(std.hbu._Node* _Pnode)
+    {
+        return (ATL.ck*)((nint)_Pnode + 12);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool KeyLess(std.hbw* comparer, ATL.ck* _Left, ATL.ck* _Right)
+    {
+        // A negative result from asis means _Left orders before _Right.
+        return (byte)(asis(_Left, aseu((ATL.ew*)_Right)) < 0 ? 1 : 0) != 0;
+    }
+    internal static void VectorTidy(std.hbo* vector)
+    {
+        // Items are destroyed and the block freed only when begin is non-zero. All three pointers
+        // are always zeroed, so a repeat call finds begin zero and only zeroes them again.
+        if (((int*)vector)[0] != 0)
+        {
+            ashh((std._Container_base0*)vector);
+            ProcessItem* item;
+            ProcessItem* end = (ProcessItem*)((int*)vector)[1];
+            item = (ProcessItem*)((int*)vector)[0];
+            if ((nint)item != (nint)end)
+            {
+                std.hbo* allocator = (std.hbo*)((nint)vector + 12);
+                do
+                {
+                    amqp((std.hbs*)allocator, item);
+                    // Items are stepped one 12-byte item at a time until end is reached. The
+                    // do-loop runs only because begin differs from end.
+                    item = (ProcessItem*)((nint)item + 12);
+                }
+                while ((nint)item != (nint)end);
+            }
+            delete((void*)((int*)vector)[0]);
+        }
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+    }
+    internal static std.hbx* VectorValInit(std.hbx* value, std.hbs* _Al)
+    {
+        *(int*)value = 0;
+        *(int*)((nint)value + 4) = 0;
+        *(int*)((nint)value + 8) = 0;
+        return value;
+    }
+    internal static void VectorValDestroy(std.hbx* value)
+    {
+    }
+    internal static std.hbs* AllocatorInit(std.hbs* allocator)
+    {
+        return allocator;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static std.hbs* AllocatorInit(std.hbs* allocator, std.hbs* other)
+    {
+        return allocator;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool MapConstIteratorEqual(std.has* iterator, std.has* _Right)
+    {
+        return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
+    }
+    internal static std.hby* TreeIteratorInit(std.hby* iterator)
+    {
+        *(int*)iterator = 0;
+        return iterator;
+    }
+    internal static std.hbu._Node* TreeIteratorNode(std.hby* iterator)
+    {
+        return (std.hbu._Node*)((int*)iterator)[0];
+    }
+    internal static ProcessItem* VectorConstIteratorArrow(std.hbq* iterator)
+    {
+        return (ProcessItem*)((int*)iterator)[0];
+    }
+    internal static std.hbq* VectorConstIteratorIncrement(std.hbq* iterator)
+    {
+        ((int*)iterator)[0] = ((int*)iterator)[0] + 12;
+        return iterator;
+    }
+    internal static void VectorConstIteratorCompat(std.hbq* iterator, std.hbq* other)
+    {
+    }
+    internal static std.hbp* VectorIteratorInit(std.hbp* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+    internal static std.hbn* MapIteratorInit(std.hbn* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    {
+        *(int*)iterator = (int)_Pnode;
+        return iterator;
+    }
+    internal static std.hbr* MapIteratorValue(std.hbn* iterator)
+    {
+        return (std.hbr*)(((int*)iterator)[0] + 12);
+    }
+    internal static std.hbn* MapIteratorIncrement(std.hbn* iterator)
+    {
+        ampx((std.hby*)iterator);
+        return iterator;
+    }
+    internal static sbyte* NodeIsNil(std.hbu._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 21);
+    }
+    internal static std.hbu._Node** NodeLeft(std.hbu._Node* _Pnode)
+    {
+        return (std.hbu._Node**)_Pnode;
+    }
+    internal static std.hbu._Node** NodeParent(std.hbu._Node* _Pnode)
+    {
+        return (std.hbu._Node**)((nint)_Pnode + 4);
+    }
+    internal static std.hbu._Node** NodeRight(std.hbu._Node* _Pnode)
+    {
+        return (std.hbu._Node**)((nint)_Pnode + 8);
+    }
+    internal static std.hbr* NodeValue(std.hbu._Node* _Pnode)
+    {
+        return (std.hbr*)((nint)_Pnode + 12);
+    }
+    internal static void NodeAllocatorDeallocate(std.hbz* allocator, std.hbu._Node* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static void VectorDestroyRange(std.hbo* vector, ProcessItem* _First, ProcessItem* _Last)
+    {
+        ProcessItem* item = _First;
+        if ((nint)_First != (nint)_Last)
+        {
+            std.hbo* allocator = (std.hbo*)((nint)vector + 12);
+            do
+            {
+                amqp((std.hbs*)allocator, item);
+                item = (ProcessItem*)((nint)item + 12);
+            }
+            while ((nint)item != (nint)_Last);
+        }
+    }
+    internal static void AllocatorDeallocate(std.hbs* allocator, ProcessItem* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+    internal static std.has* MapConstIteratorInit(std.has* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    {
+        *(int*)iterator = (int)_Pnode;
+        return iterator;
+    }
+    internal static std.hbr* MapConstIteratorValue(std.has* iterator)
+    {
+        return (std.hbr*)(((int*)iterator)[0] + 12);
+    }
+    internal static std.has* MapConstIteratorIncrement(std.has* iterator)
+    {
+        ampx((std.hby*)iterator);
+        return iterator;
+    }
+    internal static std.hbq* VectorConstIteratorInit(std.hbq* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
+    {
+        *(int*)iterator = (int)_Parg;
+        return iterator;
+    }
+    internal static std.hby* TreeIteratorInit(std.hby* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    {
+        *(int*)iterator = (int)_Pnode;
+        return iterator;
+    }
+    internal static sbyte* NodeColor(std.hbu._Node* _Pnode)
+    {
+        return (sbyte*)((nint)_Pnode + 20);
+    }
+    internal static std.hbr* ForwardPair(std.hbr* _Val)
+    {
+        return _Val;
+    }
+    internal static void DestroyValue(std.hca* _Alval, std.hbr* _Pdest)
+    {
+        asex((ATL.ck*)_Pdest);
+    }
+    internal static ATL.ck* PairKey(std.hbr* _Val)
+    {
+        return (ATL.ck*)_Val;
+    }
+    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.hbs* _Al)
+    {
+        ProcessItem* item = _First;
+        if ((nint)_First != (nint)_Last)
+        {
+            do
+            {
+                amqp(_Al, item);
+                item = (ProcessItem*)((nint)item + 12);
+            }
+            while ((nint)item != (nint)_Last);
+        }
+    }
+    internal static void SwapBytes(sbyte* _Left, sbyte* _Right)
+    {
+        sbyte temp = *_Left;
+        *_Left = *_Right;
+        *_Right = temp;
+    }
+    internal static void PairAllocatorDestroy(std.hca* allocator, std.hbr* _Ptr)
+    {
+        asex((ATL.ck*)_Ptr);
+    }
+    internal static std._Nonscalar_ptr_iterator_tag PointerCategory(ProcessItem* first, ProcessItem* last)
+    {
+        // The tag carries no data. It only selects the range overload.
+        std._Nonscalar_ptr_iterator_tag tag;
+        return tag;
+    }
+    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.hbs* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        if ((nint)_First != (nint)_Last)
+        {
+            do
+            {
+                amqp(_Al, _First);
+                _First = (ProcessItem*)((nint)_First + 12);
+            }
+            while ((nint)_First != (nint)_Last);
+        }
+    }
+    internal static sbyte* ForwardBytePointer(sbyte* _Arg)
+    {
+        return _Arg;
+    }
+    internal static void DestroyPair(std.hbr* _Ptr)
+    {
+        asex((ATL.ck*)_Ptr);
+    }
+    internal static void* PairDeletingDestructor(std.hbr* pair, uint flags)
+    {
+        asex((ATL.ck*)pair);
+        // Bit 0 of flags decides whether the storage is freed as well. Without that bit, only the
+        // key is destroyed.
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)pair);
+        }
+        return pair;
+    }
+    internal static void PairDestructor(std.hbr* pair)
+    {
+        asex((ATL.ck*)pair);
+    }
+    internal static void DestroyEntry(std.hce* entry)
+    {
+        asex((ATL.ck*)entry);
+    }
+    internal static void RegisterConfigurePageCleanup()
+    {
+        // amrz is registered to run at process exit.
+        _atexit_m((delegate*<void>)(&amrz));
+    }
+    internal static CRuntimeClass* ConfigurePageGetRuntimeClass()
+    {
+        return asht();
+    }
+    internal static void ConfigurePageDoDataExchange(NBMConfigurePageDlg* dialog, CDataExchange* pDX)
+    {
+    }
+    internal static AFX_MSGMAP* ConfigurePageGetMessageMap(NBMConfigurePageDlg* dialog)
+    {
+        return amsl();
+    }
+    internal static HBRUSH__* ConfigurePageOnCtlColor(NBMConfigurePageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        if (ashr(pWnd) == 1460)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
+        }
+        if (ashr(pWnd) == 1449)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
+        }
+        if (ashr(pWnd) == 1301)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
+        }
+        return brush;
+    }
+    internal static void ConfigurePageOnConfigure(NBMConfigurePageDlg* dialog)
+    {
+        // The bitmap button at offset 880 follows the byte at offset 1060.
+        if (*(byte*)((nint)dialog + 1060) != 0)
+        {
+            ajne((CBCMBitmapButton*)((nint)dialog + 880), true);
+        }
+        else
+        {
+            ajne((CBCMBitmapButton*)((nint)dialog + 880), false);
+        }
+        // The pointer at offset 152 is the owning main dialog, which is switched to configure-only
+        // mode.
+        MainDlgSetConfigureOnly((NBMMainDlg*)*(int*)((nint)dialog + 152), 1);
+        ashx(asez((CWnd*)dialog, 1321), 1);
+    }
+    internal static void ConfigurePageOnTimer(NBMConfigurePageDlg* dialog, uint nIDEvent)
+    {
+        asfz((CWnd*)dialog);
+    }
+    internal static ProcessItem* VectorAt(std.hbo* vector, uint _Pos)
+    {
+        // There is no bounds check. _Pos 3 gives begin + 36.
+        return (ProcessItem*)((int)(_Pos * 12u) + ((int*)vector)[0]);
+    }
+    internal static void VectorPushBack(std.hbo* vector, ProcessItem* _Val)
+    {
+        uint end = (uint)(((int*)vector)[1]);
+        int inside;
+        // This tests whether _Val points into this vector's own storage. Addresses are compared
+        // unsigned, and end is excluded.
+        if (!((nuint)_Val >= end) && !((uint)(((int*)vector)[0]) > (nuint)_Val))
+        {
+            inside = 1;
+        }
+        else
+        {
+            inside = 0;
+        }
+        if ((byte)inside != 0)
+        {
+            // The index is taken before amtf may reallocate, because a reallocation would leave
+            // _Val pointing at freed storage. The source is then found again from the new begin
+            // plus index * 12.
+            uint index = (uint)((int)(((nint)_Val - ((int*)vector)[0]) / 12));
+            if ((int)end == ((int*)vector)[2])
+            {
+                amtf((std.hbo*)vector, 1u);
+            }
+            // After any growth, the copy source is rebuilt from the index, never from the old _Val
+            // pointer.
+            amtt((std.hbs*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], (ProcessItem*)((int)(index * 12u) + ((int*)vector)[0]));
+            ((int*)vector)[1] = ((int*)vector)[1] + 12;
+        }
+        else
+        {
+            if ((int)end == ((int*)vector)[2])
+            {
+                amtf((std.hbo*)vector, 1u);
+            }
+            ConstructValue((std.hbs*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], _Val);
+            ((int*)vector)[1] = ((int*)vector)[1] + 12;
+        }
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool VectorInside(std.hbo* vector, ProcessItem* _Ptr)
+    {
+        int inside;
+        if (!((nuint)_Ptr >= (uint)(((int*)vector)[1])) && !((uint)(((int*)vector)[0]) > (nuint)_Ptr))
+        {
+            inside = 1;
+        }
+        else
+        {
+            inside = 0;
+        }
+        return (byte)inside != 0;
+    }
+    internal static void VectorOrphanRange(std.hbo* vector, ProcessItem* first, ProcessItem* last)
+    {
+    }
+    internal static std.hbp* VectorIteratorAdvance(std.hbp* iterator, int _Off)
+    {
+        ((int*)iterator)[0] = ((int*)iterator)[0] + _Off * 12;
+        return iterator;
+    }
+    internal static uint VectorCapacity(std.hbo* vector)
+    {
+        return (uint)((((int*)vector)[2] - ((int*)vector)[0]) / 12);
+    }
+    internal static uint VectorMaxSize(std.hbo* vector)
+    {
+        // 357913941 is 4294967295 / 12 rounded down. It is the largest item count whose byte size
+        // still fits in 32 bits.
+        return 357913941u;
+    }
+    internal static uint VectorGrowTo(std.hbo* vector, uint _Count)
+    {
+        uint grown;
+        uint capacity = (uint)((((int*)vector)[2] - ((int*)vector)[0]) / 12);
+        uint half = capacity >> 1;
+        // Growth adds half the current capacity. If that sum would pass the 357913941 limit, grown
+        // is set to 0, so the requested _Count is used instead. For example, capacity 10 gives 15,
+        // and a request for 16 returns 16.
+        if (357913941u - half < capacity)
+        {
+            grown = 0u;
+        }
+        else
+        {
+            grown = half + capacity;
+        }
+        uint result = grown;
+        if (grown < _Count)
+        {
+            result = _Count;
+        }
+        return result;
+    }
+    internal static std.hbq* VectorConstIteratorAdvance(std.hbq* iterator, int _Off)
+    {
+        ((int*)iterator)[0] = ((int*)iterator)[0] + _Off * 12;
+        return iterator;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool VectorConstIteratorNotEqual(std.hbq* iterator, std.hbq* _Right)
+    {
+        return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+    }
+    internal static ProcessItem* AllocatorAllocate(std.hbs* allocator, uint _Count)
+    {
+        return amtx(_Count, 0);
+    }
+    internal static uint AllocatorMaxSize(std.hbs* allocator)
+    {
+        return 357913941u;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool VectorConstIteratorEqual(std.hbq* iterator, std.hbq* _Right)
+    {
+        return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
+    }
+    internal static ProcessItem* ForwardItem(ProcessItem* _Val)
+    {
+        return _Val;
+    }
+    internal static void ConstructValue(std.hbs* _Alval, ProcessItem* _Pdest, ProcessItem* _Src)
+    {
+        amud(_Pdest, _Src);
+    }
+    internal static ProcessItem* CopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest)
+    {
+        std._Nonscalar_ptr_iterator_tag tag, category;
+        tag = category;
+        return CopyItems(_First, _Last, _Dest, tag);
+    }
+    internal static ProcessItem* VectorUmove(std.hbo* vector, ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Ptr)
+    {
+        std._Nonscalar_ptr_iterator_tag tag, category;
+        tag = category;
+        return amuh(_First, _Last, _Ptr, (std.hbs*)((nint)vector + 12), 0, tag);
+    }
+    internal static void AllocatorConstruct(std.hbs* allocator, ProcessItem* _Ptr, ProcessItem* _Val)
+    {
+        amud(_Ptr, _Val);
+    }
+    internal static ProcessItem* ItemAddress(ProcessItem* _Arg)
+    {
+        return _Arg;
+    }
+    internal static ProcessItem* MoveItem(ProcessItem* _Arg)
+    {
+        return _Arg;
+    }
+    internal static ProcessItem* CopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        if ((nint)_First != (nint)_Last)
+        {
+            do
+            {
+                asfv((ATL.ck*)_Dest, (ATL.ck*)_First);
+                // 8 - 4 is offset 4, the second field, matching the destination offset. The int at
+                // offset 8 is copied as a plain value.
+                asfv((ATL.ck*)((nint)_Dest + 4), (ATL.ck*)((nint)_First + 8 - 4));
+                *(int*)((nint)_Dest + 8) = *(int*)((nint)_First + 8);
+                _Dest = (ProcessItem*)((nint)_Dest + 12);
+                _First = (ProcessItem*)((nint)_First + 12);
+            }
+            while ((nint)_First != (nint)_Last);
+        }
+        return _Dest;
+    }
+    internal static ProcessItem* UninitializedCopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest, std.hbs* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag tag, category;
+        tag = category;
+        return amuh(_First, _Last, _Dest, _Al, 0, tag);
+    }
+    internal static ProcessItem* AssignItem(ProcessItem* target, ProcessItem* source)
+    {
+        // Each item holds two fields at offsets 0 and 4, assigned through asfv, and an int at
+        // offset 8.
+        asfv((ATL.ck*)target, (ATL.ck*)source);
+        asfv((ATL.ck*)((nint)target + 4), (ATL.ck*)((nint)source + 4));
+        *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
+        return target;
+    }
+    internal static ProcessItem* ForwardItemArgument(ProcessItem* _Arg)
+    {
+        return _Arg;
+    }
+    internal static ProcessItem* NullItem(ProcessItem* item)
+    {
+        return null;
+    }
+    internal static ProcessItem* MoveItemArgument(ProcessItem* _Arg)
+    {
+        return _Arg;
+    }
+    internal static void RegisterHelpPageCleanup()
+    {
+        _atexit_m((delegate*<void>)(&amvr));
+    }
+    internal static CRuntimeClass* HelpPageGetRuntimeClass()
+    {
+        return asht();
+    }
+    internal static void HelpPageDoDataExchange(NBMHelpPageDlg* dialog, CDataExchange* pDX)
+    {
+    }
+    internal static AFX_MSGMAP* HelpPageGetMessageMap(NBMHelpPageDlg* dialog)
+    {
+        return amwe();
+    }
+    internal static HBRUSH__* HelpPageOnCtlColor(NBMHelpPageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        return ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+    }
+    internal static void HelpPageShowDetails(NBMHelpPageDlg* dialog, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShow)
+    {
+        bool visible = true;
+        CStatic* third;
+        CStatic* second;
+        CStatic* first = (CStatic*)asez((CWnd*)dialog, 1445);
+        second = (CStatic*)asez((CWnd*)dialog, 1441);
+        third = (CStatic*)asez((CWnd*)dialog, 1447);
+        *(bool*)((nint)dialog + 340) = bShow;
+        // All three statics get 5 when bShow is true and 0 otherwise.
+        if (visible == bShow)
+        {
+            asfc((CWnd*)first, 5);
+            asfc((CWnd*)second, 5);
+            asfc((CWnd*)third, 5);
+        }
+        else
+        {
+            asfc((CWnd*)first, 0);
+            asfc((CWnd*)second, 0);
+            asfc((CWnd*)third, 0);
+        }
+    }
+    internal static void HelpPageOnShowDetails(NBMHelpPageDlg* dialog)
+    {
+        // Message 243 is BM_SETSTATE. wParam 1 highlights the button at offset 196 before the
+        // details are shown.
+        SendMessageW(*(int*)((nint)dialog + 196), 243u, 1u, 0);
+        HelpPageShowDetails(dialog, true);
+    }
+    internal static void RegisterMainDlgCleanup()
+    {
+        _atexit_m((delegate*<void>)(&amxt));
+    }
+    internal static void MainDlgDoDataExchange(NBMMainDlg* dialog, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1304, (CWnd*)((nint)dialog + 1628));
+    }
+    internal static AFX_MSGMAP* MainDlgGetMessageMap(NBMMainDlg* dialog)
+    {
+        return amyb();
+    }
+    internal static void MainDlgOpenTabPage(NBMMainDlg* dialog, int nOpenTabPage)
+    {
+        *(int*)((nint)dialog + 196) = nOpenTabPage;
+        int page;
+        CWnd* tabControl = (CWnd*)((nint)dialog + 1628);
+        if (tabControl != null)
+        {
+            HWND__* tabWindow = (HWND__*)*(int*)((nint)tabControl + 32);
+            // The unsigned cast makes negative pages fail the check as well. For example, -1
+            // becomes 4294967295, which is greater than 2.
+            if (!(0 == (nint)tabWindow) && (uint)nOpenTabPage <= 2u)
+            {
+                // 4876 is TCM_SETCURSEL. After amyk, exactly one button is set highlighted for the
+                // page: 0 is at offset 1296, 1 at 1120 and 2 at 1472.
+                SendMessageW(*(int*)((nint)dialog + 1660), 4876u, (uint)nOpenTabPage, 0);
+                amyk(dialog);
+                // The page is read back from offset 196, the value stored at entry, rather than
+                // from the argument.
+                page = *(int*)((nint)dialog + 196);
+                if (2 == page)
+                {
+                    SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1472), 243u, 1u, 0);
+                }
+                else if (0 == page)
+                {
+                    SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+                }
+                else
+                {
+                    SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+                }
+            }
+        }
+    }
+    internal static void MainDlgInitTitle(NBMMainDlg* dialog)
+    {
+        amyf(dialog);
+        CStatic* title = (CStatic*)asez((CWnd*)dialog, 1442);
+        int style = GetWindowLongW(*(int*)((nint)title + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)title + 32), -16, style);
+        amye(dialog);
+    }
+    internal static HICON__* MainDlgOnQueryDragIcon(NBMMainDlg* dialog)
+    {
+        return (HICON__*)*(int*)((nint)dialog + 1624);
+    }
+    internal static void MainDlgOnTabSelChange(NBMMainDlg* dialog, tagNMHDR* pNMHDR, int* pResult)
+    {
+        *pResult = 0;
+    }
+    internal static void MainDlgOnLButtonDown(NBMMainDlg* dialog, uint nFlags, CPoint point)
+    {
+        ReleaseCapture();
+        // Mouse capture is released first. Then WM_NCLBUTTONDOWN (161) with HTCAPTION (2) lets the
+        // user drag the window by any point of its client area.
+        SendMessageW(*(int*)((nint)dialog + 32), 161u, 2u, 0);
+        asfz((CWnd*)dialog);
+    }
+    internal static HBRUSH__* MainDlgOnCtlColor(NBMMainDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        return ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+    }
+    internal static void MainDlgShowSecondTab(NBMMainDlg* dialog)
+    {
+        HWND__* tabs = (HWND__*)*(int*)((nint)dialog + 1660);
+        // 4875 is TCM_GETCURSEL. If tab 1 is already selected, only its button highlight is set
+        // again.
+        if (1 == SendMessageW(tabs, 4875u, 0u, 0))
+        {
+            SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
+        }
+        else
+        {
+            SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 1u, 0);
+            *(int*)((nint)dialog + 196) = 1;
+            amyk(dialog);
+            SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
+        }
+    }
+    internal static void MainDlgShowFirstTab(NBMMainDlg* dialog)
+    {
+        HWND__* tabs = (HWND__*)*(int*)((nint)dialog + 1660);
+        // If tab 0 is already selected, only its button at offset 1296 is highlighted again.
+        if (0 == SendMessageW(tabs, 4875u, 0u, 0))
+        {
+            SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+        }
+        else
+        {
+            SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 0u, 0);
+            *(int*)((nint)dialog + 196) = 0;
+            amyk(dialog);
+            SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
+        }
+    }
+    internal static void MainDlgShowThirdTab(NBMMainDlg* dialog)
+    {
+        HWND__* tabs = (HWND__*)*(int*)((nint)dialog + 1660);
+        // If tab 2 is already selected, only its button at offset 1472 is highlighted again.
+        if (2 == SendMessageW(tabs, 4875u, 0u, 0))
+        {
+            SendMessageW(*(int*)((nint)dialog + 1472), 243u, 1u, 0);
+        }
+        else
+        {
+            SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 2u, 0);
+            *(int*)((nint)dialog + 196) = 2;
+            amyk(dialog);
+            SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
+            SendMessageW(*(int*)((nint)dialog + 1472), 243u, 1u, 0);
+        }
+    }
+    internal static void MainDlgOnMinimize(NBMMainDlg* dialog)
+    {
+        asfc((CWnd*)dialog, 6);
+    }
+    internal static void MainDlgOnClose(NBMMainDlg* dialog)
+    {
+        *(int*)((nint)dialog + 168) = 0;
+        // The field at offset 168 is cleared before hiding, so that OnWindowPosChanging keeps
+        // blocking the window from being shown again.
+        asfc((CWnd*)dialog, 0);
+    }
+    internal static void MainDlgOnCancel(NBMMainDlg* dialog)
+    {
+        *(int*)((nint)dialog + 168) = 0;
+        asfc((CWnd*)dialog, 0);
+    }
+    internal static void MainDlgOnHide(NBMMainDlg* dialog)
+    {
+        *(int*)((nint)dialog + 168) = 0;
+        asfc((CWnd*)dialog, 0);
+    }
+    internal static void MainDlgOnTimer(NBMMainDlg* dialog, uint nIDEvent)
+    {
+        if (nIDEvent == 1001u)
+        {
+            // Timer 1001 sets the highlight again for the button of the current page. Any other
+            // page value leaves the buttons unchanged.
+            int page = *(int*)((nint)dialog + 196);
+            if (2 == page)
+            {
+                SendMessageW(*(int*)((nint)dialog + 1472), 243u, 1u, 0);
+            }
+            else if (0 == page)
+            {
+                SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+            }
+            else if (1 == page)
+            {
+                SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
+            }
+        }
+        asfz((CWnd*)dialog);
+    }
+    internal static void MainDlgEnablePending(NBMMainDlg* dialog)
+    {
+        // Offset 204 is a one-shot flag. Control 1311 is enabled once and the flag is cleared, so
+        // later calls do nothing until it is set again.
+        if (1 == *(int*)((nint)dialog + 204))
+        {
+            ashx(asez((CWnd*)dialog, 1311), 1);
+            *(int*)((nint)dialog + 204) = 0;
+        }
+    }
+    internal static void MainDlgSetConfigureOnly(NBMMainDlg* dialog, int bConFigureOnly)
+    {
+        *(int*)((nint)dialog + 200) = bConFigureOnly;
+    }
+    internal static void MainDlgOnLinkChange(NBMMainDlg* dialog, int bLinkUp)
+    {
+        // bLinkUp is ignored. Any link change refreshes the bandwidth page stored at offset 156.
+        amnl((NBMBandwidthCtrlPageDlg*)*(int*)((nint)dialog + 156));
+    }
+    internal static void MainDlgEmptyHandler(NBMMainDlg* dialog)
+    {
+    }
+    internal static void MainDlgEmptyHandler2(NBMMainDlg* dialog)
+    {
+    }
+    internal static void MainDlgOnWindowPosChanging(NBMMainDlg* dialog, tagWINDOWPOS* lpwndpos)
+    {
+        // While offset 168 is zero, SWP_SHOWWINDOW (0x40) is cleared from the flags field of
+        // WINDOWPOS (its seventh int). This keeps a hidden dialog from being shown by a position
+        // change.
+        if (*(int*)((nint)dialog + 168) == 0)
+        {
+            ((int*)lpwndpos)[6] = ((int*)lpwndpos)[6] & -65;
+        }
+        asfz((CWnd*)dialog);
+    }
+    internal static void RegisterProcessDlgCleanup()
+    {
+        _atexit_m((delegate*<void>)(&anar));
+    }
+    internal static CRuntimeClass* ProcessDlgGetRuntimeClass()
+    {
+        return asht();
+    }
+    internal static void ProcessDlgDoDataExchange(NBMProcessDlg* dialog, CDataExchange* pDX)
+    {
+    }
+    internal static AFX_MSGMAP* ProcessDlgGetMessageMap(NBMProcessDlg* dialog)
+    {
+        return anbc();
+    }
+    internal static void ProcessDlgOnDestroy(NBMProcessDlg* dialog)
+    {
+        asji((CWnd*)dialog);
+        // Int index 181 is offset 724. The handle is zeroed after DestroyIcon so it is not
+        // destroyed a second time.
+        uint icon = (uint)(((int*)dialog)[181]);
+        if (icon != 0u)
+        {
+            DestroyIcon(icon);
+            ((int*)dialog)[181] = 0;
+        }
+    }
+    internal static void ProcessDlgOnLButtonDown(NBMProcessDlg* dialog, uint nFlags, CPoint point)
+    {
+        ReleaseCapture();
+        SendMessageW(*(int*)((nint)dialog + 32), 161u, 2u, 0);
+        asfz((CWnd*)dialog);
+    }
+    internal static HBRUSH__* ProcessDlgOnCtlColor(NBMProcessDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        if (ashr(pWnd) == 1466)
+        {
+            asfp(pDC, 1);
+        }
+        if (ashr(pWnd) == 1469)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 188);
+        }
+        if (ashr(pWnd) == 1301)
+        {
+            brush = (HBRUSH__*)*(int*)((nint)dialog + 188);
+        }
+        return brush;
+    }
+    internal static void ProcessDlgOnTimer(NBMProcessDlg* dialog, uint nIDEvent)
+    {
+        if (nIDEvent == 1u)
+        {
+            // The timer is stopped during anbf and started again afterwards. This stops ticks from
+            // piling up during a slow refresh, and the 5000 ms interval counts from the end of
+            // each refresh.
+            KillTimer(*(int*)((nint)dialog + 32), 1u);
+            anbf(dialog);
+            SetTimer(*(int*)((nint)dialog + 32), 1u, 5000u, 0);
+        }
+        asfz((CWnd*)dialog);
+    }
+    internal static void ProcessDlgOnToggle(NBMProcessDlg* dialog)
+    {
+        // The toggle flips the byte at offset 904 between 0 and 1. The button state and the list
+        // refresh both follow the new value.
+        byte state = (byte)(*(byte*)((nint)dialog + 904) ^ 1u);
+        *(byte*)((nint)dialog + 904) = state;
+        if (state != 0)
+        {
+            ajne((CBCMBitmapButton*)((nint)dialog + 192), true);
+        }
+        else
+        {
+            ajne((CBCMBitmapButton*)((nint)dialog + 192), false);
+        }
+        anbf(dialog);
+    }
+    internal static void ProcessDlgOnListSelChange(NBMProcessDlg* dialog)
+    {
+        int selection;
+        CListBox* list = (CListBox*)asez((CWnd*)dialog, 1301);
+        // Message 392 is LB_GETCURSEL. It returns -1 when no item is selected, and in that case
+        // nothing is copied into offset 152.
+        selection = (int)SendMessageW(*(int*)((nint)list + 32), 392u, 0u, 0);
+        if (selection != -1)
+        {
+            asim(list, selection, (ATL.ck*)((nint)dialog + 152));
+        }
+    }
+    internal static std.hbr* TreeIteratorValue(std.hby* iterator)
+    {
+        return (std.hbr*)(((int*)iterator)[0] + 12);
+    }
+}

@@ -1,0 +1,863 @@
+using System.Runtime.CompilerServices;
+
+internal unsafe partial class Module1
+{
+    internal static ActionRecord.diff_t* aqjn(jww* b, int nIndex)
+    {
+        // An index outside 0 to the count at +8 throws. Elements are 8 bytes each, so index 3 maps
+        // to the array base plus 24.
+        if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
+            return (ActionRecord.diff_t*)(nIndex * 8 + *(int*)((nint)b + 4));
+        // The null return is reached only if the throw helper comes back.
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static void aqjp(jww* b, CArchive* c)
+    {
+        // Bit 0 of the archive mode means loading. The count is read or written before the
+        // elements, and the two branches must stay in the same order.
+        if ((*(uint*)((nint)c + 24) & 1u) == 0)
+            asiw(c, (uint)*(int*)((nint)b + 8));
+        else
+        {
+            uint num = asiv(c);
+            // On load, the array is resized to the stored count before aqkn fills it, so aqkn's
+            // writes stay inside the buffer.
+            aqkk(b, (int)num, -1);
+        }
+
+        aqkn(c, *(ActionRecord.diff_t**)((nint)b + 4), *(int*)((nint)b + 8));
+    }
+
+    internal static ATL.jwx* aqjs(ATL.jwx* b, uint nElements)
+    {
+        *(int*)b = 0;
+        uint num = 0U;
+        ulong num2 = nElements;
+        // A count that does not fit 32 bits is reported through zxa. The size is not silently
+        // truncated.
+        if (num2 <= uint.MaxValue)
+            num = (uint)num2;
+        else
+            zxa(-2147024362);
+        // Up to 128 bytes go in the inline buffer at b+4; anything larger is taken from malloc.
+        // aqjt relies on this split.
+        if (num > 128U)
+            aqke(b, num);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return b;
+    }
+
+    internal static void aqjt(ATL.jwx* b)
+    {
+        // Only a pointer that differs from the inline buffer came from malloc, so only that case
+        // is freed.
+        if (*(int*)b != (nint)b + 4)
+            aqjz(b);
+    }
+
+    internal static sbyte* aqju(ATL.jwx* b) => (sbyte*)*(int*)b;
+
+    internal static ATL.ami* aqjv(ATL.ami* b, uint nElements)
+    {
+        *(int*)b = 0;
+        uint num = 0U;
+        // The element count is doubled because elements are 16-bit. For example, 64 elements need
+        // 128 bytes and stay inline, while 65 need 130 bytes and go to the heap.
+        ulong num2 = (ulong)nElements * 2UL;
+        if (num2 <= uint.MaxValue)
+            num = (uint)num2;
+        else
+            zxa(-2147024362);
+        if (num > 128U)
+            aqkf(b, num);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return b;
+    }
+
+    internal static void aqjw(ATL.ami* b)
+    {
+        if (*(int*)b != (nint)b + 4)
+            aqkb(b);
+    }
+
+    internal static char* aqjx(ATL.ami* b) => (char*)*(int*)b;
+
+    /// <summary>
+    /// Unlike aqjs, *b is not cleared first. It is assigned on every path that returns.
+    /// </summary>
+    internal static sbyte* aqjy(ATL.jwx* b, uint nElements)
+    {
+        uint num = 0U;
+        ulong num2 = nElements;
+        if (num2 <= uint.MaxValue)
+            num = (uint)num2;
+        else
+            zxa(-2147024362);
+        if (num > 128U)
+            aqke(b, num);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return (sbyte*)*(int*)b;
+    }
+
+    internal static void aqjz(ATL.jwx* b) => free(*(void**)b);
+
+    internal static char* aqka(ATL.ami* b, uint nElements)
+    {
+        uint num = 0U;
+        ulong num2 = (ulong)nElements * 2UL;
+        if (num2 <= uint.MaxValue)
+            num = (uint)num2;
+        else
+            zxa(-2147024362);
+        if (num > 128U)
+            aqkf(b, num);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return (char*)*(int*)b;
+    }
+
+    internal static void aqkb(ATL.ami* b) => free(*(void**)b);
+
+    /// <summary>
+    /// This takes a byte count as given, with no multiply and no overflow check.
+    /// </summary>
+    internal static sbyte* aqkc(ATL.jwx* b, uint nBytes)
+    {
+        if (nBytes > 128U)
+            aqke(b, nBytes);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return (sbyte*)*(int*)b;
+    }
+
+    internal static char* aqkd(ATL.ami* b, uint nBytes)
+    {
+        if (nBytes > 128U)
+            aqkf(b, nBytes);
+        else
+            *(int*)b = (int)((nint)b + 4);
+        return (char*)*(int*)b;
+    }
+
+    internal static void aqke(ATL.jwx* b, uint nBytes)
+    {
+        sbyte* ptr = (sbyte*)malloc(nBytes);
+        // The pointer is stored only after the null check, so a failed malloc leaves *b as it was.
+        if (ptr == null)
+            zxa(-2147024882);
+        *(int*)b = (int)ptr;
+    }
+
+    internal static void aqkf(ATL.ami* b, uint nBytes)
+    {
+        char* ptr = (char*)malloc(nBytes);
+        if (ptr == null)
+            zxa(-2147024882);
+        *(int*)b = (int)ptr;
+    }
+
+    /// <summary>
+    /// The node is pushed onto the free list at +16 and the count at +12 goes down. The list is
+    /// reset only when the last element is removed.
+    /// </summary>
+    internal static void aqkh(jhn* b, jhn.CNode* c)
+    {
+        *(int*)c = *(int*)((nint)b + 16);
+        *(int*)((nint)b + 16) = (int)c;
+        *(int*)((nint)b + 12) = *(int*)((nint)b + 12) - 1;
+        if (*(int*)((nint)b + 12) != 0)
+            return;
+        jhn.CNode* cnodePtr = *(jhn.CNode**)((nint)b + 4);
+        if (cnodePtr != null)
+        {
+            do
+            {
+                cnodePtr = *(jhn.CNode**)cnodePtr;
+            }
+            while (cnodePtr != null);
+        }
+
+        *(int*)((nint)b + 12) = 0;
+        *(int*)((nint)b + 16) = 0;
+        *(int*)((nint)b + 8) = 0;
+        *(int*)((nint)b + 4) = 0;
+        // Clearing the head, tail, free list and count first leaves the list empty before the
+        // block chain at +20 is released.
+        asoj((void*)*(int*)((nint)b + 20));
+        *(int*)((nint)b + 20) = 0;
+    }
+
+    internal static int aqki(ushort* pElement1, ushort* pElement2)
+    {
+        // Null arguments throw instead of being treated as unequal.
+        if (pElement1 == null || pElement2 == null)
+            AfxThrowInvalidArgException();
+        return *pElement1 == *pElement2 ? 1 : 0;
+    }
+
+    internal static void aqkj(CArchive* ar, ushort* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+            AfxThrowInvalidArgException();
+        if ((*(uint*)((nint)ar + 24) & 1u) != 0)
+        {
+            // The count is moved in chunks of at most 1073741823 elements, so the byte count
+            // (2147483646 at most) fits 32 bits.
+            for (uint index = (uint)nCount; index != 0U; index -= index < 1073741823U ? index : 1073741823U)
+            {
+                uint chunk = index < 1073741823U ? index : 1073741823U;
+                // A short read throws an archive exception. The break only runs if the throw
+                // returns.
+                if (asit(ar, pElements, chunk * 2U) != chunk * 2U)
+                {
+                    AfxThrowArchiveException(3, null);
+                    break;
+                }
+
+                pElements += (nint)((chunk * 2U) / 2U);
+            }
+        }
+        else
+        {
+            for (uint num = (uint)nCount; num != 0U; num -= num < 1073741823U ? num : 1073741823U)
+            {
+                uint num2 = num < 1073741823U ? num : 1073741823U;
+                asiu(ar, pElements, num2 * 2U);
+                pElements += (nint)((num2 * 2U) / 2U);
+            }
+        }
+    }
+
+    internal static ActionRecord.diff_t* aqkl(jww* b, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
+            return (ActionRecord.diff_t*)(nIndex * 8 + *(int*)((nint)b + 4));
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal static void aqkn(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
+    {
+        if (nCount != 0 && pElements == null)
+            AfxThrowInvalidArgException();
+        if ((*(uint*)((nint)ar + 24) & 1u) != 0)
+        {
+            // Elements here are 8 bytes, so a chunk is capped at 268435455 elements, which is
+            // 2147483640 bytes.
+            for (uint index = (uint)nCount; index != 0U; index -= index < 268435455U ? index : 268435455U)
+            {
+                uint chunk = index < 268435455U ? index : 268435455U;
+                if (asit(ar, (void*)pElements, chunk * 8U) != chunk * 8U)
+                {
+                    AfxThrowArchiveException(3, null);
+                    break;
+                }
+
+                pElements = (ActionRecord.diff_t*)((nint)pElements + chunk * 8U);
+            }
+        }
+        else
+        {
+            for (uint num = (uint)nCount; num != 0U; num -= num < 268435455U ? num : 268435455U)
+            {
+                uint num2 = num < 268435455U ? num : 268435455U;
+                asiu(ar, pElements, num2 * 8U);
+                pElements = (ActionRecord.diff_t*)((nint)pElements + num2 * 8U);
+            }
+        }
+    }
+
+    internal static int InitializeCOM()
+    {
+        // If OLE initialisation fails, 0 is returned and the thread's message filter is left
+        // untouched.
+        if (AfxOleInit() == 0)
+            return 0;
+        // The two fields of the current thread's message filter are zeroed only when a filter
+        // exists.
+        COleMessageFilter* oleMessageFilter = *(COleMessageFilter**)((nint)AfxGetThread() + 64);
+        if (oleMessageFilter != null)
+        {
+            *(int*)((nint)oleMessageFilter + 40) = 0;
+            *(int*)((nint)oleMessageFilter + 44) = 0;
+        }
+
+        return 1;
+    }
+
+    internal static CEvent* aqku(CEvGState* b) => (CEvent*)b;
+
+    internal static int aqkv(CEvGThBase* b) => 1;
+
+    internal static CEvGState* aqkw(CEvGThBase* b) => (CEvGState*)((nint)b + 16);
+
+    internal static CWinThread* aqkx(CEvGThBase* b) => *(CWinThread**)((nint)b + 12);
+
+    internal static CEvent* aqky(CEvGThWork* b) => (CEvent*)((nint)b + 96);
+
+    internal static void aqlb(CEvGTh* b) => asyh((CWinThread*)b);
+
+    internal static void aqlf(CEvGOb* b, CEvGSink* pSink) => *(int*)((nint)b + 4) = (int)(nint)pSink;
+
+    internal static void aqlu(CEvGThWork* b) => SetEvent(*(void**)((nint)b + 100));
+
+    internal static void aqma(CEvGTh* b, uint wParam, int lParam) => PostQuitMessage(0);
+
+    internal static int aqmc(CWinThread* b, uint message, uint wParam, int lParam) =>
+        PostThreadMessageW((uint)(*(int*)((nint)b + 48)), message, wParam, lParam);
+
+    internal static int aqmd(CEvent* b) => ResetEvent(*(void**)((nint)b + 4));
+
+    internal static RuleMatchInfoCache* aqmg(RuleMatchInfoCache* b, RuleMatchInfoCache* rmic)
+    {
+        aodu((AdapterInfo*)b, (AdapterInfo*)rmic);
+        aprw((ConnRuleInfo*)((nint)b + 36), (ConnRuleInfo*)((nint)rmic + 36));
+        *(int*)((nint)b + 100) = *(int*)((nint)rmic + 100);
+        *(int*)((nint)b + 104) = *(int*)((nint)rmic + 104);
+        return b;
+    }
+
+    internal static PolicyMgr* aqmh(ConnMgrThread* b) => *(PolicyMgr**)((nint)b + 72);
+
+    internal static CObject* aqmj()
+    {
+        // If new returns null, null is returned. When construction throws, the finally block frees
+        // the 120-byte block through aqmn's unwind delete, because flag is still false.
+        ConnMgrThread* pObject = (ConnMgrThread*)@new(120U);
+        ConnMgrThread* connMgrThreadPtr;
+        bool flag = false;
+        try
+        {
+            if (pObject != null)
+            {
+                connMgrThreadPtr = aqmn(pObject);
+                flag = true;
+            }
+            else
+            {
+                connMgrThreadPtr = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&aajc, pObject);
+        }
+
+        return (CObject*)connMgrThreadPtr;
+    }
+
+    internal static CRuntimeClass* aqmk() => asyk();
+
+    internal static void aqmq(
+        ConnMgrThread* b,
+        WLRemoting.IAdapterObject pAdapter,
+        ActMgr* pActionMgr,
+        HWND__* hTrayFrame,
+        COMMAND_NOTIFY* pNotify)
+    {
+        aexq((yb*)((nint)b + 104), pAdapter);
+        *(int*)((nint)b + 108) = (int)pActionMgr;
+        *(HWND__**)((nint)b + 112) = hTrayFrame;
+        *(int*)((nint)b + 116) = (int)pNotify;
+    }
+
+    internal static void aqmu(ConnMgrThread* b)
+    {
+        ConnMgrThread* connMgrThreadPtr = (ConnMgrThread*)((nint)b + 80);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)connMgrThreadPtr);
+        // The flag at +68 is cleared before the message is posted, so a second caller does not
+        // post it again.
+        if (*(int*)((nint)b + 68) != 0)
+        {
+            *(int*)((nint)b + 68) = 0;
+            PostThreadMessageW((uint)(*(int*)((nint)b + 48)), 37768U, 0U, 0);
+            // The wait has no timeout and runs while the lock is held. Other callers of this
+            // method block until the handle at +44 is signalled.
+            WaitForSingleObject(*(void**)((nint)b + 44), uint.MaxValue);
+        }
+
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)connMgrThreadPtr);
+    }
+
+    internal static void aqmx(ConnMgrThread* b, uint wParam, int lParam) => PostQuitMessage(0);
+
+    internal static int aqnf(ConnMgr* b) => *(int*)((nint)b + 8);
+
+    internal static void aqnl(HotSpot* b, HotSpotInfo* Info) => aqbd((HotSpotInfo*)((nint)b + 4), Info);
+
+    internal static HotSpotInfo* aqnm(HotSpot* b) => (HotSpotInfo*)((nint)b + 4);
+
+    internal static int aqnn(HotSpot* b) => *(int*)((nint)b + 24) == 1 ? 1 : 0;
+
+    internal static int aqno(HotSpot* b) => *(int*)((nint)b + 52);
+
+    internal static void aqnp(HotSpot* b, int bLoggedIn)
+    {
+    }
+
+    internal static void aqnv(HotSpot* b, tagACTION_STATUS eAction)
+    {
+        // The status at +24 is written under this object's lock, the same lock its other status
+        // writers use.
+        HotSpot* hotSpotPtr = (HotSpot*)((nint)b + 28);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)hotSpotPtr);
+        *(int*)((nint)b + 24) = (int)eAction;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)hotSpotPtr);
+    }
+
+    internal static HotSpotInfo* aqpb(HotSpotMgr* b) => (HotSpotInfo*)(*(int*)((nint)b + 4) + 4);
+
+    internal static int aqpc(HotSpotMgr* b) => 1;
+
+    internal static void aqpe(Vpn* b, VPNInfo* Info) => apzq((VPNInfo*)((nint)b + 4), Info);
+
+    internal static VPNInfo* aqpf(Vpn* b) => (VPNInfo*)((nint)b + 4);
+
+    internal static int aqpg(Vpn* b) => *(int*)((nint)b + 48) == 1 ? 1 : 0;
+
+    internal static void aqpi(Vpn* b, int bRunning)
+    {
+    }
+
+    internal static void aqpj(Vpn* b, int bThread)
+    {
+    }
+
+    internal static int aqpk(Vpn* b) => 0;
+
+    internal static int aqpl(PptpVpn* b) => *(int*)((nint)b + 104);
+
+    internal static int aqpm(CiscoVpn* b) => *(int*)((nint)b + 104);
+
+    internal static int aqpn(OtherVpn* b) => *(int*)((nint)b + 104);
+
+    internal static sbyte* aqpp(sbyte* _First1, sbyte* _First2, uint _Count) => (sbyte*)memmove(_First1, _First2, _Count);
+
+    internal static void aqpq(sbyte* _Left, sbyte* _Right) => *_Left = *_Right;
+
+    internal static byte aqpr(ApiStateChange* b) => *((byte*)b + 29);
+
+    internal static void aqps(ApiStateChange* b, byte deliver) => *((byte*)b + 30) = deliver;
+
+    internal static void aqpx(Vpn* b, tagACTION_STATUS eAction)
+    {
+        Vpn* vpnPtr = (Vpn*)((nint)b + 52);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)vpnPtr);
+        *(int*)((nint)b + 48) = (int)eAction;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)vpnPtr);
+    }
+
+    internal static int aqqk(tagRASENTRYNAMEW* lpTempRasEntryName) => 1;
+
+    internal static int aqql() => *(int*)((nint)aqqj() + 12) != 0 ? 1 : 0;
+
+    internal static int aqrl(CiscoVpn* b) => argw();
+
+    internal static VPNInfo* aqst(VpnMgr* b) => (VPNInfo*)(*(int*)((nint)b + 4) + 4);
+
+    [SpecialName]
+    internal static std.ws* aqta(std.ws* b, std.ws* _Right)
+    {
+        *(int*)((nint)b + 20) = 15;
+        *(int*)((nint)b + 16) = 0;
+        *(sbyte*)b = (sbyte)0;
+        aqtc(b, _Right, 0U, uint.MaxValue);
+        return b;
+    }
+
+    internal static uint aqtb(std.ws* b) => (uint)*(int*)((nint)b + 16);
+
+    internal static std.yh* aqtf(std.yh* b, std.yc* _Al) => b;
+
+    internal static void aqtg(std.yh* b)
+    {
+    }
+
+    internal static void aqtl(std.yc* b, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
+
+    internal static uint aqtm(std.ws* b) => uint.MaxValue - 1U;
+
+    internal static uint aqtq(std.yc* b) => uint.MaxValue;
+
+    internal static ATL.ck* aqtt(CStringList* b, __POSITION* position)
+    {
+        if (position == null)
+            AfxThrowInvalidArgException();
+        return (ATL.ck*)((nint)position + 8);
+    }
+
+    internal static int aqtx(Shares* b)
+    {
+        int num1 = 0;
+        *(int*)((nint)b + 28) = *(int*)((nint)b + 28) + 1;
+        uint num2 = (uint)*(int*)((nint)b + 28);
+        if ((int)num2 != *(int*)((nint)b + 36))
+        {
+            num1 = 1;
+            // Entries are 32 bytes apart, so index 3 starts 96 bytes after the buffer at +32.
+            _SHARE_INFO_2* siInfo2Ptr = (_SHARE_INFO_2*)((int)(num2 * 32U) + *(int*)((nint)b + 32));
+            asfv((ATL.ck*)b, siInfo2Ptr->shi2_netname);
+            asfv((ATL.ck*)((nint)b + 8), siInfo2Ptr->shi2_path);
+            asfv((ATL.ck*)((nint)b + 4), siInfo2Ptr->shi2_remark);
+            *(int*)((nint)b + 12) = *(int*)((nint)siInfo2Ptr + 4) & 15;
+            int num3 = ((*(int*)((nint)siInfo2Ptr + 4) & int.MinValue) != 0 ? 1 : 0);
+            *(int*)((nint)b + 24) = num3;
+            *(int*)((nint)b + 20) = *(int*)((nint)siInfo2Ptr + 16);
+            *(int*)((nint)b + 16) = *(int*)((nint)siInfo2Ptr + 20);
+        }
+
+        return num1;
+    }
+
+    internal static void aqud(jyg* b) => ason((CMapStringToPtr*)b);
+
+    internal static int aquj(ShareMgr* b) => 1;
+
+    internal static int aquj(ShareMgr* b, ShareInfo* Info)
+    {
+        // The info is copied before the lock is taken; only the flag at +156 is guarded.
+        apya((ShareInfo*)((nint)b + 104), Info);
+        ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+        *(int*)((nint)b + 156) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+        return 1;
+    }
+
+    internal static void aquk(ShareMgr* b, ShareInfo* Info)
+    {
+        apya((ShareInfo*)((nint)b + 104), Info);
+        ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+        *(int*)((nint)b + 156) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+    }
+
+    internal static void aqul(ShareMgr* b, tagACTION_STATUS eAction)
+    {
+        ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 56);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+        *(int*)((nint)b + 52) = (int)eAction;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+    }
+
+    internal static void aqum(ShareMgr* b, int bShared)
+    {
+        ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+        *(int*)((nint)b + 156) = bShared;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
+    }
+
+    internal static ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* aquq(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
+    {
+        apxz((ShareInfo*)b);
+        return b;
+    }
+
+    internal static void* aquy(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b, uint c)
+    {
+        aquz(b);
+        // Bit 0 of c decides whether the memory is freed as well as destroyed.
+        if ((c & 1U) != 0U)
+            delete(b);
+        return b;
+    }
+
+    internal static void aqve(
+        jyg* b,
+        __POSITION** rPosition,
+        ATL.ck* rKey,
+        ShareInfo** rValue)
+    {
+        asxb((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
+    }
+
+    internal static int aqvj(PrintMgr* b) => 1;
+
+    internal static int aqvj(PrintMgr* b, PrinterInfo* Info)
+    {
+        aqcq((PrinterInfo*)((nint)b + 8), Info);
+        *(int*)((nint)b + 16) = 0;
+        return 1;
+    }
+
+    internal static void aqvk(PrintMgr* b, PrinterInfo* Info)
+    {
+        aqcq((PrinterInfo*)((nint)b + 8), Info);
+        *(int*)((nint)b + 16) = 0;
+    }
+
+    internal static int aqvs(ScriptMgr* b) => 1;
+
+    internal static int aqvs(ScriptMgr* b, ScriptInfo* Info)
+    {
+        aqed((ScriptInfo*)((nint)b + 56), Info);
+        ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+        *(int*)((nint)b + 76) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+        return 1;
+    }
+
+    internal static void aqvt(ScriptMgr* b, ScriptInfo* Info)
+    {
+        aqed((ScriptInfo*)((nint)b + 56), Info);
+        ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+        *(int*)((nint)b + 76) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+    }
+
+    internal static void aqvu(ScriptMgr* b, tagACTION_STATUS eAction)
+    {
+        ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 8);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+        *(int*)((nint)b + 4) = (int)eAction;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+    }
+
+    internal static void aqvv(ScriptMgr* b, int bStarted)
+    {
+        ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+        *(int*)((nint)b + 76) = bStarted;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
+    }
+
+    internal static ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* aqvz(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b)
+    {
+        asew((ATL.ck*)b);
+        return b;
+    }
+
+    internal static void* aqwb(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b, uint c)
+    {
+        asex((ATL.ck*)b);
+        if ((c & 1U) != 0U)
+            delete(b);
+        return b;
+    }
+
+    internal static void aqwc(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b) => asex((ATL.ck*)b);
+
+    internal static void aqwf(jyj* b) => ason((CMapStringToPtr*)b);
+
+    internal static int aqwl(MapDriveMgr* b) => 1;
+
+    internal static int aqwl(MapDriveMgr* b, MapDriveInfo* Info)
+    {
+        aqfv((MapDriveInfo*)((nint)b + 56), Info);
+        MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+        *(int*)((nint)b + 100) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+        return 1;
+    }
+
+    internal static void aqwm(MapDriveMgr* b, MapDriveInfo* Info)
+    {
+        aqfv((MapDriveInfo*)((nint)b + 56), Info);
+        MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+        *(int*)((nint)b + 100) = 0;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+    }
+
+    internal static void aqwn(MapDriveMgr* b, tagACTION_STATUS eAction)
+    {
+        MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 8);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+        *(int*)((nint)b + 4) = (int)eAction;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+    }
+
+    internal static void aqwo(MapDriveMgr* b, int bMapped)
+    {
+        MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+        *(int*)((nint)b + 100) = bMapped;
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
+    }
+
+    internal static MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* aqws(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* b)
+    {
+        aqfu((MapDriveInfo*)b);
+        return b;
+    }
+
+    internal static void aqxa(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart)
+    {
+        // The same info is applied with mode 1 first, then mode 3, and this order is kept.
+        aqxb(b, pInfo, bStart, 1U);
+        aqxb(b, pInfo, bStart, 3U);
+    }
+
+    internal static void aqxk(
+        jyj* b,
+        __POSITION** rPosition,
+        ATL.ck* rKey,
+        MapDriveInfo** rValue)
+    {
+        asxb((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
+    }
+
+    internal static void aqys() => _atexit_m((delegate*<void>)&aqyt);
+
+    internal static void aqyw(PolicyHsm* b, PolicyMgr* pPolicyMgr) => *(int*)((nint)b + 56) = (int)pPolicyMgr;
+
+    internal static RuleMatchInfo* aqyx(RuleMatchInfo* b, RuleMatchInfo* rmi)
+    {
+        *(int*)b = *(int*)rmi;
+        *(int*)((nint)b + 4) = *(int*)((nint)rmi + 4);
+        *(int*)((nint)b + 8) = *(int*)((nint)rmi + 8);
+        *(int*)((nint)b + 12) = *(int*)((nint)rmi + 12);
+        return b;
+    }
+
+    internal static RuleMatchInfoCache* aqmg(RuleMatchInfoCache* b, RuleMatchInfo* rmi)
+    {
+        // A null adapter or rule pointer skips that copy, so the cache keeps its previous value
+        // for it. The two ints are always copied.
+        uint num1 = (uint)*(int*)rmi;
+        if (num1 != 0U)
+            aodu((AdapterInfo*)b, num1);
+        uint num2 = (uint)*(int*)((nint)rmi + 4);
+        if (num2 != 0U)
+            aprw((ConnRuleInfo*)((nint)b + 36), num2);
+        *(int*)((nint)b + 100) = *(int*)((nint)rmi + 8);
+        *(int*)((nint)b + 104) = *(int*)((nint)rmi + 12);
+        return b;
+    }
+
+    internal static RuleMatchInfo* aqyy(RuleMatchInfoCache* b)
+    {
+        // This builds a RuleMatchInfo view inside the cache at +108. It points back into b, so it
+        // is valid only as long as b is.
+        RuleMatchInfoCache* ruleMatchInfoCachePtr = (RuleMatchInfoCache*)((nint)b + 108);
+        *(RuleMatchInfoCache**)ruleMatchInfoCachePtr = b;
+        *(int*)((nint)b + 112) = (int)((nint)b + 36);
+        *(int*)((nint)b + 116) = *(int*)((nint)b + 100);
+        *(int*)((nint)b + 120) = *(int*)((nint)b + 104);
+        return (RuleMatchInfo*)ruleMatchInfoCachePtr;
+    }
+
+    /// <summary>
+    /// -1 at +100 marks the cache as empty; aqza sets it.
+    /// </summary>
+    internal static int aqyz(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) != -1 ? 1 : 0;
+
+    internal static void aqza(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) = -1;
+
+    internal static int aqzb(PolicyMgr* b) => *(int*)((nint)b + 1612);
+
+    internal static int aqzc(PolicyMgr* b) => *(int*)((nint)b + 1700);
+
+    internal static AFX_MSGMAP* aqzd(PolicyMgr* b) => aqze();
+
+    internal static void aqzh(jzt* b) => asog((CPtrList*)b);
+
+    internal static void aqzi(jzu* b) => ason((CMapStringToPtr*)b);
+
+    internal static void aqzj(jzv* b) => asog((CPtrList*)b);
+
+    internal static void aqzl(PolicyMgr* b, uint nID)
+    {
+        // Messages are posted only while the window at +1648 still exists. Posting is
+        // asynchronous, so the handler runs later.
+        if (IsWindow(*(int*)((nint)b + 1648)) == 0)
+            return;
+        // This is posted as WM_COMMAND, and only the low 16 bits of nID are kept in wParam.
+        PostMessageW(*(int*)((nint)b + 1648), 273U, (ushort)nID, 0);
+    }
+
+    internal static void aqzm(PolicyMgr* b, uint nID)
+    {
+        if (IsWindow(*(int*)((nint)b + 1648)) == 0)
+            return;
+        // Here nID is used as the message number itself, not as a command ID.
+        PostMessageW(*(int*)((nint)b + 1648), nID, 0U, 0);
+    }
+
+    internal static tagRESULTCODE aqzy(PolicyMgr* b, CStrEncList* strList, ATL.ck* str)
+    {
+        // The first string that matches returns 1. An empty list returns 0.
+        for (__POSITION* position = *(__POSITION**)((nint)strList + 4);
+            position != null;
+            position = *(__POSITION**)position)
+        {
+            if (aqzy(b, (ATL.ck*)((nint)position + 8), str) == (tagRESULTCODE)1)
+                return (tagRESULTCODE)1;
+        }
+
+        return (tagRESULTCODE)0;
+    }
+
+    internal static int aqzz(PolicyMgr* b)
+    {
+        switch (*(int*)((nint)b + 1220))
+        {
+            case 1:
+            case 3:
+            case 5:
+                return 1;
+            default:
+                return 0;
+        }
+    }
+
+    internal static int araf(PolicyMgr* b, AdapterInfo* info) => arad(b, info);
+
+    internal static int arah(PolicyMgr* b, AdapterInfo* info)
+    {
+        int num;
+        if (arad(b, info) != 0 && arad(b, info) != 0 && arag(b, info) != 0)
+            num = 1;
+        else
+            num = 0;
+        return num;
+    }
+
+    internal static void arar(PolicyMgr* b)
+    {
+        // A nonzero value at +1696 is both the "timer running" guard and the ID used to kill it.
+        // aras zeroes it so this can start the timer again.
+        if (*(int*)((nint)b + 1696) != 0)
+            return;
+        uint msg = araq(b);
+        *(int*)((nint)b + 1696) = (int)SetTimer(*(int*)((nint)b + 32), 1, msg, null);
+    }
+
+    internal static void aras(PolicyMgr* b)
+    {
+        uint num = (uint)*(int*)((nint)b + 1696);
+        if (num == 0U)
+            return;
+        KillTimer(*(int*)((nint)b + 32), num);
+        *(int*)((nint)b + 1696) = 0;
+    }
+
+    internal static void arat(PolicyMgr* b, uint nElapse)
+    {
+        // Timer 2 starts only if none is active, so a second call keeps the first interval.
+        if (*(int*)((nint)b + 1692) != 0)
+            return;
+        *(int*)((nint)b + 1692) = (int)SetTimer(*(int*)((nint)b + 32), 2, nElapse, null);
+    }
+
+    internal static void arau(PolicyMgr* b)
+    {
+        uint num = (uint)*(int*)((nint)b + 1692);
+        if (num == 0U)
+            return;
+        KillTimer(*(int*)((nint)b + 32), num);
+        *(int*)((nint)b + 1692) = 0;
+    }
+}

@@ -1,0 +1,1267 @@
+internal partial class Module1 {
+    /// <summary>
+    /// Here b points 36 bytes into the host object, so b - 36 is the object itself. b - 32 is its
+    /// window handle field, which aboy reads as base + 4. The method returns 1 unchanged when hWnd
+    /// is not a live window.
+    /// </summary>
+    internal unsafe static int ablb(ATL.CAxHostWindow* b, IUnknown* pUnkControl, HWND__* hWnd)
+    {
+        uint num;
+        int num2 = 1;
+        abks((ATL.CAxHostWindow*)((nint)b - 36));
+        bool flag = false;
+        num = (uint)(*(int*)((nint)b - 32));
+        // A current window that differs from the new one is repainted and released before the new
+        // one is taken.
+        if (num != 0 && (int)num != (nint)hWnd)
+        {
+            RedrawWindow(num, 0, 0, 1287u);
+            aboy((ATL.CAxHostWindow*)((nint)b - 36));
+        }
+        if (IsWindow(hWnd) != 0)
+        {
+            if (*(int*)((nint)b - 32) != (nint)hWnd)
+            {
+                // aceg's result is stored in bit 0x10 at base + 200. aboy reads that bit to choose
+                // aceh over DestroyWindow, so it must be set before any later release.
+                int num3 = aceg((ATL.aks*)((nint)b - 36), hWnd);
+                *(int*)((nint)b - 36 + 200) ^= (num3 << 4 ^ *(int*)((nint)b - 36 + 200)) & 0x10;
+                // Records that this call took hWnd, so a failed abox releases only a window taken
+                // here.
+                flag = true;
+            }
+            num2 = abox((ATL.CAxHostWindow*)((nint)b - 36), pUnkControl, true, 0);
+            // On failure abks runs again and the current window is repainted. The window is
+            // released only when flag is set, which leaves a window held from before this call in
+            // place.
+            if (num2 < 0)
+            {
+                abks((ATL.CAxHostWindow*)((nint)b - 36));
+                num = (uint)(*(int*)((nint)b - 32));
+                if (num != 0)
+                {
+                    RedrawWindow(num, 0, 0, 1287u);
+                    if (flag)
+                    {
+                        aboy((ATL.CAxHostWindow*)((nint)b - 36));
+                    }
+                }
+            }
+        }
+        return num2;
+    }
+
+    internal unsafe static int abld(ATL.CAxHostWindow* b, IDispatch* pDisp)
+    {
+        abbq((ATL.bz*)((nint)b + 84), pDisp);
+        return 0;
+    }
+
+    internal unsafe static int able(ATL.CAxHostWindow* b, IDocHostUIHandlerDispatch* pUIHandler)
+    {
+        abwz((ATL.ald*)((nint)b + 88), pUIHandler);
+        return 0;
+    }
+
+    /// <summary>
+    /// Bit 0 of the flag word at b + 124 holds this setting. The xor-and-mask form copies only the
+    /// low bit of the argument, so VARIANT_TRUE (-1) sets it and 0 clears it, and other bits are
+    /// untouched. The other setters use bit 1 user mode, bit 2 display-as-default, bit 3 message
+    /// reflect, bit 5 context menu and bit 6 show UI.
+    /// </summary>
+    internal unsafe static int ably(ATL.CAxHostWindow* b, short bAllowWindowless)
+    {
+        *(int*)((nint)b + 124) ^= (bAllowWindowless ^ *(int*)((nint)b + 124)) & 1;
+        return 0;
+    }
+
+    internal unsafe static int ablz(ATL.CAxHostWindow* b, short* pbAllowWindowless)
+    {
+        if (pbAllowWindowless == null)
+        {
+            // -2147467261 is E_POINTER.
+            return -2147467261;
+        }
+
+        // Starts as VARIANT_TRUE (-1). ~(-1) is 0, VARIANT_FALSE, so the reported value follows
+        // bit 0.
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 1) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbAllowWindowless = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmb(ATL.CAxHostWindow* b, uint* pclrBackground)
+    {
+        if (pclrBackground == null)
+        {
+            return -2147467261;
+        }
+
+        *(int*)pclrBackground = *(int*)((nint)b + 128);
+        return 0;
+    }
+
+    internal unsafe static int abmc(ATL.CAxHostWindow* b, uint clrForeground)
+    {
+        *(int*)((nint)b + 132) = (int)clrForeground;
+        // -704 is the standard ambient DISPID for the foreground colour. The other setters pass
+        // -705 for locale, -709 for user mode, -713 for display-as-default, -703 for font, -706
+        // for message reflect, and -1 after the doc-host flags change.
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -704);
+        return 0;
+    }
+
+    internal unsafe static int abmd(ATL.CAxHostWindow* b, uint* pclrForeground)
+    {
+        if (pclrForeground == null)
+        {
+            return -2147467261;
+        }
+
+        *(int*)pclrForeground = *(int*)((nint)b + 132);
+        return 0;
+    }
+
+    internal unsafe static int abme(ATL.CAxHostWindow* b, uint lcidLocaleID)
+    {
+        *(int*)((nint)b + 136) = (int)lcidLocaleID;
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -705);
+        return 0;
+    }
+
+    internal unsafe static int abmf(ATL.CAxHostWindow* b, uint* plcidLocaleID)
+    {
+        if (plcidLocaleID == null)
+        {
+            return -2147467261;
+        }
+
+        *(int*)plcidLocaleID = *(int*)((nint)b + 136);
+        return 0;
+    }
+
+    internal unsafe static int abmg(ATL.CAxHostWindow* b, short bUserMode)
+    {
+        *(int*)((nint)b + 124) ^= (bUserMode << 1 ^ *(int*)((nint)b + 124)) & 2;
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -709);
+        return 0;
+    }
+
+    internal unsafe static int abmh(ATL.CAxHostWindow* b, short* pbUserMode)
+    {
+        if (pbUserMode == null)
+        {
+            return -2147467261;
+        }
+
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 2) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbUserMode = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmi(ATL.CAxHostWindow* b, short bDisplayAsDefault)
+    {
+        *(int*)((nint)b + 124) ^= (bDisplayAsDefault << 2 ^ *(int*)((nint)b + 124)) & 4;
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -713);
+        return 0;
+    }
+
+    internal unsafe static int abmj(ATL.CAxHostWindow* b, short* pbDisplayAsDefault)
+    {
+        if (pbDisplayAsDefault == null)
+        {
+            return -2147467261;
+        }
+
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 4) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbDisplayAsDefault = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmk(ATL.CAxHostWindow* b, IFontDisp* pFont)
+    {
+        abxd((ATL.ale*)((nint)b + 140), pFont);
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -703);
+        return 0;
+    }
+
+    internal unsafe static int abmm(ATL.CAxHostWindow* b, short bMessageReflect)
+    {
+        *(int*)((nint)b + 124) ^= (bMessageReflect << 3 ^ *(int*)((nint)b + 124)) & 8;
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -706);
+        return 0;
+    }
+
+    internal unsafe static int abmn(ATL.CAxHostWindow* b, short* pbMessageReflect)
+    {
+        if (pbMessageReflect == null)
+        {
+            return -2147467261;
+        }
+
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 8) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbMessageReflect = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmo(ATL.CAxHostWindow* b, short* pbShowGrabHandles)
+    {
+        *pbShowGrabHandles = 0;
+        return 0;
+    }
+
+    /// <summary>
+    /// Hatching is always reported as VARIANT_FALSE.
+    /// </summary>
+    internal unsafe static int abmp(ATL.CAxHostWindow* b, short* pbShowHatching)
+    {
+        if (pbShowHatching == null)
+        {
+            return -2147467261;
+        }
+
+        *pbShowHatching = 0;
+        return 0;
+    }
+
+    internal unsafe static int abmq(ATL.CAxHostWindow* b, uint dwDocHostFlags)
+    {
+        *(int*)((nint)b + 148) = (int)dwDocHostFlags;
+        ablw((ATL.CAxHostWindow*)((nint)b - 76), -1);
+        return 0;
+    }
+
+    internal unsafe static int abmr(ATL.CAxHostWindow* b, uint* pdwDocHostFlags)
+    {
+        if (pdwDocHostFlags == null)
+        {
+            return -2147467261;
+        }
+
+        *(int*)pdwDocHostFlags = *(int*)((nint)b + 148);
+        return 0;
+    }
+
+    internal unsafe static int abms(ATL.CAxHostWindow* b, uint dwDocHostDoubleClickFlags)
+    {
+        *(int*)((nint)b + 152) = (int)dwDocHostDoubleClickFlags;
+        return 0;
+    }
+
+    internal unsafe static int abmt(ATL.CAxHostWindow* b, uint* pdwDocHostDoubleClickFlags)
+    {
+        if (pdwDocHostDoubleClickFlags == null)
+        {
+            return -2147467261;
+        }
+
+        *(int*)pdwDocHostDoubleClickFlags = *(int*)((nint)b + 152);
+        return 0;
+    }
+
+    internal unsafe static int abmu(ATL.CAxHostWindow* b, short bAllowContextMenu)
+    {
+        *(int*)((nint)b + 124) ^= (bAllowContextMenu << 5 ^ *(int*)((nint)b + 124)) & 0x20;
+        return 0;
+    }
+
+    internal unsafe static int abmv(ATL.CAxHostWindow* b, short* pbAllowContextMenu)
+    {
+        if (pbAllowContextMenu == null)
+        {
+            return -2147467261;
+        }
+
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 0x20) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbAllowContextMenu = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmw(ATL.CAxHostWindow* b, short bAllowShowUI)
+    {
+        *(int*)((nint)b + 124) ^= (bAllowShowUI << 6 ^ *(int*)((nint)b + 124)) & 0x40;
+        return 0;
+    }
+
+    internal unsafe static int abmx(ATL.CAxHostWindow* b, short* pbAllowShowUI)
+    {
+        if (pbAllowShowUI == null)
+        {
+            return -2147467261;
+        }
+
+        int num = -1;
+        if ((*(int*)((nint)b + 124) & 0x40) == 0)
+        {
+            num = ~num;
+        }
+
+        short num2 = (short)num;
+        *pbAllowShowUI = num2;
+        return 0;
+    }
+
+    internal unsafe static int abmy(ATL.CAxHostWindow* b, char* bstrOptionKeyPath)
+    {
+        abbr((ATL.CComBSTR*)((nint)b + 156), bstrOptionKeyPath);
+        return 0;
+    }
+
+    internal unsafe static int abmz(ATL.CAxHostWindow* b, char** pbstrOptionKeyPath)
+    {
+        if (pbstrOptionKeyPath == null)
+        {
+            return -2147467261;
+        }
+
+        // SysAllocString copies the stored string, so the caller owns and frees the returned copy.
+        char* value = (char*)(*(int*)((nint)b + 156));
+        *(int*)pbstrOptionKeyPath = SysAllocString(value);
+        return 0;
+    }
+
+    internal unsafe static int abna(ATL.CAxHostWindow* b, IDispatch* pDispatch)
+    {
+        abbq((ATL.bz*)((nint)b + 8), pDispatch);
+        return 0;
+    }
+
+    internal unsafe static int abnc(ATL.CAxHostWindow* b)
+    {
+        // -2147467263 is E_NOTIMPL. Every member here that returns it rejects the call outright.
+        return -2147467263;
+    }
+
+    internal unsafe static int abnd(ATL.CAxHostWindow* b, uint c, uint e, IMoniker** h)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abng(ATL.CAxHostWindow* b, int c)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abnh(ATL.CAxHostWindow* b)
+    {
+        return -2147467263;
+    }
+
+    /// <summary>
+    /// A null out pointer gives E_FAIL (-2147467259) here. The window handle for this interface
+    /// sits at b - 40.
+    /// </summary>
+    internal unsafe static int abni(ATL.CAxHostWindow* b, HWND__** phwnd)
+    {
+        if (phwnd == null)
+        {
+            return -2147467259;
+        }
+
+        *(int*)phwnd = *(int*)((nint)b - 40);
+        return 0;
+    }
+
+    internal unsafe static int abnj(ATL.CAxHostWindow* b, int c)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abnk(ATL.CAxHostWindow* b)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Bit 1 of the state word at b + 108 is set here and cleared by abnp through the &amp; -3
+    /// mask.
+    /// </summary>
+    internal unsafe static int abnm(ATL.CAxHostWindow* b)
+    {
+        *(int*)((nint)b + 108) |= 2;
+        return 0;
+    }
+
+    internal unsafe static int abno(ATL.CAxHostWindow* b, tagSIZE c)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abnp(ATL.CAxHostWindow* b, int c)
+    {
+        *(int*)((nint)b + 108) &= -3;
+        return 0;
+    }
+
+    internal unsafe static int abnr(ATL.CAxHostWindow* b)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abns(ATL.CAxHostWindow* b)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abnw(ATL.CAxHostWindow* b)
+    {
+        return 0;
+    }
+
+    internal unsafe static int abnx(ATL.CAxHostWindow* b)
+    {
+        return ~*(int*)((nint)b + 156) & 1;
+    }
+
+    internal unsafe static int abny(ATL.CAxHostWindow* b)
+    {
+        // Returns 0 while bit 4 at b + 108 is set and 1 otherwise. abnz sets that bit together
+        // with SetCapture.
+        return (~(*(int*)((nint)b + 108) >>> 4)) & 1;
+    }
+
+    internal unsafe static int abnz(ATL.CAxHostWindow* b, int fCapture)
+    {
+        // Bit 4 is kept in step with the capture, so abny can answer from the flag alone.
+        if (fCapture != 0)
+        {
+            SetCapture(*(int*)((nint)b - 40));
+            *(int*)((nint)b + 108) |= 16;
+        }
+        else
+        {
+            ReleaseCapture();
+            *(int*)((nint)b + 108) &= -17;
+        }
+
+        return 0;
+    }
+
+    internal unsafe static int aboa(ATL.CAxHostWindow* b)
+    {
+        // Returns 0 while focus bit 5 at b + 108, written by abob, is set, and 1 otherwise.
+        return (~(*(int*)((nint)b + 108) >>> 5)) & 1;
+    }
+
+    internal unsafe static int abob(ATL.CAxHostWindow* b, int fGotFocus)
+    {
+        *(int*)((nint)b + 108) ^= (fGotFocus << 5 ^ *(int*)((nint)b + 108)) & 0x20;
+        return 0;
+    }
+
+    internal unsafe static int aboe(ATL.CAxHostWindow* b, tagRECT* pRect, int fErase)
+    {
+        InvalidateRect(*(int*)((nint)b - 40), pRect, fErase);
+        return 0;
+    }
+
+    internal unsafe static int abof(ATL.CAxHostWindow* b, HRGN__* hRGN, int fErase)
+    {
+        InvalidateRgn(*(int*)((nint)b - 40), hRGN, fErase);
+        return 0;
+    }
+
+    internal unsafe static int abog(ATL.CAxHostWindow* b, int c, int e, tagRECT* h, tagRECT* i)
+    {
+        return 0;
+    }
+
+    internal unsafe static int aboh(ATL.CAxHostWindow* b, tagRECT* c)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// For this interface the object base is b - 44. The procedure at base + 32 is called with the
+    /// window handle at base + 4.
+    /// </summary>
+    internal unsafe static int aboi(ATL.CAxHostWindow* b, uint msg, uint wParam, int lParam, int* plResult)
+    {
+        *plResult = CallWindowProcW(*(int*)((nint)b - 44 + 32), *(int*)((nint)b - 44 + 4), msg, wParam, lParam);
+        return 0;
+    }
+
+    internal unsafe static int aboj(ATL.CAxHostWindow* b)
+    {
+        return 0;
+    }
+
+    internal unsafe static int abok(ATL.CAxHostWindow* b, int c)
+    {
+        return 0;
+    }
+
+    internal unsafe static int abom(ATL.CAxHostWindow* b, _POINTL* c, tagPOINTF* e, uint h)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int ablq(ATL.CAxHostWindow* b, tagMSG* c, uint e)
+    {
+        return 1;
+    }
+
+    internal unsafe static int abon(ATL.CAxHostWindow* b, int fGotFocus)
+    {
+        *(int*)((nint)b + 104) ^= (fGotFocus << 5 ^ *(int*)((nint)b + 104)) & 0x20;
+        return 0;
+    }
+
+    internal unsafe static int aboo(ATL.CAxHostWindow* b)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static void abop(ATL.CAxHostWindow* b, tagFORMATETC* c, tagSTGMEDIUM* e)
+    {
+    }
+
+    internal unsafe static void aboq(ATL.CAxHostWindow* b, uint c, int e)
+    {
+    }
+
+    internal unsafe static void abor(ATL.CAxHostWindow* b, IMoniker* c)
+    {
+    }
+
+    internal unsafe static void abos(ATL.CAxHostWindow* b)
+    {
+    }
+
+    internal unsafe static void abot(ATL.CAxHostWindow* b)
+    {
+    }
+
+    internal unsafe static int abou(ATL.CAxHostWindow* b, IBindCtx* c, char* e, uint* h, IMoniker** i)
+    {
+        return -2147467263;
+    }
+
+    internal unsafe static int abow(ATL.CAxHostWindow* b, int fLock)
+    {
+        *(int*)((nint)b + 100) ^= (fLock << 7 ^ *(int*)((nint)b + 100)) & 0x80;
+        return 0;
+    }
+
+    internal unsafe static void aboy(ATL.CAxHostWindow* b)
+    {
+        // Bit 0x10, set from aceg's result in ablb, selects aceh, and the bit is cleared only when
+        // aceh returns non-null. With the bit clear, the window at base + 4 is destroyed.
+        if ((*(int*)((nint)b + 200) & 0x10) != 0)
+        {
+            if (aceh((ATL.aks*)b, 1) != null)
+            {
+                *(int*)((nint)b + 200) &= -17;
+            }
+        }
+        else
+        {
+            DestroyWindow(*(int*)((nint)b + 4));
+        }
+    }
+
+    internal unsafe static ATL.akh* abpb(ATL.akh* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static ATL.akv* abpc(ATL.akv* b)
+    {
+        abvh((ATL.aks*)b);
+        return b;
+    }
+
+    internal unsafe static void abpd(ATL.akv* b)
+    {
+        ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((nint)b + 8);
+        uint num = (uint)(*(int*)((nint)ptr + 12));
+        if (num != 0)
+        {
+            asib(num);
+        }
+    }
+
+    internal unsafe static IAxWinHostWindowLic* abpe(IAxWinHostWindowLic* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleClientSite* abpf(IOleClientSite* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleInPlaceSiteWindowless* abpg(IOleInPlaceSiteWindowless* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleControlSite* abph(IOleControlSite* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleContainer* abpi(IOleContainer* b)
+    {
+        return b;
+    }
+
+    internal unsafe static ATL.akw* abpj(ATL.akw* b)
+    {
+        ATL.cc* ptr = (ATL.cc*)((nint)b + 4);
+        *(int*)ptr = 0;
+        return b;
+    }
+
+    internal unsafe static IServiceProvider* abpk(IServiceProvider* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IAdviseSink* abpl(IAdviseSink* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IDocHostUIHandler* abpm(IDocHostUIHandler* b)
+    {
+        return b;
+    }
+
+    internal unsafe static ATL.akx* abpn(ATL.akx* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IAxWinHostWindow* abqh(IAxWinHostWindow* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleInPlaceSiteEx* abqi(IOleInPlaceSiteEx* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IParseDisplayName* abqj(IParseDisplayName* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IObjectWithSite* abqk(IObjectWithSite* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IAxWinAmbientDispatchEx* abql(IAxWinAmbientDispatchEx* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IOleInPlaceSite* abqo(IOleInPlaceSite* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IAxWinAmbientDispatch* abqp(IAxWinAmbientDispatch* b)
+    {
+        return b;
+    }
+
+    internal unsafe static IDispatch* abqq(IDispatch* b)
+    {
+        return b;
+    }
+
+    internal unsafe static int AtlAxGetControl(HWND__* h, IUnknown** pp)
+    {
+        if (pp == null)
+        {
+            return -2147467261;
+        }
+
+        // The window answers the registered message lkc with the control pointer. A 0 reply still
+        // writes 0 to *pp and returns E_FAIL.
+        int num = SendMessageW(h, lkc, 0u, 0);
+        *(int*)pp = num;
+        return (num != 0) ? 0 : (-2147467259);
+    }
+
+    internal unsafe static int AtlAxGetHost(HWND__* h, IUnknown** pp)
+    {
+        if (pp == null)
+        {
+            return -2147467261;
+        }
+
+        // Same contract as AtlAxGetControl, using the registered message lka for the host.
+        int num = SendMessageW(h, lka, 0u, 0);
+        *(int*)pp = num;
+        return (num != 0) ? 0 : (-2147467259);
+    }
+
+    internal unsafe static int abqv(HINSTANCE__* hinst, char* lpszClass, tagWNDCLASSEXW* lpwcx)
+    {
+        return GetClassInfoExW(hinst, lpszClass, lpwcx);
+    }
+
+    internal unsafe static HICON__* abqx(HINSTANCE__* hInstance, char* lpCursorName)
+    {
+        return LoadCursorW(hInstance, lpCursorName);
+    }
+
+    internal unsafe static void abrb(tagSIZE* lpSizeInHiMetric, tagSIZE* lpSizeInPix)
+    {
+        if (lpSizeInHiMetric == null)
+        {
+            zxa(-2147467261);
+        }
+
+        if (lpSizeInPix == null)
+        {
+            zxa(-2147467261);
+        }
+
+        // 88 and 90 are LOGPIXELSX and LOGPIXELSY, the screen's horizontal and vertical dots per
+        // inch. The DC is released at once because only these two values are needed.
+        HDC__* dC = GetDC(0);
+        int num = GetDeviceCaps(dC, 88);
+        int deviceCaps = GetDeviceCaps(dC, 90);
+        // One inch is 2540 HIMETRIC units, so pixels = dpi * himetric / 2540. At 96 dpi, 2540
+        // becomes 96, and 1000 becomes 38 after MulDiv rounds.
+        ReleaseDC(0, dC);
+        *(int*)lpSizeInPix = MulDiv(num, *(int*)lpSizeInHiMetric, 2540);
+        *(int*)((nint)lpSizeInPix + 4) = MulDiv(deviceCaps, *(int*)((nint)lpSizeInHiMetric + 4), 2540);
+    }
+
+    internal unsafe static void abrc(tagSIZE* lpSizeInPix, tagSIZE* lpSizeInHiMetric)
+    {
+        if (lpSizeInPix == null)
+        {
+            zxa(-2147467261);
+        }
+
+        if (lpSizeInHiMetric == null)
+        {
+            zxa(-2147467261);
+        }
+
+        HDC__* dC = GetDC(0);
+        int num = GetDeviceCaps(dC, 88);
+        int deviceCaps = GetDeviceCaps(dC, 90);
+        // The inverse is himetric = 2540 * pixels / dpi. At 96 dpi, 96 pixels give 2540 and 100
+        // pixels give 2646.
+        ReleaseDC(0, dC);
+        *(int*)lpSizeInHiMetric = MulDiv(2540, *(int*)lpSizeInPix, num);
+        *(int*)((nint)lpSizeInHiMetric + 4) = MulDiv(2540, *(int*)((nint)lpSizeInPix + 4), deviceCaps);
+    }
+
+    internal unsafe static uint abrd(void* pv)
+    {
+        abrf((CExeModule*)pv);
+        return 0u;
+    }
+
+    internal unsafe static int abre(CExeModule* b)
+    {
+        // The lock count at b + 8 is decremented atomically. At zero, the activity byte at b + 56
+        // is set before the event at b + 52 is signalled, so abrf sees the fresh activity.
+        int num = InterlockedDecrement((int*)((nint)b + 8));
+        if (num == 0)
+        {
+            *(sbyte*)((nint)b + 56) = 1;
+            SetEvent(*(int*)((nint)b + 52));
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// abrd forwards its void* argument here. The method returns only after the module has stayed
+    /// idle.
+    /// </summary>
+    internal unsafe static void abrf(CExeModule* b)
+    {
+        while (true)
+        {
+            WaitForSingleObject(*(int*)((nint)b + 52), uint.MaxValue);
+            // Clears the activity byte and keeps waiting while the event fires again within 5000
+            // ms, so shutdown starts only after five quiet seconds.
+            do
+            {
+                *(sbyte*)((nint)b + 56) = 0;
+            }
+            while (WaitForSingleObject(*(int*)((nint)b + 52), 5000u) == 0);
+            if (*(byte*)((nint)b + 56) == 0 && *(int*)((nint)b + 8) == 0)
+            {
+                // A lock taken while class objects are being suspended sets the byte or the count
+                // again, so both are checked a second time before leaving.
+                CoSuspendClassObjects();
+                if (*(byte*)((nint)b + 56) == 0 && *(int*)((nint)b + 8) == 0)
+                {
+                    break;
+                }
+            }
+        }
+
+        // Only after the loop is the event closed and WM_QUIT (18) posted to the thread id stored
+        // at b + 48.
+        CloseHandle(*(int*)((nint)b + 52));
+        PostThreadMessageW((uint)(*(int*)((nint)b + 48)), 18u, 0u, 0);
+    }
+
+    internal unsafe static CRuntimeClass* abrm()
+    {
+        return asht();
+    }
+
+    internal unsafe static void abru(HWHAdvMediaShareDlg* b, CDataExchange* pDX)
+    {
+    }
+
+    internal unsafe static AFX_MSGMAP* abrv(HWHAdvMediaShareDlg* b)
+    {
+        return abrw();
+    }
+
+    /// <summary>
+    /// The four buttons sit 176 bytes apart at b + 540, 716, 892 and 1068, each bound to its own
+    /// control ID with the same bitmap set. aaaz runs on the dialog between the third and the
+    /// fourth.
+    /// </summary>
+    internal unsafe static void abry(HWHAdvMediaShareDlg* b)
+    {
+        HWHAdvMediaShareDlg* ptr = (HWHAdvMediaShareDlg*)((nint)b + 540);
+        ajmu((CBCMBitmapButton*)ptr, 1593u, (CWnd*)b);
+        aaao((CBitmapButton*)ptr, 168, 168, 2310, 2311);
+        ajmx((CBCMBitmapButton*)ptr, true);
+        ajmy((CBCMBitmapButton*)ptr, true);
+        ajmz((CBCMBitmapButton*)ptr, true);
+        HWHAdvMediaShareDlg* ptr2 = (HWHAdvMediaShareDlg*)((nint)b + 716);
+        ajmu((CBCMBitmapButton*)ptr2, 1596u, (CWnd*)b);
+        aaao((CBitmapButton*)ptr2, 168, 168, 2310, 2311);
+        ajmx((CBCMBitmapButton*)ptr2, true);
+        ajmy((CBCMBitmapButton*)ptr2, true);
+        ajmz((CBCMBitmapButton*)ptr2, true);
+        HWHAdvMediaShareDlg* ptr3 = (HWHAdvMediaShareDlg*)((nint)b + 892);
+        ajmu((CBCMBitmapButton*)ptr3, 1594u, (CWnd*)b);
+        aaao((CBitmapButton*)ptr3, 168, 168, 2310, 2311);
+        ajmx((CBCMBitmapButton*)ptr3, true);
+        ajmy((CBCMBitmapButton*)ptr3, true);
+        ajmz((CBCMBitmapButton*)ptr3, true);
+        aaaz((CusBaseDlg*)b);
+        HWHAdvMediaShareDlg* ptr4 = (HWHAdvMediaShareDlg*)((nint)b + 1068);
+        ajmu((CBCMBitmapButton*)ptr4, 1601u, (CWnd*)b);
+        aaao((CBitmapButton*)ptr4, 168, 168, 2310, 2311);
+        ajmx((CBCMBitmapButton*)ptr4, true);
+        ajmy((CBCMBitmapButton*)ptr4, true);
+        ajmz((CBCMBitmapButton*)ptr4, true);
+    }
+
+    internal unsafe static HBRUSH__* absb(HWHAdvMediaShareDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        HBRUSH__* result = ashs((CWnd*)b, pDC, pWnd, nCtlColor);
+        // Only a window for which ashr gives 1334 gets the extra asfp call. The brush from ashs is
+        // returned as is.
+        if (ashr(pWnd) == 1334)
+        {
+            asfp(pDC, 1);
+        }
+
+        return result;
+    }
+
+    internal unsafe static void abse(HWHAdvMediaShareDlg* b)
+    {
+    }
+
+    internal unsafe static ATL._ATL_SAFE_ALLOCA_IMPL.en* absn(ATL._ATL_SAFE_ALLOCA_IMPL.en* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static ATL.eo* aabg(ATL.eo* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static IDispatch* absp(ATL.eo* b)
+    {
+        return (IDispatch*)(*(int*)b);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool absq(ATL.eo* b, IDispatch* pT)
+    {
+        // True when the stored pointer differs from pT. absw is the equality form.
+        return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
+    }
+
+    internal unsafe static ATL.cc* aabi(ATL.cc* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static IUnknown* abss(ATL.ep* b)
+    {
+        return (IUnknown*)(*(int*)b);
+    }
+
+    internal unsafe static IUnknown** abst(ATL.ep* b)
+    {
+        return (IUnknown**)b;
+    }
+
+    internal unsafe static ATL.eq* absu(ATL.ep* b)
+    {
+        return (ATL.eq*)(*(int*)b);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool absv(ATL.ep* b, IUnknown* pT)
+    {
+        return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool absw(ATL.ep* b, IUnknown* pT)
+    {
+        return ((*(int*)b == (nint)pT) ? 1u : 0u) != 0;
+    }
+
+    internal unsafe static ATL.ce* absy(ATL.ce* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static IPersistStream* abta(ATL.er* b)
+    {
+        return (IPersistStream*)(*(int*)b);
+    }
+
+    internal unsafe static ATL.et* abtb(ATL.er* b)
+    {
+        return (ATL.et*)(*(int*)b);
+    }
+
+    /// <summary>
+    /// Growable array with the data pointer at +0, count at +4, capacity at +8 and 2-byte elements.
+    /// Returns 1 after appending *t, or 0 when growth overflows or allocation fails, leaving the
+    /// array as it was.
+    /// </summary>
+    internal unsafe static int abtc(ATL.ex* b, ushort* t)
+    {
+        int num = *(int*)((nint)b + 4);
+        int num2 = *(int*)((nint)b + 8);
+        if (num == num2)
+        {
+            uint num3 = (uint)(*(int*)b);
+            // When the array is full, t must not point into the current buffer, because _recalloc
+            // may move the buffer and t would then refer to the freed block.
+            if ((nuint)t >= num3 && (nuint)t < (uint)(num2 * 2 + (int)num3))
+            {
+                zxa(-2147467259);
+            }
+
+            int num4;
+            // Capacity goes from 0 to 1 and then doubles, so 4 becomes 8. A doubled count that is
+            // negative or above 0x3FFFFFFF is refused, keeping the byte size below 2^31.
+            if (num2 == 0)
+            {
+                num4 = 1;
+            }
+            else
+            {
+                int num5 = num * 2;
+                if (num5 < 0 || (uint)num5 > 1073741823u)
+                {
+                    return 0;
+                }
+
+                num4 = num5;
+            }
+
+            ushort* ptr = (ushort*)_recalloc(num3, (uint)num4, 2u);
+            if (ptr == null)
+            {
+                return 0;
+            }
+
+            *(int*)((nint)b + 8) = num4;
+            *(int*)b = (int)ptr;
+        }
+
+        acat(b, *(int*)((nint)b + 4), t);
+        *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
+        return 1;
+    }
+
+    internal unsafe static ATL.cm* abtd(ATL.cm* b)
+    {
+        abdt((ATL.CAtlModule*)b);
+        return b;
+    }
+
+    internal unsafe static ATL.ez* abtf(ATL.ez* b)
+    {
+        *(int*)b = 0;
+        *(int*)((nint)b + 4) = 0;
+        *(int*)((nint)b + 8) = 0;
+        return b;
+    }
+
+    internal unsafe static void abtg(ATL.ez* b)
+    {
+        uint num = (uint)(*(int*)b);
+        if (num != 0)
+        {
+            free(num);
+            *(int*)b = 0;
+        }
+
+        num = (uint)(*(int*)((nint)b + 4));
+        if (num != 0)
+        {
+            free(num);
+            *(int*)((nint)b + 4) = 0;
+        }
+
+        *(int*)((nint)b + 8) = 0;
+    }
+
+    internal unsafe static int abth(ATL.ez* b)
+    {
+        return *(int*)((nint)b + 8);
+    }
+
+    /// <summary>
+    /// Keys live at +0 and values at +4, in parallel arrays of 4-byte pointers, with the count at
+    /// +8. Each add grows both arrays by exactly one slot.
+    /// </summary>
+    internal unsafe static int abti(ATL.ez* b, char** key, char** val)
+    {
+        char** ptr = (char**)_recalloc(*(int*)b, (uint)(*(int*)((nint)b + 8) + 1), 4u);
+        if (ptr == null)
+        {
+            return 0;
+        }
+
+        *(int*)b = (int)ptr;
+        // If this second allocation fails, the key array has already been replaced and kept. The
+        // count is not raised, so both arrays still hold at least count entries.
+        char** ptr2 = (char**)_recalloc(*(int*)((nint)b + 4), (uint)(*(int*)((nint)b + 8) + 1), 4u);
+        if (ptr2 == null)
+        {
+            return 0;
+        }
+
+        *(int*)((nint)b + 4) = (int)ptr2;
+        acaw(b, *(int*)((nint)b + 8), key, val);
+        *(int*)((nint)b + 8) = *(int*)((nint)b + 8) + 1;
+        return 1;
+    }
+
+    internal unsafe static void abtj(ATL.ez* b)
+    {
+        uint num = (uint)(*(int*)b);
+        if (num != 0)
+        {
+            free(num);
+            *(int*)b = 0;
+        }
+
+        num = (uint)(*(int*)((nint)b + 4));
+        if (num != 0)
+        {
+            free(num);
+            *(int*)((nint)b + 4) = 0;
+        }
+
+        *(int*)((nint)b + 8) = 0;
+    }
+
+    internal unsafe static char** abtl(ATL.ez* b, int nIndex)
+    {
+        // An out-of-range index raises the non-continuable EXCEPTION_ARRAY_BOUNDS_EXCEEDED
+        // (3221225612) structured exception.
+        if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
+        {
+            // The index is multiplied by 4 because entries are 32-bit pointers.
+            return (char**)(nIndex * 4 + (*(int*)b));
+        }
+
+        RaiseException(3221225612u, 1u, 0u, 0);
+        return null;
+    }
+
+    internal unsafe static char** abtm(ATL.ez* b, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
+        {
+            return (char**)(nIndex * 4 + (*(int*)((nint)b + 4)));
+        }
+
+        RaiseException(3221225612u, 1u, 0u, 0);
+        return null;
+    }
+
+    internal unsafe static ATL.fb* abtn(ATL.fb* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static void abto(ATL.fb* b)
+    {
+        asfn(*(int*)b);
+        *(int*)b = 0;
+    }
+
+    /// <summary>
+    /// Takes over p without freeing any pointer already held.
+    /// </summary>
+    internal unsafe static void abtp(ATL.fb* b, char* p)
+    {
+        *(int*)b = (int)p;
+    }
+
+    /// <summary>
+    /// Hands the pointer to the caller and clears the field, so the caller now owns it.
+    /// </summary>
+    internal unsafe static char* abtq(ATL.fb* b)
+    {
+        int result = *(int*)b;
+        *(int*)b = 0;
+        return (char*)result;
+    }
+
+    internal unsafe static ATL.fc* abtr(ATL.fc* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static void abts(ATL.fc* b)
+    {
+        // The buffer goes to acaz only when it is not the inline storage at b + 4.
+        if (*(int*)b != (nint)b + 4)
+        {
+            acaz(b);
+        }
+    }
+
+    internal unsafe static char* abtt(ATL.fc* b)
+    {
+        return (char*)(*(int*)b);
+    }
+
+    internal unsafe static char* abtu(ATL.fc* b, uint nElements)
+    {
+        uint num = default(uint);
+        // The byte size is computed in 64 bits so nElements * 2 cannot wrap. Above uint.MaxValue,
+        // zxa gets the arithmetic-overflow HRESULT.
+        ulong num2 = nElements * 2ul;
+        if (num2 <= uint.MaxValue)
+        {
+            num = (uint)num2;
+        }
+        else
+        {
+            zxa(-2147024362);
+        }
+
+        // Up to 1024 bytes (512 chars) uses the inline buffer at b + 4. 513 chars, or 1026 bytes,
+        // goes through acdl.
+        if (num > 1024)
+        {
+            acdl(b, num);
+        }
+        else
+        {
+            *(int*)b = (int)((nint)b + 4);
+        }
+
+        return (char*)(*(int*)b);
+    }
+
+    internal unsafe static ATL.fe* abtv(ATL.fe* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static void abtw(ATL.fe* b)
+    {
+        // The buffer goes to acbb only when it is not the inline storage at b + 4.
+        if (*(int*)b != (nint)b + 4)
+        {
+            acbb(b);
+        }
+    }
+
+    internal unsafe static char* abtx(ATL.fe* b)
+    {
+        return (char*)(*(int*)b);
+    }
+
+    internal unsafe static char* abty(ATL.fe* b, uint nElements)
+    {
+        uint num = default(uint);
+        ulong num2 = nElements * 2ul;
+        if (num2 <= uint.MaxValue)
+        {
+            num = (uint)num2;
+        }
+        else
+        {
+            zxa(-2147024362);
+        }
+
+        // Same pattern with a 256-byte limit: 128 chars stay inline and 129 go through acdm.
+        if (num > 256)
+        {
+            acdm(b, num);
+        }
+        else
+        {
+            *(int*)b = (int)((nint)b + 4);
+        }
+
+        return (char*)(*(int*)b);
+    }
+}

@@ -1,0 +1,1182 @@
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+internal partial class Module1
+{
+    internal static unsafe ATL.ff* InitNull(ATL.ff* b)
+    {
+        *(byte**)b = null;
+        return b;
+    }
+    internal static unsafe void ReleaseTempBuffer(ATL.ff* b)
+    {
+        // The slot points at the inline buffer at b + 4 when the request was small, and that
+        // buffer must not reach free. Only a pointer that AllocateHeap stored is released.
+        if (*(byte**)b != (byte*)b + 4)
+        {
+            FreeHeap(b);
+        }
+    }
+    internal static unsafe byte* GetPointer(ATL.ff* b)
+    {
+        return *(byte**)b;
+    }
+    internal static unsafe byte* AllocateElements(ATL.ff* b, uint nElements)
+    {
+        uint _nBytes = 0;
+        // Widening a uint to ulong keeps every value within the uint range. The element count is
+        // used unchanged as the byte count.
+        ulong _B = nElements;
+        if (_B <= 4294967295)
+        {
+            _nBytes = (uint)_B;
+        }
+        else
+        {
+            zxa(unchecked((int)0x80070216));
+        }
+
+        // Up to 256 bytes uses the inline buffer at b + 4, and anything larger goes to malloc. For
+        // example, 200 stays inline and 300 is heap-allocated, and ReleaseTempBuffer later frees
+        // only the 300.
+        if (_nBytes > 256)
+        {
+            AllocateHeap(b, _nBytes);
+        }
+        else
+        {
+            *(byte**)b = (byte*)b + 4;
+        }
+
+        return *(byte**)b;
+    }
+    internal static unsafe ATL.cq* InitNull(ATL.cq* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IConnectionPointContainer** AddressOf(ATL.fk* b)
+    {
+        return (IConnectionPointContainer**)b;
+    }
+    internal static unsafe ATL.fl* Arrow(ATL.fk* b)
+    {
+        return *(ATL.fl**)b;
+    }
+    internal static unsafe ATL.ct* InitNull(ATL.ct* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IConnectionPoint** AddressOf(ATL.fm* b)
+    {
+        return (IConnectionPoint**)b;
+    }
+    internal static unsafe ATL.fn* Arrow(ATL.fm* b)
+    {
+        return *(ATL.fn**)b;
+    }
+    internal static unsafe ATL.akf* InitNull(ATL.akf* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ITypeInfo* GetPointer(ATL.aly* b)
+    {
+        return *(ITypeInfo**)b;
+    }
+    internal static unsafe ITypeInfo** AddressOf(ATL.aly* b)
+    {
+        return (ITypeInfo**)b;
+    }
+    internal static unsafe ATL.alz* Arrow(ATL.aly* b)
+    {
+        return *(ATL.alz**)b;
+    }
+    /// <summary>
+    /// The slot is nulled after the pointer is read. The reference moves to the caller, and later
+    /// clean-up of b will not see it.
+    /// </summary>
+    internal static unsafe ITypeInfo* Detach(ATL.aly* b)
+    {
+        ITypeInfo* pT = *(ITypeInfo**)b;
+        *(ITypeInfo**)b = null;
+        return pT;
+    }
+    internal static unsafe void TermCriticalSection(ATL.akp* b)
+    {
+        ATL.CComAutoDeleteCriticalSection* pT;
+        ATL.CComAutoDeleteCriticalSection* pcs = (ATL.CComAutoDeleteCriticalSection*)((byte*)b + 4);
+        pT = (ATL.CComAutoDeleteCriticalSection*)((byte*)pcs + 24);
+        // The byte at offset 24 of the section is set only by a successful InitCriticalSection.
+        // Clearing it before the delete makes a repeated call a no-op, and a section whose init
+        // failed is never deleted.
+        if (*(byte*)pT != 0)
+        {
+            *(byte*)pT = 0;
+            DeleteCriticalSection((_RTL_CRITICAL_SECTION*)pcs);
+        }
+    }
+    internal static unsafe ATL.aki* InitNull(ATL.aki* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ITypeInfo2** AddressOf(ATL.ama* b)
+    {
+        return (ITypeInfo2**)b;
+    }
+    internal static unsafe void FreeThunk(ATL.aml* b)
+    {
+        uint _dwStyle;
+        ATL.CWndProcThunk* _pT = (ATL.CWndProcThunk*)((byte*)b + 8);
+        // A zero at offset 12 means InitThunk ran but nothing was stored, so asib is skipped.
+        _dwStyle = *(uint*)((byte*)_pT + 12);
+        if (_dwStyle != 0)
+        {
+            asib(_dwStyle);
+        }
+    }
+    internal static unsafe ATL.amn* InitAxWindow(ATL.amn* b, HWND__* hWnd)
+    {
+        *(HWND__**)b = hWnd;
+
+        // AtlAxWinInit runs on every construction, before the wrapper is used to host a control.
+        AtlAxWinInit();
+        return b;
+    }
+    internal static unsafe ATL.amp* InitWindowClass(ATL.amp* b, char* psz)
+    {
+        *(char**)b = psz;
+        return b;
+    }
+    internal static unsafe void ReleaseWindowClass(ATL.amp* b)
+    {
+    }
+    internal static unsafe char* GetWindowClassName(ATL.amp* b)
+    {
+        return *(char**)b;
+    }
+    internal static unsafe ATL.ako* InitNull(ATL.ako* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IClassFactory2** AddressOf(ATL.amq* b)
+    {
+        return (IClassFactory2**)b;
+    }
+    internal static unsafe ATL.amr* Arrow(ATL.amq* b)
+    {
+        return *(ATL.amr**)b;
+    }
+    internal static unsafe int DestroyHostWindow(ATL.aks* b)
+    {
+        int _ = DestroyWindow(*(HWND__**)((byte*)b + 4));
+        // DestroyWindow's nonzero result is reduced to exactly 1.
+        return (_ != 0) ? 1 : 0;
+    }
+    internal static unsafe int CallDefaultWindowProc(ATL.aks* b)
+    {
+        ATL._ATL_MSG* pm = *(ATL._ATL_MSG**)((byte*)b + 24);
+        int lResult = (int)0;
+        // With no current message there is nothing to forward, and 0 is returned.
+        if (pm != null)
+        {
+            uint _wParam;
+            uint _uMsg;
+            int _lParam = *(int*)((byte*)pm + 12);
+            _wParam = *(uint*)((byte*)pm + 8);
+            _uMsg = *(uint*)((byte*)pm + 4);
+            // The message is sent to the window procedure stored at +32, for the window handle at
+            // +4. The message, wParam and lParam come from offsets 4, 8 and 12 of the current
+            // message.
+            lResult = CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), _uMsg, _wParam, _lParam);
+        }
+
+        return (int)lResult;
+    }
+    internal static unsafe int CallDefaultWindowProc(ATL.aks* b, uint uMsg, uint wParam, int lParam)
+    {
+        return CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), uMsg, wParam, (int)lParam);
+    }
+    internal static unsafe void OnFinalMessage(ATL.aks* b, HWND__* c)
+    {
+    }
+    internal static unsafe ATL.akr* InitNull(ATL.akr* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IOleInPlaceActiveObject* GetPointer(ATL.ams* b)
+    {
+        return *(IOleInPlaceActiveObject**)b;
+    }
+    internal static unsafe ATL.amt* Arrow(ATL.ams* b)
+    {
+        return *(ATL.amt**)b;
+    }
+    internal static unsafe int GetTypeInfoCount(ATL.akx* b, uint* pctinfo)
+    {
+        // A null out-pointer returns the COM E_POINTER code and writes nothing.
+        if (pctinfo == null)
+        {
+            return unchecked((int)0x80004003);
+        }
+
+        *pctinfo = 1;
+        return (int)0;
+    }
+    internal static unsafe ATL.aky* InitNull(ATL.aky* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IOleObject* GetPointer(ATL.amu* b)
+    {
+        return *(IOleObject**)b;
+    }
+    internal static unsafe IOleObject** AddressOf(ATL.amu* b)
+    {
+        return (IOleObject**)b;
+    }
+    internal static unsafe ATL.amv* Arrow(ATL.amu* b)
+    {
+        return *(ATL.amv**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.amu* b, IOleObject* pT)
+    {
+        // This compares raw interface pointers without QueryInterface. Two different interface
+        // pointers to the same object therefore count as not equal.
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe ATL.akz* InitNull(ATL.akz* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ala* InitNull(ATL.ala* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.alb* InitNull(ATL.alb* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IViewObjectEx* GetPointer(ATL.amy* b)
+    {
+        return *(IViewObjectEx**)b;
+    }
+    internal static unsafe IViewObjectEx** AddressOf(ATL.amy* b)
+    {
+        return (IViewObjectEx**)b;
+    }
+    internal static unsafe ATL.amz* Arrow(ATL.amy* b)
+    {
+        return *(ATL.amz**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.amy* b, IViewObjectEx* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe bool IsEqual(ATL.amy* b, IViewObjectEx* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.alc* InitNull(ATL.alc* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IOleInPlaceObjectWindowless* GetPointer(ATL.ana* b)
+    {
+        return *(IOleInPlaceObjectWindowless**)b;
+    }
+    internal static unsafe ATL.anb* Arrow(ATL.ana* b)
+    {
+        return *(ATL.anb**)b;
+    }
+    internal static unsafe ATL.ald* InitNull(ATL.ald* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.anc* b, IDocHostUIHandlerDispatch* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe ATL.ale* InitNull(ATL.ale* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsEqual(ATL.anf* b, IFontDisp* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.alf* InitNull(ATL.alf* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ali* InitNull(ATL.ali* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IObjectWithSite** AddressOf(ATL.ani* b)
+    {
+        return (IObjectWithSite**)b;
+    }
+    internal static unsafe ATL.anj* Arrow(ATL.ani* b)
+    {
+        return *(ATL.anj**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.ani* b, IObjectWithSite* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe ATL.alj* InitNull(ATL.alj* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IOleClientSite* GetPointer(ATL.ank* b)
+    {
+        return *(IOleClientSite**)b;
+    }
+    internal static unsafe IOleClientSite** AddressOf(ATL.ank* b)
+    {
+        return (IOleClientSite**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.ank* b, IOleClientSite* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe ATL.alk* InitNull(ATL.alk* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IStream* GetPointer(ATL.anl* b)
+    {
+        return *(IStream**)b;
+    }
+    internal static unsafe IStream** AddressOf(ATL.anl* b)
+    {
+        return (IStream**)b;
+    }
+    internal static unsafe ATL.all* InitNull(ATL.all* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IPersistStreamInit* GetPointer(ATL.anm* b)
+    {
+        return *(IPersistStreamInit**)b;
+    }
+    internal static unsafe ATL.ann* Arrow(ATL.anm* b)
+    {
+        return *(ATL.ann**)b;
+    }
+    internal static unsafe ATL.anr* Arrow(ATL.anq* b)
+    {
+        return *(ATL.anr**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.anq* b, IOleControl* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe uint AddRef(ATL.ans* b)
+    {
+        // The reference count at +4 is raised with an interlocked increment, and the new count is
+        // returned.
+        return (uint)InterlockedIncrement((int*)((byte*)b + 4));
+    }
+    internal static unsafe uint AddRef(ATL.ant* b)
+    {
+        return (uint)InterlockedIncrement((int*)((byte*)b + 4));
+    }
+    internal static unsafe uint AddRef(ATL.anu* b)
+    {
+        return (uint)InterlockedIncrement((int*)((byte*)b + 24));
+    }
+    internal static unsafe int Reset(ATL.anv* b)
+    {
+        *(byte**)((byte*)b + 16) = *(byte**)((byte*)b + 8);
+        return (int)0;
+    }
+    internal static unsafe IAdviseSink* GetPointer(ATL.anw* b)
+    {
+        return *(IAdviseSink**)b;
+    }
+    internal static unsafe ATL.anx* InitConversion(ATL.anx* b, char* p)
+    {
+        *(char**)b = p;
+        return b;
+    }
+    internal static unsafe void FreeConversion(ATL.anx* b)
+    {
+        void* v = *(void**)b;
+        if (v != null)
+        {
+            // The block starts 8 bytes before the pointer the caller sees, so the header is read
+            // and freed from there, not from the stored pointer.
+            v = (void*)((byte*)v - 8);
+            // Only a block whose header int holds the marker 56797 is freed; any other pointer is
+            // left alone. The slot is nulled either way, so a second call does nothing.
+            if (*(int*)v == 56797)
+            {
+                free(v);
+            }
+        }
+
+        *(void**)b = null;
+    }
+    internal static unsafe char* GetPointer(ATL.anx* b)
+    {
+        return *(char**)b;
+    }
+    internal static unsafe ATL.alu* InitNull(ATL.alu* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IAxWinHostWindowLic** AddressOf(ATL.anz* b)
+    {
+        return (IAxWinHostWindowLic**)b;
+    }
+    internal static unsafe ATL.aoa* Arrow(ATL.anz* b)
+    {
+        return *(ATL.aoa**)b;
+    }
+    internal static unsafe ATL.alv* InitNull(ATL.alv* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IAxWinHostWindow** AddressOf(ATL.aob* b)
+    {
+        return (IAxWinHostWindow**)b;
+    }
+    internal static unsafe ATL.aoc* Arrow(ATL.aob* b)
+    {
+        return *(ATL.aoc**)b;
+    }
+    internal static unsafe ATL.arl* InitNull(ATL.arl* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IWMPPlayer4* GetPointer(ATL.arp* b)
+    {
+        return *(IWMPPlayer4**)b;
+    }
+    internal static unsafe IWMPPlayer4** AddressOf(ATL.arp* b)
+    {
+        return (IWMPPlayer4**)b;
+    }
+    internal static unsafe ATL.arq* Arrow(ATL.arp* b)
+    {
+        return *(ATL.arq**)b;
+    }
+    internal static unsafe ATL.arm* InitNull(ATL.arm* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IWindowsMediaLibrarySharingServices* GetPointer(ATL.ars* b)
+    {
+        return *(IWindowsMediaLibrarySharingServices**)b;
+    }
+    internal static unsafe ATL.art* Arrow(ATL.ars* b)
+    {
+        return *(ATL.art**)b;
+    }
+    internal static unsafe ATL.arn* InitNull(ATL.arn* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IWMPLibrarySharingServices** AddressOf(ATL.aru* b)
+    {
+        return (IWMPLibrarySharingServices**)b;
+    }
+    internal static unsafe ATL.arv* Arrow(ATL.aru* b)
+    {
+        return *(ATL.arv**)b;
+    }
+    internal static unsafe ATL.aro* InitNull(ATL.aro* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IWMPFolderMonitorServices** AddressOf(ATL.arw* b)
+    {
+        return (IWMPFolderMonitorServices**)b;
+    }
+    internal static unsafe ATL.arx* Arrow(ATL.arw* b)
+    {
+        return *(ATL.arx**)b;
+    }
+    internal static unsafe uint AddRef(ATL.ary* b)
+    {
+        // The count at +8 is raised with a plain increment, and the new count is returned.
+        return (uint)++*(int*)((byte*)b + 8);
+    }
+    internal static unsafe void FreeThunk(ATL.CWndProcThunk* b)
+    {
+        uint _dwStyle;
+        _dwStyle = *(uint*)((byte*)b + 12);
+        if (_dwStyle != 0)
+        {
+            asib(_dwStyle);
+        }
+    }
+    internal static unsafe bool IsEqual(ATL.eo* b, IDispatch* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.ep* InitNull(ATL.ep* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.er* InitNull(ATL.er* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe void SetElement(ATL.ex* b, int nIndex, ushort* t)
+    {
+        // Each element is 2 bytes wide, so index n lives at byte 2n of the array held at b.
+        ushort* pElement = (ushort*)(*(byte**)b + nIndex * 2);
+        bool constructed = false;
+        try
+        {
+            if (pElement != null)
+            {
+                InitWrapper((ATL.ex.Wrapper*)pElement, t);
+            }
+
+            constructed = true;
+        }
+        finally
+        {
+            // If InitWrapper throws, constructed is still false and the slot is handed to
+            // PlacementDelete before the exception propagates.
+            if (constructed == false)
+            {
+                PlacementDelete((void*)pElement, (ushort*)(*(byte**)b + nIndex * 2));
+            }
+        }
+    }
+    internal static void EmptyFunction()
+    {
+    }
+    internal static unsafe void SetElement(ATL.ez* b, int nIndex, char** key, char** val)
+    {
+        ATL.ez.fa* pElement;
+        ATL.ez.fa* pval;
+        // Keys are read from the array at b and values from the array at b + 4. Both use the same
+        // 4-byte stride, so index n pairs key n with value n.
+        int offset = nIndex * 4;
+        pElement = (ATL.ez.fa*)(*(byte**)b + offset);
+        bool keyConstructed = false;
+        try
+        {
+            if (pElement != null)
+            {
+                InitWrapper(pElement, key);
+            }
+
+            keyConstructed = true;
+        }
+        finally
+        {
+            if (keyConstructed == false)
+            {
+                PlacementDelete((void*)pElement, (char**)(*(byte**)b + nIndex * 4));
+            }
+        }
+
+        // The value is written only after the key wrapper has been built. A throw while building
+        // the key leaves the value slot untouched.
+        pval = (ATL.ez.fa*)(*(byte**)((byte*)b + 4) + offset);
+        bool valConstructed = false;
+        try
+        {
+            if (pval != null)
+            {
+                InitWrapper(pval, val);
+            }
+
+            valConstructed = true;
+        }
+        finally
+        {
+            if (valConstructed == false)
+            {
+                PlacementDelete((void*)pval, (char**)(*(byte**)((byte*)b + 4) + nIndex * 4));
+            }
+        }
+    }
+    internal static unsafe void FreeHeapPointer(ATL.fb* b)
+    {
+        asfn(*(void**)b);
+        *(void**)b = null;
+    }
+    internal static unsafe char* AllocateBytes(ATL.fc* b, uint nBytes)
+    {
+        // This buffer type keeps up to 1024 bytes inline at b + 4, unlike the 256-byte limit of
+        // the fe and ff variants. A request of 1025 bytes is the first to reach malloc.
+        if (nBytes > 1024)
+        {
+            AllocateHeap(b, nBytes);
+        }
+        else
+        {
+            *(char**)b = (char*)((byte*)b + 4);
+        }
+
+        return *(char**)b;
+    }
+    internal static unsafe void FreeHeap(ATL.fc* b)
+    {
+        free(*(void**)b);
+    }
+    internal static unsafe char* AllocateBytes(ATL.fe* b, uint nBytes)
+    {
+        if (nBytes > 256)
+        {
+            AllocateHeap(b, nBytes);
+        }
+        else
+        {
+            *(char**)b = (char*)((byte*)b + 4);
+        }
+
+        return *(char**)b;
+    }
+    internal static unsafe void FreeHeap(ATL.fe* b)
+    {
+        free(*(void**)b);
+    }
+    internal static unsafe byte* AllocateBytes(ATL.ff* b, uint nBytes)
+    {
+        if (nBytes > 256)
+        {
+            AllocateHeap(b, nBytes);
+        }
+        else
+        {
+            *(byte**)b = (byte*)b + 4;
+        }
+
+        return *(byte**)b;
+    }
+    internal static unsafe void FreeHeap(ATL.ff* b)
+    {
+        free(*(void**)b);
+    }
+    internal static unsafe ATL.fk* InitNull(ATL.fk* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.fm* InitNull(ATL.fm* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.aly* InitNull(ATL.aly* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ama* InitNull(ATL.ama* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.amq* InitNull(ATL.amq* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe char* GetWindowCaption()
+    {
+        return null;
+    }
+    internal static uint GetWindowStyle(uint dwStyle)
+    {
+        // A style of zero is replaced by a fixed default, while any nonzero style is used as
+        // given.
+        return (dwStyle == 0) ? unchecked((uint)((int)0x56000000)) : dwStyle;
+    }
+    internal static uint GetWindowExStyle(uint dwExStyle)
+    {
+        return dwExStyle;
+    }
+    internal static unsafe ATL.ams* InitNull(ATL.ams* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.ams* b, IOleInPlaceActiveObject* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe char* GetControlCaption()
+    {
+        return null;
+    }
+    internal static unsafe ATL.amu* InitNull(ATL.amu* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsEqual(ATL.amu* b, IOleObject* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.amw* InitNull(ATL.amw* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.amx* InitNull(ATL.amx* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.amy* InitNull(ATL.amy* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ana* InitNull(ATL.ana* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.anc* InitNull(ATL.anc* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IDocHostUIHandlerDispatch* GetPointer(ATL.anc* b)
+    {
+        return *(IDocHostUIHandlerDispatch**)b;
+    }
+    internal static unsafe bool IsEqual(ATL.anc* b, IDocHostUIHandlerDispatch* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.anf* InitNull(ATL.anf* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe IFontDisp* GetPointer(ATL.anf* b)
+    {
+        return *(IFontDisp**)b;
+    }
+    internal static unsafe bool IsNotEqual(ATL.anf* b, IFontDisp* pT)
+    {
+        return !(*(void**)b == (void*)pT);
+    }
+    internal static unsafe ATL.ang* InitNull(ATL.ang* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ani* InitNull(ATL.ani* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsEqual(ATL.ani* b, IObjectWithSite* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.ank* InitNull(ATL.ank* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsEqual(ATL.ank* b, IOleClientSite* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.anl* InitNull(ATL.anl* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.anm* InitNull(ATL.anm* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.als* InitNull(ATL.als* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe bool IsEqual(ATL.anq* b, IOleControl* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.alt* InitNull(ATL.alt* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe void FreeConversionBuffer(ATL.anx* b)
+    {
+        void* v = *(void**)b;
+        if (v != null)
+        {
+            // Same header rule as FreeConversion: the block starts 8 bytes back, and it is freed
+            // only when the header holds 56797.
+            v = (void*)((byte*)v - 8);
+            if (*(int*)v == 56797)
+            {
+                free(v);
+            }
+        }
+
+        *(void**)b = null;
+    }
+    internal static unsafe ATL.anz* InitNull(ATL.anz* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.aob* InitNull(ATL.aob* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.arp* InitNull(ATL.arp* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.ars* InitNull(ATL.ars* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.aru* InitNull(ATL.aru* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.arw* InitNull(ATL.arw* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe int FinalConstruct(ATL.aoe* b)
+    {
+        return (int)0;
+    }
+    internal static unsafe int InternalFinalConstruct(ATL.aoe* b)
+    {
+        // The count at +4 is raised and lowered again, so it ends where it started and the method
+        // always returns 0.
+        ++*(int*)((byte*)b + 4);
+        --*(int*)((byte*)b + 4);
+        return (int)0;
+    }
+    internal static unsafe uint AddRef(ATL.aoe* b)
+    {
+        return (uint)++*(int*)((byte*)b + 4);
+    }
+    internal static unsafe IUnknown* GetPaletteContainer(ATL.aof* b)
+    {
+        return *(IUnknown**)((byte*)b + 80);
+    }
+    internal static unsafe ATL.CMessageMap* InitMessageMap(ATL.CMessageMap* b)
+    {
+        return b;
+    }
+    internal static unsafe ATL.CWndProcThunk* InitThunk(ATL.CWndProcThunk* b)
+    {
+        *(void**)((byte*)b + 12) = null;
+        return b;
+    }
+    internal static unsafe IEnumUnknown* InitEnumerator(IEnumUnknown* b)
+    {
+        return b;
+    }
+    internal static unsafe void ReleaseHostWindow(ATL.aof* b)
+    {
+        abkm((ATL.CAxHostWindow*)b);
+    }
+    internal static unsafe void AllocateHeap(ATL.fc* b, uint nBytes)
+    {
+        // A failed malloc is passed to zxa with the out-of-memory HRESULT before the pointer is
+        // stored.
+        char* pOldData = (char*)malloc(nBytes);
+        if (pOldData == null)
+        {
+            zxa(unchecked((int)0x8007000E));
+        }
+
+        *(char**)b = pOldData;
+    }
+    internal static unsafe void AllocateHeap(ATL.fe* b, uint nBytes)
+    {
+        char* psz = (char*)malloc(nBytes);
+        if (psz == null)
+        {
+            zxa(unchecked((int)0x8007000E));
+        }
+
+        *(char**)b = psz;
+    }
+    internal static unsafe void AllocateHeap(ATL.ff* b, uint nBytes)
+    {
+        byte* pData = (byte*)malloc(nBytes);
+        if (pData == null)
+        {
+            zxa(unchecked((int)0x8007000E));
+        }
+
+        *(byte**)b = pData;
+    }
+    internal static unsafe bool IsEqual(ATL.ams* b, IOleInPlaceActiveObject* pT)
+    {
+        return *(void**)b == (void*)pT;
+    }
+    internal static unsafe ATL.anq* InitNull(ATL.anq* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe ATL.anw* InitNull(ATL.anw* b)
+    {
+        *(void**)b = null;
+        return b;
+    }
+    internal static unsafe void FinalRelease(ATL.aoe* b)
+    {
+        abks((ATL.CAxHostWindow*)((byte*)b + 8));
+    }
+    internal static unsafe ATL.ex.Wrapper* InitWrapper(ATL.ex.Wrapper* b, ushort* _t)
+    {
+        *(ushort*)b = *_t;
+        return b;
+    }
+    internal static unsafe ATL.ez.fa* InitWrapper(ATL.ez.fa* b, char** _t)
+    {
+        *(char**)b = *_t;
+        return b;
+    }
+    internal static uint GetControlStyle(uint dwStyle)
+    {
+        // The same zero-means-default rule as GetWindowStyle applies to hosted controls.
+        return (dwStyle == 0) ? unchecked((uint)((int)0x56000000)) : dwStyle;
+    }
+    internal static uint GetControlExStyle(uint dwExStyle)
+    {
+        return dwExStyle;
+    }
+    /// <summary>
+    /// The byte at +4 records whether this guard currently holds the section. ReleaseLock and
+    /// Unlock keep it in step, so a guard never leaves a section it did not enter.
+    /// </summary>
+    internal static unsafe ATL.gf* InitLock(ATL.gf* b, ATL.CComCriticalSection* cs, bool bInitialLock)
+    {
+        *(ATL.CComCriticalSection**)b = cs;
+        *((byte*)b + 4) = 0;
+        if (bInitialLock)
+        {
+            EnterCriticalSection((_RTL_CRITICAL_SECTION*)cs);
+            *((byte*)b + 4) = 1;
+        }
+
+        return b;
+    }
+    internal static unsafe void ReleaseLock(ATL.gf* b)
+    {
+        // The lock is left only if it is held. This lets a guard built with bInitialLock false, or
+        // already unlocked, be released without unbalancing the section.
+        if (*((byte*)b + 4) != 0)
+        {
+            LeaveCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+            *((byte*)b + 4) = 0;
+        }
+    }
+    internal static unsafe int Lock(ATL.gf* b)
+    {
+        EnterCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+        *((byte*)b + 4) = 1;
+        return (int)0;
+    }
+    internal static unsafe int Skip(ATL.anv* b, uint celt)
+    {
+        uint celtActual;
+        byte* rgelt = *(byte**)((byte*)b + 16);
+        // The elements are 4 bytes wide. The number left is the byte distance from the current
+        // position (+16) to the end (+12), shifted right by 2.
+        uint celtSkipped = (uint)((*(byte**)((byte*)b + 12) - rgelt) >> 2);
+        // The skip is clamped to what remains. With 3 left and celt 5, the position moves past 3
+        // and the method returns 1; an exact or smaller skip returns 0.
+        if (celt <= celtSkipped)
+        {
+            celtActual = celt;
+        }
+        else
+        {
+            celtActual = celtSkipped;
+        }
+
+        *(byte**)((byte*)b + 16) = rgelt + ((int)celtActual) * 4;
+        return (celt == celtActual) ? 0 : 1;
+    }
+    internal static uint MultiplyChecked(uint tLeft, uint tRight)
+    {
+        // The product is formed in 64 bits so it cannot wrap before the check. For example, 65536
+        // × 65536 = 4294967296 exceeds the uint range and goes to zxa instead of returning 0.
+        ulong _B = (ulong)tLeft * tRight;
+        uint _ = (uint)0;
+        if (_B <= 4294967295)
+        {
+            _ = (uint)_B;
+        }
+        else
+        {
+            zxa(unchecked((int)0x80070216));
+        }
+
+        return _;
+    }
+    internal static unsafe void* PlacementNew(uint __unnamed000, ushort* p)
+    {
+        return (void*)p;
+    }
+    internal static unsafe void PlacementDelete(void* b, ushort* c)
+    {
+    }
+    internal static unsafe void* PlacementNew(uint __unnamed000, char** p)
+    {
+        return (void*)p;
+    }
+    internal static unsafe void PlacementDelete(void* b, char** c)
+    {
+    }
+    internal static unsafe int InitCriticalSection(ATL.akp* b)
+    {
+        uint dwError;
+        int hr;
+        ATL.CComSafeDeleteCriticalSection* pcs = (ATL.CComSafeDeleteCriticalSection*)((byte*)b + 4);
+        hr = (int)0;
+        // A spin count of 0 means waiting threads block at once instead of spinning.
+        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)pcs, (uint)0) == 0)
+        {
+            dwError = GetLastError();
+            if ((int)dwError > 0)
+            {
+                // A positive Win32 error is folded into a failure HRESULT. For example, error 8
+                // becomes 0x80070008, and only the low 16 bits of the error are kept.
+                hr = ((int)dwError) & 0xffff | unchecked((int)0x80070000);
+            }
+            else
+            {
+                hr = ((int)dwError);
+            }
+        }
+
+        // The initialized flag is set only on success. TermCriticalSection relies on it to decide
+        // whether DeleteCriticalSection may run.
+        if (hr >= 0)
+        {
+            *((byte*)pcs + 24) = 1;
+        }
+
+        return hr;
+    }
+    internal static unsafe ITypeInfo2* GetPointer(ATL.ama* b)
+    {
+        return *(ITypeInfo2**)b;
+    }
+    internal static unsafe void ReleaseNothing(IUnknown** b)
+    {
+    }
+    internal static unsafe void Unlock(ATL.gf* b)
+    {
+        // This leaves the section without checking the held flag, so it may only follow a Lock or
+        // an initial lock on the same guard.
+        LeaveCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+        *((byte*)b + 4) = 0;
+    }
+    internal static unsafe CPoint* InitPoint(CPoint* b, int initX, int initY)
+    {
+        *(int*)b = initX;
+        *(int*)((byte*)b + 4) = initY;
+        return b;
+    }
+    internal static unsafe void RegisterExitHandler()
+    {
+        // achz is registered to run when the module's atexit handlers run.
+        _atexit_m((delegate*<void>)(&achz));
+    }
+    internal static unsafe int CreatePenObject(CPen* b, int nPenStyle, int nWidth, uint crColor)
+    {
+        // The new pen handle is attached to the CGdiObject through asfh, and its result is
+        // returned.
+        return asfh((CGdiObject*)b, ((void*)CreatePen(nPenStyle, nWidth, crColor)));
+    }
+    internal static unsafe void FillRectangle(CDC* b, tagRECT* lpRect, CBrush* pBrush)
+    {
+        HBRUSH__* _;
+        // A null CBrush passes a null brush handle to FillRect. Otherwise the handle is read from
+        // offset 4 of the CBrush.
+        if (pBrush == null)
+        {
+            _ = (HBRUSH__*)0;
+        }
+        else
+        {
+            _ = *(HBRUSH__**)((byte*)pBrush + 4);
+        }
+
+        FillRect(*(HDC__**)((byte*)b + 4), lpRect, _);
+    }
+    internal static unsafe void GetClientRectangle(CWnd* b, tagRECT* lpRect)
+    {
+        GetClientRect(*(HWND__**)((byte*)b + 32), lpRect);
+    }
+    internal static unsafe int CallDefault(CWnd* b, CDC* pDC)
+    {
+        return asfz(b);
+    }
+    internal static unsafe void SetButtonState(CButton* b, int bHighlight)
+    {
+        // bHighlight is sent as the wParam of message 243 to the button's window handle at offset
+        // 32.
+        SendMessageW(*(HWND__**)((byte*)b + 32), (uint)243, (uint)bHighlight, (int)0);
+    }
+    internal static unsafe PeernetPrivateAdapter* GetWlAdapter(CVirtualWlBaseTrayFrame* b)
+    {
+        // The adapter pointer is read from a fixed offset of 2336 in the frame object, so the
+        // value is only valid while that layout holds.
+        return *(PeernetPrivateAdapter**)((byte*)b + 2336);
+    }
+    internal static unsafe CRuntimeClass* GetThisClass()
+    {
+        return asht();
+    }
+    internal static unsafe void DoDataExchange(HWHAdvSettsWFDPageDlg* b, CDataExchange* pDX)
+    {
+    }
+}
+
+#pragma warning restore 1591
