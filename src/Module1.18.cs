@@ -295,10 +295,6 @@ internal partial class Module1
         asog((CPtrList*)self);
     }
 
-    internal static unsafe long GetTime64(long* _Time)
-    {
-        return _time64(_Time);
-    }
 
     internal static unsafe void RegisterCleanup05()
     {

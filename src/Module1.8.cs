@@ -573,14 +573,14 @@ internal partial class Module1 {
     /// <summary>
     /// Registers a cleanup function to run at process exit.
     /// </summary>
-    internal static unsafe void RegisterStaticCleanup1() {
+    internal static unsafe void RegisterStaticCleanup9() {
         delegate*<void> func;
 
         func = &aehh;
         _atexit_m(func);
     }
 
-    internal static unsafe void RegisterStaticCleanup2() {
+    internal static unsafe void RegisterStaticCleanup10() {
         delegate*<void> func;
 
         func = &aeir;
@@ -671,7 +671,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal static unsafe void RegisterStaticCleanup3() {
+    internal static unsafe void RegisterStaticCleanup11() {
         delegate*<void> func;
 
         func = &aekd;
@@ -710,7 +710,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void RegisterStaticCleanup4() {
+    internal static unsafe void RegisterStaticCleanup12() {
         delegate*<void> func;
 
         func = &aelv;
@@ -733,7 +733,7 @@ internal partial class Module1 {
         return 1;
     }
 
-    internal static unsafe void RegisterStaticCleanup5() {
+    internal static unsafe void RegisterStaticCleanup13() {
         delegate*<void> func;
 
         func = &aenn;
@@ -799,7 +799,7 @@ internal partial class Module1 {
         return 1;
     }
 
-    internal static unsafe void RegisterStaticCleanup6() {
+    internal static unsafe void RegisterStaticCleanup14() {
         delegate*<void> func;
 
         func = &aepp;

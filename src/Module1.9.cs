@@ -149,7 +149,7 @@ internal partial class Module1 {
         } else {
             hwnd = *(HWND__**)((nint)pWnd + 32);
         }
-        return aerf(b, hwnd);
+        return SubclassWndHookWindow(b, hwnd);
     }
     internal static unsafe CRuntimeClass* GetBaseRuntimeClass() {
         return asnf();
@@ -159,18 +159,18 @@ internal partial class Module1 {
     }
     internal static unsafe void SetNotificationWnd(CTrayIcon* b, CWnd* pNotifyWnd, uint uCbMsg) {
         // The HWND is read from the CWnd handle at +32. A null pNotifyWnd stores a null window and
-        // passes null to aerf.
+        // passes null to SubclassWndHookWindow.
         HWND__* notifyHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
         *(HWND__**)((nint)b + 36) = notifyHwnd;
         *(int*)((nint)b + 48) = (int)uCbMsg;
         CWnd* topWnd = pNotifyWnd != null ? asne(pNotifyWnd) : null;
         HWND__* hookHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
-        aerf((CSubclassWnd*)((nint)b + 988), hookHwnd);
+        SubclassWndHookWindow((CSubclassWnd*)((nint)b + 988), hookHwnd);
         // The window returned by asne gets the second hook at +1008 only when it differs from
         // pNotifyWnd, so the same window is not hooked through both members.
         if (topWnd != pNotifyWnd) {
             HWND__* topHwnd = topWnd == null ? null : *(HWND__**)((nint)topWnd + 32);
-            aerf((CSubclassWnd*)((nint)b + 1008), topHwnd);
+            SubclassWndHookWindow((CSubclassWnd*)((nint)b + 1008), topHwnd);
         }
     }
     internal static unsafe int SetIcon(CTrayIcon* b, uint uID) {
@@ -704,7 +704,7 @@ internal partial class Module1 {
     /// Returns the stored pointer itself, whereas PtrListGetPrev returns the address of the data
     /// slot.
     /// </summary>
-    internal static unsafe void* PtrListGetNext(CPtrList* b, __POSITION** rPosition) {
+    internal static unsafe void* PtrListGetNextValue(CPtrList* b, __POSITION** rPosition) {
         CPtrList.CNode* node = (CPtrList.CNode*)*rPosition;
         if (node == null) {
             AfxThrowInvalidArgException();

@@ -1,5 +1,3 @@
-namespace CCPRestart2
-{
     internal partial class Module1
     {
         /// <summary>
@@ -1027,4 +1025,3 @@ namespace CCPRestart2
             *(int*)((int*)b + 2) = 0;
         }
     }
-}
