@@ -130,8 +130,8 @@ internal static unsafe void aitg(aoh* self, aoh* src)
 		PeerInfoData* target;
 		PeerInfoData* source;
 		int remaining = *(int*)((nint)src + 8);
-		source = *(int*)((nint)src + 4);
-		target = *(int*)((nint)self + 4);
+		source = (PeerInfoData*)*(int*)((nint)src + 4);
+		target = (PeerInfoData*)*(int*)((nint)self + 4);
 		if (remaining != 0) {
 			if (target == null || source == null) {
 				AfxThrowInvalidArgException();
@@ -156,7 +156,7 @@ internal static unsafe PeerInfoData* aith(aoh* self, int nIndex)
 		return (PeerInfoData*)(nIndex * 16 + *(int*)((nint)self + 4));
 	}
 	AfxThrowInvalidArgException();
-	return 0;
+	return null;
 }
 internal static unsafe int aitj(aoi* self)
 {
@@ -175,7 +175,7 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* aitm(aoi* self, int nInde
 		return (PeerInfoDisplayList.ColumnSpec*)(nIndex * 8 + *(int*)((nint)self + 4));
 	}
 	AfxThrowInvalidArgException();
-	return 0;
+	return null;
 }
 /// <summary>
 /// Bit 0 of the archive mode decides the direction. On store the count is written before the
@@ -211,7 +211,7 @@ internal static unsafe PeerInfoData* aitr(aoh* self, int nIndex)
 		return (PeerInfoData*)(nIndex * 16 + *(int*)((nint)self + 4));
 	}
 	AfxThrowInvalidArgException();
-	return 0;
+	return null;
 }
 /// <summary>
 /// dest is reached through its fixed distance from pSrc, so both pointers advance together in
@@ -238,7 +238,7 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* aitu(aoi* self, int nInde
 		return (PeerInfoDisplayList.ColumnSpec*)(nIndex * 8 + *(int*)((nint)self + 4));
 	}
 	AfxThrowInvalidArgException();
-	return 0;
+	return null;
 }
 /// <summary>
 /// Moves elements to or from the archive in chunks of at most 268435455 elements, so each chunk's
@@ -284,7 +284,7 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 					readChunk = 268435455;
 				}
 				uint expectedBytes = readChunk * 8;
-				int readBytes = asit(ar, (void*)readPosition, expectedBytes);
+				int readBytes = (int)asit(ar, (void*)readPosition, expectedBytes);
 				// A short read stops the loop with an archive exception, so a truncated archive
 				// never leaves the rest of the array half-filled.
 				if (readBytes != expectedBytes) {
@@ -351,10 +351,10 @@ internal static unsafe int aivw(PeerInfoDlg* self, uint wParam, int lParam)
 	PeerInfoDlg* list = (PeerInfoDlg*)((nint)self + 152);
 	HWND__* listWindow;
 	if (list == null) {
-		listWindow = 0;
+		listWindow = null;
 	}
 	else {
-		listWindow = *(int*)((nint)list + 32);
+		listWindow = (HWND__*)*(int*)((nint)list + 32);
 	}
 	if ((nint)(nuint)wParam == (nint)listWindow) {
 		return aist((PeerInfoDisplayList*)list, wParam, lParam);
@@ -549,7 +549,7 @@ internal static unsafe HICON__* ajbg(CVirtualWlBaseTrayFrame* self, int LinkIsUp
 	if (state != (P2P_UI_STATE)(-1)) {
 		icon = *(int*)((int)state * 4 + (nint)self + 1168);
 	}
-	return icon;
+	return (HICON__*)icon;
 }
 /// <summary>
 /// Picks the tray UI state in priority order. With the link down: no physical adapter (5), then
@@ -957,7 +957,7 @@ internal static unsafe int ajor(CPtrList* self)
 /// </summary>
 internal static unsafe void** ajos(CPtrList* self)
 {
-	return *(int*)((nint)self + 4) + 8;
+	return (void**)(*(int*)((nint)self + 4) + 8);
 }
 internal static unsafe void ajot()
 {
@@ -965,7 +965,7 @@ internal static unsafe void ajot()
 }
 internal static unsafe void* ajov(CListBox* self, int nIndex)
 {
-	return SendMessageW(*(int*)((nint)self + 32), 409, (uint)nIndex, 0);
+	return (void*)SendMessageW(*(int*)((nint)self + 32), 409, (uint)nIndex, 0);
 }
 internal static unsafe int ajow(CListBox* self, int nIndex, void* pData)
 {
@@ -1062,7 +1062,7 @@ internal static unsafe int ajpv(CBCMListBox* self, uint nKey, uint nIndex)
 		}
 	}
 	else if (nKey == 40) {
-		HWND__* listWindow = *(int*)((nint)self + 32);
+		HWND__* listWindow = (HWND__*)*(int*)((nint)self + 32);
 		int itemCount = SendMessageW(listWindow, 395, 0, 0);
 		if (nIndex < (uint)itemCount) {
 			ajpn(self, (int)nIndex);

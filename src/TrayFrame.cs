@@ -1,0 +1,254 @@
+// The tray frames' own code that the decompiled files call but do not hold: the CTrayFrame base
+// (creation, tray icon, popup menu, refresh from the adapter, status windows) and the Wi-Fi,
+// Ethernet and WWAN frames' constructors, message maps and icon choice.
+using System.Runtime.InteropServices;
+
+/// <summary>The tray frame classes' own virtual functions, beside MFC's.</summary>
+internal sealed unsafe class TrayVtbl : Vtbl
+{
+    internal delegate*<CTrayFrame*, void> LoadMenu;
+    internal delegate*<CTrayFrame*, HICON__*> GetIcon;
+    internal delegate*<CTrayFrame*, int, void> OnLinkChanged;
+    internal delegate*<CTrayFrame*, int, void> OnRadioChanged;
+}
+
+internal unsafe partial class Module1
+{
+    // Frame layout: +120 CMenu, +128 gcroot<IAdapterObject>, +132 CTrayIcon, +1168 icon table,
+    // +2200 link state, +2276 connection monitor, +2296 WWAN radio state, +2304 gcroot of the
+    // kind's adapter object, +2308 show an icon while the link is down.
+    internal const int TrayIconOffset = 132;
+    internal const uint WM_TRAYNOTIFY = 0x83E8;   // WM_APP + 1000, the tray icon's callback message
+    internal const uint WM_TRAYREFRESH = 0x83E9;  // WM_APP + 1001, posted when the adapter changes
+    internal const uint ID_TRAY_STATUS = 32771, ID_TRAY_PAGE1 = 32772, ID_TRAY_PAGE2 = 32773, ID_TRAY_MONITOR = 32774, ID_TRAY_RESETVIEW = 32775, ID_TRAY_DEFAULT = 32776;
+    internal const int TrayIconCount = 3;         // 0 link down, 1 link up, 2 radio off
+
+    private static TrayVtbl s_wlFrame, s_ethFrame, s_wwanFrame;
+
+    internal static TrayVtbl TrayClass(void* frame) => Vtbl.Of(frame) as TrayVtbl;
+
+    private static CRuntimeClass* s_trayFrameClass;
+    internal static CRuntimeClass* aeui() => s_trayFrameClass != null ? s_trayFrameClass : s_trayFrameClass = (CRuntimeClass*)LowHeap.Alloc(24);
+
+    /// <summary>Creates the frame of the adapter's kind, its window and its tray icon.</summary>
+    internal static CTrayFrame* CreateTrayFrame(WLRemoting.IAdapterObject adapter, int id)
+    {
+        CTrayFrame* frame;
+        switch (adapter.Kind)
+        {
+            case WLRemoting.AdapterKind.Eth:
+                frame = (CTrayFrame*)@new((uint)sizeof(CEthTrayFrame));
+                adyn((bno*)((byte*)frame + 2304));
+                adyp((bno*)((byte*)frame + 2304), (WLRemoting.IEthAdapterObject)adapter);
+                *(int*)frame = (s_ethFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CEthTrayFrame*, AFX_MSGMAP*>)&adws, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CEthTrayFrame*, void>)&adwy, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CEthTrayFrame*, HICON__*>)&adxg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CEthTrayFrame*, int, void>)&adxe }.Register()).Id;
+                break;
+            case WLRemoting.AdapterKind.WWan:
+                frame = (CTrayFrame*)@new((uint)sizeof(CWWanTrayFrame));
+                adyr((bnp*)((byte*)frame + 2304));
+                adyt((bnp*)((byte*)frame + 2304), (WLRemoting.IWWanAdapterObject)adapter);
+                *(int*)frame = (s_wwanFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWWanTrayFrame*, AFX_MSGMAP*>)&adxr, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWWanTrayFrame*, void>)&adxx, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWWanTrayFrame*, HICON__*>)&adyh, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyf, OnRadioChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyg }.Register()).Id;
+                *(int*)((byte*)frame + 2296) = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
+                break;
+            default:
+                frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
+                WlAdapterRootInit((bld*)((byte*)frame + 2328));
+                WlAdapterRootAssign((bld*)((byte*)frame + 2328), (WLRemoting.IWlAdapterObject)adapter);
+                *(int*)frame = (s_wlFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWlTrayFrame*, AFX_MSGMAP*>)&GetTrayFrameMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWlTrayFrame*, void>)&LoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWlTrayFrame*, HICON__*>)&WlGetIcon }.Register()).Id;
+                break;
+        }
+        AdapterRootInit((yb*)((byte*)frame + 128));
+        AdapterRootAssign((yb*)((byte*)frame + 128), adapter);
+        asew((ATL.ck*)((byte*)frame + 116));
+        SetCStr((ATL.ck*)((byte*)frame + 116), adapter.Name);
+        *(int*)((byte*)frame + TrayIconOffset + 40) = id;
+        *(int*)((byte*)frame + 2308) = 1;
+        *(int*)((byte*)frame + 2200) = -1;
+        int hwnd = Afx.CreateWindow(frame, "CTrayFrame", 0, 0, 0);
+        int h = hwnd;
+        adapter.Changed += () => PostMessageW(h, WM_TRAYREFRESH, 0u, 0);
+        Win32.Send(hwnd, 0x0001, 0, 0);
+        return frame;
+    }
+
+    /// <summary>WM_CREATE: menu, icon table, the tray icon's window and the first refresh.</summary>
+    internal static int TrayFrameOnCreate(CTrayFrame* b, void* lpCreateStruct)
+    {
+        TrayClass(b).LoadMenu(b);
+        for (int i = 0; i < TrayIconCount; i++)
+        {
+            *(int*)((byte*)b + 1168 + i * 4) = LoadIconW(AfxGetInstanceHandle(), i + 1);
+        }
+        SetNotificationWnd((CTrayIcon*)((byte*)b + TrayIconOffset), (CWnd*)b, WM_TRAYNOTIFY);
+        aevd(b);
+        return 0;
+    }
+
+    /// <summary>WM_DESTROY: the tray icon goes, the child windows close, the roots are freed.</summary>
+    internal static void TrayFrameOnDestroy(CTrayFrame* b)
+    {
+        SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), null, null);
+        if (TrayClass(b) == s_wlFrame) CloseAllWindows((CWlTrayFrame*)b); else CloseChildWindows(b);
+        asfz((CWnd*)b);
+    }
+
+    /// <summary>The tray icon's callback: lParam is the mouse message.</summary>
+    internal static int TrayFrameOnTrayNotify(CTrayFrame* b, uint wParam, int lParam)
+    {
+        int hwnd = *(int*)((byte*)b + 32);
+        switch (lParam)
+        {
+            case 0x0205: // WM_RBUTTONUP: the popup menu
+                int popup = GetSubMenu(*(int*)((byte*)b + 124), 0);
+                if (popup == 0) break;
+                SendMessageW(hwnd, 0x0117, (uint)popup, 0);   // WM_INITMENUPOPUP
+                SetForegroundWindow(hwnd);
+                TrackPopupMenu(popup, 2, 0, 0, 0, hwnd, null);
+                break;
+            case 0x0202: // WM_LBUTTONUP
+                SendMessageW(hwnd, 0x0202, 0u, 0);
+                break;
+            case 0x0203: // WM_LBUTTONDBLCLK
+                SendMessageW(hwnd, 0x0111, ID_TRAY_DEFAULT, 0);
+                break;
+        }
+        return 0;
+    }
+
+    internal static void aevd(CTrayFrame* b) => aevd(b, 0u);
+
+    /// <summary>Refresh: the link and radio state from the adapter, then the icon and tooltip; a
+    /// nonzero nPage then opens the status window on that page.</summary>
+    internal static void aevd(CTrayFrame* b, uint nPage)
+    {
+        WLRemoting.IAdapterObject adapter = AdapterRootGet((yb*)((byte*)b + 128));
+        TrayVtbl vt = TrayClass(b);
+        int link = adapter.IsLinkUp();
+        if (link != *(int*)((byte*)b + 2200))
+        {
+            *(int*)((byte*)b + 2200) = link;
+            if (vt.OnLinkChanged != null) vt.OnLinkChanged(b, link);
+            RefreshMonitor(b);
+        }
+        if (vt == s_wlFrame) UpdateRadioState((CWlTrayFrame*)b);
+        if (vt == s_wwanFrame)
+        {
+            int radio = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
+            if (radio != *(int*)((byte*)b + 2296)) vt.OnRadioChanged(b, radio);
+        }
+        aevq(b);
+        if (nPage != 0) aeww(b, (int)nPage);
+    }
+
+    /// <summary>Puts the frame's current icon and the adapter's name in the tray.</summary>
+    internal static void aevq(CTrayFrame* b)
+    {
+        SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), TrayClass(b).GetIcon(b), (char*)*(int*)((byte*)b + 116));
+    }
+
+    /// <summary>Index in the icon table of the link-up icon.</summary>
+    internal static int aexb(CTrayFrame* b) => 1;
+
+    internal static int aevp(CTrayFrame* b) { aevq(b); return 1; }
+
+    internal static HICON__* WlGetIcon(CWlTrayFrame* b)
+    {
+        int index = (*(int*)((byte*)b + 2336) & 3) == 0 ? 2 : *(int*)((byte*)b + 2200) != 0 ? aexb((CTrayFrame*)b) : 0;
+        return (HICON__*)*(int*)((byte*)b + 1168 + index * 4);
+    }
+
+    /// <summary>A WWAN link or radio change: the state is kept and the icon follows.</summary>
+    internal static void adye(CWWanTrayFrame* b, int state, IRTYPE type)
+    {
+        if (type == IRTYPE.IRTYPE_LINK) *(int*)((byte*)b + 2200) = state; else *(int*)((byte*)b + 2296) = state;
+        char* info = stackalloc char[256];
+        AfxLoadString(type == IRTYPE.IRTYPE_LINK ? (state != 0 ? 101u : 102u) : (state != 0 ? 103u : 104u), info, 256);
+        ShowBalloonTip((CTrayIcon*)((byte*)b + TrayIconOffset), (char*)*(int*)((byte*)b + 116), info, 10000);
+        aevq((CTrayFrame*)b);
+    }
+
+    /// <summary>The status window, opened on page nPage or brought to the front; kept at +2248.</summary>
+    internal static void aeww(CTrayFrame* b, int nPage)
+    {
+        CWnd* status = *(CWnd**)((byte*)b + 2248);
+        if (status == null || IsWindow(*(int*)((byte*)status + 32)) == 0)
+        {
+            status = (CWnd*)@new(160);
+            *(int*)((byte*)b + 2248) = (int)status;
+            aaan((CDialog*)status, 100, 0);
+        }
+        asfc(status, 5);
+        SetForegroundWindow(*(int*)((byte*)status + 32));
+        *(int*)((byte*)status + 156) = nPage;
+    }
+
+    internal static void aewr(CTrayFrame* b) => aeww(b, 0);
+
+    /// <summary>The default tray action: open the status window on the given page.</summary>
+    internal static void aevm(CTrayFrame* b, int nPage) => aeww(b, nPage);
+
+    // CWlTrayFrame
+    internal static void affp(CWlTrayFrame* b) => aevd((CTrayFrame*)b);
+    internal static void afft(CWlTrayFrame* b) => aevm((CTrayFrame*)b, 0);
+    internal static void afgd(CWlTrayFrame* b, int nPage)
+    {
+        CloseAllWindows(b);
+        aevq((CTrayFrame*)b);
+    }
+
+    // Message maps
+    private static AFX_MSGMAP* s_aeul, s_afev, s_adwt, s_adxs;
+    internal static AFX_MSGMAP* aeul() => s_aeul != null ? s_aeul : s_aeul = Afx.Map(null,
+        Afx.On(0x0001, AfxSig.is_create, (void*)(delegate*<CTrayFrame*, void*, int>)&TrayFrameOnCreate),
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<CTrayFrame*, void>)&TrayFrameOnDestroy),
+        Afx.On(WM_TRAYNOTIFY, AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&TrayFrameOnTrayNotify),
+        Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&OnRefreshRequest),
+        Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CTrayFrame*, void>)&OnOpenStatus),
+        Afx.Command(ID_TRAY_PAGE1, (void*)(delegate*<CTrayFrame*, void>)&OnOpenPage1),
+        Afx.Command(ID_TRAY_PAGE2, (void*)(delegate*<CTrayFrame*, void>)&OnOpenPage2),
+        Afx.Command(ID_TRAY_MONITOR, (void*)(delegate*<CTrayFrame*, void>)&OnToggleMonitor),
+        Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CTrayFrame*, void>)&OnDefaultTrayAction));
+
+    internal static AFX_MSGMAP* afev() => s_afev != null ? s_afev : s_afev = Afx.Map(&aeul,
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CWlTrayFrame*, uint, CPoint, void>)&OnTrayClick),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CWlTrayFrame*, void>)&OnTrayCommand),
+        Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CWlTrayFrame*, void>)&OnResetView));
+
+    internal static AFX_MSGMAP* adwt() => s_adwt != null ? s_adwt : s_adwt = Afx.Map(&aeul,
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CEthTrayFrame*, uint, CPoint, void>)&adxm),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CEthTrayFrame*, void>)&adxn));
+
+    internal static AFX_MSGMAP* adxs() => s_adxs != null ? s_adxs : s_adxs = Afx.Map(&aeul,
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CWWanTrayFrame*, uint, CPoint, void>)&adyl),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CWWanTrayFrame*, void>)&adym));
+
+    // CVirtualWlHWHTrayFrame (Wi-Fi Direct): its refresh, page, close and popup-menu steps.
+    private static AFX_MSGMAP* s_afbu;
+    internal static AFX_MSGMAP* afbu() => s_afbu != null ? s_afbu : s_afbu = Afx.Map(&ajay,
+        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, uint, int, void>)&OnHwhInitMenuPopup),
+        Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CVirtualWlHWHTrayFrame*, uint, int, int>)&OnHwhRefreshMessage),
+        Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
+        Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
+
+    /// <summary>The state icon that the base frame computes, with the adapter's name.</summary>
+    internal static void afch(CVirtualWlHWHTrayFrame* b)
+    {
+        SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), ajbg((CVirtualWlBaseTrayFrame*)b), (char*)*(int*)((byte*)b + 116));
+    }
+
+    internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => aeww((CTrayFrame*)b, (int)nPage);
+
+    internal static void afcc(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
+
+    /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
+    internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)
+    {
+        EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)b + 2696), prepared != 0 ? 0u : 1u);
+    }
+
+    // The connection monitor at +2276 (ConnMgr: running flag +8). No frame of the start has one.
+    internal static void aqnc(H mgr) => *(int*)((byte*)(void*)mgr + 8) = 1;
+    internal static void aqnd(H mgr, int bWait) => *(int*)((byte*)(void*)mgr + 8) = 0;
+    internal static void aqnh(H mgr) { }
+    internal static int aqnk(H mgr) => *(int*)((byte*)(void*)mgr + 8);
+    internal static int aqnf(H mgr) => *(int*)((byte*)(void*)mgr + 8);
+}

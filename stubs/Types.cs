@@ -1,0 +1,125 @@
+// Stand-in for the Windows, MFC, ATL, STL and COM type declarations (windows.h, afxwin.h, atlbase.h,
+// <vector>, ...). Handles are opaque; the other types keep the 32-bit layouts the code reads.
+using System.Runtime.InteropServices;
+
+internal struct HWND__ { }
+internal struct HMENU__ { }
+internal struct HICON__ { }
+internal struct HBITMAP__ { }
+internal struct HBRUSH__ { }
+internal struct HDC__ { }
+internal struct HFONT__ { }
+internal struct HINSTANCE__ { }
+internal struct HKEY__ { }
+internal struct HRGN__ { }
+internal struct HRSRC__ { }
+internal struct HGDIOBJ__ { }
+internal struct __POSITION { }
+internal struct _editstream { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _GUID { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _RTL_CRITICAL_SECTION { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _SECURITY_ATTRIBUTES { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagVARIANT { }
+internal struct tagPOINT { internal int x, y; }
+internal struct tagRECT { internal int left, top, right, bottom; }
+internal struct tagMSG { internal int hwnd; internal uint message; internal uint wParam; internal int lParam; internal uint time; internal tagPOINT pt; }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct tagBITMAP { }
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct tagDRAWITEMSTRUCT { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct tagDRAWTEXTPARAMS { }
+[StructLayout(LayoutKind.Sequential, Size = 92)] internal struct tagLOGFONTW { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagLOGPALETTE { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct tagNMHDR { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct tagTCITEMW { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct tagWINDOWPOS { }
+[StructLayout(LayoutKind.Sequential, Size = 956)] internal struct _NOTIFYICONDATAW { }
+
+// MFC
+internal struct CObject { }
+internal struct CRuntimeClass { }
+internal struct CDumpContext { }
+internal struct CDataExchange { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CWnd { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CDialog { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CStatic { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CTabCtrl { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CRichEditCtrl { }
+[StructLayout(LayoutKind.Sequential, Size = 176)] internal struct CBitmapButton { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CDC { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CGdiObject { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CBrush { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CFont { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CBitmap { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPalette { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRgn { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CMenu { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CWaitCursor { }
+internal struct CRect { internal int left, top, right, bottom; }
+internal struct CPoint { internal int x, y; }
+internal struct CSize { internal int cx, cy; }
+[StructLayout(LayoutKind.Sequential, Size = 176)] internal struct CWinApp { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal struct CWinThread { }
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct COleMessageFilter { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CArchive { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CStdioFile { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CPtrList { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CStringList { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CMapStringToPtr { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPlex { }
+internal struct CComCtlWrapper
+{
+    internal struct ImageList_SetBkColor_Type { }
+    internal struct ImageList_GetBkColor_Type { }
+    internal struct ImageList_GetImageInfo_Type { }
+}
+
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ck { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ew { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComBSTR { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CComVariant { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CComCriticalSection { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CFileTimeSpan { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CHandle { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CRegKey { }
+    internal struct IAtlStringMgr { }
+    internal struct CAtlReleaseManagedClassFactories { }
+}
+
+namespace std
+{
+    internal struct _Container_base0 { }
+    internal struct _Container_base12 { }
+    internal struct _Iterator_base0 { }
+    internal struct _Iterator_base12 { }
+    internal struct _Scalar_ptr_iterator_tag { }
+    internal struct _Nonscalar_ptr_iterator_tag { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Exception_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct exception { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct runtime_error { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct system_error { }
+    internal struct ios_base { [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct failure { } }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct locale { }
+    // wstring: buffer +0, size +16, capacity +20
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct xd { }
+    // vector<SUPPLICANT_INFO_t>, vector<CTrayFrame*>, vector<CString>: first, last, end, allocator
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct abr { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct xg { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cok { }
+    internal struct aay { }
+    internal struct abt { }
+    internal struct abu { }
+    internal struct ble { }
+    internal struct blf { }
+    internal struct blg { }
+    internal struct bnq { }
+    internal struct bns { }
+    internal struct cnr { }
+    internal struct com { }
+    internal struct con { }
+    internal struct cop { }
+    internal struct wr { }
+    internal struct yc { }
+    internal struct ye { }
+    internal struct yi { }
+}

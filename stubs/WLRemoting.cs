@@ -1,0 +1,103 @@
+// Stand-in for the wireless service's remoting objects (WLRemoting). It reports the adapters listed
+// in adapters.txt beside the program (kind, name, link, radio, peers), takes the calls the program
+// makes, and raises Changed when a typed "link" or "radio" action changes an adapter.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace WLRemoting
+{
+    internal enum AdapterKind { Wl, Eth, WWan, VirtualWl }
+
+    internal interface IAdapterObject
+    {
+        AdapterKind Kind { get; }
+        string Name { get; }
+        int IsLinkUp();
+        event System.Action Changed;
+    }
+
+    internal interface IWlAdapterObject : IAdapterObject
+    {
+        int GetRadioState();
+    }
+
+    internal interface IEthAdapterObject : IAdapterObject { }
+
+    internal interface IWWanAdapterObject : IAdapterObject
+    {
+        int IsRadioEnabled();
+    }
+
+    internal interface IVirtualWlAdapterObject : IAdapterObject
+    {
+        int IsPhysicalAdapterAvailable();
+        int IsRadioEnabled();
+        int IsWPSWindowOpen();
+        uint GetPeerConnected();
+    }
+
+    internal interface IServerAppObject
+    {
+        IList<IAdapterObject> GetAdapters();
+        void MWNCPNamespace(int enable);
+        int DoesMWNCPNamespaceExist();
+    }
+
+    internal sealed class P2PConfigurationInfo { }
+
+    internal sealed class Adapter : IWlAdapterObject, IEthAdapterObject, IWWanAdapterObject, IVirtualWlAdapterObject
+    {
+        public AdapterKind Kind { get; set; }
+        public string Name { get; set; }
+        public bool Link, Radio = true, Wps;
+        public int Peers;
+        public event System.Action Changed;
+
+        public int IsLinkUp() => Link ? 1 : 0;
+        // Bit 0: software radio on, bit 1: hardware radio on.
+        public int GetRadioState() => Radio ? 3 : 0;
+        public int IsRadioEnabled() => Radio ? 1 : 0;
+        public int IsPhysicalAdapterAvailable() => 1;
+        public int IsWPSWindowOpen() => Wps ? 1 : 0;
+        public uint GetPeerConnected() => (uint)Peers;
+
+        internal void Raise() => Changed?.Invoke();
+    }
+
+    internal sealed class ServerApp : IServerAppObject
+    {
+        private readonly List<IAdapterObject> _adapters = new List<IAdapterObject>();
+        private int _namespace;
+
+        internal static ServerApp Current;
+
+        /// <summary>Lines: kind name link radio [peers], kind one of wl eth wwan virtual.</summary>
+        internal static ServerApp Load(string path)
+        {
+            var app = new ServerApp();
+            foreach (string raw in File.ReadAllLines(path))
+            {
+                string line = raw.Trim();
+                if (line.Length == 0 || line[0] == '#') continue;
+                string[] f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                var a = new Adapter
+                {
+                    Kind = f[0] == "eth" ? AdapterKind.Eth : f[0] == "wwan" ? AdapterKind.WWan : f[0] == "virtual" ? AdapterKind.VirtualWl : AdapterKind.Wl,
+                    Name = f[1],
+                    Link = f.Length > 2 && f[2] == "up",
+                    Radio = f.Length <= 3 || f[3] == "on",
+                    Peers = f.Length > 4 ? int.Parse(f[4]) : 0,
+                };
+                app._adapters.Add(a);
+            }
+            return Current = app;
+        }
+
+        public IList<IAdapterObject> GetAdapters() => _adapters;
+        public void MWNCPNamespace(int enable) => _namespace = enable;
+        public int DoesMWNCPNamespaceExist() => _namespace;
+
+        internal Adapter Find(string name) => (Adapter)_adapters.Find(a => a.Name == name);
+    }
+}
