@@ -184,6 +184,7 @@ internal static unsafe class Win32
         Windows.Remove(w);
         Handles.Remove(h);
         Tray.RemoveAll(t => t.Hwnd == h);
+        if (PopupOwner == h) PopupMenu = 0;
     }
 }
 
