@@ -34,7 +34,6 @@ internal unsafe partial class Module1
         int id = 1;
         foreach (WLRemoting.IAdapterObject adapter in WLRemoting.ServerApp.Current.GetAdapters())
         {
-            if (adapter.Kind == WLRemoting.AdapterKind.VirtualWl) continue;
             CTrayFrame* frame = CreateTrayFrame(adapter, id++);
             adpd((std.xg*)((byte*)main + 272), &frame);
         }

@@ -10,6 +10,8 @@ internal sealed unsafe class TrayVtbl : Vtbl
     internal delegate*<CTrayFrame*, HICON__*> GetIcon;
     internal delegate*<CTrayFrame*, int, void> OnLinkChanged;
     internal delegate*<CTrayFrame*, int, void> OnRadioChanged;
+    internal delegate*<CTrayFrame*, CMenu*, int> PreparePopupMenu;
+    internal int IconCount = 3;
 }
 
 internal unsafe partial class Module1
@@ -21,9 +23,8 @@ internal unsafe partial class Module1
     internal const uint WM_TRAYNOTIFY = 0x83E8;   // WM_APP + 1000, the tray icon's callback message
     internal const uint WM_TRAYREFRESH = 0x83E9;  // WM_APP + 1001, posted when the adapter changes
     internal const uint ID_TRAY_STATUS = 32771, ID_TRAY_PAGE1 = 32772, ID_TRAY_PAGE2 = 32773, ID_TRAY_MONITOR = 32774, ID_TRAY_RESETVIEW = 32775, ID_TRAY_DEFAULT = 32776;
-    internal const int TrayIconCount = 3;         // 0 link down, 1 link up, 2 radio off
 
-    private static TrayVtbl s_wlFrame, s_ethFrame, s_wwanFrame;
+    private static TrayVtbl s_wlFrame, s_ethFrame, s_wwanFrame, s_bcmFrame;
 
     internal static TrayVtbl TrayClass(void* frame) => Vtbl.Of(frame) as TrayVtbl;
 
@@ -49,6 +50,10 @@ internal unsafe partial class Module1
                 *(int*)frame = (s_wwanFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWWanTrayFrame*, AFX_MSGMAP*>)&adxr, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWWanTrayFrame*, void>)&adxx, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWWanTrayFrame*, HICON__*>)&adyh, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyf, OnRadioChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyg }.Register()).Id;
                 *(int*)((byte*)frame + 2296) = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
                 break;
+            case WLRemoting.AdapterKind.Bcm:
+                frame = CreateVirtualFrame((uint)sizeof(CVirtualWlBCMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
+                *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&aiya, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyg, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&aiyz, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
+                break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));
@@ -70,11 +75,21 @@ internal unsafe partial class Module1
         return frame;
     }
 
+    /// <summary>A virtual Wi-Fi frame: its adapter root at +2304, ready (+2312) once it has one.</summary>
+    internal static CTrayFrame* CreateVirtualFrame(uint size, WLRemoting.IVirtualWlAdapterObject adapter)
+    {
+        CTrayFrame* frame = (CTrayFrame*)@new(size);
+        *(int*)((byte*)frame + 2304) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
+        acvp((atv*)((byte*)frame + 2304), adapter);
+        *(int*)((byte*)frame + 2312) = 1;
+        return frame;
+    }
+
     /// <summary>WM_CREATE: menu, icon table, the tray icon's window and the first refresh.</summary>
     internal static int TrayFrameOnCreate(CTrayFrame* b, void* lpCreateStruct)
     {
         TrayClass(b).LoadMenu(b);
-        for (int i = 0; i < TrayIconCount; i++)
+        for (int i = 0; i < TrayClass(b).IconCount; i++)
         {
             *(int*)((byte*)b + 1168 + i * 4) = LoadIconW(AfxGetInstanceHandle(), i + 1);
         }
@@ -100,6 +115,8 @@ internal unsafe partial class Module1
             case 0x0205: // WM_RBUTTONUP: the popup menu
                 int popup = GetSubMenu(*(int*)((byte*)b + 124), 0);
                 if (popup == 0) break;
+                TrayVtbl vt = TrayClass(b);
+                if (vt.PreparePopupMenu != null && vt.PreparePopupMenu(b, (CMenu*)MenuFromHandle(popup)) == 0) break;
                 SendMessageW(hwnd, 0x0117, (uint)popup, 0);   // WM_INITMENUPOPUP
                 SetForegroundWindow(hwnd);
                 TrackPopupMenu(popup, 2, 0, 0, 0, hwnd, null);

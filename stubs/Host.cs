@@ -87,10 +87,14 @@ internal static unsafe class Host
                 if ((w = Control(arg)) == null && (w = Win32.Windows.LastOrDefault(x => x.Visible && x.Parent == 0)) == null) { Out.WriteLine("no window"); return; }
                 Win32.Send(w.Handle, 0x0010, 0, 0);
                 break;
-            case "link": case "radio":
+            case "link": case "radio": case "wps": case "peers": case "adapter":
                 var ad = WLRemoting.ServerApp.Current?.Find(arg);
                 if (ad == null) { Out.WriteLine("no such adapter"); return; }
-                if (a[0] == "link") ad.Link = rest == "up"; else ad.Radio = rest == "on";
+                if (a[0] == "link") ad.Link = rest == "up";
+                else if (a[0] == "radio") ad.Radio = rest == "on";
+                else if (a[0] == "wps") ad.Wps = rest == "on";
+                else if (a[0] == "adapter") ad.Physical = rest == "on";
+                else ad.Peers = int.Parse(rest);
                 ad.Raise();
                 break;
             case "quit":

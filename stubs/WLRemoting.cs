@@ -7,7 +7,7 @@ using System.IO;
 
 namespace WLRemoting
 {
-    internal enum AdapterKind { Wl, Eth, WWan, VirtualWl }
+    internal enum AdapterKind { Wl, Eth, WWan, Bcm, Hwh, Hsm, Ism, Sap }
 
     internal interface IAdapterObject
     {
@@ -50,7 +50,7 @@ namespace WLRemoting
     {
         public AdapterKind Kind { get; set; }
         public string Name { get; set; }
-        public bool Link, Radio = true, Wps;
+        public bool Link, Radio = true, Wps, Physical = true;
         public int Peers;
         public event System.Action Changed;
 
@@ -58,7 +58,7 @@ namespace WLRemoting
         // Bit 0: software radio on, bit 1: hardware radio on.
         public int GetRadioState() => Radio ? 3 : 0;
         public int IsRadioEnabled() => Radio ? 1 : 0;
-        public int IsPhysicalAdapterAvailable() => 1;
+        public int IsPhysicalAdapterAvailable() => Physical ? 1 : 0;
         public int IsWPSWindowOpen() => Wps ? 1 : 0;
         public uint GetPeerConnected() => (uint)Peers;
 
@@ -72,7 +72,8 @@ namespace WLRemoting
 
         internal static ServerApp Current;
 
-        /// <summary>Lines: kind name link radio [peers], kind one of wl eth wwan virtual.</summary>
+        /// <summary>Lines: kind name link radio [peers]; kind wl, eth, wwan, or a virtual Wi-Fi role:
+        /// bcm, hwh (Wi-Fi Direct), hsm (hotspot), ism (bandwidth), sap (SoftAP).</summary>
         internal static ServerApp Load(string path)
         {
             var app = new ServerApp();
@@ -83,7 +84,7 @@ namespace WLRemoting
                 string[] f = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 var a = new Adapter
                 {
-                    Kind = f[0] == "eth" ? AdapterKind.Eth : f[0] == "wwan" ? AdapterKind.WWan : f[0] == "virtual" ? AdapterKind.VirtualWl : AdapterKind.Wl,
+                    Kind = (AdapterKind)Enum.Parse(typeof(AdapterKind), f[0], true),
                     Name = f[1],
                     Link = f.Length > 2 && f[2] == "up",
                     Radio = f.Length <= 3 || f[3] == "on",

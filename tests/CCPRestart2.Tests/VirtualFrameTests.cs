@@ -1,0 +1,30 @@
+using Xunit;
+
+public class VirtualFrameTests
+{
+    /// <summary>The state icon (state + 1) of a virtual Wi-Fi frame as the service reports each change.</summary>
+    [Fact]
+    public void BcmTrayIconFollowsEachStateTheAdapterReports()
+    {
+        string output = StartTests.Run("bcm Direct down off\n", "tick", "radio Direct on", "link Direct up", "peers Direct 2",
+            "wps Direct on", "link Direct down", "adapter Direct off");
+        string[] steps = output.Split(new[] { "> " }, System.StringSplitOptions.RemoveEmptyEntries);
+        Assert.Contains("tray 1 icon=3 ", steps[0]);   // radio off
+        Assert.Contains("tray 1 icon=1 ", steps[1]);   // ready
+        Assert.Contains("tray 1 icon=2 ", steps[2]);   // no peers
+        Assert.Contains("tray 1 icon=5 ", steps[3]);   // peers connected
+        Assert.Contains("tray 1 icon=4 ", steps[4]);   // WPS window open
+        Assert.Contains("tray 1 icon=1 ", steps[5]);   // link down: ready again
+        Assert.Contains("tray 1 icon=6 ", steps[6]);   // no adapter
+    }
+
+    [Fact]
+    public void BcmPopupMenuIsRefusedWithoutAnAdapterAndItsCommandOpensTheStatusWindow()
+    {
+        string output = StartTests.Run("bcm Direct down on\n", "rclick 1", "choose 32771", "adapter Direct off", "rclick 1");
+        string[] steps = output.Split(new[] { "> " }, System.StringSplitOptions.RemoveEmptyEntries);
+        Assert.Contains("  menu", steps[0]);
+        Assert.Contains("window #32770 id=100", steps[1]);
+        Assert.DoesNotContain("  menu", steps[3]);
+    }
+}
