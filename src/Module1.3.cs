@@ -346,7 +346,7 @@ internal partial class Module1 {
 
         // SysAllocString copies the stored string, so the caller owns and frees the returned copy.
         char* value = (char*)(*(int*)((nint)b + 156));
-        *(int*)pbstrOptionKeyPath = SysAllocString(value);
+        *(int*)pbstrOptionKeyPath = (int)SysAllocString(value);
         return 0;
     }
 

@@ -13,14 +13,14 @@ internal partial class Module1
     {
         // The slot points at the inline buffer at b + 4 when the request was small, and that
         // buffer must not reach free. Only a pointer that AllocateHeap stored is released.
-        if (*(byte**)b != (byte*)b + 4)
+        if ((byte*)*(int*)b != (byte*)b + 4)
         {
             FreeHeap(b);
         }
     }
     internal static unsafe byte* GetPointer(ATL.ff* b)
     {
-        return *(byte**)b;
+        return (byte*)*(int*)b;
     }
     internal static unsafe byte* AllocateElements(ATL.ff* b, uint nElements)
     {
@@ -46,10 +46,10 @@ internal partial class Module1
         }
         else
         {
-            *(byte**)b = (byte*)b + 4;
+            *(int*)b = (int)((byte*)b + 4);
         }
 
-        return *(byte**)b;
+        return (byte*)*(int*)b;
     }
     internal static unsafe ATL.cq* InitNull(ATL.cq* b)
     {
@@ -553,7 +553,7 @@ internal partial class Module1
     internal static unsafe void SetElement(ATL.ex* b, int nIndex, ushort* t)
     {
         // Each element is 2 bytes wide, so index n lives at byte 2n of the array held at b.
-        ushort* pElement = (ushort*)(*(byte**)b + nIndex * 2);
+        ushort* pElement = (ushort*)((byte*)*(int*)b + nIndex * 2);
         bool constructed = false;
         try
         {
@@ -570,7 +570,7 @@ internal partial class Module1
             // PlacementDelete before the exception propagates.
             if (constructed == false)
             {
-                PlacementDelete((void*)pElement, (ushort*)(*(byte**)b + nIndex * 2));
+                PlacementDelete((void*)pElement, (ushort*)((byte*)*(int*)b + nIndex * 2));
             }
         }
     }
@@ -584,7 +584,7 @@ internal partial class Module1
         // Keys are read from the array at b and values from the array at b + 4. Both use the same
         // 4-byte stride, so index n pairs key n with value n.
         int offset = nIndex * 4;
-        pElement = (ATL.ez.fa*)(*(byte**)b + offset);
+        pElement = (ATL.ez.fa*)((byte*)*(int*)b + offset);
         bool keyConstructed = false;
         try
         {
@@ -599,13 +599,13 @@ internal partial class Module1
         {
             if (keyConstructed == false)
             {
-                PlacementDelete((void*)pElement, (char**)(*(byte**)b + nIndex * 4));
+                PlacementDelete((void*)pElement, (char**)((byte*)*(int*)b + nIndex * 4));
             }
         }
 
         // The value is written only after the key wrapper has been built. A throw while building
         // the key leaves the value slot untouched.
-        pval = (ATL.ez.fa*)(*(byte**)((byte*)b + 4) + offset);
+        pval = (ATL.ez.fa*)((byte*)*(int*)((byte*)b + 4) + offset);
         bool valConstructed = false;
         try
         {
@@ -620,7 +620,7 @@ internal partial class Module1
         {
             if (valConstructed == false)
             {
-                PlacementDelete((void*)pval, (char**)(*(byte**)((byte*)b + 4) + nIndex * 4));
+                PlacementDelete((void*)pval, (char**)((byte*)*(int*)((byte*)b + 4) + nIndex * 4));
             }
         }
     }
@@ -994,7 +994,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.gf* InitLock(ATL.gf* b, ATL.CComCriticalSection* cs, bool bInitialLock)
     {
-        *(ATL.CComCriticalSection**)b = cs;
+        *(int*)b = (int)cs;
         *((byte*)b + 4) = 0;
         if (bInitialLock)
         {
@@ -1010,13 +1010,13 @@ internal partial class Module1
         // already unlocked, be released without unbalancing the section.
         if (*((byte*)b + 4) != 0)
         {
-            LeaveCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+            LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
             *((byte*)b + 4) = 0;
         }
     }
     internal static unsafe int Lock(ATL.gf* b)
     {
-        EnterCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
         *((byte*)b + 4) = 1;
         return (int)0;
     }
@@ -1114,7 +1114,7 @@ internal partial class Module1
     {
         // This leaves the section without checking the held flag, so it may only follow a Lock or
         // an initial lock on the same guard.
-        LeaveCriticalSection(*(_RTL_CRITICAL_SECTION**)b);
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
         *((byte*)b + 4) = 0;
     }
     internal static unsafe CPoint* InitPoint(CPoint* b, int initX, int initY)

@@ -1,0 +1,421 @@
+// Stand-in for ATL's library code, COM and the Windows calls it makes (atlbase.h, atlcom.h,
+// atlwin.h, atlhost.h, ole32, oleaut32, kernel32): the type declarations the code reads by offset,
+// the ATL routines it calls under obfuscated names, events, thunk memory and the CRT calls. No COM
+// object exists here and the x86 window thunks cannot run: those routines keep their bookkeeping
+// and take the failure path.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CAtlBaseModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct CAtlModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CAtlTransactionManager { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CAtlWinModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CAxFrameWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 236)] internal struct CAxHostWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CAxUIWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CComAutoDeleteCriticalSection { }
+    [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct CComModule { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComObjectRootBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CComSafeDeleteCriticalSection { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CComTypeInfoHolder { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CDynamicStdCallThunk { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CExpansionVector { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CMessageMap { }
+    [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct CRegObject { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CWndProcThunk { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct _ATL_MODULE70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _ATL_MSG { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct _ATL_OBJMAP_ENTRY30 { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _ATL_REGMAP_ENTRY { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct _ATL_WIN_MODULE70 { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _AtlCreateWndData { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _U_MENUorID { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _U_RECT { }
+    [StructLayout(LayoutKind.Sequential, Size = 13)] internal struct _stdcallthunk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aki { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ako { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct akp { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akr { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct aks { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akt { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct akv { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct akw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aky { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ala { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alb { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alc { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ald { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ale { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ali { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct all { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct als { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alt { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alu { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aly { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ama { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct aml { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amr { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ams { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amt { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amu { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amy { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ana { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anb { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anc { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ang { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ani { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ank { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anm { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ann { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ans { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ant { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct anu { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct anv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aoa { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aob { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aoc { }
+    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct aoe { }
+    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct aof { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arm { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aro { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ars { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct art { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aru { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arw { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arx { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ary { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cc { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ce { }
+    [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct cm { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ct { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct eo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ep { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct eq { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct er { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct et { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fb { }
+    [StructLayout(LayoutKind.Sequential, Size = 1028)] internal struct fc { }
+    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct fe { }
+    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct ff { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fm { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fn { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gf { }
+    // CSimpleArray<wchar_t> and CSimpleMap<LPWSTR, LPWSTR>: data +0, count/values +4, capacity/count +8.
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ex { [StructLayout(LayoutKind.Sequential, Size = 2)] internal struct Wrapper { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ez { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fa { } }
+    // CRegParser: cursor +0, CRegObject* +4; its parse buffer: position +0, size +4, text +8.
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRegParser { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CParseBuffer { } }
+    internal struct _ATL_SAFE_ALLOCA_IMPL { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct en { } }
+}
+
+// COM interfaces: opaque, never dereferenced here.
+internal struct IUnknown { }
+internal struct IAdviseSink { }
+internal struct IAxWinAmbientDispatch { }
+internal struct IAxWinAmbientDispatchEx { }
+internal struct IAxWinHostWindow { }
+internal struct IAxWinHostWindowLic { }
+internal struct IBindCtx { }
+internal struct IClassFactory2 { }
+internal struct IConnectionPoint { }
+internal struct IConnectionPointContainer { }
+internal struct IDocHostUIHandler { }
+internal struct IDocHostUIHandlerDispatch { }
+internal struct IEnumUnknown { }
+internal struct IFontDisp { }
+internal struct IMoniker { }
+internal struct IObjectWithSite { }
+internal struct IOleClientSite { }
+internal struct IOleContainer { }
+internal struct IOleControl { }
+internal struct IOleControlSite { }
+internal struct IOleInPlaceActiveObject { }
+internal struct IOleInPlaceFrame { }
+internal struct IOleInPlaceObjectWindowless { }
+internal struct IOleInPlaceSite { }
+internal struct IOleInPlaceSiteEx { }
+internal struct IOleInPlaceSiteWindowless { }
+internal struct IOleInPlaceUIWindow { }
+internal struct IOleObject { }
+internal struct IOleWindow { }
+internal struct IParseDisplayName { }
+internal struct IPersistStream { }
+internal struct IPersistStreamInit { }
+internal struct IRegistrarBase { }
+internal struct IServiceProvider { }
+internal struct IStream { }
+internal struct ITypeInfo { }
+internal struct ITypeInfo2 { }
+internal struct IViewObjectEx { }
+internal struct IWMPFolderMonitorServices { }
+internal struct IWMPLibrarySharingServices { }
+internal struct IWMPPlayer4 { }
+internal struct IWindowsMediaLibrarySharingServices { }
+
+// Windows and MFC types
+internal struct tagSIZE { internal int cx, cy; }
+internal struct _POINTL { internal int x, y; }
+internal struct tagPOINTF { internal float x, y; }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct tagFORMATETC { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct tagSTGMEDIUM { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct tagOleMenuGroupWidths { }
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct tagWNDCLASSEXW { }
+/// <summary>A window procedure in a 4-byte slot: its id in the handle table.</summary>
+internal struct WNDPROC { internal int V; }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CButton { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPen { }
+
+internal unsafe partial class Module1
+{
+    // ---- kernel32, user32, gdi32 calls the ATL code makes ----
+    internal static int InterlockedIncrement(int* p) => System.Threading.Interlocked.Increment(ref *p);
+    internal static int InterlockedDecrement(int* p) => System.Threading.Interlocked.Decrement(ref *p);
+    internal static H GetCurrentProcess() => -1;
+    internal static int FlushInstructionCache(H hProcess, void* lpBaseAddress, uint dwSize) => 1;
+    internal static void RaiseException(uint code, uint flags, uint nArgs, H args) => throw new ExternalException("structured exception", (int)code);
+    internal static int MulDiv(int a, int b, int c)
+    {
+        if (c == 0) return -1;
+        long p = (long)a * b, q = (Math.Abs(p) + Math.Abs((long)c) / 2) / Math.Abs((long)c);
+        q = (p < 0) != (c < 0) ? -q : q;
+        return q > int.MaxValue || q < int.MinValue ? -1 : (int)q;
+    }
+    internal static char* CharNextW(char* p) => *p == '\0' ? p : p + 1;
+    internal static int lstrcmpiW(char* a, char* b) => Math.Sign(string.Compare(Win32.Str(a) ?? "", Win32.Str(b) ?? "", StringComparison.OrdinalIgnoreCase));
+    internal static int RedrawWindow(H hWnd, int lprcUpdate, H hrgnUpdate, uint flags) => RedrawWindow(hWnd, (tagRECT*)lprcUpdate, hrgnUpdate, flags);
+    internal static int CallWindowProcW(WNDPROC proc, H hWnd, uint Msg, uint wParam, H lParam) => CallWindowProcW(proc.V, hWnd, Msg, wParam, lParam);
+    internal static int InvalidateRgn(H hWnd, H hRgn, int bErase) => 1;
+    internal static H SetCapture(H hWnd) { int old = Win32.Capture; Win32.Capture = hWnd; return old; }
+    internal static int GetClassInfoExW(H hInstance, char* lpszClass, tagWNDCLASSEXW* lpwcx) { Win32.LastError = 1411; return 0; }
+    internal static H CreatePen(int style, int width, uint color) => Handles.Add(new GdiObject { Kind = 1, Color = color });
+    internal static int FillRect(H hdc, tagRECT* lprc, H hbr) => 1;
+    internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
+    internal static int asfp(CDC* dc, int nBkMode) => SetBkMode(*(int*)((byte*)dc + 4), nBkMode);
+
+    // Events: the wait handle lives in the handle table. A finite wait is shortened to 50 ms, as
+    // Sleep is, so a timeout path runs without the real delay.
+    internal static H CreateEventW(void* sa, int bManualReset, int bInitialState, char* name) =>
+        Handles.Add(new System.Threading.EventWaitHandle(bInitialState != 0, bManualReset != 0 ? System.Threading.EventResetMode.ManualReset : System.Threading.EventResetMode.AutoReset));
+    internal static int SetEvent(H h)
+    {
+        var e = Handles.Get<System.Threading.EventWaitHandle>(h);
+        return e != null && e.Set() ? 1 : 0;
+    }
+    internal static uint WaitForSingleObject(H h, uint ms)
+    {
+        var e = Handles.Get<System.Threading.EventWaitHandle>(h);
+        if (e == null) { Win32.LastError = 6; return 0xFFFFFFFF; }
+        return e.WaitOne(ms == uint.MaxValue ? -1 : (int)Math.Min(ms, 50u)) ? 0u : 0x102u;
+    }
+    internal static int CloseHandle(H h)
+    {
+        var o = Handles.Get<IDisposable>(h);
+        if (o == null) { Win32.LastError = 6; return 0; }
+        o.Dispose();
+        Handles.Remove(h);
+        return 1;
+    }
+    /// <summary>The program has one thread with a message queue: its messages go to that queue.</summary>
+    internal static int PostThreadMessageW(uint idThread, uint Msg, uint wParam, H lParam)
+    {
+        lock (Win32.Queue) Win32.Queue.Enqueue(new tagMSG { message = Msg, wParam = wParam, lParam = lParam });
+        return 1;
+    }
+
+    // ---- ole32, oleaut32: task memory and BSTRs in the low heap ----
+    internal static void* CoTaskMemAlloc(uint cb) => LowHeap.Alloc(cb);
+    internal static void CoTaskMemFree(void* pv) => LowHeap.Free(pv);
+    internal static void* CoTaskMemRealloc(void* pv, uint cb)
+    {
+        void* p = LowHeap.Alloc(cb);
+        if (p != null && pv != null) { uint n = Math.Min(cb, LowHeap.SizeOf(pv)); Buffer.MemoryCopy(pv, p, n, n); LowHeap.Free(pv); }
+        return p;
+    }
+    internal static char* SysAllocString(char* psz) => psz == null ? null : SysAllocStringLen(psz, (uint)lstrlenW(psz));
+    internal static int CoSuspendClassObjects() => 0;
+
+    // ---- C runtime ----
+    internal static void free(uint p) => LowHeap.Free((void*)p);
+    internal static void* _recalloc(H p, uint count, uint size)
+    {
+        ulong n = (ulong)count * size;
+        if (n > uint.MaxValue) return null;
+        void* q = LowHeap.Alloc((uint)n);
+        if (q == null) return null;
+        if (p.V != 0) { uint keep = Math.Min((uint)n, LowHeap.SizeOf(p)); Buffer.MemoryCopy(p, q, keep, keep); LowHeap.Free(p); }
+        return q;
+    }
+    /// <summary>wcsncpy_s: 0, EINVAL 22, ERANGE 34, STRUNCATE 80 when count is _TRUNCATE and src is cut.</summary>
+    internal static int wcsncpy_s(char* dst, uint size, char* src, uint count)
+    {
+        if (count == 0 && dst == null && size == 0) return 0;
+        if (dst == null || size == 0) return 22;
+        if (count == 0) { *dst = '\0'; return 0; }
+        if (src == null) { *dst = '\0'; return 22; }
+        uint i = 0;
+        for (; i < size && i < count && src[i] != '\0'; i++) dst[i] = src[i];
+        if (i < size) { dst[i] = '\0'; return 0; }
+        if (count == uint.MaxValue) { dst[size - 1] = '\0'; return 80; }
+        *dst = '\0';
+        return 34;
+    }
+
+    // ---- ATL ----
+    internal static bool kpq;          // CAtlBaseModule::m_bInitFailed
+    internal static bool kqq;          // per-user registration
+    internal static uint lka = 0xC001; // registered WM_ATLGETHOST
+    internal static uint lkc = 0xC002; // registered WM_ATLGETCONTROL
+    internal static void* asia() => LowHeap.Alloc(13);
+    internal static void asib(H pThunk) => LowHeap.Free(pThunk);
+    internal static void asfn(H p) => LowHeap.Free(p);
+    internal static int AtlAxWinInit() => 1;
+    internal static int AmbientDispid;
+
+    /// <summary>CAxHostWindow::ReleaseAll: releases the control's COM pointers; none exist here.</summary>
+    internal static void abks(ATL.CAxHostWindow* b) { }
+    internal static void abkm(ATL.CAxHostWindow* b) => abks(b);
+    /// <summary>CAxHostWindow::ActivateAx: nothing to activate succeeds; no control can be activated here.</summary>
+    internal static int abox(ATL.CAxHostWindow* b, IUnknown* pUnkControl, bool bInited, H pStream) => pUnkControl == null ? 0 : -2147467262;
+    /// <summary>CAxHostWindow::FireAmbientPropertyChange: no control listens; the last DISPID is kept.</summary>
+    internal static int ablw(ATL.CAxHostWindow* b, int dispid) { AmbientDispid = dispid; return 0; }
+    // CComPtr<T>::operator=: no COM object exists, so there is nothing to AddRef or Release.
+    internal static void* abbq(ATL.bz* p, IDispatch* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* abvn(ATL.akr* p, IOleInPlaceActiveObject* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* abwz(ATL.ald* p, IDocHostUIHandlerDispatch* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* abxd(ATL.ale* p, IFontDisp* lp) { *(int*)p = (int)lp; return lp; }
+
+    /// <summary>CWindowImplBaseT constructor: hwnd +4, thunk +8 (its block +20), message +24, state +28, super proc +32.</summary>
+    internal static void abvh(ATL.aks* b)
+    {
+        *(int*)((byte*)b + 4) = 0; *(int*)((byte*)b + 20) = 0; *(int*)((byte*)b + 24) = 0; *(int*)((byte*)b + 28) = 0;
+        *(int*)((byte*)b + 32) = Win32.DefProc;
+    }
+    /// <summary>SubclassWindow: the x86 thunk that would route the window's messages cannot run here;
+    /// the window and its procedure are recorded as ATL records them.</summary>
+    internal static int aceg(ATL.aks* b, H hWnd)
+    {
+        if (IsWindow(hWnd) == 0) return 0;
+        *(int*)((byte*)b + 32) = GetWindowLongW(hWnd, -4);
+        *(int*)((byte*)b + 4) = hWnd;
+        return 1;
+    }
+    /// <summary>UnsubclassWindow: our thunk is never the active procedure, so only a forced call succeeds.</summary>
+    internal static HWND__* aceh(ATL.aks* b, int bForce)
+    {
+        int h = *(int*)((byte*)b + 4);
+        if (h == 0 || bForce == 0) return null;
+        SetWindowLongW(h, -4, *(int*)((byte*)b + 32));
+        *(int*)((byte*)b + 32) = Win32.DefProc;
+        *(int*)((byte*)b + 4) = 0;
+        return (HWND__*)h;
+    }
+    /// <summary>Create-window data list of the window module: m_pThis +0, thread +4, next +8; list head +28.</summary>
+    internal static void abhb(ATL._ATL_WIN_MODULE70* m, ATL._AtlCreateWndData* d, void* pObject)
+    {
+        *(int*)d = (int)pObject;
+        *(int*)((byte*)d + 4) = Environment.CurrentManagedThreadId;
+        *(int*)((byte*)d + 8) = *(int*)((byte*)m + 28);
+        *(int*)((byte*)m + 28) = (int)d;
+    }
+    internal static void* abhc(ATL._ATL_WIN_MODULE70* m)
+    {
+        for (int* link = (int*)((byte*)m + 28); *link != 0; link = (int*)(*link + 8))
+        {
+            if (*(int*)(*link + 4) != Environment.CurrentManagedThreadId) continue;
+            int d = *link;
+            *link = *(int*)(d + 8);
+            return (void*)*(int*)d;
+        }
+        return null;
+    }
+    /// <summary>CComTypeInfoHolder::GetTI: no type library is registered here.</summary>
+    internal static int abib(ATL.CComTypeInfoHolder* b, uint lcid) => -2147319779;
+
+    // CAtlModule: vtable +0, cbSize +4, lock count +8, term functions +12, critical section +16 (flag +40).
+    internal static ATL.CAtlModule* abdt(ATL.CAtlModule* b)
+    {
+        *(int*)((byte*)b + 4) = 48;
+        *(int*)((byte*)b + 8) = 0;
+        *(int*)((byte*)b + 12) = 0;
+        InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 16));
+        *((byte*)b + 40) = 1;
+        return b;
+    }
+    internal static void abdu(ATL.CAtlModule* b)
+    {
+        if (*(int*)((byte*)b + 4) == 0) return;
+        if (*((byte*)b + 40) != 0) { *((byte*)b + 40) = 0; DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 16)); }
+        *(int*)((byte*)b + 4) = 0;
+    }
+    internal static int abgu(ATL.CComModule* b, ATL._ATL_OBJMAP_ENTRY30* pObjMap, HINSTANCE__* h, _GUID* plibid) => 0;
+    internal static void abgv(ATL.CComModule* b) => abdu((ATL.CAtlModule*)b);
+    /// <summary>UpdateRegistryFromResourceS: the registry script is a resource, and resources are
+    /// not in the sources: ERROR_RESOURCE_TYPE_NOT_FOUND.</summary>
+    internal static int abgn(ATL.CAtlModule* b, H lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) =>
+        FindResourceW(0x400000, lpszRes, 0) == 0 ? HResultFromWin32(1813) : -2147467259;
+
+    /// <summary>CParseBuffer::AddString: appends n chars, doubling the buffer as needed; FALSE on overflow or no memory.</summary>
+    internal static int abff(ATL.CRegParser.CParseBuffer* b, char* pch, int n)
+    {
+        int* f = (int*)b;
+        int newSize = f[0] + n + 1;
+        if (newSize <= f[0] || newSize <= n) return 0;
+        if (newSize >= f[1])
+        {
+            while (newSize >= f[1]) { if (f[1] > int.MaxValue / 2) return 0; f[1] *= 2; }
+            void* p = CoTaskMemRealloc((void*)f[2], (uint)f[1] * 2);
+            if (p == null) return 0;
+            f[2] = (int)p;
+        }
+        Buffer.MemoryCopy(pch, (char*)f[2] + f[0], (uint)n * 2, (uint)n * 2);
+        f[0] += n;
+        ((char*)f[2])[f[0]] = '\0';
+        return 1;
+    }
+    /// <summary>CExpansionVector::ClearReplacements: frees each key (new[]) and value (CoTaskMem), then the arrays.</summary>
+    internal static int abfa(ATL.CExpansionVector* b)
+    {
+        int* f = (int*)b;
+        for (int i = 0; i < f[2]; i++) { delete(((int*)f[0])[i]); CoTaskMemFree((void*)((int*)f[1])[i]); }
+        abtj((ATL.ez*)b);
+        return 0;
+    }
+}
