@@ -389,8 +389,7 @@ internal unsafe partial class Module1
     internal static void abgv(ATL.CComModule* b) => abdu((ATL.CAtlModule*)b);
     /// <summary>UpdateRegistryFromResourceS: the registry script is a resource, and resources are
     /// not in the sources: ERROR_RESOURCE_TYPE_NOT_FOUND.</summary>
-    internal static int abgn(ATL.CAtlModule* b, H lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) =>
-        FindResourceW(0x400000, lpszRes, 0) == 0 ? HResultFromWin32(1813) : -2147467259;
+    internal static int abgn(ATL.CAtlModule* b, H lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) => HResultFromWin32(1813);
 
     /// <summary>CParseBuffer::AddString: appends n chars, doubling the buffer as needed; FALSE on overflow or no memory.</summary>
     internal static int abff(ATL.CRegParser.CParseBuffer* b, char* pch, int n)
