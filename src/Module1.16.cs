@@ -196,11 +196,11 @@ internal partial class Module1
 
         // The icon is destroyed once and the slot is zeroed, so a second OnDestroy leaves it
         // alone.
-        uint icon = (uint)(*(int*)((nint)dialog + 2324));
+        uint icon = (uint)(*(int*)((nint)dialog + 2372));
         if (icon != 0u)
         {
             DestroyIcon(icon);
-            *(int*)((nint)dialog + 2324) = 0;
+            *(int*)((nint)dialog + 2372) = 0;
         }
     }
 
@@ -393,7 +393,7 @@ internal partial class Module1
             return 0;
         }
 
-        SapTrayFrameInitResourceMenu(frame);
+        SapTrayFrameLoadTrayMenu(frame);
         return 1;
     }
 
@@ -1318,7 +1318,7 @@ internal partial class Module1
     {
         // The status is reset to its zero value before either path. A nonzero lParam updates just
         // that process, while zero reloads the whole list.
-        BandwidthPageSetStatus(page, default(NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS));
+        BandwidthPageSetProcessStatus(page, default(NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS));
 
         if (lParam != 0)
         {
@@ -1338,7 +1338,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ProcessInfoListDeletingDestructor(ProcessInfoList* list, uint flags)
     {
-        DestroyProcessList((std.ProcessListBase*)list);
+        DestroyProcessMap((std.hbl*)list);
         if ((flags & 1u) != 0u)
         {
             delete((void*)list);
@@ -1349,6 +1349,6 @@ internal partial class Module1
 
     internal static unsafe void ProcessInfoListDestruct(ProcessInfoList* list)
     {
-        DestroyProcessList((std.ProcessListBase*)list);
+        DestroyProcessMap((std.hbl*)list);
     }
 }

@@ -120,10 +120,10 @@ internal unsafe partial class Module1
             {
                 // The right subtree is erased by recursion, and the left spine is walked by the
                 // loop. This way recursion depth follows right links only.
-                MapEraseSubtree(tree, ((std.hbu._Node**)node)[2]);
+                MapEraseSubtree(tree, (std.hbu._Node*)((int*)node)[2]);
                 // The left child is read before the node is freed, because the node's memory
                 // cannot be read after delete.
-                node = ((std.hbu._Node**)node)[0];
+                node = (std.hbu._Node*)((int*)node)[0];
                 // The stored value is destroyed before its node is deleted.
                 DestroyValue((std.hca*)allocator, (std.hbr*)((nint)_Rootnode + 12));
                 delete((void*)_Rootnode);
@@ -750,9 +750,9 @@ internal unsafe partial class Module1
                 }
                 else
                 {
-                    SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
                     SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
-                    SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
+                    SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
                 }
             }
         }

@@ -54,6 +54,14 @@ internal unsafe partial class Module1
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlBCMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
                 *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&aiya, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyg, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&aiyz, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
+            case WLRemoting.AdapterKind.Ism:
+                frame = CreateVirtualFrame((uint)sizeof(CVirtualWlISMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
+                *(int*)frame = (s_ismFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlISMTrayFrame*, AFX_MSGMAP*>)&IsmTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameInitResourceMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlISMTrayFrame*, int, void>)&IsmTrayFrameOnLinkChanged, IconCount = 7 }.Register()).Id;
+                break;
+            case WLRemoting.AdapterKind.Sap:
+                frame = CreateVirtualFrame((uint)sizeof(CVirtualWlSAPTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
+                *(int*)frame = (s_sapFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlSAPTrayFrame*, AFX_MSGMAP*>)&SapTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlSAPTrayFrame*, void>)&SapTrayFrameLoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
+                break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));

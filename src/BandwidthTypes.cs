@@ -1,0 +1,55 @@
+using System.Runtime.InteropServices;
+
+// The bandwidth manager's, the SoftAP and RF-aware dialogs' and the ISM and SAP frames' own native
+// types (Module1.16.cs, Module1.17.cs), read by byte offset; each size is at least the largest
+// offset touched.
+[StructLayout(LayoutKind.Sequential, Size = 2756)] internal struct CVirtualWlISMTrayFrame { }
+[StructLayout(LayoutKind.Sequential, Size = 2752)] internal struct CVirtualWlSAPTrayFrame { }
+[StructLayout(LayoutKind.Sequential, Size = 1856)] internal struct ISMMainDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 2376)] internal struct SoftAPMainDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 656)] internal struct RFAwareDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 224)] internal struct RFDisplayList { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColumnSpec { } }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct RFData { }
+// CArray<RFData> and CArray<ColumnSpec>: data +4, size +8, capacity +12, grow-by +16.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct RFDataArray { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ColumnSpecArray { }
+[StructLayout(LayoutKind.Sequential, Size = 1068)] internal struct NBMAddAppDlg { }
+// The process map (ProcessInfoList) is kept at +296, after the fields the code reads.
+[StructLayout(LayoutKind.Sequential, Size = 308)] internal struct NBMBandwidthCtrlPageDlg { internal enum tagPROCESS_INFO_STATUS { PROCESS_INFO_RESET = 0, PROCESS_INFO_UPDATE = 1 } }
+[StructLayout(LayoutKind.Sequential, Size = 1064)] internal struct NBMConfigurePageDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 344)] internal struct NBMHelpPageDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 1664)] internal struct NBMMainDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 908)] internal struct NBMProcessDlg { }
+// Two CStrings (name, path) and an int (process id).
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ProcessItem { }
+// +4 the name, +8 the process record.
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ProcessInfo { }
+// The process record: +0 id, +4 bytes sent, +8 bytes received, +12 limit.
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _PROCESS_INFO { }
+// std::map<CStringW, ProcessInfo*>: +4 head node, +8 size.
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ProcessInfoList { }
+
+namespace std
+{
+    // The process map std::map<CStringW, ProcessInfo*> (hbm, its base hbl, hbu, hbv) and its
+    // iterators (hbn, has, hby): a node's links left +0, parent +4, right +8, value +12 (key CString,
+    // ProcessInfo* at +16), colour +20, nil +21.
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbl { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbm { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbu { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct has { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hby { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hbr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hce { }
+    internal struct hbw { }
+    internal struct hbz { }
+    internal struct hca { }
+    // std::vector<ProcessItem> (hbo: first, last, end, allocator), its iterators (hbp, hbq) and values.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct hbo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbq { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbx { }
+    internal struct hbs { }
+}

@@ -1,0 +1,105 @@
+// Stand-in for the MFC routines and types that the bandwidth manager, SoftAP and RF-aware dialogs
+// call under readable names (Module1.16.cs, Module1.17.cs), and for the wireless service's report of
+// the processes that use the network.
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CComboBox { }
+
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringW { }
+}
+
+namespace WLRemoting
+{
+    /// <summary>A process that uses the network, as the service reports it.</summary>
+    internal sealed class NetProcess
+    {
+        public int Id;
+        public string Name = "", Path = "";
+        public uint Sent, Received;
+    }
+
+    /// <summary>The service's bandwidth and SoftAP side: the processes that use the network (by
+    /// default this program itself) and the SoftAP network's name and key as last applied.</summary>
+    internal static class Bandwidth
+    {
+        internal static readonly List<NetProcess> Processes = new List<NetProcess>();
+        internal static string SoftApSsid = "", SoftApKey = "";
+
+        static Bandwidth() => Reset();
+
+        internal static void Reset()
+        {
+            var self = System.Diagnostics.Process.GetCurrentProcess();
+            Processes.Clear();
+            Processes.Add(new NetProcess { Id = self.Id, Name = "CCPRestart2", Path = typeof(Bandwidth).Assembly.Location });
+            SoftApSsid = SoftApKey = "";
+        }
+    }
+}
+
+internal unsafe partial class Module1
+{
+    // CWnd, CDialog and CDC routines under the readable names Module1.16.cs calls them by.
+    internal static CWnd* WndGetDlgItem(CWnd* w, int id) => asez(w, id);
+    internal static int WndShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
+    internal static int WndDefault(CWnd* w) => asfz(w);
+    internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
+    internal static int WndGetDlgCtrlId(CWnd* w) => ashr(w);
+    internal static HBRUSH__* WndOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
+    internal static int ashx(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
+    internal static int WndEnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
+    internal static void DialogOnDestroy(CWnd* w) => asji(w);
+    internal static void WndOnDestroy(CWnd* w) => ashy(w);
+    /// <summary>CWnd::FromHandlePermanent: the MFC object attached to the window, or null.</summary>
+    internal static CWnd* WndFromHandlePermanent(H hwnd) => Afx.Permanent.TryGetValue(hwnd, out int p) ? (CWnd*)p : null;
+    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
+    /// <summary>CWnd::ModifyStyle: the styles in remove go, those in add come.</summary>
+    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags)
+    {
+        int style = GetWindowLongW(Hwnd(w), -16);
+        int changed = (style & ~(int)remove) | (int)add;
+        if (changed == style) return 0;
+        SetWindowLongW(Hwnd(w), -16, changed);
+        return 1;
+    }
+    internal static void WndInvalidate(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
+    internal static CRuntimeClass* GetDialogClass() => asht();
+    internal static void DialogOnCancel(CDialog* d) => asjj(d);
+    internal static int asfp(CDC* dc, int mode) => SetBkMode(*(int*)((byte*)dc + 4), mode);
+    internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
+    internal static int MenuAttach(CMenu* m, H hMenu) => aslk(m, hMenu);
+    internal static int GdiObjectAttach(CGdiObject* o, void* h) => asfh(o, h);
+    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled) => aaao(b, normal, selected, focus, disabled);
+    /// <summary>CListBox::GetText into a CString.</summary>
+    internal static void asim(CListBox* list, int index, ATL.ck* text)
+    {
+        Wnd w = Win32.W(Hwnd(list));
+        SetCStr(text, w != null && index >= 0 && index < w.Items.Count ? w.Items[index] : "");
+    }
+    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CStringW* value)
+    {
+        int control = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
+        if (*(int*)pDX != 0) SetCStr(value, Win32.W(control)?.Text ?? "");
+        else if (Win32.W(control) != null) Win32.W(control).Text = CStr(value);
+    }
+    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)asfv((ATL.ck*)s, (ATL.ck*)src);
+
+    // CArchive under readable names.
+    internal static void ArchiveWrite(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
+    internal static uint ArchiveRead(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
+    internal static void ArchiveWriteCount(CArchive* ar, uint count) => asiw(ar, count);
+    internal static uint ArchiveReadCount(CArchive* ar) => asiv(ar);
+
+    // user32 and gdi32
+    internal static int SetLayeredWindowAttributes(H hwnd, uint crKey, byte bAlpha, uint dwFlags) => 1;
+    internal static H CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h) => Gdi(8);
+    internal static H SetCursor(H hCursor) => 0;
+
+    // CListCtrl::DeleteAllItems and InsertItem: the list's items are its rows' text.
+    internal static void ListCtrlDeleteAllItems(CWnd* list) => Win32.W(Hwnd(list))?.Items.Clear();
+    internal static void ListCtrlAddItem(CWnd* list, string text) => Win32.W(Hwnd(list))?.Items.Add(text);
+}
