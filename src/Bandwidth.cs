@@ -2,7 +2,6 @@
 // tray frames' menus, dialogs and maps, the SoftAP and RF-aware dialogs' workers, the bandwidth
 // manager's (NBM) dialogs, pages and process list, the process map and vector, and their statics.
 using System;
-using System.Collections.Generic;
 using WLRemoting;
 
 internal unsafe partial class Module1
