@@ -19,7 +19,7 @@ internal partial class Module1
         {
             num = *(int*)((nint)b + 4);
         }
-        return num;
+        return (global::HMENU__*)num;
     }
 
     /// <summary>
@@ -95,7 +95,7 @@ internal partial class Module1
 
     internal static unsafe global::CBCMPopuMenu** ajsb(global::std.fgh* b, uint _Pos)
     {
-        return (int)(_Pos * 4) + *(int*)b;
+        return (global::CBCMPopuMenu**)((int)(_Pos * 4) + *(int*)b);
     }
 
     /// <summary>
@@ -114,7 +114,7 @@ internal partial class Module1
             {
                 global::Module1.ajsm(b, 1);
             }
-            global::Module1.ajtx((global::std.fgk*)((nint)b + 12), *(int*)((nint)b + 4), (int)(num2 * 4) + *(int*)b);
+            global::Module1.ajtx((global::std.fgk*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), (global::CBCMPopuMenu**)((int)(num2 * 4) + *(int*)b));
             *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
             return;
         }
@@ -122,7 +122,7 @@ internal partial class Module1
         {
             global::Module1.ajsm(b, 1);
         }
-        global::Module1.ajty((global::std.fgk*)((nint)b + 12), *(int*)((nint)b + 4), _Val);
+        global::Module1.ajty((global::std.fgk*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), _Val);
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
     }
 
@@ -165,7 +165,7 @@ internal partial class Module1
 
     internal static unsafe global::CMenuData** ajsh(global::std.fgi* b, uint _Pos)
     {
-        return (int)(_Pos * 4) + *(int*)b;
+        return (global::CMenuData**)((int)(_Pos * 4) + *(int*)b);
     }
 
     /// <summary>
@@ -184,7 +184,7 @@ internal partial class Module1
             {
                 global::Module1.ajsv(b, 1);
             }
-            global::Module1.ajua((global::std.fgm*)((nint)b + 12), *(int*)((nint)b + 4), (int)(num2 * 4) + *(int*)b);
+            global::Module1.ajua((global::std.fgm*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), (global::CMenuData**)((int)(num2 * 4) + *(int*)b));
             *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
             return;
         }
@@ -192,7 +192,7 @@ internal partial class Module1
         {
             global::Module1.ajsv(b, 1);
         }
-        global::Module1.ajub((global::std.fgm*)((nint)b + 12), *(int*)((nint)b + 4), _Val);
+        global::Module1.ajub((global::std.fgm*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), _Val);
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
     }
 
@@ -290,7 +290,7 @@ internal partial class Module1
 
     internal static unsafe global::std.fgj* ajtb(global::std.fgj* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
     {
-        *(int*)b = _Parg;
+        *(int*)b = (int)_Parg;
         return (b);
     }
 
@@ -403,7 +403,7 @@ internal partial class Module1
 
     internal static unsafe global::std.ffo* ajtq(global::std.ffo* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
     {
-        *(int*)b = _Parg;
+        *(int*)b = (int)_Parg;
         return (b);
     }
 
@@ -882,7 +882,7 @@ internal partial class Module1
 
     internal static unsafe global::CBCMPopuMenu** ajux(global::CBCMPopuMenu** b)
     {
-        return 0;
+        return null;
     }
 
     internal static unsafe global::CBCMPopuMenu** ajuy(
@@ -899,7 +899,7 @@ internal partial class Module1
 
     internal static unsafe global::CMenuData** ajuz(global::CMenuData** b)
     {
-        return 0;
+        return null;
     }
 
     internal static unsafe global::CMenuData** ajva(
@@ -1221,7 +1221,7 @@ internal partial class Module1
         global::HBRUSH__* hBRUSH = Module1.ashs((global::CWnd*)b, pDC, pWnd, nCtlColor);
         if (Module1.ashr(pWnd) == 1389 || Module1.ashr(pWnd) == 1390)
         {
-            hBRUSH = *(int*)((nint)b + 164);
+            hBRUSH = (global::HBRUSH__*)*(int*)((nint)b + 164);
         }
         return (hBRUSH);
     }
@@ -1312,7 +1312,7 @@ internal partial class Module1
         {
             num = *(int*)((nint)b + 32);
         }
-        return num;
+        return (global::HWND__*)num;
     }
 
     internal static unsafe int akdl(

@@ -304,7 +304,7 @@ internal partial class Module1 {
     internal static unsafe void OnBaseIdle(CVirtualWlBaseTrayFrame* b) {
     }
     internal static unsafe void SetErrorDlgEnabled(IHSMErrorDlg* b, int bEnable) {
-        *(int*)((nint)b + 360) = bEnable;
+        *(int*)((nint)b + 364) = bEnable;
     }
     internal static unsafe int GetHwhState(CVirtualWlHWHTrayFrame* b) {
         return *(int*)((nint)b + 2764);

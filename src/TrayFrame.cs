@@ -54,6 +54,10 @@ internal unsafe partial class Module1
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlBCMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
                 *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&aiya, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyg, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&aiyz, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
+            case WLRemoting.AdapterKind.Hsm:
+                frame = CreateVirtualFrame((uint)sizeof(CVirtualWlHSMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
+                *(int*)frame = HsmFrameClass().Id;
+                break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));

@@ -82,7 +82,7 @@ internal unsafe partial class Module1
         int* dx = stackalloc int[4];
         dx[0] = bSave;
         dx[1] = (int)w;
-        vt.DoDataExchange(w, (CDataExchange*)dx);
+        try { vt.DoDataExchange(w, (CDataExchange*)dx); } catch (UserException) { return 0; }
         return 1;
     }
 

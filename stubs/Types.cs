@@ -54,7 +54,7 @@ internal struct CDataExchange { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CMenu { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CWaitCursor { }
 internal struct CRect { internal int left, top, right, bottom; }
-internal struct CPoint { internal int x, y; }
+internal struct CPoint { internal int x, y; public static implicit operator tagPOINT(CPoint p) => new tagPOINT { x = p.x, y = p.y }; }
 internal struct CSize { internal int cx, cy; }
 [StructLayout(LayoutKind.Sequential, Size = 176)] internal struct CWinApp { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct CWinThread { }

@@ -1,0 +1,118 @@
+// Stand-in for the MFC, Windows, HTML Help and C runtime routines that Global_Functions.cs,
+// Module1.14.cs and Module1.15.cs call: Global_Functions' readable names point at the routines of
+// Mfc.cs and MfcWnd.cs; the rest are CWnd, CDC, CMap, DDX/DDV and rectangle routines.
+using System;
+using System.Collections.Generic;
+
+/// <summary>Global_Functions reaches the Windows and MFC stand-ins as Module1's members.</summary>
+internal unsafe partial class Global_Functions : Module1
+{
+    internal static int CWndShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
+    internal static CWnd* CWndGetDlgItem(CWnd* w, int id) => asez(w, id);
+    internal static int CWndEnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
+    internal static int CWndGetDlgCtrlID(CWnd* w) => ashr(w);
+    internal static int CWndDefault(CWnd* w) => asfz(w);
+    internal static void CWndOnDestroy(CWnd* w) => ashy(w);
+    internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
+    internal static void DialogOnCancel(CDialog* d) => asjj(d);
+    internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
+    internal static CRuntimeClass* GetDialogBaseClass() => asht();
+    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled) => aaao(b, normal, selected, focus, disabled);
+    /// <summary>CWnd::WindowProc: the message through the window's message map, else its default.</summary>
+    internal static int CWndWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.AfxWndProc(*(int*)((byte*)w + 32), message, wParam, lParam);
+
+    // CStringW under Global_Functions' names
+    internal static ATL.CStringW* StringConstruct(ATL.CStringW* s) => (ATL.CStringW*)asew((ATL.ck*)s);
+    internal static void StringDestruct(ATL.CStringW* s) => asex((ATL.ck*)s);
+    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)asfv((ATL.ck*)s, (ATL.ck*)src);
+    internal static char* StringGetString(ATL.CSimpleStringW* s) => (char*)*(int*)s;
+    internal static int StringCompare(ATL.CStringW* s, char* text) => string.CompareOrdinal(CStr(s), Win32.Str(text) ?? "");
+
+    /// <summary>CMap&lt;int, int, CString, CString&amp;&gt;::operator[]: the entry of the key, added when
+    /// missing (entries kept by key in the handle table from slot +4, count +12).</summary>
+    internal static ATL.CStringW* GetValueRef(IntStringMap* map, int key)
+    {
+        var table = Handles.Get<Dictionary<int, IntPtr>>(*(int*)((byte*)map + 4));
+        if (table == null) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<int, IntPtr>());
+        if (!table.TryGetValue(key, out IntPtr assoc))
+        {
+            table[key] = assoc = (IntPtr)CAssoc_ctor((IntStringMap.CAssoc*)LowHeap.Alloc(8), key);
+            *(int*)((byte*)map + 12) = table.Count;
+        }
+        return (ATL.CStringW*)((byte*)assoc + 4);
+    }
+
+    /// <summary>DDX_Text for an unsigned value: the edit's text parsed, or the value written in it.</summary>
+    internal static void DDX_Text(CDataExchange* pDX, int id, uint* value)
+    {
+        int edit = Afx.DlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), id);
+        *(int*)((byte*)pDX + 8) = id;
+        if (*(int*)pDX == 0) { Win32.W(edit).Text = (*value).ToString(); return; }
+        if (!uint.TryParse(Win32.W(edit).Text.Trim(), out uint v)) { asuh(null, null, null, 0x30); throw new UserException(); }
+        *value = v;
+    }
+
+    /// <summary>DDV_MinMaxUInt: a value outside the range is refused, as MFC's message box and
+    /// CDataExchange::Fail do; UpdateData then returns FALSE.</summary>
+    internal static void DDV_MinMaxUInt(CDataExchange* pDX, uint value, uint min, uint max)
+    {
+        if (*(int*)pDX == 0 || (value >= min && value <= max)) return;
+        asuh(null, null, null, 0x30);
+        SetFocus(GetDlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), *(int*)((byte*)pDX + 8)));
+        throw new UserException();
+    }
+
+    internal static double _difftime64(long t1, long t2) => t1 - t2;
+}
+
+/// <summary>MFC's CUserException: thrown by CDataExchange::Fail, caught by UpdateData.</summary>
+internal sealed class UserException : Exception { }
+
+internal unsafe partial class Module1
+{
+    /// <summary>Help requests made: there is no help viewer or help file on this machine.</summary>
+    internal static readonly List<uint> HelpRequests = new List<uint>();
+    internal static HWND__* HtmlHelpW(HWND__* hwndCaller, char* pszFile, uint uCommand, uint dwData)
+    {
+        HelpRequests.Add(dwData);
+        return null;
+    }
+
+    /// <summary>CWnd::MessageBox: no one answers here; the box is taken as OK.</summary>
+    internal static int asuh(CWnd* w, char* text, char* caption, uint type) => 1;
+    internal static int ashx(CWnd* w, int bEnable) => EnableWindow(w == null ? 0 : *(int*)((byte*)w + 32), bEnable);
+    internal static int ashr(CWnd* w) => GetDlgCtrlID(w == null ? 0 : *(int*)((byte*)w + 32));
+    internal static int asfp(CDC* dc, int mode) => SetBkMode(*(int*)((byte*)dc + 4), mode);
+    internal static void asuy(CWnd* w, CWnd* pOldWnd) => asfz(w);
+    /// <summary>CWnd::ShowWindow on a CWnd pointer the code keeps in an int slot.</summary>
+    internal static int asfc(H w, int nCmdShow) => asfc((CWnd*)(void*)w, nCmdShow);
+    private static CRuntimeClass* s_scrollBarClass;
+    internal static CRuntimeClass* asuz() => s_scrollBarClass != null ? s_scrollBarClass : s_scrollBarClass = (CRuntimeClass*)LowHeap.Alloc(24);
+
+    // std::vector<CBCMPopuMenu*> and vector<CMenuData*>: reserve one more, allocate n slots.
+    internal static void ajsm(std.fgh* b, uint n) => Grow(b, n, 4);
+    internal static void ajsv(std.fgi* b, uint n) => Grow(b, n, 4);
+    internal static CBCMPopuMenu** ajuh(uint count, int hint) => (CBCMPopuMenu**)Allocate(count, 4);
+    internal static CMenuData** ajui(uint count, int hint) => (CMenuData**)Allocate(count, 4);
+
+    // user32
+    internal static uint GetMenuItemID(H hMenu, int nPos)
+    {
+        Menu m = Handles.Get<Menu>(hMenu);
+        if (m == null || nPos < 0 || nPos >= m.Items.Count) return 0xFFFFFFFF;
+        return m.Items[nPos].Popup != 0 ? 0xFFFFFFFF : m.Items[nPos].Id;
+    }
+    /// <summary>SetScrollPos: a scroll bar control (SB_CTL) is sent SBM_SETPOS; a window keeps its own.</summary>
+    internal static int SetScrollPos(H hWnd, int nBar, int nPos, int bRedraw)
+    {
+        if (nBar == 2) return SendMessageW(hWnd, 0x00E0, (uint)nPos, bRedraw);
+        Wnd w = Win32.W(hWnd);
+        if (w == null) return 0;
+        int old = w.ScrollPos;
+        w.ScrollPos = nPos;
+        return old;
+    }
+    internal static int IsRectEmpty(tagRECT* r) => r->right <= r->left || r->bottom <= r->top ? 1 : 0;
+    internal static int SetRect(tagRECT* r, int l, int t, int rt, int bt) { *r = new tagRECT { left = l, top = t, right = rt, bottom = bt }; return 1; }
+    internal static int SetRectEmpty(tagRECT* r) { *r = default; return 1; }
+}
