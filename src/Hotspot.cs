@@ -712,7 +712,6 @@ internal unsafe partial class Global_Functions
     internal static void m_pBtnHelp_EnableWindow(HSMMainDlg* b)
     {
         CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_HELP), 1);
-        CWndGetDlgItem((CWnd*)b, 1302);
     }
 
     /// <summary>The three pages, hidden children of the dialog, and the tab control's three tabs.</summary>

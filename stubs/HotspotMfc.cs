@@ -41,7 +41,13 @@ internal unsafe partial class Global_Functions : Module1
         }
         return (ATL.CStringW*)((byte*)assoc + 4);
     }
+}
 
+/// <summary>MFC's CUserException: thrown by CDataExchange::Fail, caught by UpdateData.</summary>
+internal sealed class UserException : Exception { }
+
+internal unsafe partial class Module1
+{
     /// <summary>DDX_Text for an unsigned value: the edit's text parsed, or the value written in it.</summary>
     internal static void DDX_Text(CDataExchange* pDX, int id, uint* value)
     {
@@ -63,13 +69,7 @@ internal unsafe partial class Global_Functions : Module1
     }
 
     internal static double _difftime64(long t1, long t2) => t1 - t2;
-}
 
-/// <summary>MFC's CUserException: thrown by CDataExchange::Fail, caught by UpdateData.</summary>
-internal sealed class UserException : Exception { }
-
-internal unsafe partial class Module1
-{
     /// <summary>Help requests made: there is no help viewer or help file on this machine.</summary>
     internal static readonly List<uint> HelpRequests = new List<uint>();
     internal static HWND__* HtmlHelpW(HWND__* hwndCaller, char* pszFile, uint uCommand, uint dwData)

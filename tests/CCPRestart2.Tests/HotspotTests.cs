@@ -264,8 +264,9 @@ public unsafe class HotspotTests
     public void PopupMenuVectorsGrowByHalfAndKeepAPushedOwnElement()
     {
         var v = (std.fgi*)Module1.@new(16);
-        CMenuData* item = (CMenuData*)0x1234;
-        for (int i = 0; i < 4; i++) Module1.ajsi(v, &item);
+        var item = (CMenuData**)Module1.@new(4);                        // the code compares addresses as 32-bit
+        *(int*)item = 0x1234;
+        for (int i = 0; i < 4; i++) Module1.ajsi(v, item);
         Assert.Equal(4u, Module1.ajsg(v));
         Assert.Equal(4u, Module1.ajtl(v));
         Module1.ajsi(v, Module1.ajsh(v, 2));                             // its own element, at capacity
