@@ -76,17 +76,15 @@ internal unsafe partial class Module1
     internal const uint ID_HSM_OPEN = 32771, ID_HSM_CONFIGURE = 32772, ID_HSM_HELP = 32773;
 
     private static TrayVtbl s_hsmFrame;
-    private static Vtbl s_hsmMain, s_hsmConfigure, s_hsmHelp, s_hsmAdvanced, s_hsmNetMode, s_hsmNetStatus, s_hsmShared, s_hsmWps,
-        s_hsmFolderSync, s_hsmClientInfo, s_hsmError, s_hsmInvite, s_hsmDiscovered, s_hsmWpsExchange, s_scrollBar,
+    private static Vtbl s_hsmMain, s_hsmAdvanced, s_hsmNetMode, s_hsmNetStatus, s_hsmShared, s_hsmWps,
+        s_hsmFolderSync, s_hsmClientInfo, s_hsmError, s_hsmInvite, s_hsmWpsExchange, s_scrollBar,
         s_ismMain, s_ismAdvanced, s_ismConfigure, s_ismHelp;
 
     /// <summary>Dialogs.cs's map builder, for Global_Functions' maps.</summary>
     internal static AFX_MSGMAP* DialogMap(delegate*<AFX_MSGMAP*> baseMap, void* onCtlColor, params AFX_MSGMAP_ENTRY[] entries) => MapWithCtlColor(baseMap, onCtlColor, entries);
 
-    private static int HwndOf(void* w) => w == null ? 0 : *(int*)((byte*)w + 32);
-
     /// <summary>A dialog object of the given class: zeroed, its class at +0, its owner at +152.</summary>
-    private static byte* NewDialog(uint size, Vtbl vt, void* owner)
+    internal static byte* NewDialog(uint size, Vtbl vt, void* owner)
     {
         byte* d = (byte*)@new(size);
         *(int*)d = vt.Id;
@@ -95,11 +93,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A page: a hidden child dialog of the given parent.</summary>
-    private static byte* CreatePage(uint size, Vtbl vt, void* owner, ushort id, void* parent)
+    internal static byte* CreatePage(uint size, Vtbl vt, void* owner, ushort id, void* parent)
     {
         byte* d = NewDialog(size, vt, owner);
         aaan((CDialog*)d, id, (CWnd*)parent);
-        ShowWindow(HwndOf(d), 0);
+        ShowWindow(Hwnd(d), 0);
         return d;
     }
 
@@ -135,7 +133,7 @@ internal unsafe partial class Module1
     private static void OpenHsmMainDialog(CVirtualWlHSMTrayFrame* b, int bConfigureOnly)
     {
         byte* dlg = (byte*)*(int*)((byte*)b + 2248);
-        if (dlg == null || IsWindow(HwndOf(dlg)) == 0)
+        if (dlg == null || IsWindow(Hwnd(dlg)) == 0)
         {
             dlg = NewDialog((uint)sizeof(HSMMainDlg), HsmMainClass(), b);
             Global_Functions.set_configure_only((HSMMainDlg*)dlg, bConfigureOnly);
@@ -143,7 +141,7 @@ internal unsafe partial class Module1
             aaan((CDialog*)dlg, IDD_HSM_MAIN, 0);
         }
         asfc((CWnd*)dlg, 5);
-        SetForegroundWindow(HwndOf(dlg));
+        SetForegroundWindow(Hwnd(dlg));
     }
 
     /// <summary>The tray icon clicked: the main dialog opens.</summary>
@@ -156,7 +154,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Help on a chapter: the help file's name is a hidden string, so none is given.</summary>
-    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => HtmlHelpW((HWND__*)HwndOf(b), null, 0x000F, chapter);
+    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => HtmlHelpW((HWND__*)Hwnd(b), null, 0x000F, chapter);
 
     /// <summary>An incoming Wi-Fi Direct connection: the invite dialog asks the user.</summary>
     internal static void alat(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pInfo, int bSilent)
@@ -175,12 +173,12 @@ internal unsafe partial class Module1
     {
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 652) = LoadIconW(AfxGetInstanceHandle(), 128);
-        *(int*)((byte*)b + 648) = (int)SetTimer(HwndOf(b), 1u, 30000u, null);
+        *(int*)((byte*)b + 648) = (int)SetTimer(Hwnd(b), 1u, 30000u, null);
         return 1;
     }
 
     /// <summary>The invite timed out: it closes as declined.</summary>
-    internal static void alav(HSMWiFiDirectInviteDlg* b) => PostMessageW(HwndOf(b), 0x0010, 0u, 0);
+    internal static void alav(HSMWiFiDirectInviteDlg* b) => PostMessageW(Hwnd(b), 0x0010, 0u, 0);
 
     // ---- HSMMainDlg ----
 
@@ -203,7 +201,7 @@ internal unsafe partial class Module1
         asez((CWnd*)b, IDC_CLOSE);
         ashx(asez((CWnd*)b, 1311), 0);
         Global_Functions.UpdateShowTabDialog(b);
-        SetTimer(HwndOf(b), 1001u, 500u, null);
+        SetTimer(Hwnd(b), 1001u, 500u, null);
         int configureOnly = alik(b);
         Global_Functions.OnSelChangedTabDialogs(b, configureOnly != 0 ? 1 : 0, -1);
         if (configureOnly != 0)
@@ -277,7 +275,7 @@ internal unsafe partial class Module1
         Afx.Command(IDC_ADV_TAB0 + 4, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzf),
         Afx.Command(IDC_ADV_TAB0 + 5, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzg));
 
-    private static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
+    internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
         new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)map, DoDataExchange = (delegate*<void*, CDataExchange*, void>)ddx, OnInitDialog = (delegate*<void*, int>)init }.Register();
 
     /// <summary>The owner chain of an advanced page: page, advanced page, main dialog, HSM frame.</summary>
@@ -305,7 +303,7 @@ internal unsafe partial class Module1
     {
         DialogOnInitDialog((CDialog*)b);
         Global_Functions.InitViewEthStatus(b);
-        SetTimer(HwndOf(b), 1001u, 5000u, null);
+        SetTimer(Hwnd(b), 1001u, 5000u, null);
         return 1;
     }
 
@@ -394,9 +392,9 @@ internal unsafe partial class Module1
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 680));
         asez((CWnd*)b, IDC_CLIENT_LIST);
         CScrollBarBase* sb = ScrollBarCtor((CScrollBarBase*)@new((uint)sizeof(CScrollBarBase)), 1);
-        Afx.Attach(sb, Afx.DlgItem(HwndOf(b), IDC_CLIENT_SCROLL));
+        Afx.Attach(sb, Afx.DlgItem(Hwnd(b), IDC_CLIENT_SCROLL));
         akbv(b);
-        SetTimer(HwndOf(b), 1u, 5000u, null);
+        SetTimer(Hwnd(b), 1u, 5000u, null);
         return 1;
     }
 
@@ -406,14 +404,14 @@ internal unsafe partial class Module1
     {
         CVirtualWlHSMTrayFrame* frame = HsmFrameOfPage(b);
         WLRemoting.IVirtualWlAdapterObject adapter = frame == null ? null : acvq((atv*)((byte*)frame + 2304));
-        int list = HwndOf(asez((CWnd*)b, IDC_CLIENT_LIST));
+        int list = Hwnd(asez((CWnd*)b, IDC_CLIENT_LIST));
         SendMessageW(list, 0x0184, 0u, 0);
         uint peers = adapter == null ? 0u : adapter.GetPeerConnected();
         char* empty = (char*)@new(2);
         for (uint i = 0; i < peers; i++) SendMessageW(list, 0x0180, 0u, empty);
         delete(empty);
         akbp(b, HSMAdvClientInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
-        SendMessageW(HwndOf(asez((CWnd*)b, IDC_CLIENT_SCROLL)), 0x00E6, 0u, (int)Math.Max(peers, 1u) - 1);
+        SendMessageW(Hwnd(asez((CWnd*)b, IDC_CLIENT_SCROLL)), 0x00E6, 0u, (int)Math.Max(peers, 1u) - 1);
         akca(b);
     }
 
@@ -448,7 +446,7 @@ internal unsafe partial class Module1
     {
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 172) = LoadIconW(AfxGetInstanceHandle(), 128);
-        SetTimer(HwndOf(b), 1001u, 1000u, null);
+        SetTimer(Hwnd(b), 1001u, 1000u, null);
         return 1;
     }
 
@@ -487,8 +485,6 @@ internal unsafe partial class Module1
         *(int*)b = ScrollBarClass().Id;
         *(int*)((byte*)b + 120) = 1;
         *(int*)((byte*)b + 132) = bVertical;
-        *(int*)((byte*)b + 152) = 100;
-        *(int*)((byte*)b + 160) = 100;
         *(int*)((byte*)b + 300) = 8;
         return b;
     }
@@ -496,7 +492,7 @@ internal unsafe partial class Module1
     /// <summary>A scroll code to the parent: WM_VSCROLL for a vertical bar, else WM_HSCROLL.</summary>
     internal static void algj(CScrollBarBase* b, uint code, uint pos)
     {
-        int hwnd = HwndOf(b);
+        int hwnd = Hwnd(b);
         SendMessageW(GetParent(hwnd), *(int*)((byte*)b + 132) != 0 ? 0x0115u : 0x0114u, (pos << 16) | (code & 0xFFFF), hwnd);
     }
 
@@ -504,7 +500,7 @@ internal unsafe partial class Module1
     internal static void algn(CScrollBarBase* b)
     {
         tagRECT* client = (tagRECT*)((byte*)b + 192);
-        GetClientRect(HwndOf(b), client);
+        GetClientRect(Hwnd(b), client);
         bool vertical = *(int*)((byte*)b + 132) != 0;
         int length = (int)algp(b), thickness = vertical ? client->right - client->left : client->bottom - client->top;
         int arrow = Math.Min(thickness, length / 2), channel = length - 2 * arrow;
@@ -569,7 +565,7 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 1816) = LoadIconW(AfxGetInstanceHandle(), 128);
         also(b);
-        SetTimer(HwndOf(b), 1001u, 500u, null);
+        SetTimer(Hwnd(b), 1001u, 500u, null);
         alsl(b, *(int*)((byte*)b + 216) != 0 ? 1 : 0);
         return 1;
     }
@@ -606,7 +602,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Help on a chapter for the owner window (an int slot).</summary>
-    internal static void alwf(int owner, uint chapter) => HtmlHelpW((HWND__*)HwndOf((void*)owner), null, 0x000F, chapter);
+    internal static void alwf(int owner, uint chapter) => HtmlHelpW((HWND__*)Hwnd((void*)owner), null, 0x000F, chapter);
 
     private static int alsqMsg(ISMMainDlg* b, uint wParam, int lParam) => (int)alsq(b);
 
@@ -625,7 +621,7 @@ internal unsafe partial class Module1
         Afx.Command(IDC_HELP, (void*)(delegate*<ISMMainDlg*, void>)&altk));
 
     // ISM pages: each keeps its owner, the main dialog, at +152.
-    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b) { DialogOnInitDialog((CDialog*)b); SetTimer(HwndOf(b), 1001u, 1000u, null); return 1; }
+    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b) { DialogOnInitDialog((CDialog*)b); SetTimer(Hwnd(b), 1001u, 1000u, null); return 1; }
 
     internal const int IDC_ISM_MODE0 = 1350, IDC_ISM_MODE1 = 1351, IDC_ISM_TOGGLE = 1355, IDC_ISM_HELPLINK = 1356, IDC_ISM_APON = 1357, IDC_ISM_APOFF = 1358;
 
@@ -653,7 +649,7 @@ internal unsafe partial class Module1
     /// <summary>The configure page's toggle (byte +168) shows on its button; the owner's apply 1311 is enabled.</summary>
     internal static void aloq(ISMConfigurePageDlg* b, bool bOn)
     {
-        SendMessageW(HwndOf(asez((CWnd*)b, IDC_ISM_TOGGLE)), 0x00F1u, bOn ? 1u : 0u, 0);
+        SendMessageW(Hwnd(asez((CWnd*)b, IDC_ISM_TOGGLE)), 0x00F1u, bOn ? 1u : 0u, 0);
         alnt((ISMMainDlg*)*(int*)((byte*)b + 152));
         altp((ISMMainDlg*)*(int*)((byte*)b + 152));
     }
@@ -704,8 +700,6 @@ internal unsafe partial class Global_Functions
     internal static void BitmapButtonSetFadedState(CBCMBitmapButton* b, int nHeight) => ajna(b, nHeight);
     internal static void BitmapButtonSetStable(CBCMBitmapButton* b, int nWeight) => ajnb(b, nWeight);
 
-    private static int Hwnd(void* w) => w == null ? 0 : *(int*)((byte*)w + 32);
-
     // ---- HSMMainDlg: pages at +156 (advanced), +160 (configure), +164 (help) ----
 
     /// <summary>The help button is usable once the dialog is up.</summary>
@@ -719,34 +713,19 @@ internal unsafe partial class Global_Functions
     {
         byte* adv = (byte*)HsmAdvancedPageCtor((HSMAdvancedPageDlg*)@new((uint)sizeof(HSMAdvancedPageDlg)), b);
         aaan((CDialog*)adv, IDD_HSM_ADVANCED, (CWnd*)b);
-        ShowWindow(Hwnd(adv), 0);
-        byte* configure = (byte*)@new((uint)sizeof(HSMConfigurePageDlg));
-        *(int*)configure = (s_configurePage ??= new Vtbl
-        {
-            GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMConfigurePageDlg*, AFX_MSGMAP*>)&_get_this_message_map,
-            DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HSMConfigurePageDlg*, CDataExchange*, void>)&DoDataExchange,
-            OnInitDialog = (delegate*<void*, int>)(delegate*<HSMConfigurePageDlg*, int>)&ConfigurePageOnInitDialog,
-        }.Register()).Id;
-        *(int*)(configure + 164) = (int)b;
+        ShowWindow(WindowHandleValue(adv), 0);
+        byte* configure = NewDialog((uint)sizeof(HSMConfigurePageDlg), s_configurePage ??= DialogClass<HSMConfigurePageDlg>(&_get_this_message_map, &DoDataExchange, &ConfigurePageOnInitDialog), null);
+        *IntAt(configure, ConfigPageOwner) = (int)b;
         aaan((CDialog*)configure, IDD_HSM_CONFIGURE, (CWnd*)b);
-        ShowWindow(Hwnd(configure), 0);
-        byte* help = (byte*)@new((uint)sizeof(HSMHelpPageDlg));
-        *(int*)help = (s_helpPage ??= new Vtbl
-        {
-            GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMHelpPageDlg*, AFX_MSGMAP*>)&_get_this_message_map,
-            DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HSMHelpPageDlg*, CDataExchange*, void>)&DoDataExchange,
-            OnInitDialog = (delegate*<void*, int>)(delegate*<HSMHelpPageDlg*, int>)&HelpPageOnInitDialog,
-        }.Register()).Id;
-        *(int*)(help + 152) = (int)b;
-        aaan((CDialog*)help, IDD_HSM_HELP, (CWnd*)b);
-        ShowWindow(Hwnd(help), 0);
+        ShowWindow(WindowHandleValue(configure), 0);
+        byte* help = CreatePage((uint)sizeof(HSMHelpPageDlg), s_helpPage ??= DialogClass<HSMHelpPageDlg>(&_get_this_message_map, &DoDataExchange, &HelpPageOnInitDialog), b, IDD_HSM_HELP, b);
         *IntAt(b, 156) = (int)adv;
         *IntAt(b, 160) = (int)configure;
         *IntAt(b, MainSubPageHost) = (int)help;
         for (int k = 0; k < 3; k++) SendMessageW(WindowHandleOf(WndAt(b, MainTabControl)), 0x133Eu, (uint)k, 0);
     }
 
-    private static Vtbl s_configurePage, s_helpPage;
+    private static Vtbl s_configurePage, s_helpPage, s_discoveredClass;
 
     /// <summary>Shows the page of the current tab (+228) and hides the other two.</summary>
     internal static void RenewSaveAndDeleteAndChannelSelection(HSMMainDlg* b)
@@ -898,21 +877,18 @@ internal unsafe partial class Global_Functions
     /// <summary>Opens the discovered devices dialog; its window procedure is DoUserMsg.</summary>
     internal static HSMDiscoveredDeviceDlg* OpenDiscoveredDevices(void* owner)
     {
-        byte* d = (byte*)@new((uint)sizeof(HSMDiscoveredDeviceDlg));
-        *(int*)d = (s_discoveredClass ??= new Vtbl
+        byte* d = NewDialog((uint)sizeof(HSMDiscoveredDeviceDlg), s_discoveredClass ??= new Vtbl
         {
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMDiscoveredDeviceDlg*, AFX_MSGMAP*>)&_get_this_message_map,
             DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HSMDiscoveredDeviceDlg*, CDataExchange*, void>)&DoDataExchange,
-        }.Register()).Id;
+        }.Register(), null);
         *IntAt(d, 848) = (int)owner;
         *IntAt(d, DiscoveredTitleBrush) = CreateSolidBrush(0xE3E3E3);
         if (aaan((CDialog*)d, IDD_HSM_DISCOVERED, 0) == 0) return null;
         int obj = (int)d;
-        Win32.W(Hwnd(d)).Proc = Handles.Add((WndProc)((h, m, wp, lp) => DoUserMsg((HSMDiscoveredDeviceDlg*)obj, m, wp, lp)));
+        Win32.W(WindowHandleValue(d)).Proc = Handles.Add((WndProc)((h, m, wp, lp) => DoUserMsg((HSMDiscoveredDeviceDlg*)obj, m, wp, lp)));
         return (HSMDiscoveredDeviceDlg*)d;
     }
-
-    private static Vtbl s_discoveredClass;
 
     /// <summary>Device i chosen: the connection is asked of the Wi-Fi Direct library, whose state
     /// changes come back through OnEnumDeviceStateChanged.</summary>
