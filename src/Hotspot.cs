@@ -164,7 +164,7 @@ internal unsafe partial class Module1
         {
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMWiFiDirectInviteDlg*, AFX_MSGMAP*>)&Global_Functions._get_this_message_map,
             OnInitDialog = (delegate*<void*, int>)(delegate*<HSMWiFiDirectInviteDlg*, int>)&InviteOnInitDialog,
-        }.Register(), pAdapter);
+        }.Register(), null);
         aaan((CDialog*)dlg, IDD_HSM_INVITE, 0);
     }
 
@@ -233,16 +233,17 @@ internal unsafe partial class Module1
     internal const int IDC_ADV_TAB0 = 1370;
 
     /// <summary>The six pages: network mode, network status, shared settings, WPS settings, folder
-    /// sync, client info; each kept in both tables.</summary>
+    /// sync, client info; each kept in both tables. The network mode and client info pages keep this
+    /// page at +152 (in the shared and folder-sync pages +152 is a button).</summary>
     internal static void ajzi(HSMAdvancedPageDlg* b)
     {
         byte*[] pages =
         {
             CreatePage((uint)sizeof(HSMAdvNetworkModeDlg), s_hsmNetMode ??= DialogClass<HSMAdvNetworkModeDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &NetworkModeOnInitDialog), b, IDD_HSM_NETMODE, b),
-            CreatePage((uint)sizeof(HSMAdvNetworkStatusDlg), s_hsmNetStatus ??= DialogClass<HSMAdvNetworkStatusDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &NetworkStatusOnInitDialog), b, IDD_HSM_NETSTATUS, b),
-            CreatePage((uint)sizeof(HSMAdvSharedDlg), s_hsmShared ??= DialogClass<HSMAdvSharedDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &SharedOnInitDialog), b, IDD_HSM_SHARED, b),
-            CreatePage((uint)sizeof(HSMAdvWpsSettingsDlg), s_hsmWps ??= DialogClass<HSMAdvWpsSettingsDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &WpsSettingsOnInitDialog), b, IDD_HSM_WPS, b),
-            CreatePage((uint)sizeof(HSMAdvFolderSyncDlg), s_hsmFolderSync ??= DialogClass<HSMAdvFolderSyncDlg>(&akdv, &akdu, &FolderSyncOnInitDialog), b, IDD_HSM_FOLDERSYNC, b),
+            CreatePage((uint)sizeof(HSMAdvNetworkStatusDlg), s_hsmNetStatus ??= DialogClass<HSMAdvNetworkStatusDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &NetworkStatusOnInitDialog), null, IDD_HSM_NETSTATUS, b),
+            CreatePage((uint)sizeof(HSMAdvSharedDlg), s_hsmShared ??= DialogClass<HSMAdvSharedDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &SharedOnInitDialog), null, IDD_HSM_SHARED, b),
+            CreatePage((uint)sizeof(HSMAdvWpsSettingsDlg), s_hsmWps ??= DialogClass<HSMAdvWpsSettingsDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &WpsSettingsOnInitDialog), null, IDD_HSM_WPS, b),
+            CreatePage((uint)sizeof(HSMAdvFolderSyncDlg), s_hsmFolderSync ??= DialogClass<HSMAdvFolderSyncDlg>(&akdv, &akdu, &FolderSyncOnInitDialog), null, IDD_HSM_FOLDERSYNC, b),
             CreatePage((uint)sizeof(HSMAdvClientInfoDlg), s_hsmClientInfo ??= DialogClass<HSMAdvClientInfoDlg>(&akbd, &akbc, &ClientInfoOnInitDialog), b, IDD_HSM_CLIENTINFO, b),
         };
         for (int k = 0; k < 6; k++)
@@ -383,7 +384,7 @@ internal unsafe partial class Module1
         Afx.Command(IDC_SYNC_OPTION, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&akee),
         Afx.Command(IDC_SYNC_CLOSE, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&akeh));
 
-    // Client info: list 1389 of the connected clients, title 1390, scroll bar 1417 (+684), timer 1.
+    // Client info: list 1389 of the connected clients, its scroll bar 1417, timer 1.
     internal const int IDC_CLIENT_LIST = 1389, IDC_CLIENT_SCROLL = 1417;
     private static int ClientInfoOnInitDialog(HSMAdvClientInfoDlg* b)
     {
