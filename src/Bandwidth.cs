@@ -66,9 +66,9 @@ internal unsafe partial class Module1
     internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenBandwidthControl(frame);
     internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenSoftApDialog(frame);
 
-    /// <summary>Help opens the help file at a chapter: there is no help file or viewer here.</summary>
-    internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) { }
-    internal static void SapTrayFrameShowHelp(CVirtualWlSAPTrayFrame* frame, uint chapter) { }
+    /// <summary>Help opens the help file at a chapter, as the hotspot frame does (alwf).</summary>
+    internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);
+    internal static void SapTrayFrameShowHelp(CVirtualWlSAPTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);
 
     /// <summary>WM_DESTROY: the frame's dialogs (+2736 up to last) go with it, then the base's handling.</summary>
     private static void DestroyFrameDialogs(CTrayFrame* frame, int last)

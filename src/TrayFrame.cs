@@ -62,6 +62,10 @@ internal unsafe partial class Module1
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlSAPTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
                 *(int*)frame = (s_sapFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlSAPTrayFrame*, AFX_MSGMAP*>)&SapTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlSAPTrayFrame*, void>)&SapTrayFrameLoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
+            case WLRemoting.AdapterKind.Hsm:
+                frame = CreateVirtualFrame((uint)sizeof(CVirtualWlHSMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
+                *(int*)frame = HsmFrameClass().Id;
+                break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));

@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 namespace ATL
 {
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringW { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleStringW { }
 }
 
 namespace WLRemoting
