@@ -43,8 +43,14 @@ internal static unsafe class Host
         return Win32.Tray.FirstOrDefault(t => t.Tip == which);
     }
 
-    private static Wnd Control(string id) =>
-        Win32.Windows.LastOrDefault(w => w.Visible && w.Id.ToString() == id && (w.Parent == 0 || Win32.W(w.Parent)?.Visible == true));
+    /// <summary>A window is on the screen when it and all its parents are visible.</summary>
+    private static bool Shown(Wnd w)
+    {
+        for (; w != null; w = Win32.W(w.Parent)) if (!w.Visible) return false;
+        return true;
+    }
+
+    private static Wnd Control(string id) => Win32.Windows.LastOrDefault(w => w.Id.ToString() == id && Shown(w));
 
     internal static void Act(string[] a)
     {
@@ -110,7 +116,7 @@ internal static unsafe class Host
     {
         foreach (Wnd w in Win32.Windows)
         {
-            if (!w.Visible || (w.Parent != 0 && Win32.W(w.Parent)?.Visible != true)) continue;
+            if (!Shown(w)) continue;
             Out.WriteLine($"  window {w.Class} id={w.Id} text=\"{w.Text}\"{(w.Enabled ? "" : " disabled")}{(w.Check != 0 ? " checked" : "")}{(w.Items.Count > 0 ? " items=" + string.Join("|", w.Items) : "")}");
         }
         for (int i = 0; i < Win32.Tray.Count; i++)
