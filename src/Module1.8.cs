@@ -328,25 +328,25 @@ internal partial class Module1 {
             return false;
         }
         aeef(b, id, rect);
-        right = *((int*)rect + 3);
-        left = *((int*)rect + 1);
+        right = *((int*)rect + 2);
+        left = *(int*)rect;
 
         delta = right - left;
         if (delta >= 32) {
-            *((int*)rect + 1) = left + 6;
-            *((int*)rect + 3) = right - 6;
-            *(int*)rect += 1;
-            *((int*)rect + 2) = *((int*)rect + 2) - 2;
+            *(int*)rect = left + 6;
+            *((int*)rect + 2) = right - 6;
+            *((int*)rect + 1) += 1;
+            *((int*)rect + 3) = *((int*)rect + 3) - 2;
         } else if (delta >= 24) {
-            *((int*)rect + 1) = left + 6;
-            *((int*)rect + 3) = right - 6;
-            *(int*)rect += 1;
-            *((int*)rect + 2) = *((int*)rect + 2) - 2;
+            *(int*)rect = left + 6;
+            *((int*)rect + 2) = right - 6;
+            *((int*)rect + 1) += 1;
+            *((int*)rect + 3) = *((int*)rect + 3) - 2;
         } else {
-            *((int*)rect + 1) = left + 1;
-            *((int*)rect + 3) = right - 1;
-            *(int*)rect += 1;
-            *((int*)rect + 2) = *((int*)rect + 2) - 2;
+            *(int*)rect = left + 1;
+            *((int*)rect + 2) = right - 1;
+            *((int*)rect + 1) += 1;
+            *((int*)rect + 3) = *((int*)rect + 3) - 2;
         }
 
         if (interior && *((int*)id + 25) != 0) {
@@ -467,7 +467,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void QuickListSetNavigationColumn(CQuickList* b, int col) {
-        *((int*)b + 29) = col;
+        *((int*)b + 31) = col;
     }
 
     internal static unsafe int QuickListOnMouseWheel(CQuickList* b, uint nFlags, short zDelta, CPoint pt) {

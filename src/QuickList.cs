@@ -49,9 +49,11 @@ internal unsafe partial class Module1
     /// <summary>The cell's rectangle: LVM_GETSUBITEMRECT (0x1038) with LVIR_BOUNDS for the record's cell.</summary>
     internal static void aeef(CQuickList* b, CQuickList.CListItemData* id, CRect* rect)
     {
-        *rect = default;
-        rect->top = ItemDataGetSubItem(id);
-        SendMessageW(*((int*)b + 8), 0x1038u, (uint)ItemDataGetItem(id), rect);
+        CRect* cell = (CRect*)LowHeap.Alloc(16);   // an LPARAM address must fit in 4 bytes
+        cell->top = ItemDataGetSubItem(id);
+        SendMessageW(*((int*)b + 8), 0x1038u, (uint)ItemDataGetItem(id), cell);
+        *rect = *cell;
+        LowHeap.Free(cell);
     }
 
     /// <summary>
@@ -60,10 +62,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static uint aeet(CQuickList* b, int subitem)
     {
-        int* col = stackalloc int[8];
+        int* col = (int*)LowHeap.Alloc(32);
         col[0] = 1;
         SendMessageW(*((int*)b + 8), 0x105Fu, (uint)subitem, col);
-        switch (col[1] & 3)
+        int fmt = col[1];
+        LowHeap.Free(col);
+        switch (fmt & 3)
         {
             case 1: return 2u;
             case 2: return 1u;
@@ -77,7 +81,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static bool aeew(CQuickList* b, tagPOINT* point, int* item, int* subitem, bool* part1, bool* part2)
     {
-        int* ht = stackalloc int[6];
+        int* ht = (int*)LowHeap.Alloc(24);
         ht[0] = point->x;
         ht[1] = point->y;
         ht[3] = -1;
@@ -86,7 +90,8 @@ internal unsafe partial class Module1
         *subitem = ht[4];
         *part1 = false;
         *part2 = false;
-        return ht[3] != -1;
+        LowHeap.Free(ht);
+        return *item != -1;
     }
 
     /// <summary>
@@ -96,15 +101,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void aeez(CQuickList* b, int top, int bottom, int column, int mode, int erase)
     {
-        tagRECT r;
         if (!QuickListClipToVisible(b, &top, &bottom)) return;
+        tagRECT* r = (tagRECT*)LowHeap.Alloc(16);   // an LPARAM address must fit in 4 bytes
         for (int i = top; i <= bottom; i++)
         {
-            r = default;
-            r.top = column;
-            SendMessageW(*((int*)b + 8), column < 0 ? 0x100Eu : 0x1038u, (uint)i, &r);
-            InvalidateRect(*((int*)b + 8), &r, erase);
+            *r = default;
+            r->top = column;
+            SendMessageW(*((int*)b + 8), column < 0 ? 0x100Eu : 0x1038u, (uint)i, r);
+            InvalidateRect(*((int*)b + 8), r, erase);
         }
+        LowHeap.Free(r);
     }
 
     /// <summary>Sets the navigation column, kept within the header's columns.</summary>

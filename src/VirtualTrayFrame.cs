@@ -38,19 +38,12 @@ internal unsafe partial class Module1
     // PeerInfoDisplayList
     /// <summary>ColumnSpec's destructor: its CString at +4.</summary>
     internal static void assi(PeerInfoDisplayList.ColumnSpec* self) => asex((ATL.ck*)((byte*)self + 4));
-    /// <summary>The list's own messages: no handling beyond the list control's is known.</summary>
-    internal static int aist(PeerInfoDisplayList* self, uint wParam, int lParam) => 1;
-    internal static void aisz(PeerInfoDisplayList* self, uint wParam, int lParam) { }
     /// <summary>WM_KEYUP as MFC decodes it: repeat count in the low word, flags in the high word.</summary>
     private static int aisnMsg(PeerInfoDisplayList* self, uint wParam, int lParam)
     {
         aisn(self, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
         return 0;
     }
-
-    // PeerInfoDlg
-    /// <summary>Timer 1's refresh: the peers come from the Wi-Fi Direct library, which reports none here.</summary>
-    internal static void aivx(PeerInfoDlg* self) { }
 
     // P2PDiscoverResultDlg: OnStateChanged and CloseDialog (readable in Module1.12.cs).
     internal static void aije(uint dialog, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
@@ -126,7 +119,9 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* ajnk() => s_ajnk != null ? s_ajnk : s_ajnk = Afx.Map(null,
         Afx.On(0x02A3, AfxSig.lwl, (void*)(delegate*<CBCMBitmapButton*, uint, int, int>)&ajng),
         Afx.On(0x02A1, AfxSig.lwl, (void*)(delegate*<CBCMBitmapButton*, uint, int, int>)&ajnh));
-    internal static AFX_MSGMAP* ajph() => s_ajph != null ? s_ajph : s_ajph = Afx.Map(null);
+    internal static AFX_MSGMAP* ajph() => s_ajph != null ? s_ajph : s_ajph = Afx.Map(null,
+        Afx.On(0xBC2C, AfxSig.lwl, (void*)(delegate*<CBCMListBox*, uint, int, int>)&BcmListBoxMeasureItemMsg),
+        Afx.On(0xBC2E, AfxSig.lwl, (void*)(delegate*<CBCMListBox*, uint, int, int>)&BcmListBoxVKeyToItemMsg));
 
     // Destructors of the statics, registered with atexit: the statics they destroy are not in the sources.
     internal static void aive() { }

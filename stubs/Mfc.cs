@@ -160,7 +160,7 @@ internal static unsafe class Afx
 
     private static bool OnWndMsg(void* obj, int hwnd, uint msg, uint wp, int lp, out int result)
     {
-        result = 0;
+        if (Module1.ReflectToChild(hwnd, msg, wp, lp, out result)) return true;
         Vtbl vt = Vtbl.Of(obj);
         if (vt.GetMessageMap == null) return false;
         uint code = 0, id = 0;

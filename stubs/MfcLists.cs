@@ -78,8 +78,8 @@ internal unsafe partial class Module1
         return (CImageList*)il;
     }
     internal static CMenu* asmr(H hMenu) => hMenu.V == 0 ? null : (CMenu*)MenuFromHandle(hMenu);
-    /// <summary>CDC::FillSolidRect: nothing is drawn.</summary>
-    internal static void ashu(CDC* dc, tagRECT* rect, uint color) { }
+    /// <summary>CDC::FillSolidRect: nothing is drawn; the list view stand-in logs it.</summary>
+    internal static void ashu(CDC* dc, tagRECT* rect, uint color) => ListView.Fill(rect, color);
 
     /// <summary>
     /// CSingleLock::Unlock (sync object +0, acquired +8): the object is a CCriticalSection, its

@@ -432,7 +432,7 @@ internal unsafe partial class Module1
     internal static int TextOutW(H hdc, int x, int y, char* s, int n) => 1;
     internal static int ExtTextOutW(H hdc, int x, int y, uint options, tagRECT* r, char* s, uint n, int* dx) => 1;
     internal static int TabbedTextOutW(H hdc, int x, int y, char* s, int n, int nTabs, int* tabs, int origin) => n * 8;
-    internal static int DrawTextW(H hdc, char* s, int n, tagRECT* r, uint format) => 16;
+    internal static int DrawTextW(H hdc, char* s, int n, tagRECT* r, uint format) { ListView.Text(s, n, r); return 16; }
     internal static int DrawTextExW(H hdc, char* s, int n, tagRECT* r, uint format, tagDRAWTEXTPARAMS* p) => 16;
     internal static int DrawIcon(H hdc, int x, int y, H hIcon) => 1;
     internal static int DrawEdge(H hdc, tagRECT* r, uint edge, uint flags) => 1;
