@@ -34,8 +34,13 @@ internal static unsafe class ListView
         return w.Handle;
     }
 
-    internal static void Fill(tagRECT* r, uint color) => Painted.Add($"fill {r->left},{r->top},{r->right},{r->bottom} {color:X6}");
-    internal static void Text(char* s, int n, tagRECT* r) => Painted.Add($"text {r->left},{r->top},{r->right},{r->bottom} {Win32.Str(s, n)}");
+    internal static void Fill(tagRECT* r, uint color) => Log($"fill {r->left},{r->top},{r->right},{r->bottom} {color:X6}");
+    internal static void Text(char* s, int n, tagRECT* r) => Log($"text {r->left},{r->top},{r->right},{r->bottom} {Win32.Str(s, n)}");
+    private static void Log(string line)
+    {
+        if (Painted.Count >= 4096) Painted.Clear();   // only the latest paints are of interest
+        Painted.Add(line);
+    }
 
     private static int ColumnLeft(ListViewState s, int col)
     {
