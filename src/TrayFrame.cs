@@ -250,5 +250,5 @@ internal unsafe partial class Module1
     internal static void aqnd(H mgr, int bWait) => *(int*)((byte*)(void*)mgr + 8) = 0;
     internal static void aqnh(H mgr) { }
     internal static int aqnk(H mgr) => *(int*)((byte*)(void*)mgr + 8);
-    internal static int aqnf(H mgr) => *(int*)((byte*)(void*)mgr + 8);
+    internal static int aqnf(H mgr) => aqnf((ConnMgr*)(void*)mgr);
 }

@@ -40,7 +40,7 @@ using System.Runtime.InteropServices;
 internal struct HotSpotMgr { }
 internal struct VpnMgr { }
 internal struct PrintMgr { }
-internal struct MapDriveMgr { }
+internal partial struct MapDriveMgr { }
 internal struct Action { internal struct actionList_t { } }
 // gcroot<T> slots: one GCHandle value in 4 bytes.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct atv { }

@@ -200,7 +200,7 @@ internal unsafe partial class Module1
     }
     internal static unsafe int DispatchMessageW(tagMSG* m) => Win32.Send(m->hwnd, m->message, m->wParam, m->lParam);
     internal static unsafe int TranslateMessage(tagMSG* m) => 0;
-    internal static void PostQuitMessage(int code) => Win32.QuitPosted = true;
+    internal static void PostQuitMessage(int code) { if (!WinThread.PostQuit()) Win32.QuitPosted = true; }
     internal static int CallWindowProcW(H proc, H hWnd, uint Msg, uint wParam, H lParam) => Win32.Call(proc, hWnd, Msg, wParam, lParam);
     internal static int DefWindowProcW(H hWnd, uint Msg, uint wParam, H lParam) => Win32.DefWindowProc(hWnd, Msg, wParam, lParam);
 

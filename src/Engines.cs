@@ -1,0 +1,476 @@
+// The engines' own code that Module1.18-Module1.20 and Program.cs call but do not hold: the debug log
+// and registry statics, the registry path writer, HTTP fetch and transfer, the network model's
+// lookups, the share enumerator's open and close, the connection-manager thread's constructor, start
+// and message map, the policy manager's message map and rule predicates, the info records'
+// constructors, copies and comparisons, the string lists' split and sort step, and the destructors
+// the RegisterCleanup functions register.
+
+internal unsafe partial class Module1
+{
+    // Statics: the debug log (+4 its lock, an auto-reset event that is signalled while free), its
+    // entries (a CPtrList of CString*) and its text; the registry view used when an object sets none;
+    // the one-time init flag and result; the shared value.
+    internal static byte* uwa = NewDebugLog();
+    internal static CPtrList* uvk = (CPtrList*)@new(28u);
+    internal static ATL.ck* uvo = asew((ATL.ck*)@new(4u));
+    internal static uint vdo;
+    internal static int vlf, vlr, vyq;
+
+    private static byte* NewDebugLog()
+    {
+        byte* log = (byte*)@new(8u);
+        *(int*)(log + 4) = (int)CreateEventW(null, 0, 1, null);
+        return log;
+    }
+
+    /// <summary>The dialog's texts come from the string table, which is hidden data: nothing to set.</summary>
+    internal static void LocalizeDialog(CWnd* pWnd, int bAssertOnTranslationFailure)
+    {
+    }
+
+    /// <summary>Narrows the focus rectangle of a check box to its text; nothing is drawn here.</summary>
+    internal static void FixOneCheckBoxFocusRect(CButton* pButton, uint boxImageWidth)
+    {
+    }
+
+    internal static int IsVista() => 1;
+
+    internal static int Is2K() => 0;
+
+    internal static int aoae() => 1;
+
+    /// <summary>
+    /// Encodes (1) or decodes (0) a buffer in place with a key. The cipher is not in the sources and
+    /// protects the program's stored data: no coder is written, the buffer is left as it is and 0
+    /// (failure) is returned.
+    /// </summary>
+    internal static int aoag(int bEncode, byte* data, uint* dataLength, uint bufferSize, char* pszKey) => 0;
+
+    internal static yb* aexq(yb* b, WLRemoting.IAdapterObject t) => AdapterRootAssign(b, t);
+
+    internal static AdapterInfo* aodu(AdapterInfo* self, AdapterInfo* info) => AssignAdapterInfo(self, info);
+
+    internal static AdapterInfo* aodu(AdapterInfo* self, uint info) => AssignAdapterInfo(self, (AdapterInfo*)info);
+
+    internal static ConnRuleInfo* aprw(ConnRuleInfo* p, uint info) => aprw(p, (ConnRuleInfo*)info);
+
+    /// <summary>
+    /// Writes data as REG_BINARY under a backslash path below the object's key: every part but the
+    /// last is a subkey, created when missing; the last is the value name. The status goes to +4
+    /// (234 when a part is longer than the 255-character buffer).
+    /// </summary>
+    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb)
+    {
+        char* part = stackalloc char[256];
+        char* next;
+        char* rest = aseu((ATL.ew*)path);
+        int root = *(int*)((byte*)self + 8);
+        int key = root;
+        int status;
+        while (true)
+        {
+            uint size = 256u;
+            status = (int)GetNextPathPart(rest, &next, part, &size);
+            if (status != 0 || *next == '\0')
+            {
+                break;
+            }
+            int sub = 0;
+            status = RegCreateKeyExW(key, part, 0u, null, 0u, RegistryGetView(self) | 0xF003Fu, null, (HKEY__**)&sub, null);
+            if (key != root)
+            {
+                RegCloseKey(key);
+            }
+            key = sub;
+            if (status != 0)
+            {
+                break;
+            }
+            rest = next;
+        }
+        if (status == 0)
+        {
+            status = RegSetValueExW(key, part, 0u, 3u, data, cb);
+        }
+        if (key != root && key != 0)
+        {
+            RegCloseKey(key);
+        }
+        *(int*)((byte*)self + 4) = status;
+    }
+
+    // Http: the request info at +4 (HttpInfo: server +4, port +8, object +12, user +16, password
+    // +20, agent +24).
+
+    /// <summary>Downloads the info's object into the file pFile: 1 when the server answered 200 and the
+    /// whole body was written.</summary>
+    internal static int aoga(Http* self, char* pFile) => HttpRequest(self, pFile, 0);
+
+    /// <summary>Sends the file pFile to the info's object with PUT: 1 when the server answered 2xx.</summary>
+    internal static int aofz(Http* self, char* pFile) => HttpRequest(self, pFile, 1);
+
+    private static int HttpRequest(Http* self, char* pFile, int bSend)
+    {
+        byte* info = (byte*)self + 4;
+        int result = 0;
+        void* file = CreateFileW(pFile, bSend != 0 ? 0x80000000u : 0x40000000u, 0u, null, bSend != 0 ? 3u : 2u, 0x80u, null);
+        if ((nint)file == -1)
+        {
+            return 0;
+        }
+        void* net = InternetOpenW(aseu((ATL.ew*)(info + 24)), 1u, null, null, 0u);
+        void* connection = InternetConnectW(net, aseu((ATL.ew*)(info + 4)), (ushort)*(int*)(info + 8), aseu((ATL.ew*)(info + 16)), aseu((ATL.ew*)(info + 20)), 3u, 0u, 0u);
+        char* verb = stackalloc char[4];
+        verb[0] = bSend != 0 ? 'P' : 'G';
+        verb[1] = bSend != 0 ? 'U' : 'E';
+        verb[2] = 'T';
+        verb[3] = '\0';
+        void* request = connection == null ? null : HttpOpenRequestW(connection, verb, aseu((ATL.ew*)(info + 12)), null, null, null, 0x84000000u, 0u);
+        byte* buffer = (byte*)@new(4096u);
+        uint count = 0u;
+        if (request != null)
+        {
+            int sent;
+            if (bSend != 0)
+            {
+                uint size = GetFileSize(file, null);
+                byte* body = (byte*)@new(size + 1u);
+                ReadFile(file, body, size, &count, null);
+                sent = HttpSendRequestW(request, null, 0u, body, count);
+                delete(body);
+            }
+            else
+            {
+                sent = HttpSendRequestW(request, null, 0u, null, 0u);
+            }
+            int code = 0;
+            uint length = 4u;
+            if (sent != 0 && HttpQueryInfoW(request, 0x20000013u, &code, &length, null) != 0)
+            {
+                if (bSend != 0)
+                {
+                    result = (code >= 200 && code < 300) ? 1 : 0;
+                }
+                else if (code == 200)
+                {
+                    result = 1;
+                    while (InternetReadFile(request, buffer, 4096u, &count) != 0 && count != 0)
+                    {
+                        WriteFile(file, buffer, count, &count, null);
+                    }
+                }
+            }
+            InternetCloseHandle(request);
+        }
+        delete(buffer);
+        if (connection != null)
+        {
+            InternetCloseHandle(connection);
+        }
+        InternetCloseHandle(net);
+        CloseHandle(file);
+        return result;
+    }
+
+    // The network model. CWlNet: SSID +4; CAvailNet adds privacy +12, RSSI +16, mode +20, BSSID +24,
+    // authentication +84 and cipher +88.
+
+    /// <summary>The base networks are the same when their SSIDs are.</summary>
+    internal static int apbv(CWlNet* self, CWlNet* rhs) => ashi((ATL.ck*)((byte*)self + 4), aseu((ATL.ew*)((byte*)rhs + 4))) == 0 ? 1 : 0;
+
+    /// <summary>Authentication and cipher as the network reports them; 13 (ERROR_INVALID_DATA) when they
+    /// are outside E_AUTH and E_CRYPT, and then neither is written.</summary>
+    internal static int aojy(CAvailNet* self, E_AUTH* auth, E_CRYPT* crypt)
+    {
+        int a = *(int*)((byte*)self + 84);
+        int c = *(ushort*)((byte*)self + 88);
+        if (a < 0 || a > 2 || c > 3)
+        {
+            return 13;
+        }
+        *auth = (E_AUTH)a;
+        *crypt = (E_CRYPT)c;
+        return 0;
+    }
+
+    /// <summary>The signal level is the RSSI itself: the sources give no scale.</summary>
+    internal static int aovo(sbyte rssi) => rssi;
+
+    internal static int aovq(int mode) => mode;
+
+    // Driver information: the wireless service reports none, so each lookup finds nothing.
+    internal static uint aose(int adapter, ATL.ck* driverDate) { ashq((ATL.ew*)driverDate); return 2u; }
+
+    internal static int aorz(int adapter, ATL.ck* driver) { ashq((ATL.ew*)driver); return 2; }
+
+    internal static uint aosf(int adapter, ATL.ck* version) { ashq((ATL.ew*)version); return 2u; }
+
+    internal static int aosn(int adapter, ATL.ck* desc, ushort subvendor, ushort subdevice) { ashq((ATL.ew*)desc); return 2; }
+
+    // Shares: name +0, remark +4, path +8 (CStrings), type +12, current uses +16, max uses +20,
+    // special +24, index +28, the SHARE_INFO_2 buffer +32 and its count +36.
+
+    /// <summary>Reads the machine's shares; aqtx then steps through them. The status of NetShareEnum.</summary>
+    internal static uint SharesOpen(Shares* b)
+    {
+        asew((ATL.ck*)b);
+        asew((ATL.ck*)((byte*)b + 4));
+        asew((ATL.ck*)((byte*)b + 8));
+        *(int*)((byte*)b + 28) = -1;
+        uint read = 0u, total = 0u, resume = 0u;
+        uint status = NetShareEnum(null, 2u, (byte**)((byte*)b + 32), 0xFFFFFFFFu, &read, &total, &resume);
+        *(int*)((byte*)b + 36) = status == 0 ? (int)read : 0;
+        return status;
+    }
+
+    internal static void SharesClose(Shares* b)
+    {
+        if (*(int*)((byte*)b + 32) != 0)
+        {
+            NetApiBufferFree((void*)*(int*)((byte*)b + 32));
+            *(int*)((byte*)b + 32) = 0;
+        }
+        asex((ATL.ck*)b);
+        asex((ATL.ck*)((byte*)b + 4));
+        asex((ATL.ck*)((byte*)b + 8));
+    }
+
+    // ConnMgrThread (a CWinThread): thread handle +44, id +48, started +68, policy manager +72, lock
+    // +80, adapter +104, action manager +108, tray window +112, notify +116.
+
+    private static Vtbl s_connMgrThread;
+    private static AFX_MSGMAP* s_aqml;
+
+    internal static ConnMgrThread* aqmn(ConnMgrThread* b)
+    {
+        *(int*)b = (s_connMgrThread ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<ConnMgrThread*, AFX_MSGMAP*>)&aqml }.Register()).Id;
+        *(int*)((byte*)b + 68) = 0;
+        InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 80));
+        AdapterRootInit((yb*)((byte*)b + 104));
+        return b;
+    }
+
+    /// <summary>The thread's messages: 0x9388, posted by aqmu, ends it.</summary>
+    internal static AFX_MSGMAP* aqml(ConnMgrThread* b) => s_aqml != null ? s_aqml : s_aqml = Afx.Map(null,
+        Afx.On(0x9388, AfxSig.vw, (void*)(delegate*<ConnMgrThread*, uint, int, void>)&aqmx));
+
+    /// <summary>Starts the thread; aqmu stops it.</summary>
+    internal static int ConnMgrThreadStart(ConnMgrThread* b)
+    {
+        *(int*)((byte*)b + 68) = 1;
+        return CreateWinThread((CWinThread*)b);
+    }
+
+    // PolicyMgr (a CWnd): timers 1 (+1696) and 2 (+1692) on its window, the tray window at +1648.
+    private static AFX_MSGMAP* s_aqze;
+
+    /// <summary>The handlers of the policy manager's window are not in the sources: its map is empty.</summary>
+    internal static AFX_MSGMAP* aqze() => s_aqze != null ? s_aqze : s_aqze = Afx.Map(null);
+
+    /// <summary>Timer 1's interval: not in the sources, 30 seconds.</summary>
+    internal static uint araq(PolicyMgr* b) => 30000u;
+
+    // The policy's adapter rules are not in the sources: no adapter matches them.
+    internal static int arad(PolicyMgr* b, AdapterInfo* info) => 0;
+
+    internal static int arag(PolicyMgr* b, AdapterInfo* info) => 0;
+
+    internal static tagRESULTCODE aqzy(PolicyMgr* b, ATL.ck* entry, ATL.ck* str) => ashi(entry, aseu((ATL.ew*)str)) == 0 ? (tagRESULTCODE)1 : (tagRESULTCODE)0;
+
+    /// <summary>The VPN client's state: no VPN client runs here.</summary>
+    internal static int argw() => 0;
+
+    private static byte* s_aqqj;
+
+    internal static void* aqqj() => s_aqqj != null ? s_aqqj : s_aqqj = (byte*)@new(16u);
+
+    // Rule records: the databases and rule stores behind them are not in the sources.
+    internal static ContDBInfo* apnm(ProfDBInt* b, ATL.ck* strID) => null;
+
+    internal static void apnv(cjl* b) => apnx(b);
+
+    internal static void apoa(jhm* b) => apoc(b);
+
+    internal static void apsi(ConnRuleMgr* b)
+    {
+    }
+
+    internal static int apvw(CRuleCounter* b, int n) => 0;
+
+    internal static int apvx(CRuleCounter* b) => 0;
+
+    internal static int apwb(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.ck* strRuleUid) => 0;
+
+    internal static int apwc(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.ck* strRuleUid) => 0;
+
+    internal static ActionRecord* aqif(char* strID) => null;
+
+    internal static ActionRecord* aqim(ushort* hash) => null;
+
+    internal static void aqiv(jhn* b, CStringList* list)
+    {
+    }
+
+    /// <summary>ActionRecord: name +12, type +20, container flag +40, two bytes +72, +73, text +76,
+    /// CList&lt;ushort&gt; +84.</summary>
+    internal static ActionRecord* aqhs(ActionRecord* b)
+    {
+        asew((ATL.ck*)((byte*)b + 12));
+        asew((ATL.ck*)((byte*)b + 76));
+        *(int*)((byte*)b + 108) = 10;
+        return b;
+    }
+
+    /// <summary>The inverse of apqa: the list becomes the parts of strEnc between separators (+28).</summary>
+    internal static void appy(CStrEncList* b, ATL.ck* strEnc)
+    {
+        asog((CPtrList*)b);
+        string separator = CStr((byte*)b + 28);
+        string text = CStr(strEnc);
+        foreach (string part in separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None))
+        {
+            if (part.Length == 0)
+            {
+                continue;
+            }
+            int slot = 0;
+            SetCStr(&slot, part);
+            asoe((CPtrList*)b, (void*)slot);
+        }
+    }
+
+    /// <summary>Swaps elements i and i + 1 when they are out of order, case ignored: 1 when swapped.</summary>
+    internal static int apqd(CSortStringArray* b, int i)
+    {
+        int* data = (int*)*(int*)((byte*)b + 4);
+        if (string.Compare(CStr(data + i), CStr(data + i + 1), System.StringComparison.OrdinalIgnoreCase) <= 0)
+        {
+            return 0;
+        }
+        int t = data[i];
+        data[i] = data[i + 1];
+        data[i + 1] = t;
+        return 1;
+    }
+
+    // ShareInfo and MapDriveInfo: a CList of ShareData (24 bytes) or MapDriveData (20 bytes) at +4.
+    internal static ShareInfo* apxz(ShareInfo* b)
+    {
+        *(int*)((byte*)b + 28) = 10;
+        return b;
+    }
+
+    internal static void apyb(ShareInfo* b, ShareInfo* Info)
+    {
+        aquz((ShareMgr.tagLAUNCH_SHARE_THREAD_INFO*)b);
+        for (int* node = (int*)*(int*)((byte*)Info + 8); node != null; node = (int*)*node)
+        {
+            apxw((ShareData*)ListAddTailInline((byte*)b + 4, 24), (ShareData*)(node + 2));
+        }
+    }
+
+    internal static int apyc(ShareInfo* b, ShareInfo* Info)
+    {
+        if (*(int*)((byte*)b + 16) != *(int*)((byte*)Info + 16))
+        {
+            return 0;
+        }
+        for (int* x = (int*)*(int*)((byte*)b + 8), y = (int*)*(int*)((byte*)Info + 8); x != null; x = (int*)*x, y = (int*)*y)
+        {
+            if (apxx((ShareData*)(x + 2), (ShareData*)(y + 2)) == 0)
+            {
+                return 0;
+            }
+        }
+        return 1;
+    }
+
+    /// <summary>Empties the share list, its strings destroyed.</summary>
+    internal static void aquz(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
+    {
+        for (int* node = (int*)*(int*)((byte*)b + 8); node != null;)
+        {
+            int* next = (int*)*node;
+            for (int i = 1; i <= 3; i++) asex((ATL.ck*)(node + 2 + i));
+            delete(node);
+            node = next;
+        }
+        *(int*)((byte*)b + 8) = *(int*)((byte*)b + 12) = *(int*)((byte*)b + 16) = 0;
+    }
+
+    internal static MapDriveInfo* aqfu(MapDriveInfo* b)
+    {
+        *(int*)((byte*)b + 28) = 10;
+        return b;
+    }
+
+    internal static void aqfw(MapDriveInfo* b, MapDriveInfo* Info)
+    {
+        for (int* node = (int*)*(int*)((byte*)b + 8); node != null;)
+        {
+            int* next = (int*)*node;
+            for (int i = 1; i <= 4; i++) asex((ATL.ck*)(node + 2 + i));
+            delete(node);
+            node = next;
+        }
+        *(int*)((byte*)b + 8) = *(int*)((byte*)b + 12) = *(int*)((byte*)b + 16) = 0;
+        for (int* node = (int*)*(int*)((byte*)Info + 8); node != null; node = (int*)*node)
+        {
+            aqfr((MapDriveData*)ListAddTailInline((byte*)b + 4, 20), (MapDriveData*)(node + 2));
+        }
+    }
+
+    internal static int aqfx(MapDriveInfo* b, MapDriveInfo* Info)
+    {
+        if (*(int*)((byte*)b + 16) != *(int*)((byte*)Info + 16))
+        {
+            return 0;
+        }
+        for (int* x = (int*)*(int*)((byte*)b + 8), y = (int*)*(int*)((byte*)Info + 8); x != null; x = (int*)*x, y = (int*)*y)
+        {
+            if (aqfs((MapDriveData*)(x + 2), (MapDriveData*)(y + 2)) == 0)
+            {
+                return 0;
+            }
+        }
+        return 1;
+    }
+
+    /// <summary>Maps (start) or unmaps the info's drives; no network drives exist here.</summary>
+    internal static void aqxb(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
+    {
+    }
+
+    // Destructors of statics that the RegisterCleanup functions register: the statics themselves are
+    // not in the sources.
+    internal static void andb() { }
+    internal static void angf() { }
+    internal static void anhu() { }
+    internal static void anjm() { }
+    internal static void anls() { }
+    internal static void annb() { }
+    internal static void anoq() { }
+    internal static void anpz() { }
+    internal static void ansi() { }
+    internal static void ants() { }
+    internal static void anvc() { }
+    internal static void anws() { }
+    internal static void anym() { }
+    internal static void aoab() { }
+    internal static void aobx() { }
+    internal static void aodr() { }
+    internal static void aofk() { }
+    internal static void aohx() { }
+    internal static void aojf() { }
+    internal static void appt() { }
+    internal static void aprm() { }
+    internal static void apuq() { }
+    internal static void apxt() { }
+    internal static void apzo() { }
+    internal static void aqbb() { }
+    internal static void aqco() { }
+    internal static void aqeb() { }
+    internal static void aqfo() { }
+    internal static void aqhq() { }
+    internal static void aqyt() { }
+}
