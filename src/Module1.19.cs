@@ -27,7 +27,7 @@ internal unsafe partial class Module1
             aqkk(b, (int)num, -1);
         }
 
-        aqkn(c, *(ActionRecord.diff_t**)((nint)b + 4), *(int*)((nint)b + 8));
+        aqkn(c, (ActionRecord.diff_t*)*(int*)((nint)b + 4), *(int*)((nint)b + 8));
     }
 
     internal static ATL.jwx* aqjs(ATL.jwx* b, uint nElements)
@@ -789,9 +789,9 @@ internal unsafe partial class Module1
     internal static tagRESULTCODE aqzy(PolicyMgr* b, CStrEncList* strList, ATL.ck* str)
     {
         // The first string that matches returns 1. An empty list returns 0.
-        for (__POSITION* position = *(__POSITION**)((nint)strList + 4);
+        for (__POSITION* position = (__POSITION*)*(int*)((nint)strList + 4);
             position != null;
-            position = *(__POSITION**)position)
+            position = (__POSITION*)*(int*)position)
         {
             if (aqzy(b, (ATL.ck*)((nint)position + 8), str) == (tagRESULTCODE)1)
                 return (tagRESULTCODE)1;

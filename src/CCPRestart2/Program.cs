@@ -147,13 +147,13 @@
         internal static unsafe void apqa(CStrEncList* b, ATL.ck* strEncOut)
         {
             ashq((ATL.ew*)strEncOut);
-            __POSITION* pos = *(__POSITION**)((int*)b + 1);
+            __POSITION* pos = (__POSITION*)*((int*)b + 1);
             while (pos != null)
             {
                 // MFC list nodes hold pNext at byte 0, pPrev at byte 4 and the data at byte 8.
                 CStringList.CNode* node = (CStringList.CNode*)pos;
                 // GetNext: position = node->pNext;
-                pos = *(__POSITION**)pos;
+                pos = (__POSITION*)*(int*)pos;
                 asfw(strEncOut, (ATL.ew*)((int*)node + 2));
                 asfw(strEncOut, (ATL.ew*)((int*)b + 7));
             }
@@ -294,14 +294,14 @@
         internal static unsafe int apso(ConnRuleMgr* b, ConnRuleInfo* pNewRule)
         {
             apsi(b);
-            __POSITION* num = *(__POSITION**)((int*)b + 2);
+            __POSITION* num = (__POSITION*)*((int*)b + 2);
             int result = 0;
             while (num != null)
             {
                 CPtrList.CNode* node = (CPtrList.CNode*)num;
                 // GetNext: position = node->pNext;
-                num = *(__POSITION**)num;
-                if (apsa(*(ConnRuleInfo**)((int*)node + 2), pNewRule) != 0)
+                num = (__POSITION*)*(int*)num;
+                if (apsa((ConnRuleInfo*)*((int*)node + 2), pNewRule) != 0)
                 {
                     result = 1;
                     break;
