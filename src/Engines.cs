@@ -120,12 +120,11 @@ internal unsafe partial class Module1
         }
         void* net = InternetOpenW(aseu((ATL.ew*)(info + 24)), 1u, null, null, 0u);
         void* connection = InternetConnectW(net, aseu((ATL.ew*)(info + 4)), (ushort)*(int*)(info + 8), aseu((ATL.ew*)(info + 16)), aseu((ATL.ew*)(info + 20)), 3u, 0u, 0u);
-        char* verb = stackalloc char[4];
-        verb[0] = bSend != 0 ? 'P' : 'G';
-        verb[1] = bSend != 0 ? 'U' : 'E';
-        verb[2] = 'T';
-        verb[3] = '\0';
-        void* request = connection == null ? null : HttpOpenRequestW(connection, verb, aseu((ATL.ew*)(info + 12)), null, null, null, 0x84000000u, 0u);
+        void* request = null;
+        fixed (char* verb = bSend != 0 ? "PUT" : "GET")
+        {
+            request = connection == null ? null : HttpOpenRequestW(connection, verb, aseu((ATL.ew*)(info + 12)), null, null, null, 0x84000000u, 0u);
+        }
         byte* buffer = (byte*)@new(4096u);
         uint count = 0u;
         if (request != null)
