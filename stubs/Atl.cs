@@ -230,36 +230,6 @@ internal unsafe partial class Module1
     internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
     internal static int asfp(CDC* dc, int nBkMode) => SetBkMode(*(int*)((byte*)dc + 4), nBkMode);
 
-    // Events: the wait handle lives in the handle table. A finite wait is shortened to 50 ms, as
-    // Sleep is, so a timeout path runs without the real delay.
-    internal static H CreateEventW(void* sa, int bManualReset, int bInitialState, char* name) =>
-        Handles.Add(new System.Threading.EventWaitHandle(bInitialState != 0, bManualReset != 0 ? System.Threading.EventResetMode.ManualReset : System.Threading.EventResetMode.AutoReset));
-    internal static int SetEvent(H h)
-    {
-        var e = Handles.Get<System.Threading.EventWaitHandle>(h);
-        return e != null && e.Set() ? 1 : 0;
-    }
-    internal static uint WaitForSingleObject(H h, uint ms)
-    {
-        var e = Handles.Get<System.Threading.EventWaitHandle>(h);
-        if (e == null) { Win32.LastError = 6; return 0xFFFFFFFF; }
-        return e.WaitOne(ms == uint.MaxValue ? -1 : (int)Math.Min(ms, 50u)) ? 0u : 0x102u;
-    }
-    internal static int CloseHandle(H h)
-    {
-        var o = Handles.Get<IDisposable>(h);
-        if (o == null) { Win32.LastError = 6; return 0; }
-        o.Dispose();
-        Handles.Remove(h);
-        return 1;
-    }
-    /// <summary>The program has one thread with a message queue: its messages go to that queue.</summary>
-    internal static int PostThreadMessageW(uint idThread, uint Msg, uint wParam, H lParam)
-    {
-        lock (Win32.Queue) Win32.Queue.Enqueue(new tagMSG { message = Msg, wParam = wParam, lParam = lParam });
-        return 1;
-    }
-
     // ---- ole32, oleaut32: task memory and BSTRs in the low heap ----
     internal static void* CoTaskMemAlloc(uint cb) => LowHeap.Alloc(cb);
     internal static void CoTaskMemFree(void* pv) => LowHeap.Free(pv);
