@@ -169,8 +169,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The page of the current tab: the tab control's selection becomes the open page (+572) and
-    /// the two tab buttons show it pressed. The page dialogs themselves are not in the sources.
+    /// The page of the current tab: the tab control's selection becomes the open page (+572), its
+    /// page dialog shows and the two tab buttons show it pressed.
     /// </summary>
     internal static unsafe void acyp(HWHMainDlg* @this)
     {
@@ -190,6 +190,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)(dlg + 572) = page;
+        ShowHwhMainPage(dlg, page);
         SendMessageW(*(int*)(dlg + 960), 0xF3u, page == 0 ? 1u : 0u, 0);
         SendMessageW(*(int*)(dlg + 1136), 0xF3u, page == 1 ? 1u : 0u, 0);
     }

@@ -78,12 +78,12 @@ internal partial class Module1
 		if (*(int*)((byte*)b + 1112) != nOpenTabPage && (uint)nOpenTabPage <= 2u)
 		{
 			uint remaining = 3u;
-			CWnd** pages = (CWnd**)((byte*)b + 1100);
+			int* pages = (int*)((byte*)b + 1100);
 			// Passes 0 to each of the three page pointers stored from offset 1100; empty slots are
 			// skipped.
 			do
 			{
-				CWnd* page = *pages;
+				CWnd* page = (CWnd*)*pages;
 				if (page != null)
 				{
 					Module1.asfc(page, 0);
@@ -108,12 +108,12 @@ internal partial class Module1
 			case 0:
 				Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 1u, 0);
 				Module1.ajne((CBCMBitmapButton*)((byte*)b + 568), true);
-				Module1.asfc(*(CWnd**)((byte*)b + 540), 5);
+				Module1.asfc((CWnd*)*(int*)((byte*)b + 540), 5);
 				break;
 			case 1:
 				Module1.SendMessageW(*(int*)((byte*)b + 776), 243u, 1u, 0);
 				Module1.ajne(secondTabButton, true);
-				Module1.asfc(*(CWnd**)((byte*)b + 544), 5);
+				Module1.asfc((CWnd*)*(int*)((byte*)b + 544), 5);
 				break;
 			default:
 				// Only 2 can reach here, because of the range check above.
@@ -121,7 +121,7 @@ internal partial class Module1
 				{
 					Module1.SendMessageW(*(int*)((byte*)b + 952), 243u, 1u, 0);
 					Module1.ajne(thirdTabButton, true);
-					Module1.asfc(*(CWnd**)((byte*)b + 548), 5);
+					Module1.asfc((CWnd*)*(int*)((byte*)b + 548), 5);
 				}
 				break;
 			}
@@ -140,7 +140,7 @@ internal partial class Module1
 		if (Module1.ashr(pWnd) == 1561 || Module1.ashr(pWnd) == 1545)
 		{
 			Module1.asfp(pDC, 1);
-			result = *(HBRUSH__**)((byte*)b + 552);
+			result = (HBRUSH__*)*(int*)((byte*)b + 552);
 		}
 		return result;
     }
@@ -338,7 +338,7 @@ internal partial class Module1
     unsafe internal static HBITMAP__* Static_SetBitmap(CStatic* b, HBITMAP__* hBitmap)
     {
         // STM_SETIMAGE (370) returns the image the static control held before.
-        return Module1.SendMessageW(*(int*)((byte*)b + 32), 370u, 0u, hBitmap);
+        return (HBITMAP__*)Module1.SendMessageW(*(int*)((byte*)b + 32), 370u, 0u, hBitmap);
     }
 
     unsafe internal static void Edit_SetPasswordChar(CEdit* b, [MarshalAs(UnmanagedType.U2)] [In] char ch)
@@ -596,12 +596,12 @@ internal partial class Module1
 		if (Module1.ashr(pWnd) == 1561 || Module1.ashr(pWnd) == 1545)
 		{
 			Module1.asfp(pDC, 1);
-			result = *(HBRUSH__**)((byte*)b + 544);
+			result = (HBRUSH__*)*(int*)((byte*)b + 544);
 		}
 		// Control 1570 gets the brush at offset 540; this check runs after the one above.
 		if (Module1.ashr(pWnd) == 1570)
 		{
-			result = *(HBRUSH__**)((byte*)b + 540);
+			result = (HBRUSH__*)*(int*)((byte*)b + 540);
 		}
 		return result;
     }

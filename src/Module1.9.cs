@@ -16,12 +16,12 @@ internal partial class Module1 {
         // All six calls run before the test, so every window gets a close attempt. The slots are
         // visited in the order +2248, +2256, +2252, +2260, +2264, +2268, and the result is 1 if
         // any window was open.
-        int closedFirst = CloseChildWindow(b, *(CWnd**)((nint)b + 2248));
-        int closedThird = CloseChildWindow(b, *(CWnd**)((nint)b + 2256));
-        int closedSecond = CloseChildWindow(b, *(CWnd**)((nint)b + 2252));
-        int closedFourth = CloseChildWindow(b, *(CWnd**)((nint)b + 2260));
-        int closedFifth = CloseChildWindow(b, *(CWnd**)((nint)b + 2264));
-        int closedSixth = CloseChildWindow(b, *(CWnd**)((nint)b + 2268));
+        int closedFirst = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2248));
+        int closedThird = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2256));
+        int closedSecond = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2252));
+        int closedFourth = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2260));
+        int closedFifth = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2264));
+        int closedSixth = CloseChildWindow(b, (CWnd*)*(int*)((nint)b + 2268));
         if (closedFirst == 0 && closedThird == 0 && closedSecond == 0 && closedFourth == 0 && closedFifth == 0 && closedSixth == 0) {
             return 0;
         }

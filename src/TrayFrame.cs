@@ -54,6 +54,7 @@ internal unsafe partial class Module1
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlBCMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
                 *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&aiya, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyg, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&aiyz, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
+            case WLRemoting.AdapterKind.Hwh: frame = CreateHwhFrame((WLRemoting.IVirtualWlAdapterObject)adapter); break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));
@@ -246,13 +247,13 @@ internal unsafe partial class Module1
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
 
-    /// <summary>The state icon that the base frame computes, with the adapter's name.</summary>
+    /// <summary>The base frame's refresh: the link from the adapter, then the state icon with the adapter's name.</summary>
     internal static void afch(CVirtualWlHWHTrayFrame* b)
     {
-        SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), ajbg((CVirtualWlBaseTrayFrame*)b), (char*)*(int*)((byte*)b + 116));
+        aevd((CTrayFrame*)b);
     }
 
-    internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => aeww((CTrayFrame*)b, (int)nPage);
+    internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => HwhOpenMainDlg(b, nPage);
 
     internal static void afcc(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
 

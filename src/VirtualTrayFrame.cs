@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 196)] internal struct PeerInfoDisplayList { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ColumnSpec { } }
 [StructLayout(LayoutKind.Sequential, Size = 736)] internal struct PeerInfoDlg { internal enum tagPEERINFO_STATUS { PEERINFO_IDLE = 0 } }
 [StructLayout(LayoutKind.Sequential, Size = 644)] internal struct P2PDiscoverResultDlg { }
-[StructLayout(LayoutKind.Sequential, Size = 1328)] internal struct P2PConfDlg { }
+[StructLayout(LayoutKind.Sequential, Size = 1328)] internal partial struct P2PConfDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 2724)] internal struct CVirtualWlBCMTrayFrame { }
 [StructLayout(LayoutKind.Sequential, Size = 164)] internal struct EnterPSKDlg { }
 [StructLayout(LayoutKind.Sequential, Size = 180)] internal struct CBCMListBox { }
@@ -27,13 +27,8 @@ internal enum E_CRYPT { E_CRYPT_NONE, E_CRYPT_WEP, E_CRYPT_TKIP, E_CRYPT_AES }
 
 internal unsafe partial class Module1
 {
-    // PeerInfoData: three CStrings at +4, +8 and +12.
-    internal static PeerInfoData* aisd(PeerInfoData* target, PeerInfoData* Info)
-    {
-        if (target == Info) return target;
-        for (int off = 4; off <= 12; off += 4) asfv((ATL.ck*)((byte*)target + off), (ATL.ck*)((byte*)Info + off));
-        return target;
-    }
+    // PeerInfoData's assignment (readable in Module1.12.cs).
+    internal static PeerInfoData* aisd(PeerInfoData* target, PeerInfoData* Info) => PeerInfoData_Assign(target, Info);
 
     // PeerInfoDisplayList
     /// <summary>ColumnSpec's destructor: its CString at +4.</summary>
@@ -53,26 +48,8 @@ internal unsafe partial class Module1
     internal static void aivx(PeerInfoDlg* self) { }
 
     // P2PDiscoverResultDlg: OnStateChanged and CloseDialog (readable in Module1.12.cs).
-    internal static void aije(uint dialog, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
-    {
-        int hwnd = *(int*)((byte*)dialog + 32);
-        if (state == _PEERNET_WFD_STATE.PEERNET_WFD_STATE_DISCONNECTED)
-        {
-            *(int*)((byte*)dialog + 168) = 0;
-            if (stateChangeReason == _PEERNET_WFD_STATE_CHANGE_REASON.PEERNET_WFD_STATE_CHANGE_REASON_SERVICE_STOPPED) aiji(dialog);
-        }
-        else if (state == _PEERNET_WFD_STATE.PEERNET_WFD_STATE_CONNECTED)
-        {
-            if (stateChangeReason == _PEERNET_WFD_STATE_CHANGE_REASON.PEERNET_WFD_STATE_CHANGE_REASON_SERVICE_STOPPED) aiji(dialog);
-            EnableWindow(Afx.DlgItem(hwnd, 1026), 0);
-            EnableWindow(Afx.DlgItem(hwnd, 1027), 1);
-        }
-    }
-    internal static void aiji(uint dialog)
-    {
-        *(int*)((byte*)dialog + 176) = 1;
-        PostMessageW(*(int*)((byte*)dialog + 32), 0x0010, 0, 0);
-    }
+    internal static void aije(uint dialog, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason) => P2PDiscoverResultDlg_OnStateChanged((P2PDiscoverResultDlg*)dialog, state, stateChangeReason);
+    internal static void aiji(uint dialog) => P2PDiscoverResultDlg_CloseDialog((P2PDiscoverResultDlg*)dialog);
 
     // CTrayFrame: a tracked window (a CWnd* in an int slot) is open; the base frame's status window at +2248.
     internal static int aeuw(CTrayFrame* self, int wnd) => wnd != 0 && IsWindow(*(int*)((byte*)wnd + 32)) != 0 ? 1 : 0;

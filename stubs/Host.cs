@@ -44,7 +44,9 @@ internal static unsafe class Host
     }
 
     private static Wnd Control(string id) =>
-        Win32.Windows.LastOrDefault(w => w.Visible && w.Id.ToString() == id && (w.Parent == 0 || Win32.W(w.Parent)?.Visible == true));
+        Win32.Windows.LastOrDefault(w => w.Id.ToString() == id && Shown(w));
+
+    private static bool Shown(Wnd w) => w.Visible && (w.Parent == 0 || Win32.W(w.Parent) is Wnd p && Shown(p));
 
     internal static void Act(string[] a)
     {
@@ -110,8 +112,8 @@ internal static unsafe class Host
     {
         foreach (Wnd w in Win32.Windows)
         {
-            if (!w.Visible || (w.Parent != 0 && Win32.W(w.Parent)?.Visible != true)) continue;
-            Out.WriteLine($"  window {w.Class} id={w.Id} text=\"{w.Text}\"{(w.Enabled ? "" : " disabled")}{(w.Check != 0 ? " checked" : "")}{(w.Items.Count > 0 ? " items=" + string.Join("|", w.Items) : "")}");
+            if (!Shown(w)) continue;
+            Out.WriteLine($"  window {w.Class} id={w.Id} text=\"{w.Text}\"{(w.Enabled ? "" : " disabled")}{(w.Check != 0 ? " checked" : "")}{(w.State != 0 ? " pressed" : "")}{(w.PasswordChar != 0 ? " password" : "")}{(w.Items.Count > 0 ? " items=" + string.Join("|", w.Items) : "")}");
         }
         for (int i = 0; i < Win32.Tray.Count; i++)
         {

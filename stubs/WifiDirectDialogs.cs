@@ -1,0 +1,272 @@
+// Stand-in for the MFC controls, the common-control types and the Wi-Fi Direct library calls that
+// the Wi-Fi Direct dialogs and pages (Module1.5.cs, Module1.12.cs) use.
+using System;
+using System.Runtime.InteropServices;
+
+namespace HotspotHelper { internal static class Imported { } }
+namespace ATL
+{
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CString { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleString { }
+}
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CIPAddressCtrl { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CComboBox { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CButton { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CEvent { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CMapStringToString { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct tagSCROLLINFO { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct tagLVCOLUMNW { }
+// Peernet: a peer (name at +0, MAC address at +66) and a discovery result list (count +0, peers from +4).
+[StructLayout(LayoutKind.Sequential, Size = 72)] internal struct _PEERNET_WFD_PEER_INFO { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _PEERNET_WFD_DISCOVER_INFO_LIST { }
+
+/// <summary>The list view and IP address controls, answering from the window's own state.</summary>
+internal static unsafe class CommonControls
+{
+    private static int s_listView, s_ipAddress;
+
+    /// <summary>Gives a dialog's control the list view's answers (items, item data, selection).</summary>
+    internal static void ListView(int hwnd) => SetProc(hwnd, "SysListView32", s_listView != 0 ? s_listView : s_listView = Handles.Add((WndProc)ListViewProc));
+
+    /// <summary>Gives a dialog's control the IP address control's answers; the address is its text "a.b.c.d".</summary>
+    internal static void IpAddress(int hwnd) => SetProc(hwnd, "SysIPAddress32", s_ipAddress != 0 ? s_ipAddress : s_ipAddress = Handles.Add((WndProc)IpAddressProc));
+
+    private static void SetProc(int hwnd, string cls, int proc)
+    {
+        Wnd w = Win32.W(hwnd);
+        if (w == null || w.Class == cls) return;
+        w.Class = cls;
+        if (Afx.Super.ContainsKey(hwnd)) Afx.Super[hwnd] = proc; else w.Proc = proc;
+    }
+
+    // LVITEMW: mask +0, iItem +4, iSubItem +8, state +12, stateMask +16, pszText +20, lParam +32.
+    private static int ListViewProc(int h, uint msg, uint wp, int lp)
+    {
+        Wnd w = Win32.W(h);
+        switch (msg)
+        {
+            case 0x1004: return w.Items.Count;                                                 // LVM_GETITEMCOUNT
+            case 0x1009: w.Items.Clear(); w.ItemData.Clear(); w.Sel = -1; return 1;            // LVM_DELETEALLITEMS
+            case 0x100C: return (lp & 2) != 0 && w.Sel > (int)wp ? w.Sel : -1;                 // LVM_GETNEXTITEM, LVNI_SELECTED
+            case 0x102B:                                                                        // LVM_SETITEMSTATE
+                if ((*(uint*)(lp + 16) & 2) != 0) w.Sel = (*(uint*)(lp + 12) & 2) != 0 ? (int)wp : w.Sel == (int)wp ? -1 : w.Sel;
+                return 1;
+            case 0x104D:                                                                        // LVM_INSERTITEMW
+            {
+                int i = Math.Max(0, Math.Min(*(int*)(lp + 4), w.Items.Count));
+                w.Items.Insert(i, (*(int*)lp & 1) != 0 ? Win32.Str((char*)*(int*)(lp + 20)) ?? "" : "");
+                w.ItemData.Insert(i, (*(int*)lp & 4) != 0 ? *(int*)(lp + 32) : 0);
+                return i;
+            }
+            case 0x104B:                                                                        // LVM_GETITEMW
+            {
+                int i = *(int*)(lp + 4);
+                if (i < 0 || i >= w.Items.Count) return 0;
+                if ((*(int*)lp & 4) != 0) *(int*)(lp + 32) = w.ItemData[i];
+                if ((*(int*)lp & 8) != 0) *(int*)(lp + 12) = i == w.Sel ? 2 : 0;
+                return 1;
+            }
+            case 0x1061: case 0x1060: return (int)wp;                                           // LVM_INSERTCOLUMNW, LVM_SETCOLUMNW
+        }
+        return Win32.DefWindowProc(h, msg, wp, lp);
+    }
+
+    private static int IpAddressProc(int h, uint msg, uint wp, int lp)
+    {
+        Wnd w = Win32.W(h);
+        switch (msg)
+        {
+            case 0x0466:                                                                        // IPM_GETADDRESS
+            {
+                string[] f = w.Text.Split('.');
+                uint a = 0;
+                int filled = 0;
+                for (int i = 0; i < 4; i++)
+                {
+                    uint v = 0;
+                    if (i < f.Length && uint.TryParse(f[i], out v)) filled++;
+                    a |= Math.Min(v, 255u) << (24 - 8 * i);
+                }
+                if (lp != 0) *(uint*)lp = a;
+                return filled;
+            }
+            case 0x0465:                                                                        // IPM_SETADDRESS
+                w.Text = $"{(uint)lp >> 24}.{((uint)lp >> 16) & 255}.{((uint)lp >> 8) & 255}.{(uint)lp & 255}";
+                return 1;
+            case 0x0468:                                                                        // IPM_SETFOCUS: the field in Sel
+                Win32.Focus = h;
+                w.Sel = (int)wp;
+                return 1;
+        }
+        return Win32.DefWindowProc(h, msg, wp, lp);
+    }
+}
+
+internal unsafe partial class Module1
+{
+    // CWnd and CDialog under their readable names, and the obfuscated ones Module1.5.cs calls.
+    internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => asez(w, id);
+    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
+    internal static int ashx(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
+    internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
+    internal static uint CWnd_IsDlgButtonChecked(CWnd* w, int id) => (uint)SendMessageW(Afx.DlgItem(Hwnd(w), id), 0x00F0, 0u, 0);
+    internal static int CWnd_IsWindowEnabled(CWnd* w) => Win32.W(Hwnd(w))?.Enabled == true ? 1 : 0;
+    internal static int CWnd_UpdateData(CWnd* w, int bSave) => UpdateData(w, bSave);
+    internal static CWnd* CWnd_FromHandle(H hwnd) => asig(hwnd);
+    internal static int CWnd_Default(CWnd* w) => asfz(w);
+    internal static CRuntimeClass* CBaseDlg_GetThisClass() => asht();
+    internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
+    internal static int asfp(CDC* dc, int mode) => SetBkMode(*(int*)((byte*)dc + 4), mode);
+    /// <summary>CWnd::ModifyStyle: removes, then adds style bits.</summary>
+    internal static int asie(CWnd* w, uint remove, uint add, uint flags)
+    {
+        int style = GetWindowLongW(Hwnd(w), -16);
+        int next = (int)(((uint)style & ~remove) | add);
+        if (next == style) return 0;
+        SetWindowLongW(Hwnd(w), -16, next);
+        return 1;
+    }
+    internal static void asif(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
+    internal static int asii(CWnd* w, int bar, tagSCROLLINFO* info, int bRedraw) => 1;
+    internal static int asij(CWnd* w, int bar, tagSCROLLINFO* info, uint mask) => 0;
+    internal static int asik(CWnd* w, int bar) => Win32.W(Hwnd(w))?.ScrollMax ?? 0;
+    internal static void DDX_Check(CDataExchange* pDX, int id, int* value)
+    {
+        int h = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
+        if (*(int*)pDX != 0) *value = SendMessageW(h, 0x00F0, 0u, 0); else SendMessageW(h, 0x00F1, (uint)*value, 0);
+    }
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value)
+    {
+        Wnd w = Win32.W(Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id));
+        if (*(int*)pDX != 0) SetCStr(value, w.Text); else w.Text = CStr(value);
+    }
+
+    // user32, kernel32 and the C runtime
+    internal static int SetScrollPos(H hWnd, int bar, int pos, int bRedraw)
+    {
+        Wnd w = Win32.W(hWnd);
+        if (w == null) return 0;
+        int old = w.ScrollPos;
+        w.ScrollPos = pos;
+        return old;
+    }
+    internal static int GetScrollPos(H hWnd, int bar) => Win32.W(hWnd)?.ScrollPos ?? 0;
+    internal static int GetScrollRange(H hWnd, int bar, int* min, int* max)
+    {
+        Wnd w = Win32.W(hWnd);
+        *min = w?.ScrollMin ?? 0;
+        *max = w?.ScrollMax ?? 0;
+        return 1;
+    }
+    internal static int DrawFocusRect(H hdc, tagRECT* r) => 1;
+    internal static int SetEvent(H hEvent) => 1;
+    internal static int lstrcmpW(char* a, char* b) => Math.Sign(string.CompareOrdinal(Win32.Str(a) ?? "", Win32.Str(b) ?? ""));
+    /// <summary>_wtoi.</summary>
+    internal static int StringToInt(H text)
+    {
+        string s = Win32.Str((char*)(void*)text) ?? "";
+        int i = 0, sign = 1, v = 0;
+        while (i < s.Length && char.IsWhiteSpace(s[i])) i++;
+        if (i < s.Length && (s[i] == '-' || s[i] == '+')) sign = s[i++] == '-' ? -1 : 1;
+        while (i < s.Length && s[i] >= '0' && s[i] <= '9') v = unchecked(v * 10 + (s[i++] - '0'));
+        return sign * v;
+    }
+
+    // CString, CArchive and CMapStringToString under the names Module1.12.cs and Module1.5.cs use.
+    internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)asfv((ATL.ck*)s, (ATL.ck*)src);
+    internal static int CString_Compare(ATL.CString* s, char* psz) => asis((ATL.ck*)s, psz);
+    internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => aseu((ATL.ew*)s);
+    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => CStr(s).Length == 0;
+    internal static ATL.CString* asfv(ATL.CString* s, char* text) => (ATL.CString*)asfv((ATL.ck*)s, text);
+    internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
+    internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
+    internal static uint CArchive_ReadCount(CArchive* ar) => asiv(ar);
+    internal static void CArchive_WriteCount(CArchive* ar, uint n) => asiw(ar, n);
+    /// <summary>CMapStringToString::operator[]: the value slot of key, kept like CMapStringToPtr's.</summary>
+    internal static ATL.CString* asja(CMapStringToString* map, char* key)
+    {
+        void** slot = asom((CMapStringToPtr*)map, key);
+        if (*(int*)slot == 0) asew((ATL.ck*)slot);
+        return (ATL.CString*)slot;
+    }
+
+    // CListCtrl: LVM_SETITEMSTATE with an LVITEM of state and mask.
+    internal static int CListCtrl_SetItemState(CListCtrl* list, int nItem, uint nState, uint nMask)
+    {
+        int* item = (int*)LowHeap.Alloc(52);
+        item[3] = (int)nState;
+        item[4] = (int)nMask;
+        int result = SendMessageW(Hwnd(list), 0x102B, (uint)nItem, item);
+        LowHeap.Free(item);
+        return result;
+    }
+
+    // CArray::SetSize and RemoveAt for 36-byte ControlInfo and 100-byte CAvailNet elements (data +4,
+    // size +8, capacity +12): new elements start zeroed, dropped ones are destroyed by the callers'
+    // element type (CAvailNet's name at +8).
+    private static void ArraySetSize(void* a, int size, int elem, int nameOffset)
+    {
+        if (size < 0) AfxThrowInvalidArgException();
+        int* f = (int*)a;
+        if (nameOffset >= 0) for (int i = size; i < f[2]; i++) asex((ATL.ck*)(f[1] + i * elem + nameOffset));
+        if (size > f[3])
+        {
+            int want = Math.Max(size, f[3] + Math.Max(4, f[3] / 8));
+            byte* nb = (byte*)LowHeap.Alloc((uint)(want * elem));
+            if (f[1] != 0) { Buffer.MemoryCopy((void*)f[1], nb, (long)want * elem, (long)f[2] * elem); LowHeap.Free((void*)f[1]); }
+            f[1] = (int)nb;
+            f[3] = want;
+        }
+        for (int i = f[2] * elem; i < size * elem; i++) ((byte*)f[1])[i] = 0;
+        f[2] = size;
+    }
+    internal static void ControlInfoArray_SetSize(ControlInfoArray* a, int size, int growBy) => ArraySetSize(a, size, 36, -1);
+    internal static void ControlInfoArray_SetAtGrow(ControlInfoArray* a, int index, P2PConfDlg.ControlInfo* e)
+    {
+        if (index < 0) AfxThrowInvalidArgException();
+        if (index >= *(int*)((byte*)a + 8)) ControlInfoArray_SetSize(a, index + 1, -1);
+        *(P2PConfDlg.ControlInfo*)(*(int*)((byte*)a + 4) + index * 36) = *e;
+    }
+    internal static void AvailNetArray_SetSize(AvailNetArray* a, int size, int growBy) => ArraySetSize(a, size, 100, 8);
+    internal static void AvailNetArray_RemoveAt(AvailNetArray* a, int index, int count)
+    {
+        int* f = (int*)a;
+        if (index < 0 || count < 0 || index + count > f[2]) AfxThrowInvalidArgException();
+        for (int i = index; i < index + count; i++) asex((ATL.ck*)(f[1] + i * 100 + 8));
+        int after = f[2] - index - count;
+        if (after > 0) Buffer.MemoryCopy((void*)(f[1] + (index + count) * 100), (void*)(f[1] + index * 100), after * 100, after * 100);
+        f[2] -= count;
+    }
+
+    // Peernet: the discovery results of a Wi-Fi Direct service. The service is named by the
+    // adapter's GCHandle; its peers are the adapter's connected-peer count, named "Peer N", with
+    // the MAC address 02:00:00:00:00:N. The list: count at +0, then 72-byte peer records.
+    internal static _PEERNET_WFD_DISCOVER_INFO_LIST* PeerServiceWFDGetResultList(uint service)
+    {
+        var adapter = service == 0 ? null : GCHandle.FromIntPtr((IntPtr)(int)service).Target as WLRemoting.IVirtualWlAdapterObject;
+        int n = adapter == null ? 0 : (int)adapter.GetPeerConnected();
+        byte* list = (byte*)LowHeap.Alloc((uint)(4 + n * 72));
+        for (int i = 0; i < 4 + n * 72; i++) list[i] = 0;
+        *(int*)list = n;
+        for (int i = 0; i < n; i++)
+        {
+            byte* peer = list + 4 + i * 72;
+            Win32.CopyStr("Peer " + (i + 1), (char*)peer, 33);
+            peer[66] = 2;
+            peer[71] = (byte)(i + 1);
+        }
+        return (_PEERNET_WFD_DISCOVER_INFO_LIST*)list;
+    }
+
+    /// <summary>AfxMessageBox(nIDPrompt): a modal box whose id is the string id (the text is hidden
+    /// data, so it is empty), printed at once; it runs the typed actions until it is closed.</summary>
+    internal static int AfxMessageBox(uint nIDPrompt, uint nType)
+    {
+        Wnd box = Win32.Create("MessageBox", "", 0x10000000, 0, (int)nIDPrompt);
+        Host.Print();
+        Afx.ModalDepth++;
+        try { Host.RunLoop(() => Win32.W(box.Handle) == null); }
+        finally { Afx.ModalDepth--; }
+        return 1;
+    }
+}
