@@ -44,6 +44,7 @@ public unsafe class WifiDirectTests
         Host.Out = output;
         Module1.aaan((CDialog*)dlg, id, 0);
         int hwnd = *(int*)((byte*)dlg + 32);
+        Afx.DlgItem(hwnd, 1);   // the template's OK button
         Host.RunLoop(() => Win32.W(hwnd) == null);
         return output.ToString();
     }
@@ -149,5 +150,46 @@ public unsafe class WifiDirectTests
         Assert.Contains("items=E1|W1|M1", s[2]);
         Assert.Contains("id=1286 text=\"\" disabled", s[3]);                 // first: no further up
         Assert.DoesNotContain("id=1287 text=\"\" disabled", s[3]);
+    }
+
+    /// <summary>The discover results list the service's peers; a chosen row shows its details and
+    /// enables connect; the refresh timer lists newly found peers.</summary>
+    [Fact]
+    public void DiscoverResultsListPeersAndShowTheChosenOne()
+    {
+        var adapter = new WLRemoting.Adapter { Kind = WLRemoting.AdapterKind.Hwh, Name = "D", Peers = 2 };
+        var handle = System.Runtime.InteropServices.GCHandle.Alloc(adapter);
+        P2PDiscoverResultDlg* dlg = Module1.NewP2PDiscoverResultDlg((uint)(int)System.Runtime.InteropServices.GCHandle.ToIntPtr(handle), 1);
+        RunDialog(dlg, 303, "select 1023 1", "tick");
+        adapter.Peers = 3;
+        Win32.QuitPosted = false;
+        Host.In = new StringReader("tick");
+        Host.RunLoop(() => false);
+        handle.Free();
+        string[] s = Steps(Host.Out.ToString());
+        Assert.Contains("id=1023 text=\"\" items=Peer 1|Peer 2", s[0]);
+        Assert.Contains("id=1049 text=\"Peer 2\"", s[0]);
+        Assert.Contains("id=1050 text=\"02:00:00:00:00:02\"", s[0]);
+        Assert.DoesNotContain("id=1026 text=\"\" disabled", s[0]);
+        Assert.Contains("id=1027 text=\"\" disabled", s[0]);
+        Assert.Contains("items=Peer 1|Peer 2|Peer 3", s[2]);
+    }
+
+    /// <summary>An unanswered request is rejected when its timer runs out; the keypad ends only
+    /// with a valid WPS PIN, such as the one the display dialog shows.</summary>
+    [Fact]
+    public void AcceptRejectTimesOutAndPinKeypadTakesOnlyAValidPin()
+    {
+        P2PAcceptRejectDlg* request = Module1.NewP2PAcceptRejectDlg();
+        RunDialog(request, 304, "tick");
+        Assert.Empty(Win32.Windows);                                         // rejected and closed
+        Assert.Equal(0, *(int*)((byte*)request + 164));
+        RunDialog(Module1.NewPinDisplayDlg(), 305);
+        string pin = Win32.Windows.Find(w => w.Id == 1044).Text;
+        Assert.Matches("^[0-9]{8}$", pin);
+        string wrong = pin.Substring(0, 7) + (char)('0' + (pin[7] - '0' + 1) % 10);
+        string[] s = Steps(RunDialog(Module1.NewPinKeypadDlg(), 306, "type 1044 " + wrong, "press 1", "type 1044 " + pin, "press 1"));
+        Assert.Contains("window #32770 id=306", s[1]);
+        Assert.DoesNotContain("#32770", s[3]);
     }
 }
