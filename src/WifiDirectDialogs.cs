@@ -70,7 +70,7 @@ internal unsafe partial class Module1
 
     internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => aahs(@this);
 
-    /// <summary>A zeroed object of the class, its owner (the tray frame) at +536 of a CusBaseDlg.</summary>
+    /// <summary>A zeroed object of the class (its Vtbl id at +0).</summary>
     private static byte* NewWnd(int size, Vtbl vt)
     {
         byte* p = (byte*)@new((uint)size);
@@ -96,7 +96,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The main window (kept at +2252, or +2256 for the Wi-Fi Direct one, so the frame
-    /// closes it): opened, or brought to the front. With the Wi-Fi Direct link up it is the WFD one.</summary>
+    /// closes it): opened on its first tab, or brought to the front. With the Wi-Fi Direct link up
+    /// it is the WFD one. What the command's nPage (1003) selects is not in the sources.</summary>
     internal static void HwhOpenMainDlg(CVirtualWlHWHTrayFrame* b, uint nPage)
     {
         bool wfd = *(int*)((byte*)b + 2200) == 1;
@@ -107,7 +108,7 @@ internal unsafe partial class Module1
             BringWindowToTop(*(int*)(open + 32));
             return;
         }
-        byte* dlg = wfd ? (byte*)adbiConstruct(b) : (byte*)acykConstruct(b);
+        byte* dlg = wfd ? (byte*)HWHMainWFDDlg_Construct(b) : (byte*)HWHMainDlg_Construct(b);
         *(int*)((byte*)b + slot) = (int)dlg;
         aaan((CDialog*)dlg, wfd ? IDD_HWH_MAIN_WFD : IDD_HWH_MAIN, 0);
     }
@@ -130,7 +131,7 @@ internal unsafe partial class Module1
 
     // ---- HWHMainDlg and HWHMainWFDDlg: tab 0 the configure page (+540), tab 1 the advanced page (+544) ----
 
-    private static HWHMainDlg* acykConstruct(CVirtualWlHWHTrayFrame* frame) => (HWHMainDlg*)NewMainDlg(frame, s_hwhMain ??= new Vtbl
+    private static HWHMainDlg* HWHMainDlg_Construct(CVirtualWlHWHTrayFrame* frame) => (HWHMainDlg*)NewMainDlg(frame, s_hwhMain ??= new Vtbl
     {
         GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHMainDlg*, AFX_MSGMAP*>)&HwhMainDlgMap,
         OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainDlg*, int>)&acyh,
@@ -138,7 +139,7 @@ internal unsafe partial class Module1
         OnCancel = (delegate*<void*, void>)(delegate*<HWHMainDlg*, void>)&acyx,
     }.Register());
 
-    private static HWHMainWFDDlg* adbiConstruct(CVirtualWlHWHTrayFrame* frame) => (HWHMainWFDDlg*)NewMainDlg(frame, s_hwhMainWfd ??= new Vtbl
+    private static HWHMainWFDDlg* HWHMainWFDDlg_Construct(CVirtualWlHWHTrayFrame* frame) => (HWHMainWFDDlg*)NewMainDlg(frame, s_hwhMainWfd ??= new Vtbl
     {
         GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHMainWFDDlg*, AFX_MSGMAP*>)&HwhMainWfdDlgMap,
         OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainWFDDlg*, int>)&adbe,
@@ -152,7 +153,7 @@ internal unsafe partial class Module1
         byte* dlg = NewWnd(sizeof(HWHMainDlg), vt);
         *(int*)(dlg + 536) = (int)frame;
         *(int*)(dlg + 540) = (int)NewPage(sizeof(HWHConfigurePageDlg), frame, s_configurePage ??= CusClass((void*)(delegate*<HWHConfigurePageDlg*, AFX_MSGMAP*>)&ConfigurePage_GetMessageMap, null, (void*)(delegate*<HWHConfigurePageDlg*, void>)&ConfigurePage_InitControls, null));
-        *(int*)(dlg + 544) = (int)AdvSettsWfdPageConstruct(frame);
+        *(int*)(dlg + 544) = (int)HWHAdvSettsWFDPageDlg_Construct(frame);
         return dlg;
     }
 
@@ -204,7 +205,7 @@ internal unsafe partial class Module1
     // ---- HWHAdvSettsWFDPageDlg: three tabs, the connection (+540), device list (+544) and advanced
     // Wi-Fi Direct (+548) pages, kept also at +1100..+1108 for hiding ----
 
-    private static HWHAdvSettsWFDPageDlg* AdvSettsWfdPageConstruct(CVirtualWlHWHTrayFrame* frame)
+    private static HWHAdvSettsWFDPageDlg* HWHAdvSettsWFDPageDlg_Construct(CVirtualWlHWHTrayFrame* frame)
     {
         byte* page = NewPage(sizeof(HWHAdvSettsWFDPageDlg), frame, s_advPage ??= CusClass((void*)(delegate*<HWHAdvSettsWFDPageDlg*, AFX_MSGMAP*>)&AdvSettsWfdPage_GetMessageMap, null,
             (void*)(delegate*<HWHAdvSettsWFDPageDlg*, void>)&AdvSettsWfdPage_InitControls, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, int>)&AdvSettsWfdPage_OnInitDialog));
@@ -281,11 +282,10 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* acrd() => s_acrd != null ? s_acrd : s_acrd = MapWithCtlColor(&aaav, (void*)(delegate*<HWHConnSettsPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConnSettsPage_OnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HWHConnSettsPageDlg*, void>)&ConnSettsPage_OnDestroy));
 
-    /// <summary>Initialize: the brushes, the status lock and the peers of the frame's adapter.</summary>
+    /// <summary>Initialize: the status lock and the peers of the frame's adapter. (The colours of the
+    /// brushes at +540/+544 are not in the sources; without them the controls keep the default.)</summary>
     internal static void acrp(HWHConnSettsPageDlg* b)
     {
-        *(int*)((byte*)b + 540) = CreateSolidBrush(0xFFFFFF);
-        *(int*)((byte*)b + 544) = CreateSolidBrush(14145495u);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 1088));
         ConnSettsPage_FillPeerList(b);
     }

@@ -78,6 +78,26 @@ public unsafe class WifiDirectTests
         Assert.Equal(address != "10.0.0.9" ? address : "10.0.0.1", ip.Text);
     }
 
+    /// <summary>The mode radios decide the key type and whether the address controls are usable.</summary>
+    [Fact]
+    public void P2PConfigurationModesSetTheKeyTypeAndTheAddressControls()
+    {
+        P2PConfDlg* dlg = Module1.NewP2PConfDlg();
+        RunDialog(dlg, 300);
+        int hwnd = *(int*)((byte*)dlg + 32);
+        P2PConfDlg.CONFIG_KEY_TYPE type;
+        Assert.Equal(0, Module1.P2PConfDlg_GetConfigKeyType(dlg, &type));
+        Assert.False(Win32.W(Module1.GetDlgItem(hwnd, 1259)).Enabled);
+        Module1.SendMessageW(Module1.GetDlgItem(hwnd, 1250), 0x00F1, 1u, 0);
+        Module1.SendMessageW(hwnd, 0x0111, 1250u, 0);                       // the second mode chosen
+        Assert.Equal(1, Module1.P2PConfDlg_GetConfigKeyType(dlg, &type));
+        Assert.Equal(1, (int)type);
+        Assert.True(Win32.W(Module1.GetDlgItem(hwnd, 1259)).Enabled);
+        *(int*)((byte*)dlg + 1240) = 2;
+        Module1.P2PConfDlg_GetConfigKeyType(dlg, &type);
+        Assert.Equal(2, (int)type);
+    }
+
     [Fact]
     public void P2PConfigurationAddressPassesWhenValidOrAutomatic()
     {
