@@ -301,8 +301,7 @@ internal unsafe partial class Module1
         int list = *(int*)((byte*)asez(page, 1570) + 32);
         int frame = *(int*)((byte*)page + 536);
         byte* peers = (byte*)PeerServiceWFDGetResultList(frame == 0 ? 0u : (uint)*(int*)(frame + 2304));
-        for (int i = 0; i < SendMessageW(list, 0x018B, 0u, 0); i++) delete(SendMessageW(list, 0x0199, (uint)i, 0));
-        SendMessageW(list, 0x0184, 0u, 0);
+        ConnSettsPage_ClearPeerList((HWHConnSettsPageDlg*)page);   // the device list page has the same list and scroll bar
         for (int i = 0; i < *(int*)peers; i++)
         {
             PeerInfoData* data = (PeerInfoData*)@new((uint)sizeof(PeerInfoData));
@@ -453,15 +452,7 @@ internal unsafe partial class Module1
         P2PConnectDlg_RemoveDuplicateNetworks(d, nets);
         int list = *(int*)((byte*)d + 416);
         CommonControls.ListView(list);
-        int* item = (int*)LowHeap.Alloc(52);
-        for (int i = 0; i < AvailNetArray_GetSize(nets); i++)
-        {
-            item[0] = 1;
-            item[1] = i;
-            item[5] = (int)CWlNet_GetName((CWlNet*)AvailNetArray_ElementAt(nets, i));
-            SendMessageW(list, 0x104D, 0u, item);
-        }
-        LowHeap.Free(item);
+        for (int i = 0; i < AvailNetArray_GetSize(nets); i++) InsertListItem(list, i, CWlNet_GetName((CWlNet*)AvailNetArray_ElementAt(nets, i)), 0);
         *(int*)((byte*)d + 932) = (int)P2PConnectDlg_SetScanState(d, P2PConnectDlg.SCAN_STATE.SCAN_IDLE);
         return 1;
     }
@@ -518,16 +509,22 @@ internal unsafe partial class Module1
     {
         int list = *(int*)((byte*)d + 212);
         SendMessageW(list, 0x1009, 0u, 0);
-        int* item = (int*)LowHeap.Alloc(52);
         for (int i = 0; results != null && i < *(int*)results; i++)
         {
             byte* peer = (byte*)results + 4 + i * 72;
-            item[0] = 1 | 4;
-            item[1] = i;
-            item[5] = (int)peer;
-            item[8] = (int)peer;
-            SendMessageW(list, 0x104D, 0u, item);
+            InsertListItem(list, i, (char*)peer, (int)peer);
         }
+    }
+
+    /// <summary>LVM_INSERTITEMW with an LVITEM (mask +0, item +4, text +20, lParam +32) of text and data.</summary>
+    private static void InsertListItem(int list, int index, char* text, int data)
+    {
+        int* item = (int*)LowHeap.Alloc(52);
+        item[0] = 1 | 4;
+        item[1] = index;
+        item[5] = (int)text;
+        item[8] = data;
+        SendMessageW(list, 0x104D, 0u, item);
         LowHeap.Free(item);
     }
 

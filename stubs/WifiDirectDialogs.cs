@@ -3,6 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 
+// The HotspotHelper assembly that Module1.5.cs imports; nothing of it is used.
 namespace HotspotHelper { internal static class Imported { } }
 namespace ATL
 {
