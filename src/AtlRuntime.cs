@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 // type and message map, the COM EXE module's type, the names those files call for routines they
 // define under readable names, and the atexit destructors of their static objects.
 [StructLayout(LayoutKind.Sequential, Size = 1244)] internal struct HWHAdvMediaShareDlg { }
-[StructLayout(LayoutKind.Sequential, Size = 560)] internal struct HWHAdvSettsWFDPageDlg { }
 // CComModule (lock count +8) with the shutdown monitor's thread id +48, event +52, activity byte +56.
 [StructLayout(LayoutKind.Sequential, Size = 60)] internal struct CExeModule { }
 

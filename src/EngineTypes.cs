@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 // The engines' own native types (Module1.18-Module1.20, Program.cs), opaque to the code, which reads
 // them by byte offset. Each size is at least the largest offset the code touches.
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Registry { }
-[StructLayout(LayoutKind.Sequential, Size = 92)] internal struct CAvailNet { }
-[StructLayout(LayoutKind.Sequential, Size = 92)] internal struct CWlNet { }
 [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct AdapterInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct AdapterBase { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct HttpInfo { }

@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 // CByteArray: data +4, size +8, capacity +12, grow-by +16.
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CByteArray { }
 // CEvent: handle +4. CCriticalSection: critical section +8.
-[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CEvent { }
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CCriticalSection { }
 
 /// <summary>SHARE_INFO_2 of a 32-bit process: netname 0, type 4, remark 8, permissions 12, max_uses

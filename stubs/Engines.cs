@@ -323,7 +323,7 @@ internal unsafe partial class Module1
     internal static void aspf(CByteArray* a) { LowHeap.Free((void*)*(int*)((byte*)a + 4)); *(int*)((byte*)a + 4) = *(int*)((byte*)a + 8) = *(int*)((byte*)a + 12) = 0; }
 
     /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero.</summary>
-    private static void ArraySetSize(void* a, int size, int growBy, int elem)
+    internal static void ArraySetSize(void* a, int size, int growBy, int elem)
     {
         int* f = (int*)a;
         if (size < 0) AfxThrowInvalidArgException();

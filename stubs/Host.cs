@@ -82,7 +82,9 @@ internal static unsafe class Host
             case "select":
                 if ((w = Control(arg)) == null) { Out.WriteLine("no such list"); return; }
                 w.Sel = int.Parse(rest);
-                Win32.Notify(w, w.Class.Contains("combo") ? 1 : 1);
+                if (ListView.States.TryGetValue(w.Handle, out ListViewState lv))
+                    for (int i = 0; i < lv.Rows.Count; i++) lv.Rows[i].State = i == w.Sel ? lv.Rows[i].State | 3 : lv.Rows[i].State & ~3;
+                Win32.Notify(w, 1);   // LBN_SELCHANGE, CBN_SELCHANGE
                 break;
             case "tick":
                 foreach (Wnd x in Win32.Windows.ToArray())
@@ -117,7 +119,7 @@ internal static unsafe class Host
         foreach (Wnd w in Win32.Windows)
         {
             if (!Shown(w)) continue;
-            Out.WriteLine($"  window {w.Class} id={w.Id} text=\"{w.Text}\"{(w.Enabled ? "" : " disabled")}{(w.Check != 0 ? " checked" : "")}{(w.Items.Count > 0 ? " items=" + string.Join("|", w.Items) : "")}");
+            Out.WriteLine($"  window {w.Class} id={w.Id} text=\"{w.Text}\"{(w.Enabled ? "" : " disabled")}{(w.Check != 0 ? " checked" : "")}{(w.State != 0 ? " pressed" : "")}{(w.PasswordChar != 0 ? " password" : "")}{(w.Items.Count > 0 ? " items=" + string.Join("|", w.Items) : "")}");
         }
         for (int i = 0; i < Win32.Tray.Count; i++)
         {

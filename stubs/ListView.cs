@@ -9,7 +9,7 @@ using System.Collections.Generic;
 internal sealed class ListViewState
 {
     internal sealed class Column { internal int Fmt, Width; internal string Text = ""; }
-    internal sealed class Row { internal readonly List<string> Texts = new List<string>(); internal int State; }
+    internal sealed class Row { internal readonly List<string> Texts = new List<string>(); internal int State, Data; }
     internal readonly List<Column> Columns = new List<Column>();
     internal readonly List<Row> Rows = new List<Row>();
     internal int Header, ExStyle, SelectionMark = -1;
@@ -27,11 +27,21 @@ internal static unsafe class ListView
     internal static int Create(int parent, int id, int style)
     {
         Wnd w = Win32.Create("SysListView32", "", style, parent, id);
-        w.Proc = s_proc;
-        Wnd h = Win32.Create("SysHeader32", "", 0x40000000, w.Handle, 0);
-        h.Proc = s_headerProc;
-        States[w.Handle] = new ListViewState { Header = h.Handle };
+        Attach(w.Handle);
         return w.Handle;
+    }
+
+    /// <summary>Makes a window (a dialog's control created on request) a list view with its header;
+    /// an MFC-subclassed control keeps its MFC procedure in front.</summary>
+    internal static void Attach(int hwnd)
+    {
+        Wnd w = Win32.W(hwnd);
+        if (w == null || States.ContainsKey(hwnd)) return;
+        w.Class = "SysListView32";
+        if (Afx.Super.ContainsKey(hwnd)) Afx.Super[hwnd] = s_proc; else w.Proc = s_proc;
+        Wnd h = Win32.Create("SysHeader32", "", 0x40000000, hwnd, 0);
+        h.Proc = s_headerProc;
+        States[hwnd] = new ListViewState { Header = h.Handle };
     }
 
     internal static void Fill(tagRECT* r, uint color) => Log($"fill {r->left},{r->top},{r->right},{r->bottom} {color:X6}");
@@ -139,11 +149,17 @@ internal static unsafe class ListView
                 var row = new ListViewState.Row();
                 SetCell(row, 0, (lv[0] & 1) != 0 ? Win32.Str((char*)lv[5]) ?? "" : "");
                 if ((lv[0] & 8) != 0) row.State = lv[3] & lv[4];
+                if ((lv[0] & 4) != 0) row.Data = lv[8];
                 int at = lv[1] < 0 || lv[1] > s.Rows.Count ? s.Rows.Count : lv[1];
                 s.Rows.Insert(at, row);
                 Sync(w, s);
                 return at;
             }
+            case 0x104B:                                                              // LVM_GETITEMW
+                if (lv[1] < 0 || lv[1] >= s.Rows.Count) return 0;
+                if ((lv[0] & 4) != 0) lv[8] = s.Rows[lv[1]].Data;
+                if ((lv[0] & 8) != 0) lv[3] = s.Rows[lv[1]].State & lv[4];
+                return 1;
             case 0x105F:                                                              // LVM_GETCOLUMNW
                 if (item < 0 || item >= s.Columns.Count) return 0;
                 if ((lv[0] & 1) != 0) lv[1] = s.Columns[item].Fmt;
