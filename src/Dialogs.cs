@@ -241,8 +241,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Timer 1. The lines it would add come from the debug log list of Module1.18.cs (LockLog, uvk),
-    /// which is not in this build: nothing to add yet.
+    /// Timer 1. The lines it would add come from the debug log of Module1.18.cs (LockLog, the entries
+    /// uvk, the text uvo), but nothing there says which of them are new or how they reach the view:
+    /// nothing to add.
     /// </summary>
     internal static unsafe void adhc(LogDlg* @this)
     {

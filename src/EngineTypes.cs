@@ -55,7 +55,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 108)] internal struct PptpVpn { }
 [StructLayout(LayoutKind.Sequential, Size = 108)] internal struct CiscoVpn { }
 [StructLayout(LayoutKind.Sequential, Size = 108)] internal struct OtherVpn { }
-[StructLayout(LayoutKind.Sequential, Size = 160)] internal struct ShareMgr { [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct tagLAUNCH_SHARE_THREAD_INFO { } }
+[StructLayout(LayoutKind.Sequential, Size = 172)] internal struct ShareMgr { [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct tagLAUNCH_SHARE_THREAD_INFO { } }
 [StructLayout(LayoutKind.Sequential, Size = 80)] internal struct ScriptMgr { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct tagLAUNCH_SCRIPTS_THREAD_INFO { } }
 [StructLayout(LayoutKind.Sequential, Size = 104)] internal partial struct MapDriveMgr { [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct tagLAUNCH_MAP_THREAD_INFO { } }
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ApiStateChange { }

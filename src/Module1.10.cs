@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal static unsafe void afmc(ActionCont* self, Action.actionList_t* list)
     {
-        afkk(list, (Action.actionList_t*)((nint)self + 12));
+        ActionListAppend(list, (Action.actionList_t*)((nint)self + 12));
     }
 
     internal static unsafe Action.actionList_t* afmd(ActionCont* self)
@@ -1324,6 +1324,7 @@ internal partial class Module1
             {
                 padding = *(int*)((nint)self + 64) + padding + 2;
             }
+            *(int*)((nint)rcTickRect + 4) = *(int*)((nint)rcBoundBars + 12);
             *(int*)((nint)rcTickRect + 12) = (int)(padding + *(int*)((nint)rcBoundBars + 12));
         }
     }

@@ -739,11 +739,11 @@ internal partial class Module1 {
     }
     internal static unsafe void ActionListAppend(Action.actionList_t* b, Action.actionList_t* src) {
         // Walks src from its head at +4 and passes each data pointer to asoe on b, in list order.
-        __POSITION* position = *(__POSITION**)((nint)src + 4);
+        __POSITION* position = (__POSITION*)*(int*)((nint)src + 4);
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
-            position = *(__POSITION**)node;
-            asoe((CPtrList*)b, *(void**)((nint)node + 8));
+            position = (__POSITION*)*(int*)node;
+            asoe((CPtrList*)b, (void*)*(int*)((nint)node + 8));
         }
     }
     internal static unsafe int VpnIsActive(VpnMgr* b) {

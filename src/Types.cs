@@ -41,7 +41,7 @@ internal struct HotSpotMgr { }
 internal struct VpnMgr { }
 internal struct PrintMgr { }
 internal partial struct MapDriveMgr { }
-internal struct Action { internal struct actionList_t { } }
+internal partial struct Action { internal struct actionList_t { } }
 // gcroot<T> slots: one GCHandle value in 4 bytes.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct atv { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bld { }

@@ -1,0 +1,315 @@
+using Xunit;
+using static Module1;
+using Status = Action.status_t;
+
+/// <summary>Issue 10: profile actions (J21), login and connection dialogs (J16), charts (J20). No
+/// screen of the program holds them: they run through the program's own functions.</summary>
+public unsafe class Issue10ActionsChartsTests
+{
+    private static byte* New(int n) => (byte*)@new((uint)n);
+    private static void Set(byte* p, int off, string s) => SetCStr(p + off, s);
+
+    /// <summary>A leaf action (manager at +20, info at +24) on a manager of the given size.</summary>
+    private static byte* Act(int size, byte* mgr)
+    {
+        byte* a = New(size);
+        *(int*)(a + 20) = (int)mgr;
+        return a;
+    }
+
+    private static byte* ShareAction(byte* mgr, string name)
+    {
+        byte* a = Act(56, mgr), data = New(24);
+        apxz((ShareInfo*)(a + 24));
+        Set(data, 4, name);
+        Set(data, 12, "/srv/" + name);
+        apxw((ShareData*)ListAddTailInline(a + 28, 24), (ShareData*)data);
+        return a;
+    }
+
+    [Fact]
+    public void J21_ActionsStartReportRunningStopAndReportFailedWhenTheirManagerFails()
+    {
+        // A printer: the action's changed info is copied to the manager before the start.
+        byte* printer = New(20), print = Act(56, printer);
+        Set(print, 28, @"\\srv\laser");
+        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
+        afnz((ActionMapPrinter*)print);
+        Assert.Equal(@"\\srv\laser", CStr((byte*)printer + 12));
+        Assert.Contains(@"\\srv\laser", PrinterConnections);
+        Assert.Equal(Status.Action_running, afob((ActionMapPrinter*)print));
+        afoa((ActionMapPrinter*)print);
+        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
+        Assert.DoesNotContain(@"\\srv\laser", PrinterConnections);
+        byte* unnamed = Act(56, printer);
+        afnz((ActionMapPrinter*)unnamed);
+        Assert.Equal(Status.Action_failed, afob((ActionMapPrinter*)unnamed));
+
+        // A script: a real process; a missing one fails.
+        byte* scripts = New(80), script = Act(36, scripts);
+        Set(script, 28, "/bin/sh");
+        Set(script, 32, "-c \"exit 0\"");
+        afoc((ActionScript*)script);
+        Assert.Equal(Status.Action_running, afoe((ActionScript*)script));
+        afod((ActionScript*)script);
+        Assert.Equal(Status.Action_notRun, afoe((ActionScript*)script));
+        Set(script, 28, "/nonexistent/logon.sh");
+        afoc((ActionScript*)script);
+        Assert.Equal(Status.Action_failed, afoe((ActionScript*)script));
+
+        // A share: shared in the machine's list, unshared; a name already shared fails.
+        NetShares.Clear();
+        byte* shares = New(172), share = ShareAction(shares, "Docs");
+        apxz((ShareInfo*)(shares + 104));
+        afoi((ActionShare*)share);
+        Assert.Equal(Status.Action_running, afok((ActionShare*)share));
+        Assert.Contains(NetShares, s => s.Item1 == "Docs" && s.Item4 == "/srv/Docs");
+        byte* others = New(172), again = ShareAction(others, "Docs");
+        apxz((ShareInfo*)(others + 104));
+        afoi((ActionShare*)again);
+        Assert.Equal(Status.Action_failed, afok((ActionShare*)again));
+        afoj((ActionShare*)share);
+        Assert.Equal(Status.Action_notRun, afok((ActionShare*)share));
+        Assert.Empty(NetShares);
+
+        // A drive map runs through aqxa and is reported as mapped until stopped.
+        byte* drives = New(104), drive = Act(56, drives);
+        afof((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_running, afoh((ActionMapDrive*)drive));
+        afog((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_notRun, afoh((ActionMapDrive*)drive));
+    }
+
+    [Fact]
+    public void J21_StatusRunningWinsOverFailedAndOnlyOneMeansFailed()
+    {
+        byte* printer = New(20), print = Act(56, printer);
+        *(int*)(printer + 4) = 1;
+        *(int*)(printer + 16) = 1;
+        Assert.Equal(Status.Action_running, afob((ActionMapPrinter*)print));
+        *(int*)(printer + 16) = 0;
+        Assert.Equal(Status.Action_failed, afob((ActionMapPrinter*)print));
+        *(int*)(printer + 4) = 2;
+        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
+
+        // Hotspot and VPN: running (logged in, connected) over failed; stop only what runs.
+        byte* hotspot = New(56), hsMgr = New(8), hs = Act(44, hsMgr);
+        *(int*)(hsMgr + 4) = (int)hotspot;
+        *(int*)(hotspot + 24) = 1;
+        Assert.Equal(Status.Action_failed, afnv((ActionHotspot*)hs));
+        *(int*)(hotspot + 52) = 1;
+        Assert.Equal(Status.Action_running, afnv((ActionHotspot*)hs));
+        afnu((ActionHotspot*)hs);
+        Assert.Equal(Status.Action_notRun, afnv((ActionHotspot*)hs));
+        byte* vpn = New(108), vpnMgr = New(8), v = Act(68, vpnMgr);
+        *(int*)(vpnMgr + 4) = (int)vpn;
+        *(int*)(vpn + 104) = 1;
+        *(int*)(vpn + 48) = 1;
+        Assert.Equal(Status.Action_running, afny((ActionVpn*)v));
+        afnx((ActionVpn*)v);
+        Assert.Equal(Status.Action_notRun, afny((ActionVpn*)v));
+        Assert.Equal(Status.Action_notRun, afny((ActionVpn*)Act(68, New(8))));
+    }
+
+    [Fact]
+    public void J21_ContainerHandsOverItsChildrenInOrder()
+    {
+        byte* cont = New(48), list = New(28);
+        for (int i = 1; i <= 3; i++) asoe((CPtrList*)(cont + 12), (void*)(i * 16));
+        afmc((ActionCont*)cont, (Action.actionList_t*)list);
+        Assert.Equal(3, *(int*)(list + 12));
+        __POSITION* pos = (__POSITION*)*(int*)(list + 4);
+        for (int i = 1; i <= 3; i++) Assert.Equal(i * 16, (int)atax((cqy*)list, &pos));
+        afpo((ActionCont*)cont);
+        Assert.Equal(0, *(int*)(cont + 12 + 12));
+    }
+
+    private static string Field(void* d, int id, string text = null)
+    {
+        Wnd w = Win32.W(Afx.DlgItem(*(int*)((byte*)d + 32), id));
+        if (text != null) w.Text = text;
+        return w.Text;
+    }
+
+    [Fact]
+    public void J16_DialogsExchangeTheirFields()
+    {
+        ConnectDlg* connect = NewConnectDlg();
+        Set((byte*)connect, 156, "office");
+        Assert.Equal(1, aaan((CDialog*)connect, 210, 0));
+        Assert.Equal("office", Field(connect, 4208));
+        Field(connect, 4209, "192.168.0.0");
+        Assert.Equal(1, UpdateData((CWnd*)connect, 1));
+        Assert.Equal("192.168.0.0", CStr((byte*)connect + 160));
+
+        BannerDlg* banner = NewBannerDlg();
+        Set((byte*)banner, 156, "welcome");
+        aaan((CDialog*)banner, 211, 0);
+        Assert.Equal("welcome", Field(banner, 4335));
+
+        FirstTimeDlg* first = NewFirstTimeDlg();
+        aaan((CDialog*)first, 212, 0);
+        Win32.W(Afx.DlgItem(*(int*)((byte*)first + 32), 4337)).Check = 1;
+        UpdateData((CWnd*)first, 1);
+        Assert.Equal(1, *(int*)((byte*)first + 156));
+    }
+
+    [Fact]
+    public void J16_LoginFieldsAreCappedAt255Characters()
+    {
+        LoginDlg* login = NewLoginDlg();
+        aaan((CDialog*)login, 213, 0);
+        Field(login, 4200, new string('n', 255));
+        Field(login, 4198, "secret");
+        Assert.Equal(1, UpdateData((CWnd*)login, 1));
+        Assert.Equal(255, CStr((byte*)login + 156).Length);
+        Assert.Equal("secret", CStr((byte*)login + 160));
+        Field(login, 4198, new string('p', 256));
+        Assert.Equal(0, UpdateData((CWnd*)login, 1));
+        Field(login, 4198, "x");
+        Field(login, 4200, new string('n', 256));
+        Assert.Equal(0, UpdateData((CWnd*)login, 1));
+    }
+
+    [Fact]
+    public void J16_OtherLoginsPollCloseOrEndOnTheirTimer()
+    {
+        OtherHSLoginDlg* hs = NewOtherHSLoginDlg();
+        aaan((CDialog*)hs, 214, 0);
+        int h = *(int*)((byte*)hs + 32);
+        Win32.Send(h, WM_HSLOGIN_RESULT, 0, 0);
+        Assert.True(Win32.W(h).Timers.ContainsKey(1));
+        Win32.Send(h, 0x0113, 1, 0);
+        Assert.False(Win32.W(h).Timers.ContainsKey(1));
+        Win32.Queue.Clear();
+        Win32.Send(h, WM_HSLOGIN_RESULT, 0, 7);
+        Assert.Equal(7, OtherHsLoginDlgGetResult(hs));
+        Assert.False(Win32.W(h).Visible);
+        Assert.Contains(Win32.Queue, m => m.hwnd == h && m.message == 0x10);
+        Win32.Queue.Clear();
+
+        OtherVpnLoginDlg* vpn = NewOtherVpnLoginDlg();
+        aaan((CDialog*)vpn, 215, 0);
+        int v = *(int*)((byte*)vpn + 32);
+        SetTimer(v, 1, 1000, null);
+        Afx.ModalDepth++;
+        Win32.Send(v, 0x0113, 1, 0);
+        Afx.ModalDepth--;
+        Assert.True(Win32.W(v).Ended);
+        Assert.Equal(4, Win32.W(v).ModalResult);
+        Assert.Empty(Win32.W(v).Timers);
+        DestroyWindow(v);
+    }
+
+    private static ChartData._tChartDataEntry* Entry(double value)
+    {
+        byte* e = New(32);
+        *(double*)(e + 8) = value;
+        return (ChartData._tChartDataEntry*)e;
+    }
+
+    [Fact]
+    public void J20_ChartDataKeepsItsMaximumAndHistory()
+    {
+        byte* data = New(64);
+        agnp((ChartData*)data, Entry(-5), 0, 0);
+        Assert.Equal(-5.0, agkz((ChartData*)data));
+        agnp((ChartData*)data, Entry(-7), 0, 0);
+        agnp((ChartData*)data, Entry(3), 0, 0);
+        Assert.Equal(3, agnu((ChartData*)data));
+        Assert.Equal(3.0, agkz((ChartData*)data));
+        agnt((ChartData*)data, 0);
+        Assert.Equal(0, agnu((ChartData*)data));
+
+        // History: the entry that closes a record snapshots the data; the next one starts afresh.
+        byte* history = New(96);
+        *(int*)(history + 64) = 1;
+        agoj((ChartHistory*)history, Entry(4), 0, 0);
+        agoj((ChartHistory*)history, Entry(9), 1, 0);
+        Assert.Equal(1, agnc((CObArray*)(history + 76)));
+        byte* record = (byte*)((int*)*(int*)(history + 80))[0];
+        Assert.NotEqual(0L, *(long*)record);
+        Assert.Equal(4.0, agkz((ChartData*)(record + 8)));
+        Assert.Equal(2, agnu((ChartData*)history));
+        agoj((ChartHistory*)history, Entry(1), 0, 0);
+        Assert.Equal(1, agnu((ChartData*)history));
+        Assert.Equal(1.0, agkz((ChartData*)history));
+    }
+
+    private static BarChartCtrl* BarChart(int width, int height)
+    {
+        BarChartCtrl* b = (BarChartCtrl*)New(468);
+        int h = Afx.CreateWindow(b, "ChartCtrl", 0, 0, 0);
+        MoveWindow(h, 0, 0, width, height, 0);
+        aglg(b);
+        return b;
+    }
+
+    [Fact]
+    public void J20_BarChartLaysOutWholePointsAndScales()
+    {
+        BarChartCtrl* b = BarChart(205, 120);
+        agla(b, 10, 2, 10, 2);
+        int x, y;
+        aglh(b, &x, &y);
+        agix((ChartCtrlBase*)b, x, y);
+        agli(b);
+        CRect plot = *(CRect*)((byte*)b + 172);
+        Assert.Equal((0, 4, 204, 100), (plot.left, plot.top, plot.right, plot.bottom));
+        Assert.Equal(17, agga((ChartCtrlBase*)b));
+        Assert.Equal(8, aggb((ChartCtrlBase*)b));
+        agln(b, ChartCtrlBase.SCALE_TYPE.SCALE_ADJUST_X_AXIS);
+        Assert.Equal(0, *(int*)((byte*)b + 464));
+        agln(b, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X);
+        Assert.Equal(1, *(int*)((byte*)b + 464));
+        Assert.Equal(1, *(int*)((byte*)b + 460));
+        DestroyWindow(*(int*)((byte*)b + 32));
+    }
+
+    [Fact]
+    public void J20_ScaleTypesGiveUnitsPerPixelAndVisibleCounts()
+    {
+        BarChartCtrl* b = BarChart(200, 100);
+        ChartCtrlBase* c = (ChartCtrlBase*)b;
+        agix(c, 4, 5);
+        aghn(c);
+        agiz(c, (CRect*)((byte*)b + 172));
+        byte* history = New(96);
+        for (int i = 0; i < 120; i++) agnp((ChartData*)history, Entry(i), 0, 0);
+        *(int*)((byte*)b + 116) = (int)history;
+        *(int*)((byte*)b + 412) = 1;
+        agjh(c);
+        Assert.Equal(70, *(int*)((byte*)b + 404));
+        Assert.Equal(50, agfy(c));
+        double sx, sy;
+        agin(c, &sx, &sy);
+        Assert.Equal((0.25, 0.2), (sx, sy));
+        agil(c, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X | ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_Y);
+        agin(c, &sx, &sy);
+        Assert.Equal((0.25, 1.0 / 5), (sx, sy));
+        agjb(c, 100);
+        *(int*)((byte*)b + 404) = 100;
+        agjd(c);
+        agin(c, &sx, &sy);
+        Assert.Equal(20.0 / 200, sx);
+        int w, hgt;
+        agje(c, &w, &hgt);
+        Assert.Equal((200, 100), (w, hgt));
+        DestroyWindow(*(int*)((byte*)b + 32));
+    }
+
+    [Fact]
+    public void J20_TickAreasSitBesideAndUnderTheBars()
+    {
+        GridObject* grid = (GridObject*)New(84);
+        aggx(grid, 1, GridObject.TICK_STYLE.TICK_MARKS | GridObject.TICK_STYLE.TICK_LABELS, 1, GridObject.TICK_STYLE.TICK_LABELS);
+        *(int*)((byte*)grid + 64) = 12;
+        agfr(grid, 5);
+        CRect bars = new CRect { left = 100, top = 20, right = 300, bottom = 80 };
+        CRect ticks = new CRect { left = 999, top = 999, right = 999, bottom = 999 };
+        aghe(grid, &bars, &ticks);
+        Assert.Equal((100, 80, 300, 100), (ticks.left, ticks.top, ticks.right, ticks.bottom));
+        aghc(grid, &bars, &ticks);
+        Assert.Equal((73, 20, 95, 80), (ticks.left, ticks.top, ticks.right, ticks.bottom));
+    }
+}
