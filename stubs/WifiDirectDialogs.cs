@@ -97,13 +97,10 @@ internal unsafe partial class Module1
     internal static void DDX_Check(CDataExchange* pDX, int id, int* value)
     {
         int h = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
+        *(int*)((byte*)pDX + 8) = id;   // the last control, for DDV
         if (*(int*)pDX != 0) *value = SendMessageW(h, 0x00F0, 0u, 0); else SendMessageW(h, 0x00F1, (uint)*value, 0);
     }
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value)
-    {
-        Wnd w = Win32.W(Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id));
-        if (*(int*)pDX != 0) SetCStr(value, w.Text); else w.Text = CStr(value);
-    }
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.ck*)value);
 
     // user32, kernel32 and the C runtime
     internal static int GetScrollPos(H hWnd, int bar) => Win32.W(hWnd)?.ScrollPos ?? 0;
