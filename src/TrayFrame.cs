@@ -71,6 +71,7 @@ internal unsafe partial class Module1
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
                 WlAdapterRootInit((bld*)((byte*)frame + 2328));
                 WlAdapterRootAssign((bld*)((byte*)frame + 2328), (WLRemoting.IWlAdapterObject)adapter);
+                *(int*)((byte*)frame + 2276) = (int)ConnMgrConstruct(frame);
                 *(int*)frame = (s_wlFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWlTrayFrame*, AFX_MSGMAP*>)&GetTrayFrameMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWlTrayFrame*, void>)&LoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWlTrayFrame*, HICON__*>)&WlGetIcon }.Register()).Id;
                 break;
         }
@@ -115,6 +116,7 @@ internal unsafe partial class Module1
     internal static void TrayFrameOnDestroy(CTrayFrame* b)
     {
         SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), null, null);
+        StopMonitor(b);
         if (TrayClass(b) == s_wlFrame) CloseAllWindows((CWlTrayFrame*)b); else CloseChildWindows(b);
         asfz((CWnd*)b);
     }
@@ -275,10 +277,44 @@ internal unsafe partial class Module1
         EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)b + 2696), prepared != 0 ? 0u : 1u);
     }
 
-    // The connection monitor at +2276 (ConnMgr: running flag +8). No frame of the start has one.
-    internal static void aqnc(H mgr) => *(int*)((byte*)(void*)mgr + 8) = 1;
-    internal static void aqnd(H mgr, int bWait) => *(int*)((byte*)(void*)mgr + 8) = 0;
+    // The connection monitor at +2276 (ConnMgr: tray frame +4, running +8, thread +12, action
+    // manager +16): running, it is the connection-manager thread on the frame's adapter, whose
+    // notifications go to the frame's window.
+    internal static ConnMgr* ConnMgrConstruct(CTrayFrame* frame)
+    {
+        ConnMgr* mgr = (ConnMgr*)@new(20u);
+        *(int*)((byte*)mgr + 4) = (int)frame;
+        return mgr;
+    }
+
+    internal static void aqnc(H mgr)
+    {
+        byte* m = (byte*)(void*)mgr;
+        if (*(int*)(m + 8) != 0) return;
+        CTrayFrame* frame = (CTrayFrame*)*(int*)(m + 4);
+        ConnMgrThread* thread = (ConnMgrThread*)aqmj();
+        aqmq(thread, AdapterRootGet((yb*)((byte*)frame + 128)), (ActMgr*)*(int*)(m + 16), (HWND__*)*(int*)((byte*)frame + 32), null);
+        ConnMgrThreadStart(thread);
+        *(int*)(m + 12) = (int)thread;
+        *(int*)(m + 8) = 1;
+    }
+
+    /// <summary>Stops the thread; it is waited for whatever bWait says, since its object is freed.</summary>
+    internal static void aqnd(H mgr, int bWait)
+    {
+        byte* m = (byte*)(void*)mgr;
+        ConnMgrThread* thread = (ConnMgrThread*)*(int*)(m + 12);
+        if (thread != null)
+        {
+            aqmu(thread);
+            delete(thread);
+        }
+        *(int*)(m + 12) = 0;
+        *(int*)(m + 8) = 0;
+    }
+
+    /// <summary>What the thread re-checks on a refresh is not in the sources.</summary>
     internal static void aqnh(H mgr) { }
-    internal static int aqnk(H mgr) => *(int*)((byte*)(void*)mgr + 8);
+    internal static int aqnk(H mgr) => aqnf(mgr);
     internal static int aqnf(H mgr) => aqnf((ConnMgr*)(void*)mgr);
 }

@@ -7,7 +7,9 @@ using Xunit;
 public class StartTests
 {
     /// <summary>Runs the program's start on the given adapters and typed actions; returns what it printed.</summary>
-    internal static string Run(string adapters, params string[] actions)
+    internal static string Run(string adapters, params string[] actions) => Run(adapters, new StringReader(string.Join("\n", actions)));
+
+    internal static string Run(string adapters, TextReader actions)
     {
         Win32.Windows.Clear();
         Win32.Tray.Clear();
@@ -17,11 +19,23 @@ public class StartTests
         string path = Path.GetTempFileName();
         File.WriteAllText(path, adapters);
         var output = new StringWriter();
-        Host.In = new StringReader(string.Join("\n", actions));
+        Host.In = actions;
         Host.Out = output;
         Assert.Equal(0, Module1.Main(new[] { path }));
         File.Delete(path);
         return output.ToString();
+    }
+
+    /// <summary>Typed actions that note, before each next line is read, how many worker threads run.</summary>
+    private sealed class ThreadProbe : StringReader
+    {
+        internal readonly System.Collections.Generic.List<int> Threads = new System.Collections.Generic.List<int>();
+        internal ThreadProbe(string text) : base(text) { }
+        public override string ReadLine()
+        {
+            lock (WinThread.ById) Threads.Add(WinThread.ById.Count);
+            return base.ReadLine();
+        }
     }
 
     private const string ThreeAdapters = "wl Wireless up on\neth Ethernet down\nwwan Mobile up on\n";
@@ -49,5 +63,15 @@ public class StartTests
         Assert.Contains("tray 2 icon=2 tip=\"Ethernet\"", steps[4]);
         Assert.Contains("tray 1 icon=3 tip=\"Wireless\"", steps[5]);
         Assert.Empty(Win32.Windows);
+    }
+
+    [Fact]
+    public void MonitorCommandStartsAndStopsTheConnectionManagerThread()
+    {
+        var probe = new ThreadProbe("rclick 1\nchoose 32774\nrclick 1\nchoose 32774\nrclick 1\nchoose 32774\n");
+        Run("wl Wireless up on\n", probe);
+        // before each read: start, after rclick, after start, after rclick, after stop, ..., end
+        Assert.Equal(new[] { 0, 0, 1, 1, 0, 0, 1 }, probe.Threads);
+        lock (WinThread.ById) Assert.Empty(WinThread.ById);   // the frame's destruction stopped it
     }
 }
