@@ -125,7 +125,7 @@ internal static unsafe class Host
         {
             TrayIcon t = Win32.Tray[i];
             GdiObject icon = Handles.Get<GdiObject>(t.Icon);
-            Out.WriteLine($"  tray {i + 1} icon={(icon == null ? 0 : icon.Color)} tip=\"{t.Tip}\"{(t.Balloon.Length > 0 ? " balloon=\"" + t.Balloon + "\"" : "")}");
+            Out.WriteLine($"  tray {i + 1} icon={(icon == null ? 0 : icon.Color)} tip=\"{t.Tip}\"{(t.Balloon.Length + t.Title.Length > 0 ? $" balloon=\"{t.Title}\" \"{t.Balloon}\"" : "")}");
         }
         if (Win32.PopupMenu != 0)
         {

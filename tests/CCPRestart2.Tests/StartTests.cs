@@ -54,7 +54,7 @@ public class StartTests
     [Fact]
     public void TrayMenuCommandClickAndLinkChangeReachTheFrames()
     {
-        string output = Run(ThreeAdapters, "rclick 1", "choose 32771", "close", "click 2", "link Ethernet up", "radio Wireless off");
+        string output = Run(ThreeAdapters, "rclick 1", "choose 32771", "close", "click 2", "link Ethernet up", "radio Wireless off", "link Mobile down");
         string[] steps = output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
         Assert.Contains("  menu", steps[0]);
         Assert.Contains("window #32770 id=100", steps[1]);
@@ -62,6 +62,7 @@ public class StartTests
         Assert.Contains("window #32770 id=100", steps[3]);
         Assert.Contains("tray 2 icon=2 tip=\"Ethernet\"", steps[4]);
         Assert.Contains("tray 1 icon=3 tip=\"Wireless\"", steps[5]);
+        Assert.Contains("tray 3 icon=1 tip=\"Mobile\" balloon=\"Mobile\"", steps[6]);
         Assert.Empty(Win32.Windows);
     }
 
