@@ -42,29 +42,7 @@ internal unsafe partial class Module1
     internal static void* asod(CPtrList* list) => asue(list);
 
     // CObArray: data +4, size +8, capacity +12, grow-by +16.
-    internal static void asox(CObArray* a, int newSize, int growBy)
-    {
-        if (growBy >= 0) *(int*)((byte*)a + 16) = growBy;
-        int capacity = *(int*)((byte*)a + 12);
-        if (newSize > capacity)
-        {
-            int grow = Math.Max(*(int*)((byte*)a + 16), Math.Max(4, capacity / 8));
-            int n = Math.Max(newSize, capacity + grow);
-            int* data = (int*)@new((uint)(n * 4));
-            for (int i = 0; i < n; i++) data[i] = i < *(int*)((byte*)a + 8) ? ((int*)*(int*)((byte*)a + 4))[i] : 0;
-            if (*(int*)((byte*)a + 4) != 0) delete(*(int*)((byte*)a + 4));
-            *(int*)((byte*)a + 4) = (int)data;
-            *(int*)((byte*)a + 12) = n;
-        }
-        for (int i = newSize; i < *(int*)((byte*)a + 8); i++) ((int*)*(int*)((byte*)a + 4))[i] = 0;
-        *(int*)((byte*)a + 8) = newSize;
-        if (newSize == 0 && *(int*)((byte*)a + 4) != 0)
-        {
-            delete(*(int*)((byte*)a + 4));
-            *(int*)((byte*)a + 4) = 0;
-            *(int*)((byte*)a + 12) = 0;
-        }
-    }
+    internal static void asox(CObArray* a, int newSize, int growBy) => ArraySetSize(a, newSize, growBy, 4);
     internal static void asoy(CObArray* a, int index, CObject* element)
     {
         if (index >= *(int*)((byte*)a + 8)) asox(a, index + 1, -1);

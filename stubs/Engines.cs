@@ -322,12 +322,19 @@ internal unsafe partial class Module1
     }
     internal static void aspf(CByteArray* a) { LowHeap.Free((void*)*(int*)((byte*)a + 4)); *(int*)((byte*)a + 4) = *(int*)((byte*)a + 8) = *(int*)((byte*)a + 12) = 0; }
 
-    /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero.</summary>
+    /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero,
+    /// size 0 frees the data.</summary>
     internal static void ArraySetSize(void* a, int size, int growBy, int elem)
     {
         int* f = (int*)a;
         if (size < 0) AfxThrowInvalidArgException();
         if (growBy >= 0) f[4] = growBy;
+        if (size == 0)
+        {
+            LowHeap.Free((void*)f[1]);
+            f[1] = f[2] = f[3] = 0;
+            return;
+        }
         if (size > f[3])
         {
             int want = Math.Max(size, f[3] + (f[4] > 0 ? f[4] : Math.Max(4, Math.Min(1024, f[2] / 8))));

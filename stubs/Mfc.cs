@@ -345,22 +345,8 @@ internal unsafe partial class Module1
         if (!table.TryGetValue(k, out IntPtr slot)) { table[k] = slot = (IntPtr)LowHeap.Alloc(4); *(int*)((byte*)map + 12) = table.Count; }
         return (void**)slot;
     }
-    /// <summary>CArray::SetSize for 16-byte elements: data +4, size +8, capacity +12.</summary>
-    internal static void acwa(aoh* a, int size, int growBy)
-    {
-        if (size < 0) AfxThrowInvalidArgException();
-        int cap = *(int*)((byte*)a + 12);
-        if (size > cap)
-        {
-            int want = Math.Max(size, cap + Math.Max(4, cap / 8));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 16);
-            int old = *(int*)((byte*)a + 4);
-            if (old != 0) { Buffer.MemoryCopy((void*)old, nb, cap * 16, *(int*)((byte*)a + 8) * 16); LowHeap.Free((void*)old); }
-            *(int*)((byte*)a + 4) = (int)nb;
-            *(int*)((byte*)a + 12) = want;
-        }
-        *(int*)((byte*)a + 8) = size;
-    }
+    /// <summary>CArray::SetSize for 16-byte elements.</summary>
+    internal static void acwa(aoh* a, int size, int growBy) => ArraySetSize(a, size, growBy, 16);
 
     // CArchive over a stream kept in the handle table from slot +4; mode +24 (1 = load).
     private static System.IO.Stream ArchiveStream(CArchive* ar) => Handles.Get<System.IO.Stream>(*(int*)((byte*)ar + 4));

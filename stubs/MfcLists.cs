@@ -136,24 +136,10 @@ internal unsafe partial class Module1
     {
         int* p = (int*)a;
         if (newSize < 0) AfxThrowInvalidArgException();
-        if (growBy >= 0) p[4] = growBy;
         for (int i = newSize; i < p[2]; i++) asex((ATL.ck*)(p[1] + i * 4));
-        if (newSize == 0)
-        {
-            LowHeap.Free((void*)p[1]);
-            p[1] = p[2] = p[3] = 0;
-            return;
-        }
-        if (newSize > p[3])
-        {
-            int want = Math.Max(newSize, p[3] + (p[4] > 0 ? p[4] : Math.Max(4, Math.Min(1024, p[2] / 8))));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 4);
-            if (p[1] != 0) { Buffer.MemoryCopy((void*)p[1], nb, want * 4, p[2] * 4); LowHeap.Free((void*)p[1]); }
-            p[1] = (int)nb;
-            p[3] = want;
-        }
-        for (int i = p[2]; i < newSize; i++) asew((ATL.ck*)(p[1] + i * 4));
-        p[2] = newSize;
+        int kept = Math.Min(p[2], newSize);
+        ArraySetSize(a, newSize, growBy, 4);
+        for (int i = kept; i < newSize; i++) asew((ATL.ck*)(p[1] + i * 4));
     }
     /// <summary>CStringArray::SetAtGrow: grows to index + 1 when needed, then assigns.</summary>
     internal static void asmx(CStringArray* a, int index, ATL.ck* newElement)

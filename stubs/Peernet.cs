@@ -105,18 +105,6 @@ internal unsafe partial class Module1
         if (size < 0) AfxThrowInvalidArgException();
         int* f = (int*)a;
         for (int i = size; i < f[2]; i++) assi((PeerInfoDisplayList.ColumnSpec*)(f[1] + i * 8));
-        if (size > f[3])
-        {
-            int want = Math.Max(size, f[3] + Math.Max(4, f[3] / 8));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 8);
-            if (f[1] != 0) { Buffer.MemoryCopy((void*)f[1], nb, (long)want * 8, (long)f[2] * 8); LowHeap.Free((void*)f[1]); }
-            f[1] = (int)nb;
-            f[3] = want;
-        }
-        else
-        {
-            for (int i = f[2]; i < size; i++) *(long*)(f[1] + i * 8) = 0;
-        }
-        f[2] = size;
+        ArraySetSize(a, size, growBy, 8);
     }
 }
