@@ -232,9 +232,8 @@ internal unsafe partial class Module1
     /// <summary>Debug output: nothing shows it here.</summary>
     internal static void asgt(char* s) { }
     internal static int AfxOleInit() => 1;
-    private static CRuntimeClass* s_objectRtc, s_threadRtc;
-    internal static CRuntimeClass* asyc() => s_objectRtc != null ? s_objectRtc : s_objectRtc = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asyk() => s_threadRtc != null ? s_threadRtc : s_threadRtc = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asyc() => RuntimeClass("CObject");
+    internal static CRuntimeClass* asyk() => RuntimeClass("CWinThread");
     internal static void asyh(CWinThread* t) { }
 
     // CString (text slot; length 12 bytes before the text, capacity 8 bytes before)

@@ -83,8 +83,7 @@ internal unsafe partial class Module1
     internal static void asuy(CWnd* w, CWnd* pOldWnd) => asfz(w);
     /// <summary>CWnd::ShowWindow on a CWnd pointer the code keeps in an int slot.</summary>
     internal static int asfc(H w, int nCmdShow) => asfc((CWnd*)(void*)w, nCmdShow);
-    private static CRuntimeClass* s_scrollBarClass;
-    internal static CRuntimeClass* asuz() => s_scrollBarClass != null ? s_scrollBarClass : s_scrollBarClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asuz() => RuntimeClass("CScrollBar");
 
     // std::vector<CBCMPopuMenu*> and vector<CMenuData*>: reserve one more, allocate n slots.
     internal static void ajsm(std.fgh* b, uint n) => Grow(b, n, 4);

@@ -215,6 +215,16 @@ internal unsafe partial class Module1
     /// <summary>The string table is not in the sources: no string is found.</summary>
     internal static int AfxLoadString(uint nIDS, char* lpszBuf, uint nMaxBuf) { if (lpszBuf != null && nMaxBuf > 0) *lpszBuf = '\0'; return 0; }
     internal static ATL.IAtlStringMgr* AfxGetStringManager() => null;
+    private static readonly Dictionary<string, IntPtr> s_runtimeClasses = new Dictionary<string, IntPtr>();
+    /// <summary>The runtime class record of an MFC class, one static record each.</summary>
+    internal static CRuntimeClass* RuntimeClass(string name)
+    {
+        lock (s_runtimeClasses)
+        {
+            if (!s_runtimeClasses.TryGetValue(name, out IntPtr p)) s_runtimeClasses[name] = p = (IntPtr)LowHeap.Alloc(24);
+            return (CRuntimeClass*)p;
+        }
+    }
 
     internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
     internal static void AfxThrowOleException(int sc) => throw new COMException("OLE exception", sc);

@@ -48,10 +48,9 @@ internal unsafe partial class Module1
     internal static void ashq(ATL.ew* s) => SetCStr(s, "");
     internal static ATL.ck* asfv(ATL.ck* s, char* text) { SetCStr(s, Win32.Str(text) ?? ""); return s; }
 
-    // Runtime classes of CStatic and CObject, one static record each.
-    private static CRuntimeClass* s_staticClass, s_objectClass;
-    internal static CRuntimeClass* asme() => s_staticClass != null ? s_staticClass : s_staticClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asmg() => s_objectClass != null ? s_objectClass : s_objectClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    // Runtime classes of CStatic and CObject.
+    internal static CRuntimeClass* asme() => RuntimeClass("CStatic");
+    internal static CRuntimeClass* asmg() => RuntimeClass("CObject");
 
     // CWnd: GetStyle, PreTranslateMessage (no tooltips, not handled), and the handlers that only
     // run Default: OnHScroll, OnVScroll, OnDestroy.

@@ -7,11 +7,10 @@ internal unsafe partial class Module1
 {
     private static int Hwnd(void* w) => w == null ? 0 : *(int*)((byte*)w + 32);
 
-    // Runtime classes, one static record each.
-    private static CRuntimeClass* s_dialogClass, s_frameClass, s_cmdTargetClass;
-    internal static CRuntimeClass* asht() => s_dialogClass != null ? s_dialogClass : s_dialogClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asko() => s_frameClass != null ? s_frameClass : s_frameClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asnf() => s_cmdTargetClass != null ? s_cmdTargetClass : s_cmdTargetClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    // Runtime classes.
+    internal static CRuntimeClass* asht() => RuntimeClass("CDialog");
+    internal static CRuntimeClass* asko() => RuntimeClass("CFrameWnd");
+    internal static CRuntimeClass* asnf() => RuntimeClass("CCmdTarget");
 
     /// <summary>CWnd::Default: the current message to the window's previous procedure.</summary>
     internal static int asfz(CWnd* w)

@@ -74,9 +74,8 @@ internal unsafe partial class Module1
         int hwnd = w == null ? 0 : *(int*)((byte*)w + 32);
         return Afx.Super.TryGetValue(hwnd, out int super) ? Win32.Call(super, hwnd, message, wParam, lParam) : Win32.DefWindowProc(hwnd, message, wParam, lParam);
     }
-    private static CRuntimeClass* s_bitmapButtonClass;
     /// <summary>CBitmapButton's runtime class.</summary>
-    internal static CRuntimeClass* asuc() => s_bitmapButtonClass != null ? s_bitmapButtonClass : s_bitmapButtonClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asuc() => RuntimeClass("CBitmapButton");
     /// <summary>CPtrList::RemoveHead (head +4, tail +8, count +12; node next +0, prev +4, data +8).</summary>
     internal static void* asue(CPtrList* list)
     {
