@@ -24,9 +24,8 @@ internal unsafe partial class Global_Functions : Module1
     // CStringW under Global_Functions' names
     internal static ATL.CStringW* StringConstruct(ATL.CStringW* s) => (ATL.CStringW*)asew((ATL.ck*)s);
     internal static void StringDestruct(ATL.CStringW* s) => asex((ATL.ck*)s);
-    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)asfv((ATL.ck*)s, (ATL.ck*)src);
-    internal static char* StringGetString(ATL.CSimpleStringW* s) => (char*)*(int*)s;
-    internal static int StringCompare(ATL.CStringW* s, char* text) => string.CompareOrdinal(CStr(s), Win32.Str(text) ?? "");
+    internal static char* StringGetString(ATL.CSimpleStringW* s) => aseu((ATL.ew*)s);
+    internal static int StringCompare(ATL.CStringW* s, char* text) => ashi((ATL.ck*)s, text);
 
     /// <summary>CMap&lt;int, int, CString, CString&amp;&gt;::operator[]: the entry of the key, added when
     /// missing (entries kept by key in the handle table from slot +4, count +12).</summary>

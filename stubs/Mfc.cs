@@ -331,7 +331,7 @@ internal unsafe partial class Module1
     internal static ATL.ck* asew(ATL.ck* s, char* text) { *(int*)s = 0; SetCStr(s, Win32.Str(text) ?? ""); return s; }
     internal static void asex(ATL.ck* s) { if (*(int*)s != 0) LowHeap.Free((byte*)*(int*)s - 16); *(int*)s = 0; }
     internal static ATL.ck* asfv(ATL.ck* s, ATL.ck* src) { SetCStr(s, CStr(src)); return s; }
-    internal static char* aslm(ATL.ew* s) => (char*)*(int*)s;
+    internal static char* aslm(ATL.ew* s) => aseu(s);
     internal static ATL.ck* asew(ATL.ck* s, ATL.ck* src) { *(int*)s = 0; SetCStr(s, CStr(src)); return s; }
 
     // Collections: CPtrList (head +4, tail +8, count +12; node next +0, prev +4, data +8) and

@@ -66,8 +66,7 @@ internal unsafe partial class Module1
     private static char* s_emptyString;
     /// <summary>CSimpleString::GetString: the text, or an empty string for an empty slot.</summary>
     internal static char* aseu(ATL.ew* s) => *(int*)s != 0 ? (char*)*(int*)s : s_emptyString != null ? s_emptyString : s_emptyString = (char*)LowHeap.Alloc(2);
-    /// <summary>CString::Compare: ordinal, as wcscmp.</summary>
-    internal static int asis(ATL.ck* s, char* psz) => Math.Sign(string.CompareOrdinal(CStr(s), Win32.Str(psz) ?? ""));
+    internal static int asis(ATL.ck* s, char* psz) => ashi(s, psz);
     /// <summary>CWnd::DefWindowProc: the window's previous procedure, else the default one.</summary>
     internal static int asrf(CWnd* w, uint message, uint wParam, int lParam)
     {

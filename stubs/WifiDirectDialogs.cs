@@ -126,9 +126,9 @@ internal unsafe partial class Module1
 
     // CString, CArchive and CMapStringToString under the names Module1.12.cs and Module1.5.cs use.
     internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)asfv((ATL.ck*)s, (ATL.ck*)src);
-    internal static int CString_Compare(ATL.CString* s, char* psz) => asis((ATL.ck*)s, psz);
+    internal static int CString_Compare(ATL.CString* s, char* psz) => ashi((ATL.ck*)s, psz);
     internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => aseu((ATL.ew*)s);
-    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => CStr(s).Length == 0;
+    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => asft((ATL.ew*)s);
     internal static ATL.CString* asfv(ATL.CString* s, char* text) => (ATL.CString*)asfv((ATL.ck*)s, text);
     internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
     internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
