@@ -55,17 +55,9 @@ internal unsafe partial class Module1
     internal static void WndOnDestroy(CWnd* w) => ashy(w);
     /// <summary>CWnd::FromHandlePermanent: the MFC object attached to the window, or null.</summary>
     internal static CWnd* WndFromHandlePermanent(H hwnd) => Afx.Permanent.TryGetValue(hwnd, out int p) ? (CWnd*)p : null;
-    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
-    /// <summary>CWnd::ModifyStyle: the styles in remove go, those in add come.</summary>
-    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags)
-    {
-        int style = GetWindowLongW(Hwnd(w), -16);
-        int changed = (style & ~(int)remove) | (int)add;
-        if (changed == style) return 0;
-        SetWindowLongW(Hwnd(w), -16, changed);
-        return 1;
-    }
-    internal static void WndInvalidate(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
+    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => asrf(w, message, wParam, lParam);
+    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags) => asie(w, remove, add, nFlags);
+    internal static void WndInvalidate(CWnd* w) => asif(w);
     internal static CRuntimeClass* GetDialogClass() => asht();
     internal static void DialogOnCancel(CDialog* d) => asjj(d);
     internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);

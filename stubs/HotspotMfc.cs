@@ -14,10 +14,7 @@ internal unsafe partial class Global_Functions : Module1
     internal static int CWndDefault(CWnd* w) => asfz(w);
     internal static void CWndOnDestroy(CWnd* w) => ashy(w);
     internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
-    internal static void DialogOnCancel(CDialog* d) => asjj(d);
-    internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
     internal static CRuntimeClass* GetDialogBaseClass() => asht();
-    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled) => aaao(b, normal, selected, focus, disabled);
     /// <summary>CWnd::WindowProc: the message through the window's message map, else its default.</summary>
     internal static int CWndWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.AfxWndProc(*(int*)((byte*)w + 32), message, wParam, lParam);
 

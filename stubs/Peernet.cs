@@ -68,11 +68,7 @@ internal unsafe partial class Module1
     internal static char* aseu(ATL.ew* s) => *(int*)s != 0 ? (char*)*(int*)s : s_emptyString != null ? s_emptyString : s_emptyString = (char*)LowHeap.Alloc(2);
     internal static int asis(ATL.ck* s, char* psz) => ashi(s, psz);
     /// <summary>CWnd::DefWindowProc: the window's previous procedure, else the default one.</summary>
-    internal static int asrf(CWnd* w, uint message, uint wParam, int lParam)
-    {
-        int hwnd = w == null ? 0 : *(int*)((byte*)w + 32);
-        return Afx.Super.TryGetValue(hwnd, out int super) ? Win32.Call(super, hwnd, message, wParam, lParam) : Win32.DefWindowProc(hwnd, message, wParam, lParam);
-    }
+    internal static int asrf(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
     /// <summary>CBitmapButton's runtime class.</summary>
     internal static CRuntimeClass* asuc() => RuntimeClass("CBitmapButton");
     /// <summary>CPtrList::RemoveHead (head +4, tail +8, count +12; node next +0, prev +4, data +8).</summary>

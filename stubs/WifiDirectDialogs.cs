@@ -73,7 +73,7 @@ internal unsafe partial class Module1
 {
     // CWnd and CDialog under their readable names, and the obfuscated ones Module1.5.cs calls.
     internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => asez(w, id);
-    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
+    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
     internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
     internal static uint CWnd_IsDlgButtonChecked(CWnd* w, int id) => (uint)SendMessageW(Afx.DlgItem(Hwnd(w), id), 0x00F0, 0u, 0);
     internal static int CWnd_IsWindowEnabled(CWnd* w) => Win32.W(Hwnd(w))?.Enabled == true ? 1 : 0;
