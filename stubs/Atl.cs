@@ -225,7 +225,7 @@ internal unsafe partial class Module1
     internal static int InvalidateRgn(H hWnd, H hRgn, int bErase) => 1;
     internal static H SetCapture(H hWnd) { int old = Win32.Capture; Win32.Capture = hWnd; return old; }
     internal static int GetClassInfoExW(H hInstance, char* lpszClass, tagWNDCLASSEXW* lpwcx) { Win32.LastError = 1411; return 0; }
-    internal static H CreatePen(int style, int width, uint color) => Handles.Add(new GdiObject { Kind = 1, Color = color });
+    internal static H CreatePen(int style, int width, uint color) => Gdi(1, color);
     internal static int FillRect(H hdc, tagRECT* lprc, H hbr) => 1;
     internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
     internal static int asfp(CDC* dc, int nBkMode) => SetBkMode(*(int*)((byte*)dc + 4), nBkMode);

@@ -187,12 +187,7 @@ internal static unsafe class Afx
             case AfxSig.vw: ((delegate*<void*, uint, void>)e->pfn)(obj, wp); return 0;
             case AfxSig.lwl: return ((delegate*<void*, uint, int, int>)e->pfn)(obj, wp, lp);
             case AfxSig.v_u_pt: ((delegate*<void*, uint, CPoint, void>)e->pfn)(obj, wp, new CPoint { x = (short)lp, y = lp >> 16 }); return 0;
-            case AfxSig.hbr:
-            {
-                byte* dc = (byte*)LowHeap.Alloc(12);
-                *(int*)(dc + 4) = (int)wp;
-                return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, (CDC*)dc, (CWnd*)FromHandle(lp), msg - 0x0132);
-            }
+            case AfxSig.hbr: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, Module1.asfo(wp), (CWnd*)FromHandle(lp), msg - 0x0132);
             case AfxSig.is_create: return ((delegate*<void*, void*, int>)e->pfn)(obj, (void*)lp);
             case AfxSig.v_i_dis: ((delegate*<void*, int, tagDRAWITEMSTRUCT*, void>)e->pfn)(obj, (int)wp, (tagDRAWITEMSTRUCT*)lp); return 1;
             case AfxSig.notify: { int r = 0; ((delegate*<void*, tagNMHDR*, int*, void>)e->pfn)(obj, (tagNMHDR*)lp, &r); return r; }

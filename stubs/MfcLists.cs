@@ -69,13 +69,7 @@ internal unsafe partial class Module1
         return (CDC*)dc;
     }
     internal static CGdiObject* aslv(H h) => aslv((void*)h);
-    internal static CImageList* asmc(H himl)
-    {
-        if (himl.V == 0) return null;
-        byte* il = (byte*)LowHeap.Alloc(8);
-        *(int*)(il + 4) = himl;
-        return (CImageList*)il;
-    }
+    internal static CImageList* asmc(H himl) => himl.V == 0 ? null : (CImageList*)aslv((void*)himl);
     internal static CMenu* asmr(H hMenu) => hMenu.V == 0 ? null : (CMenu*)MenuFromHandle(hMenu);
     /// <summary>CDC::FillSolidRect: nothing is drawn; the list view stand-in logs it.</summary>
     internal static void ashu(CDC* dc, tagRECT* rect, uint color) => ListView.Fill(rect, color);

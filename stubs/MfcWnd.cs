@@ -128,12 +128,7 @@ internal unsafe partial class Module1
         return (CGdiObject*)o;
     }
     internal static int aslk(CMenu* m, H hMenu) { *(int*)((byte*)m + 4) = hMenu; return hMenu.V != 0 ? 1 : 0; }
-    internal static int MenuFromHandle(int hMenu)
-    {
-        byte* m = (byte*)LowHeap.Alloc(8);
-        *(int*)(m + 4) = hMenu;
-        return (int)m;
-    }
+    internal static int MenuFromHandle(int hMenu) => (int)aslv((void*)hMenu);
     /// <summary>CBitmapButton::LoadBitmaps: bitmaps load as empty objects; CBitmap members at +36.. +60.</summary>
     internal static int aaao(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled)
     {

@@ -372,9 +372,9 @@ internal unsafe partial class Module1
     internal static int DestroyMenu(H hMenu) { Handles.Remove(hMenu); return 1; }
 
     // user32: resources
-    internal static H LoadIconW(H hInstance, H lpIconName) => Handles.Add(new GdiObject { Kind = 3, Color = (uint)(int)lpIconName });
-    internal static H LoadImageW(H hInst, H name, uint type, int cx, int cy, uint fuLoad) => Handles.Add(new GdiObject { Kind = (int)type, Color = (uint)(int)name });
-    internal static H LoadCursorW(H hInstance, H lpCursorName) => Handles.Add(new GdiObject { Kind = 2 });
+    internal static H LoadIconW(H hInstance, H lpIconName) => Gdi(3, (uint)(int)lpIconName);
+    internal static H LoadImageW(H hInst, H name, uint type, int cx, int cy, uint fuLoad) => Gdi((int)type, (uint)(int)name);
+    internal static H LoadCursorW(H hInstance, H lpCursorName) => Gdi(2);
     internal static int DestroyIcon(H hIcon) { Handles.Remove(hIcon); return 1; }
     internal static H FindResourceW(H hModule, H lpName, H lpType) => 0;
     internal static H LoadResource(H hModule, H hResInfo) => 0;
