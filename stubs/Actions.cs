@@ -50,11 +50,7 @@ internal unsafe partial class Module1
     }
 
     // DDX/DDV. The exchange's last control id is kept at +8, as MFC's m_idLastControl.
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value)
-    {
-        *(int*)((byte*)pDX + 8) = id;
-        DDX_Text(pDX, id, (ATL.CStringW*)value);
-    }
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
     /// <summary>DDV_MaxChars: loading limits the edit (EM_LIMITTEXT); saving refuses a longer text as
     /// MFC's message box and CDataExchange::Fail do.</summary>
     internal static void DDV_MaxChars(CDataExchange* pDX, ATL.ck* value, int nChars)

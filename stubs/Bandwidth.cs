@@ -70,9 +70,10 @@ internal unsafe partial class Module1
         Wnd w = Win32.W(Hwnd(list));
         SetCStr(text, w != null && index >= 0 && index < w.Items.Count ? w.Items[index] : "");
     }
-    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
+    /// <summary>DDX_Text for a CString: the control's text in or out; the exchange's last control id is kept at +8.</summary>
     internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CStringW* value)
     {
+        *(int*)((byte*)pDX + 8) = id;
         int control = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         if (*(int*)pDX != 0) SetCStr(value, Win32.W(control)?.Text ?? "");
         else if (Win32.W(control) != null) Win32.W(control).Text = CStr(value);
