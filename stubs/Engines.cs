@@ -282,7 +282,12 @@ internal unsafe partial class Module1
         *(int*)((byte*)list + 12) += 1;
         return (__POSITION*)node;
     }
-    private static Dictionary<string, IntPtr> StrMap(CMapStringToPtr* map) => Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
+    private static Dictionary<string, IntPtr> StrMap(CMapStringToPtr* map, bool create = false)
+    {
+        var table = Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
+        if (table == null && create) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<string, IntPtr>());
+        return table;
+    }
     internal static int asol(CMapStringToPtr* map, char* key, void** rValue)
     {
         var t = StrMap(map);

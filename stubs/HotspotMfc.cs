@@ -28,8 +28,7 @@ internal unsafe partial class Global_Functions : Module1
     /// missing (entries kept by key in the handle table from slot +4, count +12).</summary>
     internal static ATL.CStringW* GetValueRef(IntStringMap* map, int key)
     {
-        var table = Handles.Get<Dictionary<int, IntPtr>>(*(int*)((byte*)map + 4));
-        if (table == null) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<int, IntPtr>());
+        var table = PtrMap((CMapPtrToPtr*)map, true);
         if (!table.TryGetValue(key, out IntPtr assoc))
         {
             table[key] = assoc = (IntPtr)CAssoc_ctor((IntStringMap.CAssoc*)LowHeap.Alloc(8), key);

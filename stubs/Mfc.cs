@@ -333,19 +333,13 @@ internal unsafe partial class Module1
     // CMapStringToPtr, kept by key in the handle table from slot +4.
     internal static __POSITION* asoe(CPtrList* list, void* data)
     {
-        int* node = (int*)LowHeap.Alloc(12);
-        int tail = *(int*)((byte*)list + 8);
-        node[1] = tail;
-        node[2] = (int)data;
-        if (tail != 0) *(int*)tail = (int)node; else *(int*)((byte*)list + 4) = (int)node;
-        *(int*)((byte*)list + 8) = (int)node;
-        *(int*)((byte*)list + 12) += 1;
-        return (__POSITION*)node;
+        int* e = (int*)ListAddTailInline(list, 4);
+        *e = (int)data;
+        return (__POSITION*)(e - 2);
     }
     internal static void** asom(CMapStringToPtr* map, char* key)
     {
-        var table = Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
-        if (table == null) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<string, IntPtr>());
+        var table = StrMap(map, true);
         string k = Win32.Str(key);
         if (!table.TryGetValue(k, out IntPtr slot)) { table[k] = slot = (IntPtr)LowHeap.Alloc(4); *(int*)((byte*)map + 12) = table.Count; }
         return (void**)slot;

@@ -91,7 +91,7 @@ internal unsafe partial class Module1
 
     // CMapPtrToPtr: kept by key in the handle table from slot +4, count at +12; each value is a
     // 4-byte slot in the low heap.
-    private static Dictionary<int, IntPtr> PtrMap(CMapPtrToPtr* map, bool create)
+    internal static Dictionary<int, IntPtr> PtrMap(CMapPtrToPtr* map, bool create)
     {
         var table = Handles.Get<Dictionary<int, IntPtr>>(*(int*)((byte*)map + 4));
         if (table == null && create) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<int, IntPtr>());
