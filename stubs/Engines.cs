@@ -64,16 +64,8 @@ internal sealed unsafe class WinThread
                 m = Queue.Dequeue();
             }
             if (m.message == 0x0012) break;
-            Vtbl vt = Vtbl.Of(obj);
-            if (vt.GetMessageMap == null) continue;
-            for (AFX_MSGMAP* map = vt.GetMessageMap(obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)())
-            {
-                AFX_MSGMAP_ENTRY* e = map->lpEntries;
-                while (e->nSig != AfxSig.end && e->nMessage != m.message) e++;
-                if (e->nSig == AfxSig.end) continue;
-                ((delegate*<void*, uint, int, void>)e->pfn)(obj, m.wParam, m.lParam);
-                break;
-            }
+            AFX_MSGMAP_ENTRY* e = Afx.Find(obj, m.message);
+            if (e != null) ((delegate*<void*, uint, int, void>)e->pfn)(obj, m.wParam, m.lParam);
         }
     }
 }

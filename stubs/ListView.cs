@@ -229,18 +229,8 @@ internal unsafe partial class Module1
     {
         result = 0;
         int child = msg == 0x004E && lp != 0 ? *(int*)lp : msg == 0x002E ? lp : msg == 0x002C && lp != 0 && *(int*)lp != 1 ? (int)GetDlgItem(hwnd, *(int*)((byte*)lp + 4)) : 0;
-        if (child == 0 || !Afx.Permanent.TryGetValue(child, out int obj)) return false;
-        Vtbl vt = Vtbl.Of((void*)obj);
-        if (vt.GetMessageMap == null) return false;
-        for (AFX_MSGMAP* map = vt.GetMessageMap((void*)obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)())
-        {
-            for (AFX_MSGMAP_ENTRY* e = map->lpEntries; e != null && e->nSig != AfxSig.end; e++)
-            {
-                if (e->nMessage != 0xBC00 + msg) continue;
-                result = Win32.Send(child, 0xBC00 + msg, wp, lp);
-                return true;
-            }
-        }
-        return false;
+        if (child == 0 || !Afx.Permanent.TryGetValue(child, out int obj) || Afx.Find((void*)obj, 0xBC00 + msg) == null) return false;
+        result = Win32.Send(child, 0xBC00 + msg, wp, lp);
+        return true;
     }
 }

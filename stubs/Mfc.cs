@@ -161,22 +161,31 @@ internal static unsafe class Afx
     private static bool OnWndMsg(void* obj, int hwnd, uint msg, uint wp, int lp, out int result)
     {
         if (Module1.ReflectToChild(hwnd, msg, wp, lp, out result)) return true;
-        Vtbl vt = Vtbl.Of(obj);
-        if (vt.GetMessageMap == null) return false;
         uint code = 0, id = 0;
         if (msg == 0x0111) { code = wp >> 16; id = wp & 0xFFFF; }
         else if (msg == 0x004E && lp != 0) { id = *(uint*)((byte*)lp + 4); code = *(uint*)((byte*)lp + 8); }
+        AFX_MSGMAP_ENTRY* e = Find(obj, msg, code, id);
+        if (e == null) return false;
+        result = Invoke(e, obj, msg, wp, lp);
+        return true;
+    }
+
+    /// <summary>The entry for the message in the object's message map or its bases (a command or
+    /// notification also by code and id), or null.</summary>
+    internal static AFX_MSGMAP_ENTRY* Find(void* obj, uint msg, uint code = 0, uint id = 0)
+    {
+        Vtbl vt = Vtbl.Of(obj);
+        if (vt.GetMessageMap == null) return null;
         for (AFX_MSGMAP* map = vt.GetMessageMap(obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)())
         {
             for (AFX_MSGMAP_ENTRY* e = map->lpEntries; e != null && e->nSig != AfxSig.end; e++)
             {
                 if (e->nMessage != msg) continue;
                 if ((msg == 0x0111 || msg == 0x004E) && (e->nCode != code || id < e->nID || id > e->nLastID)) continue;
-                result = Invoke(e, obj, msg, wp, lp);
-                return true;
+                return e;
             }
         }
-        return false;
+        return null;
     }
 
     private static int Invoke(AFX_MSGMAP_ENTRY* e, void* obj, uint msg, uint wp, int lp)
