@@ -43,11 +43,7 @@ internal unsafe partial class Module1
 
     // CObArray: data +4, size +8, capacity +12, grow-by +16.
     internal static void asox(CObArray* a, int newSize, int growBy) => ArraySetSize(a, newSize, growBy, 4);
-    internal static void asoy(CObArray* a, int index, CObject* element)
-    {
-        if (index >= *(int*)((byte*)a + 8)) asox(a, index + 1, -1);
-        ((int*)*(int*)((byte*)a + 4))[index] = (int)element;
-    }
+    internal static void asoy(CObArray* a, int index, CObject* element) => *(int*)ArrayAtGrow(a, index, 4) = (int)element;
 
     // DDX/DDV. The exchange's last control id is kept at +8, as MFC's m_idLastControl.
     internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);

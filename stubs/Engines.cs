@@ -342,13 +342,15 @@ internal unsafe partial class Module1
         for (int i = f[2]; i < size; i++) for (int j = 0; j < elem; j++) ((byte*)f[1])[i * elem + j] = 0;
         f[2] = size;
     }
-    internal static void aokp(dyx* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
-    internal static void aokr(dyx* a, int index, uint value)
+    /// <summary>CArray::SetAtGrow's first half: grows to index + 1 when needed; the element's address.</summary>
+    internal static byte* ArrayAtGrow(void* a, int index, int elem)
     {
         if (index < 0) AfxThrowInvalidArgException();
-        if (index >= *(int*)((byte*)a + 8)) aokp(a, index + 1, -1);
-        *(uint*)(*(int*)((byte*)a + 4) + index * 4) = value;
+        if (index >= ((int*)a)[2]) ArraySetSize(a, index + 1, -1, elem);
+        return (byte*)((int*)a)[1] + index * elem;
     }
+    internal static void aokp(dyx* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
+    internal static void aokr(dyx* a, int index, uint value) => *(uint*)ArrayAtGrow(a, index, 4) = value;
     internal static void aqkk(jww* a, int size, int growBy) => ArraySetSize(a, size, growBy, 8);
 
     /// <summary>SerializeElements for DWORDs: a short read throws the archive's end-of-file exception (3).</summary>

@@ -156,12 +156,7 @@ internal unsafe partial class Module1
     // CArray::SetSize and RemoveAt for 36-byte ControlInfo and 100-byte CAvailNet elements (data +4,
     // size +8, capacity +12): new elements start zeroed; a dropped CAvailNet's name (+8) is destroyed.
     internal static void ControlInfoArray_SetSize(ControlInfoArray* a, int size, int growBy) => ArraySetSize(a, size, growBy, 36);
-    internal static void ControlInfoArray_SetAtGrow(ControlInfoArray* a, int index, P2PConfDlg.ControlInfo* e)
-    {
-        if (index < 0) AfxThrowInvalidArgException();
-        if (index >= *(int*)((byte*)a + 8)) ControlInfoArray_SetSize(a, index + 1, -1);
-        *(P2PConfDlg.ControlInfo*)(*(int*)((byte*)a + 4) + index * 36) = *e;
-    }
+    internal static void ControlInfoArray_SetAtGrow(ControlInfoArray* a, int index, P2PConfDlg.ControlInfo* e) => *(P2PConfDlg.ControlInfo*)ArrayAtGrow(a, index, 36) = *e;
     internal static void AvailNetArray_SetSize(AvailNetArray* a, int size, int growBy)
     {
         int* f = (int*)a;
