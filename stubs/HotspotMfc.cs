@@ -46,7 +46,7 @@ internal unsafe partial class Module1
     /// <summary>DDX_Text for an unsigned value: the edit's text parsed, or the value written in it.</summary>
     internal static void DDX_Text(CDataExchange* pDX, int id, uint* value)
     {
-        int edit = Afx.DlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), id);
+        int edit = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         *(int*)((byte*)pDX + 8) = id;
         if (*(int*)pDX == 0) { Win32.W(edit).Text = (*value).ToString(); return; }
         if (!uint.TryParse(Win32.W(edit).Text.Trim(), out uint v)) { asuh(null, null, null, 0x30); throw new UserException(); }
@@ -59,7 +59,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)pDX == 0 || (value >= min && value <= max)) return;
         asuh(null, null, null, 0x30);
-        SetFocus(GetDlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), *(int*)((byte*)pDX + 8)));
+        SetFocus(GetDlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), *(int*)((byte*)pDX + 8)));
         throw new UserException();
     }
 

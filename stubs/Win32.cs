@@ -387,7 +387,7 @@ internal unsafe partial class Module1
     internal static unsafe int PtInRect(tagRECT* r, tagPOINT p) => p.x >= r->left && p.x < r->right && p.y >= r->top && p.y < r->bottom ? 1 : 0;
     internal static unsafe int UnionRect(tagRECT* dst, tagRECT* a, tagRECT* b)
     {
-        bool ea = a->right <= a->left || a->bottom <= a->top, eb = b->right <= b->left || b->bottom <= b->top;
+        bool ea = IsRectEmpty(a) != 0, eb = IsRectEmpty(b) != 0;
         if (ea && eb) { *dst = default; return 0; }
         if (ea) { *dst = *b; return 1; }
         if (eb) { *dst = *a; return 1; }
