@@ -1,5 +1,5 @@
 // Stand-in for what the profile actions, the login dialogs and the charts call from Windows, MFC and
-// the shell: GDI wrappers (no drawing), CObArray, DDX/DDV for CString and check boxes,
+// the shell: GDI wrappers (no drawing), CObArray, DDX/DDV for a CString,
 // CDialog::EndDialog, and the machine's printer connections and script runs (a real process,
 // bounded) that the action managers start and stop.
 using System;

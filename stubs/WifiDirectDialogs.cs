@@ -100,7 +100,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)pDX + 8) = id;   // the last control, for DDV
         if (*(int*)pDX != 0) *value = SendMessageW(h, 0x00F0, 0u, 0); else SendMessageW(h, 0x00F1, (uint)*value, 0);
     }
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.ck*)value);
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
 
     // user32, kernel32 and the C runtime
     internal static int GetScrollPos(H hWnd, int bar) => Win32.W(hWnd)?.ScrollPos ?? 0;
