@@ -103,19 +103,14 @@ internal unsafe partial class Module1
     {
         Stream s = Handles.Get<Stream>((int)h);
         if (s == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toRead];
-        int n = s.Read(b, 0, b.Length);
-        Marshal.Copy(b, 0, (IntPtr)buffer, n);
-        *read = (uint)n;
+        *read = (uint)StreamRead(s, buffer, toRead);
         return 1;
     }
     internal static int WriteFile(void* h, void* buffer, uint toWrite, uint* written, void* overlapped)
     {
         Stream s = Handles.Get<Stream>((int)h);
         if (s == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toWrite];
-        Marshal.Copy((IntPtr)buffer, b, 0, b.Length);
-        s.Write(b, 0, b.Length);
+        StreamWrite(s, buffer, toWrite);
         *written = toWrite;
         return 1;
     }
@@ -316,7 +311,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)list + 12) += 1;
         return node + 2;
     }
-    internal static void aspf(CByteArray* a) { LowHeap.Free((void*)*(int*)((byte*)a + 4)); *(int*)((byte*)a + 4) = *(int*)((byte*)a + 8) = *(int*)((byte*)a + 12) = 0; }
+    internal static void aspf(CByteArray* a) => ArraySetSize(a, 0, -1, 1);
 
     /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero,
     /// size 0 frees the data.</summary>
@@ -443,7 +438,7 @@ internal unsafe partial class Module1
             if (optional != null || r.Verb != "GET")
             {
                 req.ContentLength = optionalLength;
-                using (Stream s = req.GetRequestStream()) { var b = new byte[optionalLength]; if (optionalLength > 0) Marshal.Copy((IntPtr)optional, b, 0, b.Length); s.Write(b, 0, b.Length); }
+                using (Stream s = req.GetRequestStream()) StreamWrite(s, optional, optionalLength);
             }
             try { r.Response = (HttpWebResponse)req.GetResponse(); }
             catch (WebException e) when (e.Response is HttpWebResponse hr) { r.Response = hr; }
@@ -469,10 +464,8 @@ internal unsafe partial class Module1
     {
         NetHandle r = Handles.Get<NetHandle>((int)hFile);
         if (r?.Body == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toRead];
         int n;
-        try { n = r.Body.Read(b, 0, b.Length); } catch (IOException) { Win32.LastError = 12002; return 0; }
-        Marshal.Copy(b, 0, (IntPtr)buffer, n);
+        try { n = StreamRead(r.Body, buffer, toRead); } catch (IOException) { Win32.LastError = 12002; return 0; }
         *read = (uint)n;
         return 1;
     }

@@ -69,6 +69,14 @@ internal static unsafe class Afx
         return map;
     }
 
+    /// <summary>A modal loop: the typed actions run until done.</summary>
+    internal static void RunModal(Func<bool> done)
+    {
+        ModalDepth++;
+        try { Host.RunLoop(done); }
+        finally { ModalDepth--; }
+    }
+
     internal static AFX_MSGMAP_ENTRY On(uint msg, AfxSig sig, void* pfn) => new AFX_MSGMAP_ENTRY { nMessage = msg, nSig = sig, pfn = pfn };
     internal static AFX_MSGMAP_ENTRY Command(uint id, void* pfn, uint code = 0) => new AFX_MSGMAP_ENTRY { nMessage = 0x0111, nCode = code, nID = id, nLastID = id, nSig = AfxSig.vv, pfn = pfn };
     internal static AFX_MSGMAP_ENTRY Notify(uint code, uint id, void* pfn) => new AFX_MSGMAP_ENTRY { nMessage = 0x004E, nCode = code, nID = id, nLastID = id, nSig = AfxSig.notify, pfn = pfn };
@@ -358,19 +366,21 @@ internal unsafe partial class Module1
 
     // CArchive over a stream kept in the handle table from slot +4; mode +24 (1 = load).
     private static System.IO.Stream ArchiveStream(CArchive* ar) => Handles.Get<System.IO.Stream>(*(int*)((byte*)ar + 4));
-    internal static uint asit(CArchive* ar, void* buf, uint n)
+    internal static uint asit(CArchive* ar, void* buf, uint n) => (uint)StreamRead(ArchiveStream(ar), buf, n);
+    internal static void asiu(CArchive* ar, void* buf, uint n) => StreamWrite(ArchiveStream(ar), buf, n);
+    /// <summary>Up to n bytes of the stream into a native buffer; the count read.</summary>
+    internal static int StreamRead(System.IO.Stream s, void* buf, uint n)
     {
-        var s = ArchiveStream(ar);
         byte[] b = new byte[n];
         int got = s.Read(b, 0, (int)n);
         Marshal.Copy(b, 0, (IntPtr)buf, got);
-        return (uint)got;
+        return got;
     }
-    internal static void asiu(CArchive* ar, void* buf, uint n)
+    internal static void StreamWrite(System.IO.Stream s, void* buf, uint n)
     {
         byte[] b = new byte[n];
-        Marshal.Copy((IntPtr)buf, b, 0, (int)n);
-        ArchiveStream(ar).Write(b, 0, (int)n);
+        if (n > 0) Marshal.Copy((IntPtr)buf, b, 0, (int)n);
+        s.Write(b, 0, (int)n);
     }
     internal static uint asiv(CArchive* ar)
     {

@@ -53,9 +53,7 @@ internal unsafe partial class Module1
     {
         if (aaan(d, id, parent) == 0) return -1;
         Wnd w = Win32.W(Hwnd(d));
-        Afx.ModalDepth++;
-        try { Host.RunLoop(() => w.Ended); }
-        finally { Afx.ModalDepth--; }
+        Afx.RunModal(() => w.Ended);
         if (Win32.W(w.Handle) != null) DestroyWindow(w.Handle);
         return w.ModalResult;
     }

@@ -85,12 +85,7 @@ internal unsafe partial class Module1
     /// <summary>CPtrList's destructor: RemoveAll.</summary>
     internal static void asog(CPtrList* list)
     {
-        for (int node = *(int*)((byte*)list + 4); node != 0;)
-        {
-            int next = *(int*)node;
-            LowHeap.Free((void*)node);
-            node = next;
-        }
+        asoj(*(int*)((byte*)list + 4));
         *(int*)((byte*)list + 4) = *(int*)((byte*)list + 8) = *(int*)((byte*)list + 12) = 0;
     }
     /// <summary>CArray&lt;ColumnSpec&gt;::SetSize (8-byte elements: data +4, size +8, capacity +12): removed elements are destroyed, new ones start zeroed (an empty CString).</summary>

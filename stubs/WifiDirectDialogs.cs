@@ -199,9 +199,7 @@ internal unsafe partial class Module1
     {
         Wnd box = Win32.Create("MessageBox", "", 0x10000000, 0, (int)nIDPrompt);
         Host.Print();
-        Afx.ModalDepth++;
-        try { Host.RunLoop(() => Win32.W(box.Handle) == null); }
-        finally { Afx.ModalDepth--; }
+        Afx.RunModal(() => Win32.W(box.Handle) == null);
         return 1;
     }
 }
