@@ -1,5 +1,5 @@
 // Stand-in for what the profile actions, the login dialogs and the charts call from Windows, MFC and
-// the shell: GDI wrappers (no drawing), CObArray, DDX/DDV for CString and check boxes,
+// the shell: GDI wrappers (no drawing), CObArray, DDX/DDV for a CString,
 // CDialog::EndDialog, and the machine's printer connections and script runs (a real process,
 // bounded) that the action managers start and stop.
 using System;
@@ -42,41 +42,11 @@ internal unsafe partial class Module1
     internal static void* asod(CPtrList* list) => asue(list);
 
     // CObArray: data +4, size +8, capacity +12, grow-by +16.
-    internal static void asox(CObArray* a, int newSize, int growBy)
-    {
-        if (growBy >= 0) *(int*)((byte*)a + 16) = growBy;
-        int capacity = *(int*)((byte*)a + 12);
-        if (newSize > capacity)
-        {
-            int grow = Math.Max(*(int*)((byte*)a + 16), Math.Max(4, capacity / 8));
-            int n = Math.Max(newSize, capacity + grow);
-            int* data = (int*)@new((uint)(n * 4));
-            for (int i = 0; i < n; i++) data[i] = i < *(int*)((byte*)a + 8) ? ((int*)*(int*)((byte*)a + 4))[i] : 0;
-            if (*(int*)((byte*)a + 4) != 0) delete(*(int*)((byte*)a + 4));
-            *(int*)((byte*)a + 4) = (int)data;
-            *(int*)((byte*)a + 12) = n;
-        }
-        for (int i = newSize; i < *(int*)((byte*)a + 8); i++) ((int*)*(int*)((byte*)a + 4))[i] = 0;
-        *(int*)((byte*)a + 8) = newSize;
-        if (newSize == 0 && *(int*)((byte*)a + 4) != 0)
-        {
-            delete(*(int*)((byte*)a + 4));
-            *(int*)((byte*)a + 4) = 0;
-            *(int*)((byte*)a + 12) = 0;
-        }
-    }
-    internal static void asoy(CObArray* a, int index, CObject* element)
-    {
-        if (index >= *(int*)((byte*)a + 8)) asox(a, index + 1, -1);
-        ((int*)*(int*)((byte*)a + 4))[index] = (int)element;
-    }
+    internal static void asox(CObArray* a, int newSize, int growBy) => ArraySetSize(a, newSize, growBy, 4);
+    internal static void asoy(CObArray* a, int index, CObject* element) => *(int*)ArrayAtGrow(a, index, 4) = (int)element;
 
     // DDX/DDV. The exchange's last control id is kept at +8, as MFC's m_idLastControl.
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value)
-    {
-        *(int*)((byte*)pDX + 8) = id;
-        DDX_Text(pDX, id, (ATL.CStringW*)value);
-    }
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
     /// <summary>DDV_MaxChars: loading limits the edit (EM_LIMITTEXT); saving refuses a longer text as
     /// MFC's message box and CDataExchange::Fail do.</summary>
     internal static void DDV_MaxChars(CDataExchange* pDX, ATL.ck* value, int nChars)

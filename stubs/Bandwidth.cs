@@ -55,17 +55,9 @@ internal unsafe partial class Module1
     internal static void WndOnDestroy(CWnd* w) => ashy(w);
     /// <summary>CWnd::FromHandlePermanent: the MFC object attached to the window, or null.</summary>
     internal static CWnd* WndFromHandlePermanent(H hwnd) => Afx.Permanent.TryGetValue(hwnd, out int p) ? (CWnd*)p : null;
-    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
-    /// <summary>CWnd::ModifyStyle: the styles in remove go, those in add come.</summary>
-    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags)
-    {
-        int style = GetWindowLongW(Hwnd(w), -16);
-        int changed = (style & ~(int)remove) | (int)add;
-        if (changed == style) return 0;
-        SetWindowLongW(Hwnd(w), -16, changed);
-        return 1;
-    }
-    internal static void WndInvalidate(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
+    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => asrf(w, message, wParam, lParam);
+    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags) => asie(w, remove, add, nFlags);
+    internal static void WndInvalidate(CWnd* w) => asif(w);
     internal static CRuntimeClass* GetDialogClass() => asht();
     internal static void DialogOnCancel(CDialog* d) => asjj(d);
     internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
@@ -78,9 +70,10 @@ internal unsafe partial class Module1
         Wnd w = Win32.W(Hwnd(list));
         SetCStr(text, w != null && index >= 0 && index < w.Items.Count ? w.Items[index] : "");
     }
-    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
+    /// <summary>DDX_Text for a CString: the control's text in or out; the exchange's last control id is kept at +8.</summary>
     internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CStringW* value)
     {
+        *(int*)((byte*)pDX + 8) = id;
         int control = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         if (*(int*)pDX != 0) SetCStr(value, Win32.W(control)?.Text ?? "");
         else if (Win32.W(control) != null) Win32.W(control).Text = CStr(value);

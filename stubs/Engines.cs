@@ -64,16 +64,8 @@ internal sealed unsafe class WinThread
                 m = Queue.Dequeue();
             }
             if (m.message == 0x0012) break;
-            Vtbl vt = Vtbl.Of(obj);
-            if (vt.GetMessageMap == null) continue;
-            for (AFX_MSGMAP* map = vt.GetMessageMap(obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)())
-            {
-                AFX_MSGMAP_ENTRY* e = map->lpEntries;
-                while (e->nSig != AfxSig.end && e->nMessage != m.message) e++;
-                if (e->nSig == AfxSig.end) continue;
-                ((delegate*<void*, uint, int, void>)e->pfn)(obj, m.wParam, m.lParam);
-                break;
-            }
+            AFX_MSGMAP_ENTRY* e = Afx.Find(obj, m.message);
+            if (e != null) ((delegate*<void*, uint, int, void>)e->pfn)(obj, m.wParam, m.lParam);
         }
     }
 }
@@ -111,19 +103,14 @@ internal unsafe partial class Module1
     {
         Stream s = Handles.Get<Stream>((int)h);
         if (s == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toRead];
-        int n = s.Read(b, 0, b.Length);
-        Marshal.Copy(b, 0, (IntPtr)buffer, n);
-        *read = (uint)n;
+        *read = (uint)StreamRead(s, buffer, toRead);
         return 1;
     }
     internal static int WriteFile(void* h, void* buffer, uint toWrite, uint* written, void* overlapped)
     {
         Stream s = Handles.Get<Stream>((int)h);
         if (s == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toWrite];
-        Marshal.Copy((IntPtr)buffer, b, 0, b.Length);
-        s.Write(b, 0, b.Length);
+        StreamWrite(s, buffer, toWrite);
         *written = toWrite;
         return 1;
     }
@@ -232,9 +219,8 @@ internal unsafe partial class Module1
     /// <summary>Debug output: nothing shows it here.</summary>
     internal static void asgt(char* s) { }
     internal static int AfxOleInit() => 1;
-    private static CRuntimeClass* s_objectRtc, s_threadRtc;
-    internal static CRuntimeClass* asyc() => s_objectRtc != null ? s_objectRtc : s_objectRtc = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asyk() => s_threadRtc != null ? s_threadRtc : s_threadRtc = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asyc() => RuntimeClass("CObject");
+    internal static CRuntimeClass* asyk() => RuntimeClass("CWinThread");
     internal static void asyh(CWinThread* t) { }
 
     // CString (text slot; length 12 bytes before the text, capacity 8 bytes before)
@@ -283,7 +269,12 @@ internal unsafe partial class Module1
         *(int*)((byte*)list + 12) += 1;
         return (__POSITION*)node;
     }
-    private static Dictionary<string, IntPtr> StrMap(CMapStringToPtr* map) => Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
+    private static Dictionary<string, IntPtr> StrMap(CMapStringToPtr* map, bool create = false)
+    {
+        var table = Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
+        if (table == null && create) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<string, IntPtr>());
+        return table;
+    }
     internal static int asol(CMapStringToPtr* map, char* key, void** rValue)
     {
         var t = StrMap(map);
@@ -320,14 +311,21 @@ internal unsafe partial class Module1
         *(int*)((byte*)list + 12) += 1;
         return node + 2;
     }
-    internal static void aspf(CByteArray* a) { LowHeap.Free((void*)*(int*)((byte*)a + 4)); *(int*)((byte*)a + 4) = *(int*)((byte*)a + 8) = *(int*)((byte*)a + 12) = 0; }
+    internal static void aspf(CByteArray* a) => ArraySetSize(a, 0, -1, 1);
 
-    /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero.</summary>
+    /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero,
+    /// size 0 frees the data.</summary>
     internal static void ArraySetSize(void* a, int size, int growBy, int elem)
     {
         int* f = (int*)a;
         if (size < 0) AfxThrowInvalidArgException();
         if (growBy >= 0) f[4] = growBy;
+        if (size == 0)
+        {
+            LowHeap.Free((void*)f[1]);
+            f[1] = f[2] = f[3] = 0;
+            return;
+        }
         if (size > f[3])
         {
             int want = Math.Max(size, f[3] + (f[4] > 0 ? f[4] : Math.Max(4, Math.Min(1024, f[2] / 8))));
@@ -339,13 +337,15 @@ internal unsafe partial class Module1
         for (int i = f[2]; i < size; i++) for (int j = 0; j < elem; j++) ((byte*)f[1])[i * elem + j] = 0;
         f[2] = size;
     }
-    internal static void aokp(dyx* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
-    internal static void aokr(dyx* a, int index, uint value)
+    /// <summary>CArray::SetAtGrow's first half: grows to index + 1 when needed; the element's address.</summary>
+    internal static byte* ArrayAtGrow(void* a, int index, int elem)
     {
         if (index < 0) AfxThrowInvalidArgException();
-        if (index >= *(int*)((byte*)a + 8)) aokp(a, index + 1, -1);
-        *(uint*)(*(int*)((byte*)a + 4) + index * 4) = value;
+        if (index >= ((int*)a)[2]) ArraySetSize(a, index + 1, -1, elem);
+        return (byte*)((int*)a)[1] + index * elem;
     }
+    internal static void aokp(dyx* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
+    internal static void aokr(dyx* a, int index, uint value) => *(uint*)ArrayAtGrow(a, index, 4) = value;
     internal static void aqkk(jww* a, int size, int growBy) => ArraySetSize(a, size, growBy, 8);
 
     /// <summary>SerializeElements for DWORDs: a short read throws the archive's end-of-file exception (3).</summary>
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
             if (optional != null || r.Verb != "GET")
             {
                 req.ContentLength = optionalLength;
-                using (Stream s = req.GetRequestStream()) { var b = new byte[optionalLength]; if (optionalLength > 0) Marshal.Copy((IntPtr)optional, b, 0, b.Length); s.Write(b, 0, b.Length); }
+                using (Stream s = req.GetRequestStream()) StreamWrite(s, optional, optionalLength);
             }
             try { r.Response = (HttpWebResponse)req.GetResponse(); }
             catch (WebException e) when (e.Response is HttpWebResponse hr) { r.Response = hr; }
@@ -464,10 +464,8 @@ internal unsafe partial class Module1
     {
         NetHandle r = Handles.Get<NetHandle>((int)hFile);
         if (r?.Body == null) { Win32.LastError = 6; return 0; }
-        var b = new byte[toRead];
         int n;
-        try { n = r.Body.Read(b, 0, b.Length); } catch (IOException) { Win32.LastError = 12002; return 0; }
-        Marshal.Copy(b, 0, (IntPtr)buffer, n);
+        try { n = StreamRead(r.Body, buffer, toRead); } catch (IOException) { Win32.LastError = 12002; return 0; }
         *read = (uint)n;
         return 1;
     }

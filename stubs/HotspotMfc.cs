@@ -14,26 +14,21 @@ internal unsafe partial class Global_Functions : Module1
     internal static int CWndDefault(CWnd* w) => asfz(w);
     internal static void CWndOnDestroy(CWnd* w) => ashy(w);
     internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
-    internal static void DialogOnCancel(CDialog* d) => asjj(d);
-    internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
     internal static CRuntimeClass* GetDialogBaseClass() => asht();
-    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled) => aaao(b, normal, selected, focus, disabled);
     /// <summary>CWnd::WindowProc: the message through the window's message map, else its default.</summary>
     internal static int CWndWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.AfxWndProc(*(int*)((byte*)w + 32), message, wParam, lParam);
 
     // CStringW under Global_Functions' names
     internal static ATL.CStringW* StringConstruct(ATL.CStringW* s) => (ATL.CStringW*)asew((ATL.ck*)s);
     internal static void StringDestruct(ATL.CStringW* s) => asex((ATL.ck*)s);
-    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)asfv((ATL.ck*)s, (ATL.ck*)src);
-    internal static char* StringGetString(ATL.CSimpleStringW* s) => (char*)*(int*)s;
-    internal static int StringCompare(ATL.CStringW* s, char* text) => string.CompareOrdinal(CStr(s), Win32.Str(text) ?? "");
+    internal static char* StringGetString(ATL.CSimpleStringW* s) => aseu((ATL.ew*)s);
+    internal static int StringCompare(ATL.CStringW* s, char* text) => ashi((ATL.ck*)s, text);
 
     /// <summary>CMap&lt;int, int, CString, CString&amp;&gt;::operator[]: the entry of the key, added when
     /// missing (entries kept by key in the handle table from slot +4, count +12).</summary>
     internal static ATL.CStringW* GetValueRef(IntStringMap* map, int key)
     {
-        var table = Handles.Get<Dictionary<int, IntPtr>>(*(int*)((byte*)map + 4));
-        if (table == null) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<int, IntPtr>());
+        var table = PtrMap((CMapPtrToPtr*)map, true);
         if (!table.TryGetValue(key, out IntPtr assoc))
         {
             table[key] = assoc = (IntPtr)CAssoc_ctor((IntStringMap.CAssoc*)LowHeap.Alloc(8), key);
@@ -51,7 +46,7 @@ internal unsafe partial class Module1
     /// <summary>DDX_Text for an unsigned value: the edit's text parsed, or the value written in it.</summary>
     internal static void DDX_Text(CDataExchange* pDX, int id, uint* value)
     {
-        int edit = Afx.DlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), id);
+        int edit = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         *(int*)((byte*)pDX + 8) = id;
         if (*(int*)pDX == 0) { Win32.W(edit).Text = (*value).ToString(); return; }
         if (!uint.TryParse(Win32.W(edit).Text.Trim(), out uint v)) { asuh(null, null, null, 0x30); throw new UserException(); }
@@ -64,7 +59,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)pDX == 0 || (value >= min && value <= max)) return;
         asuh(null, null, null, 0x30);
-        SetFocus(GetDlgItem(*(int*)(*(int*)((byte*)pDX + 4) + 32), *(int*)((byte*)pDX + 8)));
+        SetFocus(GetDlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), *(int*)((byte*)pDX + 8)));
         throw new UserException();
     }
 
@@ -83,8 +78,7 @@ internal unsafe partial class Module1
     internal static void asuy(CWnd* w, CWnd* pOldWnd) => asfz(w);
     /// <summary>CWnd::ShowWindow on a CWnd pointer the code keeps in an int slot.</summary>
     internal static int asfc(H w, int nCmdShow) => asfc((CWnd*)(void*)w, nCmdShow);
-    private static CRuntimeClass* s_scrollBarClass;
-    internal static CRuntimeClass* asuz() => s_scrollBarClass != null ? s_scrollBarClass : s_scrollBarClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asuz() => RuntimeClass("CScrollBar");
 
     // std::vector<CBCMPopuMenu*> and vector<CMenuData*>: reserve one more, allocate n slots.
     internal static void ajsm(std.fgh* b, uint n) => Grow(b, n, 4);

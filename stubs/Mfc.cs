@@ -69,6 +69,14 @@ internal static unsafe class Afx
         return map;
     }
 
+    /// <summary>A modal loop: the typed actions run until done.</summary>
+    internal static void RunModal(Func<bool> done)
+    {
+        ModalDepth++;
+        try { Host.RunLoop(done); }
+        finally { ModalDepth--; }
+    }
+
     internal static AFX_MSGMAP_ENTRY On(uint msg, AfxSig sig, void* pfn) => new AFX_MSGMAP_ENTRY { nMessage = msg, nSig = sig, pfn = pfn };
     internal static AFX_MSGMAP_ENTRY Command(uint id, void* pfn, uint code = 0) => new AFX_MSGMAP_ENTRY { nMessage = 0x0111, nCode = code, nID = id, nLastID = id, nSig = AfxSig.vv, pfn = pfn };
     internal static AFX_MSGMAP_ENTRY Notify(uint code, uint id, void* pfn) => new AFX_MSGMAP_ENTRY { nMessage = 0x004E, nCode = code, nID = id, nLastID = id, nSig = AfxSig.notify, pfn = pfn };
@@ -161,22 +169,31 @@ internal static unsafe class Afx
     private static bool OnWndMsg(void* obj, int hwnd, uint msg, uint wp, int lp, out int result)
     {
         if (Module1.ReflectToChild(hwnd, msg, wp, lp, out result)) return true;
-        Vtbl vt = Vtbl.Of(obj);
-        if (vt.GetMessageMap == null) return false;
         uint code = 0, id = 0;
         if (msg == 0x0111) { code = wp >> 16; id = wp & 0xFFFF; }
         else if (msg == 0x004E && lp != 0) { id = *(uint*)((byte*)lp + 4); code = *(uint*)((byte*)lp + 8); }
+        AFX_MSGMAP_ENTRY* e = Find(obj, msg, code, id);
+        if (e == null) return false;
+        result = Invoke(e, obj, msg, wp, lp);
+        return true;
+    }
+
+    /// <summary>The entry for the message in the object's message map or its bases (a command or
+    /// notification also by code and id), or null.</summary>
+    internal static AFX_MSGMAP_ENTRY* Find(void* obj, uint msg, uint code = 0, uint id = 0)
+    {
+        Vtbl vt = Vtbl.Of(obj);
+        if (vt.GetMessageMap == null) return null;
         for (AFX_MSGMAP* map = vt.GetMessageMap(obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)())
         {
             for (AFX_MSGMAP_ENTRY* e = map->lpEntries; e != null && e->nSig != AfxSig.end; e++)
             {
                 if (e->nMessage != msg) continue;
                 if ((msg == 0x0111 || msg == 0x004E) && (e->nCode != code || id < e->nID || id > e->nLastID)) continue;
-                result = Invoke(e, obj, msg, wp, lp);
-                return true;
+                return e;
             }
         }
-        return false;
+        return null;
     }
 
     private static int Invoke(AFX_MSGMAP_ENTRY* e, void* obj, uint msg, uint wp, int lp)
@@ -187,12 +204,7 @@ internal static unsafe class Afx
             case AfxSig.vw: ((delegate*<void*, uint, void>)e->pfn)(obj, wp); return 0;
             case AfxSig.lwl: return ((delegate*<void*, uint, int, int>)e->pfn)(obj, wp, lp);
             case AfxSig.v_u_pt: ((delegate*<void*, uint, CPoint, void>)e->pfn)(obj, wp, new CPoint { x = (short)lp, y = lp >> 16 }); return 0;
-            case AfxSig.hbr:
-            {
-                byte* dc = (byte*)LowHeap.Alloc(12);
-                *(int*)(dc + 4) = (int)wp;
-                return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, (CDC*)dc, (CWnd*)FromHandle(lp), msg - 0x0132);
-            }
+            case AfxSig.hbr: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, Module1.asfo(wp), (CWnd*)FromHandle(lp), msg - 0x0132);
             case AfxSig.is_create: return ((delegate*<void*, void*, int>)e->pfn)(obj, (void*)lp);
             case AfxSig.v_i_dis: ((delegate*<void*, int, tagDRAWITEMSTRUCT*, void>)e->pfn)(obj, (int)wp, (tagDRAWITEMSTRUCT*)lp); return 1;
             case AfxSig.notify: { int r = 0; ((delegate*<void*, tagNMHDR*, int*, void>)e->pfn)(obj, (tagNMHDR*)lp, &r); return r; }
@@ -215,6 +227,16 @@ internal unsafe partial class Module1
     /// <summary>The string table is not in the sources: no string is found.</summary>
     internal static int AfxLoadString(uint nIDS, char* lpszBuf, uint nMaxBuf) { if (lpszBuf != null && nMaxBuf > 0) *lpszBuf = '\0'; return 0; }
     internal static ATL.IAtlStringMgr* AfxGetStringManager() => null;
+    private static readonly Dictionary<string, IntPtr> s_runtimeClasses = new Dictionary<string, IntPtr>();
+    /// <summary>The runtime class record of an MFC class, one static record each.</summary>
+    internal static CRuntimeClass* RuntimeClass(string name)
+    {
+        lock (s_runtimeClasses)
+        {
+            if (!s_runtimeClasses.TryGetValue(name, out IntPtr p)) s_runtimeClasses[name] = p = (IntPtr)LowHeap.Alloc(24);
+            return (CRuntimeClass*)p;
+        }
+    }
 
     internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
     internal static void AfxThrowOleException(int sc) => throw new COMException("OLE exception", sc);
@@ -321,62 +343,44 @@ internal unsafe partial class Module1
     internal static ATL.ck* asew(ATL.ck* s, char* text) { *(int*)s = 0; SetCStr(s, Win32.Str(text) ?? ""); return s; }
     internal static void asex(ATL.ck* s) { if (*(int*)s != 0) LowHeap.Free((byte*)*(int*)s - 16); *(int*)s = 0; }
     internal static ATL.ck* asfv(ATL.ck* s, ATL.ck* src) { SetCStr(s, CStr(src)); return s; }
-    internal static char* aslm(ATL.ew* s) => (char*)*(int*)s;
+    internal static char* aslm(ATL.ew* s) => aseu(s);
     internal static ATL.ck* asew(ATL.ck* s, ATL.ck* src) { *(int*)s = 0; SetCStr(s, CStr(src)); return s; }
 
     // Collections: CPtrList (head +4, tail +8, count +12; node next +0, prev +4, data +8) and
     // CMapStringToPtr, kept by key in the handle table from slot +4.
     internal static __POSITION* asoe(CPtrList* list, void* data)
     {
-        int* node = (int*)LowHeap.Alloc(12);
-        int tail = *(int*)((byte*)list + 8);
-        node[1] = tail;
-        node[2] = (int)data;
-        if (tail != 0) *(int*)tail = (int)node; else *(int*)((byte*)list + 4) = (int)node;
-        *(int*)((byte*)list + 8) = (int)node;
-        *(int*)((byte*)list + 12) += 1;
-        return (__POSITION*)node;
+        int* e = (int*)ListAddTailInline(list, 4);
+        *e = (int)data;
+        return (__POSITION*)(e - 2);
     }
     internal static void** asom(CMapStringToPtr* map, char* key)
     {
-        var table = Handles.Get<Dictionary<string, IntPtr>>(*(int*)((byte*)map + 4));
-        if (table == null) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<string, IntPtr>());
+        var table = StrMap(map, true);
         string k = Win32.Str(key);
         if (!table.TryGetValue(k, out IntPtr slot)) { table[k] = slot = (IntPtr)LowHeap.Alloc(4); *(int*)((byte*)map + 12) = table.Count; }
         return (void**)slot;
     }
-    /// <summary>CArray::SetSize for 16-byte elements: data +4, size +8, capacity +12.</summary>
-    internal static void acwa(aoh* a, int size, int growBy)
-    {
-        if (size < 0) AfxThrowInvalidArgException();
-        int cap = *(int*)((byte*)a + 12);
-        if (size > cap)
-        {
-            int want = Math.Max(size, cap + Math.Max(4, cap / 8));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 16);
-            int old = *(int*)((byte*)a + 4);
-            if (old != 0) { Buffer.MemoryCopy((void*)old, nb, cap * 16, *(int*)((byte*)a + 8) * 16); LowHeap.Free((void*)old); }
-            *(int*)((byte*)a + 4) = (int)nb;
-            *(int*)((byte*)a + 12) = want;
-        }
-        *(int*)((byte*)a + 8) = size;
-    }
+    /// <summary>CArray::SetSize for 16-byte elements.</summary>
+    internal static void acwa(aoh* a, int size, int growBy) => ArraySetSize(a, size, growBy, 16);
 
     // CArchive over a stream kept in the handle table from slot +4; mode +24 (1 = load).
     private static System.IO.Stream ArchiveStream(CArchive* ar) => Handles.Get<System.IO.Stream>(*(int*)((byte*)ar + 4));
-    internal static uint asit(CArchive* ar, void* buf, uint n)
+    internal static uint asit(CArchive* ar, void* buf, uint n) => (uint)StreamRead(ArchiveStream(ar), buf, n);
+    internal static void asiu(CArchive* ar, void* buf, uint n) => StreamWrite(ArchiveStream(ar), buf, n);
+    /// <summary>Up to n bytes of the stream into a native buffer; the count read.</summary>
+    internal static int StreamRead(System.IO.Stream s, void* buf, uint n)
     {
-        var s = ArchiveStream(ar);
         byte[] b = new byte[n];
         int got = s.Read(b, 0, (int)n);
         Marshal.Copy(b, 0, (IntPtr)buf, got);
-        return (uint)got;
+        return got;
     }
-    internal static void asiu(CArchive* ar, void* buf, uint n)
+    internal static void StreamWrite(System.IO.Stream s, void* buf, uint n)
     {
         byte[] b = new byte[n];
-        Marshal.Copy((IntPtr)buf, b, 0, (int)n);
-        ArchiveStream(ar).Write(b, 0, (int)n);
+        if (n > 0) Marshal.Copy((IntPtr)buf, b, 0, (int)n);
+        s.Write(b, 0, (int)n);
     }
     internal static uint asiv(CArchive* ar)
     {

@@ -48,10 +48,9 @@ internal unsafe partial class Module1
     internal static void ashq(ATL.ew* s) => SetCStr(s, "");
     internal static ATL.ck* asfv(ATL.ck* s, char* text) { SetCStr(s, Win32.Str(text) ?? ""); return s; }
 
-    // Runtime classes of CStatic and CObject, one static record each.
-    private static CRuntimeClass* s_staticClass, s_objectClass;
-    internal static CRuntimeClass* asme() => s_staticClass != null ? s_staticClass : s_staticClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asmg() => s_objectClass != null ? s_objectClass : s_objectClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    // Runtime classes of CStatic and CObject.
+    internal static CRuntimeClass* asme() => RuntimeClass("CStatic");
+    internal static CRuntimeClass* asmg() => RuntimeClass("CObject");
 
     // CWnd: GetStyle, PreTranslateMessage (no tooltips, not handled), and the handlers that only
     // run Default: OnHScroll, OnVScroll, OnDestroy.
@@ -70,13 +69,7 @@ internal unsafe partial class Module1
         return (CDC*)dc;
     }
     internal static CGdiObject* aslv(H h) => aslv((void*)h);
-    internal static CImageList* asmc(H himl)
-    {
-        if (himl.V == 0) return null;
-        byte* il = (byte*)LowHeap.Alloc(8);
-        *(int*)(il + 4) = himl;
-        return (CImageList*)il;
-    }
+    internal static CImageList* asmc(H himl) => himl.V == 0 ? null : (CImageList*)aslv((void*)himl);
     internal static CMenu* asmr(H hMenu) => hMenu.V == 0 ? null : (CMenu*)MenuFromHandle(hMenu);
     /// <summary>CDC::FillSolidRect: nothing is drawn; the list view stand-in logs it.</summary>
     internal static void ashu(CDC* dc, tagRECT* rect, uint color) => ListView.Fill(rect, color);
@@ -98,7 +91,7 @@ internal unsafe partial class Module1
 
     // CMapPtrToPtr: kept by key in the handle table from slot +4, count at +12; each value is a
     // 4-byte slot in the low heap.
-    private static Dictionary<int, IntPtr> PtrMap(CMapPtrToPtr* map, bool create)
+    internal static Dictionary<int, IntPtr> PtrMap(CMapPtrToPtr* map, bool create)
     {
         var table = Handles.Get<Dictionary<int, IntPtr>>(*(int*)((byte*)map + 4));
         if (table == null && create) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<int, IntPtr>());
@@ -136,24 +129,10 @@ internal unsafe partial class Module1
     {
         int* p = (int*)a;
         if (newSize < 0) AfxThrowInvalidArgException();
-        if (growBy >= 0) p[4] = growBy;
         for (int i = newSize; i < p[2]; i++) asex((ATL.ck*)(p[1] + i * 4));
-        if (newSize == 0)
-        {
-            LowHeap.Free((void*)p[1]);
-            p[1] = p[2] = p[3] = 0;
-            return;
-        }
-        if (newSize > p[3])
-        {
-            int want = Math.Max(newSize, p[3] + (p[4] > 0 ? p[4] : Math.Max(4, Math.Min(1024, p[2] / 8))));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 4);
-            if (p[1] != 0) { Buffer.MemoryCopy((void*)p[1], nb, want * 4, p[2] * 4); LowHeap.Free((void*)p[1]); }
-            p[1] = (int)nb;
-            p[3] = want;
-        }
-        for (int i = p[2]; i < newSize; i++) asew((ATL.ck*)(p[1] + i * 4));
-        p[2] = newSize;
+        int kept = Math.Min(p[2], newSize);
+        ArraySetSize(a, newSize, growBy, 4);
+        for (int i = kept; i < newSize; i++) asew((ATL.ck*)(p[1] + i * 4));
     }
     /// <summary>CStringArray::SetAtGrow: grows to index + 1 when needed, then assigns.</summary>
     internal static void asmx(CStringArray* a, int index, ATL.ck* newElement)

@@ -7,11 +7,10 @@ internal unsafe partial class Module1
 {
     private static int Hwnd(void* w) => w == null ? 0 : *(int*)((byte*)w + 32);
 
-    // Runtime classes, one static record each.
-    private static CRuntimeClass* s_dialogClass, s_frameClass, s_cmdTargetClass;
-    internal static CRuntimeClass* asht() => s_dialogClass != null ? s_dialogClass : s_dialogClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asko() => s_frameClass != null ? s_frameClass : s_frameClass = (CRuntimeClass*)LowHeap.Alloc(24);
-    internal static CRuntimeClass* asnf() => s_cmdTargetClass != null ? s_cmdTargetClass : s_cmdTargetClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    // Runtime classes.
+    internal static CRuntimeClass* asht() => RuntimeClass("CDialog");
+    internal static CRuntimeClass* asko() => RuntimeClass("CFrameWnd");
+    internal static CRuntimeClass* asnf() => RuntimeClass("CCmdTarget");
 
     /// <summary>CWnd::Default: the current message to the window's previous procedure.</summary>
     internal static int asfz(CWnd* w)
@@ -54,9 +53,7 @@ internal unsafe partial class Module1
     {
         if (aaan(d, id, parent) == 0) return -1;
         Wnd w = Win32.W(Hwnd(d));
-        Afx.ModalDepth++;
-        try { Host.RunLoop(() => w.Ended); }
-        finally { Afx.ModalDepth--; }
+        Afx.RunModal(() => w.Ended);
         if (Win32.W(w.Handle) != null) DestroyWindow(w.Handle);
         return w.ModalResult;
     }
@@ -129,12 +126,7 @@ internal unsafe partial class Module1
         return (CGdiObject*)o;
     }
     internal static int aslk(CMenu* m, H hMenu) { *(int*)((byte*)m + 4) = hMenu; return hMenu.V != 0 ? 1 : 0; }
-    internal static int MenuFromHandle(int hMenu)
-    {
-        byte* m = (byte*)LowHeap.Alloc(8);
-        *(int*)(m + 4) = hMenu;
-        return (int)m;
-    }
+    internal static int MenuFromHandle(int hMenu) => (int)aslv((void*)hMenu);
     /// <summary>CBitmapButton::LoadBitmaps: bitmaps load as empty objects; CBitmap members at +36.. +60.</summary>
     internal static int aaao(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled)
     {

@@ -66,17 +66,11 @@ internal unsafe partial class Module1
     private static char* s_emptyString;
     /// <summary>CSimpleString::GetString: the text, or an empty string for an empty slot.</summary>
     internal static char* aseu(ATL.ew* s) => *(int*)s != 0 ? (char*)*(int*)s : s_emptyString != null ? s_emptyString : s_emptyString = (char*)LowHeap.Alloc(2);
-    /// <summary>CString::Compare: ordinal, as wcscmp.</summary>
-    internal static int asis(ATL.ck* s, char* psz) => Math.Sign(string.CompareOrdinal(CStr(s), Win32.Str(psz) ?? ""));
+    internal static int asis(ATL.ck* s, char* psz) => ashi(s, psz);
     /// <summary>CWnd::DefWindowProc: the window's previous procedure, else the default one.</summary>
-    internal static int asrf(CWnd* w, uint message, uint wParam, int lParam)
-    {
-        int hwnd = w == null ? 0 : *(int*)((byte*)w + 32);
-        return Afx.Super.TryGetValue(hwnd, out int super) ? Win32.Call(super, hwnd, message, wParam, lParam) : Win32.DefWindowProc(hwnd, message, wParam, lParam);
-    }
-    private static CRuntimeClass* s_bitmapButtonClass;
+    internal static int asrf(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
     /// <summary>CBitmapButton's runtime class.</summary>
-    internal static CRuntimeClass* asuc() => s_bitmapButtonClass != null ? s_bitmapButtonClass : s_bitmapButtonClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* asuc() => RuntimeClass("CBitmapButton");
     /// <summary>CPtrList::RemoveHead (head +4, tail +8, count +12; node next +0, prev +4, data +8).</summary>
     internal static void* asue(CPtrList* list)
     {
@@ -91,12 +85,7 @@ internal unsafe partial class Module1
     /// <summary>CPtrList's destructor: RemoveAll.</summary>
     internal static void asog(CPtrList* list)
     {
-        for (int node = *(int*)((byte*)list + 4); node != 0;)
-        {
-            int next = *(int*)node;
-            LowHeap.Free((void*)node);
-            node = next;
-        }
+        asoj(*(int*)((byte*)list + 4));
         *(int*)((byte*)list + 4) = *(int*)((byte*)list + 8) = *(int*)((byte*)list + 12) = 0;
     }
     /// <summary>CArray&lt;ColumnSpec&gt;::SetSize (8-byte elements: data +4, size +8, capacity +12): removed elements are destroyed, new ones start zeroed (an empty CString).</summary>
@@ -105,18 +94,6 @@ internal unsafe partial class Module1
         if (size < 0) AfxThrowInvalidArgException();
         int* f = (int*)a;
         for (int i = size; i < f[2]; i++) assi((PeerInfoDisplayList.ColumnSpec*)(f[1] + i * 8));
-        if (size > f[3])
-        {
-            int want = Math.Max(size, f[3] + Math.Max(4, f[3] / 8));
-            byte* nb = (byte*)LowHeap.Alloc((uint)want * 8);
-            if (f[1] != 0) { Buffer.MemoryCopy((void*)f[1], nb, (long)want * 8, (long)f[2] * 8); LowHeap.Free((void*)f[1]); }
-            f[1] = (int)nb;
-            f[3] = want;
-        }
-        else
-        {
-            for (int i = f[2]; i < size; i++) *(long*)(f[1] + i * 8) = 0;
-        }
-        f[2] = size;
+        ArraySetSize(a, size, growBy, 8);
     }
 }

@@ -73,7 +73,7 @@ internal unsafe partial class Module1
 {
     // CWnd and CDialog under their readable names, and the obfuscated ones Module1.5.cs calls.
     internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => asez(w, id);
-    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
+    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
     internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
     internal static uint CWnd_IsDlgButtonChecked(CWnd* w, int id) => (uint)SendMessageW(Afx.DlgItem(Hwnd(w), id), 0x00F0, 0u, 0);
     internal static int CWnd_IsWindowEnabled(CWnd* w) => Win32.W(Hwnd(w))?.Enabled == true ? 1 : 0;
@@ -100,7 +100,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)pDX + 8) = id;   // the last control, for DDV
         if (*(int*)pDX != 0) *value = SendMessageW(h, 0x00F0, 0u, 0); else SendMessageW(h, 0x00F1, (uint)*value, 0);
     }
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.ck*)value);
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
 
     // user32, kernel32 and the C runtime
     internal static int GetScrollPos(H hWnd, int bar) => Win32.W(hWnd)?.ScrollPos ?? 0;
@@ -126,9 +126,9 @@ internal unsafe partial class Module1
 
     // CString, CArchive and CMapStringToString under the names Module1.12.cs and Module1.5.cs use.
     internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)asfv((ATL.ck*)s, (ATL.ck*)src);
-    internal static int CString_Compare(ATL.CString* s, char* psz) => asis((ATL.ck*)s, psz);
+    internal static int CString_Compare(ATL.CString* s, char* psz) => ashi((ATL.ck*)s, psz);
     internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => aseu((ATL.ew*)s);
-    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => CStr(s).Length == 0;
+    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => asft((ATL.ew*)s);
     internal static ATL.CString* asfv(ATL.CString* s, char* text) => (ATL.CString*)asfv((ATL.ck*)s, text);
     internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
     internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
@@ -156,12 +156,7 @@ internal unsafe partial class Module1
     // CArray::SetSize and RemoveAt for 36-byte ControlInfo and 100-byte CAvailNet elements (data +4,
     // size +8, capacity +12): new elements start zeroed; a dropped CAvailNet's name (+8) is destroyed.
     internal static void ControlInfoArray_SetSize(ControlInfoArray* a, int size, int growBy) => ArraySetSize(a, size, growBy, 36);
-    internal static void ControlInfoArray_SetAtGrow(ControlInfoArray* a, int index, P2PConfDlg.ControlInfo* e)
-    {
-        if (index < 0) AfxThrowInvalidArgException();
-        if (index >= *(int*)((byte*)a + 8)) ControlInfoArray_SetSize(a, index + 1, -1);
-        *(P2PConfDlg.ControlInfo*)(*(int*)((byte*)a + 4) + index * 36) = *e;
-    }
+    internal static void ControlInfoArray_SetAtGrow(ControlInfoArray* a, int index, P2PConfDlg.ControlInfo* e) => *(P2PConfDlg.ControlInfo*)ArrayAtGrow(a, index, 36) = *e;
     internal static void AvailNetArray_SetSize(AvailNetArray* a, int size, int growBy)
     {
         int* f = (int*)a;
@@ -204,9 +199,7 @@ internal unsafe partial class Module1
     {
         Wnd box = Win32.Create("MessageBox", "", 0x10000000, 0, (int)nIDPrompt);
         Host.Print();
-        Afx.ModalDepth++;
-        try { Host.RunLoop(() => Win32.W(box.Handle) == null); }
-        finally { Afx.ModalDepth--; }
+        Afx.RunModal(() => Win32.W(box.Handle) == null);
         return 1;
     }
 }
