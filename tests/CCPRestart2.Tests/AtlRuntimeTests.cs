@@ -1,12 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
 using Xunit;
+using static StartTests;
 
 /// <summary>J30-J34 (the ATL runtime) and the media-share dialog's setup (J8), run through the program's functions.</summary>
 public unsafe class AtlRuntimeTests
 {
-    private static byte* New(int n) => (byte*)LowHeap.Alloc((uint)n);
-
     private static char* Text(string s)
     {
         char* p = (char*)New(s.Length * 2 + 2);

@@ -8,12 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using static Module1;
+using static StartTests;
 
 /// <summary>Issue 9: the engines (jobs J17, J21-J29), through the program's own functions.</summary>
 public unsafe class EngineTests
 {
-    private static byte* New(int n) => (byte*)Module1.@new((uint)n);
-    private static void Set(byte* p, int off, string s) => Module1.SetCStr(p + off, s);
     private static string Get(byte* p, int off) => Module1.CStr(p + off);
 
     private static byte* Rule(int kind, string ssid, string note)

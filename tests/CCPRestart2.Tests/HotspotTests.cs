@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
+using static StartTests;
 
 /// <summary>The hotspot manager (HSM) frame and dialogs, the ISM dialog, scroll bars and popup-menu vectors.</summary>
 public unsafe class HotspotTests
 {
     private const string Hsm = "hsm Hotspot up on 2\neth Ethernet down\n";
-
-    private static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
 
     private static Wnd Find(int id) => Win32.Windows.Last(w => w.Id == id);
 

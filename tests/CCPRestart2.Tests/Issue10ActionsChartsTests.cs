@@ -1,14 +1,12 @@
 using Xunit;
 using static Module1;
+using static StartTests;
 using Status = Action.status_t;
 
 /// <summary>Issue 10: profile actions (J21), login and connection dialogs (J16), charts (J20). No
 /// screen of the program holds them: they run through the program's own functions.</summary>
 public unsafe class Issue10ActionsChartsTests
 {
-    private static byte* New(int n) => (byte*)@new((uint)n);
-    private static void Set(byte* p, int off, string s) => SetCStr(p + off, s);
-
     /// <summary>A leaf action (manager at +20, info at +24) on a manager of the given size.</summary>
     private static byte* Act(int size, byte* mgr)
     {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using WLRemoting;
 using Xunit;
+using static StartTests;
 
 public unsafe class Issue8BandwidthTests
 {
@@ -23,24 +24,8 @@ public unsafe class Issue8BandwidthTests
         }
     }
 
-    private static string Run(string adapters, params object[] steps)
-    {
-        Win32.Windows.Clear();
-        Win32.Tray.Clear();
-        Win32.Queue.Clear();
-        Win32.PopupMenu = 0;
-        Host.In = new Script(steps);
-        var printed = new StringWriter();
-        Host.Out = printed;
-        string path = Path.GetTempFileName();
-        File.WriteAllText(path, adapters);
-        Win32.QuitPosted = false;
-        Assert.Equal(0, Module1.Main(new[] { path }));
-        File.Delete(path);
-        return printed.ToString();
-    }
+    private static string Run(string adapters, params object[] steps) => StartTests.Run(adapters, new Script(steps));
 
-    private static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
     private static byte* Dialog(int id) => (byte*)Win32.Windows.Find(w => w.Id == id).Object;
     private static Wnd Control(int dialogId, int id) => Win32.Windows.Find(w => w.Id == id && w.Parent == Win32.Windows.Find(d => d.Id == dialogId).Handle);
 

@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class StartTests
+public unsafe class StartTests
 {
     /// <summary>Runs the program's start on the given adapters and typed actions; returns what it printed.</summary>
     internal static string Run(string adapters, params string[] actions) => Run(adapters, new StringReader(string.Join("\n", actions)));
@@ -25,6 +25,13 @@ public class StartTests
         File.Delete(path);
         return output.ToString();
     }
+
+    /// <summary>The printed screen cut at each typed action.</summary>
+    internal static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
+
+    /// <summary>Native memory from the program's heap, and a CString field of it.</summary>
+    internal static byte* New(int n) => (byte*)Module1.@new((uint)n);
+    internal static void Set(byte* p, int off, string s) => Module1.SetCStr(p + off, s);
 
     /// <summary>Typed actions that note, before each next line is read, how many worker threads run.</summary>
     private sealed class ThreadProbe : StringReader
@@ -55,7 +62,7 @@ public class StartTests
     public void TrayMenuCommandClickAndLinkChangeReachTheFrames()
     {
         string output = Run(ThreeAdapters, "rclick 1", "choose 32771", "close", "click 2", "link Ethernet up", "radio Wireless off");
-        string[] steps = output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
+        string[] steps = Steps(output);
         Assert.Contains("  menu", steps[0]);
         Assert.Contains("window #32770 id=100", steps[1]);
         Assert.DoesNotContain("window #32770", steps[2]);

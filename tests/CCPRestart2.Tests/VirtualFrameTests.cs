@@ -8,7 +8,7 @@ public class VirtualFrameTests
     {
         string output = StartTests.Run("bcm Direct down off\n", "tick", "radio Direct on", "link Direct up", "peers Direct 2",
             "wps Direct on", "link Direct down", "adapter Direct off");
-        string[] steps = output.Split(new[] { "> " }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] steps = StartTests.Steps(output);
         Assert.Contains("tray 1 icon=3 ", steps[0]);   // radio off
         Assert.Contains("tray 1 icon=1 ", steps[1]);   // ready
         Assert.Contains("tray 1 icon=2 ", steps[2]);   // no peers
@@ -22,7 +22,7 @@ public class VirtualFrameTests
     public void BcmPopupMenuIsRefusedWithoutAnAdapterAndItsCommandOpensTheStatusWindow()
     {
         string output = StartTests.Run("bcm Direct down on\n", "rclick 1", "choose 32771", "adapter Direct off", "rclick 1");
-        string[] steps = output.Split(new[] { "> " }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] steps = StartTests.Steps(output);
         Assert.Contains("  menu", steps[0]);
         Assert.Contains("window #32770 id=100", steps[1]);
         Assert.DoesNotContain("  menu", steps[3]);

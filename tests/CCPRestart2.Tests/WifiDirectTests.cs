@@ -1,11 +1,10 @@
 using System;
 using System.IO;
 using Xunit;
+using static StartTests;
 
 public unsafe class WifiDirectTests
 {
-    private static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
-
     /// <summary>J8: the Wi-Fi Direct tray frame's command opens the main window; its tabs, the
     /// advanced page's three tabs, the panels, the password mask, the peer lists and their refresh.</summary>
     [Fact]
