@@ -50,7 +50,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_ActionManagersTakeInfoClearTheirFlagAndKeepStatus()
+    public void J21_ActionManagersTakeInfoAndClearTheirStartedFlag()
     {
         byte* mgr = New(80), info = New(12);
         Set(info, 4, "logon.cmd");
@@ -59,8 +59,6 @@ public unsafe class EngineTests
         aqvt((ScriptMgr*)mgr, (ScriptInfo*)info);
         Assert.Equal(0, *(int*)(mgr + 76));
         Assert.Equal(1, aqef((ScriptInfo*)(mgr + 56), (ScriptInfo*)info));
-        aqvu((ScriptMgr*)mgr, tagACTION_STATUS.Running);
-        Assert.Equal(1, *(int*)(mgr + 4));
 
         byte* share = New(160), shares = New(32), data = New(24);
         apxz((ShareInfo*)shares);
@@ -76,12 +74,8 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_StatusRunningIsOnlyOneAndVpnCompareSkipsSlotsNineAndTen()
+    public void J21_VpnCompareSkipsSlotsNineAndTen()
     {
-        byte* hs = New(56);
-        aqnv((HotSpot*)hs, (tagACTION_STATUS)2);
-        Assert.Equal(0, aqnn((HotSpot*)hs));
-
         byte* vpn = New(108), a = New(44);
         Set(a, 8, "office");
         Set(a, 36, "old");

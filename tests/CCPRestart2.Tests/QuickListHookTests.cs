@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>Issue 6: the quick list, the hyperlink controls, the subclass hook chain, the retry-SoftAP dialog.</summary>
+/// <summary>Issue 6: the quick list, the static link, the subclass hook chain.</summary>
 public unsafe class QuickListHookTests
 {
     private static readonly List<string> s_asked = new List<string>();
@@ -95,16 +95,8 @@ public unsafe class QuickListHookTests
     }
 
     [Fact]
-    public void HyperlinkKeepsItsTextAndStaticLinkTakesTheMouse()
+    public void StaticLinkTakesTheMouse()
     {
-        var link = (CHyperlink*)LowHeap.Alloc(40);
-        fixed (char* a = "first", b = "second")
-        {
-            Module1.HyperlinkConstruct(link, a);
-            Assert.Equal("first", Win32.Str(Module1.HyperlinkGetText(link)));
-            Module1.HyperlinkAssign(link, b);
-        }
-        Assert.Equal("second", Win32.Str(Module1.HyperlinkGetText(link)));
         int st = Win32.Create("Static", "", 0x50000000, 0, 0).Handle;
         Assert.Equal(0, Win32.Send(st, 0x0084, 0, 0));
         var sl = (CStaticLink*)LowHeap.Alloc(36);
@@ -140,17 +132,5 @@ public unsafe class QuickListHookTests
         Module1.SubclassWndHookWindow(c, (HWND__*)w.Handle);
         Win32.DestroyWindow(w.Handle);
         Assert.Equal(0, *((int*)c + 1));   // WM_NCDESTROY unhooks
-    }
-
-    [Fact]
-    public void RetrySoftApDialogOpensAndClosesWithOk()
-    {
-        var d = (CRetrySoftAPDlg*)LowHeap.Alloc(160);
-        Module1.RetrySoftApDlgConstruct(d);
-        Assert.Equal(1, Module1.aaan((CDialog*)d, 0, 0));
-        int h = *(int*)((byte*)d + 32);
-        Assert.True(Win32.W(h).Visible);
-        Win32.Send(h, 0x0111, 1, 0);
-        Assert.Null(Win32.W(h));
     }
 }

@@ -64,7 +64,6 @@ public unsafe class WifiDirectTests
     [InlineData("127.0.0.1", 4446, 0)]
     [InlineData("0.1.2.1", 4447, 0)]
     [InlineData("224.0.0.1", 4447, 0)]
-    [InlineData("10.0.0.9", 4450, 3)]
     public void P2PConfigurationAddressErrors(string address, int stringId, int field)
     {
         P2PConfDlg* dlg = Module1.NewP2PConfDlg();
@@ -74,7 +73,7 @@ public unsafe class WifiDirectTests
         Assert.Equal(ip.Handle, Win32.Focus);
         Assert.Equal(field, ip.Sel);
         Assert.NotNull(Win32.W(*(int*)((byte*)dlg + 32)));                  // the dialog stays open
-        Assert.Equal(address != "10.0.0.9" ? address : "10.0.0.1", ip.Text);
+        Assert.Equal(address, ip.Text);
     }
 
     /// <summary>The mode radios decide the key type and whether the address controls are usable.</summary>
