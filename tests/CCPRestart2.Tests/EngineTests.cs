@@ -154,6 +154,7 @@ public unsafe class EngineTests
         File.WriteAllText(path, "wl Wireless up on\n");
         var adapter = WLRemoting.ServerApp.Load(path).GetAdapters()[0];
         File.Delete(path);
+        Win32.Windows.Clear();
         Win32.Queue.Clear();
         int frame = *(int*)((byte*)CreateTrayFrame(adapter, 1) + 32);
         byte* pm = New(1704);

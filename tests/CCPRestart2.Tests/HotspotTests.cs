@@ -99,6 +99,7 @@ public unsafe class HotspotTests
 
     private static byte* AdvancedPage()
     {
+        StartTests.Run("");                                             // its status tab reads the application's frames
         Reset();
         byte* adv = (byte*)Module1.HsmAdvancedPageCtor((HSMAdvancedPageDlg*)Module1.@new((uint)sizeof(HSMAdvancedPageDlg)), null);
         Module1.aaan((CDialog*)adv, 301, 0);

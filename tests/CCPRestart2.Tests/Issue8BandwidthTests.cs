@@ -42,6 +42,7 @@ public unsafe class Issue8BandwidthTests
     public void IsmAndSapFramesOpenTheirDialogsFromMenuAndClickAndCloseThemOnExit()
     {
         int sapMenu = 0;
+        Processes();
         string output = Run("ism Bandwidth up on\nsap Soft down off\n", "rclick 1", "choose 32771", "close", "click 2",
             (System.Action)(() => sapMenu = Handles.Get<Menu>(*(int*)((byte*)Win32.W(Win32.Tray[1].Hwnd).Object + 124)).ResourceId), "quit");
         string[] steps = Steps(output);
@@ -88,6 +89,7 @@ public unsafe class Issue8BandwidthTests
     {
         byte* dialog = null;
         int icon = 0;
+        Processes();
         Run("sap Soft up on\n", "click 1", (System.Action)(() => { dialog = Dialog(176); icon = *(int*)(dialog + 2372); }), "close");
         Assert.NotEqual(0, icon);
         Assert.Null(Handles.Get<GdiObject>(icon));
