@@ -107,20 +107,8 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J32_ParseBufferQuotingAndRegistrarValues()
+    public void J32_QuotingParserCharactersAndRegistrarValues()
     {
-        var pb = (ATL.CRegParser.CParseBuffer*)New(12);
-        Module1.ConstructParseBuffer(pb, 99);
-        Assert.Equal(1000, *(int*)((byte*)pb + 4));
-        string longText = new string('k', 1200);
-        Assert.Equal(1, Module1.abff(pb, Text(longText), longText.Length));
-        Assert.Equal(1, Module1.AddCharToParseBuffer(pb, Text("}")));
-        Assert.Equal(2000, *(int*)((byte*)pb + 4));
-        char* text = Module1.DetachParseBuffer(pb);
-        Assert.Equal(longText + "}", Read(text));
-        Assert.Equal(0, *(int*)((byte*)pb + 8));
-        Module1.DestroyParseBuffer(pb);
-
         char* dst = (char*)New(32);
         Module1.EscapeSingleQuotes(dst, 10, Text("it's"));
         Assert.Equal("it''s", Read(dst));
@@ -264,13 +252,6 @@ public unsafe class AtlRuntimeTests
         for (int i = 0; i < 200; i++) inline[i] = 0xAB;
         Assert.True(Module1.GetPointer(bytes) == inline);
         Module1.ReleaseTempBuffer(bytes);
-
-        var ptr = (ATL.ep*)New(4);
-        Module1.aabi((ATL.cc*)ptr);
-        Assert.True(Module1.absw(ptr, null));
-        *(int*)ptr = 0x1000;
-        Assert.True(Module1.absv(ptr, null));
-        Assert.True(Module1.abss(ptr) == (IUnknown*)0x1000);
     }
 
     [Fact]

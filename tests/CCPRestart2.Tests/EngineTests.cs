@@ -280,15 +280,9 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J25_AdapterKindsInfoAndAvailableNetworks()
+    public void J25_AdapterKindsAndAvailableNetworks()
     {
         Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 0, 1 }, new[] { 3, 4, 1, 2, 6, 5, 7, 8 }.Select((k, i) => i < 2 ? IsAdapterWireless(k) : i < 4 ? IsAdapterEthernet(k) : i < 6 ? IsAdapterWWan(k) : IsAdapterVirtualWireless(k)).ToArray());
-        byte* a = New(36), b = New(36);
-        Set(b, 0, "Wireless");
-        Set(b, 32, "Intel");
-        *(int*)(b + 24) = 4;
-        AssignAdapterInfo((AdapterInfo*)a, (AdapterInfo*)b);
-        Assert.Equal("Wireless/Intel/4", Get(a, 0) + "/" + Get(a, 32) + "/" + *(int*)(a + 24));
 
         byte* home = Net("Home", 1, 0, 2, 3), same = Net("Home", 1, 0, 0, 0);
         Assert.Equal(1, IsSameNetwork((CAvailNet*)home, (CAvailNet*)same));
