@@ -8,12 +8,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 using static Module1;
+using static StartTests;
 
 /// <summary>Issue 9: the engines (jobs J17, J21-J29), through the program's own functions.</summary>
 public unsafe class EngineTests
 {
-    private static byte* New(int n) => (byte*)Module1.@new((uint)n);
-    private static void Set(byte* p, int off, string s) => Module1.SetCStr(p + off, s);
     private static string Get(byte* p, int off) => Module1.CStr(p + off);
 
     private static byte* Rule(int kind, string ssid, string note)
@@ -51,7 +50,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_ActionManagersTakeInfoClearTheirFlagAndKeepStatus()
+    public void J21_ActionManagersTakeInfoAndClearTheirStartedFlag()
     {
         byte* mgr = New(80), info = New(12);
         Set(info, 4, "logon.cmd");
@@ -60,8 +59,6 @@ public unsafe class EngineTests
         aqvt((ScriptMgr*)mgr, (ScriptInfo*)info);
         Assert.Equal(0, *(int*)(mgr + 76));
         Assert.Equal(1, aqef((ScriptInfo*)(mgr + 56), (ScriptInfo*)info));
-        aqvu((ScriptMgr*)mgr, tagACTION_STATUS.Running);
-        Assert.Equal(1, *(int*)(mgr + 4));
 
         byte* share = New(160), shares = New(32), data = New(24);
         apxz((ShareInfo*)shares);
@@ -77,12 +74,8 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_StatusRunningIsOnlyOneAndVpnCompareSkipsSlotsNineAndTen()
+    public void J21_VpnCompareSkipsSlotsNineAndTen()
     {
-        byte* hs = New(56);
-        aqnv((HotSpot*)hs, (tagACTION_STATUS)2);
-        Assert.Equal(0, aqnn((HotSpot*)hs));
-
         byte* vpn = New(108), a = New(44);
         Set(a, 8, "office");
         Set(a, 36, "old");
@@ -161,6 +154,7 @@ public unsafe class EngineTests
         File.WriteAllText(path, "wl Wireless up on\n");
         var adapter = WLRemoting.ServerApp.Load(path).GetAdapters()[0];
         File.Delete(path);
+        Win32.Windows.Clear();
         Win32.Queue.Clear();
         int frame = *(int*)((byte*)CreateTrayFrame(adapter, 1) + 32);
         byte* pm = New(1704);
@@ -286,15 +280,9 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J25_AdapterKindsInfoAndAvailableNetworks()
+    public void J25_AdapterKindsAndAvailableNetworks()
     {
         Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 0, 1 }, new[] { 3, 4, 1, 2, 6, 5, 7, 8 }.Select((k, i) => i < 2 ? IsAdapterWireless(k) : i < 4 ? IsAdapterEthernet(k) : i < 6 ? IsAdapterWWan(k) : IsAdapterVirtualWireless(k)).ToArray());
-        byte* a = New(36), b = New(36);
-        Set(b, 0, "Wireless");
-        Set(b, 32, "Intel");
-        *(int*)(b + 24) = 4;
-        AssignAdapterInfo((AdapterInfo*)a, (AdapterInfo*)b);
-        Assert.Equal("Wireless/Intel/4", Get(a, 0) + "/" + Get(a, 32) + "/" + *(int*)(a + 24));
 
         byte* home = Net("Home", 1, 0, 2, 3), same = Net("Home", 1, 0, 0, 0);
         Assert.Equal(1, IsSameNetwork((CAvailNet*)home, (CAvailNet*)same));

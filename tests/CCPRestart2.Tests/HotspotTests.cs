@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
+using static StartTests;
 
 /// <summary>The hotspot manager (HSM) frame and dialogs, the ISM dialog, scroll bars and popup-menu vectors.</summary>
 public unsafe class HotspotTests
 {
     private const string Hsm = "hsm Hotspot up on 2\neth Ethernet down\n";
-
-    private static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
 
     private static Wnd Find(int id) => Win32.Windows.Last(w => w.Id == id);
 
@@ -100,6 +99,7 @@ public unsafe class HotspotTests
 
     private static byte* AdvancedPage()
     {
+        StartTests.Run("");                                             // its status tab reads the application's frames
         Reset();
         byte* adv = (byte*)Module1.HsmAdvancedPageCtor((HSMAdvancedPageDlg*)Module1.@new((uint)sizeof(HSMAdvancedPageDlg)), null);
         Module1.aaan((CDialog*)adv, 301, 0);

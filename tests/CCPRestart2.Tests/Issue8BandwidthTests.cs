@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using WLRemoting;
 using Xunit;
+using static StartTests;
 
 public unsafe class Issue8BandwidthTests
 {
@@ -23,24 +24,8 @@ public unsafe class Issue8BandwidthTests
         }
     }
 
-    private static string Run(string adapters, params object[] steps)
-    {
-        Win32.Windows.Clear();
-        Win32.Tray.Clear();
-        Win32.Queue.Clear();
-        Win32.PopupMenu = 0;
-        Host.In = new Script(steps);
-        var printed = new StringWriter();
-        Host.Out = printed;
-        string path = Path.GetTempFileName();
-        File.WriteAllText(path, adapters);
-        Win32.QuitPosted = false;
-        Assert.Equal(0, Module1.Main(new[] { path }));
-        File.Delete(path);
-        return printed.ToString();
-    }
+    private static string Run(string adapters, params object[] steps) => StartTests.Run(adapters, new Script(steps));
 
-    private static string[] Steps(string output) => output.Split(new[] { "> " }, StringSplitOptions.RemoveEmptyEntries);
     private static byte* Dialog(int id) => (byte*)Win32.Windows.Find(w => w.Id == id).Object;
     private static Wnd Control(int dialogId, int id) => Win32.Windows.Find(w => w.Id == id && w.Parent == Win32.Windows.Find(d => d.Id == dialogId).Handle);
 
@@ -57,6 +42,7 @@ public unsafe class Issue8BandwidthTests
     public void IsmAndSapFramesOpenTheirDialogsFromMenuAndClickAndCloseThemOnExit()
     {
         int sapMenu = 0;
+        Processes();
         string output = Run("ism Bandwidth up on\nsap Soft down off\n", "rclick 1", "choose 32771", "close", "click 2",
             (System.Action)(() => sapMenu = Handles.Get<Menu>(*(int*)((byte*)Win32.W(Win32.Tray[1].Hwnd).Object + 124)).ResourceId), "quit");
         string[] steps = Steps(output);
@@ -103,6 +89,7 @@ public unsafe class Issue8BandwidthTests
     {
         byte* dialog = null;
         int icon = 0;
+        Processes();
         Run("sap Soft up on\n", "click 1", (System.Action)(() => { dialog = Dialog(176); icon = *(int*)(dialog + 2372); }), "close");
         Assert.NotEqual(0, icon);
         Assert.Null(Handles.Get<GdiObject>(icon));
