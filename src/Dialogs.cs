@@ -103,6 +103,21 @@ internal unsafe partial class Module1
         return s_aagc != null ? s_aagc : s_aagc = MapWithCtlColor(&aafq, null);
     }
 
+    private static Vtbl s_aboutDlg, s_aboutPeerNetDlg;
+
+    /// <summary>The about dialogs' constructors: their maps and (empty) data exchange.</summary>
+    internal static unsafe CAboutDlg* AboutDlgConstruct(CAboutDlg* @this)
+    {
+        *(int*)@this = (s_aboutDlg ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CAboutDlg*, AFX_MSGMAP*>)&GetAboutDlgMessageMap, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange }.Register()).Id;
+        return @this;
+    }
+
+    internal static unsafe CAboutPeerNetDlg* AboutPeerNetDlgConstruct(CAboutPeerNetDlg* @this)
+    {
+        *(int*)@this = (s_aboutPeerNetDlg ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CAboutPeerNetDlg*, AFX_MSGMAP*>)&GetAboutPeerNetDlgMessageMap, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<CAboutPeerNetDlg*, CDataExchange*, void>)&AboutPeerNetDlgDoDataExchange }.Register()).Id;
+        return @this;
+    }
+
     /// <summary>
     /// The logical palette and the device bitmap of a packed DIB (BITMAPINFOHEADER, colour table,
     /// bits). 0 when there is no DIB or either object can't be made.
