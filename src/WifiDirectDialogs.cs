@@ -53,7 +53,7 @@ internal unsafe partial class Module1
         IDC_PANEL1 = 1587, IDC_PANEL2 = 1588;
 
     private static TrayVtbl s_hwhFrame;
-    private static Vtbl s_hwhMain, s_hwhMainWfd, s_p2pConf, s_p2pConnect, s_p2pDiscover, s_p2pIcsPref, s_p2pAcceptReject, s_p2pOpenWps, s_pinDisplay, s_pinKeypad;
+    private static Vtbl s_hwhMain, s_hwhMainWfd, s_p2pConf, s_p2pConnect, s_p2pDiscover, s_p2pIcsPref, s_p2pAcceptReject, s_pinDisplay, s_pinKeypad;
     private static CusVtbl s_advPage, s_advWfdPage, s_configurePage, s_connPage, s_devListPage;
 
     // ---- CusBaseDlg ----
@@ -635,9 +635,6 @@ internal unsafe partial class Module1
     internal static void P2PAcceptRejectDlg_OnTimeout(P2PAcceptRejectDlg* d) => EndDialog(*(int*)((byte*)d + 32), 2);
 
     // P2POpenWPSDlg, PinDisplayDlg and PinKeypadDlg: the PIN in edit 1044 (+156).
-    internal static P2POpenWPSDlg* NewP2POpenWPSDlg() => (P2POpenWPSDlg*)NewWnd(sizeof(P2POpenWPSDlg), s_p2pOpenWps ??= P2PClass(
-        (void*)(delegate*<P2POpenWPSDlg*, AFX_MSGMAP*>)&P2POpenWPSDlg_GetMessageMap, (void*)(delegate*<CBaseDlg*, int>)&aahs, (void*)(delegate*<P2POpenWPSDlg*, CDataExchange*, void>)&P2POpenWPSDlg_DoDataExchange, null));
-
     internal static PinDisplayDlg* NewPinDisplayDlg() => (PinDisplayDlg*)NewWnd(sizeof(PinDisplayDlg), s_pinDisplay ??= P2PClass(
         (void*)(delegate*<PinDisplayDlg*, AFX_MSGMAP*>)&PinDisplayDlg_GetMessageMap, (void*)(delegate*<PinDisplayDlg*, int>)&PinDisplayDlg_OnInitDialog, (void*)(delegate*<PinDisplayDlg*, CDataExchange*, void>)&PinDisplayDlg_DoDataExchange, null));
 
