@@ -201,10 +201,7 @@ internal unsafe partial class Module1
         KillTimer(*(int*)((byte*)@this + 32), 1001u);
     }
 
-    internal static unsafe void adcd(HWHMainWFDDlg* @this)
-    {
-        KillTimer(*(int*)((byte*)@this + 32), 1001u);
-    }
+    internal static unsafe void adcd(HWHMainWFDDlg* @this) => aczg((HWHMainDlg*)@this);
 
     /// <summary>
     /// The query the main dialogs make on the value at +536. The routine it stands for is not in

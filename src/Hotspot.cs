@@ -142,10 +142,7 @@ internal unsafe partial class Module1
     internal static void aliy(CVirtualWlHSMTrayFrame* b) => aljd(b);
 
     /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
-    internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared)
-    {
-        EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)b + 2696), prepared != 0 ? 0u : 1u);
-    }
+    internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared) => afco((CVirtualWlHWHTrayFrame*)b, pPopupMenu, prepared);
 
     /// <summary>Help on a chapter: the help file's name is a hidden string, so none is given.</summary>
     internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => HtmlHelpW((HWND__*)Hwnd(b), null, 0x000F, chapter);
