@@ -1,7 +1,6 @@
 // The tray frames' own code that the decompiled files call but do not hold: the CTrayFrame base
 // (creation, tray icon, popup menu, refresh from the adapter, status windows) and the Wi-Fi,
 // Ethernet and WWAN frames' constructors, message maps and icon choice.
-using System.Runtime.InteropServices;
 
 /// <summary>The tray frame classes' own virtual functions, beside MFC's.</summary>
 internal sealed unsafe class TrayVtbl : Vtbl
@@ -93,8 +92,7 @@ internal unsafe partial class Module1
     internal static CTrayFrame* CreateVirtualFrame(uint size, WLRemoting.IVirtualWlAdapterObject adapter)
     {
         CTrayFrame* frame = (CTrayFrame*)@new(size);
-        *(int*)((byte*)frame + 2304) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        acvp((atv*)((byte*)frame + 2304), adapter);
+        acvp(GcRoot_Construct((atv*)((byte*)frame + 2304)), adapter);
         *(int*)((byte*)frame + 2312) = 1;
         return frame;
     }
