@@ -17,7 +17,7 @@ internal unsafe partial class Module1
     /// A map with ON_WM_CTLCOLOR when onCtlColor is set: MFC sends every WM_CTLCOLORxxx
     /// (0x132..0x138) to the one handler, with nCtlColor = message - 0x132.
     /// </summary>
-    private static unsafe AFX_MSGMAP* MapWithCtlColor(delegate*<AFX_MSGMAP*> baseMap, void* onCtlColor, params AFX_MSGMAP_ENTRY[] entries)
+    internal static unsafe AFX_MSGMAP* MapWithCtlColor(delegate*<AFX_MSGMAP*> baseMap, void* onCtlColor, params AFX_MSGMAP_ENTRY[] entries)
     {
         var all = new List<AFX_MSGMAP_ENTRY>(entries);
         for (uint msg = 0x132; onCtlColor != null && msg <= 0x138; msg++)

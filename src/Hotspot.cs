@@ -74,9 +74,6 @@ internal unsafe partial class Module1
         s_hsmFolderSync, s_hsmClientInfo, s_hsmError, s_hsmInvite, s_hsmWpsExchange, s_scrollBar,
         s_ismMain, s_ismAdvanced, s_ismConfigure, s_ismHelp;
 
-    /// <summary>Dialogs.cs's map builder, for Global_Functions' maps.</summary>
-    internal static AFX_MSGMAP* DialogMap(delegate*<AFX_MSGMAP*> baseMap, void* onCtlColor, params AFX_MSGMAP_ENTRY[] entries) => MapWithCtlColor(baseMap, onCtlColor, entries);
-
     /// <summary>A dialog object of the given class: zeroed, its class at +0, its owner at +152.</summary>
     internal static byte* NewDialog(uint size, Vtbl vt, void* owner)
     {
@@ -752,7 +749,7 @@ internal unsafe partial class Global_Functions
     private static int m_GetMainIconMsg(HSMMainDlg* b, uint wParam, int lParam) => (int)m_GetMainIcon(b);
 
     private static AFX_MSGMAP* s_main;
-    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = DialogMap(&aahr, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = MapWithCtlColor(&aahr, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<HSMMainDlg*, uint, int, int>)&m_GetMainIconMsg),
         Afx.Notify(0xFFFFFDDA, 1304, (void*)(delegate*<HSMMainDlg*, tagNMHDR*, int*, void>)&OnSelChangingTabDialogs),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<HSMMainDlg*, uint, CPoint, void>)&OnLButtonDown),
@@ -782,7 +779,7 @@ internal unsafe partial class Global_Functions
     internal static void OnFailed(HSMConfigurePageDlg* b) => KillTimer(WindowHandleOf(b), 1001);
 
     private static AFX_MSGMAP* s_configure;
-    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = DialogMap(&aahr, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = MapWithCtlColor(&aahr, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMConfigurePageDlg*, uint, void>)&OnTimer),
         Afx.Command(1296, (void*)(delegate*<HSMConfigurePageDlg*, void>)&ToggleRegDomainEditCtrlStatus),
         Afx.Command(1323, (void*)(delegate*<HSMConfigurePageDlg*, void>)&OnSimpleTabHighlight),
@@ -802,7 +799,7 @@ internal unsafe partial class Global_Functions
     }
 
     private static AFX_MSGMAP* s_help;
-    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = DialogMap(&aahr, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = MapWithCtlColor(&aahr, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(1306, (void*)(delegate*<HSMHelpPageDlg*, void>)&SelectApOff),
         Afx.Command(1303, (void*)(delegate*<HSMHelpPageDlg*, void>)&CheckButton));
 
@@ -853,7 +850,7 @@ internal unsafe partial class Global_Functions
         UpdateData((CWnd*)b, 0);
     }
 
-    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = DialogMap(&aahr, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = MapWithCtlColor(&aahr, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(IDC_SHARED_GUEST, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateGuestEnable),
         Afx.Command(IDC_SHARED_INBAND, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateInbanEnable),
         Afx.Command(IDC_SHARED_W70, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateW70Enable),
@@ -897,7 +894,7 @@ internal unsafe partial class Global_Functions
         if (owner != null) aevd(owner);
     }
 
-    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = DialogMap(&aahr, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = MapWithCtlColor(&aahr, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMDiscoveredDeviceDlg*, void>)&OnDestroy));
 
     internal static AFX_MSGMAP* GetWiFiDirectInviteMessageMap() => s_invite != null ? s_invite : s_invite = Afx.Map(&aahr,
