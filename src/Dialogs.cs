@@ -31,7 +31,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* aaav()
     {
-        return s_aaav != null ? s_aaav : s_aaav = MapWithCtlColor(null, null,
+        return s_aaav != null ? s_aaav : s_aaav = Afx.Map(null,
             Afx.On(0x002B, AfxSig.v_i_dis, (void*)(delegate*<CusBaseDlg*, int, tagDRAWITEMSTRUCT*, void>)&aabd));
     }
 
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* aadb()
     {
-        return s_aadb != null ? s_aadb : s_aadb = MapWithCtlColor(&aaav, null,
+        return s_aadb != null ? s_aadb : s_aadb = Afx.Map(&aaav,
             Afx.On(0x000F, AfxSig.vv, (void*)(delegate*<CusTabControl*, void>)&aadd));
     }
 
@@ -84,7 +84,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* aahr()
     {
-        return s_aahr != null ? s_aahr : s_aahr = MapWithCtlColor(null, null);
+        return s_aahr != null ? s_aahr : s_aahr = Afx.Map(null);
     }
 
     /// <summary>CBaseDlg::OnInitDialog.</summary>
@@ -95,12 +95,12 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* aafq()
     {
-        return s_aafq != null ? s_aafq : s_aafq = MapWithCtlColor(null, null);
+        return s_aafq != null ? s_aafq : s_aafq = Afx.Map(null);
     }
 
     internal static unsafe AFX_MSGMAP* aagc()
     {
-        return s_aagc != null ? s_aagc : s_aagc = MapWithCtlColor(&aafq, null);
+        return s_aagc != null ? s_aagc : s_aagc = Afx.Map(&aafq);
     }
 
     /// <summary>
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* adgv()
     {
-        return s_adgv != null ? s_adgv : s_adgv = MapWithCtlColor(null, null,
+        return s_adgv != null ? s_adgv : s_adgv = Afx.Map(null,
             Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<LogDlg*, uint, void>)&adgx),
             Afx.Command(1234, (void*)(delegate*<LogDlg*, void>)&adhs),
             Afx.Command(1235, (void*)(delegate*<LogDlg*, void>)&adht));
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
 
     internal static unsafe AFX_MSGMAP* adsg()
     {
-        return s_adsg != null ? s_adsg : s_adsg = MapWithCtlColor(null, null,
+        return s_adsg != null ? s_adsg : s_adsg = Afx.Map(null,
             Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<NBMErrorDlg*, void>)&adsj),
             Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<NBMErrorDlg*, uint, CPoint, void>)&adsm),
             Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMErrorDlg*, uint, void>)&adsn));

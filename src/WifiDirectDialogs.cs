@@ -316,7 +316,7 @@ internal unsafe partial class Module1
 
     // ---- HWHDevListPageDlg: the device list 1570, refreshed by timer 1 ----
 
-    internal static AFX_MSGMAP* acuk() => s_acuk != null ? s_acuk : s_acuk = MapWithCtlColor(&aaav, null,
+    internal static AFX_MSGMAP* acuk() => s_acuk != null ? s_acuk : s_acuk = Afx.Map(&aaav,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HWHDevListPageDlg*, uint, void>)&DevListPage_OnTimer));
 
     /// <summary>Initialize: the status lock, the list, and the 5-second refresh timer.</summary>
