@@ -66,13 +66,3 @@ internal partial struct Action
 [StructLayout(LayoutKind.Sequential, Size = 96)] internal struct ChartHistory { }
 // Time +0, its ChartData +8.
 [StructLayout(LayoutKind.Sequential, Size = 72)] internal struct ChartHistoryRecord { }
-
-namespace std
-{
-    // std::vector<ChartCtrlBase*>: first +0, last +4, end of storage +8, allocator +12; iterators.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct dhd { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dhe { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dhf { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dhh { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dgk { }
-}

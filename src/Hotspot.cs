@@ -41,21 +41,6 @@ using System.Runtime.InteropServices;
 internal enum tagXSB_EAREA { eNone, eTLbutton, eBRbutton, eTLchannel, eBRchannel, eThumb }
 internal enum tagXSB_EDRAWELEM { eNotDrawn, eDisabled, eNormal, eDown, eHot }
 
-namespace std
-{
-    // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
-    // allocators and value holders.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgh { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgi { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
-    internal struct fgk { }
-    internal struct fgm { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
-}
-
-
 internal unsafe partial class Module1
 {
     // The dialog templates and the control ids of the HSM and ISM dialogs are hidden resources:

@@ -122,4 +122,41 @@ namespace std
     internal struct yc { }
     internal struct ye { }
     internal struct yi { }
+    // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
+    // allocators and value holders.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgh { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgi { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
+    internal struct fgk { }
+    internal struct fgm { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
+    // The process map std::map<CStringW, ProcessInfo*> (hbm, its base hbl, hbu, hbv) and its
+    // iterators (hbn, has, hby): a node's links left +0, parent +4, right +8, value +12 (key CString,
+    // ProcessInfo* at +16), colour +20, nil +21.
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbl { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbm { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbu { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct has { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hby { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hbr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hce { }
+    internal struct hbw { }
+    internal struct hbz { }
+    internal struct hca { }
+    // std::vector<ProcessItem> (hbo: first, last, end, allocator), its iterators (hbp, hbq) and values.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct hbo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbq { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbx { }
+    internal struct hbs { }
+    // std::vector<ChartCtrlBase*>: first +0, last +4, end of storage +8, allocator +12; iterators.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct dhd { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dhe { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dhf { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dhh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dgk { }
 }
