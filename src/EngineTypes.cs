@@ -11,22 +11,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct State { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CBasePing { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct IEEnumerator { }
-// CDWordArray, CArray<diff_t>: data +4, size +8, capacity +12, grow-by +16.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dyx { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jww { }
-// CStringList-like lists: head +4, tail +8, count +12, free list +16, blocks +20, block size +24.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpx { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpy { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct civ { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jhn { internal struct CNode { } }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qy { internal struct CNode { } }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzt { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzv { }
-// CMapStringToPtr-like maps.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyg { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyj { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzu { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jmf { }
 // Action records and the databases they come from.
 [StructLayout(LayoutKind.Sequential, Size = 112)] internal struct ActionRecord { [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct diff_t { } }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ActDBInfo { }

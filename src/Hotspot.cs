@@ -27,12 +27,6 @@ using System.Runtime.InteropServices;
 // The owner-drawn popup menu and one item's data (its text, a CString at +0).
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CBCMPopuMenu { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CMenuData { }
-// CMap<int, int, CString, CString&>: count +12; an entry's key +0, its CString +4.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct IntStringMap
-{
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CAssoc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPair { }
-}
 // gcroot<IEthAdapterObject> and gcroot<IWWanAdapterObject>: one GCHandle value in 4 bytes.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct EthAdapterRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct WWanAdapterRoot { }

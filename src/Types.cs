@@ -50,10 +50,6 @@ internal partial struct Action { internal struct actionList_t { } }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cmo { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xf { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct yb { }
-// CArray<PeerInfoData>, the rule list and the share list.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoh { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cip { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qz { internal struct CNode { } }
 
 internal enum QUERY_EAP_DLL_TYPE { }
 internal enum tagFIRSTHINT { }

@@ -15,10 +15,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeernetBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeernetAdapter { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct PeernetPrivateAdapter { }
-// CArray<ColumnSpec>: data +4, size +8, capacity +12; CTypedPtrList<CPtrList, CListItemData*> twice.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoi { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct feo { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct fep { }
 
 /// <summary>The virtual Wi-Fi tray icon's state; it indexes the icon table at +1168.</summary>
 internal enum P2P_UI_STATE { P2P_UI_NONE = -1, P2P_UI_READY, P2P_UI_NO_PEERS, P2P_UI_RADIO_OFF, P2P_UI_WPS, P2P_UI_CONNECTED, P2P_UI_NO_ADAPTER, P2P_UI_BUSY }

@@ -65,6 +65,37 @@ internal struct CSize { internal int cx, cy; }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CStringList { internal struct CNode { } }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CMapStringToPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPlex { }
+// Instantiations of the MFC collection templates (CArray, CList, CTypedPtrList, CMap).
+// CMap<int, int, CString, CString&>: count +12; an entry's key +0, its CString +4.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct IntStringMap
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CAssoc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPair { }
+}
+// CArray<ColumnSpec>: data +4, size +8, capacity +12; CTypedPtrList<CPtrList, CListItemData*> twice.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoi { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct feo { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct fep { }
+// CDWordArray, CArray<diff_t>: data +4, size +8, capacity +12, grow-by +16.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dyx { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jww { }
+// CStringList-like lists: head +4, tail +8, count +12, free list +16, blocks +20, block size +24.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpx { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpy { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct civ { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jhn { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qy { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzt { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzv { }
+// CMapStringToPtr-like maps.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyg { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyj { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzu { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jmf { }
+// CArray<PeerInfoData>, the rule list and the share list.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoh { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cip { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qz { internal struct CNode { } }
 internal struct CComCtlWrapper
 {
     internal struct ImageList_SetBkColor_Type { }
