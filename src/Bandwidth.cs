@@ -328,29 +328,16 @@ internal unsafe partial class Module1
         Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<RFDisplayList*, uint, int, int>)&DisplayListKeyDownMsg),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy));
 
-    /// <summary>CArray::SetSize for 20-byte RFData: new elements zeroed, capacity grows by growBy or
-    /// by an eighth (at least 4).</summary>
-    internal static void RFDataArraySetSize(RFDataArray* array, int size, int growBy) => ArraySetSize((int*)array, size, growBy, 20, null);
-    internal static void ColumnSpecArraySetSize(ColumnSpecArray* array, int size, int growBy) => ArraySetSize((int*)array, size, growBy, 8, &ColumnSpecDestructAt);
-    private static void ColumnSpecDestructAt(byte* spec) => ColumnSpecDestruct((RFDisplayList.ColumnSpec*)spec);
-    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => asex((ATL.ck*)((byte*)spec + 4));
-
-    private static void ArraySetSize(int* a, int size, int growBy, int elem, delegate*<byte*, void> destruct)
+    /// <summary>CArray::SetSize for 20-byte RFData and 8-byte ColumnSpec (whose dropped CStrings
+    /// are destroyed first) through the stand-in's ArraySetSize.</summary>
+    internal static void RFDataArraySetSize(RFDataArray* array, int size, int growBy) => ArraySetSize(array, size, growBy, 20);
+    internal static void ColumnSpecArraySetSize(ColumnSpecArray* array, int size, int growBy)
     {
-        if (size < 0) AfxThrowInvalidArgException();
-        if (growBy >= 0) a[4] = growBy;
-        if (destruct != null) for (int i = size; i < a[2]; i++) destruct((byte*)a[1] + i * elem);
-        if (size > a[3])
-        {
-            int want = Math.Max(size, a[3] + (a[4] > 0 ? a[4] : Math.Max(4, a[2] / 8)));
-            byte* nb = (byte*)LowHeap.Alloc((uint)(want * elem));
-            if (a[1] != 0) { Buffer.MemoryCopy((void*)a[1], nb, want * elem, a[2] * elem); LowHeap.Free((void*)a[1]); }
-            a[1] = (int)nb;
-            a[3] = want;
-        }
-        for (int i = a[2]; i < size; i++) for (int b = 0; b < elem; b++) ((byte*)a[1])[i * elem + b] = 0;
-        a[2] = size;
+        int* a = (int*)array;
+        for (int i = Math.Max(size, 0); i < a[2]; i++) ColumnSpecDestruct((RFDisplayList.ColumnSpec*)(a[1] + i * 8));
+        ArraySetSize(array, size, growBy, 8);
     }
+    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => asex((ATL.ck*)((byte*)spec + 4));
 
     // ---- NBMMainDlg: +156/+160/+164 its bandwidth, configure and help pages, +168 may be shown,
     // +196 the open page, +200 configure only, +204 enable 1311 once; page buttons at +1088,
