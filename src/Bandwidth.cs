@@ -493,18 +493,17 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>A modal dialog, top-level as the page's owned windows are.</summary>
-    private static void OpenModal(void* dialog, ushort id, void* owner) => DoModal((CDialog*)dialog, id, 0);
-    internal static void BandwidthPageOnProcesses(NBMBandwidthCtrlPageDlg* page) => OpenModal(NewDialog(sizeof(NBMProcessDlg), ref s_nbmProcess, (void*)(delegate*<NBMProcessDlg*, AFX_MSGMAP*>)&ProcessDlgGetMessageMap, (void*)(delegate*<NBMProcessDlg*, int>)&ProcessDlgOnInitDialog, (void*)(delegate*<NBMProcessDlg*, CDataExchange*, void>)&ProcessDlgDoDataExchange), IDD_NBM_PROCESS, page);
+    // The page's modal dialogs are top-level (no owner), as its owned windows are.
+    internal static void BandwidthPageOnProcesses(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMProcessDlg), ref s_nbmProcess, (void*)(delegate*<NBMProcessDlg*, AFX_MSGMAP*>)&ProcessDlgGetMessageMap, (void*)(delegate*<NBMProcessDlg*, int>)&ProcessDlgOnInitDialog, (void*)(delegate*<NBMProcessDlg*, CDataExchange*, void>)&ProcessDlgDoDataExchange), IDD_NBM_PROCESS, 0);
     internal static void BandwidthPageOnAddApp(NBMBandwidthCtrlPageDlg* page)
     {
         void* dialog = NewDialog(sizeof(NBMAddAppDlg), ref s_nbmAddApp, (void*)(delegate*<NBMAddAppDlg*, AFX_MSGMAP*>)&AddAppDlgGetMessageMap, (void*)(delegate*<NBMAddAppDlg*, int>)&AddAppDlgOnInitDialog, (void*)(delegate*<NBMAddAppDlg*, CDataExchange*, void>)&AddAppDlgDoDataExchange);
         asew((ATL.ck*)((byte*)dialog + 152));
         asew((ATL.ck*)((byte*)dialog + 156));
         if (s_nbmAddApp.OnOK == null) s_nbmAddApp.OnOK = (delegate*<void*, void>)(delegate*<NBMAddAppDlg*, void>)&AddAppDlgOnOK;
-        OpenModal(dialog, IDD_NBM_ADDAPP, page);
+        DoModal((CDialog*)dialog, IDD_NBM_ADDAPP, 0);
     }
-    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => OpenModal(NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&aduf, (void*)(delegate*<NBMOptionsDlg*, int>)&aduh, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&adue), IDD_NBM_OPTIONS, page);
+    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&aduf, (void*)(delegate*<NBMOptionsDlg*, int>)&aduh, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&adue), IDD_NBM_OPTIONS, 0);
 
     internal static AFX_MSGMAP* BandwidthPageGetThisMessageMap() => s_bandwidthMap != null ? s_bandwidthMap : s_bandwidthMap = MapWithCtlColor(null, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&BandwidthPageOnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, uint, void>)&BandwidthPageOnTimer),
