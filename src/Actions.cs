@@ -6,7 +6,6 @@ internal unsafe partial class Module1
     // ---- Action managers ----
     // The action code reads a manager's status as failed when it is exactly 1 (afkz, afle, afob,
     // aqnn, aqpg); the setters below write that value on a failure and 0 on a success.
-    private const tagACTION_STATUS StatusOk = (tagACTION_STATUS)0, StatusFailed = (tagACTION_STATUS)1;
 
     // HotSpotMgr: its HotSpot at +4 (status +24, logged in +52). No hotspot server exists here.
     private static HotSpot* MgrHotSpot(HotSpotMgr* b) => (HotSpot*)*(int*)((byte*)b + 4);
@@ -24,7 +23,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)hotSpot + 52) = 0;
-        aqnv(hotSpot, StatusOk);
+        aqnv(hotSpot, tagACTION_STATUS.Ok);
     }
 
     // VpnMgr: its Vpn at +4 (status +48, connected +104 as the Pptp, Cisco and Other VPNs read it).
@@ -43,14 +42,14 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)vpn + 104) = 0;
-        aqpx(vpn, StatusOk);
+        aqpx(vpn, tagACTION_STATUS.Ok);
     }
 
     // PrintMgr: status +4, printer (PrinterInfo, name at +4) +8, connected +16.
     internal static void aqvm(PrintMgr* b)
     {
         int ok = AddPrinterConnectionW(CStr((byte*)b + 12));
-        *(int*)((byte*)b + 4) = (int)(ok != 0 ? StatusOk : StatusFailed);
+        *(int*)((byte*)b + 4) = (int)(ok != 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         *(int*)((byte*)b + 16) = ok;
     }
 
@@ -65,12 +64,12 @@ internal unsafe partial class Module1
     {
         if (ShellExecuteW(CStr((byte*)b + 60), CStr((byte*)b + 64)) > 32)
         {
-            aqvu(b, StatusOk);
+            aqvu(b, tagACTION_STATUS.Ok);
             aqvv(b, 1);
         }
         else
         {
-            aqvu(b, StatusFailed);
+            aqvu(b, tagACTION_STATUS.Failed);
         }
     }
 
@@ -84,7 +83,7 @@ internal unsafe partial class Module1
     internal static void aqwp(MapDriveMgr* b)
     {
         aqxa(b, (MapDriveInfo*)((byte*)b + 56), 1);
-        aqwn(b, StatusOk);
+        aqwn(b, tagACTION_STATUS.Ok);
         aqwo(b, 1);
     }
 
@@ -108,7 +107,7 @@ internal unsafe partial class Module1
                 status = result;
             }
         }
-        aqul(b, status == 0u ? StatusOk : StatusFailed);
+        aqul(b, status == 0u ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         aqum(b, status == 0u ? 1 : 0);
     }
 

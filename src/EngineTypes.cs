@@ -54,5 +54,5 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 1704)] internal struct PolicyMgr { }
 [StructLayout(LayoutKind.Sequential, Size = 60)] internal struct PolicyHsm { }
 
-internal enum tagACTION_STATUS { Idle = 0, Running = 1 }
+internal enum tagACTION_STATUS { Ok = 0, Failed = 1 }
 internal enum tagRESULTCODE { NoMatch = 0, Match = 1 }

@@ -60,7 +60,7 @@ public unsafe class EngineTests
         aqvt((ScriptMgr*)mgr, (ScriptInfo*)info);
         Assert.Equal(0, *(int*)(mgr + 76));
         Assert.Equal(1, aqef((ScriptInfo*)(mgr + 56), (ScriptInfo*)info));
-        aqvu((ScriptMgr*)mgr, tagACTION_STATUS.Running);
+        aqvu((ScriptMgr*)mgr, tagACTION_STATUS.Failed);
         Assert.Equal(1, *(int*)(mgr + 4));
 
         byte* share = New(160), shares = New(32), data = New(24);
@@ -77,7 +77,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_StatusRunningIsOnlyOneAndVpnCompareSkipsSlotsNineAndTen()
+    public void J21_StatusFailedIsOnlyOneAndVpnCompareSkipsSlotsNineAndTen()
     {
         byte* hs = New(56);
         aqnv((HotSpot*)hs, (tagACTION_STATUS)2);
