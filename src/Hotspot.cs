@@ -56,8 +56,7 @@ internal unsafe partial class Module1
     /// <summary>A dialog object of the given class: zeroed, its class at +0, its owner at +152.</summary>
     internal static byte* NewDialog(uint size, Vtbl vt, void* owner)
     {
-        byte* d = (byte*)@new(size);
-        *(int*)d = vt.Id;
+        byte* d = NewWnd((int)size, vt);
         *(int*)(d + 152) = (int)owner;
         return d;
     }

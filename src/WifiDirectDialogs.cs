@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => aahs(@this);
 
     /// <summary>A zeroed object of the class (its Vtbl id at +0).</summary>
-    private static byte* NewWnd(int size, Vtbl vt)
+    internal static byte* NewWnd(int size, Vtbl vt)
     {
         byte* p = (byte*)@new((uint)size);
         *(int*)p = vt.Id;
