@@ -398,7 +398,7 @@ internal unsafe partial class Module1
     /// <summary>A dialog object of size bytes with its class's Vtbl (map, OnInitDialog, DoDataExchange).</summary>
     private static void* NewDialog(int size, ref Vtbl vtbl, void* map, void* init, void* ddx)
     {
-        return NewWnd(size, vtbl ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)map, OnInitDialog = (delegate*<void*, int>)init, DoDataExchange = (delegate*<void*, CDataExchange*, void>)ddx }.Register());
+        return NewWnd(size, vtbl ??= P2PClass(map, init, ddx, null));
     }
 
     private static AFX_MSGMAP* s_amyb, s_amsl, s_amwe, s_anbc, s_bandwidthMap, s_addAppMap;

@@ -243,7 +243,7 @@ internal unsafe partial class Module1
         Afx.Command(IDC_ADV_TAB0 + 5, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzg));
 
     internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
-        new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)map, DoDataExchange = (delegate*<void*, CDataExchange*, void>)ddx, OnInitDialog = (delegate*<void*, int>)init }.Register();
+        P2PClass(map, init, ddx, null);
 
     /// <summary>The owner chain of an advanced page: page, advanced page, main dialog, HSM frame.</summary>
     private static CVirtualWlHSMTrayFrame* HsmFrameOfPage(void* page)

@@ -347,7 +347,7 @@ internal unsafe partial class Module1
     // ---- The P2P dialogs (CBaseDlg). No code in the sources opens them: each has its constructor
     // (NewP2P*) and is created as a modeless dialog by its caller. ----
 
-    private static Vtbl P2PClass(void* getMap, void* onInitDialog, void* doDataExchange, void* onOK)
+    internal static Vtbl P2PClass(void* getMap, void* onInitDialog, void* doDataExchange, void* onOK)
     {
         return new Vtbl
         {
