@@ -63,8 +63,8 @@ internal unsafe partial class Module1
 
     internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame) => OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
     internal static void SapTrayFrameOpenSoftApDialog(CVirtualWlSAPTrayFrame* frame) => OpenFrameDialog(frame, &SoftApDlgNew, IDD_SOFTAP);
-    internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenBandwidthControl(frame);
-    internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenSoftApDialog(frame);
+    internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenMainDialog(frame);
+    internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenMainDialog(frame);
 
     /// <summary>Help opens the help file at a chapter, as the hotspot frame does (alwf).</summary>
     internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);

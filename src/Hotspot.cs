@@ -120,7 +120,7 @@ internal unsafe partial class Module1
     internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared) => afco((CVirtualWlHWHTrayFrame*)b, pPopupMenu, prepared);
 
     /// <summary>Help on a chapter: the help file's name is a hidden string, so none is given.</summary>
-    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => HtmlHelpW((HWND__*)Hwnd(b), null, 0x000F, chapter);
+    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => alwf((int)b, chapter);
 
     /// <summary>An incoming Wi-Fi Direct connection: the invite dialog asks the user.</summary>
     internal static void alat(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pInfo, int bSilent)
