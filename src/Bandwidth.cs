@@ -387,13 +387,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Shows the open page (+196), hides the other two.</summary>
-    internal static void amyk(NBMMainDlg* dialog)
-    {
-        for (int i = 0; i < 3; i++)
-        {
-            asfc((CWnd*)*(int*)((byte*)dialog + 156 + i * 4), i == *(int*)((byte*)dialog + 196) ? 5 : 0);
-        }
-    }
+    internal static void amyk(NBMMainDlg* dialog) => ShowPageOfTab((byte*)dialog, *(int*)((byte*)dialog + 196));
 
     /// <summary>A dialog object of size bytes with its class's Vtbl (map, OnInitDialog, DoDataExchange).</summary>
     private static void* NewDialog(int size, ref Vtbl vtbl, void* map, void* init, void* ddx)

@@ -559,7 +559,8 @@ internal unsafe partial class Module1
     /// <summary>Shows the page of the current tab (+212), hides the others.</summary>
     internal static void alss(ISMMainDlg* b) => ShowPageOfTab((byte*)b, *(int*)((byte*)b + 212));
 
-    private static void ShowPageOfTab(byte* dlg, int tab)
+    /// <summary>The page at +156 + 4 * tab shows, the other two of +156..+164 hide.</summary>
+    internal static void ShowPageOfTab(byte* dlg, int tab)
     {
         for (int k = 0; k < 3; k++)
         {
@@ -695,15 +696,7 @@ internal unsafe partial class Global_Functions
     private static Vtbl s_configurePage, s_helpPage, s_discoveredClass;
 
     /// <summary>Shows the page of the current tab (+228) and hides the other two.</summary>
-    internal static void RenewSaveAndDeleteAndChannelSelection(HSMMainDlg* b)
-    {
-        int tab = *IntAt(b, MainCurTabPage);
-        for (int k = 0; k < 3; k++)
-        {
-            CWnd* page = (CWnd*)*IntAt(b, 156 + 4 * k);
-            if (page != null) CWndShowWindow(page, k == tab ? 5 : 0);
-        }
-    }
+    internal static void RenewSaveAndDeleteAndChannelSelection(HSMMainDlg* b) => ShowPageOfTab((byte*)b, *IntAt(b, MainCurTabPage));
 
     /// <summary>The help page follows the configure page's part: simple-config help for part 5.</summary>
     internal static void SwitchToHelpPage(CWnd* helpPage, int nSubPage)
