@@ -102,8 +102,8 @@ internal unsafe partial class Module1
     // Http: the request info at +4 (HttpInfo: server +4, port +8, object +12, user +16, password
     // +20, agent +24).
 
-    /// <summary>Downloads the info's object into the file pFile: 1 when the server answered 200 and the
-    /// whole body was written.</summary>
+    /// <summary>Downloads the info's object into the file pFile: 1 when the server answered 200 (the
+    /// body's writes are not checked).</summary>
     internal static int aoga(Http* self, char* pFile) => HttpRequest(self, pFile, 0);
 
     /// <summary>Sends the file pFile to the info's object with PUT: 1 when the server answered 2xx.</summary>

@@ -347,6 +347,8 @@ internal unsafe partial class Module1
     // ---- The P2P dialogs (CBaseDlg). No code in the sources opens them: each has its constructor
     // (NewP2P*) and is created as a modeless dialog by its caller. ----
 
+    /// <summary>A dialog class: its map, OnInitDialog, DoDataExchange and OnOK (any may be null); the
+    /// hotspot and bandwidth dialogs register through it too.</summary>
     internal static Vtbl P2PClass(void* getMap, void* onInitDialog, void* doDataExchange, void* onOK)
     {
         return new Vtbl
