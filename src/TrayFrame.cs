@@ -82,8 +82,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)frame + 2308) = 1;
         *(int*)((byte*)frame + 2200) = -1;
         int hwnd = Afx.CreateWindow(frame, "CTrayFrame", 0, 0, 0);
-        int h = hwnd;
-        adapter.Changed += () => PostMessageW(h, WM_TRAYREFRESH, 0u, 0);
+        adapter.Changed += () => PostMessageW(hwnd, WM_TRAYREFRESH, 0u, 0);
         Win32.Send(hwnd, 0x0001, 0, 0);
         return frame;
     }
