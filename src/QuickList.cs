@@ -132,7 +132,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CQuickList over CListCtrl: reflected NM_CUSTOMDRAW (WM_NOTIFY + 0xBC00), WM_KEYDOWN,
-    /// WM_LBUTTONDBLCLK and WM_DESTROY. Its scroll, wheel and destroy handlers only run Default.
+    /// WM_LBUTTONDBLCLK and WM_DESTROY. Its scroll and wheel handlers only pass the message on to the
+    /// default, so they are left out.
     /// </summary>
     internal static AFX_MSGMAP* aedp() => s_aedp != null ? s_aedp : s_aedp = Afx.Map(null,
         Afx.On(0xBC4E, AfxSig.notify, (void*)(delegate*<CQuickList*, tagNMHDR*, int*, void>)&QuickListOnCustomDraw),
