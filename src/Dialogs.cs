@@ -204,8 +204,8 @@ internal unsafe partial class Module1
     internal static unsafe void adcd(HWHMainWFDDlg* @this) => aczg((HWHMainDlg*)@this);
 
     /// <summary>
-    /// The query the main dialogs make on the value at +536. The routine it stands for is not in
-    /// the sources and nothing reads its answer: it answers 0.
+    /// The query the main dialogs make on their tray frame (+536), a virtual Wi-Fi frame routine
+    /// (aczm, adcj). It is not in the sources and nothing calls those two: it answers 0.
     /// </summary>
     internal static unsafe int ajbp(int value)
     {
