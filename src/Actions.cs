@@ -186,17 +186,17 @@ internal unsafe partial class Module1
     }
 
     // The dialogs' objects: the CBaseCMDlg flag at +152 clear, the CStrings constructed.
-    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(160, ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&aftd, (void*)(delegate*<BannerDlg*, int>)&aftf, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&aftc, 1);
+    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(sizeof(BannerDlg), ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&aftd, (void*)(delegate*<BannerDlg*, int>)&aftf, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&aftc, 1);
 
-    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(164, ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&afwi, (void*)(delegate*<ConnectDlg*, int>)&afwk, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&afwh, 2);
+    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(sizeof(ConnectDlg), ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&afwi, (void*)(delegate*<ConnectDlg*, int>)&afwk, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&afwh, 2);
 
-    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(168, ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&afya, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&afxz, 0);
+    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(sizeof(FirstTimeDlg), ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&afya, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&afxz, 0);
 
-    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(164, ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&afzt, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&afzs, 2);
+    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(sizeof(LoginDlg), ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&afzt, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&afzs, 2);
 
-    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(160, ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&agbl, (void*)(delegate*<OtherHSLoginDlg*, int>)&agbn, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&agbk, 0);
+    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(sizeof(OtherHSLoginDlg), ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&agbl, (void*)(delegate*<OtherHSLoginDlg*, int>)&agbn, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&agbk, 0);
 
-    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(160, ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&agdj, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&agdi, 0);
+    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(sizeof(OtherVpnLoginDlg), ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&agdj, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&agdi, 0);
 
     private static void* NewCMDlg(int size, ref Vtbl vtbl, void* map, void* init, void* ddx, int strings)
     {
