@@ -6,7 +6,6 @@ internal unsafe partial class Module1
     // ---- Action managers ----
     // The action code reads a manager's status as failed when it is exactly 1 (afkz, afle, afob,
     // aqnn, aqpg); the setters below write that value on a failure and 0 on a success.
-    private const tagACTION_STATUS StatusOk = (tagACTION_STATUS)0, StatusFailed = (tagACTION_STATUS)1;
 
     // HotSpotMgr: its HotSpot at +4 (status +24, logged in +52). No hotspot server exists here.
     private static HotSpot* MgrHotSpot(HotSpotMgr* b) => (HotSpot*)*(int*)((byte*)b + 4);
@@ -24,7 +23,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)hotSpot + 52) = 0;
-        aqnv(hotSpot, StatusOk);
+        aqnv(hotSpot, tagACTION_STATUS.Ok);
     }
 
     // VpnMgr: its Vpn at +4 (status +48, connected +104 as the Pptp, Cisco and Other VPNs read it).
@@ -43,14 +42,14 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)vpn + 104) = 0;
-        aqpx(vpn, StatusOk);
+        aqpx(vpn, tagACTION_STATUS.Ok);
     }
 
     // PrintMgr: status +4, printer (PrinterInfo, name at +4) +8, connected +16.
     internal static void aqvm(PrintMgr* b)
     {
         int ok = AddPrinterConnectionW(CStr((byte*)b + 12));
-        *(int*)((byte*)b + 4) = (int)(ok != 0 ? StatusOk : StatusFailed);
+        *(int*)((byte*)b + 4) = (int)(ok != 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         *(int*)((byte*)b + 16) = ok;
     }
 
@@ -65,12 +64,12 @@ internal unsafe partial class Module1
     {
         if (ShellExecuteW(CStr((byte*)b + 60), CStr((byte*)b + 64)) > 32)
         {
-            aqvu(b, StatusOk);
+            aqvu(b, tagACTION_STATUS.Ok);
             aqvv(b, 1);
         }
         else
         {
-            aqvu(b, StatusFailed);
+            aqvu(b, tagACTION_STATUS.Failed);
         }
     }
 
@@ -84,7 +83,7 @@ internal unsafe partial class Module1
     internal static void aqwp(MapDriveMgr* b)
     {
         aqxa(b, (MapDriveInfo*)((byte*)b + 56), 1);
-        aqwn(b, StatusOk);
+        aqwn(b, tagACTION_STATUS.Ok);
         aqwo(b, 1);
     }
 
@@ -108,7 +107,7 @@ internal unsafe partial class Module1
                 status = result;
             }
         }
-        aqul(b, status == 0u ? StatusOk : StatusFailed);
+        aqul(b, status == 0u ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         aqum(b, status == 0u ? 1 : 0);
     }
 
@@ -187,17 +186,17 @@ internal unsafe partial class Module1
     }
 
     // The dialogs' objects: the CBaseCMDlg flag at +152 clear, the CStrings constructed.
-    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(160, ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&aftd, (void*)(delegate*<BannerDlg*, int>)&aftf, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&aftc, 1);
+    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(sizeof(BannerDlg), ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&aftd, (void*)(delegate*<BannerDlg*, int>)&aftf, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&aftc, 1);
 
-    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(164, ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&afwi, (void*)(delegate*<ConnectDlg*, int>)&afwk, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&afwh, 2);
+    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(sizeof(ConnectDlg), ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&afwi, (void*)(delegate*<ConnectDlg*, int>)&afwk, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&afwh, 2);
 
-    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(168, ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&afya, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&afxz, 0);
+    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(sizeof(FirstTimeDlg), ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&afya, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&afxz, 0);
 
-    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(164, ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&afzt, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&afzs, 2);
+    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(sizeof(LoginDlg), ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&afzt, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&afzs, 2);
 
-    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(160, ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&agbl, (void*)(delegate*<OtherHSLoginDlg*, int>)&agbn, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&agbk, 0);
+    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(sizeof(OtherHSLoginDlg), ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&agbl, (void*)(delegate*<OtherHSLoginDlg*, int>)&agbn, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&agbk, 0);
 
-    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(160, ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&agdj, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&agdi, 0);
+    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(sizeof(OtherVpnLoginDlg), ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&agdj, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&agdi, 0);
 
     private static void* NewCMDlg(int size, ref Vtbl vtbl, void* map, void* init, void* ddx, int strings)
     {

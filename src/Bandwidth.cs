@@ -63,8 +63,8 @@ internal unsafe partial class Module1
 
     internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame) => OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
     internal static void SapTrayFrameOpenSoftApDialog(CVirtualWlSAPTrayFrame* frame) => OpenFrameDialog(frame, &SoftApDlgNew, IDD_SOFTAP);
-    internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenBandwidthControl(frame);
-    internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenSoftApDialog(frame);
+    internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenMainDialog(frame);
+    internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenMainDialog(frame);
 
     /// <summary>Help opens the help file at a chapter, as the hotspot frame does (alwf).</summary>
     internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);
@@ -328,29 +328,16 @@ internal unsafe partial class Module1
         Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<RFDisplayList*, uint, int, int>)&DisplayListKeyDownMsg),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy));
 
-    /// <summary>CArray::SetSize for 20-byte RFData: new elements zeroed, capacity grows by growBy or
-    /// by an eighth (at least 4).</summary>
-    internal static void RFDataArraySetSize(RFDataArray* array, int size, int growBy) => ArraySetSize((int*)array, size, growBy, 20, null);
-    internal static void ColumnSpecArraySetSize(ColumnSpecArray* array, int size, int growBy) => ArraySetSize((int*)array, size, growBy, 8, &ColumnSpecDestructAt);
-    private static void ColumnSpecDestructAt(byte* spec) => ColumnSpecDestruct((RFDisplayList.ColumnSpec*)spec);
-    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => asex((ATL.ck*)((byte*)spec + 4));
-
-    private static void ArraySetSize(int* a, int size, int growBy, int elem, delegate*<byte*, void> destruct)
+    /// <summary>CArray::SetSize for 20-byte RFData and 8-byte ColumnSpec (whose dropped CStrings
+    /// are destroyed first) through the stand-in's ArraySetSize.</summary>
+    internal static void RFDataArraySetSize(RFDataArray* array, int size, int growBy) => ArraySetSize(array, size, growBy, 20);
+    internal static void ColumnSpecArraySetSize(ColumnSpecArray* array, int size, int growBy)
     {
-        if (size < 0) AfxThrowInvalidArgException();
-        if (growBy >= 0) a[4] = growBy;
-        if (destruct != null) for (int i = size; i < a[2]; i++) destruct((byte*)a[1] + i * elem);
-        if (size > a[3])
-        {
-            int want = Math.Max(size, a[3] + (a[4] > 0 ? a[4] : Math.Max(4, a[2] / 8)));
-            byte* nb = (byte*)LowHeap.Alloc((uint)(want * elem));
-            if (a[1] != 0) { Buffer.MemoryCopy((void*)a[1], nb, want * elem, a[2] * elem); LowHeap.Free((void*)a[1]); }
-            a[1] = (int)nb;
-            a[3] = want;
-        }
-        for (int i = a[2]; i < size; i++) for (int b = 0; b < elem; b++) ((byte*)a[1])[i * elem + b] = 0;
-        a[2] = size;
+        int* a = (int*)array;
+        for (int i = Math.Max(size, 0); i < a[2]; i++) ColumnSpecDestruct((RFDisplayList.ColumnSpec*)(a[1] + i * 8));
+        ArraySetSize(array, size, growBy, 8);
     }
+    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => asex((ATL.ck*)((byte*)spec + 4));
 
     // ---- NBMMainDlg: +156/+160/+164 its bandwidth, configure and help pages, +168 may be shown,
     // +196 the open page, +200 configure only, +204 enable 1311 once; page buttons at +1088,
@@ -400,20 +387,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Shows the open page (+196), hides the other two.</summary>
-    internal static void amyk(NBMMainDlg* dialog)
-    {
-        for (int i = 0; i < 3; i++)
-        {
-            asfc((CWnd*)*(int*)((byte*)dialog + 156 + i * 4), i == *(int*)((byte*)dialog + 196) ? 5 : 0);
-        }
-    }
+    internal static void amyk(NBMMainDlg* dialog) => ShowPageOfTab((byte*)dialog, *(int*)((byte*)dialog + 196));
 
     /// <summary>A dialog object of size bytes with its class's Vtbl (map, OnInitDialog, DoDataExchange).</summary>
     private static void* NewDialog(int size, ref Vtbl vtbl, void* map, void* init, void* ddx)
     {
-        void* dialog = @new((uint)size);
-        *(int*)dialog = (vtbl ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)map, OnInitDialog = (delegate*<void*, int>)init, DoDataExchange = (delegate*<void*, CDataExchange*, void>)ddx }.Register()).Id;
-        return dialog;
+        return NewWnd(size, vtbl ??= P2PClass(map, init, ddx, null));
     }
 
     private static AFX_MSGMAP* s_amyb, s_amsl, s_amwe, s_anbc, s_bandwidthMap, s_addAppMap;
@@ -506,18 +485,17 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>A modal dialog, top-level as the page's owned windows are.</summary>
-    private static void OpenModal(void* dialog, ushort id, void* owner) => DoModal((CDialog*)dialog, id, 0);
-    internal static void BandwidthPageOnProcesses(NBMBandwidthCtrlPageDlg* page) => OpenModal(NewDialog(sizeof(NBMProcessDlg), ref s_nbmProcess, (void*)(delegate*<NBMProcessDlg*, AFX_MSGMAP*>)&ProcessDlgGetMessageMap, (void*)(delegate*<NBMProcessDlg*, int>)&ProcessDlgOnInitDialog, (void*)(delegate*<NBMProcessDlg*, CDataExchange*, void>)&ProcessDlgDoDataExchange), IDD_NBM_PROCESS, page);
+    // The page's modal dialogs are top-level (no owner), as its owned windows are.
+    internal static void BandwidthPageOnProcesses(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMProcessDlg), ref s_nbmProcess, (void*)(delegate*<NBMProcessDlg*, AFX_MSGMAP*>)&ProcessDlgGetMessageMap, (void*)(delegate*<NBMProcessDlg*, int>)&ProcessDlgOnInitDialog, (void*)(delegate*<NBMProcessDlg*, CDataExchange*, void>)&ProcessDlgDoDataExchange), IDD_NBM_PROCESS, 0);
     internal static void BandwidthPageOnAddApp(NBMBandwidthCtrlPageDlg* page)
     {
         void* dialog = NewDialog(sizeof(NBMAddAppDlg), ref s_nbmAddApp, (void*)(delegate*<NBMAddAppDlg*, AFX_MSGMAP*>)&AddAppDlgGetMessageMap, (void*)(delegate*<NBMAddAppDlg*, int>)&AddAppDlgOnInitDialog, (void*)(delegate*<NBMAddAppDlg*, CDataExchange*, void>)&AddAppDlgDoDataExchange);
         asew((ATL.ck*)((byte*)dialog + 152));
         asew((ATL.ck*)((byte*)dialog + 156));
         if (s_nbmAddApp.OnOK == null) s_nbmAddApp.OnOK = (delegate*<void*, void>)(delegate*<NBMAddAppDlg*, void>)&AddAppDlgOnOK;
-        OpenModal(dialog, IDD_NBM_ADDAPP, page);
+        DoModal((CDialog*)dialog, IDD_NBM_ADDAPP, 0);
     }
-    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => OpenModal(NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&aduf, (void*)(delegate*<NBMOptionsDlg*, int>)&aduh, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&adue), IDD_NBM_OPTIONS, page);
+    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&aduf, (void*)(delegate*<NBMOptionsDlg*, int>)&aduh, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&adue), IDD_NBM_OPTIONS, 0);
 
     internal static AFX_MSGMAP* BandwidthPageGetThisMessageMap() => s_bandwidthMap != null ? s_bandwidthMap : s_bandwidthMap = MapWithCtlColor(null, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&BandwidthPageOnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, uint, void>)&BandwidthPageOnTimer),

@@ -27,12 +27,6 @@ using System.Runtime.InteropServices;
 // The owner-drawn popup menu and one item's data (its text, a CString at +0).
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CBCMPopuMenu { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CMenuData { }
-// CMap<int, int, CString, CString&>: count +12; an entry's key +0, its CString +4.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct IntStringMap
-{
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CAssoc { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPair { }
-}
 // gcroot<IEthAdapterObject> and gcroot<IWWanAdapterObject>: one GCHandle value in 4 bytes.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct EthAdapterRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct WWanAdapterRoot { }
@@ -40,21 +34,6 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct tagXSB_STAREA { }
 internal enum tagXSB_EAREA { eNone, eTLbutton, eBRbutton, eTLchannel, eBRchannel, eThumb }
 internal enum tagXSB_EDRAWELEM { eNotDrawn, eDisabled, eNormal, eDown, eHot }
-
-namespace std
-{
-    // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
-    // allocators and value holders.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgh { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgi { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
-    internal struct fgk { }
-    internal struct fgm { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
-}
-
 
 internal unsafe partial class Module1
 {
@@ -74,14 +53,10 @@ internal unsafe partial class Module1
         s_hsmFolderSync, s_hsmClientInfo, s_hsmError, s_hsmInvite, s_hsmWpsExchange, s_scrollBar,
         s_ismMain, s_ismAdvanced, s_ismConfigure, s_ismHelp;
 
-    /// <summary>Dialogs.cs's map builder, for Global_Functions' maps.</summary>
-    internal static AFX_MSGMAP* DialogMap(delegate*<AFX_MSGMAP*> baseMap, void* onCtlColor, params AFX_MSGMAP_ENTRY[] entries) => MapWithCtlColor(baseMap, onCtlColor, entries);
-
     /// <summary>A dialog object of the given class: zeroed, its class at +0, its owner at +152.</summary>
     internal static byte* NewDialog(uint size, Vtbl vt, void* owner)
     {
-        byte* d = (byte*)@new(size);
-        *(int*)d = vt.Id;
+        byte* d = NewWnd((int)size, vt);
         *(int*)(d + 152) = (int)owner;
         return d;
     }
@@ -142,13 +117,10 @@ internal unsafe partial class Module1
     internal static void aliy(CVirtualWlHSMTrayFrame* b) => aljd(b);
 
     /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
-    internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared)
-    {
-        EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)b + 2696), prepared != 0 ? 0u : 1u);
-    }
+    internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared) => afco((CVirtualWlHWHTrayFrame*)b, pPopupMenu, prepared);
 
     /// <summary>Help on a chapter: the help file's name is a hidden string, so none is given.</summary>
-    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => HtmlHelpW((HWND__*)Hwnd(b), null, 0x000F, chapter);
+    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => alwf((int)b, chapter);
 
     /// <summary>An incoming Wi-Fi Direct connection: the invite dialog asks the user.</summary>
     internal static void alat(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pInfo, int bSilent)
@@ -271,7 +243,7 @@ internal unsafe partial class Module1
         Afx.Command(IDC_ADV_TAB0 + 5, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzg));
 
     internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
-        new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)map, DoDataExchange = (delegate*<void*, CDataExchange*, void>)ddx, OnInitDialog = (delegate*<void*, int>)init }.Register();
+        P2PClass(map, init, ddx, null);
 
     /// <summary>The owner chain of an advanced page: page, advanced page, main dialog, HSM frame.</summary>
     private static CVirtualWlHSMTrayFrame* HsmFrameOfPage(void* page)
@@ -587,7 +559,8 @@ internal unsafe partial class Module1
     /// <summary>Shows the page of the current tab (+212), hides the others.</summary>
     internal static void alss(ISMMainDlg* b) => ShowPageOfTab((byte*)b, *(int*)((byte*)b + 212));
 
-    private static void ShowPageOfTab(byte* dlg, int tab)
+    /// <summary>The page at +156 + 4 * tab shows, the other two of +156..+164 hide.</summary>
+    internal static void ShowPageOfTab(byte* dlg, int tab)
     {
         for (int k = 0; k < 3; k++)
         {
@@ -723,15 +696,7 @@ internal unsafe partial class Global_Functions
     private static Vtbl s_configurePage, s_helpPage, s_discoveredClass;
 
     /// <summary>Shows the page of the current tab (+228) and hides the other two.</summary>
-    internal static void RenewSaveAndDeleteAndChannelSelection(HSMMainDlg* b)
-    {
-        int tab = *IntAt(b, MainCurTabPage);
-        for (int k = 0; k < 3; k++)
-        {
-            CWnd* page = (CWnd*)*IntAt(b, 156 + 4 * k);
-            if (page != null) CWndShowWindow(page, k == tab ? 5 : 0);
-        }
-    }
+    internal static void RenewSaveAndDeleteAndChannelSelection(HSMMainDlg* b) => ShowPageOfTab((byte*)b, *IntAt(b, MainCurTabPage));
 
     /// <summary>The help page follows the configure page's part: simple-config help for part 5.</summary>
     internal static void SwitchToHelpPage(CWnd* helpPage, int nSubPage)
@@ -755,7 +720,7 @@ internal unsafe partial class Global_Functions
     private static int m_GetMainIconMsg(HSMMainDlg* b, uint wParam, int lParam) => (int)m_GetMainIcon(b);
 
     private static AFX_MSGMAP* s_main;
-    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = DialogMap(&aahr, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = MapWithCtlColor(&aahr, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<HSMMainDlg*, uint, int, int>)&m_GetMainIconMsg),
         Afx.Notify(0xFFFFFDDA, 1304, (void*)(delegate*<HSMMainDlg*, tagNMHDR*, int*, void>)&OnSelChangingTabDialogs),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<HSMMainDlg*, uint, CPoint, void>)&OnLButtonDown),
@@ -785,7 +750,7 @@ internal unsafe partial class Global_Functions
     internal static void OnFailed(HSMConfigurePageDlg* b) => KillTimer(WindowHandleOf(b), 1001);
 
     private static AFX_MSGMAP* s_configure;
-    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = DialogMap(&aahr, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = MapWithCtlColor(&aahr, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMConfigurePageDlg*, uint, void>)&OnTimer),
         Afx.Command(1296, (void*)(delegate*<HSMConfigurePageDlg*, void>)&ToggleRegDomainEditCtrlStatus),
         Afx.Command(1323, (void*)(delegate*<HSMConfigurePageDlg*, void>)&OnSimpleTabHighlight),
@@ -805,7 +770,7 @@ internal unsafe partial class Global_Functions
     }
 
     private static AFX_MSGMAP* s_help;
-    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = DialogMap(&aahr, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = MapWithCtlColor(&aahr, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(1306, (void*)(delegate*<HSMHelpPageDlg*, void>)&SelectApOff),
         Afx.Command(1303, (void*)(delegate*<HSMHelpPageDlg*, void>)&CheckButton));
 
@@ -856,7 +821,7 @@ internal unsafe partial class Global_Functions
         UpdateData((CWnd*)b, 0);
     }
 
-    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = DialogMap(&aahr, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = MapWithCtlColor(&aahr, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(IDC_SHARED_GUEST, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateGuestEnable),
         Afx.Command(IDC_SHARED_INBAND, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateInbanEnable),
         Afx.Command(IDC_SHARED_W70, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateW70Enable),
@@ -900,7 +865,7 @@ internal unsafe partial class Global_Functions
         if (owner != null) aevd(owner);
     }
 
-    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = DialogMap(&aahr, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = MapWithCtlColor(&aahr, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMDiscoveredDeviceDlg*, void>)&OnDestroy));
 
     internal static AFX_MSGMAP* GetWiFiDirectInviteMessageMap() => s_invite != null ? s_invite : s_invite = Afx.Map(&aahr,

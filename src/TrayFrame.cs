@@ -1,7 +1,6 @@
 // The tray frames' own code that the decompiled files call but do not hold: the CTrayFrame base
 // (creation, tray icon, popup menu, refresh from the adapter, status windows) and the Wi-Fi,
 // Ethernet and WWAN frames' constructors, message maps and icon choice.
-using System.Runtime.InteropServices;
 
 /// <summary>The tray frame classes' own virtual functions, beside MFC's.</summary>
 internal sealed unsafe class TrayVtbl : Vtbl
@@ -83,8 +82,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)frame + 2308) = 1;
         *(int*)((byte*)frame + 2200) = -1;
         int hwnd = Afx.CreateWindow(frame, "CTrayFrame", 0, 0, 0);
-        int h = hwnd;
-        adapter.Changed += () => PostMessageW(h, WM_TRAYREFRESH, 0u, 0);
+        adapter.Changed += () => PostMessageW(hwnd, WM_TRAYREFRESH, 0u, 0);
         Win32.Send(hwnd, 0x0001, 0, 0);
         return frame;
     }
@@ -93,8 +91,7 @@ internal unsafe partial class Module1
     internal static CTrayFrame* CreateVirtualFrame(uint size, WLRemoting.IVirtualWlAdapterObject adapter)
     {
         CTrayFrame* frame = (CTrayFrame*)@new(size);
-        *(int*)((byte*)frame + 2304) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
-        acvp((atv*)((byte*)frame + 2304), adapter);
+        acvp(GcRoot_Construct((atv*)((byte*)frame + 2304)), adapter);
         *(int*)((byte*)frame + 2312) = 1;
         return frame;
     }

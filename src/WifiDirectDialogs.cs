@@ -53,7 +53,7 @@ internal unsafe partial class Module1
         IDC_PANEL1 = 1587, IDC_PANEL2 = 1588;
 
     private static TrayVtbl s_hwhFrame;
-    private static Vtbl s_hwhMain, s_hwhMainWfd, s_p2pConf, s_p2pConnect, s_p2pDiscover, s_p2pIcsPref, s_p2pAcceptReject, s_p2pOpenWps, s_pinDisplay, s_pinKeypad;
+    private static Vtbl s_hwhMain, s_hwhMainWfd, s_p2pConf, s_p2pConnect, s_p2pDiscover, s_p2pIcsPref, s_p2pAcceptReject, s_pinDisplay, s_pinKeypad;
     private static CusVtbl s_advPage, s_advWfdPage, s_configurePage, s_connPage, s_devListPage;
 
     // ---- CusBaseDlg ----
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => aahs(@this);
 
     /// <summary>A zeroed object of the class (its Vtbl id at +0).</summary>
-    private static byte* NewWnd(int size, Vtbl vt)
+    internal static byte* NewWnd(int size, Vtbl vt)
     {
         byte* p = (byte*)@new((uint)size);
         *(int*)p = vt.Id;
@@ -316,7 +316,7 @@ internal unsafe partial class Module1
 
     // ---- HWHDevListPageDlg: the device list 1570, refreshed by timer 1 ----
 
-    internal static AFX_MSGMAP* acuk() => s_acuk != null ? s_acuk : s_acuk = MapWithCtlColor(&aaav, null,
+    internal static AFX_MSGMAP* acuk() => s_acuk != null ? s_acuk : s_acuk = Afx.Map(&aaav,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HWHDevListPageDlg*, uint, void>)&DevListPage_OnTimer));
 
     /// <summary>Initialize: the status lock, the list, and the 5-second refresh timer.</summary>
@@ -347,7 +347,9 @@ internal unsafe partial class Module1
     // ---- The P2P dialogs (CBaseDlg). No code in the sources opens them: each has its constructor
     // (NewP2P*) and is created as a modeless dialog by its caller. ----
 
-    private static Vtbl P2PClass(void* getMap, void* onInitDialog, void* doDataExchange, void* onOK)
+    /// <summary>A dialog class: its map, OnInitDialog, DoDataExchange and OnOK (any may be null); the
+    /// hotspot and bandwidth dialogs register through it too.</summary>
+    internal static Vtbl P2PClass(void* getMap, void* onInitDialog, void* doDataExchange, void* onOK)
     {
         return new Vtbl
         {
@@ -635,9 +637,6 @@ internal unsafe partial class Module1
     internal static void P2PAcceptRejectDlg_OnTimeout(P2PAcceptRejectDlg* d) => EndDialog(*(int*)((byte*)d + 32), 2);
 
     // P2POpenWPSDlg, PinDisplayDlg and PinKeypadDlg: the PIN in edit 1044 (+156).
-    internal static P2POpenWPSDlg* NewP2POpenWPSDlg() => (P2POpenWPSDlg*)NewWnd(sizeof(P2POpenWPSDlg), s_p2pOpenWps ??= P2PClass(
-        (void*)(delegate*<P2POpenWPSDlg*, AFX_MSGMAP*>)&P2POpenWPSDlg_GetMessageMap, (void*)(delegate*<CBaseDlg*, int>)&aahs, (void*)(delegate*<P2POpenWPSDlg*, CDataExchange*, void>)&P2POpenWPSDlg_DoDataExchange, null));
-
     internal static PinDisplayDlg* NewPinDisplayDlg() => (PinDisplayDlg*)NewWnd(sizeof(PinDisplayDlg), s_pinDisplay ??= P2PClass(
         (void*)(delegate*<PinDisplayDlg*, AFX_MSGMAP*>)&PinDisplayDlg_GetMessageMap, (void*)(delegate*<PinDisplayDlg*, int>)&PinDisplayDlg_OnInitDialog, (void*)(delegate*<PinDisplayDlg*, CDataExchange*, void>)&PinDisplayDlg_DoDataExchange, null));
 

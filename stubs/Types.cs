@@ -65,6 +65,37 @@ internal struct CSize { internal int cx, cy; }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CStringList { internal struct CNode { } }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CMapStringToPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPlex { }
+// Instantiations of the MFC collection templates (CArray, CList, CTypedPtrList, CMap).
+// CMap<int, int, CString, CString&>: count +12; an entry's key +0, its CString +4.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct IntStringMap
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CAssoc { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPair { }
+}
+// CArray<ColumnSpec>: data +4, size +8, capacity +12; CTypedPtrList<CPtrList, CListItemData*> twice.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoi { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct feo { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct fep { }
+// CDWordArray, CArray<diff_t>: data +4, size +8, capacity +12, grow-by +16.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dyx { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jww { }
+// CStringList-like lists: head +4, tail +8, count +12, free list +16, blocks +20, block size +24.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpx { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpy { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct civ { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jhn { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qy { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzt { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzv { }
+// CMapStringToPtr-like maps.
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyg { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyj { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzu { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jmf { }
+// CArray<PeerInfoData>, the rule list and the share list.
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoh { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cip { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qz { internal struct CNode { } }
 internal struct CComCtlWrapper
 {
     internal struct ImageList_SetBkColor_Type { }
@@ -122,4 +153,41 @@ namespace std
     internal struct yc { }
     internal struct ye { }
     internal struct yi { }
+    // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
+    // allocators and value holders.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgh { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgi { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
+    internal struct fgk { }
+    internal struct fgm { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
+    // The process map std::map<CStringW, ProcessInfo*> (hbm, its base hbl, hbu, hbv) and its
+    // iterators (hbn, has, hby): a node's links left +0, parent +4, right +8, value +12 (key CString,
+    // ProcessInfo* at +16), colour +20, nil +21.
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbl { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbm { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbu { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbn { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct has { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hby { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hbr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hce { }
+    internal struct hbw { }
+    internal struct hbz { }
+    internal struct hca { }
+    // std::vector<ProcessItem> (hbo: first, last, end, allocator), its iterators (hbp, hbq) and values.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct hbo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbp { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbq { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbx { }
+    internal struct hbs { }
+    // std::vector<ChartCtrlBase*>: first +0, last +4, end of storage +8, allocator +12; iterators.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct dhd { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dhe { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dhf { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dhh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dgk { }
 }
