@@ -245,12 +245,13 @@ internal unsafe partial class Module1
     internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
         P2PClass(map, init, ddx, null);
 
-    /// <summary>The owner chain of an advanced page: page, advanced page, main dialog, HSM frame.</summary>
-    private static CVirtualWlHSMTrayFrame* HsmFrameOfPage(void* page)
+    /// <summary>The adapter of a page's virtual Wi-Fi frame, through the owner chain: the page's owner
+    /// (+152) is a dialog whose owner (+152) is the frame; null where the chain ends.</summary>
+    internal static WLRemoting.IVirtualWlAdapterObject AdapterOfPage(void* page)
     {
-        byte* adv = (byte*)*(int*)((byte*)page + 152);
-        byte* main = adv == null ? null : (byte*)*(int*)(adv + 152);
-        return main == null ? null : (CVirtualWlHSMTrayFrame*)*(int*)(main + 152);
+        byte* dlg = page == null ? null : (byte*)*(int*)((byte*)page + 152);
+        byte* frame = dlg == null ? null : (byte*)*(int*)(dlg + 152);
+        return frame == null ? null : acvq((atv*)(frame + 2304));
     }
 
     // Network mode: radios 1380 (start) and 1381 (stop), the mode's content 1382.
@@ -283,6 +284,7 @@ internal unsafe partial class Module1
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 328), IDC_SHARED_INBAND, (CWnd*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 504), IDC_SHARED_W70, (CWnd*)b);
         asez((CWnd*)b, IDC_SHARED_OK);
+        Global_Functions.LoadSharedSettings(b);
         return 1;
     }
 
@@ -369,8 +371,7 @@ internal unsafe partial class Module1
     /// here), then sets the scroll bar's range to the rows and follows the list's top row.</summary>
     internal static void akbv(HSMAdvClientInfoDlg* b)
     {
-        CVirtualWlHSMTrayFrame* frame = HsmFrameOfPage(b);
-        WLRemoting.IVirtualWlAdapterObject adapter = frame == null ? null : acvq((atv*)((byte*)frame + 2304));
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage((void*)*(int*)((byte*)b + 152));
         int list = Hwnd(asez((CWnd*)b, IDC_CLIENT_LIST));
         SendMessageW(list, 0x0184, 0u, 0);
         uint peers = adapter == null ? 0u : adapter.GetPeerConnected();
@@ -813,11 +814,37 @@ internal unsafe partial class Global_Functions
     internal static AFX_MSGMAP* GetNetworkStatusMessageMap() => s_netStatus != null ? s_netStatus : s_netStatus = Afx.Map(&aahr,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMAdvNetworkStatusDlg*, uint, void>)&OnTimer));
 
+    // The shared flags kept with the port: guest, inband, W70, each its byte and its button.
+    private static readonly int[,] s_sharedFlags = { { SharedGuestEnabled, SharedGuestButton }, { SharedInbandEnabled, SharedInbandButton }, { SharedW70Enabled, SharedW70Button } };
+
+    /// <summary>The hotspot's adapter keeps the shared settings: the page's parent is the advanced page.</summary>
+    private static WLRemoting.IVirtualWlAdapterObject SharedSettingsAdapter(HSMAdvSharedDlg* b) => AdapterOfPage((void*)Afx.FromHandle(GetParent(WindowHandleValue(b))));
+
     /// <summary>OK: the port (1339) is read and checked; a refused value leaves the settings as
-    /// they were, an accepted one is shown back as stored.</summary>
+    /// they were, an accepted one is kept by the hotspot's adapter with the three flags and shown back as stored.</summary>
     internal static void ApplySharedSettings(HSMAdvSharedDlg* b)
     {
         if (UpdateData((CWnd*)b, 1) == 0) return;
+        WLRemoting.IVirtualWlAdapterObject adapter = SharedSettingsAdapter(b);
+        if (adapter != null)
+        {
+            adapter.SetSetting(WLRemoting.AdapterSetting.SharedPort, *(uint*)IntAt(b, SharedPortValue));
+            for (int k = 0; k < 3; k++) adapter.SetSetting(WLRemoting.AdapterSetting.SharedGuest + k, *ByteAt(b, s_sharedFlags[k, 0]));
+        }
+        UpdateData((CWnd*)b, 0);
+    }
+
+    /// <summary>The page opens with the settings the hotspot's adapter keeps: the port shown, the flags on their buttons.</summary>
+    internal static void LoadSharedSettings(HSMAdvSharedDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = SharedSettingsAdapter(b);
+        if (adapter == null) return;
+        *(uint*)IntAt(b, SharedPortValue) = adapter.GetSetting(WLRemoting.AdapterSetting.SharedPort);
+        for (int k = 0; k < 3; k++)
+        {
+            *ByteAt(b, s_sharedFlags[k, 0]) = (byte)adapter.GetSetting(WLRemoting.AdapterSetting.SharedGuest + k);
+            BitmapButtonSetChecked(ButtonAt(b, s_sharedFlags[k, 1]), *ByteAt(b, s_sharedFlags[k, 0]) != 0);
+        }
         UpdateData((CWnd*)b, 0);
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the wireless service's remoting objects (WLRemoting). It reports the adapters listed
 // in adapters.txt beside the program (kind, name, link, radio, peers), takes the calls the program
-// makes, and raises Changed when a typed "link" or "radio" action changes an adapter.
+// makes, and raises Changed when a typed "link" or "radio" action changes an adapter. A virtual
+// adapter keeps the settings the program sets on it (0 until set) for as long as the program runs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,9 @@ using System.IO;
 namespace WLRemoting
 {
     internal enum AdapterKind { Wl, Eth, WWan, Bcm, Hwh, Hsm, Ism, Sap }
+
+    /// <summary>What a virtual adapter keeps: the hotspot's shared settings.</summary>
+    internal enum AdapterSetting { SharedPort, SharedGuest, SharedInband, SharedW70 }
 
     internal interface IAdapterObject
     {
@@ -35,6 +39,8 @@ namespace WLRemoting
         int IsRadioEnabled();
         int IsWPSWindowOpen();
         uint GetPeerConnected();
+        uint GetSetting(AdapterSetting setting);
+        void SetSetting(AdapterSetting setting, uint value);
     }
 
     internal interface IServerAppObject
@@ -53,6 +59,7 @@ namespace WLRemoting
         public bool Link, Radio = true, Wps, Physical = true;
         public int Peers;
         public event System.Action Changed;
+        private readonly Dictionary<AdapterSetting, uint> _settings = new Dictionary<AdapterSetting, uint>();
 
         public int IsLinkUp() => Link ? 1 : 0;
         // Bit 0: software radio on, bit 1: hardware radio on.
@@ -61,6 +68,8 @@ namespace WLRemoting
         public int IsPhysicalAdapterAvailable() => Physical ? 1 : 0;
         public int IsWPSWindowOpen() => Wps ? 1 : 0;
         public uint GetPeerConnected() => (uint)Peers;
+        public uint GetSetting(AdapterSetting setting) => _settings.TryGetValue(setting, out uint value) ? value : 0u;
+        public void SetSetting(AdapterSetting setting, uint value) => _settings[setting] = value;
 
         internal void Raise() => Changed?.Invoke();
     }

@@ -97,6 +97,16 @@ public unsafe class HotspotTests
         Assert.Empty(Win32.Windows);
     }
 
+    [Fact]
+    public void HsmSharedSettingsAreKeptByTheHotspotAcrossAReopen()
+    {
+        string[] s = Steps(StartTests.Run(Hsm, "rclick 1", "choose 32771", "press 1372", "type 1339 8080", "press 1331", "press 1337",
+            "type 1339 0", "press 1337", "close", "dblclick 1", "press 1372"));
+        Assert.Contains("window control id=1339 text=\"0\"", s[2]);
+        Assert.Contains("window control id=1339 text=\"8080\"", s[10]);  // the refused 0 was not kept
+        Assert.Equal(1u, WLRemoting.ServerApp.Current.Find("Hotspot").GetSetting(WLRemoting.AdapterSetting.SharedGuest));
+    }
+
     private static byte* AdvancedPage()
     {
         StartTests.Run("");                                             // its status tab reads the application's frames
