@@ -590,16 +590,42 @@ internal unsafe partial class Module1
         Afx.Command(IDC_HELP, (void*)(delegate*<ISMMainDlg*, void>)&altk));
 
     // ISM pages: each keeps its owner, the main dialog, at +152.
-    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b) { DialogOnInitDialog((CDialog*)b); SetTimer(Hwnd(b), 1001u, 1000u, null); return 1; }
+    // The mode buttons 1350 (mode 0) and 1351 (mode 1), the kept mode shown on timer 1001.
+    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b)
+    {
+        DialogOnInitDialog((CDialog*)b);
+        asez((CWnd*)b, IDC_ISM_MODE0);
+        asez((CWnd*)b, IDC_ISM_MODE1);
+        alme(b);
+        SetTimer(Hwnd(b), 1001u, 1000u, null);
+        return 1;
+    }
 
     internal const int IDC_ISM_MODE0 = 1350, IDC_ISM_MODE1 = 1351, IDC_ISM_TOGGLE = 1355, IDC_ISM_HELPLINK = 1356, IDC_ISM_APON = 1357, IDC_ISM_APOFF = 1358;
 
-    /// <summary>The bandwidth settings these change are kept by the bandwidth manager, which is not
-    /// in the sources: the page's own state is all there is.</summary>
-    internal static void ally(ISMAdvancedPageDlg* b) { }
-    internal static void allx(ISMAdvancedPageDlg* b) { }
-    internal static void almd(ISMAdvancedPageDlg* b) { }
-    internal static void alme(ISMAdvancedPageDlg* b) { }
+    private static void SetButtonCheck(void* dlg, int id, bool bChecked) => SendMessageW(Hwnd(asez((CWnd*)dlg, id)), 0x00F1u, bChecked ? 1u : 0u, 0);
+
+    /// <summary>A choice on an ISM page enables the owner's (+152) apply 1311.</summary>
+    private static void EnableIsmApply(void* page)
+    {
+        alnt((ISMMainDlg*)*(int*)((byte*)page + 152));
+        altp((ISMMainDlg*)*(int*)((byte*)page + 152));
+    }
+
+    /// <summary>The mode chosen (1350: 0, 1351: 1) is kept by the ISM adapter; the choice enables the apply.</summary>
+    internal static void ally(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 0u);
+    internal static void allx(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 1u);
+    internal static void almd(ISMAdvancedPageDlg* b) => EnableIsmApply(b);
+
+    /// <summary>The mode the ISM adapter keeps shows on its button.</summary>
+    internal static void alme(ISMAdvancedPageDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
+        if (adapter == null) return;
+        uint mode = adapter.GetSetting(WLRemoting.AdapterSetting.Mode);
+        SetButtonCheck(b, IDC_ISM_MODE0, mode == 0);
+        SetButtonCheck(b, IDC_ISM_MODE1, mode == 1);
+    }
 
     private static AFX_MSGMAP* s_allt, s_alod, s_alql;
     internal static AFX_MSGMAP* allt() => s_allt != null ? s_allt : s_allt = Afx.Map(&aahr,
@@ -612,21 +638,39 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 164) = CreateSolidBrush(0xE3E3E3);
         asez((CWnd*)b, IDC_ISM_TOGGLE);
+        alon(b);
+        SetTimer(Hwnd(b), 1001u, 1000u, null);
         return 1;
     }
 
-    /// <summary>The configure page's toggle (byte +168) shows on its button; the owner's apply 1311 is enabled.</summary>
+    /// <summary>The configure page's toggle (byte +168) shows on its button and is kept.</summary>
     internal static void aloq(ISMConfigurePageDlg* b, bool bOn)
     {
-        SendMessageW(Hwnd(asez((CWnd*)b, IDC_ISM_TOGGLE)), 0x00F1u, bOn ? 1u : 0u, 0);
-        alnt((ISMMainDlg*)*(int*)((byte*)b + 152));
-        altp((ISMMainDlg*)*(int*)((byte*)b + 152));
+        SetButtonCheck(b, IDC_ISM_TOGGLE, bOn);
+        alom(b);
     }
-    internal static void alom(ISMConfigurePageDlg* b) { }
-    internal static void alon(ISMConfigurePageDlg* b) { }
 
+    /// <summary>The toggle (+168) is kept by the ISM adapter; the choice enables the owner's apply.</summary>
+    internal static void alom(ISMConfigurePageDlg* b)
+    {
+        AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Toggle, *((byte*)b + 168));
+        EnableIsmApply(b);
+    }
+
+    /// <summary>The toggle the ISM adapter keeps comes back to +168 and its button.</summary>
+    internal static void alon(ISMConfigurePageDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
+        if (adapter == null) return;
+        *((byte*)b + 168) = (byte)adapter.GetSetting(WLRemoting.AdapterSetting.Toggle);
+        SetButtonCheck(b, IDC_ISM_TOGGLE, *((byte*)b + 168) != 0);
+    }
+
+    /// <summary>Enter and Esc (IDOK, IDCANCEL) in the configure page keep its toggle instead of ending the page.</summary>
     internal static AFX_MSGMAP* alod() => s_alod != null ? s_alod : s_alod = MapWithCtlColor(&aahr, (void*)(delegate*<ISMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&aloh,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMConfigurePageDlg*, uint, void>)&aloo),
+        Afx.Command(1, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alok),
+        Afx.Command(2, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alol),
         Afx.Command(IDC_ISM_TOGGLE, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alop));
 
     private static int IsmHelpOnInitDialog(ISMHelpPageDlg* b)

@@ -10,8 +10,8 @@ namespace WLRemoting
 {
     internal enum AdapterKind { Wl, Eth, WWan, Bcm, Hwh, Hsm, Ism, Sap }
 
-    /// <summary>What a virtual adapter keeps: the hotspot's shared settings.</summary>
-    internal enum AdapterSetting { SharedPort, SharedGuest, SharedInband, SharedW70 }
+    /// <summary>What a virtual adapter keeps: the hotspot's shared settings, the ISM pages' mode and toggle.</summary>
+    internal enum AdapterSetting { SharedPort, SharedGuest, SharedInband, SharedW70, Mode, Toggle }
 
     internal interface IAdapterObject
     {

@@ -188,13 +188,21 @@ public unsafe class HotspotTests
         Assert.Equal(0, Module1.IsWindow(h));
     }
 
+    /// <summary>The ISM main dialog over an ISM frame (nothing in the program opens it).</summary>
+    private static byte* IsmDialog(out WLRemoting.Adapter adapter)
+    {
+        Reset();
+        adapter = new WLRemoting.Adapter { Kind = WLRemoting.AdapterKind.Ism, Name = "Bandwidth" };
+        var frame = Module1.CreateTrayFrame(adapter, 1);
+        byte* ism = (byte*)Module1.IsmMainDlgCtor((ISMMainDlg*)Module1.@new((uint)sizeof(ISMMainDlg)), frame);
+        Module1.aaan((CDialog*)ism, 320, 0);
+        return ism;
+    }
+
     [Fact]
     public void IsmMainDialogTabsPagesHelpAndApplyOnce()
     {
-        Reset();
-        byte* owner = (byte*)Module1.@new(64);
-        byte* ism = (byte*)Module1.IsmMainDlgCtor((ISMMainDlg*)Module1.@new((uint)sizeof(ISMMainDlg)), owner);
-        Module1.aaan((CDialog*)ism, 320, 0);
+        byte* ism = IsmDialog(out _);
         Func<int, bool> visible = id => Find(id).Visible;
         Assert.True(visible(321) && !visible(322) && !visible(323));
         Win32.Send(Find(1362).Handle, 0x00F5, 0, 0);
@@ -214,7 +222,26 @@ public unsafe class HotspotTests
         Win32.Send(Find(1356).Handle, 0x00F5, 0, 0);
         Assert.Equal(new uint[] { 1000, 1001 }, Module1.HelpRequests);
         Win32.Send(Find(1365).Handle, 0x00F5, 0, 0);
-        Assert.Empty(Win32.Windows);
+        Assert.Equal(new[] { "CTrayFrame" }, Win32.Windows.Select(w => w.Class));
+    }
+
+    [Fact]
+    public void IsmModeAndToggleAreKeptByTheAdapterAndShownOnTheTimer()
+    {
+        IsmDialog(out WLRemoting.Adapter adapter);
+        Win32.Send(Find(1351).Handle, 0x00F5, 0, 0);
+        Assert.Equal(1u, adapter.GetSetting(WLRemoting.AdapterSetting.Mode));
+        Assert.True(Find(1311).Enabled);
+        Module1.SendMessageW(Find(321).Handle, 0x0113, 1001u, 0);
+        Assert.Equal((0, 1), (Find(1350).Check, Find(1351).Check));
+        adapter.SetSetting(WLRemoting.AdapterSetting.Mode, 0);
+        Module1.SendMessageW(Find(321).Handle, 0x0113, 1001u, 0);
+        Assert.Equal((1, 0), (Find(1350).Check, Find(1351).Check));
+        Win32.Send(Find(1355).Handle, 0x00F5, 0, 0);                    // configure toggle
+        Assert.Equal(1u, adapter.GetSetting(WLRemoting.AdapterSetting.Toggle));
+        adapter.SetSetting(WLRemoting.AdapterSetting.Toggle, 0);
+        Module1.SendMessageW(Find(322).Handle, 0x0113, 1001u, 0);
+        Assert.Equal(0, Find(1355).Check);
     }
 
     private static (IntPtr sb, List<uint> log) ScrollBar()
