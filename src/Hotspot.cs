@@ -383,8 +383,17 @@ internal unsafe partial class Module1
         akca(b);
     }
 
-    /// <summary>The client list's context menu: its menu resource is not in the sources.</summary>
-    internal static void akbo(HSMAdvClientInfoDlg* b, CPoint point) { }
+    // The client list's menu: its resource id is hidden, 202 is this file's.
+    internal const ushort IDR_CLIENT_MENU = 202;
+
+    /// <summary>The client list's context menu: its menu's first popup tracks at the point, its commands going to the page.</summary>
+    internal static void akbo(HSMAdvClientInfoDlg* b, CPoint point)
+    {
+        int menu = LoadMenuW(AfxFindResourceHandle(IDR_CLIENT_MENU, 4), IDR_CLIENT_MENU);
+        int popup = GetSubMenu(menu, 0);
+        if (popup != 0) TrackPopupMenu(popup, 2, point.x, point.y, 0, Hwnd(b), null);
+        DestroyMenu(menu);
+    }
 
     private static int ClientInfoContextMenuMsg(HSMAdvClientInfoDlg* b, uint wParam, int lParam)
     {
