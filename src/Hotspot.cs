@@ -245,12 +245,13 @@ internal unsafe partial class Module1
     internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
         P2PClass(map, init, ddx, null);
 
-    /// <summary>The owner chain of an advanced page: page, advanced page, main dialog, HSM frame.</summary>
-    private static CVirtualWlHSMTrayFrame* HsmFrameOfPage(void* page)
+    /// <summary>The adapter of a page's virtual Wi-Fi frame, through the owner chain: the page's owner
+    /// (+152) is a dialog whose owner (+152) is the frame; null where the chain ends.</summary>
+    internal static WLRemoting.IVirtualWlAdapterObject AdapterOfPage(void* page)
     {
-        byte* adv = (byte*)*(int*)((byte*)page + 152);
-        byte* main = adv == null ? null : (byte*)*(int*)(adv + 152);
-        return main == null ? null : (CVirtualWlHSMTrayFrame*)*(int*)(main + 152);
+        byte* dlg = page == null ? null : (byte*)*(int*)((byte*)page + 152);
+        byte* frame = dlg == null ? null : (byte*)*(int*)(dlg + 152);
+        return frame == null ? null : acvq((atv*)(frame + 2304));
     }
 
     // Network mode: radios 1380 (start) and 1381 (stop), the mode's content 1382.
@@ -283,6 +284,7 @@ internal unsafe partial class Module1
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 328), IDC_SHARED_INBAND, (CWnd*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 504), IDC_SHARED_W70, (CWnd*)b);
         asez((CWnd*)b, IDC_SHARED_OK);
+        Global_Functions.LoadSharedSettings(b);
         return 1;
     }
 
@@ -369,8 +371,7 @@ internal unsafe partial class Module1
     /// here), then sets the scroll bar's range to the rows and follows the list's top row.</summary>
     internal static void akbv(HSMAdvClientInfoDlg* b)
     {
-        CVirtualWlHSMTrayFrame* frame = HsmFrameOfPage(b);
-        WLRemoting.IVirtualWlAdapterObject adapter = frame == null ? null : acvq((atv*)((byte*)frame + 2304));
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage((void*)*(int*)((byte*)b + 152));
         int list = Hwnd(asez((CWnd*)b, IDC_CLIENT_LIST));
         SendMessageW(list, 0x0184, 0u, 0);
         uint peers = adapter == null ? 0u : adapter.GetPeerConnected();
@@ -382,8 +383,17 @@ internal unsafe partial class Module1
         akca(b);
     }
 
-    /// <summary>The client list's context menu: its menu resource is not in the sources.</summary>
-    internal static void akbo(HSMAdvClientInfoDlg* b, CPoint point) { }
+    // The client list's menu: its resource id is hidden, 202 is this file's.
+    internal const ushort IDR_CLIENT_MENU = 202;
+
+    /// <summary>The client list's context menu: its menu's first popup tracks at the point, its commands going to the page.</summary>
+    internal static void akbo(HSMAdvClientInfoDlg* b, CPoint point)
+    {
+        int menu = LoadMenuW(AfxFindResourceHandle(IDR_CLIENT_MENU, 4), IDR_CLIENT_MENU);
+        int popup = GetSubMenu(menu, 0);
+        if (popup != 0) TrackPopupMenu(popup, 2, point.x, point.y, 0, Hwnd(b), null);
+        DestroyMenu(menu);
+    }
 
     private static int ClientInfoContextMenuMsg(HSMAdvClientInfoDlg* b, uint wParam, int lParam)
     {
@@ -589,16 +599,42 @@ internal unsafe partial class Module1
         Afx.Command(IDC_HELP, (void*)(delegate*<ISMMainDlg*, void>)&altk));
 
     // ISM pages: each keeps its owner, the main dialog, at +152.
-    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b) { DialogOnInitDialog((CDialog*)b); SetTimer(Hwnd(b), 1001u, 1000u, null); return 1; }
+    // The mode buttons 1350 (mode 0) and 1351 (mode 1), the kept mode shown on timer 1001.
+    private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b)
+    {
+        DialogOnInitDialog((CDialog*)b);
+        asez((CWnd*)b, IDC_ISM_MODE0);
+        asez((CWnd*)b, IDC_ISM_MODE1);
+        alme(b);
+        SetTimer(Hwnd(b), 1001u, 1000u, null);
+        return 1;
+    }
 
     internal const int IDC_ISM_MODE0 = 1350, IDC_ISM_MODE1 = 1351, IDC_ISM_TOGGLE = 1355, IDC_ISM_HELPLINK = 1356, IDC_ISM_APON = 1357, IDC_ISM_APOFF = 1358;
 
-    /// <summary>The bandwidth settings these change are kept by the bandwidth manager, which is not
-    /// in the sources: the page's own state is all there is.</summary>
-    internal static void ally(ISMAdvancedPageDlg* b) { }
-    internal static void allx(ISMAdvancedPageDlg* b) { }
-    internal static void almd(ISMAdvancedPageDlg* b) { }
-    internal static void alme(ISMAdvancedPageDlg* b) { }
+    private static void SetButtonCheck(void* dlg, int id, bool bChecked) => SendMessageW(Hwnd(asez((CWnd*)dlg, id)), 0x00F1u, bChecked ? 1u : 0u, 0);
+
+    /// <summary>A choice on an ISM page enables the owner's (+152) apply 1311.</summary>
+    private static void EnableIsmApply(void* page)
+    {
+        alnt((ISMMainDlg*)*(int*)((byte*)page + 152));
+        altp((ISMMainDlg*)*(int*)((byte*)page + 152));
+    }
+
+    /// <summary>The mode chosen (1350: 0, 1351: 1) is kept by the ISM adapter; the choice enables the apply.</summary>
+    internal static void ally(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 0u);
+    internal static void allx(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 1u);
+    internal static void almd(ISMAdvancedPageDlg* b) => EnableIsmApply(b);
+
+    /// <summary>The mode the ISM adapter keeps shows on its button.</summary>
+    internal static void alme(ISMAdvancedPageDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
+        if (adapter == null) return;
+        uint mode = adapter.GetSetting(WLRemoting.AdapterSetting.Mode);
+        SetButtonCheck(b, IDC_ISM_MODE0, mode == 0);
+        SetButtonCheck(b, IDC_ISM_MODE1, mode == 1);
+    }
 
     private static AFX_MSGMAP* s_allt, s_alod, s_alql;
     internal static AFX_MSGMAP* allt() => s_allt != null ? s_allt : s_allt = Afx.Map(&aahr,
@@ -611,21 +647,39 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 164) = CreateSolidBrush(0xE3E3E3);
         asez((CWnd*)b, IDC_ISM_TOGGLE);
+        alon(b);
+        SetTimer(Hwnd(b), 1001u, 1000u, null);
         return 1;
     }
 
-    /// <summary>The configure page's toggle (byte +168) shows on its button; the owner's apply 1311 is enabled.</summary>
+    /// <summary>The configure page's toggle (byte +168) shows on its button and is kept.</summary>
     internal static void aloq(ISMConfigurePageDlg* b, bool bOn)
     {
-        SendMessageW(Hwnd(asez((CWnd*)b, IDC_ISM_TOGGLE)), 0x00F1u, bOn ? 1u : 0u, 0);
-        alnt((ISMMainDlg*)*(int*)((byte*)b + 152));
-        altp((ISMMainDlg*)*(int*)((byte*)b + 152));
+        SetButtonCheck(b, IDC_ISM_TOGGLE, bOn);
+        alom(b);
     }
-    internal static void alom(ISMConfigurePageDlg* b) { }
-    internal static void alon(ISMConfigurePageDlg* b) { }
 
+    /// <summary>The toggle (+168) is kept by the ISM adapter; the choice enables the owner's apply.</summary>
+    internal static void alom(ISMConfigurePageDlg* b)
+    {
+        AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Toggle, *((byte*)b + 168));
+        EnableIsmApply(b);
+    }
+
+    /// <summary>The toggle the ISM adapter keeps comes back to +168 and its button.</summary>
+    internal static void alon(ISMConfigurePageDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
+        if (adapter == null) return;
+        *((byte*)b + 168) = (byte)adapter.GetSetting(WLRemoting.AdapterSetting.Toggle);
+        SetButtonCheck(b, IDC_ISM_TOGGLE, *((byte*)b + 168) != 0);
+    }
+
+    /// <summary>Enter and Esc (IDOK, IDCANCEL) in the configure page keep its toggle instead of ending the page.</summary>
     internal static AFX_MSGMAP* alod() => s_alod != null ? s_alod : s_alod = MapWithCtlColor(&aahr, (void*)(delegate*<ISMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&aloh,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMConfigurePageDlg*, uint, void>)&aloo),
+        Afx.Command(1, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alok),
+        Afx.Command(2, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alol),
         Afx.Command(IDC_ISM_TOGGLE, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alop));
 
     private static int IsmHelpOnInitDialog(ISMHelpPageDlg* b)
@@ -813,11 +867,37 @@ internal unsafe partial class Global_Functions
     internal static AFX_MSGMAP* GetNetworkStatusMessageMap() => s_netStatus != null ? s_netStatus : s_netStatus = Afx.Map(&aahr,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMAdvNetworkStatusDlg*, uint, void>)&OnTimer));
 
+    // The shared flags kept with the port: guest, inband, W70, each its byte and its button.
+    private static readonly int[,] s_sharedFlags = { { SharedGuestEnabled, SharedGuestButton }, { SharedInbandEnabled, SharedInbandButton }, { SharedW70Enabled, SharedW70Button } };
+
+    /// <summary>The hotspot's adapter keeps the shared settings: the page's parent is the advanced page.</summary>
+    private static WLRemoting.IVirtualWlAdapterObject SharedSettingsAdapter(HSMAdvSharedDlg* b) => AdapterOfPage((void*)Afx.FromHandle(GetParent(WindowHandleValue(b))));
+
     /// <summary>OK: the port (1339) is read and checked; a refused value leaves the settings as
-    /// they were, an accepted one is shown back as stored.</summary>
+    /// they were, an accepted one is kept by the hotspot's adapter with the three flags and shown back as stored.</summary>
     internal static void ApplySharedSettings(HSMAdvSharedDlg* b)
     {
         if (UpdateData((CWnd*)b, 1) == 0) return;
+        WLRemoting.IVirtualWlAdapterObject adapter = SharedSettingsAdapter(b);
+        if (adapter != null)
+        {
+            adapter.SetSetting(WLRemoting.AdapterSetting.SharedPort, *(uint*)IntAt(b, SharedPortValue));
+            for (int k = 0; k < 3; k++) adapter.SetSetting(WLRemoting.AdapterSetting.SharedGuest + k, *ByteAt(b, s_sharedFlags[k, 0]));
+        }
+        UpdateData((CWnd*)b, 0);
+    }
+
+    /// <summary>The page opens with the settings the hotspot's adapter keeps: the port shown, the flags on their buttons.</summary>
+    internal static void LoadSharedSettings(HSMAdvSharedDlg* b)
+    {
+        WLRemoting.IVirtualWlAdapterObject adapter = SharedSettingsAdapter(b);
+        if (adapter == null) return;
+        *(uint*)IntAt(b, SharedPortValue) = adapter.GetSetting(WLRemoting.AdapterSetting.SharedPort);
+        for (int k = 0; k < 3; k++)
+        {
+            *ByteAt(b, s_sharedFlags[k, 0]) = (byte)adapter.GetSetting(WLRemoting.AdapterSetting.SharedGuest + k);
+            BitmapButtonSetChecked(ButtonAt(b, s_sharedFlags[k, 1]), *ByteAt(b, s_sharedFlags[k, 0]) != 0);
+        }
         UpdateData((CWnd*)b, 0);
     }
 
