@@ -561,7 +561,7 @@ internal unsafe partial class Module1
     internal static void alsm(ISMMainDlg* b)
     {
         *(int*)((byte*)b + 156) = (int)CreatePage((uint)sizeof(ISMAdvancedPageDlg), s_ismAdvanced ??= DialogClass<ISMAdvancedPageDlg>(&alls, &allq, &IsmPageOnInitDialog), b, IDD_ISM_ADVANCED, b);
-        *(int*)((byte*)b + 160) = (int)CreatePage((uint)sizeof(ISMConfigurePageDlg), s_ismConfigure ??= DialogClass<ISMConfigurePageDlg>(&aloc, &aloa, &IsmConfigureOnInitDialog), b, IDD_ISM_CONFIGURE, b);
+        *(int*)((byte*)b + 160) = (int)CreatePage((uint)sizeof(ISMConfigurePageDlg), s_ismConfigure ??= IsmConfigureClass(), b, IDD_ISM_CONFIGURE, b);
         *(int*)((byte*)b + 164) = (int)CreatePage((uint)sizeof(ISMHelpPageDlg), s_ismHelp ??= DialogClass<ISMHelpPageDlg>(&alqk, &alqh, &IsmHelpOnInitDialog), b, IDD_ISM_HELP, b);
         for (int k = 0; k < 3; k++) SendMessageW(*(int*)((byte*)b + 1852), 0x133Eu, (uint)k, 0);
     }
@@ -675,11 +675,16 @@ internal unsafe partial class Module1
         SetButtonCheck(b, IDC_ISM_TOGGLE, *((byte*)b + 168) != 0);
     }
 
-    /// <summary>Enter and Esc (IDOK, IDCANCEL) in the configure page keep its toggle instead of ending the page.</summary>
+    /// <summary>The configure page's OnOK and OnCancel (alok, alol: Enter and Esc) keep its toggle instead of ending the page.</summary>
+    private static Vtbl IsmConfigureClass()
+    {
+        Vtbl vt = P2PClass((delegate*<ISMConfigurePageDlg*, AFX_MSGMAP*>)&aloc, (delegate*<ISMConfigurePageDlg*, int>)&IsmConfigureOnInitDialog, (delegate*<ISMConfigurePageDlg*, CDataExchange*, void>)&aloa, (delegate*<ISMConfigurePageDlg*, void>)&alok);
+        vt.OnCancel = (delegate*<void*, void>)(delegate*<ISMConfigurePageDlg*, void>)&alol;
+        return vt;
+    }
+
     internal static AFX_MSGMAP* alod() => s_alod != null ? s_alod : s_alod = MapWithCtlColor(&aahr, (void*)(delegate*<ISMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&aloh,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMConfigurePageDlg*, uint, void>)&aloo),
-        Afx.Command(1, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alok),
-        Afx.Command(2, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alol),
         Afx.Command(IDC_ISM_TOGGLE, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alop));
 
     private static int IsmHelpOnInitDialog(ISMHelpPageDlg* b)
