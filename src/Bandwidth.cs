@@ -61,7 +61,13 @@ internal unsafe partial class Module1
         SetForegroundWindow(*(int*)((byte*)dialog + 32));
     }
 
-    internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame) => OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
+    /// <summary>A dialog hidden by close (+168 cleared) may be shown again.</summary>
+    internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame)
+    {
+        int dialog = *(int*)((byte*)frame + 2736);
+        if (dialog != 0 && IsWindow(*(int*)(dialog + 32)) != 0) *(int*)(dialog + 168) = 1;
+        OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
+    }
     internal static void SapTrayFrameOpenSoftApDialog(CVirtualWlSAPTrayFrame* frame) => OpenFrameDialog(frame, &SoftApDlgNew, IDD_SOFTAP);
     internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenMainDialog(frame);
     internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenMainDialog(frame);
@@ -117,7 +123,8 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>The network's name and key from the service, the key hidden, apply disabled until a change.</summary>
+    /// <summary>The network's name and key from the service, the key hidden, apply disabled until a
+    /// change; the minimise button.</summary>
     internal static void SoftApDlgInitControls(SoftAPMainDlg* dialog)
     {
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 740), IDC_SOFTAP_SHOWKEY, (CWnd*)dialog);
@@ -125,6 +132,7 @@ internal unsafe partial class Module1
         SetControlText(dialog, IDC_SOFTAP_KEY, Bandwidth.SoftApKey);
         SoftApDlgShowPasswordChars(dialog, *(byte*)((byte*)dialog + 208) != 0);
         WndEnableWindow(WndGetDlgItem((CWnd*)dialog, IDC_SOFTAP_APPLY), 0);
+        WndGetDlgItem((CWnd*)dialog, IDC_MINIMIZE);
         *(int*)((byte*)dialog + 204) = 1;
         SoftApDlgRefreshStatus(dialog);
     }
@@ -183,7 +191,8 @@ internal unsafe partial class Module1
         Afx.Command(IDC_SOFTAP_SSID, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnSsidChanged, 0x0300),
         Afx.Command(IDC_SOFTAP_KEY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnPasswordChanged, 0x0300),
         Afx.Command(IDC_SOFTAP_SHOWKEY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgToggleShowPassword),
-        Afx.Command(IDC_SOFTAP_APPLY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnApply));
+        Afx.Command(IDC_SOFTAP_APPLY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnApply),
+        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnMinimize));
 
     // ---- RFAwareDlg: display lists at +152 (access points) and +376 (channels); +608 keep the
     // window as it is, +628 an enable pending, +652 busy (wait cursor) ----
@@ -360,13 +369,17 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>InitTitle, first half: the icon and the three page buttons.</summary>
+    /// <summary>InitTitle, first half: the icon, the three page buttons, the caption buttons; apply
+    /// 1311 off until MainDlgEnablePending.</summary>
     internal static void amyf(NBMMainDlg* dialog)
     {
         *(int*)((byte*)dialog + 1624) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1264), IDC_NBM_PAGE0, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1088), IDC_NBM_PAGE1, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1440), IDC_NBM_PAGE2, (CWnd*)dialog);
+        asez((CWnd*)dialog, IDC_MINIMIZE);
+        asez((CWnd*)dialog, IDC_CLOSE);
+        ashx(asez((CWnd*)dialog, 1311), 0);
     }
 
     /// <summary>The three tabs and their pages, children of the dialog.</summary>
@@ -395,10 +408,19 @@ internal unsafe partial class Module1
         return NewWnd(size, vtbl ??= P2PClass(map, init, ddx, null));
     }
 
+    // WM_QUERYDRAGICON and WM_WINDOWPOSCHANGING have no AfxSig here: they go through lwl.
+    private static int MainDlgOnQueryDragIconMsg(NBMMainDlg* dialog, uint wParam, int lParam) => (int)MainDlgOnQueryDragIcon(dialog);
+    private static int MainDlgOnWindowPosChangingMsg(NBMMainDlg* dialog, uint wParam, int lParam) { MainDlgOnWindowPosChanging(dialog, (tagWINDOWPOS*)lParam); return 0; }
+
     private static AFX_MSGMAP* s_amyb, s_amsl, s_amwe, s_anbc, s_bandwidthMap, s_addAppMap;
     internal static AFX_MSGMAP* amyb() => s_amyb != null ? s_amyb : s_amyb = MapWithCtlColor(null, (void*)(delegate*<NBMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&MainDlgOnCtlColor,
+        Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnQueryDragIconMsg),
+        Afx.On(0x0046, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnWindowPosChangingMsg),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<NBMMainDlg*, uint, CPoint, void>)&MainDlgOnLButtonDown),
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMMainDlg*, uint, void>)&MainDlgOnTimer),
+        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnClose),
+        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnMinimize),
+        Afx.Command(IDC_CLOSE, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnHide),
         Afx.Notify(0xFFFFFDD9, 1304, (void*)(delegate*<NBMMainDlg*, tagNMHDR*, int*, void>)&MainDlgOnTabSelChange),
         Afx.Command(IDC_NBM_PAGE0, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgShowFirstTab),
         Afx.Command(IDC_NBM_PAGE1, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgShowSecondTab),

@@ -449,8 +449,9 @@ internal unsafe partial class Module1
             ajne((CBCMBitmapButton*)((nint)dialog + 880), false);
         }
         // The pointer at offset 152 is the owning main dialog, which is switched to configure-only
-        // mode.
+        // mode and has its pending apply enabled.
         MainDlgSetConfigureOnly((NBMMainDlg*)*(int*)((nint)dialog + 152), 1);
+        MainDlgEnablePending((NBMMainDlg*)*(int*)((nint)dialog + 152));
         ashx(asez((CWnd*)dialog, 1321), 1);
     }
     internal static void ConfigurePageOnTimer(NBMConfigurePageDlg* dialog, uint nIDEvent)

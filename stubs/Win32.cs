@@ -212,8 +212,18 @@ internal unsafe partial class Module1
     {
         Wnd w = Win32.W(hWnd);
         if (w == null) return 0;
-        bool was = w.Visible;
-        w.Visible = nCmdShow != 0 && nCmdShow != 6;
+        bool was = w.Visible, show = nCmdShow != 0 && nCmdShow != 6;
+        if (show != was)
+        {
+            // WM_WINDOWPOSCHANGING: the window may take SWP_SHOWWINDOW or SWP_HIDEWINDOW out of the flags (+24).
+            int* pos = (int*)LowHeap.Alloc(28);
+            pos[0] = hWnd;
+            pos[6] = show ? 0x40 : 0x80;
+            Win32.Send(hWnd, 0x0046, 0, (int)pos);
+            if (pos[6] == 0) show = was;
+            LowHeap.Free(pos);
+        }
+        w.Visible = show;
         return was ? 1 : 0;
     }
     internal static int EnableWindow(H hWnd, int bEnable)
