@@ -1,7 +1,8 @@
 // Stand-in for the MFC routines and types that the bandwidth manager, SoftAP and RF-aware dialogs
 // call under readable names (Module1.16.cs, Module1.17.cs), and for the wireless service's report of
-// the processes that use the network.
+// the processes that use the network (this program, and those a typed "process" action reports).
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CComboBox { }
@@ -22,8 +23,8 @@ namespace WLRemoting
         public uint Sent, Received;
     }
 
-    /// <summary>The service's bandwidth and SoftAP side: the processes that use the network (by
-    /// default this program itself) and the SoftAP network's name and key as last applied.</summary>
+    /// <summary>The service's bandwidth and SoftAP side: the processes that use the network (at the
+    /// start this program itself) and the SoftAP network's name and key as last applied.</summary>
     internal static class Bandwidth
     {
         internal static readonly List<NetProcess> Processes = new List<NetProcess>();
@@ -37,6 +38,16 @@ namespace WLRemoting
             Processes.Clear();
             Processes.Add(new NetProcess { Id = self.Id, Name = "CCPRestart2", Path = typeof(Bandwidth).Assembly.Location });
             SoftApSsid = SoftApKey = "";
+        }
+
+        /// <summary>A typed "process NAME SENT RECEIVED": the process's byte counts; a new name is a new process.</summary>
+        internal static void Report(string name, string counts)
+        {
+            string[] c = counts.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+            NetProcess p = Processes.Find(x => x.Name == name);
+            if (p == null) Processes.Add(p = new NetProcess { Id = Processes.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Name = name, Path = name });
+            p.Sent = uint.Parse(c[0]);
+            p.Received = uint.Parse(c[1]);
         }
     }
 }

@@ -105,6 +105,9 @@ internal static unsafe class Host
                 else ad.Peers = int.Parse(rest);
                 ad.Raise();
                 break;
+            case "process":
+                WLRemoting.Bandwidth.Report(arg, rest);
+                break;
             case "quit":
                 Module1.PostQuitMessage(0);
                 break;
