@@ -237,11 +237,25 @@ internal unsafe partial class Module1
         SetTimer(*(int*)((byte*)dialog + 32), 3u, 5000u, null);
     }
 
-    /// <summary>A scan: busy until timer 4, the selection refreshed by timer 6. The service reports no
-    /// radio data here, so the lists keep what they hold.</summary>
+    /// <summary>A scan: the access points the service reports fill the access point list, the strongest
+    /// on each channel the channel list, both shown; busy until timer 4, the selection refreshed by timer 6.</summary>
     internal static void RfAwareDlgExecRfAware(RFAwareDlg* dialog)
     {
         *(int*)((byte*)dialog + 652) = 1;
+        var points = (RFDataArray*)((byte*)dialog + 152 + 200);
+        var channels = (RFDataArray*)((byte*)dialog + 376 + 200);
+        RFDataArraySetSize(points, 0, -1);
+        RFDataArraySetSize(channels, 0, -1);
+        int* row = stackalloc int[5];
+        foreach (int[] point in Bandwidth.RfScan())
+        {
+            for (int k = 0; k < 4; k++) row[k + 1] = point[k];
+            RFDataArrayAdd(points, (RFData*)row);
+            int i = 0, n = RFDataArrayGetSize(channels);
+            while (i < n && *(int*)((byte*)RFDataArrayGetAt(channels, i) + 4) != row[1]) i++;
+            if (i == n || DisplayListCompareByRssi(RFDataArrayGetAt(channels, i), row) < 0) RFDataArraySetAtGrow(channels, i, (RFData*)row);
+        }
+        RfAwareDlgExecSelIfList(dialog);
         SetTimer(*(int*)((byte*)dialog + 32), 4u, 500u, null);
         SetTimer(*(int*)((byte*)dialog + 32), 6u, 500u, null);
     }

@@ -1,6 +1,7 @@
 // Stand-in for the MFC routines and types that the bandwidth manager, SoftAP and RF-aware dialogs
 // call under readable names (Module1.16.cs, Module1.17.cs), and for the wireless service's report of
-// the processes that use the network (this program, and those a typed "process" action reports).
+// the processes that use the network (this program, and those a typed "process" action reports) and
+// of the access points its adapters see.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -38,6 +39,19 @@ namespace WLRemoting
             Processes.Clear();
             Processes.Add(new NetProcess { Id = self.Id, Name = "CCPRestart2", Path = typeof(Bandwidth).Assembly.Location });
             SoftApSsid = SoftApKey = "";
+        }
+
+        /// <summary>An RF scan: each adapter whose radio is on and that has a channel is an access point
+        /// {channel, signal quality (RSSI -100..-50 dBm as 0..100), address, RSSI}; the adapters have no
+        /// hardware address here, their place in the service's list stands for it.</summary>
+        internal static IEnumerable<int[]> RfScan()
+        {
+            IList<IAdapterObject> adapters = ServerApp.Current?.GetAdapters() ?? new IAdapterObject[0];
+            for (int i = 0; i < adapters.Count; i++)
+            {
+                if (adapters[i] is Adapter a && a.Radio && a.Channel > 0)
+                    yield return new[] { a.Channel, System.Math.Max(0, System.Math.Min(100, 2 * (a.Rssi + 100))), i + 1, a.Rssi };
+            }
         }
 
         /// <summary>A typed "process NAME SENT RECEIVED": the process's byte counts; a new name is a new process.</summary>

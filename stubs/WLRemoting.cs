@@ -1,5 +1,5 @@
 // Stand-in for the wireless service's remoting objects (WLRemoting). It reports the adapters listed
-// in adapters.txt beside the program (kind, name, link, radio, peers), takes the calls the program
+// in adapters.txt beside the program (kind, name, link, radio, peers, channel, RSSI), takes the calls the program
 // makes, and raises Changed when a typed "link" or "radio" action changes an adapter.
 using System;
 using System.Collections.Generic;
@@ -51,7 +51,7 @@ namespace WLRemoting
         public AdapterKind Kind { get; set; }
         public string Name { get; set; }
         public bool Link, Radio = true, Wps, Physical = true;
-        public int Peers;
+        public int Peers, Channel, Rssi;
         public event System.Action Changed;
 
         public int IsLinkUp() => Link ? 1 : 0;
@@ -72,7 +72,7 @@ namespace WLRemoting
 
         internal static ServerApp Current;
 
-        /// <summary>Lines: kind name link radio [peers]; kind wl, eth, wwan, or a virtual Wi-Fi role:
+        /// <summary>Lines: kind name link radio [peers [channel rssi]]; kind wl, eth, wwan, or a virtual Wi-Fi role:
         /// bcm, hwh (Wi-Fi Direct), hsm (hotspot), ism (bandwidth), sap (SoftAP).</summary>
         internal static ServerApp Load(string path)
         {
@@ -89,6 +89,8 @@ namespace WLRemoting
                     Link = f.Length > 2 && f[2] == "up",
                     Radio = f.Length <= 3 || f[3] == "on",
                     Peers = f.Length > 4 ? int.Parse(f[4]) : 0,
+                    Channel = f.Length > 6 ? int.Parse(f[5]) : 0,
+                    Rssi = f.Length > 6 ? int.Parse(f[6]) : 0,
                 };
                 app._adapters.Add(a);
             }

@@ -214,9 +214,9 @@ public unsafe class Issue8BandwidthTests
         Assert.Equal("chat 0 0|mail 0 5|new 0 0", reloaded);
     }
 
-    private static RFAwareDlg* OpenRfAware()
+    private static RFAwareDlg* OpenRfAware(string adapters = "")
     {
-        StartTests.Run("");
+        StartTests.Run(adapters);
         RFAwareDlg* dialog = Module1.RfAwareDlgNew();
         Module1.aaan((CDialog*)dialog, Module1.IDD_RFAWARE, 0);
         return dialog;
@@ -242,6 +242,24 @@ public unsafe class Issue8BandwidthTests
         Assert.Equal("2,3", Timer(6));
         Win32.Send(w.Handle, 0x0111, 2, 0);
         Assert.Null(Win32.W(w.Handle));
+    }
+
+    private static string Rows(RFAwareDlg* dialog, int list) => string.Join("|", Win32.W(*(int*)((byte*)dialog + list + 32)).Items);
+
+    // J14: a scan (timer 3) fills the access point list from the service's adapters whose radio is on
+    // and that have a channel, and the channel list with the strongest on each channel.
+    [Fact]
+    public void RfAwareScanFillsBothListsFromTheServicesAdapters()
+    {
+        RFAwareDlg* dialog = OpenRfAware("wl Home up on 0 6 -40\nhsm Spot up on 1 6 -70\nsap Soft down on 0 11 -90\neth Wire up\n");
+        int hwnd = *(int*)((byte*)dialog + 32);
+        Win32.Send(hwnd, 0x0113, 3, 0);
+        Assert.Equal("11 20 3 -90|6 100 1 -40|6 60 2 -70", Rows(dialog, 152));
+        Assert.Equal("11 20 3 -90|6 100 1 -40", Rows(dialog, 376));
+        ServerApp.Current.Find("Home").Radio = false;
+        Win32.Send(hwnd, 0x0113, 3, 0);
+        Assert.Equal("11 20 3 -90|6 60 2 -70", Rows(dialog, 152));
+        Assert.Equal("11 20 3 -90|6 60 2 -70", Rows(dialog, 376));
     }
 
     // The display lists sort by each column's own field, ascending, then descending on a second click.
