@@ -282,10 +282,15 @@ internal unsafe partial class Module1
         RfAwareDlgStopEnableTimer(dialog);
     }
 
+    /// <summary>WM_SETCURSOR as MFC decodes it: the window, the hit test low word, the message high word.</summary>
+    private static int RfAwareDlgSetCursorMsg(RFAwareDlg* dialog, uint wParam, int lParam) => RfAwareDlgOnSetCursor(dialog, (CWnd*)Afx.FromHandle((int)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
+
     private static AFX_MSGMAP* s_rfAwareMap, s_rfListMap;
     internal static AFX_MSGMAP* RfAwareDlgGetThisMessageMap() => s_rfAwareMap != null ? s_rfAwareMap : s_rfAwareMap = Afx.Map(null,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<RFAwareDlg*, uint, void>)&RfAwareDlgOnTimer),
-        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<RFAwareDlg*, void>)&RfAwareDlgOnClose));
+        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<RFAwareDlg*, void>)&RfAwareDlgOnClose),
+        Afx.On(0x004E, AfxSig.lwl, (void*)(delegate*<RFAwareDlg*, uint, int, int>)&RfAwareDlgOnNotify),
+        Afx.On(0x0020, AfxSig.lwl, (void*)(delegate*<RFAwareDlg*, uint, int, int>)&RfAwareDlgSetCursorMsg));
 
     // ---- RFDisplayList: +164 sort column, +168 ascending, +172 ColumnSpecArray, +192 sortable,
     // +196 all channels, +200 its RFDataArray ----
@@ -306,12 +311,12 @@ internal unsafe partial class Module1
         return code == -322 || code == -108 ? DisplayListOnHeaderNotify(list, wParam, lParam) : 1;
     }
 
-    /// <summary>The clicked column (+12 of the notification) becomes the sort column, ascending; a
-    /// second click on it turns the order round.</summary>
+    /// <summary>The clicked column (HDN_ITEMCLICKW's at +12, LVN_COLUMNCLICK's at +16) becomes the sort
+    /// column, ascending; a second click on it turns the order round.</summary>
     internal static void DisplayListHandleHeaderNotify(RFDisplayList* list, uint wParam, int lParam)
     {
         if (*(int*)((byte*)list + 192) == 0) return;
-        int column = *(int*)((byte*)lParam + 12);
+        int column = *(int*)((byte*)lParam + (*(int*)((byte*)lParam + 8) == -108 ? 16 : 12));
         if (column < 0 || column >= RfColumnCount) return;
         int ascending = column == *(int*)((byte*)list + 164) ? (*(int*)((byte*)list + 168) == 0 ? 1 : 0) : 1;
         DisplayListSetSortColumn(list, column, ascending);
@@ -347,9 +352,12 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    // A click on its header (HDN_ITEMCLICKW, id 0) is answered here; the list's LVN_COLUMNCLICK to the
+    // dialog sorts it.
     internal static AFX_MSGMAP* DisplayListGetThisMessageMap() => s_rfListMap != null ? s_rfListMap : s_rfListMap = Afx.Map(null,
         Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<RFDisplayList*, uint, int, int>)&DisplayListKeyDownMsg),
-        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy));
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy),
+        Afx.Notify(0xFFFFFEBE, 0, (void*)(delegate*<RFDisplayList*, tagNMHDR*, int*, void>)&DisplayListOnClickHeader));
 
     /// <summary>CArray::SetSize for 20-byte RFData and 8-byte ColumnSpec (whose dropped CStrings
     /// are destroyed first) through the stand-in's ArraySetSize.</summary>

@@ -556,9 +556,9 @@ internal partial class Module1
             apListHandle = *(int*)((nint)apList + 32);
         }
 
-        // wParam is matched against each list's handle in turn. A message for neither list is
-        // reported handled with 1 and not passed on.
-        if ((nint)(nuint)wParam == (nint)apListHandle)
+        // The sender (the NMHDR's hwndFrom; wParam is only its id) is matched against each list's
+        // handle in turn. A message for neither list is reported handled with 1 and not passed on.
+        if (*(int*)lParam == apListHandle)
         {
             return DisplayListOnNotify(apList, wParam, lParam);
         }
@@ -574,7 +574,7 @@ internal partial class Module1
             channelListHandle = *(int*)((nint)channelList + 32);
         }
 
-        if ((nint)(nuint)wParam == (nint)channelListHandle)
+        if (*(int*)lParam == channelListHandle)
         {
             return DisplayListOnNotify(channelList, wParam, lParam);
         }

@@ -173,6 +173,7 @@ internal static unsafe class Afx
         if (msg == 0x0111) { code = wp >> 16; id = wp & 0xFFFF; }
         else if (msg == 0x004E && lp != 0) { id = *(uint*)((byte*)lp + 4); code = *(uint*)((byte*)lp + 8); }
         AFX_MSGMAP_ENTRY* e = Find(obj, msg, code, id);
+        if (e == null && msg == 0x004E) e = Find(obj, msg);   // ON_MESSAGE(WM_NOTIFY) takes what no ON_NOTIFY does
         if (e == null) return false;
         result = Invoke(e, obj, msg, wp, lp);
         return true;

@@ -247,7 +247,8 @@ public unsafe class Issue8BandwidthTests
     private static string Rows(RFAwareDlg* dialog, int list) => string.Join("|", Win32.W(*(int*)((byte*)dialog + list + 32)).Items);
 
     // J14: a scan (timer 3) fills the access point list from the service's adapters whose radio is on
-    // and that have a channel, and the channel list with the strongest on each channel.
+    // and that have a channel, and the channel list with the strongest on each channel; the wait
+    // cursor (WM_SETCURSOR answered) shows until timer 4.
     [Fact]
     public void RfAwareScanFillsBothListsFromTheServicesAdapters()
     {
@@ -256,40 +257,35 @@ public unsafe class Issue8BandwidthTests
         Win32.Send(hwnd, 0x0113, 3, 0);
         Assert.Equal("11 20 3 -90|6 100 1 -40|6 60 2 -70", Rows(dialog, 152));
         Assert.Equal("11 20 3 -90|6 100 1 -40", Rows(dialog, 376));
+        Assert.Equal(1, Win32.Send(hwnd, 0x0020, (uint)hwnd, 0x02000001));
         ServerApp.Current.Find("Home").Radio = false;
         Win32.Send(hwnd, 0x0113, 3, 0);
         Assert.Equal("11 20 3 -90|6 60 2 -70", Rows(dialog, 152));
         Assert.Equal("11 20 3 -90|6 60 2 -70", Rows(dialog, 376));
     }
 
-    // The display lists sort by each column's own field, ascending, then descending on a second click.
+    // J14: a click on a list's column header (LVN_COLUMNCLICK to the dialog, its column at +16) sorts
+    // that list by the column, ascending, then descending on a second click.
     [Fact]
-    public void RfDisplayListsSortByEachColumnBothWays()
+    public void RfAwareHeaderClickSortsTheClickedListByItsColumn()
     {
-        RFAwareDlg* dialog = OpenRfAware();
-        var list = (RFDisplayList*)((byte*)dialog + 376);
-        int[][] rows = { new[] { 3, 10, 1, 7 }, new[] { 1, 2, 20, 9 }, new[] { 2, 5, 3, 8 } };
-        int* row = stackalloc int[5];
-        foreach (int[] r in rows)
+        RFAwareDlg* dialog = OpenRfAware("wl A up on 0 6 -40\nwl B up on 0 1 -70\nwl C up on 0 11 -55\n");
+        int hwnd = *(int*)((byte*)dialog + 32);
+        Win32.Send(hwnd, 0x0113, 3, 0);
+        int* nm = (int*)LowHeap.Alloc(20);
+        nm[2] = -108;
+        nm[3] = -1;
+        string Click(int list, int column)
         {
-            for (int i = 0; i < 4; i++) row[i + 1] = r[i];
-            Module1.RFDataArrayAdd((RFDataArray*)((byte*)list + 200), (RFData*)row);
+            nm[0] = *(int*)((byte*)dialog + list + 32);
+            nm[1] = list == 152 ? Module1.IDC_RF_APLIST : Module1.IDC_RF_CHANNELLIST;
+            nm[4] = column;
+            Win32.Send(hwnd, 0x004E, (uint)nm[1], (int)nm);
+            return string.Join("|", Win32.W(nm[0]).Items.Select(r => r.Split(' ')[2]));
         }
-        int* notify = (int*)LowHeap.Alloc(16);
-        notify[2] = -322;
-        string Click(int column)
-        {
-            notify[3] = column;
-            Module1.RfAwareDlgOnNotify(dialog, (uint)*(int*)((byte*)list + 32), (int)notify);
-            return string.Join("|", Win32.W(*(int*)((byte*)list + 32)).Items.Select(s => s.Split(' ')[0]));
-        }
-        Assert.Equal("1|2|3", Click(0));
-        Assert.Equal("3|2|1", Click(0));
-        Assert.Equal("2|3|1", Click(1));   // +8 plus +12: 11, 8, 22
-        Assert.Equal("3|2|1", Click(2));   // +16: 7, 8, 9
-        Assert.Equal("1|2|3", Click(2));
-        Assert.Equal("1|2|3", Click(3));   // +8: 2, 5, 10
-        Assert.Equal("3|2|1", Click(4));   // +12: 1, 3, 20
-        Assert.Equal(4, *(int*)((byte*)list + 164));
+        Assert.Equal("1|2|3", Click(152, 4));   // address
+        Assert.Equal("3|2|1", Click(152, 4));
+        Assert.Equal("2|3|1", Click(152, 2));   // RSSI: -70, -55, -40
+        Assert.Equal("2|1|3", Click(376, 0));   // channel: 1, 6, 11
     }
 }
