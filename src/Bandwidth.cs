@@ -61,7 +61,13 @@ internal unsafe partial class Module1
         SetForegroundWindow(*(int*)((byte*)dialog + 32));
     }
 
-    internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame) => OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
+    /// <summary>A dialog hidden by close (+168 cleared) may be shown again.</summary>
+    internal static void IsmTrayFrameOpenBandwidthControl(CVirtualWlISMTrayFrame* frame)
+    {
+        int dialog = *(int*)((byte*)frame + 2736);
+        if (dialog != 0 && IsWindow(*(int*)(dialog + 32)) != 0) *(int*)(dialog + 168) = 1;
+        OpenFrameDialog(frame, &NbmMainDlgNew, IDD_NBM_MAIN);
+    }
     internal static void SapTrayFrameOpenSoftApDialog(CVirtualWlSAPTrayFrame* frame) => OpenFrameDialog(frame, &SoftApDlgNew, IDD_SOFTAP);
     internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenMainDialog(frame);
     internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenMainDialog(frame);
@@ -117,7 +123,8 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>The network's name and key from the service, the key hidden, apply disabled until a change.</summary>
+    /// <summary>The network's name and key from the service, the key hidden, apply disabled until a
+    /// change; the minimise button.</summary>
     internal static void SoftApDlgInitControls(SoftAPMainDlg* dialog)
     {
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 740), IDC_SOFTAP_SHOWKEY, (CWnd*)dialog);
@@ -125,6 +132,7 @@ internal unsafe partial class Module1
         SetControlText(dialog, IDC_SOFTAP_KEY, Bandwidth.SoftApKey);
         SoftApDlgShowPasswordChars(dialog, *(byte*)((byte*)dialog + 208) != 0);
         WndEnableWindow(WndGetDlgItem((CWnd*)dialog, IDC_SOFTAP_APPLY), 0);
+        WndGetDlgItem((CWnd*)dialog, IDC_MINIMIZE);
         *(int*)((byte*)dialog + 204) = 1;
         SoftApDlgRefreshStatus(dialog);
     }
@@ -183,7 +191,8 @@ internal unsafe partial class Module1
         Afx.Command(IDC_SOFTAP_SSID, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnSsidChanged, 0x0300),
         Afx.Command(IDC_SOFTAP_KEY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnPasswordChanged, 0x0300),
         Afx.Command(IDC_SOFTAP_SHOWKEY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgToggleShowPassword),
-        Afx.Command(IDC_SOFTAP_APPLY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnApply));
+        Afx.Command(IDC_SOFTAP_APPLY, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnApply),
+        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<SoftAPMainDlg*, void>)&SoftApDlgOnMinimize));
 
     // ---- RFAwareDlg: display lists at +152 (access points) and +376 (channels); +608 keep the
     // window as it is, +628 an enable pending, +652 busy (wait cursor) ----
@@ -228,11 +237,25 @@ internal unsafe partial class Module1
         SetTimer(*(int*)((byte*)dialog + 32), 3u, 5000u, null);
     }
 
-    /// <summary>A scan: busy until timer 4, the selection refreshed by timer 6. The service reports no
-    /// radio data here, so the lists keep what they hold.</summary>
+    /// <summary>A scan: the access points the service reports fill the access point list, the strongest
+    /// on each channel the channel list, both shown; busy until timer 4, the selection refreshed by timer 6.</summary>
     internal static void RfAwareDlgExecRfAware(RFAwareDlg* dialog)
     {
         *(int*)((byte*)dialog + 652) = 1;
+        var points = (RFDataArray*)((byte*)dialog + 152 + 200);
+        var channels = (RFDataArray*)((byte*)dialog + 376 + 200);
+        RFDataArraySetSize(points, 0, -1);
+        RFDataArraySetSize(channels, 0, -1);
+        int* row = stackalloc int[5];
+        foreach (int[] point in Bandwidth.RfScan())
+        {
+            for (int k = 0; k < 4; k++) row[k + 1] = point[k];
+            RFDataArrayAdd(points, (RFData*)row);
+            int i = 0, n = RFDataArrayGetSize(channels);
+            while (i < n && *(int*)((byte*)RFDataArrayGetAt(channels, i) + 4) != row[1]) i++;
+            if (i == n || DisplayListCompareByRssi(RFDataArrayGetAt(channels, i), row) < 0) RFDataArraySetAtGrow(channels, i, (RFData*)row);
+        }
+        RfAwareDlgExecSelIfList(dialog);
         SetTimer(*(int*)((byte*)dialog + 32), 4u, 500u, null);
         SetTimer(*(int*)((byte*)dialog + 32), 6u, 500u, null);
     }
@@ -259,10 +282,15 @@ internal unsafe partial class Module1
         RfAwareDlgStopEnableTimer(dialog);
     }
 
+    /// <summary>WM_SETCURSOR as MFC decodes it: the window, the hit test low word, the message high word.</summary>
+    private static int RfAwareDlgSetCursorMsg(RFAwareDlg* dialog, uint wParam, int lParam) => RfAwareDlgOnSetCursor(dialog, (CWnd*)Afx.FromHandle((int)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
+
     private static AFX_MSGMAP* s_rfAwareMap, s_rfListMap;
     internal static AFX_MSGMAP* RfAwareDlgGetThisMessageMap() => s_rfAwareMap != null ? s_rfAwareMap : s_rfAwareMap = Afx.Map(null,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<RFAwareDlg*, uint, void>)&RfAwareDlgOnTimer),
-        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<RFAwareDlg*, void>)&RfAwareDlgOnClose));
+        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<RFAwareDlg*, void>)&RfAwareDlgOnClose),
+        Afx.On(0x004E, AfxSig.lwl, (void*)(delegate*<RFAwareDlg*, uint, int, int>)&RfAwareDlgOnNotify),
+        Afx.On(0x0020, AfxSig.lwl, (void*)(delegate*<RFAwareDlg*, uint, int, int>)&RfAwareDlgSetCursorMsg));
 
     // ---- RFDisplayList: +164 sort column, +168 ascending, +172 ColumnSpecArray, +192 sortable,
     // +196 all channels, +200 its RFDataArray ----
@@ -283,12 +311,12 @@ internal unsafe partial class Module1
         return code == -322 || code == -108 ? DisplayListOnHeaderNotify(list, wParam, lParam) : 1;
     }
 
-    /// <summary>The clicked column (+12 of the notification) becomes the sort column, ascending; a
-    /// second click on it turns the order round.</summary>
+    /// <summary>The clicked column (HDN_ITEMCLICKW's at +12, LVN_COLUMNCLICK's at +16) becomes the sort
+    /// column, ascending; a second click on it turns the order round.</summary>
     internal static void DisplayListHandleHeaderNotify(RFDisplayList* list, uint wParam, int lParam)
     {
         if (*(int*)((byte*)list + 192) == 0) return;
-        int column = *(int*)((byte*)lParam + 12);
+        int column = *(int*)((byte*)lParam + (*(int*)((byte*)lParam + 8) == -108 ? 16 : 12));
         if (column < 0 || column >= RfColumnCount) return;
         int ascending = column == *(int*)((byte*)list + 164) ? (*(int*)((byte*)list + 168) == 0 ? 1 : 0) : 1;
         DisplayListSetSortColumn(list, column, ascending);
@@ -324,9 +352,12 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    // A click on its header (HDN_ITEMCLICKW, id 0) is answered here; the list's LVN_COLUMNCLICK to the
+    // dialog sorts it.
     internal static AFX_MSGMAP* DisplayListGetThisMessageMap() => s_rfListMap != null ? s_rfListMap : s_rfListMap = Afx.Map(null,
         Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<RFDisplayList*, uint, int, int>)&DisplayListKeyDownMsg),
-        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy));
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<RFDisplayList*, void>)&DisplayListOnDestroy),
+        Afx.Notify(0xFFFFFEBE, 0, (void*)(delegate*<RFDisplayList*, tagNMHDR*, int*, void>)&DisplayListOnClickHeader));
 
     /// <summary>CArray::SetSize for 20-byte RFData and 8-byte ColumnSpec (whose dropped CStrings
     /// are destroyed first) through the stand-in's ArraySetSize.</summary>
@@ -360,13 +391,17 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>InitTitle, first half: the icon and the three page buttons.</summary>
+    /// <summary>InitTitle, first half: the icon, the three page buttons, the caption buttons; apply
+    /// 1311 off until MainDlgEnablePending.</summary>
     internal static void amyf(NBMMainDlg* dialog)
     {
         *(int*)((byte*)dialog + 1624) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1264), IDC_NBM_PAGE0, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1088), IDC_NBM_PAGE1, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1440), IDC_NBM_PAGE2, (CWnd*)dialog);
+        asez((CWnd*)dialog, IDC_MINIMIZE);
+        asez((CWnd*)dialog, IDC_CLOSE);
+        ashx(asez((CWnd*)dialog, 1311), 0);
     }
 
     /// <summary>The three tabs and their pages, children of the dialog.</summary>
@@ -395,10 +430,19 @@ internal unsafe partial class Module1
         return NewWnd(size, vtbl ??= P2PClass(map, init, ddx, null));
     }
 
+    // WM_QUERYDRAGICON and WM_WINDOWPOSCHANGING have no AfxSig here: they go through lwl.
+    private static int MainDlgOnQueryDragIconMsg(NBMMainDlg* dialog, uint wParam, int lParam) => (int)MainDlgOnQueryDragIcon(dialog);
+    private static int MainDlgOnWindowPosChangingMsg(NBMMainDlg* dialog, uint wParam, int lParam) { MainDlgOnWindowPosChanging(dialog, (tagWINDOWPOS*)lParam); return 0; }
+
     private static AFX_MSGMAP* s_amyb, s_amsl, s_amwe, s_anbc, s_bandwidthMap, s_addAppMap;
     internal static AFX_MSGMAP* amyb() => s_amyb != null ? s_amyb : s_amyb = MapWithCtlColor(null, (void*)(delegate*<NBMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&MainDlgOnCtlColor,
+        Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnQueryDragIconMsg),
+        Afx.On(0x0046, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnWindowPosChangingMsg),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<NBMMainDlg*, uint, CPoint, void>)&MainDlgOnLButtonDown),
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMMainDlg*, uint, void>)&MainDlgOnTimer),
+        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnClose),
+        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnMinimize),
+        Afx.Command(IDC_CLOSE, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgOnHide),
         Afx.Notify(0xFFFFFDD9, 1304, (void*)(delegate*<NBMMainDlg*, tagNMHDR*, int*, void>)&MainDlgOnTabSelChange),
         Afx.Command(IDC_NBM_PAGE0, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgShowFirstTab),
         Afx.Command(IDC_NBM_PAGE1, (void*)(delegate*<NBMMainDlg*, void>)&MainDlgShowSecondTab),

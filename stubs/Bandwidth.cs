@@ -1,7 +1,9 @@
 // Stand-in for the MFC routines and types that the bandwidth manager, SoftAP and RF-aware dialogs
 // call under readable names (Module1.16.cs, Module1.17.cs), and for the wireless service's report of
-// the processes that use the network.
+// the processes that use the network (this program, and those a typed "process" action reports) and
+// of the access points its adapters see.
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CComboBox { }
@@ -22,8 +24,8 @@ namespace WLRemoting
         public uint Sent, Received;
     }
 
-    /// <summary>The service's bandwidth and SoftAP side: the processes that use the network (by
-    /// default this program itself) and the SoftAP network's name and key as last applied.</summary>
+    /// <summary>The service's bandwidth and SoftAP side: the processes that use the network (at the
+    /// start this program itself) and the SoftAP network's name and key as last applied.</summary>
     internal static class Bandwidth
     {
         internal static readonly List<NetProcess> Processes = new List<NetProcess>();
@@ -37,6 +39,29 @@ namespace WLRemoting
             Processes.Clear();
             Processes.Add(new NetProcess { Id = self.Id, Name = "CCPRestart2", Path = typeof(Bandwidth).Assembly.Location });
             SoftApSsid = SoftApKey = "";
+        }
+
+        /// <summary>An RF scan: each adapter whose radio is on and that has a channel is an access point
+        /// {channel, signal quality (RSSI -100..-50 dBm as 0..100), address, RSSI}; the adapters have no
+        /// hardware address here, their place in the service's list stands for it.</summary>
+        internal static IEnumerable<int[]> RfScan()
+        {
+            IList<IAdapterObject> adapters = ServerApp.Current?.GetAdapters() ?? new IAdapterObject[0];
+            for (int i = 0; i < adapters.Count; i++)
+            {
+                if (adapters[i] is Adapter a && a.Radio && a.Channel > 0)
+                    yield return new[] { a.Channel, System.Math.Max(0, System.Math.Min(100, 2 * (a.Rssi + 100))), i + 1, a.Rssi };
+            }
+        }
+
+        /// <summary>A typed "process NAME SENT RECEIVED": the process's byte counts; a new name is a new process.</summary>
+        internal static void Report(string name, string counts)
+        {
+            string[] c = counts.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+            NetProcess p = Processes.Find(x => x.Name == name);
+            if (p == null) Processes.Add(p = new NetProcess { Id = Processes.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Name = name, Path = name });
+            p.Sent = uint.Parse(c[0]);
+            p.Received = uint.Parse(c[1]);
         }
     }
 }
