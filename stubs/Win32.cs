@@ -173,12 +173,12 @@ internal static unsafe class Win32
     {
         Wnd w = W(h);
         if (w == null) return;
+        Send(h, 0x0002, 0, 0);   // WM_DESTROY, before the children's
         foreach (Wnd c in Windows.ToArray())
         {
             if (c.Parent == h) DestroyWindow(c.Handle);
         }
-        Send(h, 0x0002, 0, 0);   // WM_DESTROY
-        Send(h, 0x0082, 0, 0);   // WM_NCDESTROY
+        Send(h, 0x0082, 0, 0);   // WM_NCDESTROY, after the children's
         w.Timers.Clear();
         w.Ended = true;
         Windows.Remove(w);
