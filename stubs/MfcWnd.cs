@@ -110,6 +110,7 @@ internal unsafe partial class Module1
             {
                 Wnd b = Win32.W(GetDlgItem(parent, id + i));
                 if (b == null) break;
+                Win32.AutoButton(b, 9, id);
                 b.Check = i == *value ? 1 : 0;
             }
         }

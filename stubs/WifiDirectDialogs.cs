@@ -98,6 +98,7 @@ internal unsafe partial class Module1
     {
         int h = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         *(int*)((byte*)pDX + 8) = id;   // the last control, for DDV
+        Win32.AutoButton(Win32.W(h), 3, 0);
         if (*(int*)pDX != 0) *value = SendMessageW(h, 0x00F0, 0u, 0); else SendMessageW(h, 0x00F1, (uint)*value, 0);
     }
     internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CString* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);

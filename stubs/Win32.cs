@@ -54,7 +54,7 @@ internal sealed class Menu
 
 internal sealed class Wnd
 {
-    internal int Handle, Parent, Id, Style, UserData, Proc, Object, Sel = -1, Top, Check, State;
+    internal int Handle, Parent, Id, Style, UserData, Proc, Object, Sel = -1, Top, Check, State, Group;
     internal string Class = "", Text = "";
     internal bool Visible, Enabled = true, Ended;
     internal int ModalResult;
@@ -73,7 +73,7 @@ internal static unsafe class Win32
     internal static readonly List<Wnd> Windows = new List<Wnd>();
     internal static readonly Queue<tagMSG> Queue = new Queue<tagMSG>();
     internal static readonly List<TrayIcon> Tray = new List<TrayIcon>();
-    internal static int DefProc, LastError, Focus, Capture, PopupMenu, PopupOwner;
+    internal static int DefProc, LastError, Focus, Capture, PopupMenu, PopupOwner, Clicked;
     internal static bool QuitPosted;
 
     static Win32() { DefProc = Handles.Add((WndProc)DefWindowProc); }
@@ -134,11 +134,18 @@ internal static unsafe class Win32
             case 0x000E: return w.Text.Length;                                                // WM_GETTEXTLENGTH
             case 0x0010: DestroyWindow(h); return 0;                                          // WM_CLOSE
             case 0x0111: case 0x004E: return w.Parent != 0 && (w.Style & 0x40000000) != 0 ? Send(w.Parent, msg, wp, lp) : 0;
-            case 0x00F0: return w.Check;                                                      // BM_GETCHECK
+            case 0x00F0:                                                                      // BM_GETCHECK
+                AutoButton(w, 3, 0);
+                if (Clicked == h) { Clicked = 0; ClickCheck(w); }
+                return w.Check;
             case 0x00F1: w.Check = (int)wp; return 0;                                         // BM_SETCHECK
             case 0x00F2: return w.State | w.Check;                                            // BM_GETSTATE
             case 0x00F3: w.State = wp != 0 ? 4 : 0; return 0;                                // BM_SETSTATE
-            case 0x00F5: Notify(w, 0); return 0;                                              // BM_CLICK
+            case 0x00F5:                                                                      // BM_CLICK
+                if ((w.Style & 0xF) == 0) Clicked = h; else ClickCheck(w);
+                Notify(w, 0);
+                if (Clicked == h) Clicked = 0;
+                return 0;
             case 0x00CC: w.PasswordChar = (char)wp; return 0;                                 // EM_SETPASSWORDCHAR
             case 0x00D2: return w.PasswordChar;                                               // EM_GETPASSWORDCHAR
             case 0x0180: case 0x0143: w.Items.Add(Str((char*)lp) ?? ""); w.ItemData.Add(0); return w.Items.Count - 1;
@@ -167,6 +174,26 @@ internal static unsafe class Win32
             case 0x1307: case 0x133E: w.Items.Insert(Math.Min((int)wp, w.Items.Count), ""); w.ItemData.Add(0); return (int)wp;
         }
         return 0;
+    }
+
+    /// <summary>The code reads this button's check: a push button becomes an automatic check box
+    /// (3), or a radio button (9) of the group whose first id is given (DDX_Radio).</summary>
+    internal static void AutoButton(Wnd w, int style, int group)
+    {
+        if (w == null || (w.Style & 0xF) != 0) return;
+        w.Style |= style;
+        w.Group = group;
+    }
+
+    /// <summary>A click changes an automatic button's check before its parent hears of it, as Windows
+    /// does: a check box toggles; a radio button is checked and the others of its group cleared. A
+    /// button first read during its own click takes that click's change then.</summary>
+    private static void ClickCheck(Wnd w)
+    {
+        if ((w.Style & 0xF) == 3) w.Check = w.Check == 0 ? 1 : 0;
+        else if ((w.Style & 0xF) == 9)
+            foreach (Wnd b in Windows)
+                if (b.Parent == w.Parent && (b.Style & 0xF) == 9 && b.Group == w.Group) b.Check = b == w ? 1 : 0;
     }
 
     internal static void DestroyWindow(int h)

@@ -86,8 +86,7 @@ public unsafe class WifiDirectTests
         P2PConfDlg.CONFIG_KEY_TYPE type;
         Assert.Equal(0, Module1.P2PConfDlg_GetConfigKeyType(dlg, &type));
         Assert.False(Win32.W(Module1.GetDlgItem(hwnd, 1259)).Enabled);
-        Module1.SendMessageW(Module1.GetDlgItem(hwnd, 1250), 0x00F1, 1u, 0);
-        Module1.SendMessageW(hwnd, 0x0111, 1250u, 0);                       // the second mode chosen
+        Module1.SendMessageW(Module1.GetDlgItem(hwnd, 1250), 0x00F5, 0u, 0);   // the second mode clicked
         Assert.Equal(1, Module1.P2PConfDlg_GetConfigKeyType(dlg, &type));
         Assert.Equal(1, (int)type);
         Assert.True(Win32.W(Module1.GetDlgItem(hwnd, 1259)).Enabled);
