@@ -329,9 +329,11 @@ internal unsafe partial class Module1
         MoveWindow(*(int*)((byte*)@this + 32), x, y, cx, cy, bRepaint);
     }
 
-    /// <summary>CBCMBitmapButton::SubclassDlgItem: the button object takes over the dialog's control.</summary>
+    /// <summary>CBCMBitmapButton::SubclassDlgItem: the button object, given its class when it has
+    /// none (a dialog's member), takes over the dialog's control.</summary>
     internal static unsafe int ajmu(CBCMBitmapButton* btn, uint id, CWnd* parent)
     {
+        if (*(int*)btn == 0) BcmBitmapButtonConstruct(btn);
         Afx.Attach(btn, Afx.DlgItem(*(int*)((byte*)parent + 32), (int)id));
         return 1;
     }
