@@ -64,13 +64,28 @@ internal unsafe partial class Module1
     /// </summary>
     internal static PeerInfoDlg* PeerInfoDlgConstruct(PeerInfoDlg* b)
     {
-        *(int*)b = (s_peerInfoDlgClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDlg*, AFX_MSGMAP*>)&aivq, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<PeerInfoDlg*, CDataExchange*, void>)&aivp }.Register()).Id;
+        *(int*)b = (s_peerInfoDlgClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDlg*, AFX_MSGMAP*>)&aivq, OnInitDialog = (delegate*<void*, int>)(delegate*<PeerInfoDlg*, int>)&PeerInfoDlgOnInitDialog, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<PeerInfoDlg*, CDataExchange*, void>)&aivp }.Register()).Id;
         PeerInfoDisplayList* list = (PeerInfoDisplayList*)((byte*)b + 152);
         *(int*)list = (s_peerInfoListClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDisplayList*, AFX_MSGMAP*>)&aisk }.Register()).Id;
         aisp(list, 0, 1);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 712));
         aivz(b, PeerInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
         return b;
+    }
+
+    /// <summary>The peer list's control id: the dialog's template is not in the sources.</summary>
+    internal const int IDC_PEERINFO_LIST = 1275;
+
+    /// <summary>OnInitDialog: the peer list takes over its control, timer 1 refreshes it, and it shows its peers at once.</summary>
+    internal static int PeerInfoDlgOnInitDialog(PeerInfoDlg* b)
+    {
+        int hwnd = *(int*)((byte*)b + 32);
+        aahs((CBaseDlg*)b);
+        Afx.Attach((byte*)b + 152, Afx.DlgItem(hwnd, IDC_PEERINFO_LIST));
+        CommonControls.ListView(*(int*)((byte*)b + 184));
+        SetTimer(hwnd, 1u, 1000u, null);
+        aivx(b);
+        return 1;
     }
 
     /// <summary>What the parent hands back to the list (aivw): the list shows its peers again.</summary>

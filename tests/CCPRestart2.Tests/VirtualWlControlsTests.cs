@@ -35,11 +35,7 @@ public unsafe class VirtualWlControlsTests
     {
         var d = (PeerInfoDlg*)LowHeap.Alloc(736);
         Module1.PeerInfoDlgConstruct(d);
-        Module1.aaan((CDialog*)d, 0, 0);
-        int hwnd = *(int*)((byte*)d + 32);
-        Assert.NotEqual(0, (int)Module1.GetDlgItem(hwnd, 1283));
         var list = (PeerInfoDisplayList*)((byte*)d + 152);
-        Afx.Attach(list, ListView.Create(hwnd, 1275, 0x50000001));
         aoh* peers = Module1.aivf(list);
         Module1.acwa(peers, 3, -1);
         string[,] data = { { "alpha", "3", "x" }, { "bravo", "1", "y" }, { "charlie", "2", "z" } };
@@ -47,9 +43,12 @@ public unsafe class VirtualWlControlsTests
             for (int c = 0; c < 3; c++) Module1.SetCStr((byte*)Module1.aith(peers, i) + 4 + c * 4, data[i, c]);
         Module1.aiso(list, 1);
         Module1.aisp(list, 1, 0);
+        Module1.aaan((CDialog*)d, 0, 0);
+        int hwnd = *(int*)((byte*)d + 32);
+        Assert.NotEqual(0, (int)Module1.GetDlgItem(hwnd, 1283));
         Wnd w = Win32.W(*(int*)((byte*)list + 32));
-        Win32.Send(hwnd, 0x0113, 1, 0);
-        Assert.Equal(new[] { "alpha", "charlie", "bravo" }, w.Items);
+        Assert.Equal(new[] { "alpha", "charlie", "bravo" }, w.Items);   // listed and sorted on opening
+        Assert.True(Win32.W(hwnd).Timers.ContainsKey(1));
         Module1.aisp(list, 1, 1);
         Module1.aivz(d, (PeerInfoDlg.tagPEERINFO_STATUS)1);
         Win32.Send(hwnd, 0x0113, 1, 0);
