@@ -79,6 +79,7 @@ internal unsafe partial class Module1
         GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg,
         PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlHSMTrayFrame*, CMenu*, int>)&aljj,
         OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged,
+        OnConnectingInfo = (delegate*<CTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)(delegate*<CVirtualWlHSMTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)&aljx,
         IconCount = 7,
     }.Register();
 

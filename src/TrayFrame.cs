@@ -10,6 +10,7 @@ internal sealed unsafe class TrayVtbl : Vtbl
     internal delegate*<CTrayFrame*, int, void> OnLinkChanged;
     internal delegate*<CTrayFrame*, int, void> OnRadioChanged;
     internal delegate*<CTrayFrame*, CMenu*, int> PreparePopupMenu;
+    internal delegate*<CTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void> OnConnectingInfo;
     internal int IconCount = 3;
 }
 

@@ -65,8 +65,22 @@ internal unsafe partial class Module1
     internal static int ajcm(CVirtualWlBaseTrayFrame* self) => ajcc(self);
     /// <summary>The service's Wi-Fi Direct configuration.</summary>
     internal static WLRemoting.P2PConfigurationInfo ajbs(CVirtualWlBaseTrayFrame* self) => new WLRemoting.P2PConfigurationInfo();
-    /// <summary>An incoming connection request: no accept/reject dialog is built here, so it is left to time out.</summary>
-    internal static void ahzj(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData, int bSilent) { }
+    /// <summary>An incoming connection request: unless silent, the accept/reject dialog asks the user.</summary>
+    internal static void ahzj(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData, int bSilent)
+    {
+        if (bSilent == 0) aaan((CDialog*)NewP2PAcceptRejectDlg(), IDD_P2P_ACCEPT_REJECT, 0);
+    }
+    /// <summary>A Wi-Fi Direct notification that admt posted (33796): its data at +28, a connecting-info
+    /// change, goes to the frame's handler (ajbz, or its class's own), then the copy is freed.</summary>
+    private static int ajbzMsg(CVirtualWlBaseTrayFrame* self, uint wParam, int lParam)
+    {
+        var pAdapter = (PeernetPrivateAdapter*)*(int*)((byte*)self + 2336);
+        var pInfo = (_PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*)*(int*)((byte*)lParam + 28);
+        var onConnectingInfo = TrayClass(self).OnConnectingInfo;
+        if (onConnectingInfo != null) onConnectingInfo((CTrayFrame*)self, pAdapter, pInfo); else ajbz(self, pAdapter, pInfo);
+        ajeu((_PEERNET_NOTIFICATION_DATA*)lParam);
+        return 0;
+    }
 
     // CVirtualWlBCMTrayFrame: the connect or disconnect item at +2720 is enabled only when the menu was prepared.
     internal static void aiyh(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu, int shown)
@@ -86,7 +100,8 @@ internal unsafe partial class Module1
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<PeerInfoDlg*, uint, void>)&aivt));
     internal static AFX_MSGMAP* ajay() => s_ajay != null ? s_ajay : s_ajay = Afx.Map(&aeul,
         Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CVirtualWlBaseTrayFrame*, uint, CPoint, void>)&ajbk),
-        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlBaseTrayFrame*, CMenu*, uint, int, void>)&ajbi));
+        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlBaseTrayFrame*, CMenu*, uint, int, void>)&ajbi),
+        Afx.On(0x8404, AfxSig.lwl, (void*)(delegate*<CVirtualWlBaseTrayFrame*, uint, int, int>)&ajbzMsg));
     internal static AFX_MSGMAP* aiyb() => s_aiyb != null ? s_aiyb : s_aiyb = Afx.Map(&ajay,
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyx));
     internal static AFX_MSGMAP* ajnk() => s_ajnk != null ? s_ajnk : s_ajnk = Afx.Map(null,

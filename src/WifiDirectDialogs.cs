@@ -46,7 +46,7 @@ internal unsafe partial class Module1
     // Dialog template ids of the Wi-Fi Direct windows (the templates are not in the sources; a
     // window's id is its template's).
     internal const ushort IDD_HWH_MAIN = 220, IDD_HWH_MAIN_WFD = 226, IDD_HWH_CONFIGURE = 221, IDD_HWH_ADVANCED = 222,
-        IDD_HWH_CONNECTION = 223, IDD_HWH_DEVICES = 224, IDD_HWH_ADV_WFD = 225;
+        IDD_HWH_CONNECTION = 223, IDD_HWH_DEVICES = 224, IDD_HWH_ADV_WFD = 225, IDD_P2P_ACCEPT_REJECT = 227;
     // The advanced page's three tab buttons, the main windows' two tab buttons, and the advanced
     // Wi-Fi Direct page's two panels: their ids are not in the sources.
     internal const int IDC_ADV_TAB1 = 1556, IDC_ADV_TAB2 = 1557, IDC_ADV_TAB3 = 1558, IDC_MAIN_TAB1 = 1305, IDC_MAIN_TAB2 = 1306,

@@ -105,6 +105,10 @@ internal static unsafe class Host
                 else ad.Peers = int.Parse(rest);
                 ad.Raise();
                 break;
+            case "request":
+                var peer = WLRemoting.ServerApp.Current?.Find(arg);
+                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
+                break;
             case "quit":
                 Module1.PostQuitMessage(0);
                 break;

@@ -56,6 +56,23 @@ internal unsafe partial class Module1
         return WpsChecksum(pin8 / 10) == pin8 % 10 ? 0u : 13u;
     }
 
+    /// <summary>A peer asks the named adapter to connect: the notification callback (admt) gets a
+    /// connecting-info change (+28) with the adapter's tray frame as its client context.</summary>
+    internal static bool PeernetConnectRequest(string adapterName)
+    {
+        foreach (TrayIcon t in Win32.Tray)
+        {
+            int frame = Win32.W(t.Hwnd)?.Object ?? 0;
+            if (frame == 0 || CStr((byte*)frame + 116) != adapterName) continue;
+            var n = (_PEERNET_NOTIFICATION_DATA*)@new((uint)sizeof(_PEERNET_NOTIFICATION_DATA));
+            *(int*)((byte*)n + 28) = (int)@new((uint)sizeof(_PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE));
+            admt(n, (void*)frame);
+            delete(n);   // the posted copy owns the data at +28
+            return true;
+        }
+        return false;
+    }
+
     // The file-share server: none runs here.
     internal static int fsh_stop_server() => 0;
 

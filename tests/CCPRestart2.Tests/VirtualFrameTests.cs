@@ -27,4 +27,16 @@ public class VirtualFrameTests
         Assert.Contains("window #32770 id=100", steps[1]);
         Assert.DoesNotContain("  menu", steps[3]);
     }
+
+    /// <summary>A peer's connection request reaches the frame through the library's notification: the
+    /// Wi-Fi Direct frame asks with the accept/reject dialog, the hotspot frame with its invite.</summary>
+    [Fact]
+    public void ConnectionRequestOpensTheAcceptRejectOrTheInviteDialog()
+    {
+        string[] steps = StartTests.Steps(StartTests.Run("hwh Direct down on\nhsm Hotspot up on\n", "request Direct", "close", "request Hotspot"));
+        Assert.Contains("window #32770 id=227", steps[0]);
+        Assert.DoesNotContain("id=311", steps[0]);
+        Assert.Contains("window #32770 id=311", steps[2]);
+        Assert.DoesNotContain("id=227", steps[2]);
+    }
 }
