@@ -108,6 +108,10 @@ internal static unsafe class Host
             case "process":
                 WLRemoting.Bandwidth.Report(arg, rest);
                 break;
+            case "request":
+                var peer = WLRemoting.ServerApp.Current?.Find(arg);
+                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
+                break;
             case "quit":
                 Module1.PostQuitMessage(0);
                 break;
