@@ -161,7 +161,7 @@ internal partial class Module1 {
         // The HWND is read from the CWnd handle at +32. A null pNotifyWnd stores a null window and
         // passes null to SubclassWndHookWindow.
         HWND__* notifyHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
-        *(HWND__**)((nint)b + 36) = notifyHwnd;
+        *(int*)((nint)b + 36) = (int)notifyHwnd;
         *(int*)((nint)b + 48) = (int)uCbMsg;
         CWnd* topWnd = pNotifyWnd != null ? asne(pNotifyWnd) : null;
         HWND__* hookHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
@@ -193,15 +193,15 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe int SetIcon(CTrayIcon* b, HICON__* hicon, char* lpTip) {
         *(int*)((nint)b + 44) = 0;
-        HICON__** iconSlot = (HICON__**)((nint)b + 52);
+        int* iconSlot = (int*)((nint)b + 52);
         uint message;
         if (hicon != null) {
-            message = *iconSlot == null ? 0u : 1u;
-            *iconSlot = hicon;
+            message = *iconSlot == 0 ? 0u : 1u;
+            *iconSlot = (int)hicon;
             *(int*)((nint)b + 44) = 2;
         } else {
             // A null icon with nothing shown makes no shell call and counts as success.
-            if (*iconSlot == null) {
+            if (*iconSlot == 0) {
                 return 1;
             }
             message = 2u;
@@ -215,14 +215,14 @@ internal partial class Module1 {
         }
         // NIF_MESSAGE is set only when SetNotificationWnd has stored both a callback message and a
         // window.
-        if (*(int*)((nint)b + 48) != 0 && *(HWND__**)((nint)b + 36) != null) {
+        if (*(int*)((nint)b + 48) != 0 && *(int*)((nint)b + 36) != 0) {
             *(int*)((nint)b + 44) = *(int*)((nint)b + 44) | 1;
         }
         int result = Shell_NotifyIconW(message, (_NOTIFYICONDATAW*)((nint)b + 32));
         // The slot is cleared only after a successful delete, so the next non-null icon is added
         // with NIM_ADD. After a failed delete the slot stays set.
         if (result != 0 && message == 2u) {
-            *iconSlot = null;
+            *iconSlot = 0;
         }
         return result;
     }
