@@ -128,7 +128,7 @@ internal unsafe partial class Module1
                 int popup = GetSubMenu(*(int*)((byte*)b + 124), 0);
                 if (popup == 0) break;
                 TrayVtbl vt = TrayClass(b);
-                if (vt.PreparePopupMenu != null && vt.PreparePopupMenu(b, (CMenu*)MenuFromHandle(popup)) == 0) break;
+                if (vt.PreparePopupMenu != null) vt.PreparePopupMenu(b, (CMenu*)MenuFromHandle(popup));   // greys what it cannot do
                 SendMessageW(hwnd, 0x0117, (uint)popup, 0);   // WM_INITMENUPOPUP
                 SetForegroundWindow(hwnd);
                 TrackPopupMenu(popup, 2, 0, 0, 0, hwnd, null);

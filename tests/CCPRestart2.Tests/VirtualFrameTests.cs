@@ -18,13 +18,17 @@ public class VirtualFrameTests
         Assert.Contains("tray 1 icon=6 ", steps[6]);   // no adapter
     }
 
+    /// <summary>Without an adapter or with the radio off a Wi-Fi Direct icon's menu still opens (the preparation greys its connect item).</summary>
     [Fact]
-    public void BcmPopupMenuIsRefusedWithoutAnAdapterAndItsCommandOpensTheStatusWindow()
+    public void WifiDirectPopupMenusOpenWithoutAnAdapterOrRadioAndTheCommandOpensTheStatusWindow()
     {
-        string output = StartTests.Run("bcm Direct down on\n", "rclick 1", "choose 32771", "adapter Direct off", "rclick 1");
+        string output = StartTests.Run("bcm Direct down on\nhwh Peers down off\n", "rclick 2", "choose 32775", "rclick 1", "choose 32771",
+            "adapter Direct off", "rclick 1");
         string[] steps = StartTests.Steps(output);
         Assert.Contains("  menu", steps[0]);
-        Assert.Contains("window #32770 id=100", steps[1]);
-        Assert.DoesNotContain("  menu", steps[3]);
+        Assert.DoesNotContain("  menu", steps[1]);
+        Assert.Contains("  menu", steps[2]);
+        Assert.Contains("window #32770 id=100", steps[3]);
+        Assert.Contains("  menu", steps[5]);
     }
 }
