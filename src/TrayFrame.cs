@@ -255,6 +255,7 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* afbu() => s_afbu != null ? s_afbu : s_afbu = Afx.Map(&ajay,
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, uint, int, void>)&OnHwhInitMenuPopup),
         Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CVirtualWlHWHTrayFrame*, uint, int, int>)&OnHwhRefreshMessage),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
 

@@ -51,6 +51,8 @@ internal unsafe partial class Module1
     internal static void ajbi(CVirtualWlBaseTrayFrame* self, CMenu* pPopupMenu, uint nIndex, int bSysMenu) => asfz((CWnd*)self);
     /// <summary>OnQueryEndSession: the session may end.</summary>
     internal static int ajbm(CVirtualWlBaseTrayFrame* self) => 1;
+    /// <summary>A double click on the icon does what a click does: the frame's own 0x83EA handler.</summary>
+    internal static void OnVirtualTrayDoubleClick(CVirtualWlBaseTrayFrame* self) => ajbk(self, 0, default);
     /// <summary>Starts Wi-Fi Direct, showing its progress when bShow is set.</summary>
     internal static int ajbw(CVirtualWlBaseTrayFrame* self, int bShow) => ajck(self, 0, bShow == 0 ? 1 : 0);
     /// <summary>Starts or listens for Wi-Fi Direct: possible only while the adapter's library handle is open.</summary>
@@ -86,8 +88,10 @@ internal unsafe partial class Module1
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<PeerInfoDlg*, uint, void>)&aivt));
     internal static AFX_MSGMAP* ajay() => s_ajay != null ? s_ajay : s_ajay = Afx.Map(&aeul,
         Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CVirtualWlBaseTrayFrame*, uint, CPoint, void>)&ajbk),
-        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlBaseTrayFrame*, CMenu*, uint, int, void>)&ajbi));
+        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlBaseTrayFrame*, CMenu*, uint, int, void>)&ajbi),
+        Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualTrayDoubleClick));
     internal static AFX_MSGMAP* aiyb() => s_aiyb != null ? s_aiyb : s_aiyb = Afx.Map(&ajay,
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyx),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyx));
     internal static AFX_MSGMAP* ajnk() => s_ajnk != null ? s_ajnk : s_ajnk = Afx.Map(null,
         Afx.On(0x02A3, AfxSig.lwl, (void*)(delegate*<CBCMBitmapButton*, uint, int, int>)&ajng),
