@@ -256,6 +256,8 @@ internal unsafe partial class Module1
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, uint, int, void>)&OnHwhInitMenuPopup),
         Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CVirtualWlHWHTrayFrame*, uint, int, int>)&OnHwhRefreshMessage),
         Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
+        Afx.Command(4421, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&HwhStartSessionCmd),
+        Afx.Command(4507, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualDisconnect),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
 
@@ -268,6 +270,8 @@ internal unsafe partial class Module1
     internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => HwhOpenMainDlg(b, nPage);
 
     internal static void afcc(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
+
+    private static void HwhStartSessionCmd(CVirtualWlHWHTrayFrame* b) => HwhStartSession(b);
 
     /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
     internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)

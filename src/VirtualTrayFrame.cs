@@ -55,8 +55,25 @@ internal unsafe partial class Module1
     internal static void OnVirtualTrayDoubleClick(CVirtualWlBaseTrayFrame* self) => ajbk(self, 0, default);
     /// <summary>Starts Wi-Fi Direct, showing its progress when bShow is set.</summary>
     internal static int ajbw(CVirtualWlBaseTrayFrame* self, int bShow) => ajck(self, 0, bShow == 0 ? 1 : 0);
-    /// <summary>Starts or listens for Wi-Fi Direct: possible only while the adapter's library handle is open.</summary>
-    internal static int ajck(CVirtualWlBaseTrayFrame* self, int bListenOnly, int bSilent) => ajhd(*(int*)((byte*)self + 2336));
+    /// <summary>Starts or listens for Wi-Fi Direct: the library handle at +2336 opens on the adapter's service
+    /// (named by its GCHandle at +2304); a start then asks the service for the session and the frame is
+    /// connected (+2340) when it comes up.</summary>
+    internal static int ajck(CVirtualWlBaseTrayFrame* self, int bListenOnly, int bSilent)
+    {
+        PeernetBase* peernet = (PeernetBase*)*(int*)((byte*)self + 2336);
+        if (peernet == null) *(int*)((byte*)self + 2336) = (int)(peernet = (PeernetBase*)@new((uint)sizeof(PeernetPrivateAdapter)));
+        *(int*)((byte*)peernet + 4) = *(int*)((byte*)self + 2304);
+        if (bListenOnly != 0) return ajhd((int)peernet);
+        return *(int*)((byte*)self + 2340) = acvr((atv*)((byte*)self + 2304)).StartWiFiDirect(1);
+    }
+    /// <summary>The disconnect item: a connected session ends, its library handle closes and the service takes the link down.</summary>
+    internal static void OnVirtualDisconnect(CVirtualWlBaseTrayFrame* self)
+    {
+        if (ajcd(self) == 0) return;
+        ajep((PeernetBase*)*(int*)((byte*)self + 2336));
+        *(int*)((byte*)self + 2340) = 0;
+        acvr((atv*)((byte*)self + 2304)).StartWiFiDirect(0);
+    }
     internal static int ajhd(int pAdapter) => pAdapter != 0 ? ajeq((PeernetBase*)pAdapter) : 0;
     /// <summary>The connect item is usable unless the adapter is missing, its radio off, or it is busy.</summary>
     internal static int ajcj(CVirtualWlBaseTrayFrame* self)
@@ -76,6 +93,8 @@ internal unsafe partial class Module1
         EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)self + 2720), shown != 0 ? 0u : 1u);
     }
 
+    private static void aiyyCmd(CVirtualWlBCMTrayFrame* self) => aiyy(self);
+
     // CBCMListBox: the new selection is redrawn.
     internal static void ajps(CBCMListBox* self) => InvalidateRect(*(int*)((byte*)self + 32), null, 1);
 
@@ -92,6 +111,8 @@ internal unsafe partial class Module1
         Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualTrayDoubleClick));
     internal static AFX_MSGMAP* aiyb() => s_aiyb != null ? s_aiyb : s_aiyb = Afx.Map(&ajay,
         Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyx),
+        Afx.Command(4430, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyyCmd),
+        Afx.Command(4431, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualDisconnect),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyx));
     internal static AFX_MSGMAP* ajnk() => s_ajnk != null ? s_ajnk : s_ajnk = Afx.Map(null,
         Afx.On(0x02A3, AfxSig.lwl, (void*)(delegate*<CBCMBitmapButton*, uint, int, int>)&ajng),

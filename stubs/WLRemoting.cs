@@ -1,6 +1,7 @@
 // Stand-in for the wireless service's remoting objects (WLRemoting). It reports the adapters listed
 // in adapters.txt beside the program (kind, name, link, radio, peers), takes the calls the program
-// makes, and raises Changed when a typed "link" or "radio" action changes an adapter.
+// makes, and raises Changed when a typed "link" or "radio" action changes an adapter, or a Wi-Fi
+// Direct session starts or ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,7 @@ namespace WLRemoting
         int IsRadioEnabled();
         int IsWPSWindowOpen();
         uint GetPeerConnected();
+        int StartWiFiDirect(int bStart);
     }
 
     internal interface IServerAppObject
@@ -61,6 +63,14 @@ namespace WLRemoting
         public int IsPhysicalAdapterAvailable() => Physical ? 1 : 0;
         public int IsWPSWindowOpen() => Wps ? 1 : 0;
         public uint GetPeerConnected() => (uint)Peers;
+        /// <summary>A Wi-Fi Direct session starts (its link comes up) while the adapter is present and
+        /// its radio on, or ends (link down); the frames hear of it as of any change.</summary>
+        public int StartWiFiDirect(int bStart)
+        {
+            Link = bStart != 0 && Radio && Physical;
+            Raise();
+            return Link ? 1 : 0;
+        }
 
         internal void Raise() => Changed?.Invoke();
     }

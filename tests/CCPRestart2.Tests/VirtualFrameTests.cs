@@ -31,4 +31,17 @@ public class VirtualFrameTests
         Assert.Contains("window #32770 id=100", steps[3]);
         Assert.Contains("  menu", steps[5]);
     }
+
+    /// <summary>The connect item starts a Wi-Fi Direct session, whose link comes up; the disconnect item ends it.</summary>
+    [Fact]
+    public void ConnectAndDisconnectItemsStartAndEndTheWifiDirectSession()
+    {
+        string output = StartTests.Run("bcm Peers down on\nhwh Direct down on 2\n", "rclick 1", "choose 4430", "rclick 1", "choose 4431",
+            "rclick 2", "choose 4421", "rclick 2", "choose 4507");
+        string[] steps = StartTests.Steps(output);
+        Assert.Contains("tray 1 icon=2 ", steps[1]);   // connected, no peers
+        Assert.Contains("tray 1 icon=1 ", steps[3]);   // ready again
+        Assert.Contains("tray 2 icon=5 ", steps[5]);   // connected, peers
+        Assert.Contains("tray 2 icon=1 ", steps[7]);
+    }
 }
