@@ -129,7 +129,7 @@ internal unsafe partial class Module1
                 int popup = GetSubMenu(*(int*)((byte*)b + 124), 0);
                 if (popup == 0) break;
                 TrayVtbl vt = TrayClass(b);
-                if (vt.PreparePopupMenu != null && vt.PreparePopupMenu(b, (CMenu*)MenuFromHandle(popup)) == 0) break;
+                if (vt.PreparePopupMenu != null) vt.PreparePopupMenu(b, (CMenu*)MenuFromHandle(popup));   // greys what it cannot do
                 SendMessageW(hwnd, 0x0117, (uint)popup, 0);   // WM_INITMENUPOPUP
                 SetForegroundWindow(hwnd);
                 TrackPopupMenu(popup, 2, 0, 0, 0, hwnd, null);
@@ -256,6 +256,9 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* afbu() => s_afbu != null ? s_afbu : s_afbu = Afx.Map(&ajay,
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, uint, int, void>)&OnHwhInitMenuPopup),
         Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CVirtualWlHWHTrayFrame*, uint, int, int>)&OnHwhRefreshMessage),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
+        Afx.Command(4421, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&HwhStartSessionCmd),
+        Afx.Command(4507, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualDisconnect),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
 
@@ -268,6 +271,8 @@ internal unsafe partial class Module1
     internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => HwhOpenMainDlg(b, nPage);
 
     internal static void afcc(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
+
+    private static void HwhStartSessionCmd(CVirtualWlHWHTrayFrame* b) => HwhStartSession(b);
 
     /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
     internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)

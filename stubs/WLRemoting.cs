@@ -1,7 +1,8 @@
 // Stand-in for the wireless service's remoting objects (WLRemoting). It reports the adapters listed
 // in adapters.txt beside the program (kind, name, link, radio, peers, channel, RSSI), takes the calls the program
-// makes, and raises Changed when a typed "link" or "radio" action changes an adapter. A virtual
-// adapter keeps the settings the program sets on it (0 until set) for as long as the program runs.
+// makes, and raises Changed when a typed "link" or "radio" action changes an adapter, or a Wi-Fi
+// Direct session starts or ends. A virtual adapter keeps the settings the program sets on it (0 until
+// set) for as long as the program runs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,6 +42,7 @@ namespace WLRemoting
         uint GetPeerConnected();
         uint GetSetting(AdapterSetting setting);
         void SetSetting(AdapterSetting setting, uint value);
+        int StartWiFiDirect(int bStart);
     }
 
     internal interface IServerAppObject
@@ -70,6 +72,14 @@ namespace WLRemoting
         public uint GetPeerConnected() => (uint)Peers;
         public uint GetSetting(AdapterSetting setting) => _settings.TryGetValue(setting, out uint value) ? value : 0u;
         public void SetSetting(AdapterSetting setting, uint value) => _settings[setting] = value;
+        /// <summary>A Wi-Fi Direct session starts (its link comes up) while the adapter is present and
+        /// its radio on, or ends (link down); the frames hear of it as of any change.</summary>
+        public int StartWiFiDirect(int bStart)
+        {
+            Link = bStart != 0 && Radio && Physical;
+            Raise();
+            return Link ? 1 : 0;
+        }
 
         internal void Raise() => Changed?.Invoke();
     }

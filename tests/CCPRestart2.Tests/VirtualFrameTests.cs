@@ -18,14 +18,31 @@ public class VirtualFrameTests
         Assert.Contains("tray 1 icon=6 ", steps[6]);   // no adapter
     }
 
+    /// <summary>Without an adapter or with the radio off a Wi-Fi Direct icon's menu still opens (the preparation greys its connect item).</summary>
     [Fact]
-    public void BcmPopupMenuIsRefusedWithoutAnAdapterAndItsCommandOpensTheStatusWindow()
+    public void WifiDirectPopupMenusOpenWithoutAnAdapterOrRadioAndTheCommandOpensTheStatusWindow()
     {
-        string output = StartTests.Run("bcm Direct down on\n", "rclick 1", "choose 32771", "adapter Direct off", "rclick 1");
+        string output = StartTests.Run("bcm Direct down on\nhwh Peers down off\n", "rclick 2", "choose 32775", "rclick 1", "choose 32771",
+            "adapter Direct off", "rclick 1");
         string[] steps = StartTests.Steps(output);
         Assert.Contains("  menu", steps[0]);
-        Assert.Contains("window #32770 id=100", steps[1]);
-        Assert.DoesNotContain("  menu", steps[3]);
+        Assert.DoesNotContain("  menu", steps[1]);
+        Assert.Contains("  menu", steps[2]);
+        Assert.Contains("window #32770 id=100", steps[3]);
+        Assert.Contains("  menu", steps[5]);
+    }
+
+    /// <summary>The connect item starts a Wi-Fi Direct session, whose link comes up; the disconnect item ends it.</summary>
+    [Fact]
+    public void ConnectAndDisconnectItemsStartAndEndTheWifiDirectSession()
+    {
+        string output = StartTests.Run("bcm Peers down on\nhwh Direct down on 2\n", "rclick 1", "choose 4430", "rclick 1", "choose 4431",
+            "rclick 2", "choose 4421", "rclick 2", "choose 4507");
+        string[] steps = StartTests.Steps(output);
+        Assert.Contains("tray 1 icon=2 ", steps[1]);   // connected, no peers
+        Assert.Contains("tray 1 icon=1 ", steps[3]);   // ready again
+        Assert.Contains("tray 2 icon=5 ", steps[5]);   // connected, peers
+        Assert.Contains("tray 2 icon=1 ", steps[7]);
     }
 
     /// <summary>A peer's connection request reaches the frame through the library's notification: the
