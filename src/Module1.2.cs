@@ -146,7 +146,7 @@ internal partial class Module1
 		else
 		{
 			char* ptr = SysAllocStringLen(null, (uint)nSize);
-			*(char**)_this = ptr;
+			*(int*)_this = (int)ptr;
 			if (ptr == null)
 			{
 				zxa(-2147024882);
@@ -164,7 +164,7 @@ internal partial class Module1
 		else
 		{
 			char* ptr = SysAllocString(pSrc);
-			*(char**)_this = ptr;
+			*(int*)_this = (int)ptr;
 			if (ptr == null)
 			{
 				zxa(-2147024882);
@@ -179,14 +179,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ATL.CComBSTR* AssignComBstr(ATL.CComBSTR* _this, char* pSrc)
 	{
-		char* ptr = *(char**)_this;
+		char* ptr = (char*)*(int*)_this;
 		if (pSrc != ptr)
 		{
 			SysFreeString(ptr);
 			if (pSrc != null)
 			{
 				char* ptr3 = SysAllocString(pSrc);
-				*(char**)_this = ptr3;
+				*(int*)_this = (int)ptr3;
 				if (ptr3 == null)
 				{
 					zxa(-2147024882);
@@ -202,12 +202,12 @@ internal partial class Module1
 
 	internal unsafe static uint GetComBstrLength(ATL.CComBSTR* _this)
 	{
-		return SysStringLen(*(char**)_this);
+		return SysStringLen(*(int*)_this);
 	}
 
 	internal unsafe static char* GetComBstrValue(ATL.CComBSTR* _this)
 	{
-		return *(char**)_this;
+		return (char*)*(int*)_this;
 	}
 
 	internal unsafe static char** GetComBstrAddress(ATL.CComBSTR* _this)
@@ -221,11 +221,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AttachComBstr(ATL.CComBSTR* _this, char* src)
 	{
-		char* ptr = *(char**)_this;
+		char* ptr = (char*)*(int*)_this;
 		if (ptr != src)
 		{
 			SysFreeString(ptr);
-			*(char**)_this = src;
+			*(int*)_this = (int)src;
 		}
 	}
 
@@ -235,7 +235,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static char* DetachComBstr(ATL.CComBSTR* _this)
 	{
-		char* result = *(char**)_this;
+		char* result = (char*)*(int*)_this;
 		*(int*)_this = 0;
 		return result;
 	}

@@ -18,8 +18,11 @@ public unsafe class AtlRuntimeTests
     [Fact]
     public void J30_ComBstrAndVariantCopyAssignAttachDetach()
     {
-        var s = (ATL.CComBSTR*)New(4);
+        var s = (ATL.CComBSTR*)New(8);                           // two strings side by side
+        var next = (ATL.CComBSTR*)((byte*)s + 4);
+        Module1.ConstructComBstr(next, 3);
         Module1.ConstructComBstr(s, Text("media"));
+        Assert.Equal(3u, Module1.GetComBstrLength(next));
         Assert.Equal("media", Read(Module1.GetComBstrValue(s)));
         Assert.Equal(5u, Module1.GetComBstrLength(s));
         char* held = Module1.GetComBstrValue(s);
@@ -30,6 +33,7 @@ public unsafe class AtlRuntimeTests
         Assert.Equal("share", Read(Module1.GetComBstrValue(s)));
         Assert.True(Module1.DetachComBstr(s) == other);
         Assert.Equal(0, *(int*)s);
+        Assert.Equal(3u, Module1.GetComBstrLength(next));
 
         var v = (ATL.CComVariant*)New(16);
         Module1.AssignComVariantString(v, Text("key"));
