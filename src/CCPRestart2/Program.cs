@@ -929,12 +929,12 @@
         /// </summary>
         internal static unsafe void aqja(jhn* b)
         {
-            jhn.CNode* pNode = *(jhn.CNode**)((int*)b + 1);
+            jhn.CNode* pNode = (jhn.CNode*)*((int*)b + 1);
             if (pNode != null)
             {
                 do
                 {
-                    pNode = *(jhn.CNode**)pNode;
+                    pNode = (jhn.CNode*)*(int*)pNode;
                 }
                 while (pNode != null);
             }
@@ -948,7 +948,7 @@
 
         internal static unsafe __POSITION* aqjb(jhn* b)
         {
-            return *(__POSITION**)((int*)b + 1);
+            return (__POSITION*)*((int*)b + 1);
         }
 
         internal static unsafe ushort* aqjc(jhn* b, __POSITION** rPosition)
@@ -968,11 +968,11 @@
             jhn.CNode* pLoop;
             if (startAfter == null)
             {
-                pLoop = *(jhn.CNode**)((int*)b + 1);
+                pLoop = (jhn.CNode*)*((int*)b + 1);
             }
             else
             {
-                pLoop = *(jhn.CNode**)startAfter;
+                pLoop = (jhn.CNode*)*(int*)startAfter;
             }
             while (pLoop != null)
             {
@@ -986,7 +986,7 @@
                 {
                     return (__POSITION*)pLoop;
                 }
-                pLoop = *(jhn.CNode**)pLoop;
+                pLoop = (jhn.CNode*)*(int*)pLoop;
             }
             return null;
         }

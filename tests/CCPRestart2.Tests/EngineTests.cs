@@ -124,6 +124,24 @@ public unsafe class EngineTests
     }
 
     [Fact]
+    public void J22_RecordChildListWalksFindsAndEmptiesTwoNodes()
+    {
+        byte* list = StrList(28);
+        foreach (ushort v in new ushort[] { 7, 9 }) *(ushort*)ListAddTailInline(list, 2) = v;
+        __POSITION* pos = aqjb((jhn*)list);
+        Assert.Equal(7, *aqjc((jhn*)list, &pos));
+        Assert.Equal(9, *aqjc((jhn*)list, &pos));
+        Assert.True(pos == null);
+        ushort nine = 9;
+        __POSITION* found = aqje((jhn*)list, &nine, null);
+        Assert.Equal(*(int*)(list + 8), (int)found);
+        Assert.True(aqje((jhn*)list, &nine, found) == null);
+        aqja((jhn*)list);
+        Assert.Equal(1, apoe((jhn*)list));
+        Assert.True(aqjb((jhn*)list) == null);
+    }
+
+    [Fact]
     public void J22_ExactAndLooseMatchCountersAndMarks()
     {
         byte* a = Rule(1, "Home", "x"), b = Rule(1, "Home", "y");
