@@ -79,12 +79,11 @@ internal unsafe partial class Module1
         aqvv(b, 0);
     }
 
-    // MapDriveMgr: the drives of its info (+56) mapped or unmapped by aqxa; mapped +100.
+    // MapDriveMgr: the drives of its info (+56) mapped or unmapped by aqxa; status +4, mapped +100.
     internal static void aqwp(MapDriveMgr* b)
     {
         aqxa(b, (MapDriveInfo*)((byte*)b + 56), 1);
-        aqwn(b, tagACTION_STATUS.Ok);
-        aqwo(b, 1);
+        aqwo(b, *(int*)((byte*)b + 4) == (int)tagACTION_STATUS.Ok ? 1 : 0);
     }
 
     internal static void aqwq(MapDriveMgr* b)

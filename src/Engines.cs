@@ -435,9 +435,31 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>Maps (start) or unmaps the info's drives; no network drives exist here.</summary>
+    /// <summary>
+    /// Maps (start) or unmaps the info's drives (MapDriveData: local name +4, remote name +8). aqxa
+    /// runs this twice (modes 1 and 3): a drive already mapped to its share is left as it is, so the
+    /// second run changes nothing. A start is Ok when every drive, and at least one, is mapped.
+    /// </summary>
     internal static void aqxb(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
     {
+        int mapped = 0, failed = 0;
+        __POSITION* pos = aqgc((qy*)((byte*)pInfo + 4));
+        while (pos != null)
+        {
+            MapDriveData* data = aqgd((qy*)((byte*)pInfo + 4), &pos);
+            string local = CStr((byte*)data + 4), remote = CStr((byte*)data + 8);
+            bool held = WNetGetConnectionW(local) == remote;
+            if (bStart == 0)
+            {
+                if (held) WNetCancelConnection2W(local);
+            }
+            else if (held || WNetAddConnection2W(local, remote) == 0u) mapped++;
+            else failed++;
+        }
+        if (bStart != 0)
+        {
+            aqwn(b, mapped > 0 && failed == 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
+        }
     }
 
     // Destructors of statics that the RegisterCleanup functions register: the statics themselves are

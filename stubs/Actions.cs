@@ -1,7 +1,7 @@
 // Stand-in for what the profile actions, the login dialogs and the charts call from Windows, MFC and
 // the shell: GDI wrappers (no drawing), CObArray, DDX/DDV for a CString,
-// CDialog::EndDialog, and the machine's printer connections and script runs (a real process,
-// bounded) that the action managers start and stop.
+// CDialog::EndDialog, and the machine's printer connections, mapped drives and script runs (a real
+// process, bounded) that the action managers start and stop.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -69,6 +69,21 @@ internal unsafe partial class Module1
         return 1;
     }
     internal static int DeletePrinterConnectionW(string name) => PrinterConnections.Remove(name) ? 1 : 0;
+
+    // mpr: the network drives mapped on this machine (none at the start), local name to remote name.
+    internal static readonly Dictionary<string, string> MappedDrives = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+    /// <summary>WNetAddConnection2: the local name is mapped to the remote one; an empty or already
+    /// mapped local name is refused.</summary>
+    internal static uint WNetAddConnection2W(string local, string remote)
+    {
+        if (string.IsNullOrEmpty(local)) return 1200;                              // ERROR_BAD_DEVICE
+        if (MappedDrives.ContainsKey(local)) return 85;                             // ERROR_ALREADY_ASSIGNED
+        MappedDrives.Add(local, remote);
+        return 0;
+    }
+    internal static uint WNetCancelConnection2W(string local) => MappedDrives.Remove(local) ? 0u : 2250u; // ERROR_NOT_CONNECTED
+    /// <summary>WNetGetConnection: the remote name a local name is mapped to, or null.</summary>
+    internal static string WNetGetConnectionW(string local) => MappedDrives.TryGetValue(local, out string remote) ? remote : null;
 
     // netapi32: a share added or deleted in the list NetShareEnum reports.
     internal static uint NetShareAdd(string name, string path, string remark)

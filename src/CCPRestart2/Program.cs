@@ -771,7 +771,7 @@
 
         internal static unsafe __POSITION* aqgc(qy* b)
         {
-            return *(__POSITION**)((int*)b + 1);
+            return (__POSITION*)*((int*)b + 1);
         }
 
         /// <summary>

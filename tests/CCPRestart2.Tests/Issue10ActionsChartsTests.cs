@@ -25,6 +25,15 @@ public unsafe class Issue10ActionsChartsTests
         return a;
     }
 
+    private static byte* DriveAction(byte* mgr, string local, string remote)
+    {
+        byte* a = Act(56, mgr), data = New(20);
+        Set(data, 4, local);
+        Set(data, 8, remote);
+        aqfr((MapDriveData*)ListAddTailInline(a + 28, 20), (MapDriveData*)data);
+        return a;
+    }
+
     [Fact]
     public void J21_ActionsStartReportRunningStopAndReportFailedWhenTheirManagerFails()
     {
@@ -70,12 +79,25 @@ public unsafe class Issue10ActionsChartsTests
         Assert.Equal(Status.Action_notRun, afok((ActionShare*)share));
         Assert.Empty(NetShares);
 
-        // A drive map runs through aqxa and is reported as mapped until stopped.
-        byte* drives = New(104), drive = Act(56, drives);
+    }
+
+    [Fact]
+    public void J21_DriveActionMapsItsDrivesAndFailsOnNoneOrATakenLocalName()
+    {
+        MappedDrives.Clear();
+        byte* drives = New(104), drive = DriveAction(drives, "Z:", @"\\srv\home");
         afof((ActionMapDrive*)drive);
         Assert.Equal(Status.Action_running, afoh((ActionMapDrive*)drive));
+        Assert.Equal(@"\\srv\home", MappedDrives["Z:"]);
+        byte* others = New(104), taken = DriveAction(others, "Z:", @"\\srv\other");
+        afof((ActionMapDrive*)taken);
+        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)taken));
         afog((ActionMapDrive*)drive);
         Assert.Equal(Status.Action_notRun, afoh((ActionMapDrive*)drive));
+        Assert.Empty(MappedDrives);
+        byte* none = Act(56, New(104));
+        afof((ActionMapDrive*)none);
+        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)none));
     }
 
     [Fact]
