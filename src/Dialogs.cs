@@ -254,12 +254,23 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Timer 1. The lines it would add come from the debug log of Module1.18.cs (LockLog, the entries
-    /// uvk, the text uvo), but nothing there says which of them are new or how they reach the view:
-    /// nothing to add.
+    /// Timer 1: under the debug log's lock (Module1.18.cs), each pending entry of uvk moves to the end
+    /// of the rich edit, and the list is emptied; then the view goes to the last line.
     /// </summary>
     internal static unsafe void adhc(LogDlg* @this)
     {
+        LockLog();
+        for (__POSITION* pos = (__POSITION*)*(int*)((byte*)uvk + 4); pos != null;)
+        {
+            ATL.ck* entry = *GetNextString((hpy*)uvk, &pos);
+            adhf(@this);
+            adgh((CRichEditCtrl*)((byte*)@this + 152), aseu((ATL.ew*)entry), 0);
+            asex(entry);
+            delete(entry);
+        }
+        asof(uvk);
+        UnlockLog();
+        adhf(@this);
     }
 
     /// <summary>The button's job (its file name or text) is not in the sources: nothing to do.</summary>

@@ -60,6 +60,7 @@ internal sealed class Wnd
     internal int ModalResult;
     internal char PasswordChar;
     internal int ScrollPos, ScrollMin, ScrollMax = 100;
+    internal int SelStart, SelEnd;
     internal tagRECT Rect;
     internal readonly List<string> Items = new List<string>();
     internal readonly List<int> ItemData = new List<int>();
@@ -165,6 +166,20 @@ internal static unsafe class Win32
             case 0x130B: return w.Sel;                                                        // TCM_GETCURSEL
             case 0x130C: { int old = w.Sel; w.Sel = (int)wp; return old; }                    // TCM_SETCURSEL
             case 0x1307: case 0x133E: w.Items.Insert(Math.Min((int)wp, w.Items.Count), ""); w.ItemData.Add(0); return (int)wp;
+            case 0x00B1:                                                                      // EM_SETSEL
+            {
+                int end = lp < 0 ? w.Text.Length : Math.Min(lp, w.Text.Length);
+                if ((int)wp >= 0) { w.SelStart = Math.Min((int)wp, end); w.SelEnd = end; } else w.SelStart = w.SelEnd;
+                return 1;
+            }
+            case 0x00C2:                                                                      // EM_REPLACESEL
+            {
+                string text = Str((char*)lp) ?? "";
+                int start = Math.Min(w.SelStart, w.Text.Length), end = Math.Min(Math.Max(w.SelEnd, start), w.Text.Length);
+                w.Text = w.Text.Substring(0, start) + text + w.Text.Substring(end);
+                w.SelStart = w.SelEnd = start + text.Length;
+                return 0;
+            }
         }
         return 0;
     }

@@ -50,6 +50,27 @@ public unsafe class EngineTests
     }
 
     [Fact]
+    public void J17_LogViewTimerMovesPendingEntriesIntoTheView()
+    {
+        var log = (LogDlg*)NewWnd(sizeof(LogDlg), P2PClass((void*)(delegate*<LogDlg*, AFX_MSGMAP*>)&adgu, null, (void*)(delegate*<LogDlg*, CDataExchange*, void>)&adgt, null));
+        adhm(log);
+        Wnd view = Win32.W(*(int*)((byte*)log + 184));
+        view.Text = "start\r\n";
+        foreach (string line in new[] { "one\r\n", "two\r\n" })
+        {
+            byte* entry = New(4);
+            Set(entry, 0, line);
+            AddString((hpx*)uvk, (ATL.ck*)entry);
+        }
+        Win32.Send(*(int*)((byte*)log + 32), 0x0113, 1, 0);
+        Assert.Equal("start\r\none\r\ntwo\r\n", view.Text);
+        Assert.Equal(0, *(int*)((byte*)uvk + 12));
+        Assert.Equal(0u, WaitForSingleObject(*(int*)(uwa + 4), 0));   // the lock is free again
+        UnlockLog();
+        Win32.DestroyWindow(*(int*)((byte*)log + 32));
+    }
+
+    [Fact]
     public void J21_ActionManagersTakeInfoAndClearTheirStartedFlag()
     {
         byte* mgr = New(80), info = New(12);
