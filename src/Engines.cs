@@ -55,11 +55,11 @@ internal unsafe partial class Module1
     internal static ConnRuleInfo* aprw(ConnRuleInfo* p, uint info) => aprw(p, (ConnRuleInfo*)info);
 
     /// <summary>
-    /// Writes data as REG_BINARY under a backslash path below the object's key: every part but the
-    /// last is a subkey, created when missing; the last is the value name. The status goes to +4
-    /// (234 when a part is longer than the 255-character buffer).
+    /// Writes data as the given type (REG_BINARY unless told) under a backslash path below the
+    /// object's key: every part but the last is a subkey, created when missing; the last is the value
+    /// name. The status goes to +4 (234 when a part is longer than the 255-character buffer).
     /// </summary>
-    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb)
+    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb, uint type = 3u)
     {
         char* part = stackalloc char[256];
         char* next;
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
         }
         if (status == 0)
         {
-            status = RegSetValueExW(key, part, 0u, 3u, data, cb);
+            status = RegSetValueExW(key, part, 0u, type, data, cb);
         }
         if (key != root && key != 0)
         {
@@ -326,14 +326,15 @@ internal unsafe partial class Module1
         asog((CPtrList*)b);
         string separator = CStr((byte*)b + 28);
         string text = CStr(strEnc);
-        foreach (string part in separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None))
+        string[] parts = separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None);
+        for (int i = 0; i < parts.Length; i++)
         {
-            if (part.Length == 0)
+            if (i == parts.Length - 1 && parts[i].Length == 0)
             {
-                continue;
+                continue;   // what follows the separator apqa writes after the last part
             }
             int slot = 0;
-            SetCStr(&slot, part);
+            SetCStr(&slot, parts[i]);
             asoe((CPtrList*)b, (void*)slot);
         }
     }

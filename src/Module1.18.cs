@@ -611,7 +611,7 @@ internal partial class Module1
         // length unchanged.
         int nNewLen = asev((ATL.ew*)value);
         char* p = asfs((ATL.ew*)value, nNewLen);
-        anqq(self, path, (byte*)p, (uint)(nNewLen * 2 + 2));
+        anqq(self, path, (byte*)p, (uint)(nNewLen * 2 + 2), 1u);
         asfu((ATL.ew*)value, nNewLen);
     }
 

@@ -142,6 +142,10 @@ public unsafe class EngineTests
         Assert.Equal((tagRESULTCODE)1, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
         Set(text, 0, "Y");
         Assert.Equal((tagRESULTCODE)0, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
+        Set(text, 0, "x;;z;");                                   // an empty string reads back as one
+        appz((CStrEncList*)list, (ATL.ck*)text);
+        apqa((CStrEncList*)list, (ATL.ck*)joined);
+        Assert.Equal("x;;z;", Get(joined, 0));
     }
 
     [Fact]
@@ -259,7 +263,7 @@ public unsafe class EngineTests
         byte* buf = New(16);
         uint type, cb = 16;
         fixed (char* name = "Name") Assert.Equal(0, RegQueryValueExW(key, name, null, &type, buf, &cb));
-        Assert.Equal(("abc\0", 8u), (new string((char*)buf, 0, 4), cb));
+        Assert.Equal(("abc\0", 8u, 1u), (new string((char*)buf, 0, 4), cb, type));   // REG_SZ, as the handle form writes
         int software;
         fixed (char* sub = "Software") RegOpenKeyExW(unchecked((int)0x80000001), sub, 0, 0xF003F, (HKEY__**)&software);
         fixed (char* j24 = "J24")
