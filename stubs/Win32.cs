@@ -524,7 +524,13 @@ internal unsafe partial class Module1
     internal static uint SysStringByteLen(H bstr) => bstr.V == 0 ? 0 : *(uint*)((byte*)(void*)bstr - 4);
     internal static uint SysStringLen(H bstr) => SysStringByteLen(bstr) / 2;
     internal static void SysFreeString(H bstr) { if (bstr.V != 0) LowHeap.Free((byte*)(void*)bstr - 4); }
-    internal static int VariantClear(tagVARIANT* v) { *(short*)v = 0; return 0; }
+    /// <summary>VariantClear: a VT_BSTR's string is freed, and the variant becomes VT_EMPTY.</summary>
+    internal static int VariantClear(tagVARIANT* v)
+    {
+        if (*(short*)v == 8) SysFreeString(*(int*)((byte*)v + 8));
+        *(short*)v = 0;
+        return 0;
+    }
     internal static int VariantCopy(tagVARIANT* dst, tagVARIANT* src)
     {
         if (*(short*)src == 8)

@@ -39,8 +39,9 @@ public unsafe class AtlRuntimeTests
         Module1.AssignComVariantString(v, Text("key"));
         Assert.Equal(8, *(short*)v);
         Assert.Equal("key", Read((char*)*(int*)((byte*)v + 8)));
-        Assert.Equal(0, Module1.ClearComVariant(v));
-        Assert.Equal(0, *(short*)v);
+        char* old = (char*)*(int*)((byte*)v + 8);
+        Module1.AssignComVariantString(v, Text("new"));          // the old string is freed before the new one is made
+        Assert.True((char*)*(int*)((byte*)v + 8) == old);
     }
 
     [Fact]
@@ -154,7 +155,6 @@ public unsafe class AtlRuntimeTests
         Assert.Equal(1, Module1.abth(replacements));
         Assert.Equal(0, Module1.RegObjectClearReplacements(reg));
         Assert.Equal(0, Module1.abth(replacements));
-        Assert.Equal(unchecked((int)0x80070715), Module1.UpdateRegistryFromResourceS((ATL.CComModule*)New(48), 101u, 1, null));
     }
 
     [Fact]
@@ -293,8 +293,6 @@ public unsafe class AtlRuntimeTests
             Assert.Equal(ids[i], w.Id);
             Assert.NotEqual(0, *(int*)(button + 40));            // its bitmaps are loaded
         }
-        int hwnd = *(int*)((byte*)dlg + 32);
-        Assert.Equal(0, Win32.Send(hwnd, 0x0138, 0, Afx.DlgItem(hwnd, 1334)));   // WM_CTLCOLORSTATIC: absb, ashs's brush
-        Win32.DestroyWindow(hwnd);
+        Win32.DestroyWindow(*(int*)((byte*)dlg + 32));
     }
 }

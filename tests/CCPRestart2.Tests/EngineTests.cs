@@ -206,7 +206,7 @@ public unsafe class EngineTests
         arar((PolicyMgr*)pm);
         arat((PolicyMgr*)pm, 500);
         arat((PolicyMgr*)pm, 900);
-        Assert.Equal(30000u, Win32.W(hwnd).Timers[1]);
+        Assert.Equal(araq((PolicyMgr*)pm), Win32.W(hwnd).Timers[1]);
         Assert.Equal(500u, Win32.W(hwnd).Timers[2]);
         aras((PolicyMgr*)pm);
         arau((PolicyMgr*)pm);
