@@ -55,11 +55,11 @@ internal unsafe partial class Module1
     internal static ConnRuleInfo* aprw(ConnRuleInfo* p, uint info) => aprw(p, (ConnRuleInfo*)info);
 
     /// <summary>
-    /// Writes data as REG_BINARY under a backslash path below the object's key: every part but the
-    /// last is a subkey, created when missing; the last is the value name. The status goes to +4
-    /// (234 when a part is longer than the 255-character buffer).
+    /// Writes data as the given type (REG_BINARY unless told) under a backslash path below the
+    /// object's key: every part but the last is a subkey, created when missing; the last is the value
+    /// name. The status goes to +4 (234 when a part is longer than the 255-character buffer).
     /// </summary>
-    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb)
+    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb, uint type = 3u)
     {
         char* part = stackalloc char[256];
         char* next;
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
         }
         if (status == 0)
         {
-            status = RegSetValueExW(key, part, 0u, 3u, data, cb);
+            status = RegSetValueExW(key, part, 0u, type, data, cb);
         }
         if (key != root && key != 0)
         {
@@ -326,14 +326,15 @@ internal unsafe partial class Module1
         asog((CPtrList*)b);
         string separator = CStr((byte*)b + 28);
         string text = CStr(strEnc);
-        foreach (string part in separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None))
+        string[] parts = separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None);
+        for (int i = 0; i < parts.Length; i++)
         {
-            if (part.Length == 0)
+            if (i == parts.Length - 1 && parts[i].Length == 0)
             {
-                continue;
+                continue;   // what follows the separator apqa writes after the last part
             }
             int slot = 0;
-            SetCStr(&slot, part);
+            SetCStr(&slot, parts[i]);
             asoe((CPtrList*)b, (void*)slot);
         }
     }
@@ -435,9 +436,31 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>Maps (start) or unmaps the info's drives; no network drives exist here.</summary>
+    /// <summary>
+    /// Maps (start) or unmaps the info's drives (MapDriveData: local name +4, remote name +8). aqxa
+    /// runs this twice (modes 1 and 3): a drive already mapped to its share is left as it is, so the
+    /// second run changes nothing. A start is Ok when every drive, and at least one, is mapped.
+    /// </summary>
     internal static void aqxb(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
     {
+        int mapped = 0, failed = 0;
+        __POSITION* pos = aqgc((qy*)((byte*)pInfo + 4));
+        while (pos != null)
+        {
+            MapDriveData* data = aqgd((qy*)((byte*)pInfo + 4), &pos);
+            string local = CStr((byte*)data + 4), remote = CStr((byte*)data + 8);
+            bool held = WNetGetConnectionW(local) == remote;
+            if (bStart == 0)
+            {
+                if (held) WNetCancelConnection2W(local);
+            }
+            else if (held || WNetAddConnection2W(local, remote) == 0u) mapped++;
+            else failed++;
+        }
+        if (bStart != 0)
+        {
+            aqwn(b, mapped > 0 && failed == 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
+        }
     }
 
     // Destructors of statics that the RegisterCleanup functions register: the statics themselves are

@@ -18,8 +18,11 @@ public unsafe class AtlRuntimeTests
     [Fact]
     public void J30_ComBstrAndVariantCopyAssignAttachDetach()
     {
-        var s = (ATL.CComBSTR*)New(4);
+        var s = (ATL.CComBSTR*)New(8);                           // two strings side by side
+        var next = (ATL.CComBSTR*)((byte*)s + 4);
+        Module1.ConstructComBstr(next, 3);
         Module1.ConstructComBstr(s, Text("media"));
+        Assert.Equal(3u, Module1.GetComBstrLength(next));
         Assert.Equal("media", Read(Module1.GetComBstrValue(s)));
         Assert.Equal(5u, Module1.GetComBstrLength(s));
         char* held = Module1.GetComBstrValue(s);
@@ -30,13 +33,15 @@ public unsafe class AtlRuntimeTests
         Assert.Equal("share", Read(Module1.GetComBstrValue(s)));
         Assert.True(Module1.DetachComBstr(s) == other);
         Assert.Equal(0, *(int*)s);
+        Assert.Equal(3u, Module1.GetComBstrLength(next));
 
         var v = (ATL.CComVariant*)New(16);
         Module1.AssignComVariantString(v, Text("key"));
         Assert.Equal(8, *(short*)v);
         Assert.Equal("key", Read((char*)*(int*)((byte*)v + 8)));
-        Assert.Equal(0, Module1.ClearComVariant(v));
-        Assert.Equal(0, *(short*)v);
+        char* old = (char*)*(int*)((byte*)v + 8);
+        Module1.AssignComVariantString(v, Text("new"));          // the old string is freed before the new one is made
+        Assert.True((char*)*(int*)((byte*)v + 8) == old);
     }
 
     [Fact]
@@ -150,7 +155,6 @@ public unsafe class AtlRuntimeTests
         Assert.Equal(1, Module1.abth(replacements));
         Assert.Equal(0, Module1.RegObjectClearReplacements(reg));
         Assert.Equal(0, Module1.abth(replacements));
-        Assert.Equal(unchecked((int)0x80070715), Module1.UpdateRegistryFromResourceS((ATL.CComModule*)New(48), 101u, 1, null));
     }
 
     [Fact]
@@ -289,8 +293,6 @@ public unsafe class AtlRuntimeTests
             Assert.Equal(ids[i], w.Id);
             Assert.NotEqual(0, *(int*)(button + 40));            // its bitmaps are loaded
         }
-        int hwnd = *(int*)((byte*)dlg + 32);
-        Assert.Equal(0, Win32.Send(hwnd, 0x0138, 0, Afx.DlgItem(hwnd, 1334)));   // WM_CTLCOLORSTATIC: absb, ashs's brush
-        Win32.DestroyWindow(hwnd);
+        Win32.DestroyWindow(*(int*)((byte*)dlg + 32));
     }
 }

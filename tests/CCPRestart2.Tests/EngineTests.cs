@@ -50,6 +50,27 @@ public unsafe class EngineTests
     }
 
     [Fact]
+    public void J17_LogViewTimerMovesPendingEntriesIntoTheView()
+    {
+        var log = (LogDlg*)NewWnd(sizeof(LogDlg), P2PClass((void*)(delegate*<LogDlg*, AFX_MSGMAP*>)&adgu, null, (void*)(delegate*<LogDlg*, CDataExchange*, void>)&adgt, null));
+        adhm(log);
+        Wnd view = Win32.W(*(int*)((byte*)log + 184));
+        view.Text = "start\r\n";
+        foreach (string line in new[] { "one\r\n", "two\r\n" })
+        {
+            byte* entry = New(4);
+            Set(entry, 0, line);
+            AddString((hpx*)uvk, (ATL.ck*)entry);
+        }
+        Win32.Send(*(int*)((byte*)log + 32), 0x0113, 1, 0);
+        Assert.Equal("start\r\none\r\ntwo\r\n", view.Text);
+        Assert.Equal(0, *(int*)((byte*)uvk + 12));
+        Assert.Equal(0u, WaitForSingleObject(*(int*)(uwa + 4), 0));   // the lock is free again
+        UnlockLog();
+        Win32.DestroyWindow(*(int*)((byte*)log + 32));
+    }
+
+    [Fact]
     public void J21_ActionManagersTakeInfoAndClearTheirStartedFlag()
     {
         byte* mgr = New(80), info = New(12);
@@ -121,6 +142,28 @@ public unsafe class EngineTests
         Assert.Equal((tagRESULTCODE)1, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
         Set(text, 0, "Y");
         Assert.Equal((tagRESULTCODE)0, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
+        Set(text, 0, "x;;z;");                                   // an empty string reads back as one
+        appz((CStrEncList*)list, (ATL.ck*)text);
+        apqa((CStrEncList*)list, (ATL.ck*)joined);
+        Assert.Equal("x;;z;", Get(joined, 0));
+    }
+
+    [Fact]
+    public void J22_RecordChildListWalksFindsAndEmptiesTwoNodes()
+    {
+        byte* list = StrList(28);
+        foreach (ushort v in new ushort[] { 7, 9 }) *(ushort*)ListAddTailInline(list, 2) = v;
+        __POSITION* pos = aqjb((jhn*)list);
+        Assert.Equal(7, *aqjc((jhn*)list, &pos));
+        Assert.Equal(9, *aqjc((jhn*)list, &pos));
+        Assert.True(pos == null);
+        ushort nine = 9;
+        __POSITION* found = aqje((jhn*)list, &nine, null);
+        Assert.Equal(*(int*)(list + 8), (int)found);
+        Assert.True(aqje((jhn*)list, &nine, found) == null);
+        aqja((jhn*)list);
+        Assert.Equal(1, apoe((jhn*)list));
+        Assert.True(aqjb((jhn*)list) == null);
     }
 
     [Fact]
@@ -163,7 +206,7 @@ public unsafe class EngineTests
         arar((PolicyMgr*)pm);
         arat((PolicyMgr*)pm, 500);
         arat((PolicyMgr*)pm, 900);
-        Assert.Equal(30000u, Win32.W(hwnd).Timers[1]);
+        Assert.Equal(araq((PolicyMgr*)pm), Win32.W(hwnd).Timers[1]);
         Assert.Equal(500u, Win32.W(hwnd).Timers[2]);
         aras((PolicyMgr*)pm);
         arau((PolicyMgr*)pm);
@@ -220,7 +263,7 @@ public unsafe class EngineTests
         byte* buf = New(16);
         uint type, cb = 16;
         fixed (char* name = "Name") Assert.Equal(0, RegQueryValueExW(key, name, null, &type, buf, &cb));
-        Assert.Equal(("abc\0", 8u), (new string((char*)buf, 0, 4), cb));
+        Assert.Equal(("abc\0", 8u, 1u), (new string((char*)buf, 0, 4), cb, type));   // REG_SZ, as the handle form writes
         int software;
         fixed (char* sub = "Software") RegOpenKeyExW(unchecked((int)0x80000001), sub, 0, 0xF003F, (HKEY__**)&software);
         fixed (char* j24 = "J24")
