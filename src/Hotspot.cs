@@ -91,7 +91,11 @@ internal unsafe partial class Module1
         Afx.Command(ID_HSM_OPEN, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljc),
         Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljc),
         Afx.Command(ID_HSM_CONFIGURE, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&OnHsmConfigure),
-        Afx.Command(ID_HSM_HELP, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljh));
+        Afx.Command(ID_HSM_HELP, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljh),
+        Afx.Command(4421, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljiCmd),
+        Afx.Command(4507, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualDisconnect));
+
+    private static void aljiCmd(CVirtualWlHSMTrayFrame* b) => alji(b);
 
     private static int aljaMsg(CVirtualWlHSMTrayFrame* b, uint wParam, int lParam) => alja(b);
 
