@@ -274,10 +274,13 @@ internal unsafe partial class Module1
 
     private static void HwhStartSessionCmd(CVirtualWlHWHTrayFrame* b) => HwhStartSession(b);
 
-    /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
+    /// <summary>When the menu was prepared the connect or disconnect item chosen at +2696 is enabled;
+    /// when it was not, both are greyed.</summary>
     internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)
     {
-        EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)b + 2696), prepared != 0 ? 0u : 1u);
+        int menu = *(int*)((byte*)pPopupMenu + 4);
+        if (prepared != 0) EnableMenuItem(menu, (uint)*(int*)((byte*)b + 2696), 0u);
+        else { EnableMenuItem(menu, 4421u, 1u); EnableMenuItem(menu, 4507u, 1u); }
     }
 
     // The connection monitor at +2276 (ConnMgr: tray frame +4, running +8, thread +12, action

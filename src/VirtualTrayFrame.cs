@@ -101,10 +101,13 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    // CVirtualWlBCMTrayFrame: the connect or disconnect item at +2720 is enabled only when the menu was prepared.
+    // CVirtualWlBCMTrayFrame: when the menu was prepared the connect or disconnect item recorded at
+    // +2720 is enabled; when it was not, both are greyed.
     internal static void aiyh(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu, int shown)
     {
-        EnableMenuItem(*(int*)((byte*)pPopupMenu + 4), (uint)*(int*)((byte*)self + 2720), shown != 0 ? 0u : 1u);
+        int menu = *(int*)((byte*)pPopupMenu + 4);
+        if (shown != 0) EnableMenuItem(menu, (uint)*(int*)((byte*)self + 2720), 0u);
+        else { EnableMenuItem(menu, 4430u, 1u); EnableMenuItem(menu, 4431u, 1u); }
     }
 
     private static void aiyyCmd(CVirtualWlBCMTrayFrame* self) => aiyy(self);

@@ -34,14 +34,14 @@ public unsafe class StartTests
     internal static byte* New(int n) => (byte*)Module1.@new((uint)n);
     internal static void Set(byte* p, int off, string s) => Module1.SetCStr(p + off, s);
 
-    /// <summary>Typed actions that note, before each next line is read, how many worker threads run.</summary>
-    private sealed class ThreadProbe : StringReader
+    /// <summary>Typed actions that run a step of the test's own before each next line is read.</summary>
+    internal sealed class Probe : StringReader
     {
-        internal readonly System.Collections.Generic.List<int> Threads = new System.Collections.Generic.List<int>();
-        internal ThreadProbe(string text) : base(text) { }
+        private readonly System.Action _before;
+        internal Probe(string text, System.Action before) : base(text) { _before = before; }
         public override string ReadLine()
         {
-            lock (WinThread.ById) Threads.Add(WinThread.ById.Count);
+            _before();
             return base.ReadLine();
         }
     }

@@ -32,6 +32,32 @@ public class VirtualFrameTests
         Assert.Contains("  menu", steps[5]);
     }
 
+    /// <summary>A preparation that fails (radio off) greys the frame's connect and disconnect items; one
+    /// that succeeds enables the item it records. The menu resources are hidden, so the test gives
+    /// each frame's popup the four items before the first action.</summary>
+    [Fact]
+    public void PopupMenuGreysConnectAndDisconnectUnlessThePreparationSucceeds()
+    {
+        string output = StartTests.Run("bcm Direct down on\nhwh Peers down off\n", new StartTests.Probe(
+            "rclick 1\nchoose 4430\nrclick 1\nchoose 4431\nradio Direct off\nrclick 1\nrclick 2", GiveMenuItems));
+        string[] steps = StartTests.Steps(output);
+        Assert.Contains("menu [4430] [4431] [4421] [4507]", steps[0]);
+        Assert.Contains("menu [4430] [4431] [4421] [4507]", steps[2]);
+        Assert.Contains("menu [4430 grayed] [4431 grayed] [4421] [4507]", steps[5]);
+        Assert.Contains("menu [4430] [4431] [4421 grayed] [4507 grayed]", steps[6]);
+    }
+
+    private static unsafe void GiveMenuItems()
+    {
+        foreach (Wnd w in Win32.Windows)
+        {
+            if (w.Class != "CTrayFrame") continue;
+            int popup = Module1.GetSubMenu(*(int*)((byte*)Afx.Permanent[w.Handle] + 124), 0);
+            if (Module1.GetMenuItemCount(popup) == 0)
+                foreach (uint id in new uint[] { 4430, 4431, 4421, 4507 }) Module1.AppendMenuW(popup, 0, id, null);
+        }
+    }
+
     /// <summary>The connect item starts a Wi-Fi Direct session, whose link comes up; the disconnect item ends it.</summary>
     [Fact]
     public void ConnectAndDisconnectItemsStartAndEndTheWifiDirectSession()
