@@ -96,18 +96,18 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The main window (kept at +2252, or +2256 for the Wi-Fi Direct one, so the frame
-    /// closes it): opened on its first tab, or brought to the front. With the Wi-Fi Direct link up
-    /// it is the WFD one. What the command's nPage (1003) selects is not in the sources.</summary>
+    /// closes it): either one that is open is brought to the front; else it is opened on its first
+    /// tab, the WFD one with the Wi-Fi Direct link up. What the command's nPage (1003) selects is not in the sources.</summary>
     internal static void HwhOpenMainDlg(CVirtualWlHWHTrayFrame* b, uint nPage)
     {
-        bool wfd = *(int*)((byte*)b + 2200) == 1;
-        int slot = wfd ? 2256 : 2252;
-        int open = *(int*)((byte*)b + slot);
-        if (aeuw((CTrayFrame*)b, open) != 0)
+        for (int open, i = 2252; i <= 2256; i += 4)
         {
+            if (aeuw((CTrayFrame*)b, open = *(int*)((byte*)b + i)) == 0) continue;
             BringWindowToTop(*(int*)(open + 32));
             return;
         }
+        bool wfd = *(int*)((byte*)b + 2200) == 1;
+        int slot = wfd ? 2256 : 2252;
         byte* dlg = wfd ? (byte*)HWHMainWFDDlg_Construct(b) : (byte*)HWHMainDlg_Construct(b);
         *(int*)((byte*)b + slot) = (int)dlg;
         aaan((CDialog*)dlg, wfd ? IDD_HWH_MAIN_WFD : IDD_HWH_MAIN, 0);
