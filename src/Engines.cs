@@ -439,11 +439,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Maps (start) or unmaps the info's drives (MapDriveData: local name +4, remote name +8). aqxa
     /// runs this twice (modes 1 and 3): a drive already mapped to its share is left as it is, so the
-    /// second run changes nothing. A start is Ok when every drive, and at least one, is mapped.
+    /// second run changes nothing. A start is Ok when every drive, and at least one, is mapped; a
+    /// failed start unmaps the drives that it mapped itself.
     /// </summary>
     internal static void aqxb(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
     {
         int mapped = 0, failed = 0;
+        var added = new System.Collections.Generic.List<string>();
         __POSITION* pos = aqgc((qy*)((byte*)pInfo + 4));
         while (pos != null)
         {
@@ -454,11 +456,13 @@ internal unsafe partial class Module1
             {
                 if (held) WNetCancelConnection2W(local);
             }
-            else if (held || WNetAddConnection2W(local, remote) == 0u) mapped++;
+            else if (held) mapped++;
+            else if (WNetAddConnection2W(local, remote) == 0u) { mapped++; added.Add(local); }
             else failed++;
         }
         if (bStart != 0)
         {
+            if (failed > 0) added.ForEach(local => WNetCancelConnection2W(local));
             aqwn(b, mapped > 0 && failed == 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         }
     }

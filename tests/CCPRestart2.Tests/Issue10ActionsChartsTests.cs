@@ -101,6 +101,19 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
+    public void J21_DriveActionThatFailsPartWayUnmapsWhatItMapped()
+    {
+        MappedDrives.Clear();
+        byte* drive = DriveAction(New(104), "X:", @"\\nas\ok"), data = New(20);
+        Set(data, 4, "");
+        Set(data, 8, @"\\nas\other");
+        aqfr((MapDriveData*)ListAddTailInline(drive + 28, 20), (MapDriveData*)data);
+        afof((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)drive));
+        Assert.Empty(MappedDrives);
+    }
+
+    [Fact]
     public void J21_StatusRunningWinsOverFailedAndOnlyOneMeansFailed()
     {
         byte* printer = New(20), print = Act(56, printer);
