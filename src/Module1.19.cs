@@ -172,12 +172,12 @@ internal unsafe partial class Module1
         *(int*)((nint)b + 12) = *(int*)((nint)b + 12) - 1;
         if (*(int*)((nint)b + 12) != 0)
             return;
-        jhn.CNode* cnodePtr = *(jhn.CNode**)((nint)b + 4);
+        jhn.CNode* cnodePtr = (jhn.CNode*)*(int*)((nint)b + 4);
         if (cnodePtr != null)
         {
             do
             {
-                cnodePtr = *(jhn.CNode**)cnodePtr;
+                cnodePtr = (jhn.CNode*)*(int*)cnodePtr;
             }
             while (cnodePtr != null);
         }
