@@ -269,8 +269,8 @@ internal partial class Module1 {
     /// makes SetIcon send NIM_ADD instead of NIM_MODIFY.
     /// </summary>
     internal static unsafe int OnTaskbarCreated(CTrayIcon* b, uint wp, int lp) {
-        HICON__* icon = *(HICON__**)((nint)b + 52);
-        *(HICON__**)((nint)b + 52) = null;
+        HICON__* icon = (HICON__*)*(int*)((nint)b + 52);
+        *(int*)((nint)b + 52) = 0;
         if (icon != null) {
             SetIcon(b, icon, null);
         }
@@ -282,9 +282,9 @@ internal partial class Module1 {
     /// icons are null, nothing is shown and 1 is returned.
     /// </summary>
     internal static unsafe int RefreshIcon(CTrayIcon* b, HICON__* hdefaulticon) {
-        HICON__* icon = *(HICON__**)((nint)b + 52);
+        HICON__* icon = (HICON__*)*(int*)((nint)b + 52);
         SetIcon(b, 0u);
-        *(HICON__**)((nint)b + 52) = null;
+        *(int*)((nint)b + 52) = 0;
         if (icon != null) {
             return SetIcon(b, icon, null);
         }

@@ -144,6 +144,14 @@ internal unsafe partial class Module1
         return 0;
     }
 
+    /// <summary>The shell's "TaskbarCreated" message: the tray icon is added again.</summary>
+    internal static int TrayFrameOnTaskbarCreated(CTrayFrame* b, uint wParam, int lParam) => OnTaskbarCreated((CTrayIcon*)((byte*)b + TrayIconOffset), wParam, lParam);
+
+    internal static uint WM_TASKBARCREATED()
+    {
+        fixed (char* name = "TaskbarCreated") return RegisterWindowMessageW(name);
+    }
+
     internal static void aevd(CTrayFrame* b) => aevd(b, 0u);
 
     /// <summary>Refresh: the link and radio state from the adapter, then the icon and tooltip; a
@@ -232,6 +240,7 @@ internal unsafe partial class Module1
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<CTrayFrame*, void>)&TrayFrameOnDestroy),
         Afx.On(WM_TRAYNOTIFY, AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&TrayFrameOnTrayNotify),
         Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&OnRefreshRequest),
+        Afx.On(WM_TASKBARCREATED(), AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&TrayFrameOnTaskbarCreated),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CTrayFrame*, void>)&OnOpenStatus),
         Afx.Command(ID_TRAY_PAGE1, (void*)(delegate*<CTrayFrame*, void>)&OnOpenPage1),
         Afx.Command(ID_TRAY_PAGE2, (void*)(delegate*<CTrayFrame*, void>)&OnOpenPage2),

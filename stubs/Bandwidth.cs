@@ -54,14 +54,17 @@ namespace WLRemoting
             }
         }
 
-        /// <summary>A typed "process NAME SENT RECEIVED": the process's byte counts; a new name is a new process.</summary>
-        internal static void Report(string name, string counts)
+        /// <summary>A typed "process NAME SENT RECEIVED": the process's byte counts; a new name is a new
+        /// process. Counts that are not two numbers are refused (false).</summary>
+        internal static bool Report(string name, string counts)
         {
             string[] c = counts.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+            if (c.Length != 2 || !uint.TryParse(c[0], out uint sent) || !uint.TryParse(c[1], out uint received)) return false;
             NetProcess p = Processes.Find(x => x.Name == name);
             if (p == null) Processes.Add(p = new NetProcess { Id = Processes.Select(x => x.Id).DefaultIfEmpty().Max() + 1, Name = name, Path = name });
-            p.Sent = uint.Parse(c[0]);
-            p.Received = uint.Parse(c[1]);
+            p.Sent = sent;
+            p.Received = received;
+            return true;
         }
     }
 }

@@ -52,6 +52,14 @@ internal static unsafe class Host
 
     private static Wnd Control(string id) => Win32.Windows.LastOrDefault(w => w.Id.ToString() == id && Shown(w));
 
+    /// <summary>A typed number; anything else refuses the action with a one-line message.</summary>
+    private static bool Number(string s, out int n)
+    {
+        if (int.TryParse(s, out n)) return true;
+        Out.WriteLine("not a number");
+        return false;
+    }
+
     internal static void Act(string[] a)
     {
         string arg = a.Length > 1 ? a[1] : "", rest = a.Length > 2 ? a[2] : "";
@@ -68,7 +76,8 @@ internal static unsafe class Host
                 if (Win32.PopupMenu == 0) { Out.WriteLine("no menu open"); return; }
                 int owner = Win32.PopupOwner;
                 Win32.PopupMenu = 0;
-                Module1.PostMessageW(owner, 0x0111, uint.Parse(arg) & 0xFFFF, 0);
+                if (!Number(arg, out int item)) return;
+                Module1.PostMessageW(owner, 0x0111, (uint)item & 0xFFFF, 0);
                 break;
             case "press":
                 if ((w = Control(arg)) == null || !w.Enabled) { Out.WriteLine("no such button"); return; }
@@ -81,7 +90,8 @@ internal static unsafe class Host
                 break;
             case "select":
                 if ((w = Control(arg)) == null) { Out.WriteLine("no such list"); return; }
-                w.Sel = int.Parse(rest);
+                if (!Number(rest, out int sel)) return;
+                w.Sel = sel;
                 if (ListView.States.TryGetValue(w.Handle, out ListViewState lv))
                     for (int i = 0; i < lv.Rows.Count; i++) lv.Rows[i].State = i == w.Sel ? lv.Rows[i].State | 3 : lv.Rows[i].State & ~3;
                 Win32.Notify(w, 1);   // LBN_SELCHANGE, CBN_SELCHANGE
@@ -92,25 +102,35 @@ internal static unsafe class Host
                         if (Win32.W(x.Handle) != null && x.Timers.ContainsKey(id)) Win32.Send(x.Handle, 0x0113, id, 0);
                 break;
             case "close":
-                if ((w = Control(arg)) == null && (w = Win32.Windows.LastOrDefault(x => x.Visible && x.Parent == 0)) == null) { Out.WriteLine("no window"); return; }
+                if ((w = arg.Length > 0 ? Control(arg) : Win32.Windows.LastOrDefault(x => x.Visible && x.Parent == 0)) == null) { Out.WriteLine("no window"); return; }
                 Win32.Send(w.Handle, 0x0010, 0, 0);
                 break;
             case "link": case "radio": case "wps": case "peers": case "adapter":
                 var ad = WLRemoting.ServerApp.Current?.Find(arg);
                 if (ad == null) { Out.WriteLine("no such adapter"); return; }
+                int peers = 0;
+                if (a[0] == "peers" && !Number(rest, out peers)) return;
                 if (a[0] == "link") ad.Link = rest == "up";
                 else if (a[0] == "radio") ad.Radio = rest == "on";
                 else if (a[0] == "wps") ad.Wps = rest == "on";
                 else if (a[0] == "adapter") ad.Physical = rest == "on";
-                else ad.Peers = int.Parse(rest);
+                else ad.Peers = peers;
+                // a virtual adapter's session ends when its radio or its adapter goes
+                if (ad.Kind > WLRemoting.AdapterKind.WWan && !(ad.Radio && ad.Physical)) ad.Link = false;
                 ad.Raise();
                 break;
             case "process":
-                WLRemoting.Bandwidth.Report(arg, rest);
+                if (!WLRemoting.Bandwidth.Report(arg, rest)) Out.WriteLine("not a number");
                 break;
             case "request":
                 var peer = WLRemoting.ServerApp.Current?.Find(arg);
-                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
+                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !peer.Radio || !peer.Physical || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
+                break;
+            case "taskbar":
+                Win32.Tray.Clear();
+                uint created;
+                fixed (char* name = "TaskbarCreated") created = Module1.RegisterWindowMessageW(name);
+                foreach (Wnd x in Win32.Windows.Where(x => x.Parent == 0).ToArray()) Module1.PostMessageW(x.Handle, created, 0u, 0);
                 break;
             case "quit":
                 Module1.PostQuitMessage(0);

@@ -74,6 +74,7 @@ internal static unsafe class Win32
     internal static readonly List<Wnd> Windows = new List<Wnd>();
     internal static readonly Queue<tagMSG> Queue = new Queue<tagMSG>();
     internal static readonly List<TrayIcon> Tray = new List<TrayIcon>();
+    internal static readonly Dictionary<string, uint> Registered = new Dictionary<string, uint>();
     internal static int DefProc, LastError, Focus, Capture, PopupMenu, PopupOwner, Clicked;
     internal static bool QuitPosted;
 
@@ -341,6 +342,13 @@ internal unsafe partial class Module1
     internal static unsafe int ScreenToClient(H hWnd, tagPOINT* p) => 1;
     internal static unsafe int GetCursorPos(tagPOINT* p) { if (p != null) *p = default; return 1; }
     internal static int UnregisterHotKey(H hWnd, int id) => 1;
+    /// <summary>One number from 0xC000 up for each name, the same for every caller.</summary>
+    internal static uint RegisterWindowMessageW(char* lpString)
+    {
+        string name = Win32.Str(lpString).ToUpperInvariant();
+        if (!Win32.Registered.TryGetValue(name, out uint msg)) Win32.Registered[name] = msg = 0xC000u + (uint)Win32.Registered.Count;
+        return msg;
+    }
 
     // user32: timers
     internal static uint SetTimer(H hWnd, uint nIDEvent, uint uElapse, void* lpTimerFunc)

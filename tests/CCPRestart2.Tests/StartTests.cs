@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -74,13 +75,24 @@ public unsafe class StartTests
         Assert.Empty(Win32.Windows);
     }
 
+    /// <summary>The shell forgets every icon when the taskbar restarts; each frame adds its own back.</summary>
+    [Fact]
+    public void TaskbarRestartBringsBackEveryTrayIconWithItsIdAndTip()
+    {
+        var seen = new System.Collections.Generic.List<string>();
+        Run(ThreeAdapters + "bcm Direct up on 2\nhwh Peers down on\nhsm Hotspot up on 1\nism Band up on 1\nsap Soft down on\n",
+            new Probe("taskbar\n", () => seen.Add(string.Join("|", Win32.Tray.Select(t => $"{t.Hwnd} {t.Id} {t.CallbackMessage} {t.Icon} {t.Tip}")))));
+        Assert.Equal(8, seen[0].Split('|').Length);
+        Assert.Equal(seen[0], seen[1]);
+    }
+
     [Fact]
     public void MonitorCommandStartsAndStopsTheConnectionManagerThread()
     {
-        var probe = new ThreadProbe("rclick 1\nchoose 32774\nrclick 1\nchoose 32774\nrclick 1\nchoose 32774\n");
-        Run("wl Wireless up on\n", probe);
+        var threads = new System.Collections.Generic.List<int>();
+        Run("wl Wireless up on\n", new Probe("rclick 1\nchoose 32774\nrclick 1\nchoose 32774\nrclick 1\nchoose 32774\n", () => { lock (WinThread.ById) threads.Add(WinThread.ById.Count); }));
         // before each read: start, after rclick, after start, after rclick, after stop, ..., end
-        Assert.Equal(new[] { 0, 0, 1, 1, 0, 0, 1 }, probe.Threads);
+        Assert.Equal(new[] { 0, 0, 1, 1, 0, 0, 1 }, threads);
         lock (WinThread.ById) Assert.Empty(WinThread.ById);   // the frame's destruction stopped it
     }
 }
