@@ -283,14 +283,9 @@ internal unsafe partial class Module1
 
     private static void HwhStartSessionCmd(CVirtualWlHWHTrayFrame* b) => HwhStartSession(b);
 
-    /// <summary>When the menu was prepared the connect or disconnect item chosen at +2696 is enabled;
-    /// when it was not, both are greyed.</summary>
+    /// <summary>The Wi-Fi Direct frame's items are 4421 and 4507, the recorded one at +2696.</summary>
     internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)
-    {
-        int menu = *(int*)((byte*)pPopupMenu + 4);
-        if (prepared != 0) EnableMenuItem(menu, (uint)*(int*)((byte*)b + 2696), 0u);
-        else { EnableMenuItem(menu, 4421u, 1u); EnableMenuItem(menu, 4507u, 1u); }
-    }
+        => EnableSessionItems(pPopupMenu, prepared, *(int*)((byte*)b + 2696), 4421u, 4507u);
 
     // The connection monitor at +2276 (ConnMgr: tray frame +4, running +8, thread +12, action
     // manager +16): running, it is the connection-manager thread on the frame's adapter, whose

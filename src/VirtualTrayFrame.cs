@@ -101,14 +101,18 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    // CVirtualWlBCMTrayFrame: when the menu was prepared the connect or disconnect item recorded at
-    // +2720 is enabled; when it was not, both are greyed.
-    internal static void aiyh(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu, int shown)
+    /// <summary>A Wi-Fi Direct popup: when it was prepared the connect or disconnect item that the
+    /// preparation recorded is enabled; when it was not, both are greyed.</summary>
+    internal static void EnableSessionItems(CMenu* pPopupMenu, int prepared, int recorded, uint connect, uint disconnect)
     {
         int menu = *(int*)((byte*)pPopupMenu + 4);
-        if (shown != 0) EnableMenuItem(menu, (uint)*(int*)((byte*)self + 2720), 0u);
-        else { EnableMenuItem(menu, 4430u, 1u); EnableMenuItem(menu, 4431u, 1u); }
+        if (prepared != 0) EnableMenuItem(menu, (uint)recorded, 0u);
+        else { EnableMenuItem(menu, connect, 1u); EnableMenuItem(menu, disconnect, 1u); }
     }
+
+    // CVirtualWlBCMTrayFrame: its items are 4430 and 4431, the recorded one at +2720.
+    internal static void aiyh(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu, int shown)
+        => EnableSessionItems(pPopupMenu, shown, *(int*)((byte*)self + 2720), 4430u, 4431u);
 
     private static void aiyyCmd(CVirtualWlBCMTrayFrame* self) => aiyy(self);
 

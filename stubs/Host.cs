@@ -115,8 +115,6 @@ internal static unsafe class Host
                 else if (a[0] == "wps") ad.Wps = rest == "on";
                 else if (a[0] == "adapter") ad.Physical = rest == "on";
                 else ad.Peers = peers;
-                // a virtual adapter's session ends when its radio or its adapter goes
-                if (ad.Kind > WLRemoting.AdapterKind.WWan && !(ad.Radio && ad.Physical)) ad.Link = false;
                 ad.Raise();
                 break;
             case "process":
@@ -124,7 +122,7 @@ internal static unsafe class Host
                 break;
             case "request":
                 var peer = WLRemoting.ServerApp.Current?.Find(arg);
-                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !peer.Radio || !peer.Physical || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
+                if (peer == null || peer.Kind <= WLRemoting.AdapterKind.WWan || !peer.SessionPossible || !Module1.PeernetConnectRequest(arg)) { Out.WriteLine("no such adapter"); return; }
                 break;
             case "taskbar":
                 Win32.Tray.Clear();

@@ -76,12 +76,19 @@ namespace WLRemoting
         /// its radio on, or ends (link down); the frames hear of it as of any change.</summary>
         public int StartWiFiDirect(int bStart)
         {
-            Link = bStart != 0 && Radio && Physical;
+            Link = bStart != 0 && SessionPossible;
             Raise();
             return Link ? 1 : 0;
         }
 
-        internal void Raise() => Changed?.Invoke();
+        internal bool SessionPossible => Radio && Physical;
+
+        /// <summary>Tells the frames of a change; a virtual adapter whose radio or adapter went has lost its session (link).</summary>
+        internal void Raise()
+        {
+            if (Kind > AdapterKind.WWan && !SessionPossible) Link = false;
+            Changed?.Invoke();
+        }
     }
 
     internal sealed class ServerApp : IServerAppObject
