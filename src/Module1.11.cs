@@ -790,7 +790,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A record that was closed by the previous call is finished with agnt before anything else.
-    /// agok runs before agnp, so the record it builds holds only the entries before this one.
+    /// agnp runs before agok, so the record it builds ends with this entry.
     /// </summary>
     internal static unsafe void agoj(ChartHistory* b, ChartData._tChartDataEntry* pData, int bLastInTheRecord, int bRepaint)
     {
@@ -799,6 +799,7 @@ internal unsafe partial class Module1
             agnt((ChartData*)b, 1);
             *(int*)((byte*)b + 68) = 0;
         }
+        agnp((ChartData*)b, pData, bLastInTheRecord, bRepaint);
         if (bLastInTheRecord != 0)
         {
             *(int*)((byte*)b + 68) = 1;
@@ -807,7 +808,6 @@ internal unsafe partial class Module1
                 agok(b);
             }
         }
-        agnp((ChartData*)b, pData, bLastInTheRecord, bRepaint);
     }
 
     /// <summary>

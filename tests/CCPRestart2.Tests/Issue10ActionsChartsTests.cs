@@ -254,7 +254,7 @@ public unsafe class Issue10ActionsChartsTests
         agnt((ChartData*)data, 0);
         Assert.Equal(0, agnu((ChartData*)data));
 
-        // History: the entry that closes a record snapshots the data; the next one starts afresh.
+        // History: the entry that closes a record ends its snapshot; the next one starts afresh.
         byte* history = New(96);
         *(int*)(history + 64) = 1;
         agoj((ChartHistory*)history, Entry(4), 0, 0);
@@ -262,7 +262,8 @@ public unsafe class Issue10ActionsChartsTests
         Assert.Equal(1, agnc((CObArray*)(history + 76)));
         byte* record = (byte*)((int*)*(int*)(history + 80))[0];
         Assert.NotEqual(0L, *(long*)record);
-        Assert.Equal(4.0, agkz((ChartData*)(record + 8)));
+        Assert.Equal(2, agnu((ChartData*)(record + 8)));                    // the closing entry too
+        Assert.Equal(9.0, agkz((ChartData*)(record + 8)));
         Assert.Equal(2, agnu((ChartData*)history));
         agoj((ChartHistory*)history, Entry(1), 0, 0);
         Assert.Equal(1, agnu((ChartData*)history));
