@@ -266,7 +266,11 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 				else {
 					writeChunk = 268435455;
 				}
-				asiu(ar, (void*)writePosition, writeChunk * 8);
+				// The width goes as it is, the title as its text rather than the CString's pointer.
+				for (uint i = 0; i < writeChunk; i++) {
+					asiu(ar, (void*)((nint)writePosition + i * 8), 4);
+					ArchiveWriteString(ar, (ATL.CStringW*)((nint)writePosition + i * 8 + 4));
+				}
 				writeRemaining = writeRemaining - writeChunk;
 				writePosition = (PeerInfoDisplayList.ColumnSpec*)((int)(writeChunk * 8) + (nint)writePosition);
 			} while (writeRemaining > 0);
@@ -283,13 +287,13 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 				else {
 					readChunk = 268435455;
 				}
-				uint expectedBytes = readChunk * 8;
-				int readBytes = (int)asit(ar, (void*)readPosition, expectedBytes);
-				// A short read stops the loop with an archive exception, so a truncated archive
-				// never leaves the rest of the array half-filled.
-				if (readBytes != expectedBytes) {
-					AfxThrowArchiveException(3, 0);
-					break;
+				// A short read stops the loop with an archive exception.
+				for (uint i = 0; i < readChunk; i++) {
+					if (asit(ar, (void*)((nint)readPosition + i * 8), 4) != 4) {
+						AfxThrowArchiveException(3, 0);
+						return;
+					}
+					ArchiveReadString(ar, (ATL.CStringW*)((nint)readPosition + i * 8 + 4));
 				}
 				readRemaining = readRemaining - readChunk;
 				readPosition = (PeerInfoDisplayList.ColumnSpec*)((int)(readChunk * 8) + (nint)readPosition);
@@ -893,7 +897,7 @@ internal static unsafe void ajmy(CBCMBitmapButton* self, [MarshalAs(UnmanagedTyp
 }
 internal static unsafe void ajmz(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bTextColorWhite)
 {
-	*(sbyte*)((nint)self + 154) = 1;
+	*(sbyte*)((nint)self + 154) = (sbyte)(bTextColorWhite ? 1 : 0);
 }
 internal static unsafe void ajna(CBCMBitmapButton* self, int nHeight)
 {

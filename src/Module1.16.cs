@@ -298,7 +298,7 @@ internal partial class Module1
         else
         {
             SendMessageW(*(int*)((nint)passwordEdit + 32), 204u, 0u, 0);
-            WndModifyStyle((CWnd*)passwordEdit, 1u, 32u, 0u);
+            WndModifyStyle((CWnd*)passwordEdit, 32u, 0u, 0u);
             WndInvalidate((CWnd*)passwordEdit);
             SendMessageW(*(int*)((nint)dialog + 772), 243u, 1u, 0);
         }
@@ -1044,7 +1044,7 @@ internal partial class Module1
     internal static unsafe void ColumnSpecArraySerialize(ColumnSpecArray* array, CArchive* ar)
     {
         // This uses the same store/load split as RFDataArraySerialize. The array is resized from
-        // the stored count before raw 8-byte elements are read into it.
+        // the stored count before the elements are read into it.
         if ((*(int*)((nint)ar + 24) & 1) == 0)
         {
             ArchiveWriteCount(ar, (uint)(*(int*)((nint)array + 8)));
@@ -1144,7 +1144,12 @@ internal partial class Module1
                     elementCount = 268435455u;
                 }
 
-                ArchiveWrite(ar, (void*)current, elementCount * 8u);
+                // The width goes as it is, the title as its text rather than the CString's pointer.
+                for (uint i = 0u; i < elementCount; i++)
+                {
+                    ArchiveWrite(ar, (void*)((nint)current + i * 8u), 4u);
+                    ArchiveWriteString(ar, (ATL.CStringW*)((nint)current + i * 8u + 4));
+                }
                 elementsRemaining = elementsRemaining - elementCount;
                 current = (RFDisplayList.ColumnSpec*)((int)(elementCount * 8u) + (nint)current);
             }
@@ -1163,11 +1168,14 @@ internal partial class Module1
                     elementCount = 268435455u;
                 }
 
-                uint byteSizeToRead = elementCount * 8u;
-                if (ArchiveRead(ar, (void*)current, byteSizeToRead) != byteSizeToRead)
+                for (uint i = 0u; i < elementCount; i++)
                 {
-                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
-                    return;
+                    if (ArchiveRead(ar, (void*)((nint)current + i * 8u), 4u) != 4u)
+                    {
+                        AfxThrowArchiveException(ArchiveEndOfFile, 0);
+                        return;
+                    }
+                    ArchiveReadString(ar, (ATL.CStringW*)((nint)current + i * 8u + 4));
                 }
 
                 elementsRemaining = elementsRemaining - elementCount;

@@ -464,6 +464,20 @@ public unsafe class EngineTests
         Assert.Equal(new uint[] { 0xA0, 0xA1, 0xA2 }, Enumerable.Range(0, 3).Select(i => *DWordArrayElementAt((dyx*)words2, i)).ToArray());
         Assert.Equal(0x1122334455667788, *(long*)aqjn((jww*)pairs2, 1));
         Assert.Equal(2, aqjk((jww*)pairs2));
+
+        // A column spec keeps its width and its title's text; the loaded title is a string of its own.
+        var columns = new MemoryStream();
+        byte* specs = New(20), specs2 = New(20);
+        ColumnSpecArraySetSize((ColumnSpecArray*)specs, 2, -1);
+        byte* spec = (byte*)ColumnSpecArrayGetAt((ColumnSpecArray*)specs, 1);
+        *(int*)spec = 80;
+        Set(spec, 4, "Channel");
+        ColumnSpecArraySerialize((ColumnSpecArray*)specs, ArchiveOver(columns, false));
+        columns.Position = 0;
+        ColumnSpecArraySerialize((ColumnSpecArray*)specs2, ArchiveOver(columns, true));
+        byte* loaded = (byte*)ColumnSpecArrayGetAt((ColumnSpecArray*)specs2, 1);
+        Assert.NotEqual(*(int*)(spec + 4), *(int*)(loaded + 4));
+        Assert.Equal((80, "Channel", ""), (*(int*)loaded, Get(loaded, 4), Get((byte*)ColumnSpecArrayGetAt((ColumnSpecArray*)specs2, 0), 4)));
     }
 
     [Fact]
