@@ -46,7 +46,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int ListGetSelectionMark(CListCtrl* b) {
-        return SendMessageW((HWND__*)*((int*)b + 8), 4157u, 0u, 0);
+        return SendMessageW((HWND__*)*((int*)b + 8), 4162u, 0u, 0);
     }
 
     internal static unsafe uint ListGetExtendedStyle(CListCtrl* b) {

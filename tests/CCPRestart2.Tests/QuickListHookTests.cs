@@ -72,6 +72,9 @@ public unsafe class QuickListHookTests
         Assert.Equal(2, Module1.QuickListGetNavigationColumn(q));
         for (int i = 0; i < 3; i++) Win32.Send(lv, 0x0100, 37, 0);
         Assert.Equal(0, Module1.QuickListGetNavigationColumn(q));
+        Module1.QuickListSetNavigationColumn(q, 2);
+        Win32.Send(lv, 0x0100, 37, 0);
+        Assert.Equal(1, Module1.QuickListGetNavigationColumn(q));
 
         int* hit = stackalloc int[3];
         var pt = new tagPOINT { x = 25, y = 20 };
