@@ -5,7 +5,8 @@ using System.Runtime.InteropServices;
 // least the largest offset the code touches.
 internal partial struct Action
 {
-    internal enum type_t { Action_int }
+    // aflr answers for a leaf action, afma for a container.
+    internal enum type_t { Action_int, Action_cont }
     // afps reads a container's status from +44 as this enum; the leaf actions answer in this order.
     internal enum status_t { Action_notRun, Action_running, Action_failed }
 }

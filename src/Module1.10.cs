@@ -130,7 +130,7 @@ internal partial class Module1
 
     internal static unsafe Action.type_t afma(ActionCont* self)
     {
-        return Action.type_t.Action_int;
+        return Action.type_t.Action_cont;
     }
 
     internal static unsafe void afmb(ActionCont* self, ContDBInfo** pInfo)

@@ -635,7 +635,7 @@ internal partial class Module1 {
         // LVM_GETNEXTITEM starting from -1 with LVNI_SELECTED (2) yields the first selected row,
         // or -1 when none is selected. +212 is the handle of the list bound at +180.
         int selected = SendMessageW(*(int*)((nint)dialog + 212), 4108u, uint.MaxValue, 2);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1026), 1);
+        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1026), selected != -1 ? 1 : 0);
         CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1027), 0);
         if (selected != -1) {
             _PEERNET_WFD_PEER_INFO* peerInfo = CListCtrl_GetItemPeerInfo((CListCtrl*)((nint)dialog + 180), selected);

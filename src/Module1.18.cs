@@ -309,11 +309,11 @@ internal partial class Module1
         {
             char* buffer = asli((ATL.ew*)strOutput, nChars + 1);
             // With an explicit length, MultiByteToWideChar writes no terminator. One is stored
-            // after nChars characters, and asfu(-1) then takes the length from it. Example: nChars
-            // 5 allocates 6 characters and puts the terminator at index 5. Code page 0 is the ANSI
-            // code page.
-            MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, buffer, nChars);
-            *(char*)((nint)(nChars * 2) + (nint)buffer) = '\0';
+            // after the characters it wrote, and asfu(-1) then takes the length from it. Example:
+            // nChars 5 allocates 6 characters; five single bytes put the terminator at index 5,
+            // a double-byte character among them at index 4. Code page 0 is the ANSI code page.
+            int written = MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, buffer, nChars);
+            *(char*)((nint)(written * 2) + (nint)buffer) = '\0';
             asfu((ATL.ew*)strOutput, -1);
         }
     }
@@ -529,9 +529,11 @@ internal partial class Module1
         {
             uint storedView = (uint)(*(int*)((nint)self + (nint)20));
             uint view = ((storedView != 0) ? storedView : vdo);
-            // Opening reg's key with a null subkey gives this object its own handle to the same
-            // key. It uses this object's view (or the vdo default) with 0xF003F access. The status
-            // is kept at offset 4, and a failed open closes this object.
+            // The key this object held is closed. Opening reg's key with a null subkey gives this
+            // object its own handle to the same key. It uses this object's view (or the vdo
+            // default) with 0xF003F access. The status is kept at offset 4, and a failed open
+            // closes this object.
+            RegistryClose(self);
             int status = RegOpenKeyExW(*(int*)((nint)reg + 8), null, 0u, view | 0xF003F, (HKEY__**)((nint)self + 8));
             *(int*)((nint)self + 4) = status;
             if (status != 0)
