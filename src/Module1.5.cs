@@ -437,7 +437,7 @@ internal partial class Module1
 		else
 		{
 			Module1.SendMessageW(*(int*)((byte*)cedit + 32), 204u, 0u, 0);
-			Module1.asie((CWnd*)cedit, 1u, 32u, 0u);
+			Module1.asie((CWnd*)cedit, 32u, 0u, 0u);
 			Module1.asif((CWnd*)cedit);
 			Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 0u, 0);
 		}
