@@ -113,16 +113,16 @@ internal unsafe partial class Module1
     internal static uint ArchiveRead(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
     internal static void ArchiveWriteCount(CArchive* ar, uint count) => asiw(ar, count);
     internal static uint ArchiveReadCount(CArchive* ar) => asiv(ar);
-    /// <summary>CArchive's operators for a CString: its length as a count, then its characters.</summary>
+    /// <summary>CArchive's operators for a CString: its length as AfxWriteStringLength writes it, then its characters.</summary>
     internal static void ArchiveWriteString(CArchive* ar, ATL.CStringW* s)
     {
         string text = CStr(s);
-        asiw(ar, (uint)text.Length);
+        AfxWriteStringLength(ar, (uint)text.Length, 1);
         fixed (char* c = text) asiu(ar, c, (uint)text.Length * 2);
     }
     internal static void ArchiveReadString(CArchive* ar, ATL.CStringW* s)
     {
-        uint n = asiv(ar);
+        uint n = AfxReadStringLength(ar);
         char[] text = new char[n + 1];
         fixed (char* c = text) if (asit(ar, c, n * 2) != n * 2) AfxThrowArchiveException(3, 0);
         SetCStr(s, new string(text, 0, (int)n));

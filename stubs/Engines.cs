@@ -365,6 +365,19 @@ internal unsafe partial class Module1
         else { b.Add(0xFF); b.AddRange(new byte[] { 0xFF, 0xFF }); b.AddRange(BitConverter.GetBytes(len)); }
         fixed (byte* p = b.ToArray()) asiu(ar, p, (uint)b.Count);
     }
+    /// <summary>The length that AfxWriteStringLength wrote: the Unicode mark is passed over; a short
+    /// read throws the archive's end-of-file exception (3).</summary>
+    internal static uint AfxReadStringLength(CArchive* ar)
+    {
+        byte b = 0; ushort w = 0; uint d = 0;
+        if (asit(ar, &b, 1) != 1) AfxThrowArchiveException(3, 0);
+        if (b < 0xFF) return b;
+        if (asit(ar, &w, 2) != 2) AfxThrowArchiveException(3, 0);
+        if (w == 0xFFFE) return AfxReadStringLength(ar);
+        if (w < 0xFFFF) return w;
+        if (asit(ar, &d, 4) != 4) AfxThrowArchiveException(3, 0);
+        return d;
+    }
     /// <summary>CArchive::WriteObject: no runtime classes are registered here, so only a null object
     /// (its tag, 0) is written; any other object throws badClass (5).</summary>
     internal static void asya(CArchive* ar, CObject* pOb)
