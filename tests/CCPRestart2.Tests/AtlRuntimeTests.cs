@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Xunit;
 using static StartTests;
 
-/// <summary>J30-J34 (the ATL runtime) and the media-share dialog's setup (J8), run through the program's functions.</summary>
+/// <summary>The ATL runtime and the media-share dialog's setup, run through the program's functions.</summary>
 public unsafe class AtlRuntimeTests
 {
     private static char* Text(string s)
@@ -16,7 +16,7 @@ public unsafe class AtlRuntimeTests
     private static string Read(void* p, int n = -1) => Win32.Str((char*)p, n);
 
     [Fact]
-    public void J30_ComBstrAndVariantCopyAssignAttachDetach()
+    public void ComBstrAndVariantCopyAssignAttachDetach()
     {
         var s = (ATL.CComBSTR*)New(8);                           // two strings side by side
         var next = (ATL.CComBSTR*)((byte*)s + 4);
@@ -45,7 +45,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J30_NullSourceOutOfMemoryAndBounds()
+    public void NullSourceOutOfMemoryAndBounds()
     {
         var s = (ATL.CComBSTR*)New(4);
         Module1.ConstructComBstr(s, (char*)null);
@@ -72,7 +72,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J31_LocksModuleCountAndShutdownMonitorPostsQuit()
+    public void LocksModuleCountAndShutdownMonitorPostsQuit()
     {
         var cs = (ATL.CComSafeDeleteCriticalSection*)New(28);
         Assert.Equal(0, Module1.SafeDeleteCriticalSectionInit(cs));
@@ -112,7 +112,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J32_QuotingParserCharactersAndRegistrarValues()
+    public void QuotingParserCharactersAndRegistrarValues()
     {
         char* dst = (char*)New(32);
         Module1.EscapeSingleQuotes(dst, 10, Text("it's"));
@@ -158,7 +158,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J33_HostSiteAttachesControlWindowAndKeepsAmbientAndInPlaceState()
+    public void HostSiteAttachesControlWindowAndKeepsAmbientAndInPlaceState()
     {
         byte* host = New(244);
         Wnd w = Win32.Create("control", "caption", 0x50000000, 0, 5);
@@ -204,7 +204,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J33_FailedActivationReleasesOnlyTheWindowThisCallTook()
+    public void FailedActivationReleasesOnlyTheWindowThisCallTook()
     {
         byte* host = New(244);
         Wnd mine = Win32.Create("control", "", 0x50000000, 0, 6);
@@ -225,7 +225,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J34_SimpleArrayMapAndTempBuffers()
+    public void SimpleArrayMapAndTempBuffers()
     {
         var arr = (ATL.ex*)New(12);
         for (ushort c = 'a'; c <= 'c'; c++) Assert.Equal(1, Module1.abtc(arr, &c));
@@ -259,7 +259,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J34_BoundsOverflowAndOutOfMemory()
+    public void BoundsOverflowAndOutOfMemory()
     {
         var map = (ATL.ez*)New(12);
         Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.abtl(map, 0)).ErrorCode);
@@ -279,7 +279,7 @@ public unsafe class AtlRuntimeTests
     }
 
     [Fact]
-    public void J8_MediaShareDialogInitControlsBindsItsFourButtons()
+    public void MediaShareDialogInitControlsBindsItsFourButtons()
     {
         var dlg = (HWHAdvMediaShareDlg*)New(1244);
         *(int*)dlg = new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHAdvMediaShareDlg*, AFX_MSGMAP*>)&Module1.abrv }.Register().Id;

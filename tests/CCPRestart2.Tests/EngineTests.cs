@@ -10,7 +10,7 @@ using Xunit;
 using static Module1;
 using static StartTests;
 
-/// <summary>Issue 9: the engines (jobs J17, J21-J29), through the program's own functions.</summary>
+/// <summary>The engines, through the program's own functions.</summary>
 public unsafe class EngineTests
 {
     private static string Get(byte* p, int off) => Module1.CStr(p + off);
@@ -31,7 +31,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J17_DebugLogEntriesAreClearedUnderTheLock()
+    public void DebugLogEntriesAreClearedUnderTheLock()
     {
         for (int i = 0; i < 3; i++)
         {
@@ -50,7 +50,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J17_LogViewTimerMovesPendingEntriesIntoTheView()
+    public void LogViewTimerMovesPendingEntriesIntoTheView()
     {
         var log = (LogDlg*)NewWnd(sizeof(LogDlg), P2PClass((void*)(delegate*<LogDlg*, AFX_MSGMAP*>)&adgu, null, (void*)(delegate*<LogDlg*, CDataExchange*, void>)&adgt, null));
         adhm(log);
@@ -71,7 +71,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_ActionManagersTakeInfoAndClearTheirStartedFlag()
+    public void ActionManagersTakeInfoAndClearTheirStartedFlag()
     {
         byte* mgr = New(80), info = New(12);
         Set(info, 4, "logon.cmd");
@@ -95,7 +95,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J21_VpnCompareSkipsSlotsNineAndTen()
+    public void VpnCompareSkipsSlotsNineAndTen()
     {
         byte* vpn = New(108), a = New(44);
         Set(a, 8, "office");
@@ -108,7 +108,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J22_RulesRecordsSortedArrayAndJoinedList()
+    public void RulesRecordsSortedArrayAndJoinedList()
     {
         byte* mgr = New(32);
         apsw((civ*)(mgr + 4), (ConnRuleInfo*)Rule(10, "Home", "a"));
@@ -149,7 +149,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J22_RecordChildListWalksFindsAndEmptiesTwoNodes()
+    public void RecordChildListWalksFindsAndEmptiesTwoNodes()
     {
         byte* list = StrList(28);
         foreach (ushort v in new ushort[] { 7, 9 }) *(ushort*)ListAddTailInline(list, 2) = v;
@@ -167,7 +167,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J22_ExactAndLooseMatchCountersAndMarks()
+    public void ExactAndLooseMatchCountersAndMarks()
     {
         byte* a = Rule(1, "Home", "x"), b = Rule(1, "Home", "y");
         Assert.Equal(0, apry((ConnRuleInfo*)a, (ConnRuleInfo*)b));
@@ -191,7 +191,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J23_PolicyManagerTimersAndCommandsReachTheTrayFrame()
+    public void PolicyManagerTimersAndCommandsReachTheTrayFrame()
     {
         string path = Path.GetTempFileName();
         File.WriteAllText(path, "wl Wireless up on\n");
@@ -222,7 +222,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J23_ConnectionManagerThreadStopsOnItsMessage()
+    public void ConnectionManagerThreadStopsOnItsMessage()
     {
         byte* t = (byte*)aqmj();
         aqmq((ConnMgrThread*)t, new WLRemoting.Adapter { Name = "Wireless" }, null, null, null);
@@ -244,14 +244,14 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J24_RegistryOpenSetWatchAndDeleteWithFallback()
+    public void RegistryOpenSetWatchAndDeleteWithFallback()
     {
         byte* reg = OpenUnder(null), path = New(4), value = New(4);
         Assert.Equal(0, *(int*)(reg + 4));
         RegistryWatchChanges((Registry*)reg);
         Assert.Equal(1, RegistryCheckChanged((Registry*)reg));
         Assert.Equal(0, RegistryCheckChanged((Registry*)reg));
-        Set(path, 0, @"Software\J24\Name");
+        Set(path, 0, @"Software\RegistryTest\Name");
         Set(value, 0, "abc");
         RegistrySetStringValue((Registry*)reg, (ATL.ck*)path, (ATL.ck*)value);
         Assert.Equal(0, *(int*)(reg + 4));
@@ -259,25 +259,25 @@ public unsafe class EngineTests
         Assert.Equal(0, RegistryCheckChanged((Registry*)reg));
 
         int key;
-        fixed (char* sub = @"Software\J24") Assert.Equal(0, RegOpenKeyExW(unchecked((int)0x80000001), sub, 0, 0xF003F, (HKEY__**)&key));
+        fixed (char* sub = @"Software\RegistryTest") Assert.Equal(0, RegOpenKeyExW(unchecked((int)0x80000001), sub, 0, 0xF003F, (HKEY__**)&key));
         byte* buf = New(16);
         uint type, cb = 16;
         fixed (char* name = "Name") Assert.Equal(0, RegQueryValueExW(key, name, null, &type, buf, &cb));
         Assert.Equal(("abc\0", 8u, 1u), (new string((char*)buf, 0, 4), cb, type));   // REG_SZ, as the handle form writes
         int software;
         fixed (char* sub = "Software") RegOpenKeyExW(unchecked((int)0x80000001), sub, 0, 0xF003F, (HKEY__**)&software);
-        fixed (char* j24 = "J24")
+        fixed (char* test = "RegistryTest")
         {
-            RegistryDeleteValue((Registry*)reg, (HKEY__*)software, j24);
+            RegistryDeleteValue((Registry*)reg, (HKEY__*)software, test);
             Assert.Equal(0, *(int*)(reg + 4));
-            Assert.Equal(2, RegOpenKeyExW(software, j24, 0, 0xF003F, (HKEY__**)&key));
+            Assert.Equal(2, RegOpenKeyExW(software, test, 0, 0xF003F, (HKEY__**)&key));
         }
         RegistryClose((Registry*)reg);
         Assert.Equal(0, *(int*)(reg + 8) | *(int*)(reg + 12));
     }
 
     [Fact]
-    public void J24_PathPartsBufferTooSmallAndFailedOpens()
+    public void PathPartsBufferTooSmallAndFailedOpens()
     {
         char* part = stackalloc char[4];
         char* next;
@@ -323,7 +323,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J25_AdapterKindsAndAvailableNetworks()
+    public void AdapterKindsAndAvailableNetworks()
     {
         Assert.Equal(new[] { 0, 1, 0, 1, 0, 1, 0, 1 }, new[] { 3, 4, 1, 2, 6, 5, 7, 8 }.Select((k, i) => i < 2 ? IsAdapterWireless(k) : i < 4 ? IsAdapterEthernet(k) : i < 6 ? IsAdapterWWan(k) : IsAdapterVirtualWireless(k)).ToArray());
 
@@ -336,7 +336,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J25_BssidSecurityWithPrivacyAndSignedSignal()
+    public void BssidSecurityWithPrivacyAndSignedSignal()
     {
         byte* a = Net("Home", 1, 0, 0, 0), b = Net("Home", 2, 0, 0, 0), c = Net("Cafe", 1, 0, 0, 0);
         Assert.Equal(0, IsSameNetwork((CAvailNet*)a, (CAvailNet*)b));
@@ -393,7 +393,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J26_FetchAndTransferAgainstALocalServer()
+    public void FetchAndTransferAgainstALocalServer()
     {
         string local = Path.GetTempFileName(), upload = Path.GetTempFileName();
         File.WriteAllText(upload, "report");
@@ -410,7 +410,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J26_NullFileMissingObjectAndNoServerFail()
+    public void NullFileMissingObjectAndNoServerFail()
     {
         string local = Path.GetTempFileName();
         byte* http = New(32);
@@ -432,7 +432,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J27_ShareEnumeratorStepsThroughTheReportedShares()
+    public void ShareEnumeratorStepsThroughTheReportedShares()
     {
         NetShares.Clear();
         NetShares.Add(Tuple.Create("Public", 0u, "Shared files", @"C:\Users\Public"));
@@ -448,7 +448,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J28_ArraysRoundTripThroughCArchive()
+    public void ArraysRoundTripThroughCArchive()
     {
         var stream = new MemoryStream();
         byte* words = New(20), pairs = New(20);
@@ -481,7 +481,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J28_ShortReadsThrowTheArchiveEndOfFile()
+    public void ShortReadsThrowTheArchiveEndOfFile()
     {
         var stream = new MemoryStream(new byte[] { 3, 0, 1, 0, 0, 0 });
         byte* words = New(20);
@@ -494,7 +494,7 @@ public unsafe class EngineTests
     }
 
     [Fact]
-    public void J29_VpnPairsCarryTheCodeAndTheGivenLabel()
+    public void VpnPairsCarryTheCodeAndTheGivenLabel()
     {
         byte* pair = New(28), copy = New(24);
         var state = (bcmwlrmt.VpnEnums.States)4;

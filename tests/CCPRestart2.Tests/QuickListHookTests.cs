@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>Issue 6: the quick list, the static link, the subclass hook chain.</summary>
+/// <summary>The quick list, the static link, the subclass hook chain.</summary>
 public unsafe class QuickListHookTests
 {
     private static readonly List<string> s_asked = new List<string>();

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Issue 4: WPS PIN, the peer info dialog and its sortable list, the bitmap button and the skinned list box.</summary>
+/// <summary>WPS PIN, the peer info dialog and its sortable list, the bitmap button and the skinned list box.</summary>
 public unsafe class VirtualWlControlsTests
 {
     private static char* Pin(string s)

@@ -5,7 +5,7 @@ using static StartTests;
 
 public unsafe class WifiDirectTests
 {
-    /// <summary>J8: the Wi-Fi Direct tray frame's command opens the main window; its tabs, the
+    /// <summary>The Wi-Fi Direct tray frame's command opens the main window; its tabs, the
     /// advanced page's three tabs, the panels, the password mask, the peer lists and their refresh.</summary>
     [Fact]
     public void HwhMainWindowPagesFromTheTrayMenu()
@@ -48,7 +48,7 @@ public unsafe class WifiDirectTests
         return output.ToString();
     }
 
-    /// <summary>J9: the group configuration's OK checks the address; an error shows its string
+    /// <summary>The group configuration's OK checks the address; an error shows its string
     /// and the dialog stays open until the address is right.</summary>
     [Fact]
     public void P2PConfigurationOkChecksTheAddress()

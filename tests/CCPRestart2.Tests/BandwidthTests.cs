@@ -6,7 +6,7 @@ using WLRemoting;
 using Xunit;
 using static StartTests;
 
-public unsafe class Issue8BandwidthTests
+public unsafe class BandwidthTests
 {
     /// <summary>Typed input whose Action items run (checks, service changes) when the loop reaches them.</summary>
     private sealed class Script : TextReader
@@ -36,7 +36,7 @@ public unsafe class Issue8BandwidthTests
         for (int i = 0; i < names.Length; i++) Bandwidth.Processes.Add(new NetProcess { Id = 10 + i, Name = names[i], Path = "/bin/" + names[i] });
     }
 
-    // J3: the ISM and SAP frames' icons, menus (SAP's resource 131 through its LoadTrayMenu), the
+    // The ISM and SAP frames' icons, menus (SAP's resource 131 through its LoadTrayMenu), the
     // commands and clicks that open their dialogs, and their dialogs closed with them.
     [Fact]
     public void IsmAndSapFramesOpenTheirDialogsFromMenuAndClickAndCloseThemOnExit()
@@ -57,7 +57,7 @@ public unsafe class Issue8BandwidthTests
         Assert.Empty(Win32.Windows);
     }
 
-    // J15: the name and key apply to the service, the key shows on demand, the status icon follows
+    // The name and key apply to the service, the key shows on demand, the status icon follows
     // the link the service reports on the dialog's timer.
     [Fact]
     public void SoftApAppliesNameAndKeyShowsTheKeyAndFollowsTheLink()
@@ -96,7 +96,7 @@ public unsafe class Issue8BandwidthTests
         Assert.Equal(0, *(int*)(dialog + 2372));
     }
 
-    // J13: three tabs and their buttons, the process list from the service refreshed on its timer
+    // Three tabs and their buttons, the process list from the service refreshed on its timer
     // and on a link change,
     // configure and help pages, the process dialog (names or paths), add-app and options dialogs.
     [Fact]
@@ -222,7 +222,7 @@ public unsafe class Issue8BandwidthTests
         return dialog;
     }
 
-    // J14: timer 1 starts the refresh once, timer 5 enables once, timer 3 scans (busy until timer
+    // Timer 1 starts the refresh once, timer 5 enables once, timer 3 scans (busy until timer
     // 4, selection refreshed by timer 6), cancel closes the dialog.
     [Fact]
     public void RfAwareTimersRunInTheirOrder()
@@ -246,7 +246,7 @@ public unsafe class Issue8BandwidthTests
 
     private static string Rows(RFAwareDlg* dialog, int list) => string.Join("|", Win32.W(*(int*)((byte*)dialog + list + 32)).Items);
 
-    // J14: a scan (timer 3) fills the access point list from the service's adapters whose radio is on
+    // A scan (timer 3) fills the access point list from the service's adapters whose radio is on
     // and that have a channel, and the channel list with the strongest on each channel; the wait
     // cursor (WM_SETCURSOR answered) shows until timer 4.
     [Fact]
@@ -264,7 +264,7 @@ public unsafe class Issue8BandwidthTests
         Assert.Equal("11 20 3 -90|6 60 2 -70", Rows(dialog, 376));
     }
 
-    // J14: a click on a list's column header (LVN_COLUMNCLICK to the dialog, its column at +16) sorts
+    // A click on a list's column header (LVN_COLUMNCLICK to the dialog, its column at +16) sorts
     // that list by the column, ascending, then descending on a second click.
     [Fact]
     public void RfAwareHeaderClickSortsTheClickedListByItsColumn()

@@ -3,9 +3,9 @@ using static Module1;
 using static StartTests;
 using Status = Action.status_t;
 
-/// <summary>Issue 10: profile actions (J21), login and connection dialogs (J16), charts (J20). No
+/// <summary>Profile actions, login and connection dialogs, charts. No
 /// screen of the program holds them: they run through the program's own functions.</summary>
-public unsafe class Issue10ActionsChartsTests
+public unsafe class ActionsChartsTests
 {
     /// <summary>A leaf action (manager at +20, info at +24) on a manager of the given size.</summary>
     private static byte* Act(int size, byte* mgr)
@@ -35,7 +35,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J21_ActionsStartReportRunningStopAndReportFailedWhenTheirManagerFails()
+    public void ActionsStartReportRunningStopAndReportFailedWhenTheirManagerFails()
     {
         // A printer: the action's changed info is copied to the manager before the start.
         byte* printer = New(20), print = Act(56, printer);
@@ -82,7 +82,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J21_DriveActionMapsItsDrivesAndFailsOnNoneOrATakenLocalName()
+    public void DriveActionMapsItsDrivesAndFailsOnNoneOrATakenLocalName()
     {
         MappedDrives.Clear();
         byte* drives = New(104), drive = DriveAction(drives, "Z:", @"\\srv\home");
@@ -101,7 +101,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J21_DriveActionThatFailsPartWayUnmapsWhatItMapped()
+    public void DriveActionThatFailsPartWayUnmapsWhatItMapped()
     {
         MappedDrives.Clear();
         byte* drive = DriveAction(New(104), "X:", @"\\nas\ok"), data = New(20);
@@ -114,7 +114,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J21_StatusRunningWinsOverFailedAndOnlyOneMeansFailed()
+    public void StatusRunningWinsOverFailedAndOnlyOneMeansFailed()
     {
         byte* printer = New(20), print = Act(56, printer);
         *(int*)(printer + 4) = 1;
@@ -145,7 +145,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J21_ContainerHandsOverItsChildrenInOrder()
+    public void ContainerHandsOverItsChildrenInOrder()
     {
         byte* cont = New(48), list = New(28);
         for (int i = 1; i <= 3; i++) asoe((CPtrList*)(cont + 12), (void*)(i * 16));
@@ -165,7 +165,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J16_DialogsExchangeTheirFields()
+    public void DialogsExchangeTheirFields()
     {
         ConnectDlg* connect = NewConnectDlg();
         Set((byte*)connect, 156, "office");
@@ -188,7 +188,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J16_LoginFieldsAreCappedAt255Characters()
+    public void LoginFieldsAreCappedAt255Characters()
     {
         LoginDlg* login = NewLoginDlg();
         aaan((CDialog*)login, 213, 0);
@@ -205,7 +205,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J16_OtherLoginsPollCloseOrEndOnTheirTimer()
+    public void OtherLoginsPollCloseOrEndOnTheirTimer()
     {
         OtherHSLoginDlg* hs = NewOtherHSLoginDlg();
         aaan((CDialog*)hs, 214, 0);
@@ -242,7 +242,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J20_ChartDataKeepsItsMaximumAndHistory()
+    public void ChartDataKeepsItsMaximumAndHistory()
     {
         byte* data = New(64);
         agnp((ChartData*)data, Entry(-5), 0, 0);
@@ -280,7 +280,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J20_BarChartLaysOutWholePointsAndScales()
+    public void BarChartLaysOutWholePointsAndScales()
     {
         BarChartCtrl* b = BarChart(205, 120);
         agla(b, 10, 2, 10, 2);
@@ -301,7 +301,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J20_ScaleTypesGiveUnitsPerPixelAndVisibleCounts()
+    public void ScaleTypesGiveUnitsPerPixelAndVisibleCounts()
     {
         BarChartCtrl* b = BarChart(200, 100);
         ChartCtrlBase* c = (ChartCtrlBase*)b;
@@ -333,7 +333,7 @@ public unsafe class Issue10ActionsChartsTests
     }
 
     [Fact]
-    public void J20_TickAreasSitBesideAndUnderTheBars()
+    public void TickAreasSitBesideAndUnderTheBars()
     {
         GridObject* grid = (GridObject*)New(84);
         aggx(grid, 1, GridObject.TICK_STYLE.TICK_MARKS | GridObject.TICK_STYLE.TICK_LABELS, 1, GridObject.TICK_STYLE.TICK_LABELS);
