@@ -5,9 +5,9 @@ using System.Runtime.InteropServices;
 // least the largest offset the code touches.
 internal partial struct Action
 {
-    // aflr answers for a leaf action, afma for a container.
+    // ActionIntGetType answers for a leaf action, ActionContGetType for a container.
     internal enum type_t { Action_int, Action_cont }
-    // afps reads a container's status from +44 as this enum; the leaf actions answer in this order.
+    // ActionContGetStatus reads a container's status from +44 as this enum; the leaf actions answer in this order.
     internal enum status_t { Action_notRun, Action_running, Action_failed }
 }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ActionImpl { }
@@ -50,7 +50,7 @@ internal partial struct Action
 }
 [StructLayout(LayoutKind.Sequential, Size = 428)] internal struct ChartCtrlBase
 {
-    // Flags: agho and aghw test FIXED_X and FIXED_Y as bits (agin as 2 and 4); agln tests
+    // Flags: ChartCtrlBaseFitPlotToGrid and ChartCtrlBaseDrawChart test FIXED_X and FIXED_Y as bits (ChartCtrlBaseGetUnitsPerPixel as 2 and 4); BarChartCtrlSetScaleType tests
     // ADJUST_X_AXIS as a whole value.
     [System.Flags] internal enum SCALE_TYPE { SCALE_NONE = 0, SCALE_ADJUST_X_AXIS = 1, SCALE_FIXED_X = 2, SCALE_FIXED_Y = 4 }
 }

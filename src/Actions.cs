@@ -4,18 +4,18 @@
 internal unsafe partial class Module1
 {
     // ---- Action managers ----
-    // The action code reads a manager's status as failed when it is exactly 1 (afkz, afle, afob,
-    // aqnn, aqpg); the setters below write that value on a failure and 0 on a success.
+    // The action code reads a manager's status as failed when it is exactly 1 (ScriptMgrHasFailed, ShareMgrHasFailed, ActionMapPrinterGetStatus,
+    // HotSpotIsFailed, VpnIsFailed); the setters below write that value on a failure and 0 on a success.
 
     // HotSpotMgr: its HotSpot at +4 (status +24, logged in +52). No hotspot server exists here.
     private static HotSpot* MgrHotSpot(HotSpotMgr* b) => (HotSpot*)*(int*)((byte*)b + 4);
 
-    internal static int aqow(HotSpotMgr* b) => MgrHotSpot(b) != null && aqno(MgrHotSpot(b)) != 0 ? 1 : 0;
+    internal static int HotSpotMgrIsLoggedIn(HotSpotMgr* b) => MgrHotSpot(b) != null && HotSpotIsLoggedIn(MgrHotSpot(b)) != 0 ? 1 : 0;
 
-    internal static int aqox(HotSpotMgr* b) => MgrHotSpot(b) != null ? aqnn(MgrHotSpot(b)) : 0;
+    internal static int HotSpotMgrIsFailed(HotSpotMgr* b) => MgrHotSpot(b) != null ? HotSpotIsFailed(MgrHotSpot(b)) : 0;
 
     /// <summary>Logs out of the hotspot: the logged-in flag cleared, the status ok.</summary>
-    internal static void aqov(HotSpotMgr* b)
+    internal static void HotSpotMgrLogout(HotSpotMgr* b)
     {
         HotSpot* hotSpot = MgrHotSpot(b);
         if (hotSpot == null)
@@ -23,18 +23,18 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)hotSpot + 52) = 0;
-        aqnv(hotSpot, tagACTION_STATUS.Ok);
+        HotSpotSetStatus(hotSpot, tagACTION_STATUS.Ok);
     }
 
     // VpnMgr: its Vpn at +4 (status +48, connected +104 as the Pptp, Cisco and Other VPNs read it).
     private static Vpn* MgrVpn(VpnMgr* b) => (Vpn*)*(int*)((byte*)b + 4);
 
-    internal static int aqsn(VpnMgr* b) => MgrVpn(b) != null && *(int*)((byte*)MgrVpn(b) + 104) != 0 ? 1 : 0;
+    internal static int VpnMgrIsConnected(VpnMgr* b) => MgrVpn(b) != null && *(int*)((byte*)MgrVpn(b) + 104) != 0 ? 1 : 0;
 
-    internal static int aqso(VpnMgr* b) => MgrVpn(b) != null ? aqpg(MgrVpn(b)) : 0;
+    internal static int VpnMgrIsFailed(VpnMgr* b) => MgrVpn(b) != null ? VpnIsFailed(MgrVpn(b)) : 0;
 
     /// <summary>Disconnects the VPN: the connected flag cleared, the status ok.</summary>
-    internal static void aqsm(VpnMgr* b)
+    internal static void VpnMgrDisconnect(VpnMgr* b)
     {
         Vpn* vpn = MgrVpn(b);
         if (vpn == null)
@@ -42,59 +42,59 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)vpn + 104) = 0;
-        aqpx(vpn, tagACTION_STATUS.Ok);
+        VpnSetStatus(vpn, tagACTION_STATUS.Ok);
     }
 
     // PrintMgr: status +4, printer (PrinterInfo, name at +4) +8, connected +16.
-    internal static void aqvm(PrintMgr* b)
+    internal static void PrintMgrConnect(PrintMgr* b)
     {
         int ok = AddPrinterConnectionW(CStr((byte*)b + 12));
         *(int*)((byte*)b + 4) = (int)(ok != 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         *(int*)((byte*)b + 16) = ok;
     }
 
-    internal static void aqvn(PrintMgr* b)
+    internal static void PrintMgrDisconnect(PrintMgr* b)
     {
         DeletePrinterConnectionW(CStr((byte*)b + 12));
         *(int*)((byte*)b + 16) = 0;
     }
 
     // ScriptMgr: status +4, script (ScriptInfo: path +4, parameters +8) +56, started +76.
-    internal static void aqvw(ScriptMgr* b, int bStop)
+    internal static void ScriptMgrRun(ScriptMgr* b, int bStop)
     {
         if (ShellExecuteW(CStr((byte*)b + 60), CStr((byte*)b + 64)) > 32)
         {
-            aqvu(b, tagACTION_STATUS.Ok);
-            aqvv(b, 1);
+            ScriptMgrSetStatus(b, tagACTION_STATUS.Ok);
+            ScriptMgrSetStarted(b, 1);
         }
         else
         {
-            aqvu(b, tagACTION_STATUS.Failed);
+            ScriptMgrSetStatus(b, tagACTION_STATUS.Failed);
         }
     }
 
-    /// <summary>The script ran to its end (or was ended) in aqvw: only the started flag is cleared.</summary>
-    internal static void aqvx(ScriptMgr* b, int bStop)
+    /// <summary>The script ran to its end (or was ended) in ScriptMgrRun: only the started flag is cleared.</summary>
+    internal static void ScriptMgrStop(ScriptMgr* b, int bStop)
     {
-        aqvv(b, 0);
+        ScriptMgrSetStarted(b, 0);
     }
 
-    // MapDriveMgr: the drives of its info (+56) mapped or unmapped by aqxa; status +4, mapped +100.
-    internal static void aqwp(MapDriveMgr* b)
+    // MapDriveMgr: the drives of its info (+56) mapped or unmapped by MapDriveMgrMapDrivesInModes; status +4, mapped +100.
+    internal static void MapDriveMgrStart(MapDriveMgr* b)
     {
-        aqxa(b, (MapDriveInfo*)((byte*)b + 56), 1);
-        aqwo(b, *(int*)((byte*)b + 4) == (int)tagACTION_STATUS.Ok ? 1 : 0);
+        MapDriveMgrMapDrivesInModes(b, (MapDriveInfo*)((byte*)b + 56), 1);
+        MapDriveMgrSetMapped(b, *(int*)((byte*)b + 4) == (int)tagACTION_STATUS.Ok ? 1 : 0);
     }
 
-    internal static void aqwq(MapDriveMgr* b)
+    internal static void MapDriveMgrStop(MapDriveMgr* b)
     {
-        aqxa(b, (MapDriveInfo*)((byte*)b + 56), 0);
-        aqwo(b, 0);
+        MapDriveMgrMapDrivesInModes(b, (MapDriveInfo*)((byte*)b + 56), 0);
+        MapDriveMgrSetMapped(b, 0);
     }
 
     // ShareMgr: the ShareData (name +4, remark +8, path +12) of its info (list at +108) shared;
     // status +52, shared +156.
-    internal static void aqun(ShareMgr* b)
+    internal static void ShareMgrStartSharing(ShareMgr* b)
     {
         uint status = 0u;
         for (int* node = (int*)*(int*)((byte*)b + 112); node != null; node = (int*)*node)
@@ -106,17 +106,17 @@ internal unsafe partial class Module1
                 status = result;
             }
         }
-        aqul(b, status == 0u ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
-        aqum(b, status == 0u ? 1 : 0);
+        ShareMgrSetStatus(b, status == 0u ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
+        ShareMgrSetShared(b, status == 0u ? 1 : 0);
     }
 
-    internal static void aquo(ShareMgr* b)
+    internal static void ShareMgrStopSharing(ShareMgr* b)
     {
         for (int* node = (int*)*(int*)((byte*)b + 112); node != null; node = (int*)*node)
         {
             NetShareDel(CStr((byte*)(node + 2) + 4));
         }
-        aqum(b, 0);
+        ShareMgrSetShared(b, 0);
     }
 
     // ---- Actions ----
@@ -125,54 +125,54 @@ internal unsafe partial class Module1
     /// Builds or finds the action of a profile's container. Nothing in the program creates an action
     /// manager or says how an action tree is built from the database: no action.
     /// </summary>
-    internal static Action* afpa(ActMgrImpl* self, ContDBInfo* pInfo, int create) => null;
+    internal static Action* ActMgrImplFindOrCreateAction(ActMgrImpl* self, ContDBInfo* pInfo, int create) => null;
 
     /// <summary>ActionCont's destructor: its child list.</summary>
-    internal static void afpo(ActionCont* self) => asog((CPtrList*)((byte*)self + 12));
+    internal static void ActionContDestruct(ActionCont* self) => PtrListDestruct((CPtrList*)((byte*)self + 12));
 
     // The bases' destructors: the info held at +24.
-    internal static void afmx(cqr* self)
+    internal static void ActionHotspotBaseDestruct(cqr* self)
     {
     }
 
-    internal static void afnj(cqu* self)
+    internal static void ActionScriptBaseDestruct(cqu* self)
     {
-        asex((ATL.ck*)((byte*)self + 28));
-        asex((ATL.ck*)((byte*)self + 32));
+        CStringDestruct((ATL.CStringT*)((byte*)self + 28));
+        CStringDestruct((ATL.CStringT*)((byte*)self + 32));
     }
 
-    internal static void afnr(cqw* self) => asog((CPtrList*)((byte*)self + 28));
+    internal static void ActionShareBaseDestruct(cqw* self) => PtrListDestruct((CPtrList*)((byte*)self + 28));
 
     // ---- CBaseCMDlg and the login and connection dialogs ----
     // 0x113 WM_TIMER. The other-hotspot login's result comes as a message of its own, whose number
     // is not in the sources: WM_USER + 1 here.
     internal const uint WM_HSLOGIN_RESULT = 0x0401;
 
-    private static AFX_MSGMAP* s_afur, s_afte, s_afwj, s_afyb, s_afzu, s_agbm, s_agdk;
+    private static AFX_MSGMAP* s_BaseCMDlgMessageMap, s_BannerDlgMessageMap, s_ConnectDlgMessageMap, s_FirstTimeDlgMessageMap, s_LoginDlgMessageMap, s_OtherHSLoginDlgMessageMap, s_OtherVpnLoginDlgMessageMap;
     private static Vtbl s_banner, s_connect, s_firstTime, s_login, s_otherHs, s_otherVpn;
 
-    internal static AFX_MSGMAP* afur() => s_afur != null ? s_afur : s_afur = Afx.Map(&aahr);
+    internal static AFX_MSGMAP* BaseCMDlgGetThisMessageMap() => s_BaseCMDlgMessageMap != null ? s_BaseCMDlgMessageMap : s_BaseCMDlgMessageMap = Afx.Map(&BaseDlgGetThisMessageMap);
 
-    internal static AFX_MSGMAP* afte() => s_afte != null ? s_afte : s_afte = Afx.Map(&afur);
+    internal static AFX_MSGMAP* BannerDlgGetThisMessageMap() => s_BannerDlgMessageMap != null ? s_BannerDlgMessageMap : s_BannerDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap);
 
-    internal static AFX_MSGMAP* afwj() => s_afwj != null ? s_afwj : s_afwj = Afx.Map(&afur);
+    internal static AFX_MSGMAP* ConnectDlgGetThisMessageMap() => s_ConnectDlgMessageMap != null ? s_ConnectDlgMessageMap : s_ConnectDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap);
 
-    internal static AFX_MSGMAP* afyb() => s_afyb != null ? s_afyb : s_afyb = Afx.Map(&afur);
+    internal static AFX_MSGMAP* FirstTimeDlgGetThisMessageMap() => s_FirstTimeDlgMessageMap != null ? s_FirstTimeDlgMessageMap : s_FirstTimeDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap);
 
-    internal static AFX_MSGMAP* afzu() => s_afzu != null ? s_afzu : s_afzu = Afx.Map(&afur);
+    internal static AFX_MSGMAP* LoginDlgGetThisMessageMap() => s_LoginDlgMessageMap != null ? s_LoginDlgMessageMap : s_LoginDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap);
 
-    internal static AFX_MSGMAP* agbm() => s_agbm != null ? s_agbm : s_agbm = Afx.Map(&afur,
-        Afx.On(WM_HSLOGIN_RESULT, AfxSig.lwl, (void*)(delegate*<OtherHSLoginDlg*, uint, int, int>)&agbq),
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<OtherHSLoginDlg*, uint, void>)&agbr));
+    internal static AFX_MSGMAP* OtherHSLoginDlgGetThisMessageMap() => s_OtherHSLoginDlgMessageMap != null ? s_OtherHSLoginDlgMessageMap : s_OtherHSLoginDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap,
+        Afx.On(WM_HSLOGIN_RESULT, AfxSig.lwl, (void*)(delegate*<OtherHSLoginDlg*, uint, int, int>)&OtherHSLoginDlgOnLoginResult),
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<OtherHSLoginDlg*, uint, void>)&OtherHSLoginDlgOnTimer));
 
-    internal static AFX_MSGMAP* agdk() => s_agdk != null ? s_agdk : s_agdk = Afx.Map(&afur,
+    internal static AFX_MSGMAP* OtherVpnLoginDlgGetThisMessageMap() => s_OtherVpnLoginDlgMessageMap != null ? s_OtherVpnLoginDlgMessageMap : s_OtherVpnLoginDlgMessageMap = Afx.Map(&BaseCMDlgGetThisMessageMap,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<OtherVpnLoginDlg*, uint, void>)&OtherVpnLoginOnTimer));
 
-    /// <summary>The other-VPN login's timer ends the dialog (agdn).</summary>
-    private static void OtherVpnLoginOnTimer(OtherVpnLoginDlg* self, uint nIDEvent) => agdn(self);
+    /// <summary>The other-VPN login's timer ends the dialog (OtherVpnLoginDlgEndDialog).</summary>
+    private static void OtherVpnLoginOnTimer(OtherVpnLoginDlg* self, uint nIDEvent) => OtherVpnLoginDlgEndDialog(self);
 
     /// <summary>CBaseDlg's further set-up, asked for by the flag at +152: the base has nothing to add.</summary>
-    internal static void aaht(CBaseDlg* self)
+    internal static void BaseDlgOptionalInit(CBaseDlg* self)
     {
     }
 
@@ -180,42 +180,42 @@ internal unsafe partial class Module1
     /// Polls the hotspot login for its result. No hotspot server answers here: the result stays as
     /// the message left it.
     /// </summary>
-    internal static void agbo(OtherHSLoginDlg* self)
+    internal static void OtherHSLoginDlgPollResult(OtherHSLoginDlg* self)
     {
     }
 
     // The dialogs' objects: the CBaseCMDlg flag at +152 clear, the CStrings constructed.
-    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(sizeof(BannerDlg), ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&aftd, (void*)(delegate*<BannerDlg*, int>)&aftf, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&aftc, 1);
+    internal static BannerDlg* NewBannerDlg() => (BannerDlg*)NewCMDlg(sizeof(BannerDlg), ref s_banner, (void*)(delegate*<BannerDlg*, AFX_MSGMAP*>)&BannerDlgGetMessageMap, (void*)(delegate*<BannerDlg*, int>)&BannerDlgOnInitDialog, (void*)(delegate*<BannerDlg*, CDataExchange*, void>)&BannerDlgDoDataExchange, 1);
 
-    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(sizeof(ConnectDlg), ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&afwi, (void*)(delegate*<ConnectDlg*, int>)&afwk, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&afwh, 2);
+    internal static ConnectDlg* NewConnectDlg() => (ConnectDlg*)NewCMDlg(sizeof(ConnectDlg), ref s_connect, (void*)(delegate*<ConnectDlg*, AFX_MSGMAP*>)&ConnectDlgGetMessageMap, (void*)(delegate*<ConnectDlg*, int>)&ConnectDlgOnInitDialog, (void*)(delegate*<ConnectDlg*, CDataExchange*, void>)&ConnectDlgDoDataExchange, 2);
 
-    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(sizeof(FirstTimeDlg), ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&afya, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&afxz, 0);
+    internal static FirstTimeDlg* NewFirstTimeDlg() => (FirstTimeDlg*)NewCMDlg(sizeof(FirstTimeDlg), ref s_firstTime, (void*)(delegate*<FirstTimeDlg*, AFX_MSGMAP*>)&FirstTimeDlgGetMessageMap, (void*)(delegate*<CBaseCMDlg*, int>)&BaseCMDlgOnInitDialog, (void*)(delegate*<FirstTimeDlg*, CDataExchange*, void>)&FirstTimeDlgDoDataExchange, 0);
 
-    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(sizeof(LoginDlg), ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&afzt, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&afzs, 2);
+    internal static LoginDlg* NewLoginDlg() => (LoginDlg*)NewCMDlg(sizeof(LoginDlg), ref s_login, (void*)(delegate*<LoginDlg*, AFX_MSGMAP*>)&LoginDlgGetMessageMap, (void*)(delegate*<CBaseCMDlg*, int>)&BaseCMDlgOnInitDialog, (void*)(delegate*<LoginDlg*, CDataExchange*, void>)&LoginDlgDoDataExchange, 2);
 
-    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(sizeof(OtherHSLoginDlg), ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&agbl, (void*)(delegate*<OtherHSLoginDlg*, int>)&agbn, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&agbk, 0);
+    internal static OtherHSLoginDlg* NewOtherHSLoginDlg() => (OtherHSLoginDlg*)NewCMDlg(sizeof(OtherHSLoginDlg), ref s_otherHs, (void*)(delegate*<OtherHSLoginDlg*, AFX_MSGMAP*>)&OtherHSLoginDlgGetMessageMap, (void*)(delegate*<OtherHSLoginDlg*, int>)&OtherHSLoginDlgOnInitDialog, (void*)(delegate*<OtherHSLoginDlg*, CDataExchange*, void>)&OtherHSLoginDlgDoDataExchange, 0);
 
-    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(sizeof(OtherVpnLoginDlg), ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&agdj, (void*)(delegate*<CBaseCMDlg*, int>)&afus, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&agdi, 0);
+    internal static OtherVpnLoginDlg* NewOtherVpnLoginDlg() => (OtherVpnLoginDlg*)NewCMDlg(sizeof(OtherVpnLoginDlg), ref s_otherVpn, (void*)(delegate*<OtherVpnLoginDlg*, AFX_MSGMAP*>)&OtherVpnLoginDlgGetMessageMap, (void*)(delegate*<CBaseCMDlg*, int>)&BaseCMDlgOnInitDialog, (void*)(delegate*<OtherVpnLoginDlg*, CDataExchange*, void>)&OtherVpnLoginDlgDoDataExchange, 0);
 
     private static void* NewCMDlg(int size, ref Vtbl vtbl, void* map, void* init, void* ddx, int strings)
     {
         byte* dialog = (byte*)NewDialog(size, ref vtbl, map, init, ddx);
         for (int i = 0; i < strings; i++)
         {
-            asew((ATL.ck*)(dialog + 156 + i * 4));
+            CStringConstruct((ATL.CStringT*)(dialog + 156 + i * 4));
         }
         return dialog;
     }
 
     // atexit destructors of the dialogs' and wrappers' statics: the statics are not in the sources.
-    internal static void afsu() { }
-    internal static void afun() { }
-    internal static void afwa() { }
-    internal static void afxs() { }
-    internal static void afzl() { }
-    internal static void agbd() { }
-    internal static void agcz() { }
-    internal static void agew() { }
-    internal static void agkw() { }
-    internal static void agnh() { }
+    internal static void CleanupBannerDlg() { }
+    internal static void CleanupBaseCMDlg() { }
+    internal static void CleanupConnectDlg() { }
+    internal static void CleanupFirstTimeDlg() { }
+    internal static void CleanupLoginDlg() { }
+    internal static void CleanupOtherHSLoginDlg() { }
+    internal static void CleanupOtherVpnLoginDlg() { }
+    internal static void CleanupChart() { }
+    internal static void CleanupChartCtrl() { }
+    internal static void CleanupChartData() { }
 }

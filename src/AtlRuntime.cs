@@ -9,25 +9,17 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    private static unsafe AFX_MSGMAP* s_abrw;
+    private static unsafe AFX_MSGMAP* s_HWHAdvMediaShareDlgMessageMap;
 
     /// <summary>HWHAdvMediaShareDlg's message map: the skinned dialog base's, with its own colours.</summary>
-    internal static unsafe AFX_MSGMAP* abrw()
+    internal static unsafe AFX_MSGMAP* HWHAdvMediaShareDlg_GetThisMessageMap()
     {
-        return s_abrw != null ? s_abrw : s_abrw = MapWithCtlColor(&aaav, (void*)(delegate*<HWHAdvMediaShareDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&absb);
+        return s_HWHAdvMediaShareDlgMessageMap != null ? s_HWHAdvMediaShareDlgMessageMap : s_HWHAdvMediaShareDlgMessageMap = MapWithCtlColor(&CusBaseDlgGetThisMessageMap, (void*)(delegate*<HWHAdvMediaShareDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&AdvMediaShareDlgOnCtlColor);
     }
 
-    internal static void zxa(int hr) => AtlThrow(hr);
-    internal static ATL.CComBSTR* abbr(ATL.CComBSTR* b, char* pSrc) => AssignComBstr(b, pSrc);
-    internal static void acat(ATL.ex* b, int nIndex, ushort* t) => SetElement(b, nIndex, t);
-    internal static void acaw(ATL.ez* b, int nIndex, char** key, char** val) => SetElement(b, nIndex, key, val);
-    internal static void acaz(ATL.fc* b) => FreeHeap(b);
-    internal static void acbb(ATL.fe* b) => FreeHeap(b);
-    internal static void acdl(ATL.fc* b, uint nBytes) => AllocateHeap(b, nBytes);
-    internal static void acdm(ATL.fe* b, uint nBytes) => AllocateHeap(b, nBytes);
 
     // atexit destructors of the ATL module object and of Module1.4's static object: not in the
     // sources, nothing to destroy.
-    internal static void abds() { }
-    internal static void achz() { }
+    internal static void DestroyAtlModuleStatic() { }
+    internal static void DestroyAtlRuntimeStatic() { }
 }

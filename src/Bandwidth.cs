@@ -23,16 +23,16 @@ internal unsafe partial class Module1
 
     // ---- The virtual Wi-Fi base frame under its readable names ----
     internal static int BaseTrayFrameOnCreate(CVirtualWlBaseTrayFrame* frame, tagCREATESTRUCTW* lpCreateStruct) => TrayFrameOnCreate((CTrayFrame*)frame, lpCreateStruct);
-    internal static void BaseTrayFrameOnInitMenuPopup(CVirtualWlBaseTrayFrame* frame, CMenu* pPopupMenu, uint nIndex, int bSysMenu) => ajbi(frame, pPopupMenu, nIndex, bSysMenu);
-    internal static int BaseTrayFrameOnUpdateCommand(CVirtualWlBaseTrayFrame* frame) => ajbm(frame);
-    internal static int BaseTrayFrameOnClose(CVirtualWlBaseTrayFrame* frame, int bShow) => ajbw(frame, bShow);
-    internal static int BaseTrayFrameIsDialogOpen(CVirtualWlBaseTrayFrame* frame) => ajbt(frame);
-    internal static int IsTrayDialogOpen(CTrayFrame* frame, int wnd) => aeuw(frame, wnd);
-    internal static CRuntimeClass* GetBaseTrayFrameClass() => ajav();
+    internal static void BaseTrayFrameOnInitMenuPopup(CVirtualWlBaseTrayFrame* frame, CMenu* pPopupMenu, uint nIndex, int bSysMenu) => VirtualTrayFrameOnInitMenuPopup(frame, pPopupMenu, nIndex, bSysMenu);
+    internal static int BaseTrayFrameOnUpdateCommand(CVirtualWlBaseTrayFrame* frame) => VirtualTrayFrameOnQueryEndSession(frame);
+    internal static int BaseTrayFrameOnClose(CVirtualWlBaseTrayFrame* frame, int bShow) => VirtualTrayFrameStartWiFiDirect(frame, bShow);
+    internal static int BaseTrayFrameIsDialogOpen(CVirtualWlBaseTrayFrame* frame) => VirtualTrayFrameHasOpenDialog(frame);
+    internal static int IsTrayDialogOpen(CTrayFrame* frame, int wnd) => TrayFrameIsWindowOpen(frame, wnd);
+    internal static CRuntimeClass* GetBaseTrayFrameClass() => VirtualTrayFrameGetThisClass();
 
     // ---- CBCMBitmapButton under its readable names ----
-    internal static void ButtonAttachActionListener(CBCMBitmapButton* button, uint id, CWnd* listener) => ajmu(button, id, listener);
-    internal static void ButtonSetRedraw(CBCMBitmapButton* button, bool bRedraw) => ajmx(button, bRedraw);
+    internal static void ButtonAttachActionListener(CBCMBitmapButton* button, uint id, CWnd* listener) => BcmBitmapButtonSubclassDlgItem(button, id, listener);
+    internal static void ButtonSetRedraw(CBCMBitmapButton* button, bool bRedraw) => BcmBitmapButtonSetResizeBitmap(button, bRedraw);
     internal static void ButtonEnable(CBCMBitmapButton* button, bool bEnable) => EnableWindow(*(int*)((byte*)button + 32), bEnable ? 1 : 0);
 
     // ---- ISM and SAP tray frames: their dialog at +2736 ----
@@ -55,9 +55,9 @@ internal unsafe partial class Module1
         {
             dialog = (CWnd*)create(frame);
             *(int*)((byte*)frame + 2736) = (int)dialog;
-            aaan((CDialog*)dialog, id, 0);
+            DialogCreate((CDialog*)dialog, id, 0);
         }
-        asfc(dialog, 5);
+        WndShowWindow(dialog, 5);
         SetForegroundWindow(*(int*)((byte*)dialog + 32));
     }
 
@@ -72,9 +72,9 @@ internal unsafe partial class Module1
     internal static void IsmTrayFrameHandleIconClick(CVirtualWlISMTrayFrame* frame) => IsmTrayFrameOpenMainDialog(frame);
     internal static void SapTrayFrameHandleIconClick(CVirtualWlSAPTrayFrame* frame) => SapTrayFrameOpenMainDialog(frame);
 
-    /// <summary>Help opens the help file at a chapter, as the hotspot frame does (alwf).</summary>
-    internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);
-    internal static void SapTrayFrameShowHelp(CVirtualWlSAPTrayFrame* frame, uint chapter) => alwf((int)frame, chapter);
+    /// <summary>Help opens the help file at a chapter, as the hotspot frame does (ShowHtmlHelpChapter).</summary>
+    internal static void IsmTrayFrameShowHelp(CVirtualWlISMTrayFrame* frame, uint chapter) => ShowHtmlHelpChapter((int)frame, chapter);
+    internal static void SapTrayFrameShowHelp(CVirtualWlSAPTrayFrame* frame, uint chapter) => ShowHtmlHelpChapter((int)frame, chapter);
 
     /// <summary>WM_DESTROY: the frame's dialogs (+2736 up to last) go with it, then the base's handling.</summary>
     private static void DestroyFrameDialogs(CTrayFrame* frame, int last)
@@ -90,14 +90,14 @@ internal unsafe partial class Module1
     internal static void SapTrayFrameOnDestroy(CVirtualWlSAPTrayFrame* frame) => DestroyFrameDialogs((CTrayFrame*)frame, 2744);
 
     private static AFX_MSGMAP* s_ismMap, s_sapMap;
-    internal static AFX_MSGMAP* IsmTrayFrameGetThisMessageMap() => s_ismMap != null ? s_ismMap : s_ismMap = Afx.Map(&ajay,
+    internal static AFX_MSGMAP* IsmTrayFrameGetThisMessageMap() => s_ismMap != null ? s_ismMap : s_ismMap = Afx.Map(&VirtualTrayFrameGetThisMessageMap,
         Afx.On(0x0001, AfxSig.is_create, (void*)(delegate*<CVirtualWlISMTrayFrame*, tagCREATESTRUCTW*, int>)&IsmTrayFrameOnCreate),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameOnDestroy),
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlISMTrayFrame*, CMenu*, uint, int, void>)&IsmTrayFrameOnInitMenuPopup),
         Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameOnClickTaskBarIcon),
         Afx.Command(ID_TRAY_STATUS, (void*)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameOpenMainDialog),
         Afx.Command(ID_HELP, (void*)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameOnHelp));
-    internal static AFX_MSGMAP* SapTrayFrameGetThisMessageMap() => s_sapMap != null ? s_sapMap : s_sapMap = Afx.Map(&ajay,
+    internal static AFX_MSGMAP* SapTrayFrameGetThisMessageMap() => s_sapMap != null ? s_sapMap : s_sapMap = Afx.Map(&VirtualTrayFrameGetThisMessageMap,
         Afx.On(0x0001, AfxSig.is_create, (void*)(delegate*<CVirtualWlSAPTrayFrame*, tagCREATESTRUCTW*, int>)&SapTrayFrameOnCreate),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<CVirtualWlSAPTrayFrame*, void>)&SapTrayFrameOnDestroy),
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlSAPTrayFrame*, CMenu*, uint, int, void>)&SapTrayFrameOnInitMenuPopup),
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
         int s = 0;
         SetCStr(&s, text);
         int result = SendMessageW(hwnd, message, 0u, s);
-        asex((ATL.ck*)&s);
+        CStringDestruct((ATL.CStringT*)&s);
         return result;
     }
 
@@ -368,7 +368,7 @@ internal unsafe partial class Module1
         for (int i = Math.Max(size, 0); i < a[2]; i++) ColumnSpecDestruct((RFDisplayList.ColumnSpec*)(a[1] + i * 8));
         ArraySetSize(array, size, growBy, 8);
     }
-    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => asex((ATL.ck*)((byte*)spec + 4));
+    internal static void ColumnSpecDestruct(RFDisplayList.ColumnSpec* spec) => CStringDestruct((ATL.CStringT*)((byte*)spec + 4));
 
     // ---- NBMMainDlg: +156/+160/+164 its bandwidth, configure and help pages, +168 may be shown,
     // +196 the open page, +200 configure only, +204 enable 1311 once; page buttons at +1088,
@@ -393,36 +393,36 @@ internal unsafe partial class Module1
 
     /// <summary>InitTitle, first half: the icon, the three page buttons, the caption buttons; apply
     /// 1311 off until MainDlgEnablePending.</summary>
-    internal static void amyf(NBMMainDlg* dialog)
+    internal static void MainDlgInitTitleButtons(NBMMainDlg* dialog)
     {
         *(int*)((byte*)dialog + 1624) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1264), IDC_NBM_PAGE0, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1088), IDC_NBM_PAGE1, (CWnd*)dialog);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1440), IDC_NBM_PAGE2, (CWnd*)dialog);
-        asez((CWnd*)dialog, IDC_MINIMIZE);
-        asez((CWnd*)dialog, IDC_CLOSE);
-        ashx(asez((CWnd*)dialog, 1311), 0);
+        WndGetDlgItem((CWnd*)dialog, IDC_MINIMIZE);
+        WndGetDlgItem((CWnd*)dialog, IDC_CLOSE);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1311), 0);
     }
 
     /// <summary>The three tabs and their pages, children of the dialog.</summary>
-    internal static void amye(NBMMainDlg* dialog)
+    internal static void MainDlgCreatePages(NBMMainDlg* dialog)
     {
         int hwnd = *(int*)((byte*)dialog + 32), tabs = *(int*)((byte*)dialog + 1660);
         for (uint i = 0; i < 3; i++) SendMessageW(tabs, 0x133E, i, 0);   // TCM_INSERTITEMW
         void* page = NewDialog(sizeof(NBMBandwidthCtrlPageDlg), ref s_nbmBandwidth, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, AFX_MSGMAP*>)&BandwidthPageGetMessageMap, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, int>)&BandwidthPageOnInitDialog, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, CDataExchange*, void>)&BandwidthPageDoDataExchange);
         *(int*)((byte*)dialog + 156) = (int)page;
-        aaan((CDialog*)page, IDD_NBM_BANDWIDTH, hwnd);
+        DialogCreate((CDialog*)page, IDD_NBM_BANDWIDTH, hwnd);
         page = NewDialog(sizeof(NBMConfigurePageDlg), ref s_nbmConfigure, (void*)(delegate*<NBMConfigurePageDlg*, AFX_MSGMAP*>)&ConfigurePageGetMessageMap, (void*)(delegate*<NBMConfigurePageDlg*, int>)&ConfigurePageOnInitDialog, (void*)(delegate*<NBMConfigurePageDlg*, CDataExchange*, void>)&ConfigurePageDoDataExchange);
         *(int*)((byte*)page + 152) = (int)dialog;
         *(int*)((byte*)dialog + 160) = (int)page;
-        aaan((CDialog*)page, IDD_NBM_CONFIGURE, hwnd);
+        DialogCreate((CDialog*)page, IDD_NBM_CONFIGURE, hwnd);
         page = NewDialog(sizeof(NBMHelpPageDlg), ref s_nbmHelp, (void*)(delegate*<NBMHelpPageDlg*, AFX_MSGMAP*>)&HelpPageGetMessageMap, (void*)(delegate*<NBMHelpPageDlg*, int>)&HelpPageOnInitDialog, (void*)(delegate*<NBMHelpPageDlg*, CDataExchange*, void>)&HelpPageDoDataExchange);
         *(int*)((byte*)dialog + 164) = (int)page;
-        aaan((CDialog*)page, IDD_NBM_HELP, hwnd);
+        DialogCreate((CDialog*)page, IDD_NBM_HELP, hwnd);
     }
 
     /// <summary>Shows the open page (+196), hides the other two.</summary>
-    internal static void amyk(NBMMainDlg* dialog) => ShowPageOfTab((byte*)dialog, *(int*)((byte*)dialog + 196));
+    internal static void MainDlgShowCurrentPage(NBMMainDlg* dialog) => ShowPageOfTab((byte*)dialog, *(int*)((byte*)dialog + 196));
 
     /// <summary>A dialog object of size bytes with its class's Vtbl (map, OnInitDialog, DoDataExchange).</summary>
     private static void* NewDialog(int size, ref Vtbl vtbl, void* map, void* init, void* ddx)
@@ -434,8 +434,8 @@ internal unsafe partial class Module1
     private static int MainDlgOnQueryDragIconMsg(NBMMainDlg* dialog, uint wParam, int lParam) => (int)MainDlgOnQueryDragIcon(dialog);
     private static int MainDlgOnWindowPosChangingMsg(NBMMainDlg* dialog, uint wParam, int lParam) { MainDlgOnWindowPosChanging(dialog, (tagWINDOWPOS*)lParam); return 0; }
 
-    private static AFX_MSGMAP* s_amyb, s_amsl, s_amwe, s_anbc, s_bandwidthMap, s_addAppMap;
-    internal static AFX_MSGMAP* amyb() => s_amyb != null ? s_amyb : s_amyb = MapWithCtlColor(null, (void*)(delegate*<NBMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&MainDlgOnCtlColor,
+    private static AFX_MSGMAP* s_MainDlgMessageMap, s_NbmConfigurePageMessageMap, s_HelpPageMessageMap, s_ProcessDlgMessageMap, s_bandwidthMap, s_addAppMap;
+    internal static AFX_MSGMAP* MainDlgGetThisMessageMap() => s_MainDlgMessageMap != null ? s_MainDlgMessageMap : s_MainDlgMessageMap = MapWithCtlColor(null, (void*)(delegate*<NBMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&MainDlgOnCtlColor,
         Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnQueryDragIconMsg),
         Afx.On(0x0046, AfxSig.lwl, (void*)(delegate*<NBMMainDlg*, uint, int, int>)&MainDlgOnWindowPosChangingMsg),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<NBMMainDlg*, uint, CPoint, void>)&MainDlgOnLButtonDown),
@@ -455,15 +455,15 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)page);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)page + 156));
         *(int*)((byte*)page + 292) = CreateSolidBrush(0x333333u);
-        ProcessMapInit((std.hbm*)((byte*)page + 296));
-        for (int id = IDC_NBM_PROCESSES; id <= IDC_NBM_OPTIONS; id++) asez((CWnd*)page, id);
+        ProcessMapInit((std.map_CString_ProcessInfo_ptr*)((byte*)page + 296));
+        for (int id = IDC_NBM_PROCESSES; id <= IDC_NBM_OPTIONS; id++) WndGetDlgItem((CWnd*)page, id);
         SetTimer(*(int*)((byte*)page + 32), 100u, 2000u, null);
         BandwidthPageReloadProcessList(page);
         return 1;
     }
 
     /// <summary>Timer 100 and a link change: the page refreshes its process list.</summary>
-    internal static void amnl(NBMBandwidthCtrlPageDlg* page)
+    internal static void BandwidthPageRequestRefresh(NBMBandwidthCtrlPageDlg* page)
     {
         if (page != null) SendMessageW(*(int*)((byte*)page + 32), WM_REFRESHPROCESS, 0u, 0);
     }
@@ -474,19 +474,19 @@ internal unsafe partial class Module1
     /// <summary>The map is rebuilt from the processes the service reports, then shown.</summary>
     internal static void BandwidthPageReloadProcessList(NBMBandwidthCtrlPageDlg* page)
     {
-        std.hbm* map = (std.hbm*)((byte*)page + 296);
+        std.map_CString_ProcessInfo_ptr* map = (std.map_CString_ProcessInfo_ptr*)((byte*)page + 296);
         ProcessMapFreeValues(map);
         DestroyProcessMap((std.hbl*)map);
         ProcessMapInit(map);
         foreach (NetProcess p in Bandwidth.Processes)
         {
             var info = (ProcessInfo*)@new((uint)sizeof(ProcessInfo));
-            asew((ATL.ck*)((byte*)info + 4));
+            CStringConstruct((ATL.CStringT*)((byte*)info + 4));
             SetCStr((byte*)info + 4, p.Name);
             var record = (_PROCESS_INFO*)@new((uint)sizeof(_PROCESS_INFO));
             *(int*)((byte*)info + 8) = (int)record;
             ProcessRecordSet(record, p);
-            ProcessMapInsert(map, (ATL.ck*)((byte*)info + 4), info);
+            ProcessMapInsert(map, (ATL.CStringT*)((byte*)info + 4), info);
         }
         BandwidthPageShowProcesses(page);
     }
@@ -495,13 +495,13 @@ internal unsafe partial class Module1
     internal static void BandwidthPageUpdateProcess(NBMBandwidthCtrlPageDlg* page, int processId)
     {
         NetProcess p = Bandwidth.Processes.Find(x => x.Id == processId);
-        std.hbm* map = (std.hbm*)((byte*)page + 296);
+        std.map_CString_ProcessInfo_ptr* map = (std.map_CString_ProcessInfo_ptr*)((byte*)page + 296);
         int key = 0;
-        asew((ATL.ck*)&key);
+        CStringConstruct((ATL.CStringT*)&key);
         SetCStr(&key, p?.Name ?? "");
         int node;
-        MapFind(map, (std.hbn*)&node, (ATL.ck*)&key);
-        asex((ATL.ck*)&key);
+        MapFind(map, (std.map_CString_ProcessInfo_ptr_iterator*)&node, (ATL.CStringT*)&key);
+        CStringDestruct((ATL.CStringT*)&key);
         if (p == null || node == *(int*)((byte*)map + 4)) { BandwidthPageReloadProcessList(page); return; }
         ProcessRecordSet(ProcessInfoGetData((ProcessInfo*)*(int*)(node + 16)), p);
         BandwidthPageShowProcesses(page);
@@ -517,11 +517,11 @@ internal unsafe partial class Module1
     /// <summary>List 1301: one line per process in the map's (name) order.</summary>
     private static void BandwidthPageShowProcesses(NBMBandwidthCtrlPageDlg* page)
     {
-        int list = *(int*)((byte*)asez((CWnd*)page, 1301) + 32);
-        std.hbm* map = (std.hbm*)((byte*)page + 296);
+        int list = *(int*)((byte*)WndGetDlgItem((CWnd*)page, 1301) + 32);
+        std.map_CString_ProcessInfo_ptr* map = (std.map_CString_ProcessInfo_ptr*)((byte*)page + 296);
         SendMessageW(list, 0x0184, 0u, 0);   // LB_RESETCONTENT
         int head = *(int*)((byte*)map + 4);
-        for (int node = *(int*)head; node != head; ampx((std.hby*)&node))
+        for (int node = *(int*)head; node != head; MapIteratorInc((std.hby*)&node))
         {
             _PROCESS_INFO* record = ProcessInfoGetData((ProcessInfo*)*(int*)(node + 16));
             string line = $"{CStr((void*)(node + 12))} {*(uint*)((byte*)record + 4)} {*(uint*)((byte*)record + 8)}";
@@ -534,12 +534,12 @@ internal unsafe partial class Module1
     internal static void BandwidthPageOnAddApp(NBMBandwidthCtrlPageDlg* page)
     {
         void* dialog = NewDialog(sizeof(NBMAddAppDlg), ref s_nbmAddApp, (void*)(delegate*<NBMAddAppDlg*, AFX_MSGMAP*>)&AddAppDlgGetMessageMap, (void*)(delegate*<NBMAddAppDlg*, int>)&AddAppDlgOnInitDialog, (void*)(delegate*<NBMAddAppDlg*, CDataExchange*, void>)&AddAppDlgDoDataExchange);
-        asew((ATL.ck*)((byte*)dialog + 152));
-        asew((ATL.ck*)((byte*)dialog + 156));
+        CStringConstruct((ATL.CStringT*)((byte*)dialog + 152));
+        CStringConstruct((ATL.CStringT*)((byte*)dialog + 156));
         if (s_nbmAddApp.OnOK == null) s_nbmAddApp.OnOK = (delegate*<void*, void>)(delegate*<NBMAddAppDlg*, void>)&AddAppDlgOnOK;
         DoModal((CDialog*)dialog, IDD_NBM_ADDAPP, 0);
     }
-    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&aduf, (void*)(delegate*<NBMOptionsDlg*, int>)&aduh, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&adue), IDD_NBM_OPTIONS, 0);
+    internal static void BandwidthPageOnOptions(NBMBandwidthCtrlPageDlg* page) => DoModal((CDialog*)NewDialog(sizeof(NBMOptionsDlg), ref s_nbmOptions, (void*)(delegate*<NBMOptionsDlg*, AFX_MSGMAP*>)&NbmOptionsDlgGetMessageMap, (void*)(delegate*<NBMOptionsDlg*, int>)&NbmOptionsDlgOnInitDialog, (void*)(delegate*<NBMOptionsDlg*, CDataExchange*, void>)&NbmOptionsDlgDoDataExchange), IDD_NBM_OPTIONS, 0);
 
     internal static AFX_MSGMAP* BandwidthPageGetThisMessageMap() => s_bandwidthMap != null ? s_bandwidthMap : s_bandwidthMap = MapWithCtlColor(null, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&BandwidthPageOnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMBandwidthCtrlPageDlg*, uint, void>)&BandwidthPageOnTimer),
@@ -555,7 +555,7 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)page);
         *(int*)((byte*)page + 172) = CreateSolidBrush(0x333333u);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)page + 880), IDC_NBM_CONFIGURE, (CWnd*)page);
-        WndEnableWindow(asez((CWnd*)page, 1321), 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)page, 1321), 0);
         return 1;
     }
 
@@ -567,10 +567,10 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static AFX_MSGMAP* amsl() => s_amsl != null ? s_amsl : s_amsl = MapWithCtlColor(null, (void*)(delegate*<NBMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConfigurePageOnCtlColor,
+    internal static AFX_MSGMAP* ConfigurePageGetThisMessageMap() => s_NbmConfigurePageMessageMap != null ? s_NbmConfigurePageMessageMap : s_NbmConfigurePageMessageMap = MapWithCtlColor(null, (void*)(delegate*<NBMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConfigurePageOnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMConfigurePageDlg*, uint, void>)&ConfigurePageOnTimer),
         Afx.Command(IDC_NBM_CONFIGURE, (void*)(delegate*<NBMConfigurePageDlg*, void>)&ConfigurePageOnConfigure));
-    internal static AFX_MSGMAP* amwe() => s_amwe != null ? s_amwe : s_amwe = MapWithCtlColor(null, (void*)(delegate*<NBMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&HelpPageOnCtlColor,
+    internal static AFX_MSGMAP* HelpPageGetThisMessageMap() => s_HelpPageMessageMap != null ? s_HelpPageMessageMap : s_HelpPageMessageMap = MapWithCtlColor(null, (void*)(delegate*<NBMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&HelpPageOnCtlColor,
         Afx.Command(IDC_NBM_DETAILS, (void*)(delegate*<NBMHelpPageDlg*, void>)&HelpPageOnShowDetails));
 
     // ---- NBMProcessDlg: +152 the chosen process, +188 brush, toggle button at +192, +724 icon,
@@ -578,34 +578,34 @@ internal unsafe partial class Module1
     internal static int ProcessDlgOnInitDialog(NBMProcessDlg* dialog)
     {
         DialogOnInitDialog((CDialog*)dialog);
-        asew((ATL.ck*)((byte*)dialog + 152));
+        CStringConstruct((ATL.CStringT*)((byte*)dialog + 152));
         *(int*)((byte*)dialog + 188) = CreateSolidBrush(0x333333u);
         *(int*)((byte*)dialog + 724) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
         ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 192), IDC_PROCESS_TOGGLE, (CWnd*)dialog);
-        anbf(dialog);
+        ProcessDlgFillProcessList(dialog);
         SetTimer(*(int*)((byte*)dialog + 32), 1u, 5000u, null);
         return 1;
     }
 
     /// <summary>List 1301 refilled from the service's processes, through a vector of ProcessItems:
     /// their names, or their paths while +904 is set.</summary>
-    internal static void anbf(NBMProcessDlg* dialog)
+    internal static void ProcessDlgFillProcessList(NBMProcessDlg* dialog)
     {
         byte* vectorStorage = stackalloc byte[16];
-        std.hbo* items = (std.hbo*)vectorStorage;
+        std.vector_ProcessItem* items = (std.vector_ProcessItem*)vectorStorage;
         VectorInit(items);
         int* item = stackalloc int[3];
         foreach (NetProcess p in Bandwidth.Processes)
         {
-            asew((ATL.ck*)item);
+            CStringConstruct((ATL.CStringT*)item);
             SetCStr(item, p.Name);
-            asew((ATL.ck*)(item + 1));
+            CStringConstruct((ATL.CStringT*)(item + 1));
             SetCStr(item + 1, p.Path);
             item[2] = p.Id;
             VectorPushBack(items, (ProcessItem*)item);
-            amqp(null, (ProcessItem*)item);
+            DestroyProcessItem(null, (ProcessItem*)item);
         }
-        int list = *(int*)((byte*)asez((CWnd*)dialog, 1301) + 32);
+        int list = *(int*)((byte*)WndGetDlgItem((CWnd*)dialog, 1301) + 32);
         SendMessageW(list, 0x0184, 0u, 0);
         for (uint i = 0; i < VectorSize(items); i++)
         {
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
         VectorDestroy(items);
     }
 
-    internal static AFX_MSGMAP* anbc() => s_anbc != null ? s_anbc : s_anbc = MapWithCtlColor(null, (void*)(delegate*<NBMProcessDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ProcessDlgOnCtlColor,
+    internal static AFX_MSGMAP* ProcessDlgGetThisMessageMap() => s_ProcessDlgMessageMap != null ? s_ProcessDlgMessageMap : s_ProcessDlgMessageMap = MapWithCtlColor(null, (void*)(delegate*<NBMProcessDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ProcessDlgOnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<NBMProcessDlg*, void>)&ProcessDlgOnDestroy),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<NBMProcessDlg*, uint, CPoint, void>)&ProcessDlgOnLButtonDown),
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<NBMProcessDlg*, uint, void>)&ProcessDlgOnTimer),
@@ -645,7 +645,7 @@ internal unsafe partial class Module1
     // ---- The process map: std::map<CStringW, ProcessInfo*> (+4 head, +8 size); a node's links left
     // +0, parent +4, right +8, key +12, value +16, colour +20, nil +21; the head's parent is the root,
     // its left the first node and its right the last. Inserted nodes are not rebalanced. ----
-    internal static void ProcessMapInit(std.hbm* map)
+    internal static void ProcessMapInit(std.map_CString_ProcessInfo_ptr* map)
     {
         int* head = (int*)@new(24);
         head[0] = head[1] = head[2] = (int)head;
@@ -655,21 +655,21 @@ internal unsafe partial class Module1
         *(int*)((byte*)map + 8) = 0;
     }
 
-    internal static void ProcessMapInsert(std.hbm* map, ATL.ck* key, ProcessInfo* value)
+    internal static void ProcessMapInsert(std.map_CString_ProcessInfo_ptr* map, ATL.CStringT* key, ProcessInfo* value)
     {
         int head = *(int*)((byte*)map + 4), parent = head, node = *(int*)(head + 4);
         bool left = true;
         while (*(byte*)(node + 21) == 0)
         {
             parent = node;
-            left = KeyLess(null, key, (ATL.ck*)(node + 12));
-            if (!left && !KeyLess(null, (ATL.ck*)(node + 12), key)) { *(int*)(node + 16) = (int)value; return; }
+            left = KeyLess(null, key, (ATL.CStringT*)(node + 12));
+            if (!left && !KeyLess(null, (ATL.CStringT*)(node + 12), key)) { *(int*)(node + 16) = (int)value; return; }
             node = *(int*)(node + (left ? 0 : 8));
         }
         int* created = (int*)@new(24);
         created[0] = created[2] = head;
         created[1] = parent;
-        asew((ATL.ck*)(created + 3), key);
+        CStringConstruct((ATL.CStringT*)(created + 3), key);
         created[4] = (int)value;
         if (parent == head) { *(int*)(head + 4) = *(int*)head = *(int*)(head + 8) = (int)created; }
         else if (left) { *(int*)parent = (int)created; if (*(int*)head == parent) *(int*)head = (int)created; }
@@ -678,21 +678,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Frees each entry's ProcessInfo and its record (the map's own erase frees the keys).</summary>
-    private static void ProcessMapFreeValues(std.hbm* map)
+    private static void ProcessMapFreeValues(std.map_CString_ProcessInfo_ptr* map)
     {
         int head = *(int*)((byte*)map + 4);
         if (head == 0) return;
-        for (int node = *(int*)head; node != head; ampx((std.hby*)&node))
+        for (int node = *(int*)head; node != head; MapIteratorInc((std.hby*)&node))
         {
             var info = (ProcessInfo*)*(int*)(node + 16);
             delete(*(int*)((byte*)info + 8));
-            asex((ATL.ck*)((byte*)info + 4));
+            CStringDestruct((ATL.CStringT*)((byte*)info + 4));
             delete(info);
         }
     }
 
     /// <summary>The map's destructor: every node, then the head.</summary>
-    internal static void amny(std.hbm* map)
+    internal static void MapDestruct(std.map_CString_ProcessInfo_ptr* map)
     {
         int head = *(int*)((byte*)map + 4);
         if (head == 0) return;
@@ -703,19 +703,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>find: the node whose key equals key, else the head.</summary>
-    internal static int ampl(std.hbm* map, ATL.ck* key)
+    internal static int MapFindNode(std.map_CString_ProcessInfo_ptr* map, ATL.CStringT* key)
     {
         int head = *(int*)((byte*)map + 4), node = *(int*)(head + 4), found = head;
         while (*(byte*)(node + 21) == 0)
         {
-            if (KeyLess(null, (ATL.ck*)(node + 12), key)) node = *(int*)(node + 8);
+            if (KeyLess(null, (ATL.CStringT*)(node + 12), key)) node = *(int*)(node + 8);
             else { found = node; node = *(int*)node; }
         }
-        return found == head || KeyLess(null, key, (ATL.ck*)(found + 12)) ? head : found;
+        return found == head || KeyLess(null, key, (ATL.CStringT*)(found + 12)) ? head : found;
     }
 
     /// <summary>Iterator ++: the next node in key order (the head after the last).</summary>
-    internal static void ampx(std.hby* iterator)
+    internal static void MapIteratorInc(std.hby* iterator)
     {
         int node = *(int*)iterator;
         if (*(byte*)(node + 21) != 0) return;
@@ -732,37 +732,36 @@ internal unsafe partial class Module1
     }
 
     // ---- std::vector<ProcessItem>: first +0, last +4, end +8; items 12 bytes ----
-    internal static void amud(ProcessItem* dest, ProcessItem* src)
+    internal static void ProcessItemCopyConstruct(ProcessItem* dest, ProcessItem* src)
     {
-        asew((ATL.ck*)dest, (ATL.ck*)src);
-        asew((ATL.ck*)((byte*)dest + 4), (ATL.ck*)((byte*)src + 4));
+        CStringConstruct((ATL.CStringT*)dest, (ATL.CStringT*)src);
+        CStringConstruct((ATL.CStringT*)((byte*)dest + 4), (ATL.CStringT*)((byte*)src + 4));
         *(int*)((byte*)dest + 8) = *(int*)((byte*)src + 8);
     }
-    internal static void amtt(std.hbs* al, ProcessItem* dest, ProcessItem* src) => amud(dest, src);
-    internal static void amqp(std.hbs* al, ProcessItem* item)
+    internal static void DestroyProcessItem(std.allocator_ProcessItem* al, ProcessItem* item)
     {
-        asex((ATL.ck*)item);
-        asex((ATL.ck*)((byte*)item + 4));
+        CStringDestruct((ATL.CStringT*)item);
+        CStringDestruct((ATL.CStringT*)((byte*)item + 4));
     }
-    internal static ProcessItem* amtx(uint count, int hint)
+    internal static ProcessItem* AllocateItems(uint count, int hint)
     {
         if (count > 357913941u) AfxThrowMemoryException();
         return (ProcessItem*)@new(count * 12);
     }
-    internal static ProcessItem* amuh(ProcessItem* first, ProcessItem* last, ProcessItem* dest, std.hbs* al, int hint, std._Nonscalar_ptr_iterator_tag tag)
+    internal static ProcessItem* UninitializedCopyItemsImpl(ProcessItem* first, ProcessItem* last, ProcessItem* dest, std.allocator_ProcessItem* al, int hint, std._Nonscalar_ptr_iterator_tag tag)
     {
-        for (; first != last; first = (ProcessItem*)((byte*)first + 12), dest = (ProcessItem*)((byte*)dest + 12)) amud(dest, first);
+        for (; first != last; first = (ProcessItem*)((byte*)first + 12), dest = (ProcessItem*)((byte*)dest + 12)) ProcessItemCopyConstruct(dest, first);
         return dest;
     }
     /// <summary>Room for count more items: the items move to a block VectorGrowTo sizes.</summary>
-    internal static void amtf(std.hbo* vector, uint count)
+    internal static void VectorReserve(std.vector_ProcessItem* vector, uint count)
     {
         int* v = (int*)vector;
         uint size = VectorSize(vector);
         if (357913941u - size < count) AfxThrowMemoryException();
         uint capacity = VectorGrowTo(vector, size + count);
-        ProcessItem* block = amtx(capacity, 0);
-        amuh((ProcessItem*)v[0], (ProcessItem*)v[1], block, null, 0, default);
+        ProcessItem* block = AllocateItems(capacity, 0);
+        UninitializedCopyItemsImpl((ProcessItem*)v[0], (ProcessItem*)v[1], block, null, 0, default);
         int first = v[0];
         if (first != 0) { DestroyRange((ProcessItem*)v[0], (ProcessItem*)v[1], null); delete(first); }
         v[0] = (int)block;
@@ -778,8 +777,8 @@ internal unsafe partial class Module1
     internal static void CleanupDisplayList() { }
     internal static void CleanupAddAppDialog() { }
     internal static void CleanupBandwidthPage() { }
-    internal static void amrz() { }
-    internal static void amvr() { }
-    internal static void amxt() { }
-    internal static void anar() { }
+    internal static void CleanupConfigurePage() { }
+    internal static void CleanupHelpPage() { }
+    internal static void CleanupMainDlg() { }
+    internal static void CleanupProcessDlg() { }
 }

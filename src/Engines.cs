@@ -12,7 +12,7 @@ internal unsafe partial class Module1
     // the one-time init flag and result; the shared value.
     internal static byte* uwa = NewDebugLog();
     internal static CPtrList* uvk = (CPtrList*)@new(28u);
-    internal static ATL.ck* uvo = asew((ATL.ck*)@new(4u));
+    internal static ATL.CStringT* uvo = CStringConstruct((ATL.CStringT*)@new(4u));
     internal static uint vdo;
     internal static int vlf, vlr, vyq;
 
@@ -37,33 +37,31 @@ internal unsafe partial class Module1
 
     internal static int Is2K() => 0;
 
-    internal static int aoae() => 1;
+    internal static int OneTimeInit() => 1;
 
     /// <summary>
     /// Encodes (1) or decodes (0) a buffer in place with a key. The cipher is not in the sources and
     /// protects the program's stored data: no coder is written, the buffer is left as it is and 0
     /// (failure) is returned.
     /// </summary>
-    internal static int aoag(int bEncode, byte* data, uint* dataLength, uint bufferSize, char* pszKey) => 0;
+    internal static int EncodeDecodeBuffer(int bEncode, byte* data, uint* dataLength, uint bufferSize, char* pszKey) => 0;
 
-    internal static yb* aexq(yb* b, WLRemoting.IAdapterObject t) => AdapterRootAssign(b, t);
 
-    internal static AdapterInfo* aodu(AdapterInfo* self, AdapterInfo* info) => AssignAdapterInfo(self, info);
 
-    internal static AdapterInfo* aodu(AdapterInfo* self, uint info) => AssignAdapterInfo(self, (AdapterInfo*)info);
+    internal static AdapterInfo* AssignAdapterInfo(AdapterInfo* self, uint info) => AssignAdapterInfo(self, (AdapterInfo*)info);
 
-    internal static ConnRuleInfo* aprw(ConnRuleInfo* p, uint info) => aprw(p, (ConnRuleInfo*)info);
+    internal static ConnRuleInfo* ConnRuleInfoAssign(ConnRuleInfo* p, uint info) => ConnRuleInfoAssign(p, (ConnRuleInfo*)info);
 
     /// <summary>
     /// Writes data as the given type (REG_BINARY unless told) under a backslash path below the
     /// object's key: every part but the last is a subkey, created when missing; the last is the value
     /// name. The status goes to +4 (234 when a part is longer than the 255-character buffer).
     /// </summary>
-    internal static void anqq(Registry* self, ATL.ck* path, byte* data, uint cb, uint type = 3u)
+    internal static void RegistrySetPathValue(Registry* self, ATL.CStringT* path, byte* data, uint cb, uint type = 3u)
     {
         char* part = stackalloc char[256];
         char* next;
-        char* rest = aseu((ATL.ew*)path);
+        char* rest = CSimpleStringGetString((ATL.CSimpleStringT*)path);
         int root = *(int*)((byte*)self + 8);
         int key = root;
         int status;
@@ -104,10 +102,10 @@ internal unsafe partial class Module1
 
     /// <summary>Downloads the info's object into the file pFile: 1 when the server answered 200 (the
     /// body's writes are not checked).</summary>
-    internal static int aoga(Http* self, char* pFile) => HttpRequest(self, pFile, 0);
+    internal static int HttpDownloadFile(Http* self, char* pFile) => HttpRequest(self, pFile, 0);
 
     /// <summary>Sends the file pFile to the info's object with PUT: 1 when the server answered 2xx.</summary>
-    internal static int aofz(Http* self, char* pFile) => HttpRequest(self, pFile, 1);
+    internal static int HttpUploadFile(Http* self, char* pFile) => HttpRequest(self, pFile, 1);
 
     private static int HttpRequest(Http* self, char* pFile, int bSend)
     {
@@ -118,12 +116,12 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        void* net = InternetOpenW(aseu((ATL.ew*)(info + 24)), 1u, null, null, 0u);
-        void* connection = InternetConnectW(net, aseu((ATL.ew*)(info + 4)), (ushort)*(int*)(info + 8), aseu((ATL.ew*)(info + 16)), aseu((ATL.ew*)(info + 20)), 3u, 0u, 0u);
+        void* net = InternetOpenW(CSimpleStringGetString((ATL.CSimpleStringT*)(info + 24)), 1u, null, null, 0u);
+        void* connection = InternetConnectW(net, CSimpleStringGetString((ATL.CSimpleStringT*)(info + 4)), (ushort)*(int*)(info + 8), CSimpleStringGetString((ATL.CSimpleStringT*)(info + 16)), CSimpleStringGetString((ATL.CSimpleStringT*)(info + 20)), 3u, 0u, 0u);
         void* request = null;
         fixed (char* verb = bSend != 0 ? "PUT" : "GET")
         {
-            request = connection == null ? null : HttpOpenRequestW(connection, verb, aseu((ATL.ew*)(info + 12)), null, null, null, 0x84000000u, 0u);
+            request = connection == null ? null : HttpOpenRequestW(connection, verb, CSimpleStringGetString((ATL.CSimpleStringT*)(info + 12)), null, null, null, 0x84000000u, 0u);
         }
         byte* buffer = (byte*)@new(4096u);
         uint count = 0u;
@@ -175,11 +173,11 @@ internal unsafe partial class Module1
     // authentication +84 and cipher +88.
 
     /// <summary>The base networks are the same when their SSIDs are.</summary>
-    internal static int apbv(CWlNet* self, CWlNet* rhs) => ashi((ATL.ck*)((byte*)self + 4), aseu((ATL.ew*)((byte*)rhs + 4))) == 0 ? 1 : 0;
+    internal static int WlNetEquals(CWlNet* self, CWlNet* rhs) => CStringCompare((ATL.CStringT*)((byte*)self + 4), CSimpleStringGetString((ATL.CSimpleStringT*)((byte*)rhs + 4))) == 0 ? 1 : 0;
 
     /// <summary>Authentication and cipher as the network reports them; 13 (ERROR_INVALID_DATA) when they
     /// are outside E_AUTH and E_CRYPT, and then neither is written.</summary>
-    internal static int aojy(CAvailNet* self, E_AUTH* auth, E_CRYPT* crypt)
+    internal static int AvailNetQuerySecurity(CAvailNet* self, E_AUTH* auth, E_CRYPT* crypt)
     {
         int a = *(int*)((byte*)self + 84);
         int c = *(ushort*)((byte*)self + 88);
@@ -193,28 +191,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The signal level is the RSSI itself: the sources give no scale.</summary>
-    internal static int aovo(sbyte rssi) => rssi;
+    internal static int RssiToSignalLevel(sbyte rssi) => rssi;
 
-    internal static int aovq(int mode) => mode;
+    internal static int MapNetworkMode(int mode) => mode;
 
     // Driver information: the wireless service reports none, so each lookup finds nothing.
-    internal static uint aose(int adapter, ATL.ck* driverDate) { ashq((ATL.ew*)driverDate); return 2u; }
+    internal static uint QueryDriverDate(int adapter, ATL.CStringT* driverDate) { CSimpleStringEmpty((ATL.CSimpleStringT*)driverDate); return 2u; }
 
-    internal static int aorz(int adapter, ATL.ck* driver) { ashq((ATL.ew*)driver); return 2; }
+    internal static int QueryDriverName(int adapter, ATL.CStringT* driver) { CSimpleStringEmpty((ATL.CSimpleStringT*)driver); return 2; }
 
-    internal static uint aosf(int adapter, ATL.ck* version) { ashq((ATL.ew*)version); return 2u; }
+    internal static uint QueryDriverVersion(int adapter, ATL.CStringT* version) { CSimpleStringEmpty((ATL.CSimpleStringT*)version); return 2u; }
 
-    internal static int aosn(int adapter, ATL.ck* desc, ushort subvendor, ushort subdevice) { ashq((ATL.ew*)desc); return 2; }
+    internal static int QueryAdapterDescription(int adapter, ATL.CStringT* desc, ushort subvendor, ushort subdevice) { CSimpleStringEmpty((ATL.CSimpleStringT*)desc); return 2; }
 
     // Shares: name +0, remark +4, path +8 (CStrings), type +12, current uses +16, max uses +20,
     // special +24, index +28, the SHARE_INFO_2 buffer +32 and its count +36.
 
-    /// <summary>Reads the machine's shares; aqtx then steps through them. The status of NetShareEnum.</summary>
+    /// <summary>Reads the machine's shares; SharesGetNext then steps through them. The status of NetShareEnum.</summary>
     internal static uint SharesOpen(Shares* b)
     {
-        asew((ATL.ck*)b);
-        asew((ATL.ck*)((byte*)b + 4));
-        asew((ATL.ck*)((byte*)b + 8));
+        CStringConstruct((ATL.CStringT*)b);
+        CStringConstruct((ATL.CStringT*)((byte*)b + 4));
+        CStringConstruct((ATL.CStringT*)((byte*)b + 8));
         *(int*)((byte*)b + 28) = -1;
         uint read = 0u, total = 0u, resume = 0u;
         uint status = NetShareEnum(null, 2u, (byte**)((byte*)b + 32), 0xFFFFFFFFu, &read, &total, &resume);
@@ -229,31 +227,31 @@ internal unsafe partial class Module1
             NetApiBufferFree((void*)*(int*)((byte*)b + 32));
             *(int*)((byte*)b + 32) = 0;
         }
-        asex((ATL.ck*)b);
-        asex((ATL.ck*)((byte*)b + 4));
-        asex((ATL.ck*)((byte*)b + 8));
+        CStringDestruct((ATL.CStringT*)b);
+        CStringDestruct((ATL.CStringT*)((byte*)b + 4));
+        CStringDestruct((ATL.CStringT*)((byte*)b + 8));
     }
 
     // ConnMgrThread (a CWinThread): thread handle +44, id +48, started +68, policy manager +72, lock
     // +80, adapter +104, action manager +108, tray window +112, notify +116.
 
     private static Vtbl s_connMgrThread;
-    private static AFX_MSGMAP* s_aqml;
+    private static AFX_MSGMAP* s_ConnMgrThreadMessageMap;
 
-    internal static ConnMgrThread* aqmn(ConnMgrThread* b)
+    internal static ConnMgrThread* ConnMgrThreadConstruct(ConnMgrThread* b)
     {
-        *(int*)b = (s_connMgrThread ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<ConnMgrThread*, AFX_MSGMAP*>)&aqml }.Register()).Id;
+        *(int*)b = (s_connMgrThread ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<ConnMgrThread*, AFX_MSGMAP*>)&ConnMgrThreadGetMessageMap }.Register()).Id;
         *(int*)((byte*)b + 68) = 0;
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 80));
         AdapterRootInit((yb*)((byte*)b + 104));
         return b;
     }
 
-    /// <summary>The thread's messages: 0x9388, posted by aqmu, ends it.</summary>
-    internal static AFX_MSGMAP* aqml(ConnMgrThread* b) => s_aqml != null ? s_aqml : s_aqml = Afx.Map(null,
-        Afx.On(0x9388, AfxSig.vw, (void*)(delegate*<ConnMgrThread*, uint, int, void>)&aqmx));
+    /// <summary>The thread's messages: 0x9388, posted by ConnMgrThreadStop, ends it.</summary>
+    internal static AFX_MSGMAP* ConnMgrThreadGetMessageMap(ConnMgrThread* b) => s_ConnMgrThreadMessageMap != null ? s_ConnMgrThreadMessageMap : s_ConnMgrThreadMessageMap = Afx.Map(null,
+        Afx.On(0x9388, AfxSig.vw, (void*)(delegate*<ConnMgrThread*, uint, int, void>)&ConnMgrThreadOnQuit));
 
-    /// <summary>Starts the thread; aqmu stops it.</summary>
+    /// <summary>Starts the thread; ConnMgrThreadStop stops it.</summary>
     internal static int ConnMgrThreadStart(ConnMgrThread* b)
     {
         *(int*)((byte*)b + 68) = 1;
@@ -261,34 +259,34 @@ internal unsafe partial class Module1
     }
 
     // PolicyMgr (a CWnd): timers 1 (+1696) and 2 (+1692) on its window, the tray window at +1648.
-    private static AFX_MSGMAP* s_aqze;
+    private static AFX_MSGMAP* s_PolicyMgrMessageMap;
 
     /// <summary>The handlers of the policy manager's window are not in the sources: its map is empty.</summary>
-    internal static AFX_MSGMAP* aqze() => s_aqze != null ? s_aqze : s_aqze = Afx.Map(null);
+    internal static AFX_MSGMAP* PolicyMgrGetThisMessageMap() => s_PolicyMgrMessageMap != null ? s_PolicyMgrMessageMap : s_PolicyMgrMessageMap = Afx.Map(null);
 
     /// <summary>Timer 1's interval: not in the sources, 30 seconds.</summary>
-    internal static uint araq(PolicyMgr* b) => 30000u;
+    internal static uint PolicyMgrGetTimer1Interval(PolicyMgr* b) => 30000u;
 
     // The policy's adapter rules are not in the sources: no adapter matches them.
     internal static int arad(PolicyMgr* b, AdapterInfo* info) => 0;
 
     internal static int arag(PolicyMgr* b, AdapterInfo* info) => 0;
 
-    internal static tagRESULTCODE aqzy(PolicyMgr* b, ATL.ck* entry, ATL.ck* str) => ashi(entry, aseu((ATL.ew*)str)) == 0 ? (tagRESULTCODE)1 : (tagRESULTCODE)0;
+    internal static tagRESULTCODE PolicyMgrMatchString(PolicyMgr* b, ATL.CStringT* entry, ATL.CStringT* str) => CStringCompare(entry, CSimpleStringGetString((ATL.CSimpleStringT*)str)) == 0 ? (tagRESULTCODE)1 : (tagRESULTCODE)0;
 
     /// <summary>The VPN client's state: no VPN client runs here.</summary>
-    internal static int argw() => 0;
+    internal static int GetVpnClientState() => 0;
 
     private static byte* s_aqqj;
 
     internal static void* aqqj() => s_aqqj != null ? s_aqqj : s_aqqj = (byte*)@new(16u);
 
     // Rule records: the databases and rule stores behind them are not in the sources.
-    internal static ContDBInfo* apnm(ProfDBInt* b, ATL.ck* strID) => null;
+    internal static ContDBInfo* ProfDBIntGetContainerInfo(ProfDBInt* b, ATL.CStringT* strID) => null;
 
-    internal static void apnv(cjl* b) => apnx(b);
+    internal static void ActDBRsBaseDestruct(cjl* b) => ActDBRsBaseReset(b);
 
-    internal static void apoa(jhm* b) => apoc(b);
+    internal static void ContDBRsBaseDestruct(jhm* b) => ContDBRsBaseReset(b);
 
     internal static void apsi(ConnRuleMgr* b)
     {
@@ -298,32 +296,32 @@ internal unsafe partial class Module1
 
     internal static int apvx(CRuleCounter* b) => 0;
 
-    internal static int apwb(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.ck* strRuleUid) => 0;
+    internal static int apwb(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.CStringT* strRuleUid) => 0;
 
-    internal static int apwc(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.ck* strRuleUid) => 0;
+    internal static int apwc(CRuleCounter* b, CRuleCounter.counterData_t* cd, ATL.CStringT* strRuleUid) => 0;
 
-    internal static ActionRecord* aqif(char* strID) => null;
+    internal static ActionRecord* ActionRecordFindById(char* strID) => null;
 
-    internal static ActionRecord* aqim(ushort* hash) => null;
+    internal static ActionRecord* ActionRecordFindByHash(ushort* hash) => null;
 
-    internal static void aqiv(jhn* b, CStringList* list)
+    internal static void HashListFromStringList(jhn* b, CStringList* list)
     {
     }
 
     /// <summary>ActionRecord: name +12, type +20, container flag +40, two bytes +72, +73, text +76,
     /// CList&lt;ushort&gt; +84.</summary>
-    internal static ActionRecord* aqhs(ActionRecord* b)
+    internal static ActionRecord* ActionRecordConstruct(ActionRecord* b)
     {
-        asew((ATL.ck*)((byte*)b + 12));
-        asew((ATL.ck*)((byte*)b + 76));
+        CStringConstruct((ATL.CStringT*)((byte*)b + 12));
+        CStringConstruct((ATL.CStringT*)((byte*)b + 76));
         *(int*)((byte*)b + 108) = 10;
         return b;
     }
 
-    /// <summary>The inverse of apqa: the list becomes the parts of strEnc between separators (+28).</summary>
-    internal static void appy(CStrEncList* b, ATL.ck* strEnc)
+    /// <summary>The inverse of StrEncListGetString: the list becomes the parts of strEnc between separators (+28).</summary>
+    internal static void StrEncListSplit(CStrEncList* b, ATL.CStringT* strEnc)
     {
-        asog((CPtrList*)b);
+        PtrListDestruct((CPtrList*)b);
         string separator = CStr((byte*)b + 28);
         string text = CStr(strEnc);
         string[] parts = separator.Length == 0 ? new[] { text } : text.Split(new[] { separator }, System.StringSplitOptions.None);
@@ -331,16 +329,16 @@ internal unsafe partial class Module1
         {
             if (i == parts.Length - 1 && parts[i].Length == 0)
             {
-                continue;   // what follows the separator apqa writes after the last part
+                continue;   // what follows the separator StrEncListGetString writes after the last part
             }
             int slot = 0;
             SetCStr(&slot, parts[i]);
-            asoe((CPtrList*)b, (void*)slot);
+            PtrListAddTail((CPtrList*)b, (void*)slot);
         }
     }
 
     /// <summary>Swaps elements i and i + 1 when they are out of order, case ignored: 1 when swapped.</summary>
-    internal static int apqd(CSortStringArray* b, int i)
+    internal static int SortStringArraySwapIfGreater(CSortStringArray* b, int i)
     {
         int* data = (int*)*(int*)((byte*)b + 4);
         if (string.Compare(CStr(data + i), CStr(data + i + 1), System.StringComparison.OrdinalIgnoreCase) <= 0)
@@ -354,22 +352,22 @@ internal unsafe partial class Module1
     }
 
     // ShareInfo and MapDriveInfo: a CList of ShareData (24 bytes) or MapDriveData (20 bytes) at +4.
-    internal static ShareInfo* apxz(ShareInfo* b)
+    internal static ShareInfo* ShareInfoConstruct(ShareInfo* b)
     {
         *(int*)((byte*)b + 28) = 10;
         return b;
     }
 
-    internal static void apyb(ShareInfo* b, ShareInfo* Info)
+    internal static void ShareInfoCopy(ShareInfo* b, ShareInfo* Info)
     {
-        aquz((ShareMgr.tagLAUNCH_SHARE_THREAD_INFO*)b);
+        LaunchShareThreadInfoDestruct((ShareMgr.tagLAUNCH_SHARE_THREAD_INFO*)b);
         for (int* node = (int*)*(int*)((byte*)Info + 8); node != null; node = (int*)*node)
         {
-            apxw((ShareData*)ListAddTailInline((byte*)b + 4, 24), (ShareData*)(node + 2));
+            ShareDataCopy((ShareData*)ListAddTailInline((byte*)b + 4, 24), (ShareData*)(node + 2));
         }
     }
 
-    internal static int apyc(ShareInfo* b, ShareInfo* Info)
+    internal static int ShareInfoEquals(ShareInfo* b, ShareInfo* Info)
     {
         if (*(int*)((byte*)b + 16) != *(int*)((byte*)Info + 16))
         {
@@ -377,7 +375,7 @@ internal unsafe partial class Module1
         }
         for (int* x = (int*)*(int*)((byte*)b + 8), y = (int*)*(int*)((byte*)Info + 8); x != null; x = (int*)*x, y = (int*)*y)
         {
-            if (apxx((ShareData*)(x + 2), (ShareData*)(y + 2)) == 0)
+            if (ShareDataEquals((ShareData*)(x + 2), (ShareData*)(y + 2)) == 0)
             {
                 return 0;
             }
@@ -386,41 +384,41 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Empties the share list, its strings destroyed.</summary>
-    internal static void aquz(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
+    internal static void LaunchShareThreadInfoDestruct(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
     {
         for (int* node = (int*)*(int*)((byte*)b + 8); node != null;)
         {
             int* next = (int*)*node;
-            for (int i = 1; i <= 3; i++) asex((ATL.ck*)(node + 2 + i));
+            for (int i = 1; i <= 3; i++) CStringDestruct((ATL.CStringT*)(node + 2 + i));
             delete(node);
             node = next;
         }
         *(int*)((byte*)b + 8) = *(int*)((byte*)b + 12) = *(int*)((byte*)b + 16) = 0;
     }
 
-    internal static MapDriveInfo* aqfu(MapDriveInfo* b)
+    internal static MapDriveInfo* MapDriveInfoConstruct(MapDriveInfo* b)
     {
         *(int*)((byte*)b + 28) = 10;
         return b;
     }
 
-    internal static void aqfw(MapDriveInfo* b, MapDriveInfo* Info)
+    internal static void MapDriveInfoCopy(MapDriveInfo* b, MapDriveInfo* Info)
     {
         for (int* node = (int*)*(int*)((byte*)b + 8); node != null;)
         {
             int* next = (int*)*node;
-            for (int i = 1; i <= 4; i++) asex((ATL.ck*)(node + 2 + i));
+            for (int i = 1; i <= 4; i++) CStringDestruct((ATL.CStringT*)(node + 2 + i));
             delete(node);
             node = next;
         }
         *(int*)((byte*)b + 8) = *(int*)((byte*)b + 12) = *(int*)((byte*)b + 16) = 0;
         for (int* node = (int*)*(int*)((byte*)Info + 8); node != null; node = (int*)*node)
         {
-            aqfr((MapDriveData*)ListAddTailInline((byte*)b + 4, 20), (MapDriveData*)(node + 2));
+            MapDriveDataCopy((MapDriveData*)ListAddTailInline((byte*)b + 4, 20), (MapDriveData*)(node + 2));
         }
     }
 
-    internal static int aqfx(MapDriveInfo* b, MapDriveInfo* Info)
+    internal static int MapDriveInfoEquals(MapDriveInfo* b, MapDriveInfo* Info)
     {
         if (*(int*)((byte*)b + 16) != *(int*)((byte*)Info + 16))
         {
@@ -428,7 +426,7 @@ internal unsafe partial class Module1
         }
         for (int* x = (int*)*(int*)((byte*)b + 8), y = (int*)*(int*)((byte*)Info + 8); x != null; x = (int*)*x, y = (int*)*y)
         {
-            if (aqfs((MapDriveData*)(x + 2), (MapDriveData*)(y + 2)) == 0)
+            if (MapDriveDataEquals((MapDriveData*)(x + 2), (MapDriveData*)(y + 2)) == 0)
             {
                 return 0;
             }
@@ -437,19 +435,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Maps (start) or unmaps the info's drives (MapDriveData: local name +4, remote name +8). aqxa
+    /// Maps (start) or unmaps the info's drives (MapDriveData: local name +4, remote name +8). MapDriveMgrMapDrivesInModes
     /// runs this twice (modes 1 and 3): a drive already mapped to its share is left as it is, so the
     /// second run changes nothing. A start is Ok when every drive, and at least one, is mapped; a
     /// failed start unmaps the drives that it mapped itself.
     /// </summary>
-    internal static void aqxb(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
+    internal static void MapDriveMgrMapDrivesWithMode(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart, uint mode)
     {
         int mapped = 0, failed = 0;
         var added = new System.Collections.Generic.List<string>();
-        __POSITION* pos = aqgc((qy*)((byte*)pInfo + 4));
+        __POSITION* pos = MapDriveListGetHeadPosition((qy*)((byte*)pInfo + 4));
         while (pos != null)
         {
-            MapDriveData* data = aqgd((qy*)((byte*)pInfo + 4), &pos);
+            MapDriveData* data = MapDriveListGetNext((qy*)((byte*)pInfo + 4), &pos);
             string local = CStr((byte*)data + 4), remote = CStr((byte*)data + 8);
             bool held = WNetGetConnectionW(local) == remote;
             if (bStart == 0)
@@ -463,40 +461,40 @@ internal unsafe partial class Module1
         if (bStart != 0)
         {
             if (failed > 0) added.ForEach(local => WNetCancelConnection2W(local));
-            aqwn(b, mapped > 0 && failed == 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
+            MapDriveMgrSetStatus(b, mapped > 0 && failed == 0 ? tagACTION_STATUS.Ok : tagACTION_STATUS.Failed);
         }
     }
 
     // Destructors of statics that the RegisterCleanup functions register: the statics themselves are
     // not in the sources.
-    internal static void andb() { }
-    internal static void angf() { }
-    internal static void anhu() { }
-    internal static void anjm() { }
-    internal static void anls() { }
-    internal static void annb() { }
-    internal static void anoq() { }
-    internal static void anpz() { }
-    internal static void ansi() { }
-    internal static void ants() { }
-    internal static void anvc() { }
-    internal static void anws() { }
-    internal static void anym() { }
-    internal static void aoab() { }
-    internal static void aobx() { }
-    internal static void aodr() { }
-    internal static void aofk() { }
-    internal static void aohx() { }
-    internal static void aojf() { }
-    internal static void appt() { }
-    internal static void aprm() { }
-    internal static void apuq() { }
-    internal static void apxt() { }
-    internal static void apzo() { }
-    internal static void aqbb() { }
-    internal static void aqco() { }
-    internal static void aqeb() { }
-    internal static void aqfo() { }
-    internal static void aqhq() { }
-    internal static void aqyt() { }
+    internal static void CleanupStatics01() { }
+    internal static void CleanupStatics02() { }
+    internal static void CleanupStatics03() { }
+    internal static void CleanupStatics04() { }
+    internal static void CleanupStatics05() { }
+    internal static void CleanupStatics06() { }
+    internal static void CleanupStatics07() { }
+    internal static void CleanupStatics08() { }
+    internal static void CleanupStatics09() { }
+    internal static void CleanupStatics10() { }
+    internal static void CleanupStatics11() { }
+    internal static void CleanupStatics12() { }
+    internal static void CleanupStatics13() { }
+    internal static void CleanupStatics14() { }
+    internal static void CleanupStatics15() { }
+    internal static void CleanupStatics16() { }
+    internal static void CleanupStatics17() { }
+    internal static void CleanupStatics18() { }
+    internal static void CleanupStatics19() { }
+    internal static void CleanupStrEncList() { }
+    internal static void CleanupConnRuleMgr() { }
+    internal static void CleanupRuleCounter() { }
+    internal static void CleanupShareInfo() { }
+    internal static void CleanupVPNInfo() { }
+    internal static void CleanupHotSpotInfo() { }
+    internal static void CleanupPrinterInfo() { }
+    internal static void CleanupScriptInfo() { }
+    internal static void CleanupMapDriveInfo() { }
+    internal static void CleanupActionRecord() { }
+    internal static void CleanupPolicyMgr() { }
 }

@@ -65,7 +65,7 @@ internal unsafe partial class Module1
     internal static byte* CreatePage(uint size, Vtbl vt, void* owner, ushort id, void* parent)
     {
         byte* d = NewDialog(size, vt, owner);
-        aaan((CDialog*)d, id, (CWnd*)parent);
+        DialogCreate((CDialog*)d, id, (CWnd*)parent);
         ShowWindow(Hwnd(d), 0);
         return d;
     }
@@ -74,33 +74,33 @@ internal unsafe partial class Module1
 
     internal static TrayVtbl HsmFrameClass() => s_hsmFrame ??= (TrayVtbl)new TrayVtbl
     {
-        GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlHSMTrayFrame*, AFX_MSGMAP*>)&alip,
-        LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aliv,
-        GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg,
-        PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlHSMTrayFrame*, CMenu*, int>)&aljj,
+        GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlHSMTrayFrame*, AFX_MSGMAP*>)&HsmTrayFrameGetMessageMap,
+        LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlHSMTrayFrame*, void>)&HsmTrayFrameLoadTrayMenu,
+        GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&VirtualTrayFrameGetIcon,
+        PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlHSMTrayFrame*, CMenu*, int>)&HsmTrayFramePreparePopupMenu,
         OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged,
-        OnConnectingInfo = (delegate*<CTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)(delegate*<CVirtualWlHSMTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)&aljx,
+        OnConnectingInfo = (delegate*<CTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)(delegate*<CVirtualWlHSMTrayFrame*, PeernetPrivateAdapter*, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE*, void>)&HsmTrayFrameOnConnectingInfo,
         IconCount = 7,
     }.Register();
 
-    private static AFX_MSGMAP* s_aliq;
-    internal static AFX_MSGMAP* aliq() => s_aliq != null ? s_aliq : s_aliq = Afx.Map(&ajay,
-        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHSMTrayFrame*, CMenu*, uint, int, void>)&aliw),
+    private static AFX_MSGMAP* s_HsmTrayFrameMessageMap;
+    internal static AFX_MSGMAP* HsmTrayFrameGetThisMessageMap() => s_HsmTrayFrameMessageMap != null ? s_HsmTrayFrameMessageMap : s_HsmTrayFrameMessageMap = Afx.Map(&VirtualTrayFrameGetThisMessageMap,
+        Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHSMTrayFrame*, CMenu*, uint, int, void>)&HsmTrayFrameOnInitMenuPopup),
         Afx.On(0x0011, AfxSig.lwl, (void*)(delegate*<CVirtualWlHSMTrayFrame*, uint, int, int>)&aljaMsg),
-        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljl),
-        Afx.Command(ID_HSM_OPEN, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljc),
-        Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljc),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&HsmTrayFrameOnClickTaskBarIcon),
+        Afx.Command(ID_HSM_OPEN, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&HsmTrayFrameOpenMainDialog),
+        Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&HsmTrayFrameOpenMainDialog),
         Afx.Command(ID_HSM_CONFIGURE, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&OnHsmConfigure),
-        Afx.Command(ID_HSM_HELP, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljh),
+        Afx.Command(ID_HSM_HELP, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&HsmTrayFrameOnHelp),
         Afx.Command(4421, (void*)(delegate*<CVirtualWlHSMTrayFrame*, void>)&aljiCmd),
         Afx.Command(4507, (void*)(delegate*<CVirtualWlBaseTrayFrame*, void>)&OnVirtualDisconnect));
 
-    private static void aljiCmd(CVirtualWlHSMTrayFrame* b) => alji(b);
+    private static void aljiCmd(CVirtualWlHSMTrayFrame* b) => HsmTrayFrameOnClose(b);
 
-    private static int aljaMsg(CVirtualWlHSMTrayFrame* b, uint wParam, int lParam) => alja(b);
+    private static int aljaMsg(CVirtualWlHSMTrayFrame* b, uint wParam, int lParam) => HsmTrayFrameOnUpdateCommand(b);
 
     /// <summary>Opens the main dialog, or brings the open one to the front.</summary>
-    internal static void aljd(CVirtualWlHSMTrayFrame* b) => OpenHsmMainDialog(b, 0);
+    internal static void HsmTrayFrameOpenMainDlg(CVirtualWlHSMTrayFrame* b) => OpenHsmMainDialog(b, 0);
 
     internal static void OnHsmConfigure(CVirtualWlHSMTrayFrame* b) => OpenHsmMainDialog(b, 1);
 
@@ -112,23 +112,23 @@ internal unsafe partial class Module1
             dlg = NewDialog((uint)sizeof(HSMMainDlg), HsmMainClass(), b);
             Global_Functions.set_configure_only((HSMMainDlg*)dlg, bConfigureOnly);
             *(int*)((byte*)b + 2248) = (int)dlg;
-            aaan((CDialog*)dlg, IDD_HSM_MAIN, 0);
+            DialogCreate((CDialog*)dlg, IDD_HSM_MAIN, 0);
         }
-        asfc((CWnd*)dlg, 5);
+        WndShowWindow((CWnd*)dlg, 5);
         SetForegroundWindow(Hwnd(dlg));
     }
 
     /// <summary>The tray icon clicked: the main dialog opens.</summary>
-    internal static void aliy(CVirtualWlHSMTrayFrame* b) => aljd(b);
+    internal static void HsmTrayFrameOnIconClick(CVirtualWlHSMTrayFrame* b) => HsmTrayFrameOpenMainDlg(b);
 
     /// <summary>The connect or disconnect item chosen at +2696 is enabled only when the menu was prepared.</summary>
-    internal static void aljk(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared) => afco((CVirtualWlHWHTrayFrame*)b, pPopupMenu, prepared);
+    internal static void HsmTrayFrameUpdateSessionItems(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, int prepared) => HwhTrayFrameUpdateSessionItems((CVirtualWlHWHTrayFrame*)b, pPopupMenu, prepared);
 
     /// <summary>Help on a chapter: the help file's name is a hidden string, so none is given.</summary>
-    internal static void aljm(CVirtualWlHSMTrayFrame* b, uint chapter) => alwf((int)b, chapter);
+    internal static void HsmTrayFrameShowHelp(CVirtualWlHSMTrayFrame* b, uint chapter) => ShowHtmlHelpChapter((int)b, chapter);
 
     /// <summary>An incoming Wi-Fi Direct connection: the invite dialog asks the user.</summary>
-    internal static void alat(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pInfo, int bSilent)
+    internal static void HsmTrayFrameOnConnectionRequest(PeernetPrivateAdapter* pAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pInfo, int bSilent)
     {
         if (bSilent != 0) return;
         byte* dlg = NewDialog((uint)sizeof(HSMWiFiDirectInviteDlg), s_hsmInvite ??= new Vtbl
@@ -136,7 +136,7 @@ internal unsafe partial class Module1
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMWiFiDirectInviteDlg*, AFX_MSGMAP*>)&Global_Functions._get_this_message_map,
             OnInitDialog = (delegate*<void*, int>)(delegate*<HSMWiFiDirectInviteDlg*, int>)&InviteOnInitDialog,
         }.Register(), null);
-        aaan((CDialog*)dlg, IDD_HSM_INVITE, 0);
+        DialogCreate((CDialog*)dlg, IDD_HSM_INVITE, 0);
     }
 
     /// <summary>The invite's icon at +652; timer 1 (id at +648) ends the invite unanswered.</summary>
@@ -149,7 +149,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The invite timed out: it closes as declined.</summary>
-    internal static void alav(HSMWiFiDirectInviteDlg* b) => PostMessageW(Hwnd(b), 0x0010, 0u, 0);
+    internal static void HsmInviteDlgOnTimeout(HSMWiFiDirectInviteDlg* b) => PostMessageW(Hwnd(b), 0x0010, 0u, 0);
 
     // ---- HSMMainDlg ----
 
@@ -168,17 +168,17 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 1832) = LoadIconW(AfxGetInstanceHandle(), 128);
         Global_Functions.CBCMBitmapButton_InitIcon((CWnd*)b, (HICON__*)*(int*)((byte*)b + 1832), 1);
         for (int k = 0; k < 3; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 1296 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
-        asez((CWnd*)b, IDC_MINIMIZE);
-        asez((CWnd*)b, IDC_CLOSE);
-        ashx(asez((CWnd*)b, 1311), 0);
+        WndGetDlgItem((CWnd*)b, IDC_MINIMIZE);
+        WndGetDlgItem((CWnd*)b, IDC_CLOSE);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, 1311), 0);
         Global_Functions.UpdateShowTabDialog(b);
         SetTimer(Hwnd(b), 1001u, 500u, null);
-        int configureOnly = alik(b);
+        int configureOnly = HsmMainDlgIsConfigureOnly(b);
         Global_Functions.OnSelChangedTabDialogs(b, configureOnly != 0 ? 1 : 0, -1);
         if (configureOnly != 0)
         {
-            ashx(asez((CWnd*)b, IDC_TAB0), 0);
-            ashx(asez((CWnd*)b, IDC_TAB2), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_TAB0), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_TAB2), 0);
         }
         return 1;
     }
@@ -187,9 +187,9 @@ internal unsafe partial class Module1
 
     internal static Vtbl HsmAdvancedClass() => s_hsmAdvanced ??= new Vtbl
     {
-        GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMAdvancedPageDlg*, AFX_MSGMAP*>)&ajyw,
-        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HSMAdvancedPageDlg*, CDataExchange*, void>)&ajyu,
-        OnInitDialog = (delegate*<void*, int>)(delegate*<HSMAdvancedPageDlg*, int>)&ajyv,
+        GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HSMAdvancedPageDlg*, AFX_MSGMAP*>)&HsmAdvancedPageGetMessageMap,
+        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HSMAdvancedPageDlg*, CDataExchange*, void>)&HsmAdvancedPageDoDataExchange,
+        OnInitDialog = (delegate*<void*, int>)(delegate*<HSMAdvancedPageDlg*, int>)&HsmAdvancedPageOnInitDialog,
     }.Register();
 
     /// <summary>The advanced page's constructor: no tab is shown yet (+1264 outside 0..5).</summary>
@@ -206,7 +206,7 @@ internal unsafe partial class Module1
     /// <summary>The six pages: network mode, network status, shared settings, WPS settings, folder
     /// sync, client info; each kept in both tables. The network mode and client info pages keep this
     /// page at +152 (in the shared and folder-sync pages +152 is a button).</summary>
-    internal static void ajzi(HSMAdvancedPageDlg* b)
+    internal static void HsmAdvancedPageCreatePages(HSMAdvancedPageDlg* b)
     {
         byte*[] pages =
         {
@@ -214,8 +214,8 @@ internal unsafe partial class Module1
             CreatePage((uint)sizeof(HSMAdvNetworkStatusDlg), s_hsmNetStatus ??= DialogClass<HSMAdvNetworkStatusDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &NetworkStatusOnInitDialog), null, IDD_HSM_NETSTATUS, b),
             CreatePage((uint)sizeof(HSMAdvSharedDlg), s_hsmShared ??= DialogClass<HSMAdvSharedDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &SharedOnInitDialog), null, IDD_HSM_SHARED, b),
             CreatePage((uint)sizeof(HSMAdvWpsSettingsDlg), s_hsmWps ??= DialogClass<HSMAdvWpsSettingsDlg>(&Global_Functions._get_this_message_map, &Global_Functions.DoDataExchange, &WpsSettingsOnInitDialog), null, IDD_HSM_WPS, b),
-            CreatePage((uint)sizeof(HSMAdvFolderSyncDlg), s_hsmFolderSync ??= DialogClass<HSMAdvFolderSyncDlg>(&akdv, &akdu, &FolderSyncOnInitDialog), null, IDD_HSM_FOLDERSYNC, b),
-            CreatePage((uint)sizeof(HSMAdvClientInfoDlg), s_hsmClientInfo ??= DialogClass<HSMAdvClientInfoDlg>(&akbd, &akbc, &ClientInfoOnInitDialog), b, IDD_HSM_CLIENTINFO, b),
+            CreatePage((uint)sizeof(HSMAdvFolderSyncDlg), s_hsmFolderSync ??= DialogClass<HSMAdvFolderSyncDlg>(&HsmFolderSyncGetMessageMap, &HsmFolderSyncDoDataExchange, &FolderSyncOnInitDialog), null, IDD_HSM_FOLDERSYNC, b),
+            CreatePage((uint)sizeof(HSMAdvClientInfoDlg), s_hsmClientInfo ??= DialogClass<HSMAdvClientInfoDlg>(&HsmClientInfoGetMessageMap, &HsmClientInfoDoDataExchange, &ClientInfoOnInitDialog), b, IDD_HSM_CLIENTINFO, b),
         };
         for (int k = 0; k < 6; k++)
         {
@@ -225,27 +225,27 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The six tab buttons.</summary>
-    internal static void ajza(HSMAdvancedPageDlg* b)
+    internal static void HsmAdvancedPageCreateTabButtons(HSMAdvancedPageDlg* b)
     {
         for (int k = 0; k < 6; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 184 + 176 * k), (uint)(IDC_ADV_TAB0 + k), (CWnd*)b);
     }
 
     /// <summary>OnDestroy: the brush at +180 goes.</summary>
-    internal static void ajyy(HSMAdvancedPageDlg* b)
+    internal static void HsmAdvancedPageDeleteBrush(HSMAdvancedPageDlg* b)
     {
         DeleteObject(*(int*)((byte*)b + 180));
-        ashy((CWnd*)b);
+        WndOnDestroy((CWnd*)b);
     }
 
-    private static AFX_MSGMAP* s_ajyx;
-    internal static AFX_MSGMAP* ajyx() => s_ajyx != null ? s_ajyx : s_ajyx = Afx.Map(&aahr,
-        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajyz),
-        Afx.Command(IDC_ADV_TAB0, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzb),
-        Afx.Command(IDC_ADV_TAB0 + 1, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzc),
-        Afx.Command(IDC_ADV_TAB0 + 2, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzd),
-        Afx.Command(IDC_ADV_TAB0 + 3, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajze),
-        Afx.Command(IDC_ADV_TAB0 + 4, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzf),
-        Afx.Command(IDC_ADV_TAB0 + 5, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&ajzg));
+    private static AFX_MSGMAP* s_HsmAdvancedPageMessageMap;
+    internal static AFX_MSGMAP* HsmAdvancedPageGetThisMessageMap() => s_HsmAdvancedPageMessageMap != null ? s_HsmAdvancedPageMessageMap : s_HsmAdvancedPageMessageMap = Afx.Map(&BaseDlgGetThisMessageMap,
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnDestroy),
+        Afx.Command(IDC_ADV_TAB0, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab0),
+        Afx.Command(IDC_ADV_TAB0 + 1, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab1),
+        Afx.Command(IDC_ADV_TAB0 + 2, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab2),
+        Afx.Command(IDC_ADV_TAB0 + 3, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab3),
+        Afx.Command(IDC_ADV_TAB0 + 4, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab4),
+        Afx.Command(IDC_ADV_TAB0 + 5, (void*)(delegate*<HSMAdvancedPageDlg*, void>)&HsmAdvancedPageOnTab5));
 
     internal static Vtbl DialogClass<T>(delegate*<T*, AFX_MSGMAP*> map, delegate*<T*, CDataExchange*, void> ddx, delegate*<T*, int> init) where T : unmanaged =>
         P2PClass(map, init, ddx, null);
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
     {
         byte* dlg = page == null ? null : (byte*)*(int*)((byte*)page + 152);
         byte* frame = dlg == null ? null : (byte*)*(int*)(dlg + 152);
-        return frame == null ? null : acvq((atv*)(frame + 2304));
+        return frame == null ? null : VirtualAdapterRootGet((atv*)(frame + 2304));
     }
 
     // Network mode: radios 1380 (start) and 1381 (stop), the mode's content 1382.
@@ -264,9 +264,9 @@ internal unsafe partial class Module1
     private static int NetworkModeOnInitDialog(HSMAdvNetworkModeDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        asez((CWnd*)b, IDC_MODE_START);
-        asez((CWnd*)b, IDC_MODE_STOP);
-        asez((CWnd*)b, IDC_MODE_CONTENT);
+        WndGetDlgItem((CWnd*)b, IDC_MODE_START);
+        WndGetDlgItem((CWnd*)b, IDC_MODE_STOP);
+        WndGetDlgItem((CWnd*)b, IDC_MODE_CONTENT);
         return 1;
     }
 
@@ -288,7 +288,7 @@ internal unsafe partial class Module1
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 152), IDC_SHARED_GUEST, (CWnd*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 328), IDC_SHARED_INBAND, (CWnd*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 504), IDC_SHARED_W70, (CWnd*)b);
-        asez((CWnd*)b, IDC_SHARED_OK);
+        WndGetDlgItem((CWnd*)b, IDC_SHARED_OK);
         Global_Functions.LoadSharedSettings(b);
         return 1;
     }
@@ -307,8 +307,8 @@ internal unsafe partial class Module1
     /// <summary>The WPS exchange dialog, modeless over the settings page.</summary>
     internal static void OnStartWpsExchange(HSMAdvWpsSettingsDlg* b)
     {
-        byte* dlg = NewDialog((uint)sizeof(HSMWpsExchangeDlg), s_hsmWpsExchange ??= DialogClass<HSMWpsExchangeDlg>(&alcn, &alcm, &WpsExchangeOnInitDialog), b);
-        aaan((CDialog*)dlg, IDD_HSM_WPSEXCHANGE, (CWnd*)b);
+        byte* dlg = NewDialog((uint)sizeof(HSMWpsExchangeDlg), s_hsmWpsExchange ??= DialogClass<HSMWpsExchangeDlg>(&HsmWpsExchangeGetMessageMap, &HsmWpsExchangeDoDataExchange, &WpsExchangeOnInitDialog), b);
+        DialogCreate((CDialog*)dlg, IDD_HSM_WPSEXCHANGE, (CWnd*)b);
     }
 
     private static int WpsExchangeOnInitDialog(HSMWpsExchangeDlg* b)
@@ -318,9 +318,9 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    private static AFX_MSGMAP* s_alco;
-    internal static AFX_MSGMAP* alco() => s_alco != null ? s_alco : s_alco = Afx.Map(&aahr,
-        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMWpsExchangeDlg*, void>)&alcq));
+    private static AFX_MSGMAP* s_HsmWpsExchangeMessageMap;
+    internal static AFX_MSGMAP* HsmWpsExchangeGetThisMessageMap() => s_HsmWpsExchangeMessageMap != null ? s_HsmWpsExchangeMessageMap : s_HsmWpsExchangeMessageMap = Afx.Map(&BaseDlgGetThisMessageMap,
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMWpsExchangeDlg*, void>)&HsmWpsExchangeOnDestroy));
 
     // Folder sync: panels under-zero 1400 (+1568), under-two 1401 (+1744), send-empty 1402 (+1928),
     // the active button 1403 (+1392), the option button 1414 (+152).
@@ -331,15 +331,15 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         int[] ids = { IDC_SYNC_UNDERZERO, IDC_SYNC_UNDERTWO, IDC_SYNC_SENDEMPTY, IDC_SYNC_ACTIVE, IDC_SYNC_OPTION };
         int[] offsets = { 1568, 1744, 1928, 1392, 152 };
-        for (int i = 0; i < ids.Length; i++) ajmu((CBCMBitmapButton*)((byte*)b + offsets[i]), (uint)ids[i], (CWnd*)b);
-        for (int id = IDC_SYNC_SEND; id <= IDC_SYNC_CLOSE; id++) asez((CWnd*)b, id);
+        for (int i = 0; i < ids.Length; i++) BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + offsets[i]), (uint)ids[i], (CWnd*)b);
+        for (int id = IDC_SYNC_SEND; id <= IDC_SYNC_CLOSE; id++) WndGetDlgItem((CWnd*)b, id);
         Global_Functions.HidePopups(b);
         *(int*)((byte*)b + 2112) = 0;
         return 1;
     }
 
     /// <summary>The popups close when asked (a nonzero bHide).</summary>
-    internal static void aker(HSMAdvFolderSyncDlg* b, int bHide)
+    internal static void HsmFolderSyncHidePopupsIf(HSMAdvFolderSyncDlg* b, int bHide)
     {
         if (bHide != 0) Global_Functions.HidePopups(b);
     }
@@ -347,15 +347,15 @@ internal unsafe partial class Module1
     private static int FolderSyncSetCursorMsg(HSMAdvFolderSyncDlg* b, uint wParam, int lParam) =>
         Global_Functions.OnSetCursor(b, (CWnd*)Afx.FromHandle((int)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
 
-    private static AFX_MSGMAP* s_akdw;
-    internal static AFX_MSGMAP* akdw() => s_akdw != null ? s_akdw : s_akdw = Afx.Map(&aahr,
+    private static AFX_MSGMAP* s_HsmFolderSyncMessageMap;
+    internal static AFX_MSGMAP* HsmFolderSyncGetThisMessageMap() => s_HsmFolderSyncMessageMap != null ? s_HsmFolderSyncMessageMap : s_HsmFolderSyncMessageMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.On(0x0020, AfxSig.lwl, (void*)(delegate*<HSMAdvFolderSyncDlg*, uint, int, int>)&FolderSyncSetCursorMsg),
         Afx.Command(IDC_SYNC_SEND, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&Global_Functions.OnSendEmpty),
         Afx.Command(IDC_SYNC_RECV, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&Global_Functions.OnRecvEmpty),
         Afx.Command(IDC_SYNC_SENDRECV, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&Global_Functions.OnSendReceive),
         Afx.Command(IDC_SYNC_STATUS, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&Global_Functions.StatusUpdataAndSwitchFunc),
-        Afx.Command(IDC_SYNC_OPTION, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&akee),
-        Afx.Command(IDC_SYNC_CLOSE, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&akeh));
+        Afx.Command(IDC_SYNC_OPTION, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&HsmFolderSyncToggleOption),
+        Afx.Command(IDC_SYNC_CLOSE, (void*)(delegate*<HSMAdvFolderSyncDlg*, void>)&HsmFolderSyncOnClose));
 
     // Client info: list 1389 of the connected clients, its scroll bar 1417, timer 1.
     internal const int IDC_CLIENT_LIST = 1389, IDC_CLIENT_SCROLL = 1417;
@@ -364,35 +364,35 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 164) = CreateSolidBrush(0xE3E3E3);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 680));
-        asez((CWnd*)b, IDC_CLIENT_LIST);
+        WndGetDlgItem((CWnd*)b, IDC_CLIENT_LIST);
         CScrollBarBase* sb = ScrollBarCtor((CScrollBarBase*)@new((uint)sizeof(CScrollBarBase)), 1);
         Afx.Attach(sb, Afx.DlgItem(Hwnd(b), IDC_CLIENT_SCROLL));
-        akbv(b);
+        HsmClientInfoRefreshList(b);
         SetTimer(Hwnd(b), 1u, 5000u, null);
         return 1;
     }
 
     /// <summary>Refills list 1389 with one row per connected client (the service gives no names
     /// here), then sets the scroll bar's range to the rows and follows the list's top row.</summary>
-    internal static void akbv(HSMAdvClientInfoDlg* b)
+    internal static void HsmClientInfoRefreshList(HSMAdvClientInfoDlg* b)
     {
         WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage((void*)*(int*)((byte*)b + 152));
-        int list = Hwnd(asez((CWnd*)b, IDC_CLIENT_LIST));
+        int list = Hwnd(WndGetDlgItem((CWnd*)b, IDC_CLIENT_LIST));
         SendMessageW(list, 0x0184, 0u, 0);
         uint peers = adapter == null ? 0u : adapter.GetPeerConnected();
         char* empty = (char*)@new(2);
         for (uint i = 0; i < peers; i++) SendMessageW(list, 0x0180, 0u, empty);
         delete(empty);
-        akbp(b, HSMAdvClientInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
-        SendMessageW(Hwnd(asez((CWnd*)b, IDC_CLIENT_SCROLL)), 0x00E6, 0u, (int)Math.Max(peers, 1u) - 1);
-        akca(b);
+        HsmClientInfoSetStatus(b, HSMAdvClientInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
+        SendMessageW(Hwnd(WndGetDlgItem((CWnd*)b, IDC_CLIENT_SCROLL)), 0x00E6, 0u, (int)Math.Max(peers, 1u) - 1);
+        HsmClientInfoSyncScrollBar(b);
     }
 
     // The client list's menu: its resource id is hidden, 202 is this file's.
     internal const ushort IDR_CLIENT_MENU = 202;
 
     /// <summary>The client list's context menu: its menu's first popup tracks at the point, its commands going to the page.</summary>
-    internal static void akbo(HSMAdvClientInfoDlg* b, CPoint point)
+    internal static void HsmClientInfoShowContextMenu(HSMAdvClientInfoDlg* b, CPoint point)
     {
         int menu = LoadMenuW(AfxFindResourceHandle(IDR_CLIENT_MENU, 4), IDR_CLIENT_MENU);
         int popup = GetSubMenu(menu, 0);
@@ -402,15 +402,15 @@ internal unsafe partial class Module1
 
     private static int ClientInfoContextMenuMsg(HSMAdvClientInfoDlg* b, uint wParam, int lParam)
     {
-        akbn(b, (CWnd*)Afx.FromHandle((int)wParam), new CPoint { x = (short)lParam, y = lParam >> 16 });
+        HsmClientInfoOnContextMenu(b, (CWnd*)Afx.FromHandle((int)wParam), new CPoint { x = (short)lParam, y = lParam >> 16 });
         return 0;
     }
 
-    private static AFX_MSGMAP* s_akbe;
-    internal static AFX_MSGMAP* akbe() => s_akbe != null ? s_akbe : s_akbe = MapWithCtlColor(&aahr, (void*)(delegate*<HSMAdvClientInfoDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&akbl,
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMAdvClientInfoDlg*, uint, void>)&akbi),
+    private static AFX_MSGMAP* s_HsmClientInfoMessageMap;
+    internal static AFX_MSGMAP* HsmClientInfoGetThisMessageMap() => s_HsmClientInfoMessageMap != null ? s_HsmClientInfoMessageMap : s_HsmClientInfoMessageMap = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMAdvClientInfoDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&HsmClientInfoOnCtlColor,
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMAdvClientInfoDlg*, uint, void>)&HsmClientInfoOnTimer),
         Afx.On(0x007B, AfxSig.lwl, (void*)(delegate*<HSMAdvClientInfoDlg*, uint, int, int>)&ClientInfoContextMenuMsg),
-        Afx.Command(IDC_CLIENT_LIST, (void*)(delegate*<HSMAdvClientInfoDlg*, void>)&akca, 1));
+        Afx.Command(IDC_CLIENT_LIST, (void*)(delegate*<HSMAdvClientInfoDlg*, void>)&HsmClientInfoSyncScrollBar, 1));
 
     // ---- IHSMErrorDlg: owner (the HSM frame) +152, icon +172, timer 1001, the retry flag +364 ----
 
@@ -418,9 +418,9 @@ internal unsafe partial class Module1
     /// frame's adapter is usable again, or for good while its retry flag is set.</summary>
     internal static IHSMErrorDlg* OpenHsmErrorDialog(CVirtualWlHSMTrayFrame* owner, int bRetryAlways)
     {
-        byte* dlg = NewDialog((uint)sizeof(IHSMErrorDlg), s_hsmError ??= DialogClass<IHSMErrorDlg>(&ajwt, &ajws, &ErrorOnInitDialog), owner);
+        byte* dlg = NewDialog((uint)sizeof(IHSMErrorDlg), s_hsmError ??= DialogClass<IHSMErrorDlg>(&HsmErrorDlgGetMessageMap, &HsmErrorDlgDoDataExchange, &ErrorOnInitDialog), owner);
         SetErrorDlgEnabled((IHSMErrorDlg*)dlg, bRetryAlways);
-        aaan((CDialog*)dlg, IDD_HSM_ERROR, 0);
+        DialogCreate((CDialog*)dlg, IDD_HSM_ERROR, 0);
         return (IHSMErrorDlg*)dlg;
     }
 
@@ -433,26 +433,26 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A retry: the owner frame reads its adapter's state again.</summary>
-    internal static void ajxc(IHSMErrorDlg* b)
+    internal static void HsmErrorDlgRetry(IHSMErrorDlg* b)
     {
         CTrayFrame* frame = (CTrayFrame*)*(int*)((byte*)b + 152);
-        if (frame != null) aevd(frame);
+        if (frame != null) TrayFrameRefresh(frame);
     }
 
     /// <summary>Nonzero once the owner frame's adapter is usable again (present, radio on).</summary>
-    internal static int ajxd(IHSMErrorDlg* b)
+    internal static int HsmErrorDlgIsAdapterReady(IHSMErrorDlg* b)
     {
         CVirtualWlBaseTrayFrame* frame = (CVirtualWlBaseTrayFrame*)*(int*)((byte*)b + 152);
-        return frame != null && ajcj(frame) != 0 ? 1 : 0;
+        return frame != null && VirtualTrayFrameCanConnect(frame) != 0 ? 1 : 0;
     }
 
-    private static AFX_MSGMAP* s_ajwu;
-    internal static AFX_MSGMAP* ajwu() => s_ajwu != null ? s_ajwu : s_ajwu = Afx.Map(&aahr,
-        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<IHSMErrorDlg*, void>)&ajwx),
-        Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<IHSMErrorDlg*, uint, CPoint, void>)&ajxa),
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<IHSMErrorDlg*, uint, void>)&ajxb),
-        Afx.Command(1, (void*)(delegate*<IHSMErrorDlg*, void>)&ajww),
-        Afx.Command(2, (void*)(delegate*<IHSMErrorDlg*, void>)&ajww));
+    private static AFX_MSGMAP* s_HsmErrorDlgMessageMap;
+    internal static AFX_MSGMAP* HsmErrorDlgGetThisMessageMap() => s_HsmErrorDlgMessageMap != null ? s_HsmErrorDlgMessageMap : s_HsmErrorDlgMessageMap = Afx.Map(&BaseDlgGetThisMessageMap,
+        Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<IHSMErrorDlg*, void>)&HsmErrorDlgOnDestroy),
+        Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<IHSMErrorDlg*, uint, CPoint, void>)&HsmErrorDlgOnLButtonDown),
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<IHSMErrorDlg*, uint, void>)&HsmErrorDlgOnTimer),
+        Afx.Command(1, (void*)(delegate*<IHSMErrorDlg*, void>)&HsmErrorDlgOnCancel),
+        Afx.Command(2, (void*)(delegate*<IHSMErrorDlg*, void>)&HsmErrorDlgOnCancel));
 
     // ---- CScrollBarBase: +120 enabled, +124/+128 focus, +132 vertical, +136 position, +140 drag
     // position, +144 page, +148 min, +152 max, +156 auto-disabled, +160 last position, +164 dragging,
@@ -460,7 +460,7 @@ internal unsafe partial class Module1
     // +224/+240 arrows, +256/+272 channel parts, +288 pixels per unit, +296 channel length, +300
     // minimum thumb length ----
 
-    internal static Vtbl ScrollBarClass() => s_scrollBar ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CScrollBarBase*, AFX_MSGMAP*>)&alfb }.Register();
+    internal static Vtbl ScrollBarClass() => s_scrollBar ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CScrollBarBase*, AFX_MSGMAP*>)&ScrollBarBaseGetMessageMap }.Register();
 
     internal static CScrollBarBase* ScrollBarCtor(CScrollBarBase* b, int bVertical)
     {
@@ -472,22 +472,22 @@ internal unsafe partial class Module1
     }
 
     /// <summary>A scroll code to the parent: WM_VSCROLL for a vertical bar, else WM_HSCROLL.</summary>
-    internal static void algj(CScrollBarBase* b, uint code, uint pos)
+    internal static void ScrollBarSendScroll(CScrollBarBase* b, uint code, uint pos)
     {
         int hwnd = Hwnd(b);
         SendMessageW(GetParent(hwnd), *(int*)((byte*)b + 132) != 0 ? 0x0115u : 0x0114u, (pos << 16) | (code & 0xFFFF), hwnd);
     }
 
     /// <summary>Lays out the arrows, the channel parts and the thumb along the bar.</summary>
-    internal static void algn(CScrollBarBase* b)
+    internal static void ScrollBarRecalcLayout(CScrollBarBase* b)
     {
         tagRECT* client = (tagRECT*)((byte*)b + 192);
         GetClientRect(Hwnd(b), client);
         bool vertical = *(int*)((byte*)b + 132) != 0;
-        int length = (int)algp(b), thickness = vertical ? client->right - client->left : client->bottom - client->top;
+        int length = (int)ScrollBarBaseGetChannelLength(b), thickness = vertical ? client->right - client->left : client->bottom - client->top;
         int arrow = Math.Min(thickness, length / 2), channel = length - 2 * arrow;
         int xy = 0, cxy = 0;
-        bool thumb = algm(b, channel, &xy, &cxy) != 0;
+        bool thumb = ScrollBarBaseCalcThumb(b, channel, &xy, &cxy) != 0;
         if (!thumb) { xy = channel; cxy = 0; }
         int[] from = { 0, length - arrow, arrow, arrow + xy, arrow + xy + cxy };
         int[] to = { arrow, length, arrow + xy, arrow + xy + cxy, length - arrow };
@@ -500,40 +500,40 @@ internal unsafe partial class Module1
         }
     }
 
-    private static int algfMsg(CScrollBarBase* b, uint wParam, int lParam) { algf(b, wParam, (short)lParam, lParam >> 16); return 0; }
-    private static int alggMsg(CScrollBarBase* b, uint wParam, int lParam) { algg(b, (CWnd*)Afx.FromHandle((int)wParam)); return 0; }
-    private static int alghMsg(CScrollBarBase* b, uint wParam, int lParam) { algh(b, (CWnd*)Afx.FromHandle((int)wParam)); return 0; }
-    private static int algiMsg(CScrollBarBase* b, uint wParam, int lParam) { algi(b, (int)wParam); return 0; }
+    private static int algfMsg(CScrollBarBase* b, uint wParam, int lParam) { ScrollBarBaseOnSize(b, wParam, (short)lParam, lParam >> 16); return 0; }
+    private static int alggMsg(CScrollBarBase* b, uint wParam, int lParam) { ScrollBarBaseOnSetFocus(b, (CWnd*)Afx.FromHandle((int)wParam)); return 0; }
+    private static int alghMsg(CScrollBarBase* b, uint wParam, int lParam) { ScrollBarBaseOnKillFocus(b, (CWnd*)Afx.FromHandle((int)wParam)); return 0; }
+    private static int algiMsg(CScrollBarBase* b, uint wParam, int lParam) { ScrollBarBaseOnEnable(b, (int)wParam); return 0; }
 
-    private static AFX_MSGMAP* s_alfc;
-    internal static AFX_MSGMAP* alfc() => s_alfc != null ? s_alfc : s_alfc = Afx.Map(null,
-        Afx.On(0x00E0, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfl),
-        Afx.On(0x00E1, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfk),
-        Afx.On(0x00E2, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfn),
-        Afx.On(0x00E6, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfo),
-        Afx.On(0x00E4, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfr),
-        Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfv),
-        Afx.On(0x0101, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfw),
-        Afx.On(0x020A, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alfz),
-        Afx.On(0x02A3, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&algb),
-        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CScrollBarBase*, uint, CPoint, void>)&alfy),
-        Afx.On(0x0014, AfxSig.b_dc, (void*)(delegate*<CScrollBarBase*, CDC*, int>)&alfu),
+    private static AFX_MSGMAP* s_ScrollBarBaseMessageMap;
+    internal static AFX_MSGMAP* ScrollBarBaseGetThisMessageMap() => s_ScrollBarBaseMessageMap != null ? s_ScrollBarBaseMessageMap : s_ScrollBarBaseMessageMap = Afx.Map(null,
+        Afx.On(0x00E0, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnSetPos),
+        Afx.On(0x00E1, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnGetPos),
+        Afx.On(0x00E2, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnSetRange),
+        Afx.On(0x00E6, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnSetRangeRedraw),
+        Afx.On(0x00E4, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnEnableArrows),
+        Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnKeyDown),
+        Afx.On(0x0101, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnKeyUp),
+        Afx.On(0x020A, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnMouseWheel),
+        Afx.On(0x02A3, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&ScrollBarBaseOnMouseLeave),
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CScrollBarBase*, uint, CPoint, void>)&ScrollBarBaseOnLButtonUp),
+        Afx.On(0x0014, AfxSig.b_dc, (void*)(delegate*<CScrollBarBase*, CDC*, int>)&ScrollBarBaseOnEraseBkgnd),
         Afx.On(0x0005, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&algfMsg),
         Afx.On(0x0007, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alggMsg),
         Afx.On(0x0008, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&alghMsg),
         Afx.On(0x000A, AfxSig.lwl, (void*)(delegate*<CScrollBarBase*, uint, int, int>)&algiMsg));
 
-    private static AFX_MSGMAP* s_algu;
+    private static AFX_MSGMAP* s_OwnerDrawScrollbarMessageMap;
     /// <summary>OwnerDrawScrollbar adds nothing to its base's map.</summary>
-    internal static AFX_MSGMAP* algu() => s_algu != null ? s_algu : s_algu = Afx.Map(&alfc);
+    internal static AFX_MSGMAP* OwnerDrawScrollbarGetThisMessageMap() => s_OwnerDrawScrollbarMessageMap != null ? s_OwnerDrawScrollbarMessageMap : s_OwnerDrawScrollbarMessageMap = Afx.Map(&ScrollBarBaseGetThisMessageMap);
 
     private static CRuntimeClass* s_scrollBarBaseClass;
-    internal static CRuntimeClass* alez() => s_scrollBarBaseClass != null ? s_scrollBarBaseClass : s_scrollBarBaseClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* ScrollBarBaseGetThisClass() => s_scrollBarBaseClass != null ? s_scrollBarBaseClass : s_scrollBarBaseClass = (CRuntimeClass*)LowHeap.Alloc(24);
 
     // ---- ISMMainDlg: owner +152, pages +156/+160/+164, page +212, configure-only +216, apply
     // one-shot +220, tab buttons +1312/+1488/+1664 (objects at +1280 + 176k), icon +1816, tab +1820 ----
 
-    internal static Vtbl IsmMainClass() => s_ismMain ??= DialogClass<ISMMainDlg>(&alsi, &alsh, &IsmMainOnInitDialog);
+    internal static Vtbl IsmMainClass() => s_ismMain ??= DialogClass<ISMMainDlg>(&IsmMainDlgGetMessageMap, &IsmMainDlgDoDataExchange, &IsmMainOnInitDialog);
 
     internal static ISMMainDlg* IsmMainDlgCtor(ISMMainDlg* b, void* owner)
     {
@@ -546,33 +546,33 @@ internal unsafe partial class Module1
     {
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 1816) = LoadIconW(AfxGetInstanceHandle(), 128);
-        also(b);
+        IsmMainDlgInitTitle(b);
         SetTimer(Hwnd(b), 1001u, 500u, null);
-        alsl(b, *(int*)((byte*)b + 216) != 0 ? 1 : 0);
+        IsmMainDlgOpenTabPage(b, *(int*)((byte*)b + 216) != 0 ? 1 : 0);
         return 1;
     }
 
     /// <summary>The title's buttons: the three tab buttons, minimise, close, help; apply 1311 off.</summary>
-    internal static void alsn(ISMMainDlg* b)
+    internal static void IsmMainDlgInitButtons(ISMMainDlg* b)
     {
         for (int k = 0; k < 3; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 1280 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
-        asez((CWnd*)b, IDC_MINIMIZE);
-        asez((CWnd*)b, IDC_CLOSE);
-        asez((CWnd*)b, IDC_HELP);
-        ashx(asez((CWnd*)b, 1311), 0);
+        WndGetDlgItem((CWnd*)b, IDC_MINIMIZE);
+        WndGetDlgItem((CWnd*)b, IDC_CLOSE);
+        WndGetDlgItem((CWnd*)b, IDC_HELP);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, 1311), 0);
     }
 
     /// <summary>The three pages (advanced, configure, help) and their tabs.</summary>
-    internal static void alsm(ISMMainDlg* b)
+    internal static void IsmMainDlgCreatePages(ISMMainDlg* b)
     {
-        *(int*)((byte*)b + 156) = (int)CreatePage((uint)sizeof(ISMAdvancedPageDlg), s_ismAdvanced ??= DialogClass<ISMAdvancedPageDlg>(&alls, &allq, &IsmPageOnInitDialog), b, IDD_ISM_ADVANCED, b);
+        *(int*)((byte*)b + 156) = (int)CreatePage((uint)sizeof(ISMAdvancedPageDlg), s_ismAdvanced ??= DialogClass<ISMAdvancedPageDlg>(&IsmAdvancedPageGetMessageMap, &IsmAdvancedPageDoDataExchange, &IsmPageOnInitDialog), b, IDD_ISM_ADVANCED, b);
         *(int*)((byte*)b + 160) = (int)CreatePage((uint)sizeof(ISMConfigurePageDlg), s_ismConfigure ??= IsmConfigureClass(), b, IDD_ISM_CONFIGURE, b);
-        *(int*)((byte*)b + 164) = (int)CreatePage((uint)sizeof(ISMHelpPageDlg), s_ismHelp ??= DialogClass<ISMHelpPageDlg>(&alqk, &alqh, &IsmHelpOnInitDialog), b, IDD_ISM_HELP, b);
+        *(int*)((byte*)b + 164) = (int)CreatePage((uint)sizeof(ISMHelpPageDlg), s_ismHelp ??= DialogClass<ISMHelpPageDlg>(&IsmHelpPageGetMessageMap, &IsmHelpPageDoDataExchange, &IsmHelpOnInitDialog), b, IDD_ISM_HELP, b);
         for (int k = 0; k < 3; k++) SendMessageW(*(int*)((byte*)b + 1852), 0x133Eu, (uint)k, 0);
     }
 
     /// <summary>Shows the page of the current tab (+212), hides the others.</summary>
-    internal static void alss(ISMMainDlg* b) => ShowPageOfTab((byte*)b, *(int*)((byte*)b + 212));
+    internal static void IsmMainDlgShowCurrentPage(ISMMainDlg* b) => ShowPageOfTab((byte*)b, *(int*)((byte*)b + 212));
 
     /// <summary>The page at +156 + 4 * tab shows, the other two of +156..+164 hide.</summary>
     internal static void ShowPageOfTab(byte* dlg, int tab)
@@ -580,59 +580,59 @@ internal unsafe partial class Module1
         for (int k = 0; k < 3; k++)
         {
             int page = *(int*)(dlg + 156 + 4 * k);
-            if (page != 0) asfc(page, k == tab ? 5 : 0);
+            if (page != 0) WndShowWindow(page, k == tab ? 5 : 0);
         }
     }
 
     /// <summary>Help on a chapter for the owner window (an int slot).</summary>
-    internal static void alwf(int owner, uint chapter) => HtmlHelpW((HWND__*)Hwnd((void*)owner), null, 0x000F, chapter);
+    internal static void ShowHtmlHelpChapter(int owner, uint chapter) => HtmlHelpW((HWND__*)Hwnd((void*)owner), null, 0x000F, chapter);
 
-    private static int alsqMsg(ISMMainDlg* b, uint wParam, int lParam) => (int)alsq(b);
+    private static int alsqMsg(ISMMainDlg* b, uint wParam, int lParam) => (int)IsmMainDlgOnQueryDragIcon(b);
 
-    private static AFX_MSGMAP* s_alsj;
-    internal static AFX_MSGMAP* alsj() => s_alsj != null ? s_alsj : s_alsj = MapWithCtlColor(&aahr, (void*)(delegate*<ISMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&alsx,
+    private static AFX_MSGMAP* s_IsmMainDlgMessageMap;
+    internal static AFX_MSGMAP* IsmMainDlgGetThisMessageMap() => s_IsmMainDlgMessageMap != null ? s_IsmMainDlgMessageMap : s_IsmMainDlgMessageMap = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<ISMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&IsmMainDlgOnCtlColor,
         Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<ISMMainDlg*, uint, int, int>)&alsqMsg),
-        Afx.Notify(0xFFFFFDDA, 1304, (void*)(delegate*<ISMMainDlg*, tagNMHDR*, int*, void>)&alst),
-        Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<ISMMainDlg*, uint, CPoint, void>)&alsv),
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMMainDlg*, uint, void>)&altm),
-        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<ISMMainDlg*, void>)&altf),
-        Afx.Command(IDC_TAB0, (void*)(delegate*<ISMMainDlg*, void>)&alsy),
-        Afx.Command(IDC_TAB1, (void*)(delegate*<ISMMainDlg*, void>)&alsz),
-        Afx.Command(IDC_TAB2, (void*)(delegate*<ISMMainDlg*, void>)&alta),
-        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<ISMMainDlg*, void>)&altd),
-        Afx.Command(IDC_CLOSE, (void*)(delegate*<ISMMainDlg*, void>)&altf),
-        Afx.Command(IDC_HELP, (void*)(delegate*<ISMMainDlg*, void>)&altk));
+        Afx.Notify(0xFFFFFDDA, 1304, (void*)(delegate*<ISMMainDlg*, tagNMHDR*, int*, void>)&IsmMainDlgOnTabSelChange),
+        Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<ISMMainDlg*, uint, CPoint, void>)&IsmMainDlgOnLButtonDown),
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMMainDlg*, uint, void>)&IsmMainDlgOnTimer),
+        Afx.On(0x0010, AfxSig.vv, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgOnCancel),
+        Afx.Command(IDC_TAB0, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgShowFirstTab),
+        Afx.Command(IDC_TAB1, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgShowSecondTab),
+        Afx.Command(IDC_TAB2, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgShowThirdTab),
+        Afx.Command(IDC_MINIMIZE, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgOnMinimize),
+        Afx.Command(IDC_CLOSE, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgOnCancel),
+        Afx.Command(IDC_HELP, (void*)(delegate*<ISMMainDlg*, void>)&IsmMainDlgOnHelp));
 
     // ISM pages: each keeps its owner, the main dialog, at +152.
     // The mode buttons 1350 (mode 0) and 1351 (mode 1), the kept mode shown on timer 1001.
     private static int IsmPageOnInitDialog(ISMAdvancedPageDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        asez((CWnd*)b, IDC_ISM_MODE0);
-        asez((CWnd*)b, IDC_ISM_MODE1);
-        alme(b);
+        WndGetDlgItem((CWnd*)b, IDC_ISM_MODE0);
+        WndGetDlgItem((CWnd*)b, IDC_ISM_MODE1);
+        IsmAdvancedPageShowMode(b);
         SetTimer(Hwnd(b), 1001u, 1000u, null);
         return 1;
     }
 
     internal const int IDC_ISM_MODE0 = 1350, IDC_ISM_MODE1 = 1351, IDC_ISM_TOGGLE = 1355, IDC_ISM_HELPLINK = 1356, IDC_ISM_APON = 1357, IDC_ISM_APOFF = 1358;
 
-    private static void SetButtonCheck(void* dlg, int id, bool bChecked) => SendMessageW(Hwnd(asez((CWnd*)dlg, id)), 0x00F1u, bChecked ? 1u : 0u, 0);
+    private static void SetButtonCheck(void* dlg, int id, bool bChecked) => SendMessageW(Hwnd(WndGetDlgItem((CWnd*)dlg, id)), 0x00F1u, bChecked ? 1u : 0u, 0);
 
     /// <summary>A choice on an ISM page enables the owner's (+152) apply 1311.</summary>
     private static void EnableIsmApply(void* page)
     {
-        alnt((ISMMainDlg*)*(int*)((byte*)page + 152));
-        altp((ISMMainDlg*)*(int*)((byte*)page + 152));
+        IsmMainDlgSetApplyPending((ISMMainDlg*)*(int*)((byte*)page + 152));
+        IsmMainDlgEnablePending((ISMMainDlg*)*(int*)((byte*)page + 152));
     }
 
     /// <summary>The mode chosen (1350: 0, 1351: 1) is kept by the ISM adapter; the choice enables the apply.</summary>
-    internal static void ally(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 0u);
-    internal static void allx(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 1u);
-    internal static void almd(ISMAdvancedPageDlg* b) => EnableIsmApply(b);
+    internal static void IsmAdvancedPageSetMode0(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 0u);
+    internal static void IsmAdvancedPageSetMode1(ISMAdvancedPageDlg* b) => AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Mode, 1u);
+    internal static void IsmAdvancedPageEnableApply(ISMAdvancedPageDlg* b) => EnableIsmApply(b);
 
     /// <summary>The mode the ISM adapter keeps shows on its button.</summary>
-    internal static void alme(ISMAdvancedPageDlg* b)
+    internal static void IsmAdvancedPageShowMode(ISMAdvancedPageDlg* b)
     {
         WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
         if (adapter == null) return;
@@ -641,38 +641,38 @@ internal unsafe partial class Module1
         SetButtonCheck(b, IDC_ISM_MODE1, mode == 1);
     }
 
-    private static AFX_MSGMAP* s_allt, s_alod, s_alql;
-    internal static AFX_MSGMAP* allt() => s_allt != null ? s_allt : s_allt = Afx.Map(&aahr,
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMAdvancedPageDlg*, uint, void>)&almf),
-        Afx.Command(IDC_ISM_MODE0, (void*)(delegate*<ISMAdvancedPageDlg*, void>)&almb),
-        Afx.Command(IDC_ISM_MODE1, (void*)(delegate*<ISMAdvancedPageDlg*, void>)&almc));
+    private static AFX_MSGMAP* s_IsmAdvancedPageMessageMap, s_IsmConfigurePageMessageMap, s_IsmHelpPageMessageMap;
+    internal static AFX_MSGMAP* IsmAdvancedPageGetThisMessageMap() => s_IsmAdvancedPageMessageMap != null ? s_IsmAdvancedPageMessageMap : s_IsmAdvancedPageMessageMap = Afx.Map(&BaseDlgGetThisMessageMap,
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMAdvancedPageDlg*, uint, void>)&IsmAdvancedPageOnTimer),
+        Afx.Command(IDC_ISM_MODE0, (void*)(delegate*<ISMAdvancedPageDlg*, void>)&IsmAdvancedPageOnMode0),
+        Afx.Command(IDC_ISM_MODE1, (void*)(delegate*<ISMAdvancedPageDlg*, void>)&IsmAdvancedPageOnMode1));
 
     private static int IsmConfigureOnInitDialog(ISMConfigurePageDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 164) = CreateSolidBrush(0xE3E3E3);
-        asez((CWnd*)b, IDC_ISM_TOGGLE);
-        alon(b);
+        WndGetDlgItem((CWnd*)b, IDC_ISM_TOGGLE);
+        IsmConfigurePageLoadToggle(b);
         SetTimer(Hwnd(b), 1001u, 1000u, null);
         return 1;
     }
 
     /// <summary>The configure page's toggle (byte +168) shows on its button and is kept.</summary>
-    internal static void aloq(ISMConfigurePageDlg* b, bool bOn)
+    internal static void IsmConfigurePageSetToggle(ISMConfigurePageDlg* b, bool bOn)
     {
         SetButtonCheck(b, IDC_ISM_TOGGLE, bOn);
-        alom(b);
+        IsmConfigurePageSaveToggle(b);
     }
 
     /// <summary>The toggle (+168) is kept by the ISM adapter; the choice enables the owner's apply.</summary>
-    internal static void alom(ISMConfigurePageDlg* b)
+    internal static void IsmConfigurePageSaveToggle(ISMConfigurePageDlg* b)
     {
         AdapterOfPage(b)?.SetSetting(WLRemoting.AdapterSetting.Toggle, *((byte*)b + 168));
         EnableIsmApply(b);
     }
 
     /// <summary>The toggle the ISM adapter keeps comes back to +168 and its button.</summary>
-    internal static void alon(ISMConfigurePageDlg* b)
+    internal static void IsmConfigurePageLoadToggle(ISMConfigurePageDlg* b)
     {
         WLRemoting.IVirtualWlAdapterObject adapter = AdapterOfPage(b);
         if (adapter == null) return;
@@ -680,57 +680,57 @@ internal unsafe partial class Module1
         SetButtonCheck(b, IDC_ISM_TOGGLE, *((byte*)b + 168) != 0);
     }
 
-    /// <summary>The configure page's OnOK and OnCancel (alok, alol: Enter and Esc) keep its toggle instead of ending the page.</summary>
+    /// <summary>The configure page's OnOK and OnCancel (IsmConfigurePageOnOK, IsmConfigurePageOnCancel: Enter and Esc) keep its toggle instead of ending the page.</summary>
     private static Vtbl IsmConfigureClass()
     {
-        Vtbl vt = P2PClass((delegate*<ISMConfigurePageDlg*, AFX_MSGMAP*>)&aloc, (delegate*<ISMConfigurePageDlg*, int>)&IsmConfigureOnInitDialog, (delegate*<ISMConfigurePageDlg*, CDataExchange*, void>)&aloa, (delegate*<ISMConfigurePageDlg*, void>)&alok);
-        vt.OnCancel = (delegate*<void*, void>)(delegate*<ISMConfigurePageDlg*, void>)&alol;
+        Vtbl vt = P2PClass((delegate*<ISMConfigurePageDlg*, AFX_MSGMAP*>)&IsmConfigurePageGetMessageMap, (delegate*<ISMConfigurePageDlg*, int>)&IsmConfigureOnInitDialog, (delegate*<ISMConfigurePageDlg*, CDataExchange*, void>)&IsmConfigurePageDoDataExchange, (delegate*<ISMConfigurePageDlg*, void>)&IsmConfigurePageOnOK);
+        vt.OnCancel = (delegate*<void*, void>)(delegate*<ISMConfigurePageDlg*, void>)&IsmConfigurePageOnCancel;
         return vt;
     }
 
-    internal static AFX_MSGMAP* alod() => s_alod != null ? s_alod : s_alod = MapWithCtlColor(&aahr, (void*)(delegate*<ISMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&aloh,
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMConfigurePageDlg*, uint, void>)&aloo),
-        Afx.Command(IDC_ISM_TOGGLE, (void*)(delegate*<ISMConfigurePageDlg*, void>)&alop));
+    internal static AFX_MSGMAP* IsmConfigurePageGetThisMessageMap() => s_IsmConfigurePageMessageMap != null ? s_IsmConfigurePageMessageMap : s_IsmConfigurePageMessageMap = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<ISMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&IsmConfigurePageOnCtlColor,
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<ISMConfigurePageDlg*, uint, void>)&IsmConfigurePageOnTimer),
+        Afx.Command(IDC_ISM_TOGGLE, (void*)(delegate*<ISMConfigurePageDlg*, void>)&IsmConfigurePageOnToggle));
 
     private static int IsmHelpOnInitDialog(ISMHelpPageDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 164), IDC_ISM_APON, (CWnd*)b);
         Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 340), IDC_ISM_APOFF, (CWnd*)b);
-        asez((CWnd*)b, IDC_ISM_HELPLINK);
-        alqq(b, false);
+        WndGetDlgItem((CWnd*)b, IDC_ISM_HELPLINK);
+        IsmHelpPageShowDetails(b, false);
         return 1;
     }
 
-    internal static AFX_MSGMAP* alql() => s_alql != null ? s_alql : s_alql = MapWithCtlColor(&aahr, (void*)(delegate*<ISMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&alqn,
-        Afx.Command(IDC_ISM_APOFF, (void*)(delegate*<ISMHelpPageDlg*, void>)&alqr),
-        Afx.Command(IDC_ISM_HELPLINK, (void*)(delegate*<ISMHelpPageDlg*, void>)&alqs));
+    internal static AFX_MSGMAP* IsmHelpPageGetThisMessageMap() => s_IsmHelpPageMessageMap != null ? s_IsmHelpPageMessageMap : s_IsmHelpPageMessageMap = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<ISMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&IsmHelpPageOnCtlColor,
+        Afx.Command(IDC_ISM_APOFF, (void*)(delegate*<ISMHelpPageDlg*, void>)&IsmHelpPageOnShowDetails),
+        Afx.Command(IDC_ISM_HELPLINK, (void*)(delegate*<ISMHelpPageDlg*, void>)&IsmHelpPageShowHelp));
 
     // Destructors of the statics, registered with atexit: the statics they destroy are not in the sources.
-    internal static void ajwi() { }
-    internal static void ajyl() { }
-    internal static void akar() { }
-    internal static void akdj() { }
-    internal static void alcd() { }
-    internal static void aleg() { }
-    internal static void alih() { }
-    internal static void allg() { }
-    internal static void alnq() { }
-    internal static void alpy() { }
-    internal static void alsb() { }
+    internal static void DestroyHsmErrorDlgStatics() { }
+    internal static void DestroyHsmAdvancedPageStatics() { }
+    internal static void DestroyHsmClientInfoStatics() { }
+    internal static void DestroyHsmFolderSyncStatics() { }
+    internal static void DestroyHsmWpsExchangeStatics() { }
+    internal static void DestroyScrollBarBaseStatics() { }
+    internal static void DestroyHsmTrayFrameStatics() { }
+    internal static void DestroyIsmAdvancedPageStatics() { }
+    internal static void DestroyIsmConfigurePageStatics() { }
+    internal static void DestroyIsmHelpPageStatics() { }
+    internal static void DestroyIsmMainDlgStatics() { }
 }
 
 /// <summary>The HSM dialogs' own code that Global_Functions.cs calls but does not hold.</summary>
 internal unsafe partial class Global_Functions
 {
     // CBCMBitmapButton under Global_Functions' names: Module1.13.cs holds the routines.
-    internal static int BitmapButtonCreate(CBCMBitmapButton* b, uint id, CWnd* parent) => ajmu(b, id, parent);
-    internal static void BitmapButtonSetChecked(CBCMBitmapButton* b, bool bChecked) => ajne(b, bChecked);
-    internal static void BitmapButtonSetMovedState(CBCMBitmapButton* b, bool bMove) => ajni(b, bMove);
-    internal static void BitmapButtonSetDownState(CBCMBitmapButton* b, bool bResize) => ajmx(b, bResize);
-    internal static void BitmapButtonSetFaded(CBCMBitmapButton* b, bool bWhite) => ajmz(b, bWhite);
-    internal static void BitmapButtonSetFadedState(CBCMBitmapButton* b, int nHeight) => ajna(b, nHeight);
-    internal static void BitmapButtonSetStable(CBCMBitmapButton* b, int nWeight) => ajnb(b, nWeight);
+    internal static int BitmapButtonCreate(CBCMBitmapButton* b, uint id, CWnd* parent) => BcmBitmapButtonSubclassDlgItem(b, id, parent);
+    internal static void BitmapButtonSetChecked(CBCMBitmapButton* b, bool bChecked) => BcmBitmapButtonSetPressed(b, bChecked);
+    internal static void BitmapButtonSetMovedState(CBCMBitmapButton* b, bool bMove) => BcmBitmapButtonSetMove(b, bMove);
+    internal static void BitmapButtonSetDownState(CBCMBitmapButton* b, bool bResize) => BcmBitmapButtonSetResizeBitmap(b, bResize);
+    internal static void BitmapButtonSetFaded(CBCMBitmapButton* b, bool bWhite) => BcmBitmapButtonSetTextColorWhite(b, bWhite);
+    internal static void BitmapButtonSetFadedState(CBCMBitmapButton* b, int nHeight) => BcmBitmapButtonSetFontHeight(b, nHeight);
+    internal static void BitmapButtonSetStable(CBCMBitmapButton* b, int nWeight) => BcmBitmapButtonSetFontWeight(b, nWeight);
 
     // ---- HSMMainDlg: pages at +156 (advanced), +160 (configure), +164 (help) ----
 
@@ -744,11 +744,11 @@ internal unsafe partial class Global_Functions
     internal static void InitTabDialogs(HSMMainDlg* b)
     {
         byte* adv = (byte*)HsmAdvancedPageCtor((HSMAdvancedPageDlg*)@new((uint)sizeof(HSMAdvancedPageDlg)), b);
-        aaan((CDialog*)adv, IDD_HSM_ADVANCED, (CWnd*)b);
+        DialogCreate((CDialog*)adv, IDD_HSM_ADVANCED, (CWnd*)b);
         ShowWindow(WindowHandleValue(adv), 0);
         byte* configure = NewDialog((uint)sizeof(HSMConfigurePageDlg), s_configurePage ??= DialogClass<HSMConfigurePageDlg>(&_get_this_message_map, &DoDataExchange, &ConfigurePageOnInitDialog), null);
         *IntAt(configure, ConfigPageOwner) = (int)b;
-        aaan((CDialog*)configure, IDD_HSM_CONFIGURE, (CWnd*)b);
+        DialogCreate((CDialog*)configure, IDD_HSM_CONFIGURE, (CWnd*)b);
         ShowWindow(WindowHandleValue(configure), 0);
         byte* help = CreatePage((uint)sizeof(HSMHelpPageDlg), s_helpPage ??= DialogClass<HSMHelpPageDlg>(&_get_this_message_map, &DoDataExchange, &HelpPageOnInitDialog), b, IDD_HSM_HELP, b);
         *IntAt(b, 156) = (int)adv;
@@ -771,7 +771,7 @@ internal unsafe partial class Global_Functions
     /// <summary>Help on a chapter through the owner, the HSM tray frame.</summary>
     internal static void SetRefreshTimer(CWnd* owner, uint chapter)
     {
-        if (owner != null) aljm((CVirtualWlHSMTrayFrame*)owner, chapter);
+        if (owner != null) HsmTrayFrameShowHelp((CVirtualWlHSMTrayFrame*)owner, chapter);
     }
 
     /// <summary>Timer 1002: the profile has been saved, apply 1311 is done with.</summary>
@@ -784,7 +784,7 @@ internal unsafe partial class Global_Functions
     private static int m_GetMainIconMsg(HSMMainDlg* b, uint wParam, int lParam) => (int)m_GetMainIcon(b);
 
     private static AFX_MSGMAP* s_main;
-    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = MapWithCtlColor(&aahr, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetMainMessageMap() => s_main != null ? s_main : s_main = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMMainDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0037, AfxSig.lwl, (void*)(delegate*<HSMMainDlg*, uint, int, int>)&m_GetMainIconMsg),
         Afx.Notify(0xFFFFFDDA, 1304, (void*)(delegate*<HSMMainDlg*, tagNMHDR*, int*, void>)&OnSelChangingTabDialogs),
         Afx.On(0x0201, AfxSig.v_u_pt, (void*)(delegate*<HSMMainDlg*, uint, CPoint, void>)&OnLButtonDown),
@@ -814,7 +814,7 @@ internal unsafe partial class Global_Functions
     internal static void OnFailed(HSMConfigurePageDlg* b) => KillTimer(WindowHandleOf(b), 1001);
 
     private static AFX_MSGMAP* s_configure;
-    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = MapWithCtlColor(&aahr, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetConfigurePageMessageMap() => s_configure != null ? s_configure : s_configure = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMConfigurePageDlg*, uint, void>)&OnTimer),
         Afx.Command(1296, (void*)(delegate*<HSMConfigurePageDlg*, void>)&ToggleRegDomainEditCtrlStatus),
         Afx.Command(1323, (void*)(delegate*<HSMConfigurePageDlg*, void>)&OnSimpleTabHighlight),
@@ -834,7 +834,7 @@ internal unsafe partial class Global_Functions
     }
 
     private static AFX_MSGMAP* s_help;
-    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = MapWithCtlColor(&aahr, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetHelpPageMessageMap() => s_help != null ? s_help : s_help = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMHelpPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(1306, (void*)(delegate*<HSMHelpPageDlg*, void>)&SelectApOff),
         Afx.Command(1303, (void*)(delegate*<HSMHelpPageDlg*, void>)&CheckButton));
 
@@ -853,7 +853,7 @@ internal unsafe partial class Global_Functions
     }
 
     private static AFX_MSGMAP* s_netMode, s_netStatus, s_shared, s_wps, s_discovered, s_invite;
-    internal static AFX_MSGMAP* GetNetworkModeMessageMap() => s_netMode != null ? s_netMode : s_netMode = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* GetNetworkModeMessageMap() => s_netMode != null ? s_netMode : s_netMode = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Command(IDC_MODE_START, (void*)(delegate*<HSMAdvNetworkModeDlg*, void>)&OnRadioModeStart),
         Afx.Command(IDC_MODE_STOP, (void*)(delegate*<HSMAdvNetworkModeDlg*, void>)&OnRadioModeStop));
 
@@ -874,7 +874,7 @@ internal unsafe partial class Global_Functions
         CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_STATUS_WWAN), wwan);
     }
 
-    internal static AFX_MSGMAP* GetNetworkStatusMessageMap() => s_netStatus != null ? s_netStatus : s_netStatus = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* GetNetworkStatusMessageMap() => s_netStatus != null ? s_netStatus : s_netStatus = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMAdvNetworkStatusDlg*, uint, void>)&OnTimer));
 
     // The shared flags kept with the port: guest, inband, W70, each its byte and its button.
@@ -911,13 +911,13 @@ internal unsafe partial class Global_Functions
         UpdateData((CWnd*)b, 0);
     }
 
-    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = MapWithCtlColor(&aahr, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetSharedMessageMap() => s_shared != null ? s_shared : s_shared = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMAdvSharedDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.Command(IDC_SHARED_GUEST, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateGuestEnable),
         Afx.Command(IDC_SHARED_INBAND, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateInbanEnable),
         Afx.Command(IDC_SHARED_W70, (void*)(delegate*<HSMAdvSharedDlg*, void>)&UpdateW70Enable),
         Afx.Command(IDC_SHARED_OK, (void*)(delegate*<HSMAdvSharedDlg*, void>)&m_pBtnOK_EnableWindow));
 
-    internal static AFX_MSGMAP* GetWpsSettingsMessageMap() => s_wps != null ? s_wps : s_wps = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* GetWpsSettingsMessageMap() => s_wps != null ? s_wps : s_wps = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Command(IDC_WPS_PIN, (void*)(delegate*<HSMAdvWpsSettingsDlg*, void>)&OnBnClickedBtnWps),
         Afx.Command(IDC_WPS_APS2WPS, (void*)(delegate*<HSMAdvWpsSettingsDlg*, void>)&OnBnClickedBtnAps2Wps),
         Afx.Command(IDC_WPS_START, (void*)(delegate*<HSMAdvWpsSettingsDlg*, void>)&OnStartWpsExchange));
@@ -934,7 +934,7 @@ internal unsafe partial class Global_Functions
         }.Register(), null);
         *IntAt(d, 848) = (int)owner;
         *IntAt(d, DiscoveredTitleBrush) = CreateSolidBrush(0xE3E3E3);
-        if (aaan((CDialog*)d, IDD_HSM_DISCOVERED, 0) == 0) return null;
+        if (DialogCreate((CDialog*)d, IDD_HSM_DISCOVERED, 0) == 0) return null;
         int obj = (int)d;
         Win32.W(WindowHandleValue(d)).Proc = Handles.Add((WndProc)((h, m, wp, lp) => DoUserMsg((HSMDiscoveredDeviceDlg*)obj, m, wp, lp)));
         return (HSMDiscoveredDeviceDlg*)d;
@@ -952,13 +952,13 @@ internal unsafe partial class Global_Functions
     internal static void UpdateConnectionStatus(HSMDiscoveredDeviceDlg* b)
     {
         CTrayFrame* owner = (CTrayFrame*)*IntAt(b, 848);
-        if (owner != null) aevd(owner);
+        if (owner != null) TrayFrameRefresh(owner);
     }
 
-    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = MapWithCtlColor(&aahr, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
+    internal static AFX_MSGMAP* GetDiscoveredDeviceMessageMap() => s_discovered != null ? s_discovered : s_discovered = MapWithCtlColor(&BaseDlgGetThisMessageMap, (void*)(delegate*<HSMDiscoveredDeviceDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&OnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMDiscoveredDeviceDlg*, void>)&OnDestroy));
 
-    internal static AFX_MSGMAP* GetWiFiDirectInviteMessageMap() => s_invite != null ? s_invite : s_invite = Afx.Map(&aahr,
-        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMWiFiDirectInviteDlg*, uint, void>)&alas),
+    internal static AFX_MSGMAP* GetWiFiDirectInviteMessageMap() => s_invite != null ? s_invite : s_invite = Afx.Map(&BaseDlgGetThisMessageMap,
+        Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HSMWiFiDirectInviteDlg*, uint, void>)&WiFiDirectInviteDlgOnTimer),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HSMWiFiDirectInviteDlg*, void>)&OnDestroy));
 }

@@ -1,54 +1,54 @@
 internal partial class Module1
 {
-    internal static unsafe ScriptInfo* afkx(ScriptMgr* self)
+    internal static unsafe ScriptInfo* ScriptMgrGetInfo(ScriptMgr* self)
     {
         return (ScriptInfo*)((nint)self + 56);
     }
 
     /// <summary>
-    /// +76 is the running flag tested by afoc, afod and afoe.
+    /// +76 is the running flag tested by ActionScriptStart, ActionScriptStop and ActionScriptGetStatus.
     /// </summary>
-    internal static unsafe int afky(ScriptMgr* self)
+    internal static unsafe int ScriptMgrIsRunning(ScriptMgr* self)
     {
         return *(int*)((nint)self + 76);
     }
 
     /// <summary>
-    /// Only exactly 1 maps to 1, and any other value gives 0. afoe treats this field as the failure
+    /// Only exactly 1 maps to 1, and any other value gives 0. ActionScriptGetStatus treats this field as the failure
     /// flag.
     /// </summary>
-    internal static unsafe int afkz(ScriptMgr* self)
+    internal static unsafe int ScriptMgrHasFailed(ScriptMgr* self)
     {
         return *(int*)((nint)self + 4) == 1 ? 1 : 0;
     }
 
-    internal static unsafe ShareInfo* afla(ShareMgr* self)
+    internal static unsafe ShareInfo* ShareMgrGetInfo(ShareMgr* self)
     {
         return (ShareInfo*)((nint)self + 104);
     }
 
-    internal static unsafe void aflb(ShareMgr* self, HWND__* hTrayFrame)
+    internal static unsafe void ShareMgrSetTrayFrame(ShareMgr* self, HWND__* hTrayFrame)
     {
         *(int*)((nint)self + 48) = (int)hTrayFrame;
     }
 
-    internal static unsafe void aflc(ShareMgr* self, int bCurrUserAdmin)
+    internal static unsafe void ShareMgrSetCurrUserAdmin(ShareMgr* self, int bCurrUserAdmin)
     {
         *(int*)((nint)self + 168) = bCurrUserAdmin;
     }
 
     /// <summary>
-    /// +156 is the running flag tested by afoi, afoj and afok.
+    /// +156 is the running flag tested by ActionShareStart, ActionShareStop and ActionShareGetStatus.
     /// </summary>
-    internal static unsafe int afld(ShareMgr* self)
+    internal static unsafe int ShareMgrIsRunning(ShareMgr* self)
     {
         return *(int*)((nint)self + 156);
     }
 
     /// <summary>
-    /// +52 is the field afok treats as failed when it equals 1.
+    /// +52 is the field ActionShareGetStatus treats as failed when it equals 1.
     /// </summary>
-    internal static unsafe int afle(ShareMgr* self)
+    internal static unsafe int ShareMgrHasFailed(ShareMgr* self)
     {
         return *(int*)((nint)self + 52) == 1 ? 1 : 0;
     }
@@ -56,42 +56,42 @@ internal partial class Module1
     /// <summary>
     /// All three overloads report no record by writing null, whatever self holds.
     /// </summary>
-    internal static unsafe void aflj(ActionImpl* self, CommonDBInfo** pInfo)
+    internal static unsafe void ActionImplGetDBInfo(ActionImpl* self, CommonDBInfo** pInfo)
     {
         *(int*)pInfo = 0;
     }
 
-    internal static unsafe void aflj(ActionImpl* self, ActDBInfo** pInfo)
+    internal static unsafe void ActionImplGetDBInfo(ActionImpl* self, ActDBInfo** pInfo)
     {
         *(int*)pInfo = 0;
     }
 
-    internal static unsafe void aflj(ActionImpl* self, ContDBInfo** pInfo)
+    internal static unsafe void ActionImplGetDBInfo(ActionImpl* self, ContDBInfo** pInfo)
     {
         *(int*)pInfo = 0;
     }
 
-    internal static unsafe void aflk(ActionImpl* self, Action.actionList_t* list)
+    internal static unsafe void ActionImplGetChildren(ActionImpl* self, Action.actionList_t* list)
     {
-        asof((CPtrList*)list);
+        PtrListRemoveAll((CPtrList*)list);
     }
 
-    internal static unsafe Action* aflm(ActionImpl* self)
+    internal static unsafe Action* ActionImplGetOwner(ActionImpl* self)
     {
         return (Action*)*(int*)((nint)self + 4);
     }
 
-    internal static unsafe Action.type_t aflr(ActionInt* self)
+    internal static unsafe Action.type_t ActionIntGetType(ActionInt* self)
     {
         return Action.type_t.Action_int;
     }
 
-    internal static unsafe void afls(ActionInt* self, ActDBInfo** pInfo)
+    internal static unsafe void ActionIntGetDBInfo(ActionInt* self, ActDBInfo** pInfo)
     {
         *(int*)pInfo = *(int*)((nint)self + 12);
     }
 
-    internal static unsafe void afls(ActionInt* self, CommonDBInfo** pInfo)
+    internal static unsafe void ActionIntGetDBInfo(ActionInt* self, CommonDBInfo** pInfo)
     {
         // The common part sits 4 bytes into the stored ActDBInfo. The null test keeps a missing
         // record null instead of turning it into address 4.
@@ -108,39 +108,39 @@ internal partial class Module1
         *(int*)pInfo = res;
     }
 
-    internal static unsafe VpnMgr* aflw(ActMgrImpl* self)
+    internal static unsafe VpnMgr* ActMgrImplGetVpnMgr(ActMgrImpl* self)
     {
         return (VpnMgr*)*(int*)((nint)self + 4);
     }
 
-    internal static unsafe HotSpotMgr* aflx(ActMgrImpl* self)
+    internal static unsafe HotSpotMgr* ActMgrImplGetHotSpotMgr(ActMgrImpl* self)
     {
         return (HotSpotMgr*)*(int*)((nint)self + 8);
     }
 
-    internal static unsafe PrintMgr* afly(ActMgrImpl* self)
+    internal static unsafe PrintMgr* ActMgrImplGetPrintMgr(ActMgrImpl* self)
     {
         return (PrintMgr*)*(int*)((nint)self + 12);
     }
 
-    internal static unsafe ScriptMgr* aflz(ActMgrImpl* self)
+    internal static unsafe ScriptMgr* ActMgrImplGetScriptMgr(ActMgrImpl* self)
     {
         return (ScriptMgr*)*(int*)((nint)self + 16);
     }
 
-    internal static unsafe Action.type_t afma(ActionCont* self)
+    internal static unsafe Action.type_t ActionContGetType(ActionCont* self)
     {
         return Action.type_t.Action_cont;
     }
 
-    internal static unsafe void afmb(ActionCont* self, ContDBInfo** pInfo)
+    internal static unsafe void ActionContGetDBInfo(ActionCont* self, ContDBInfo** pInfo)
     {
         *(int*)pInfo = *(int*)((nint)self + 40);
     }
 
-    internal static unsafe void afmb(ActionCont* self, CommonDBInfo** pInfo)
+    internal static unsafe void ActionContGetDBInfo(ActionCont* self, CommonDBInfo** pInfo)
     {
-        // Same offset-by-4 rule as afls, applied to the ContDBInfo held at +40.
+        // Same offset-by-4 rule as ActionIntGetDBInfo, applied to the ContDBInfo held at +40.
         ulong val = (ulong)(*(int*)((nint)self + 40));
         int res;
         if (val != 0)
@@ -154,66 +154,66 @@ internal partial class Module1
         *(int*)pInfo = res;
     }
 
-    internal static unsafe void afmc(ActionCont* self, Action.actionList_t* list)
+    internal static unsafe void ActionContGetChildren(ActionCont* self, Action.actionList_t* list)
     {
         ActionListAppend(list, (Action.actionList_t*)((nint)self + 12));
     }
 
-    internal static unsafe Action.actionList_t* afmd(ActionCont* self)
+    internal static unsafe Action.actionList_t* ActionContGetChildList(ActionCont* self)
     {
         return (Action.actionList_t*)((nint)self + 12);
     }
 
-    internal static unsafe void afmg(ActionContSerial* self)
+    internal static unsafe void ActionContSerialDestruct(ActionContSerial* self)
     {
-        afpo((ActionCont*)self);
+        ActionContDestruct((ActionCont*)self);
     }
 
-    internal static unsafe void afmj(ActionContParallel* self)
+    internal static unsafe void ActionContParallelDestruct(ActionContParallel* self)
     {
-        afpo((ActionCont*)self);
+        ActionContDestruct((ActionCont*)self);
     }
 
-    internal static unsafe ActionData* afmk(ClientApp* self)
+    internal static unsafe ActionData* ClientAppGetActionData(ClientApp* self)
     {
         return (ActionData*)*(int*)((nint)self + 216);
     }
 
-    internal static unsafe void afmn(cqp* self)
+    internal static unsafe void DriveMgrMapDestruct(cqp* self)
     {
-        ason((CMapStringToPtr*)self);
+        MapStringToPtrDestruct((CMapStringToPtr*)self);
     }
 
-    internal static unsafe void afms(cqq* self)
+    internal static unsafe void ShareMgrMapDestruct(cqq* self)
     {
-        ason((CMapStringToPtr*)self);
+        MapStringToPtrDestruct((CMapStringToPtr*)self);
     }
 
-    internal static unsafe void afmy(ActionHotspot* self)
+    internal static unsafe void ActionHotspotDestruct(ActionHotspot* self)
     {
-        afmx((cqr*)self);
+        ActionHotspotBaseDestruct((cqr*)self);
     }
 
-    internal static unsafe void afnk(ActionScript* self)
+    internal static unsafe void ActionScriptDestruct(ActionScript* self)
     {
-        afnj((cqu*)self);
+        ActionScriptBaseDestruct((cqu*)self);
     }
 
-    internal static unsafe void afns(ActionShare* self)
+    internal static unsafe void ActionShareDestruct(ActionShare* self)
     {
-        afnr((cqw*)self);
+        ActionShareBaseDestruct((cqw*)self);
     }
 
     /// <summary>
-    /// aqov is called only when aqow reports running, which is the test afnv maps to
+    /// HotSpotMgrLogout is called only when HotSpotMgrIsLoggedIn reports running, which is the test ActionHotspotGetStatus maps to
     /// Action_running. The result is 1 either way.
     /// </summary>
-    internal static unsafe int afnu(ActionHotspot* self)
+    internal static unsafe int ActionHotspotStop(ActionHotspot* self)
     {
         HotSpotMgr* mgr = (HotSpotMgr*)*(int*)((nint)self + 20);
-        if (aqow(mgr) != 0)
+        if (HotSpotMgrIsLoggedIn(mgr) != 0)
         {
-            aqov(mgr);
+            HotSpotMgrLogout(mgr);
         }
         return 1;
     }
@@ -221,15 +221,15 @@ internal partial class Module1
     /// <summary>
     /// Running is checked before failure, so a manager reporting both shows as running.
     /// </summary>
-    internal static unsafe Action.status_t afnv(ActionHotspot* self)
+    internal static unsafe Action.status_t ActionHotspotGetStatus(ActionHotspot* self)
     {
         Action.status_t ret;
         HotSpotMgr* mgr = (HotSpotMgr*)*(int*)((nint)self + 20);
-        if (aqow(mgr) != 0)
+        if (HotSpotMgrIsLoggedIn(mgr) != 0)
         {
             ret = Action.status_t.Action_running;
         }
-        else if (aqox(mgr) != 0)
+        else if (HotSpotMgrIsFailed(mgr) != 0)
         {
             ret = Action.status_t.Action_failed;
         }
@@ -240,25 +240,25 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int afnx(ActionVpn* self)
+    internal static unsafe int ActionVpnStop(ActionVpn* self)
     {
         VpnMgr* mgr = (VpnMgr*)*(int*)((nint)self + 20);
-        if (aqsn(mgr) != 0)
+        if (VpnMgrIsConnected(mgr) != 0)
         {
-            aqsm(mgr);
+            VpnMgrDisconnect(mgr);
         }
         return 1;
     }
 
-    internal static unsafe Action.status_t afny(ActionVpn* self)
+    internal static unsafe Action.status_t ActionVpnGetStatus(ActionVpn* self)
     {
         Action.status_t ret;
         VpnMgr* mgr = (VpnMgr*)*(int*)((nint)self + 20);
-        if (aqsn(mgr) != 0)
+        if (VpnMgrIsConnected(mgr) != 0)
         {
             ret = Action.status_t.Action_running;
         }
-        else if (aqso(mgr) != 0)
+        else if (VpnMgrIsFailed(mgr) != 0)
         {
             ret = Action.status_t.Action_failed;
         }
@@ -270,36 +270,36 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The action's info at +24 is passed to aqvk only when aqct returns nonzero for the manager's
-    /// info at +8. aqvm is then called only while the running flag at +16 is clear. Always returns
+    /// The action's info at +24 is passed to PrintMgrSetPrinter only when PrinterInfoNotEquals returns nonzero for the manager's
+    /// info at +8. PrintMgrConnect is then called only while the running flag at +16 is clear. Always returns
     /// 1, so callers never see a failure from here.
     /// </summary>
-    internal static unsafe int afnz(ActionMapPrinter* self)
+    internal static unsafe int ActionMapPrinterStart(ActionMapPrinter* self)
     {
         PrintMgr* mgr = (PrintMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        // The info is handed over before the running check, so aqvm runs with this action's info.
-        if (aqct((PrinterInfo*)((nint)mgr + 8), (PrinterInfo*)info) != 0)
+        // The info is handed over before the running check, so PrintMgrConnect runs with this action's info.
+        if (PrinterInfoNotEquals((PrinterInfo*)((nint)mgr + 8), (PrinterInfo*)info) != 0)
         {
-            aqvk(mgr, (PrinterInfo*)info);
+            PrintMgrSetPrinter(mgr, (PrinterInfo*)info);
         }
         if (*(int*)((nint)mgr + 16) == 0)
         {
-            aqvm(mgr);
+            PrintMgrConnect(mgr);
         }
         return 1;
     }
 
     /// <summary>
-    /// aqvn is reached only while +16 shows running, so repeating this on an idle manager does
+    /// PrintMgrDisconnect is reached only while +16 shows running, so repeating this on an idle manager does
     /// nothing.
     /// </summary>
-    internal static unsafe int afoa(ActionMapPrinter* self)
+    internal static unsafe int ActionMapPrinterStop(ActionMapPrinter* self)
     {
         PrintMgr* mgr = (PrintMgr*)*(int*)((nint)self + 20);
         if (*(int*)((nint)mgr + 16) != 0)
         {
-            aqvn(mgr);
+            PrintMgrDisconnect(mgr);
         }
         return 1;
     }
@@ -308,7 +308,7 @@ internal partial class Module1
     /// Running takes priority. The failure flag at +4 counts only when it is exactly 1, and only
     /// while +16 is clear.
     /// </summary>
-    internal static unsafe Action.status_t afob(ActionMapPrinter* self)
+    internal static unsafe Action.status_t ActionMapPrinterGetStatus(ActionMapPrinter* self)
     {
         Action.status_t ret;
         PrintMgr* mgr = (PrintMgr*)*(int*)((nint)self + 20);
@@ -328,46 +328,46 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same order as afnz: sync this action's ScriptInfo first, then call aqvw only while the
+    /// Same order as ActionMapPrinterStart: sync this action's ScriptInfo first, then call ScriptMgrRun only while the
     /// running flag at +76 is clear.
     /// </summary>
-    internal static unsafe int afoc(ActionScript* self)
+    internal static unsafe int ActionScriptStart(ActionScript* self)
     {
         ScriptMgr* mgr = (ScriptMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (aqeg((ScriptInfo*)((nint)mgr + 56), (ScriptInfo*)info) != 0)
+        if (ScriptInfoNotEquals((ScriptInfo*)((nint)mgr + 56), (ScriptInfo*)info) != 0)
         {
-            aqvt(mgr, (ScriptInfo*)info);
+            ScriptMgrSetInfo(mgr, (ScriptInfo*)info);
         }
         if (*(int*)((nint)mgr + 76) == 0)
         {
-            aqvw(mgr, 0);
+            ScriptMgrRun(mgr, 0);
         }
         return 1;
     }
 
     /// <summary>
-    /// The info is synced here too, but aqvx is reached only while +76 shows running.
+    /// The info is synced here too, but ScriptMgrStop is reached only while +76 shows running.
     /// </summary>
-    internal static unsafe int afod(ActionScript* self)
+    internal static unsafe int ActionScriptStop(ActionScript* self)
     {
         ScriptMgr* mgr = (ScriptMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (aqeg((ScriptInfo*)((nint)mgr + 56), (ScriptInfo*)info) != 0)
+        if (ScriptInfoNotEquals((ScriptInfo*)((nint)mgr + 56), (ScriptInfo*)info) != 0)
         {
-            aqvt(mgr, (ScriptInfo*)info);
+            ScriptMgrSetInfo(mgr, (ScriptInfo*)info);
         }
         if (*(int*)((nint)mgr + 76) != 0)
         {
-            aqvx(mgr, 0);
+            ScriptMgrStop(mgr, 0);
         }
         return 1;
     }
 
     /// <summary>
-    /// Same precedence as afob, with the running flag at +76.
+    /// Same precedence as ActionMapPrinterGetStatus, with the running flag at +76.
     /// </summary>
-    internal static unsafe Action.status_t afoe(ActionScript* self)
+    internal static unsafe Action.status_t ActionScriptGetStatus(ActionScript* self)
     {
         Action.status_t ret;
         ScriptMgr* mgr = (ScriptMgr*)*(int*)((nint)self + 20);
@@ -389,40 +389,40 @@ internal partial class Module1
     /// <summary>
     /// Same pattern for drives, with the info at +56 and the running flag at +100.
     /// </summary>
-    internal static unsafe int afof(ActionMapDrive* self)
+    internal static unsafe int ActionMapDriveStart(ActionMapDrive* self)
     {
         MapDriveMgr* mgr = (MapDriveMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (aqfy((MapDriveInfo*)((nint)mgr + 56), (MapDriveInfo*)info) != 0)
+        if (MapDriveInfoNotEquals((MapDriveInfo*)((nint)mgr + 56), (MapDriveInfo*)info) != 0)
         {
-            aqwm(mgr, (MapDriveInfo*)info);
+            MapDriveMgrSetDrive(mgr, (MapDriveInfo*)info);
         }
         if (*(int*)((nint)mgr + 100) == 0)
         {
-            aqwp(mgr);
+            MapDriveMgrStart(mgr);
         }
         return 1;
     }
 
-    internal static unsafe int afog(ActionMapDrive* self)
+    internal static unsafe int ActionMapDriveStop(ActionMapDrive* self)
     {
         MapDriveMgr* mgr = (MapDriveMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (aqfy((MapDriveInfo*)((nint)mgr + 56), (MapDriveInfo*)info) != 0)
+        if (MapDriveInfoNotEquals((MapDriveInfo*)((nint)mgr + 56), (MapDriveInfo*)info) != 0)
         {
-            aqwm(mgr, (MapDriveInfo*)info);
+            MapDriveMgrSetDrive(mgr, (MapDriveInfo*)info);
         }
         if (*(int*)((nint)mgr + 100) != 0)
         {
-            aqwq(mgr);
+            MapDriveMgrStop(mgr);
         }
         return 1;
     }
 
     /// <summary>
-    /// Same precedence as afob, with the running flag at +100.
+    /// Same precedence as ActionMapPrinterGetStatus, with the running flag at +100.
     /// </summary>
-    internal static unsafe Action.status_t afoh(ActionMapDrive* self)
+    internal static unsafe Action.status_t ActionMapDriveGetStatus(ActionMapDrive* self)
     {
         Action.status_t ret;
         MapDriveMgr* mgr = (MapDriveMgr*)*(int*)((nint)self + 20);
@@ -444,32 +444,32 @@ internal partial class Module1
     /// <summary>
     /// Same pattern for shares, with the info at +104 and the running flag at +156.
     /// </summary>
-    internal static unsafe int afoi(ActionShare* self)
+    internal static unsafe int ActionShareStart(ActionShare* self)
     {
         ShareMgr* mgr = (ShareMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (apyd((ShareInfo*)((nint)mgr + 104), (ShareInfo*)info) != 0)
+        if (ShareInfoNotEquals((ShareInfo*)((nint)mgr + 104), (ShareInfo*)info) != 0)
         {
-            aquk(mgr, (ShareInfo*)info);
+            ShareMgrSetInfo(mgr, (ShareInfo*)info);
         }
         if (*(int*)((nint)mgr + 156) == 0)
         {
-            aqun(mgr);
+            ShareMgrStartSharing(mgr);
         }
         return 1;
     }
 
-    internal static unsafe int afoj(ActionShare* self)
+    internal static unsafe int ActionShareStop(ActionShare* self)
     {
         ShareMgr* mgr = (ShareMgr*)*(int*)((nint)self + 20);
         nint info = (nint)self + 24;
-        if (apyd((ShareInfo*)((nint)mgr + 104), (ShareInfo*)info) != 0)
+        if (ShareInfoNotEquals((ShareInfo*)((nint)mgr + 104), (ShareInfo*)info) != 0)
         {
-            aquk(mgr, (ShareInfo*)info);
+            ShareMgrSetInfo(mgr, (ShareInfo*)info);
         }
         if (*(int*)((nint)mgr + 156) != 0)
         {
-            aquo(mgr);
+            ShareMgrStopSharing(mgr);
         }
         return 1;
     }
@@ -477,7 +477,7 @@ internal partial class Module1
     /// <summary>
     /// Here the failure flag is at +52, not +4. It still counts only when exactly 1.
     /// </summary>
-    internal static unsafe Action.status_t afok(ActionShare* self)
+    internal static unsafe Action.status_t ActionShareGetStatus(ActionShare* self)
     {
         Action.status_t ret;
         ShareMgr* mgr = (ShareMgr*)*(int*)((nint)self + 20);
@@ -500,7 +500,7 @@ internal partial class Module1
     /// The pointer at +20 is returned only while the flag at +28 is set. Otherwise the result is
     /// null whatever +20 holds.
     /// </summary>
-    internal static unsafe Action* afoy(ActMgrImpl* self)
+    internal static unsafe Action* ActMgrImplGetCurrentAction(ActMgrImpl* self)
     {
         Action* ret;
         if (*(int*)((nint)self + 28) == 0)
@@ -515,48 +515,48 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards to afpa with 0 as the third argument.
+    /// Forwards to ActMgrImplFindOrCreateAction with 0 as the third argument.
     /// </summary>
-    internal static unsafe Action* afpb(ActMgrImpl* self, ContDBInfo* pInfo)
+    internal static unsafe Action* ActMgrImplFindAction(ActMgrImpl* self, ContDBInfo* pInfo)
     {
-        return afpa(self, pInfo, 0);
+        return ActMgrImplFindOrCreateAction(self, pInfo, 0);
     }
 
-    internal static unsafe void afpk(Action.actionList_t* self)
+    internal static unsafe void ActionListDestruct(Action.actionList_t* self)
     {
-        asog((CPtrList*)self);
+        PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe void afpm(cqx* self)
+    internal static unsafe void ActionPtrListDestruct(cqx* self)
     {
-        asog((CPtrList*)self);
+        PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe void afpn(cqy* self)
+    internal static unsafe void ActionTypedListDestruct(cqy* self)
     {
-        asog((CPtrList*)self);
+        PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe Action.status_t afps(ActionCont* self)
+    internal static unsafe Action.status_t ActionContGetStatus(ActionCont* self)
     {
         return (Action.status_t)(*(int*)((nint)self + 44));
     }
 
-    internal static unsafe __POSITION* afpy(cqx* self, Action* newElement)
+    internal static unsafe __POSITION* ActionPtrListAddTail(cqx* self, Action* newElement)
     {
-        return asoe((CPtrList*)self, newElement);
+        return PtrListAddTail((CPtrList*)self, newElement);
     }
 
-    internal static unsafe Action* afpz(cqy* self)
+    internal static unsafe Action* ActionTypedListRemoveHead(cqy* self)
     {
-        return (Action*)asod((CPtrList*)self);
+        return (Action*)PtrListRemoveHead((CPtrList*)self);
     }
 
     /// <summary>
     /// Node layout used here: next link at 0, previous link at 4, element at 8. A null position
     /// throws instead of being dereferenced.
     /// </summary>
-    internal static unsafe Action** afqa(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action** ActionTypedListGetNext(cqy* self, __POSITION** rPosition)
     {
         // The position moves to the next node before the element slot is returned. After the last
         // node it becomes null, which ends a forward walk.
@@ -570,9 +570,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same walk as afqa, but it returns the element itself instead of its slot.
+    /// Same walk as ActionTypedListGetNext, but it returns the element itself instead of its slot.
     /// </summary>
-    internal static unsafe Action* atax(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action* ActionTypedListGetNextValue(cqy* self, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -586,7 +586,7 @@ internal partial class Module1
     /// <summary>
     /// Walks backward: the position takes the previous link at offset 4.
     /// </summary>
-    internal static unsafe Action** afqb(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action** ActionTypedListGetPrev(cqy* self, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -597,21 +597,21 @@ internal partial class Module1
         return (Action**)((nint)node + 8);
     }
 
-    internal static unsafe int afqd(cqp* self, char* key, MapDriveMgr** rValue)
+    internal static unsafe int DriveMgrMapLookup(cqp* self, char* key, MapDriveMgr** rValue)
     {
-        return asol((CMapStringToPtr*)self, key, (void**)rValue);
+        return MapStringToPtrLookup((CMapStringToPtr*)self, key, (void**)rValue);
     }
 
-    internal static unsafe int afqg(cqq* self, char* key, ShareMgr** rValue)
+    internal static unsafe int ShareMgrMapLookup(cqq* self, char* key, ShareMgr** rValue)
     {
-        return asol((CMapStringToPtr*)self, key, (void**)rValue);
+        return MapStringToPtrLookup((CMapStringToPtr*)self, key, (void**)rValue);
     }
 
     /// <summary>
     /// Serializes nCount 20-byte MapDriveData records as raw bytes. A null pElements is accepted
     /// only when nCount is 0, and then neither loop runs.
     /// </summary>
-    internal static unsafe void afrh(CArchive* ar, MapDriveData* pElements, int nCount)
+    internal static unsafe void SerializeMapDriveDataElements(CArchive* ar, MapDriveData* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -630,7 +630,7 @@ internal partial class Module1
                 // pointer step from going negative.
                 uint chunk = count < 107374182u ? count : 107374182u;
                 uint length = chunk * 20u;
-                asiu(ar, data, length);
+                ArchiveWrite(ar, data, length);
                 count -= chunk;
                 data = (MapDriveData*)((nint)data + (int)length);
             }
@@ -643,7 +643,7 @@ internal partial class Module1
                 uint length = chunk * 20u;
                 // A short read ends the load with an archive exception of cause 3, MFC's
                 // end-of-file code. Records copied before it stay in the buffer.
-                if (asit(ar, data, length) != length)
+                if (ArchiveRead(ar, data, length) != length)
                 {
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -655,9 +655,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same scheme as afrh, for 24-byte ShareData records.
+    /// Same scheme as SerializeMapDriveDataElements, for 24-byte ShareData records.
     /// </summary>
-    internal static unsafe void afrk(CArchive* ar, ShareData* pElements, int nCount)
+    internal static unsafe void SerializeShareDataElements(CArchive* ar, ShareData* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -673,7 +673,7 @@ internal partial class Module1
                 // fits in an int.
                 uint chunk = count < 89478485u ? count : 89478485u;
                 uint length = chunk * 24u;
-                asiu(ar, data, length);
+                ArchiveWrite(ar, data, length);
                 count -= chunk;
                 data = (ShareData*)((nint)data + (int)length);
             }
@@ -684,7 +684,7 @@ internal partial class Module1
             {
                 uint chunk = count < 89478485u ? count : 89478485u;
                 uint length = chunk * 24u;
-                if (asit(ar, data, length) != length)
+                if (ArchiveRead(ar, data, length) != length)
                 {
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -696,181 +696,181 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers afsu to run when the managed module exits. The other one-line _atexit_m
+    /// Registers CleanupBannerDlg to run when the managed module exits. The other one-line _atexit_m
     /// registrations below work the same way.
     /// </summary>
-    internal static unsafe void afst()
+    internal static unsafe void RegisterBannerDlgCleanup()
     {
-        _atexit_m(&afsu);
+        _atexit_m(&CleanupBannerDlg);
     }
 
-    internal static unsafe CRuntimeClass* afsv()
+    internal static unsafe CRuntimeClass* BannerDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void afta(CBaseCMDlg* self)
+    internal static unsafe void BaseCMDlgDestruct(CBaseCMDlg* self)
     {
-        asfm((CDialog*)self);
+        DialogDestruct((CDialog*)self);
     }
 
-    internal static unsafe void aftc(BannerDlg* self, CDataExchange* pDX)
+    internal static unsafe void BannerDlgDoDataExchange(BannerDlg* self, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 4335, (ATL.ck*)((nint)self + 156));
+        DDX_Text(pDX, 4335, (ATL.CStringT*)((nint)self + 156));
     }
 
-    internal static unsafe AFX_MSGMAP* aftd(BannerDlg* self)
+    internal static unsafe AFX_MSGMAP* BannerDlgGetMessageMap(BannerDlg* self)
     {
-        return afte();
+        return BannerDlgGetThisMessageMap();
     }
 
-    internal static unsafe int aftf(BannerDlg* self)
+    internal static unsafe int BannerDlgOnInitDialog(BannerDlg* self)
     {
-        afus((CBaseCMDlg*)self);
+        BaseCMDlgOnInitDialog((CBaseCMDlg*)self);
         return 1;
     }
 
-    internal static unsafe void afum()
+    internal static unsafe void RegisterBaseCMDlgCleanup()
     {
-        _atexit_m(&afun);
+        _atexit_m(&CleanupBaseCMDlg);
     }
 
-    internal static unsafe AFX_MSGMAP* afuq(CBaseCMDlg* self)
+    internal static unsafe AFX_MSGMAP* BaseCMDlgGetMessageMap(CBaseCMDlg* self)
     {
-        return afur();
+        return BaseCMDlgGetThisMessageMap();
     }
 
     /// <summary>
-    /// Shared init for the CBaseCMDlg dialogs. After aahs the window is brought to the foreground,
-    /// and aaht runs only when the flag at +152 is set.
+    /// Shared init for the CBaseCMDlg dialogs. After BaseDlgOnInitDialog the window is brought to the foreground,
+    /// and BaseDlgOptionalInit runs only when the flag at +152 is set.
     /// </summary>
-    internal static unsafe int afus(CBaseCMDlg* self)
+    internal static unsafe int BaseCMDlgOnInitDialog(CBaseCMDlg* self)
     {
-        aahs((CBaseDlg*)self);
+        BaseDlgOnInitDialog((CBaseDlg*)self);
         SetForegroundWindow(*(int*)((nint)self + 32));
         if (*(int*)((nint)self + 152) != 0)
         {
-            aaht((CBaseDlg*)self);
+            BaseDlgOptionalInit((CBaseDlg*)self);
         }
         return 1;
     }
 
-    internal static unsafe void afvz()
+    internal static unsafe void RegisterConnectDlgCleanup()
     {
-        _atexit_m(&afwa);
+        _atexit_m(&CleanupConnectDlg);
     }
 
-    internal static unsafe CRuntimeClass* afwb()
+    internal static unsafe CRuntimeClass* ConnectDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void afwh(ConnectDlg* self, CDataExchange* pDX)
+    internal static unsafe void ConnectDlgDoDataExchange(ConnectDlg* self, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 4208, (ATL.ck*)((nint)self + 156));
-        DDX_Text(pDX, 4209, (ATL.ck*)((nint)self + 160));
+        DDX_Text(pDX, 4208, (ATL.CStringT*)((nint)self + 156));
+        DDX_Text(pDX, 4209, (ATL.CStringT*)((nint)self + 160));
     }
 
-    internal static unsafe AFX_MSGMAP* afwi(ConnectDlg* self)
+    internal static unsafe AFX_MSGMAP* ConnectDlgGetMessageMap(ConnectDlg* self)
     {
-        return afwj();
+        return ConnectDlgGetThisMessageMap();
     }
 
-    internal static unsafe int afwk(ConnectDlg* self)
+    internal static unsafe int ConnectDlgOnInitDialog(ConnectDlg* self)
     {
-        afus((CBaseCMDlg*)self);
+        BaseCMDlgOnInitDialog((CBaseCMDlg*)self);
         return 1;
     }
 
-    internal static unsafe void afxr()
+    internal static unsafe void RegisterFirstTimeDlgCleanup()
     {
-        _atexit_m(&afxs);
+        _atexit_m(&CleanupFirstTimeDlg);
     }
 
-    internal static unsafe CRuntimeClass* afxt()
+    internal static unsafe CRuntimeClass* FirstTimeDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void afxz(FirstTimeDlg* self, CDataExchange* pDX)
+    internal static unsafe void FirstTimeDlgDoDataExchange(FirstTimeDlg* self, CDataExchange* pDX)
     {
         DDX_Check(pDX, 4337, (int*)((nint)self + 156));
     }
 
-    internal static unsafe AFX_MSGMAP* afya(FirstTimeDlg* self)
+    internal static unsafe AFX_MSGMAP* FirstTimeDlgGetMessageMap(FirstTimeDlg* self)
     {
-        return afyb();
+        return FirstTimeDlgGetThisMessageMap();
     }
 
-    internal static unsafe void afzk()
+    internal static unsafe void RegisterLoginDlgCleanup()
     {
-        _atexit_m(&afzl);
+        _atexit_m(&CleanupLoginDlg);
     }
 
-    internal static unsafe CRuntimeClass* afzm()
+    internal static unsafe CRuntimeClass* LoginDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
     /// <summary>
     /// Each DDV_MaxChars must directly follow the DDX_Text for its field, because MFC validates the
     /// control exchanged last. Name and password are both capped at 255 characters.
     /// </summary>
-    internal static unsafe void afzs(LoginDlg* self, CDataExchange* pDX)
+    internal static unsafe void LoginDlgDoDataExchange(LoginDlg* self, CDataExchange* pDX)
     {
         LoginDlg* ppassword;
         LoginDlg* pname;
 
         pname = (LoginDlg*)((nint)self + 156);
-        DDX_Text(pDX, 4200, (ATL.ck*)pname);
-        DDV_MaxChars(pDX, (ATL.ck*)pname, 255);
+        DDX_Text(pDX, 4200, (ATL.CStringT*)pname);
+        DDV_MaxChars(pDX, (ATL.CStringT*)pname, 255);
         ppassword = (LoginDlg*)((nint)self + 160);
-        DDX_Text(pDX, 4198, (ATL.ck*)ppassword);
-        DDV_MaxChars(pDX, (ATL.ck*)ppassword, 255);
+        DDX_Text(pDX, 4198, (ATL.CStringT*)ppassword);
+        DDV_MaxChars(pDX, (ATL.CStringT*)ppassword, 255);
     }
 
-    internal static unsafe AFX_MSGMAP* afzt(LoginDlg* self)
+    internal static unsafe AFX_MSGMAP* LoginDlgGetMessageMap(LoginDlg* self)
     {
-        return afzu();
+        return LoginDlgGetThisMessageMap();
     }
 
-    internal static unsafe void agbc()
+    internal static unsafe void RegisterOtherHSLoginDlgCleanup()
     {
-        _atexit_m(&agbd);
+        _atexit_m(&CleanupOtherHSLoginDlg);
     }
 
-    internal static unsafe CRuntimeClass* agbe()
+    internal static unsafe CRuntimeClass* OtherHSLoginDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void agbk(OtherHSLoginDlg* self, CDataExchange* pDX)
+    internal static unsafe void OtherHSLoginDlgDoDataExchange(OtherHSLoginDlg* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* agbl(OtherHSLoginDlg* self)
+    internal static unsafe AFX_MSGMAP* OtherHSLoginDlgGetMessageMap(OtherHSLoginDlg* self)
     {
-        return agbm();
+        return OtherHSLoginDlgGetThisMessageMap();
     }
 
-    internal static unsafe int agbn(OtherHSLoginDlg* self)
+    internal static unsafe int OtherHSLoginDlgOnInitDialog(OtherHSLoginDlg* self)
     {
-        afus((CBaseCMDlg*)self);
-        agbo(self);
+        BaseCMDlgOnInitDialog((CBaseCMDlg*)self);
+        OtherHSLoginDlgPollResult(self);
         return 1;
     }
 
     /// <summary>
-    /// lParam is kept at +156. When nonzero, asfc(0) runs and WM_CLOSE (0x10) is posted, so the
-    /// close is handled after this message returns. When zero, timer 1 fires after 100 ms and agbr
+    /// lParam is kept at +156. When nonzero, WndShowWindow(0) runs and WM_CLOSE (0x10) is posted, so the
+    /// close is handled after this message returns. When zero, timer 1 fires after 100 ms and OtherHSLoginDlgOnTimer
     /// handles it.
     /// </summary>
-    internal static unsafe int agbq(OtherHSLoginDlg* self, uint wParam, int lParam)
+    internal static unsafe int OtherHSLoginDlgOnLoginResult(OtherHSLoginDlg* self, uint wParam, int lParam)
     {
         *(int*)((nint)self + 156) = lParam;
         if (lParam != 0)
         {
-            asfc((CWnd*)self, 0);
+            WndShowWindow((CWnd*)self, 0);
             PostMessageW(*(int*)((nint)self + 32), 0x10u, 0u, 0);
         }
         else
@@ -881,62 +881,62 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The timer is killed on its first tick, so each SetTimer in agbq leads to one agbo call.
+    /// The timer is killed on its first tick, so each SetTimer in OtherHSLoginDlgOnLoginResult leads to one OtherHSLoginDlgPollResult call.
     /// </summary>
-    internal static unsafe void agbr(OtherHSLoginDlg* self, uint nIDEvent)
+    internal static unsafe void OtherHSLoginDlgOnTimer(OtherHSLoginDlg* self, uint nIDEvent)
     {
         KillTimer(*(int*)((nint)self + 32), nIDEvent);
-        agbo(self);
-        asfz((CWnd*)self);
+        OtherHSLoginDlgPollResult(self);
+        WndDefault((CWnd*)self);
     }
 
-    internal static unsafe void agcy()
+    internal static unsafe void RegisterOtherVpnLoginDlgCleanup()
     {
-        _atexit_m(&agcz);
+        _atexit_m(&CleanupOtherVpnLoginDlg);
     }
 
-    internal static unsafe CRuntimeClass* agdc()
+    internal static unsafe CRuntimeClass* OtherVpnLoginDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void agdi(OtherVpnLoginDlg* self, CDataExchange* pDX)
+    internal static unsafe void OtherVpnLoginDlgDoDataExchange(OtherVpnLoginDlg* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* agdj(OtherVpnLoginDlg* self)
+    internal static unsafe AFX_MSGMAP* OtherVpnLoginDlgGetMessageMap(OtherVpnLoginDlg* self)
     {
-        return agdk();
+        return OtherVpnLoginDlgGetThisMessageMap();
     }
 
-    internal static unsafe void agdn(OtherVpnLoginDlg* self)
+    internal static unsafe void OtherVpnLoginDlgEndDialog(OtherVpnLoginDlg* self)
     {
         KillTimer(*(int*)((nint)self + 32), 1u);
-        ashm((CDialog*)self, 4);
+        DialogEndDialog((CDialog*)self, 4);
     }
 
-    internal static unsafe int ageu(CRect* self, tagRECT* lpRect)
+    internal static unsafe int RectEqualRect(CRect* self, tagRECT* lpRect)
     {
         return EqualRect((tagRECT*)self, lpRect);
     }
 
-    internal static unsafe void agev()
+    internal static unsafe void RegisterChartCleanup()
     {
-        _atexit_m(&agew);
+        _atexit_m(&CleanupChart);
     }
 
-    internal static unsafe int agex(CPen* self, tagLOGPEN* pLogPen)
+    internal static unsafe int PenGetLogPen(CPen* self, tagLOGPEN* pLogPen)
     {
         // 16 is the size of LOGPEN: a style, a POINT width and a COLORREF.
         return GetObjectW(*(int*)((nint)self + 4), 16, (void*)pLogPen);
     }
 
-    internal static unsafe int agey(CBrush* self, int nIndex, uint crColor)
+    internal static unsafe int BrushCreateHatchBrush(CBrush* self, int nIndex, uint crColor)
     {
-        return asfh((CGdiObject*)self, CreateHatchBrush(nIndex, crColor));
+        return GdiObjectAttach((CGdiObject*)self, CreateHatchBrush(nIndex, crColor));
     }
 
-    internal static unsafe int agez(CDC* self)
+    internal static unsafe int DcGetROP2(CDC* self)
     {
         return GetROP2(*(int*)((nint)self + 8));
     }
@@ -944,7 +944,7 @@ internal partial class Module1
     /// <summary>
     /// A null CBrush becomes a null HBRUSH instead of a read at offset 4.
     /// </summary>
-    internal static unsafe void agfa(CDC* self, tagRECT* lpRect, CBrush* pBrush)
+    internal static unsafe void DcFrameRect(CDC* self, tagRECT* lpRect, CBrush* pBrush)
     {
         void* hBrush;
         if (pBrush == null)
@@ -958,20 +958,20 @@ internal partial class Module1
         FrameRect(*(int*)((nint)self + 4), lpRect, (HBRUSH__*)hBrush);
     }
 
-    internal static unsafe int agfb(CDC* self, tagPOINT* lpPoints, int nCount)
+    internal static unsafe int DcPolygon(CDC* self, tagPOINT* lpPoints, int nCount)
     {
         return Polygon(*(int*)((nint)self + 4), lpPoints, nCount);
     }
 
-    internal static unsafe int agfc(CDC* self, int x1, int y1, int x2, int y2)
+    internal static unsafe int DcRectangle(CDC* self, int x1, int y1, int x2, int y2)
     {
         return Rectangle(*(int*)((nint)self + 4), x1, y1, x2, y2);
     }
 
     /// <summary>
-    /// A null source CDC becomes a null source HDC, as in agfa.
+    /// A null source CDC becomes a null source HDC, as in DcFrameRect.
     /// </summary>
-    internal static unsafe int agfd(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
+    internal static unsafe int DcStretchBlt(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
     {
         HDC__* hSrc;
         if (pSrcDC == null)
@@ -985,42 +985,42 @@ internal partial class Module1
         return StretchBlt((HDC__*)*(int*)((nint)self + 4), x, y, nWidth, nHeight, hSrc, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
     }
 
-    internal static unsafe int agfe(CWnd* self, int nSBFlags, uint nArrowFlags)
+    internal static unsafe int WndEnableScrollBar(CWnd* self, int nSBFlags, uint nArrowFlags)
     {
         return EnableScrollBar(*(int*)((nint)self + 32), (uint)nSBFlags, nArrowFlags);
     }
 
-    internal static unsafe void agff(CWnd* self, uint nType, int cx, int cy)
+    internal static unsafe void WndOnSize(CWnd* self, uint nType, int cx, int cy)
     {
-        asfz(self);
+        WndDefault(self);
     }
 
-    internal static unsafe void agfg(CWnd* self, uint nFlags, CPoint point)
+    internal static unsafe void WndOnMouseDefault(CWnd* self, uint nFlags, CPoint point)
     {
-        asfz(self);
+        WndDefault(self);
     }
 
-    internal static unsafe int agfh(GridObject* self)
+    internal static unsafe int GridObjectGetLabelHeight(GridObject* self)
     {
         return *(int*)((nint)self + 64);
     }
 
-    internal static unsafe void agfi(GridObject* self, uint bkColor)
+    internal static unsafe void GridObjectSetBkColor(GridObject* self, uint bkColor)
     {
         *(int*)((nint)self + 56) = (int)bkColor;
     }
 
-    internal static unsafe uint agfj(GridObject* self)
+    internal static unsafe uint GridObjectGetUnitWidth(GridObject* self)
     {
         return (uint)(*(int*)self);
     }
 
-    internal static unsafe uint agfk(GridObject* self)
+    internal static unsafe uint GridObjectGetUnitHeight(GridObject* self)
     {
         return (uint)(*(int*)((nint)self + 4));
     }
 
-    internal static unsafe int agfl(GridObject* self)
+    internal static unsafe int GridObjectHasXGap(GridObject* self)
     {
         int ret;
         if (*(int*)((nint)self + 8) == 0)
@@ -1034,7 +1034,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int agfm(GridObject* self)
+    internal static unsafe int GridObjectHasYGap(GridObject* self)
     {
         int ret;
         if (*(int*)((nint)self + 12) == 0)
@@ -1048,108 +1048,108 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe void agfn(GridObject* self, int xTickLabelOrigin)
+    internal static unsafe void GridObjectSetXTickLabelOrigin(GridObject* self, int xTickLabelOrigin)
     {
         *(int*)((nint)self + 32) = xTickLabelOrigin;
     }
 
-    internal static unsafe void agfo(GridObject* self, int yTickLabelOrigin)
+    internal static unsafe void GridObjectSetYTickLabelOrigin(GridObject* self, int yTickLabelOrigin)
     {
         *(int*)((nint)self + 36) = yTickLabelOrigin;
     }
 
-    internal static unsafe void agfp(GridObject* self, int xOriginBase)
+    internal static unsafe void GridObjectSetXOriginBase(GridObject* self, int xOriginBase)
     {
         *(int*)((nint)self + 40) = xOriginBase;
     }
 
-    internal static unsafe void agfq(GridObject* self, int yOriginBase)
+    internal static unsafe void GridObjectSetYOriginBase(GridObject* self, int yOriginBase)
     {
         *(int*)((nint)self + 44) = yOriginBase;
     }
 
-    internal static unsafe void agfr(GridObject* self, int sizeInPixels)
+    internal static unsafe void GridObjectSetTickGap(GridObject* self, int sizeInPixels)
     {
         *(int*)((nint)self + 76) = sizeInPixels;
     }
 
-    internal static unsafe int agfs(GridObject* self)
+    internal static unsafe int GridObjectGetTickGap(GridObject* self)
     {
         return *(int*)((nint)self + 76);
     }
 
-    internal static unsafe void agft(ChartCtrlBase* self, int bEnable)
+    internal static unsafe void ChartCtrlBaseSetEnabled(ChartCtrlBase* self, int bEnable)
     {
         *(int*)((nint)self + 380) = bEnable;
     }
 
-    internal static unsafe int agfu(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseIsEnabled(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 380);
     }
 
-    internal static unsafe int agfv(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetTitleHeight(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 204);
     }
 
-    internal static unsafe int agfw(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetYAxisTitleHeight(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 240);
     }
 
-    internal static unsafe void agfx(ChartCtrlBase* self, int* xPixels, int* yPixels)
+    internal static unsafe void ChartCtrlBaseGetPixelsPerPoint(ChartCtrlBase* self, int* xPixels, int* yPixels)
     {
         *xPixels = *(int*)((nint)self + 124);
         *yPixels = *(int*)((nint)self + 128);
     }
 
-    internal static unsafe int agfy(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetVisibleCountX(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 132);
     }
 
-    internal static unsafe int agfz(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetVisibleCountY(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 136);
     }
 
-    internal static unsafe int agga(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetFittingCountX(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 140);
     }
 
-    internal static unsafe int aggb(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetFittingCountY(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 144);
     }
 
-    internal static unsafe int aggc(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetStartX(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 404);
     }
 
-    internal static unsafe int aggd(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetStartY(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 408);
     }
 
-    internal static unsafe int agge(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetXOrigin(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 148);
     }
 
-    internal static unsafe int aggf(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseGetYOrigin(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 152);
     }
 
-    internal static unsafe ChartCtrlBase.SCALE_TYPE aggg(ChartCtrlBase* self)
+    internal static unsafe ChartCtrlBase.SCALE_TYPE ChartCtrlBaseGetScaleType(ChartCtrlBase* self)
     {
         return (ChartCtrlBase.SCALE_TYPE)(*(int*)((nint)self + 248));
     }
 
-    internal static unsafe int aggj(ChartCtrlBase* self)
+    internal static unsafe int ChartCtrlBaseIsGridShown(ChartCtrlBase* self)
     {
         return *(int*)((nint)self + 252);
     }
@@ -1158,7 +1158,7 @@ internal partial class Module1
     /// Returns the magnitude of the stored value, so a negative color value maps to its positive
     /// counterpart.
     /// </summary>
-    internal static unsafe uint aggk(int* colorValue)
+    internal static unsafe uint ColorValueMagnitude(int* colorValue)
     {
         int x = *colorValue;
         int ret;
@@ -1179,7 +1179,7 @@ internal partial class Module1
     /// foreground. Example: fore red 200, background red 100 at 50 percent gives (100 * 50 + 100 *
     /// 100) / 100 = 150.
     /// </summary>
-    internal static uint aggm(uint colFore, uint colBK, uint nForePercent)
+    internal static uint BlendColors(uint colFore, uint colBK, uint nForePercent)
     {
         byte red, green, blue;
         green = (byte)((uint)(ushort)colBK >> 8);
@@ -1198,35 +1198,35 @@ internal partial class Module1
     /// Any existing pen handle is released before the new pen is attached, so repeated calls do not
     /// pile up GDI pens.
     /// </summary>
-    internal static unsafe void aggr(GridObject* self, int penStyle, int penWidth, uint penColor)
+    internal static unsafe void GridObjectSetPen(GridObject* self, int penStyle, int penWidth, uint penColor)
     {
         GridObject* pen = (GridObject*)((nint)self + 68);
         if (pen != null && *(int*)((nint)pen + 4) != 0)
         {
-            asfj((CGdiObject*)pen);
+            GdiObjectDeleteObject((CGdiObject*)pen);
         }
-        asfh((CGdiObject*)pen, CreatePen(penStyle, penWidth, penColor));
+        GdiObjectAttach((CGdiObject*)pen, CreatePen(penStyle, penWidth, penColor));
     }
 
-    internal static unsafe void aggs(GridObject* self, uint bkColor)
+    internal static unsafe void GridObjectSetColorsFromBk(GridObject* self, uint bkColor)
     {
-        aggt(self, aggl(bkColor, 50u));
-        *(int*)((nint)self + 80) = (int)aggl(bkColor, 100u);
+        GridSetColor(self, ScaleColorPercent(bkColor, 50u));
+        *(int*)((nint)self + 80) = (int)ScaleColorPercent(bkColor, 100u);
     }
 
-    internal static unsafe void aggv(GridObject* self, uint unitWidthInPixels, uint unitHeightInPixels)
+    internal static unsafe void GridObjectSetUnitSize(GridObject* self, uint unitWidthInPixels, uint unitHeightInPixels)
     {
         *(int*)self = (int)unitWidthInPixels;
         *(int*)((nint)self + 4) = (int)unitHeightInPixels;
     }
 
-    internal static unsafe void aggw(GridObject* self, uint xGapUnits, uint yGapUnits)
+    internal static unsafe void GridObjectSetGapUnits(GridObject* self, uint xGapUnits, uint yGapUnits)
     {
         *(int*)((nint)self + 8) = (int)xGapUnits;
         *(int*)((nint)self + 12) = (int)yGapUnits;
     }
 
-    internal static unsafe void aggx(GridObject* self, uint xTickUnits, GridObject.TICK_STYLE x_tickStyle, uint yTickUnits, GridObject.TICK_STYLE y_tickStyle)
+    internal static unsafe void GridObjectSetTicks(GridObject* self, uint xTickUnits, GridObject.TICK_STYLE x_tickStyle, uint yTickUnits, GridObject.TICK_STYLE y_tickStyle)
     {
         *(int*)((nint)self + 16) = (int)xTickUnits;
         *(int*)((nint)self + 20) = (int)x_tickStyle;
@@ -1238,7 +1238,7 @@ internal partial class Module1
     /// Width in pixels reserved for y tick marks and labels. It is 0 when yTickUnits is 0, 6 for
     /// style bit 1, 22 for bit 2 and 28 for both.
     /// </summary>
-    internal static unsafe int aghb(GridObject* self)
+    internal static unsafe int GridObjectGetYTickWidth(GridObject* self)
     {
         if (*(int*)((nint)self + 24) == 0)
         {
@@ -1259,13 +1259,13 @@ internal partial class Module1
 
     /// <summary>
     /// Puts the y tick area left of the bars. Its right edge is the bars' left minus the gap at
-    /// +76, and its width comes from aghb. Example: bars left 100, gap 5, both styles gives right
+    /// +76, and its width comes from GridObjectGetYTickWidth. Example: bars left 100, gap 5, both styles gives right
     /// 95, left 67. Top and bottom follow the bars.
     /// </summary>
-    internal static unsafe void aghc(GridObject* self, CRect* rcBoundBars, CRect* rcTickRect)
+    internal static unsafe void GridObjectGetYTickRect(GridObject* self, CRect* rcBoundBars, CRect* rcTickRect)
     {
         int tickRight;
-        int padding = aghb(self);
+        int padding = GridObjectGetYTickWidth(self);
         tickRight = *(int*)rcBoundBars - *(int*)((nint)self + 76);
         *(int*)((nint)rcTickRect + 8) = tickRight;
         *(int*)rcTickRect = tickRight - padding;
@@ -1277,7 +1277,7 @@ internal partial class Module1
     /// Height for x ticks: 6 for style bit 1, plus the label height at +64 plus 2 for bit 2.
     /// Example: label height 12 with both bits gives 20.
     /// </summary>
-    internal static unsafe int aghd(GridObject* self)
+    internal static unsafe int GridObjectGetXTickHeight(GridObject* self)
     {
         int ret = 0;
         if (*(int*)((nint)self + 16) == 0)
@@ -1300,7 +1300,7 @@ internal partial class Module1
     /// Places the x tick strip under the bars with the same left and right edges. Without x ticks
     /// it collapses to zero height at the bars' bottom.
     /// </summary>
-    internal static unsafe void aghe(GridObject* self, CRect* rcBoundBars, CRect* rcTickRect)
+    internal static unsafe void GridObjectGetXTickRect(GridObject* self, CRect* rcBoundBars, CRect* rcTickRect)
     {
         *(int*)rcTickRect = *(int*)rcBoundBars;
         *(int*)((nint)rcTickRect + 8) = *(int*)((nint)rcBoundBars + 8);
@@ -1313,7 +1313,7 @@ internal partial class Module1
         }
         else
         {
-            // This repeats aghd's sum and has to stay in step with it.
+            // This repeats GridObjectGetXTickHeight's sum and has to stay in step with it.
             padding = 0;
             nint flags = *(int*)((nint)self + 20);
             if ((flags & 1) != 0)
@@ -1329,8 +1329,8 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AFX_MSGMAP* aghi(ChartCtrlBase* self)
+    internal static unsafe AFX_MSGMAP* ChartCtrlBaseGetMessageMap(ChartCtrlBase* self)
     {
-        return aghj();
+        return ChartCtrlBaseGetThisMessageMap();
     }
 }

@@ -9,7 +9,7 @@ internal unsafe partial class Module1
     /// sit centred. Example: width 205 with 20-pixel cells uses 200, leaves 5, moves left by 2 and
     /// sets right to left + 200.
     /// </summary>
-    internal static unsafe void agho(ChartCtrlBase* b)
+    internal static unsafe void ChartCtrlBaseFitPlotToGrid(ChartCtrlBase* b)
     {
         int gridX;
         int gridY;
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
     /// Same centring as the grid fit, but to whole data points of the pixel sizes at 124 and 128.
     /// Example: width 103 at 4 pixels a point uses 100 and moves left by 1.
     /// </summary>
-    internal static unsafe void aghp(ChartCtrlBase* b)
+    internal static unsafe void ChartCtrlBaseFitPlotToPoints(ChartCtrlBase* b)
     {
         int pixelsX = *(int*)((byte*)b + 124);
         int pixelsY = *(int*)((byte*)b + 128);
@@ -87,7 +87,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe int aghq(ChartCtrlBase* b, CDC* pDC)
+    internal static unsafe int ChartCtrlBaseOnEraseBkgnd(ChartCtrlBase* b, CDC* pDC)
     {
         return 1;
     }
@@ -96,19 +96,19 @@ internal unsafe partial class Module1
     /// Paint order matters: the whole area is filled with the background first, and then the X
     /// grid, the Y grid and the overlays are drawn over it.
     /// </summary>
-    internal static unsafe void aghw(ChartCtrlBase* b, CDC* pDC)
+    internal static unsafe void ChartCtrlBaseDrawChart(ChartCtrlBase* b, CDC* pDC)
     {
         int count;
         if (b != null)
         {
             if (*(int*)((byte*)b + 32) != 0)
             {
-                // The previous mode returned by asfp is restored right after the fill, so the
+                // The previous mode returned by DcSetBkMode is restored right after the fill, so the
                 // caller's device context keeps its state.
-                int brushFillMode = asfp(pDC, 2);
-                ashu(pDC, (tagRECT*)((byte*)b + 156), (uint)(*(int*)((byte*)b + 244)));
-                asfp(pDC, brushFillMode);
-                agik(b, pDC);
+                int brushFillMode = DcSetBkMode(pDC, 2);
+                DcFillSolidRect(pDC, (tagRECT*)((byte*)b + 156), (uint)(*(int*)((byte*)b + 244)));
+                DcSetBkMode(pDC, brushFillMode);
+                ChartCtrlBaseDrawUnderGrid(b, pDC);
                 ChartCtrlBase.SCALE_TYPE scaleType = (ChartCtrlBase.SCALE_TYPE)(*(int*)((byte*)b + 248));
                 // In fixed X mode the grid scale is the count at 132 over the count at 140. A zero
                 // count at 140 gives 0 rather than a division by zero.
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
                         scale = 0f;
                     }
                 }
-                aggz((GridObject*)((byte*)b + 256), pDC, (CRect*)((byte*)b + 172), scale);
+                GridDrawVerticalLines((GridObject*)((byte*)b + 256), pDC, (CRect*)((byte*)b + 172), scale);
                 // Reset before the Y axis, so the X ratio is not carried over to an axis that is
                 // not fixed.
                 scale = 1f;
@@ -141,9 +141,9 @@ internal unsafe partial class Module1
                         scale = 0f;
                     }
                 }
-                agha((GridObject*)((byte*)b + 256), pDC, (CRect*)((byte*)b + 172), scale);
-                agij(b, pDC);
-                agie(b, pDC);
+                GridDrawHorizontalLines((GridObject*)((byte*)b + 256), pDC, (CRect*)((byte*)b + 172), scale);
+                ChartCtrlBaseDrawData(b, pDC);
+                ChartCtrlBaseDrawAxes(b, pDC);
             }
         }
     }
@@ -152,10 +152,10 @@ internal unsafe partial class Module1
     /// The colour is stored in the control, handed to the grid, and copied to 312, so every painter
     /// uses the same background. The whole window is then invalidated.
     /// </summary>
-    internal static unsafe void aghz(ChartCtrlBase* b, uint colorBK)
+    internal static unsafe void ChartCtrlBaseSetBkColor(ChartCtrlBase* b, uint colorBK)
     {
         *(int*)((byte*)b + 244) = (int)colorBK;
-        aggs((GridObject*)((byte*)b + 256), colorBK);
+        GridObjectSetColorsFromBk((GridObject*)((byte*)b + 256), colorBK);
         *(int*)((byte*)b + 312) = *(int*)((byte*)b + 244);
         int hWnd = *(int*)((byte*)b + 32);
         if (hWnd != 0)
@@ -167,7 +167,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Only the plot rect is invalidated, because the grid is drawn only there.
     /// </summary>
-    internal static unsafe void agia(ChartCtrlBase* b, int bShow, int bRedraw)
+    internal static unsafe void ChartCtrlBaseShowGrid(ChartCtrlBase* b, int bShow, int bRedraw)
     {
         *(int*)((byte*)b + 252) = bShow;
         if (bRedraw != 0)
@@ -184,12 +184,12 @@ internal unsafe partial class Module1
     /// The title spans the full outer width. Its height is the value at 204, and it sits 12 pixels
     /// in from the top or the bottom edge.
     /// </summary>
-    internal static unsafe void agid(ChartCtrlBase* b, CRect* rcTitle)
+    internal static unsafe void ChartCtrlBaseGetTitleRect(ChartCtrlBase* b, CRect* rcTitle)
     {
         *(int*)rcTitle = *(int*)((byte*)b + 156);
         *(int*)((byte*)rcTitle + 8) = *(int*)((byte*)b + 164);
-        // When asft holds for the object at 208, the title rect is given zero height at the top.
-        if (asft((ATL.ew*)((byte*)b + 208)))
+        // When CSimpleStringIsEmpty holds for the object at 208, the title rect is given zero height at the top.
+        if (CSimpleStringIsEmpty((ATL.CSimpleStringT*)((byte*)b + 208)))
         {
             *(int*)((byte*)rcTitle + 12) = (*(int*)((byte*)rcTitle + 4) = *(int*)((byte*)b + 160));
         }
@@ -211,13 +211,13 @@ internal unsafe partial class Module1
     /// The Y axis area sits above the plot. Its bottom is half the value at 332 plus one pixel
     /// above the plot top, and it is left-indented 12 pixels.
     /// </summary>
-    internal static unsafe void agii(ChartCtrlBase* b, CRect* yAxisRect)
+    internal static unsafe void ChartCtrlBaseGetYAxisRect(ChartCtrlBase* b, CRect* yAxisRect)
     {
         *(int*)yAxisRect = *(int*)((byte*)b + 156) + 12;
         *(int*)((byte*)yAxisRect + 8) = *(int*)((byte*)b + 164);
         *(int*)((byte*)yAxisRect + 12) = *(int*)((byte*)b + 176) - (*(int*)((byte*)b + 332) >> 1) - 1;
-        // When asft holds for the object at 220, the area collapses to zero height.
-        if (asft((ATL.ew*)((byte*)b + 220)))
+        // When CSimpleStringIsEmpty holds for the object at 220, the area collapses to zero height.
+        if (CSimpleStringIsEmpty((ATL.CSimpleStringT*)((byte*)b + 220)))
         {
             *(int*)((byte*)yAxisRect + 4) = *(int*)((byte*)yAxisRect + 12);
             return;
@@ -228,28 +228,28 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Counts are saved before agiz runs, so only axes whose visible point count really changed get
-    /// agji and an origin reset. The window is repainted only if something changed.
+    /// Counts are saved before ChartCtrlBaseCountFittingPoints runs, so only axes whose visible point count really changed get
+    /// ChartCtrlBaseScrollAxisToEnd and an origin reset. The window is repainted only if something changed.
     /// </summary>
-    internal static unsafe void agil(ChartCtrlBase* b, ChartCtrlBase.SCALE_TYPE scaleType)
+    internal static unsafe void ChartCtrlBaseSetScaleType(ChartCtrlBase* b, ChartCtrlBase.SCALE_TYPE scaleType)
     {
         int oldCountX = *(int*)((byte*)b + 140);
         int oldCountY = *(int*)((byte*)b + 144);
         *(int*)((byte*)b + 248) = (int)scaleType;
-        agiz(b, (CRect*)((byte*)b + 172));
+        ChartCtrlBaseCountFittingPoints(b, (CRect*)((byte*)b + 172));
         int changed = 0;
         if (*(int*)((byte*)b + 140) != oldCountX)
         {
-            agji(b, 0, 1);
-            agjb(b, *(int*)((byte*)b + 404));
+            ChartCtrlBaseScrollAxisToEnd(b, 0, 1);
+            ChartCtrlBaseSetXOrigin(b, *(int*)((byte*)b + 404));
             changed = 1;
         }
         // A Y change always falls through to the repaint. Without any change the method returns
         // before touching the window.
         if (*(int*)((byte*)b + 144) != oldCountY)
         {
-            agji(b, 1, 1);
-            agjc(b, *(int*)((byte*)b + 408));
+            ChartCtrlBaseScrollAxisToEnd(b, 1, 1);
+            ChartCtrlBaseSetYOrigin(b, *(int*)((byte*)b + 408));
         }
         else if (changed == 0)
         {
@@ -264,7 +264,7 @@ internal unsafe partial class Module1
     /// Gives data units per pixel. In fixed mode it is count over plot size, e.g. 50 points over
     /// 200 pixels is 0.25. Otherwise it is 1 over pixels per point, e.g. 4 pixels is 0.25.
     /// </summary>
-    internal static unsafe void agin(ChartCtrlBase* b, double* xScale, double* yScale)
+    internal static unsafe void ChartCtrlBaseGetUnitsPerPixel(ChartCtrlBase* b, double* xScale, double* yScale)
     {
         *xScale = 1.0;
         int pixelsX = *(int*)((byte*)b + 124);
@@ -305,24 +305,24 @@ internal unsafe partial class Module1
     /// Repaints just the bar bounds: the background fill first, then the grid only when it is
     /// shown.
     /// </summary>
-    internal static unsafe void agio(ChartCtrlBase* b, CDC* pDC, CRect* rcBoundBars, int bMemDC)
+    internal static unsafe void ChartCtrlBaseDrawBarsBackground(ChartCtrlBase* b, CDC* pDC, CRect* rcBoundBars, int bMemDC)
     {
         if (b != null)
         {
             if (*(int*)((byte*)b + 32) != 0)
             {
-                int brushFillMode = asfp(pDC, 2);
-                ashu(pDC, (tagRECT*)rcBoundBars, (uint)(*(int*)((byte*)b + 244)));
-                asfp(pDC, brushFillMode);
+                int brushFillMode = DcSetBkMode(pDC, 2);
+                DcFillSolidRect(pDC, (tagRECT*)rcBoundBars, (uint)(*(int*)((byte*)b + 244)));
+                DcSetBkMode(pDC, brushFillMode);
                 if (*(int*)((byte*)b + 252) != 0)
                 {
-                    aggy((GridObject*)((byte*)b + 256), pDC, rcBoundBars);
+                    GridDraw((GridObject*)((byte*)b + 256), pDC, rcBoundBars);
                 }
             }
         }
     }
 
-    internal static unsafe ChartHistory* agir(ChartCtrlBase* b)
+    internal static unsafe ChartHistory* ChartCtrlBaseGetHistory(ChartCtrlBase* b)
     {
         return (ChartHistory*)(*(int*)((byte*)b + 116));
     }
@@ -330,7 +330,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Also reports the auto-delete flag at 120 together with the history pointer.
     /// </summary>
-    internal static unsafe ChartHistory* agir(ChartCtrlBase* b, int* bAutoDelete)
+    internal static unsafe ChartHistory* ChartCtrlBaseGetHistory(ChartCtrlBase* b, int* bAutoDelete)
     {
         *bAutoDelete = *(int*)((byte*)b + 120);
         return (ChartHistory*)(*(int*)((byte*)b + 116));
@@ -339,7 +339,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Always reports 1 by 1, whatever sizes are stored at 124 and 128.
     /// </summary>
-    internal static unsafe void agiw(ChartCtrlBase* b, int* xPixels, int* yPixels)
+    internal static unsafe void ChartCtrlBaseGetPointSize(ChartCtrlBase* b, int* xPixels, int* yPixels)
     {
         *xPixels = 1;
         *yPixels = 1;
@@ -349,7 +349,7 @@ internal unsafe partial class Module1
     /// Zero is replaced by 1 because these sizes are later used as divisors, in the centring step
     /// and in the scale.
     /// </summary>
-    internal static unsafe void agix(ChartCtrlBase* b, int xPixels, int yPixels)
+    internal static unsafe void ChartCtrlBaseSetPixelsPerPoint(ChartCtrlBase* b, int xPixels, int yPixels)
     {
         if (xPixels == 0)
         {
@@ -361,20 +361,20 @@ internal unsafe partial class Module1
         }
         *(int*)((byte*)b + 124) = xPixels;
         *(int*)((byte*)b + 128) = yPixels;
-        agiz(b, (CRect*)((byte*)b + 172));
+        ChartCtrlBaseCountFittingPoints(b, (CRect*)((byte*)b + 172));
     }
 
     /// <summary>
     /// The origin is stored in both the control and its grid object at 256 + 32, so the two never
     /// disagree.
     /// </summary>
-    internal static unsafe void agjb(ChartCtrlBase* b, int xOrigin)
+    internal static unsafe void ChartCtrlBaseSetXOrigin(ChartCtrlBase* b, int xOrigin)
     {
         *(int*)((byte*)b + 148) = xOrigin;
         *(int*)((byte*)b + 288) = xOrigin;
     }
 
-    internal static unsafe void agjc(ChartCtrlBase* b, int yOrigin)
+    internal static unsafe void ChartCtrlBaseSetYOrigin(ChartCtrlBase* b, int yOrigin)
     {
         *(int*)((byte*)b + 152) = yOrigin;
         *(int*)((byte*)b + 292) = yOrigin;
@@ -385,13 +385,13 @@ internal unsafe partial class Module1
     /// history's entry count. The visible count is the end minus the origin, clamped at 0. Example:
     /// 120 entries with origin 100 give 20; with origin 130 they give 0.
     /// </summary>
-    internal static unsafe void agjd(ChartCtrlBase* b)
+    internal static unsafe void ChartCtrlBaseUpdateVisibleCounts(ChartCtrlBase* b)
     {
         int count;
-        ChartHistory* history = agir(b);
+        ChartHistory* history = ChartCtrlBaseGetHistory(b);
         if (*(int*)((byte*)b + 412) != 0 && history != null)
         {
-            *(int*)((byte*)b + 416) = agnu((ChartData*)history);
+            *(int*)((byte*)b + 416) = ChartDataGetCount((ChartData*)history);
         }
         count = *(int*)((byte*)b + 416) - *(int*)((byte*)b + 404);
         *(int*)((byte*)b + 132) = count;
@@ -401,7 +401,7 @@ internal unsafe partial class Module1
         }
         if (*(int*)((byte*)b + 420) != 0 && history != null)
         {
-            *(int*)((byte*)b + 424) = agnu((ChartData*)history);
+            *(int*)((byte*)b + 424) = ChartDataGetCount((ChartData*)history);
         }
         count = *(int*)((byte*)b + 424) - *(int*)((byte*)b + 408);
         *(int*)((byte*)b + 136) = count;
@@ -415,7 +415,7 @@ internal unsafe partial class Module1
     /// The bitmap is points times pixels per point on each axis, but never smaller than the plot
     /// rect. Example: 50 points at 4 pixels is 200, and a 300-pixel plot widens it to 300.
     /// </summary>
-    internal static unsafe void agje(ChartCtrlBase* b, int* bmpWidth, int* bmpHeight)
+    internal static unsafe void ChartCtrlBaseGetBitmapSize(ChartCtrlBase* b, int* bmpWidth, int* bmpHeight)
     {
         int width;
         int height;
@@ -453,37 +453,37 @@ internal unsafe partial class Module1
         *bmpHeight = height;
     }
 
-    internal static unsafe void agjh(ChartCtrlBase* b)
+    internal static unsafe void ChartCtrlBaseScrollToEnd(ChartCtrlBase* b)
     {
-        agji(b, 0, 1);
-        agji(b, 1, 1);
+        ChartCtrlBaseScrollAxisToEnd(b, 0, 1);
+        ChartCtrlBaseScrollAxisToEnd(b, 1, 1);
     }
 
     internal static unsafe void agjl(ChartCtrlBase* b, CPoint* ptClient, CPoint* ptAxis, ChartData._tChartDataEntry* pEntry)
     {
     }
 
-    internal static unsafe void agkv()
+    internal static unsafe void RegisterChartCtrlCleanup()
     {
-        _atexit_m((delegate*<void>)(&agkw));
+        _atexit_m((delegate*<void>)(&CleanupChartCtrl));
     }
 
-    internal static unsafe int agkx(CRgn* b, int x1, int y1, int x2, int y2)
+    internal static unsafe int RgnCreateRectRgn(CRgn* b, int x1, int y1, int x2, int y2)
     {
-        return asfh((CGdiObject*)b, (void*)CreateRectRgn(x1, y1, x2, y2));
+        return GdiObjectAttach((CGdiObject*)b, (void*)CreateRectRgn(x1, y1, x2, y2));
     }
 
-    internal static unsafe uint agky(CDC* b, int x, int y, uint crColor)
+    internal static unsafe uint DcSetPixel(CDC* b, int x, int y, uint crColor)
     {
         return SetPixel(*(int*)((byte*)b + 4), x, y, crColor);
     }
 
-    internal static unsafe double agkz(ChartData* b)
+    internal static unsafe double ChartDataGetMaxValue(ChartData* b)
     {
         return *(double*)((byte*)b + 32);
     }
 
-    internal static unsafe void agla(BarChartCtrl* b, uint vBarSize, uint vBarGap, uint hBarSize, uint hBarGap)
+    internal static unsafe void BarChartCtrlSetBarSizes(BarChartCtrl* b, uint vBarSize, uint vBarGap, uint hBarSize, uint hBarGap)
     {
         *(int*)((byte*)b + 444) = (int)vBarSize;
         *(int*)((byte*)b + 448) = (int)vBarGap;
@@ -491,22 +491,22 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 456) = (int)hBarGap;
     }
 
-    internal static unsafe void aglb(BarChartCtrl* b, BarChartCtrl.BAR_STYLE style, int bRoundCorner)
+    internal static unsafe void BarChartCtrlSetBarStyle(BarChartCtrl* b, BarChartCtrl.BAR_STYLE style, int bRoundCorner)
     {
         *(int*)((byte*)b + 464) = (int)style;
         *(int*)((byte*)b + 460) = bRoundCorner;
     }
 
-    internal static unsafe void aglg(BarChartCtrl* b)
+    internal static unsafe void BarChartCtrlInit(BarChartCtrl* b)
     {
-        aghl((ChartCtrlBase*)b);
+        ChartCtrlBaseInit((ChartCtrlBase*)b);
         *(int*)((byte*)b + 380) = 1;
     }
 
     /// <summary>
     /// One point takes one bar plus its gap, e.g. a 10-pixel bar with a 2-pixel gap is 12.
     /// </summary>
-    internal static unsafe void aglh(BarChartCtrl* b, int* xPixels, int* yPixels)
+    internal static unsafe void BarChartCtrlGetPointSize(BarChartCtrl* b, int* xPixels, int* yPixels)
     {
         *xPixels = *(int*)((byte*)b + 448) + *(int*)((byte*)b + 444);
         *yPixels = *(int*)((byte*)b + 456) + *(int*)((byte*)b + 452);
@@ -514,35 +514,35 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// 16 pixels are reserved below the plot before fitting. The grid fit runs first and the point
-    /// fit second, so the rect ends up on whole points, and agiz then sees the final size.
+    /// fit second, so the rect ends up on whole points, and ChartCtrlBaseCountFittingPoints then sees the final size.
     /// </summary>
-    internal static unsafe void agli(BarChartCtrl* b)
+    internal static unsafe void BarChartCtrlCalcLayout(BarChartCtrl* b)
     {
-        aghn((ChartCtrlBase*)b);
+        ChartCtrlBaseCalcLayout((ChartCtrlBase*)b);
         int* bottom = (int*)((byte*)b + 184);
         *bottom -= 16;
-        agho((ChartCtrlBase*)b);
-        aghp((ChartCtrlBase*)b);
-        agiz((ChartCtrlBase*)b, (CRect*)((byte*)b + 172));
+        ChartCtrlBaseFitPlotToGrid((ChartCtrlBase*)b);
+        ChartCtrlBaseFitPlotToPoints((ChartCtrlBase*)b);
+        ChartCtrlBaseCountFittingPoints((ChartCtrlBase*)b, (CRect*)((byte*)b + 172));
     }
 
     /// <summary>
     /// The axis rect is shifted down 14 pixels as a whole, so its height does not change.
     /// </summary>
-    internal static unsafe void aglj(BarChartCtrl* b, CRect* xAxisRect)
+    internal static unsafe void BarChartCtrlGetXAxisRect(BarChartCtrl* b, CRect* xAxisRect)
     {
-        agih((ChartCtrlBase*)b, xAxisRect);
+        ChartCtrlBaseGetXAxisTitleRect((ChartCtrlBase*)b, xAxisRect);
         *(int*)((byte*)xAxisRect + 4) += 14;
         *(int*)((byte*)xAxisRect + 12) += 14;
     }
 
     /// <summary>
-    /// This overrides the style set by aglb. Adjust-X mode gets style 0, any other mode gets style
+    /// This overrides the style set by BarChartCtrlSetBarStyle. Adjust-X mode gets style 0, any other mode gets style
     /// 1, and rounded corners are always turned on.
     /// </summary>
-    internal static unsafe void agln(BarChartCtrl* b, ChartCtrlBase.SCALE_TYPE scaleType)
+    internal static unsafe void BarChartCtrlSetScaleType(BarChartCtrl* b, ChartCtrlBase.SCALE_TYPE scaleType)
     {
-        agil((ChartCtrlBase*)b, scaleType);
+        ChartCtrlBaseSetScaleType((ChartCtrlBase*)b, scaleType);
         if (scaleType == ChartCtrlBase.SCALE_TYPE.SCALE_ADJUST_X_AXIS)
         {
             *(int*)((byte*)b + 464) = 0;
@@ -554,15 +554,15 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Draws a bar as a frame plus one-pixel lines whose colour runs between the aggl shade (86)
+    /// Draws a bar as a frame plus one-pixel lines whose colour runs between the ScaleColorPercent shade (86)
     /// and the base colour. The channels are read as a COLORREF, red in the low byte.
     /// </summary>
-    internal static unsafe void aglu(BarChartCtrl* b, CDC* pDC, int x, int y, int areaWidth, int areaHeight, uint areaColor, int bVert)
+    internal static unsafe void BarChartCtrlDrawGradientBar(BarChartCtrl* b, CDC* pDC, int x, int y, int areaWidth, int areaHeight, uint areaColor, int bVert)
     {
-        asfp(pDC, 1);
-        uint frameColor = aggl(areaColor, 100u);
-        ashu(pDC, x, y, areaWidth, areaHeight, frameColor);
-        uint darkColor = aggl(areaColor, 86u);
+        DcSetBkMode(pDC, 1);
+        uint frameColor = ScaleColorPercent(areaColor, 100u);
+        DcFillSolidRect(pDC, x, y, areaWidth, areaHeight, frameColor);
+        uint darkColor = ScaleColorPercent(areaColor, 86u);
         int darkRed = (int)((byte)darkColor);
         int darkGreen = (int)((byte)((ushort)darkColor >> 8));
         int darkBlue = (int)((byte)(darkColor >> 16));
@@ -588,7 +588,7 @@ internal unsafe partial class Module1
                 int stepBlue = darkBlue - baseBlue;
                 int stepGreen = darkGreen - baseGreen;
                 int stepRed = darkRed - baseRed;
-                // Rows below the middle pass through aggm with white (16777215) and an amount of i
+                // Rows below the middle pass through BlendColors with white (16777215) and an amount of i
                 // * 5 + 32, capped at 100. Example: height 20 starts at 122, so 100, and reaches
                 // 87 at row 11.
                 int highlight = i * 5 + 32;
@@ -602,13 +602,13 @@ internal unsafe partial class Module1
                     {
                         int amount = (highlight > 100) ? 100 : highlight;
                         uint shadeColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
-                        lineColor = aggm(shadeColor, 16777215u, (uint)amount);
+                        lineColor = BlendColors(shadeColor, 16777215u, (uint)amount);
                     }
                     else
                     {
                         lineColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
                     }
-                    ashu(pDC, x, i + y, lineWidth, 1, lineColor);
+                    DcFillSolidRect(pDC, x, i + y, lineWidth, 1, lineColor);
                     i--;
                     accRed += stepRed;
                     accGreen += stepGreen;
@@ -649,13 +649,13 @@ internal unsafe partial class Module1
                     {
                         int amount = (highlight > 100) ? 100 : highlight;
                         uint shadeColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
-                        lineColor = aggm(shadeColor, 16777215u, (uint)amount);
+                        lineColor = BlendColors(shadeColor, 16777215u, (uint)amount);
                     }
                     else
                     {
                         lineColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
                     }
-                    ashu(pDC, i + x, y, 1, areaHeight, lineColor);
+                    DcFillSolidRect(pDC, i + x, y, 1, areaHeight, lineColor);
                     i++;
                     accRed += stepRed;
                     accGreen += stepGreen;
@@ -670,89 +670,89 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe ATL.CTime* agnb(ATL.CTime* b)
+    internal static unsafe ATL.CTime* CTimeGetCurrentTime(ATL.CTime* b)
     {
         *(long*)b = _time64(null);
         return b;
     }
 
-    internal static unsafe ATL.CTime* adfw(ATL.CTime* b)
+    internal static unsafe ATL.CTime* CTimeConstruct(ATL.CTime* b)
     {
         *(long*)b = 0L;
         return b;
     }
 
-    internal static unsafe ATL.CTime* adfw(ATL.CTime* b, long time)
+    internal static unsafe ATL.CTime* CTimeConstruct(ATL.CTime* b, long time)
     {
         *(long*)b = time;
         return b;
     }
 
-    internal static unsafe int agnc(CObArray* b)
+    internal static unsafe int ObArrayGetSize(CObArray* b)
     {
         return *(int*)((byte*)b + 8);
     }
 
-    internal static unsafe void agnd(CObArray* b)
+    internal static unsafe void ObArrayRemoveAll(CObArray* b)
     {
-        asox(b, 0, -1);
+        ObArraySetSize(b, 0, -1);
     }
 
     /// <summary>
     /// Appends at the current size and returns the index of the new element.
     /// </summary>
-    internal static unsafe int agnf(CObArray* b, CObject* newElement)
+    internal static unsafe int ObArrayAdd(CObArray* b, CObject* newElement)
     {
         int index = *(int*)((byte*)b + 8);
-        asoy(b, index, newElement);
+        ObArraySetAtGrow(b, index, newElement);
         return index;
     }
 
-    internal static unsafe void agng()
+    internal static unsafe void RegisterChartDataCleanup()
     {
-        _atexit_m((delegate*<void>)(&agnh));
+        _atexit_m((delegate*<void>)(&CleanupChartData));
     }
 
-    internal static unsafe int agni(ChartHistory* b)
+    internal static unsafe int ChartHistoryIsKeepingRecords(ChartHistory* b)
     {
         return *(int*)((byte*)b + 64);
     }
 
-    internal static unsafe ChartData._tChartDataEntry* agnn(ChartData._tChartDataEntry* b)
+    internal static unsafe ChartData._tChartDataEntry* ChartDataEntryConstruct(ChartData._tChartDataEntry* b)
     {
-        asew((ATL.ck*)b);
+        CStringConstruct((ATL.CStringT*)b);
         return b;
     }
 
-    internal static unsafe void agno(ChartData._tChartDataEntry* b)
+    internal static unsafe void ChartDataEntryDestruct(ChartData._tChartDataEntry* b)
     {
-        asex((ATL.ck*)b);
+        CStringDestruct((ATL.CStringT*)b);
     }
 
     /// <summary>
     /// isFirst is read before the entry is added, since adding changes the count. The first value
     /// seeds the maximum at 32, and after that the maximum only grows.
     /// </summary>
-    internal static unsafe void agnp(ChartData* b, ChartData._tChartDataEntry* pData, int bLast, int bRepaint)
+    internal static unsafe void ChartDataAddEntry(ChartData* b, ChartData._tChartDataEntry* pData, int bLast, int bRepaint)
     {
         int isFirst = (*(int*)((byte*)b + 16) == 0) ? 1 : 0;
         ChartData._tChartDataEntry* entry;
         ChartData._tChartDataEntry* memory = (ChartData._tChartDataEntry*)@new(32u);
         if (memory != null)
         {
-            asew((ATL.ck*)memory);
+            CStringConstruct((ATL.CStringT*)memory);
             entry = memory;
         }
         else
         {
             entry = null;
         }
-        asfv((ATL.ck*)entry, (ATL.ck*)pData);
+        CStringAssign((ATL.CStringT*)entry, (ATL.CStringT*)pData);
         *(double*)((byte*)entry + 8) = *(double*)((byte*)pData + 8);
         *(int*)((byte*)entry + 16) = *(int*)((byte*)pData + 16);
         *(int*)((byte*)entry + 20) = *(int*)((byte*)pData + 20);
         *(int*)((byte*)entry + 24) = *(int*)((byte*)pData + 24);
-        asoy((CObArray*)((byte*)b + 8), *(int*)((byte*)b + 8 + 8), (CObject*)entry);
+        ObArraySetAtGrow((CObArray*)((byte*)b + 8), *(int*)((byte*)b + 8 + 8), (CObject*)entry);
         if (isFirst != 0)
         {
             *(double*)((byte*)b + 32) = *(double*)((byte*)pData + 8);
@@ -761,16 +761,16 @@ internal unsafe partial class Module1
         {
             *(double*)((byte*)b + 32) = *(double*)((byte*)pData + 8);
         }
-        agnq(b, bRepaint);
+        ChartDataNotifyViewers(b, bRepaint);
     }
 
     /// <summary>
-    /// Destroys the entry, and frees its memory only when bit 0 of c is set. agom follows the same
+    /// Destroys the entry, and frees its memory only when bit 0 of c is set. ChartHistoryRecordDeletingDestructor follows the same
     /// rule.
     /// </summary>
-    internal static unsafe void* agns(ChartData._tChartDataEntry* b, uint c)
+    internal static unsafe void* ChartDataEntryDeletingDestructor(ChartData._tChartDataEntry* b, uint c)
     {
-        asex((ATL.ck*)b);
+        CStringDestruct((ATL.CStringT*)b);
         if ((c & 1u) != 0u)
         {
             delete((void*)b);
@@ -778,45 +778,45 @@ internal unsafe partial class Module1
         return (void*)b;
     }
 
-    internal static unsafe int agnu(ChartData* b)
+    internal static unsafe int ChartDataGetCount(ChartData* b)
     {
         return *(int*)((byte*)b + 16);
     }
 
-    internal static unsafe void agoe(ChartHistoryRecord* b)
+    internal static unsafe void ChartHistoryRecordDestruct(ChartHistoryRecord* b)
     {
-        agnl((ChartData*)((byte*)b + 8));
+        ChartDataDestruct((ChartData*)((byte*)b + 8));
     }
 
     /// <summary>
-    /// A record that was closed by the previous call is finished with agnt before anything else.
-    /// agnp runs before agok, so the record it builds ends with this entry.
+    /// A record that was closed by the previous call is finished with ChartDataClear before anything else.
+    /// ChartDataAddEntry runs before ChartHistorySaveRecord, so the record it builds ends with this entry.
     /// </summary>
-    internal static unsafe void agoj(ChartHistory* b, ChartData._tChartDataEntry* pData, int bLastInTheRecord, int bRepaint)
+    internal static unsafe void ChartHistoryAddEntry(ChartHistory* b, ChartData._tChartDataEntry* pData, int bLastInTheRecord, int bRepaint)
     {
         if (*(int*)((byte*)b + 68) != 0)
         {
-            agnt((ChartData*)b, 1);
+            ChartDataClear((ChartData*)b, 1);
             *(int*)((byte*)b + 68) = 0;
         }
-        agnp((ChartData*)b, pData, bLastInTheRecord, bRepaint);
+        ChartDataAddEntry((ChartData*)b, pData, bLastInTheRecord, bRepaint);
         if (bLastInTheRecord != 0)
         {
             *(int*)((byte*)b + 68) = 1;
             if (*(int*)((byte*)b + 64) != 0)
             {
-                agok(b);
+                ChartHistorySaveRecord(b);
             }
         }
     }
 
     /// <summary>
-    /// Nothing happens when there are no entries. If agod throws, the 72-byte block is freed in
+    /// Nothing happens when there are no entries. If ChartHistoryRecordConstruct throws, the 72-byte block is freed in
     /// finally. The record is then filled from this data and appended at 76.
     /// </summary>
-    internal static unsafe void agok(ChartHistory* b)
+    internal static unsafe void ChartHistorySaveRecord(ChartHistory* b)
     {
-        if (agnu((ChartData*)b) > 0)
+        if (ChartDataGetCount((ChartData*)b) > 0)
         {
             ChartHistoryRecord* record;
             ChartHistoryRecord* memory = (ChartHistoryRecord*)@new(72u);
@@ -825,7 +825,7 @@ internal unsafe partial class Module1
             {
                 if (memory != null)
                 {
-                    record = agod(memory);
+                    record = ChartHistoryRecordConstruct(memory);
                 }
                 else
                 {
@@ -840,14 +840,14 @@ internal unsafe partial class Module1
                     delete((void*)memory);
                 }
             }
-            agof(record, (ChartData*)b);
-            asoy((CObArray*)((byte*)b + 76), *(int*)((byte*)b + 76 + 8), (CObject*)record);
+            ChartHistoryRecordCopyData(record, (ChartData*)b);
+            ObArraySetAtGrow((CObArray*)((byte*)b + 76), *(int*)((byte*)b + 76 + 8), (CObject*)record);
         }
     }
 
-    internal static unsafe void* agom(ChartHistoryRecord* b, uint c)
+    internal static unsafe void* ChartHistoryRecordDeletingDestructor(ChartHistoryRecord* b, uint c)
     {
-        agoe(b);
+        ChartHistoryRecordDestruct(b);
         if ((c & 1u) != 0u)
         {
             delete((void*)b);
@@ -855,7 +855,7 @@ internal unsafe partial class Module1
         return (void*)b;
     }
 
-    internal static unsafe std.dhd* agop(std.dhd* b)
+    internal static unsafe std.vector_ChartCtrlBase_ptr* ChartVectorInit(std.vector_ChartCtrlBase_ptr* b)
     {
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
@@ -863,11 +863,11 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void agoq(std.dhd* b)
+    internal static unsafe void ChartVectorDestroy(std.vector_ChartCtrlBase_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            ashh((std._Container_base0*)b);
+            ContainerBaseOrphanAll((std._Container_base0*)b);
             delete((void*)(*(int*)b));
         }
         *(int*)b = 0;
@@ -875,23 +875,23 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 8) = 0;
     }
 
-    internal static unsafe std.dhe* agor(std.dhd* b, std.dhe* c)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorBegin(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* c)
     {
         *(int*)c = *(int*)b;
         return c;
     }
 
-    internal static unsafe std.dhe* agos(std.dhd* b, std.dhe* c)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorEnd(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* c)
     {
         *(int*)c = *(int*)((byte*)b + 4);
         return c;
     }
 
     /// <summary>
-    /// When _Val points into this list's own storage, its index is taken before agpc runs. Growth
+    /// When _Val points into this list's own storage, its index is taken before ChartCtrlVectorReserve runs. Growth
     /// can move the storage, so the source is then reread from the new buffer.
     /// </summary>
-    internal static unsafe void agot(std.dhd* b, ChartCtrlBase** _Val)
+    internal static unsafe void ChartVectorPushBack(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _Val)
     {
         uint end = (uint)(*(int*)((byte*)b + 4));
         if ((uint)_Val < end && (uint)(*(int*)b) <= (uint)_Val)
@@ -900,37 +900,37 @@ internal unsafe partial class Module1
             // The storage is full when the last pointer reaches the end of capacity.
             if ((int)end == *(int*)((byte*)b + 8))
             {
-                agpc(b, 1u);
+                ChartCtrlVectorReserve(b, 1u);
             }
-            agpy((std.dhf*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), (ChartCtrlBase**)((int)(index * 4u) + *(int*)b));
+            ChartVectorConsValFromStorage((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), (ChartCtrlBase**)((int)(index * 4u) + *(int*)b));
             *(int*)((byte*)b + 4) = *(int*)((byte*)b + 4) + 4;
             return;
         }
         if ((int)end == *(int*)((byte*)b + 8))
         {
-            agpc(b, 1u);
+            ChartCtrlVectorReserve(b, 1u);
         }
-        agpz((std.dhf*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), _Val);
+        ChartVectorConsVal((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), _Val);
         *(int*)((byte*)b + 4) = *(int*)((byte*)b + 4) + 4;
     }
 
-    internal static unsafe ChartCtrlBase** agow(std.dhe* b)
+    internal static unsafe ChartCtrlBase** ChartVectorIteratorDeref(std.vector_ChartCtrlBase_ptr_iterator* b)
     {
         return (ChartCtrlBase**)(*(int*)b);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool agoy(std.dgk* b, std.dgk* _Right)
+    internal static unsafe bool ChartVectorConstIteratorNotEqual(std.vector_ChartCtrlBase_ptr_const_iterator* b, std.vector_ChartCtrlBase_ptr_const_iterator* _Right)
     {
         return *(int*)b != *(int*)_Right;
     }
 
-    internal static unsafe void agpa(std.dhd* b, ChartCtrlBase** _First, ChartCtrlBase** _Last)
+    internal static unsafe void ChartVectorOrphanRange(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _First, ChartCtrlBase** _Last)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool agpb(std.dhd* b, ChartCtrlBase** _Ptr)
+    internal static unsafe bool ChartVectorInside(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _Ptr)
     {
         int inRange;
         // True only for addresses in the used range, from the first element up to but not
@@ -946,11 +946,11 @@ internal unsafe partial class Module1
         return (byte)inRange != 0;
     }
 
-    internal static unsafe void agpd(std.dhd* b)
+    internal static unsafe void ChartVectorTidy(std.vector_ChartCtrlBase_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            ashh((std._Container_base0*)b);
+            ContainerBaseOrphanAll((std._Container_base0*)b);
             delete((void*)(*(int*)b));
         }
         *(int*)b = 0;
@@ -958,11 +958,11 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 8) = 0;
     }
 
-    internal static unsafe void agpe(std.dhd* b, ChartCtrlBase** c, ChartCtrlBase** e)
+    internal static unsafe void ChartVectorDestroyRange(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** c, ChartCtrlBase** e)
     {
     }
 
-    internal static unsafe std.dhh* agpf(std.dhh* b, std.dhf* _Al)
+    internal static unsafe std.dhh* ChartVectorValInit(std.dhh* b, std.allocator_ChartCtrlBase_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
@@ -970,40 +970,40 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void agpg(std.dhh* b)
+    internal static unsafe void ChartVectorValDestroy(std.dhh* b)
     {
     }
 
-    internal static unsafe std.dhf* agph(std.dhf* b)
+    internal static unsafe std.allocator_ChartCtrlBase_ptr* ChartAllocatorInit(std.allocator_ChartCtrlBase_ptr* b)
     {
         return b;
     }
 
     [SpecialName]
-    internal static unsafe std.dhf* agph(std.dhf* b, std.dhf* c)
+    internal static unsafe std.allocator_ChartCtrlBase_ptr* ChartAllocatorInit(std.allocator_ChartCtrlBase_ptr* b, std.allocator_ChartCtrlBase_ptr* c)
     {
         return b;
     }
 
-    internal static unsafe std.dhe* agpi(std.dhe* b, ChartCtrlBase** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorIteratorInit(std.vector_ChartCtrlBase_ptr_iterator* b, ChartCtrlBase** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)b = (int)_Parg;
         return b;
     }
 
-    internal static unsafe std.dhe* agox(std.dhe* b)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorIteratorIncrement(std.vector_ChartCtrlBase_ptr_iterator* b)
     {
         *(int*)b = *(int*)b + 4;
         return b;
     }
 
-    internal static unsafe ChartCtrlBase** agpj(std.dgk* b)
+    internal static unsafe ChartCtrlBase** ChartVectorConstIteratorDeref(std.vector_ChartCtrlBase_ptr_const_iterator* b)
     {
         return (ChartCtrlBase**)(*(int*)b);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool agpk(std.dgk* b, std.dgk* _Right)
+    internal static unsafe bool ChartVectorConstIteratorEqual(std.vector_ChartCtrlBase_ptr_const_iterator* b, std.vector_ChartCtrlBase_ptr_const_iterator* _Right)
     {
         return *(int*)b == *(int*)_Right;
     }
@@ -1011,12 +1011,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// Capacity in elements, from the end-of-storage pointer.
     /// </summary>
-    internal static unsafe uint agpm(std.dhd* b)
+    internal static unsafe uint ChartVectorCapacity(std.vector_ChartCtrlBase_ptr* b)
     {
         return (uint)(*(int*)((byte*)b + 8) - *(int*)b) / 4u;
     }
 
-    internal static unsafe uint agpn(std.dhd* b)
+    internal static unsafe uint ChartVectorSize(std.vector_ChartCtrlBase_ptr* b)
     {
         return (uint)(*(int*)((byte*)b + 4) - *(int*)b) / 4u;
     }
@@ -1024,7 +1024,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// 1073741823 pointers of 4 bytes is the largest count whose byte size fits in 32 bits.
     /// </summary>
-    internal static unsafe uint agpo(std.dhd* b)
+    internal static unsafe uint ChartVectorMaxSize(std.vector_ChartCtrlBase_ptr* b)
     {
         return 1073741823u;
     }
@@ -1033,7 +1033,7 @@ internal unsafe partial class Module1
     /// Grows by half again, e.g. 10 becomes 15, but never to less than _Count. If half again would
     /// pass the maximum, only _Count is used. An empty list grows straight to _Count.
     /// </summary>
-    internal static unsafe uint agpp(std.dhd* b, uint _Count)
+    internal static unsafe uint ChartVectorGrowTo(std.vector_ChartCtrlBase_ptr* b, uint _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)b + 8) - *(int*)b) / 4u;
         uint half = capacity >> 1;
@@ -1046,46 +1046,46 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void agpr(std.dhf* b, ChartCtrlBase** _Ptr, uint __unnamed001)
+    internal static unsafe void ChartAllocatorDeallocate(std.allocator_ChartCtrlBase_ptr* b, ChartCtrlBase** _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.dgk* agps(std.dgk* b, ChartCtrlBase** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_const_iterator* ChartVectorConstIteratorInit(std.vector_ChartCtrlBase_ptr_const_iterator* b, ChartCtrlBase** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)b = (int)_Parg;
         return b;
     }
 
-    internal static unsafe std.dgk* agpt(std.dgk* b)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_const_iterator* ChartVectorConstIteratorIncrement(std.vector_ChartCtrlBase_ptr_const_iterator* b)
     {
         *(int*)b = *(int*)b + 4;
         return b;
     }
 
-    internal static unsafe void agpu(std.dgk* b, std.dgk* c)
+    internal static unsafe void ChartVectorConstIteratorCompat(std.vector_ChartCtrlBase_ptr_const_iterator* b, std.vector_ChartCtrlBase_ptr_const_iterator* c)
     {
     }
 
-    internal static unsafe ChartCtrlBase** agpv(std.dhf* b, uint _Count)
+    internal static unsafe ChartCtrlBase** ChartAllocatorAllocate(std.allocator_ChartCtrlBase_ptr* b, uint _Count)
     {
-        return agqd(_Count, null);
+        return StdAllocateChartCtrlPtrs(_Count, null);
     }
 
-    internal static unsafe uint agpw(std.dhf* b)
+    internal static unsafe uint ChartAllocatorMaxSize(std.allocator_ChartCtrlBase_ptr* b)
     {
         return 1073741823u;
     }
 
-    internal static unsafe ChartCtrlBase** agpx(ChartCtrlBase** _Val)
+    internal static unsafe ChartCtrlBase** ForwardChartPointer(ChartCtrlBase** _Val)
     {
         return _Val;
     }
 
     /// <summary>
-    /// The copy is skipped when the destination is null. agpz and agqe do the same.
+    /// The copy is skipped when the destination is null. ChartVectorConsVal and ChartAllocatorConstruct do the same.
     /// </summary>
-    internal static unsafe void agpy(std.dhf* _Alval, ChartCtrlBase** _Pdest, ChartCtrlBase** _Src)
+    internal static unsafe void ChartVectorConsValFromStorage(std.allocator_ChartCtrlBase_ptr* _Alval, ChartCtrlBase** _Pdest, ChartCtrlBase** _Src)
     {
         ChartCtrlBase** memory = _Pdest;
         bool constructed = false;
@@ -1106,7 +1106,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void agpz(std.dhf* _Alval, ChartCtrlBase** _Pdest, ChartCtrlBase** _Src)
+    internal static unsafe void ChartVectorConsVal(std.allocator_ChartCtrlBase_ptr* _Alval, ChartCtrlBase** _Pdest, ChartCtrlBase** _Src)
     {
         ChartCtrlBase** memory = _Pdest;
         bool constructed = false;
@@ -1131,24 +1131,24 @@ internal unsafe partial class Module1
     /// memmove copies correctly even when the ranges overlap. The byte count is rounded to whole
     /// pointers, and the end of the copied range is returned.
     /// </summary>
-    internal static unsafe ChartCtrlBase** agqa(ChartCtrlBase** _First, ChartCtrlBase** _Last, ChartCtrlBase** _Dest)
+    internal static unsafe ChartCtrlBase** UninitializedMoveChartPointers(ChartCtrlBase** _First, ChartCtrlBase** _Last, ChartCtrlBase** _Dest)
     {
         uint byteCount = (uint)(((int)_Last - (int)_First) / 4) << 2;
         memmove(_Dest, _First, byteCount);
         return (ChartCtrlBase**)((byte*)_Dest + (int)byteCount);
     }
 
-    internal static unsafe void agqb(ChartCtrlBase** _First, ChartCtrlBase** _Last, std.dhf* _Al)
+    internal static unsafe void DestroyChartPointerRange(ChartCtrlBase** _First, ChartCtrlBase** _Last, std.allocator_ChartCtrlBase_ptr* _Al)
     {
     }
 
-    internal static unsafe ChartCtrlBase** agqc(std.dhd* b, ChartCtrlBase** _First, ChartCtrlBase** _Last, ChartCtrlBase** _Ptr)
+    internal static unsafe ChartCtrlBase** ChartVectorUmove(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _First, ChartCtrlBase** _Last, ChartCtrlBase** _Ptr)
     {
         uint byteCount = (uint)(((int)_Last - (int)_First) / 4) << 2;
         return (ChartCtrlBase**)((byte*)memmove(_Ptr, _First, byteCount) + (int)byteCount);
     }
 
-    internal static unsafe void agqe(std.dhf* b, ChartCtrlBase** _Ptr, ChartCtrlBase** _Val)
+    internal static unsafe void ChartAllocatorConstruct(std.allocator_ChartCtrlBase_ptr* b, ChartCtrlBase** _Ptr, ChartCtrlBase** _Val)
     {
         ChartCtrlBase** memory = _Ptr;
         bool constructed = false;
@@ -1169,7 +1169,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe ChartCtrlBase** agqf(ChartCtrlBase** _Arg)
+    internal static unsafe ChartCtrlBase** ForwardChartPointerArgument(ChartCtrlBase** _Arg)
     {
         return _Arg;
     }

@@ -8,16 +8,16 @@ internal partial class Module1{
 /// Returns 1 only when all three string fields at offsets 4, 8 and 12 compare equal. It stops at
 /// the first difference, so later fields are not compared.
 /// </summary>
-internal static unsafe int aisf(PeerInfoData* self, PeerInfoData* Info)
+internal static unsafe int PeerInfoData_Equals(PeerInfoData* self, PeerInfoData* Info)
 {
 	int result;
-	int firstCompare = asis((ATL.ck*)((nint)self + 4),aseu((ATL.ew*)((nint)Info + 4)));
+	int firstCompare = CStringCompareNoCase((ATL.CStringT*)((nint)self + 4),CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 4)));
 	if (firstCompare == 0) {
 		int restEqual;
-		int secondCompare = asis((ATL.ck*)((nint)self + 8),aseu((ATL.ew*)((nint)Info + 8)));
+		int secondCompare = CStringCompareNoCase((ATL.CStringT*)((nint)self + 8),CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 8)));
 		if (secondCompare == 0) {
 			int lastEqual;
-			int thirdCompare = asis((ATL.ck*)((nint)self + 12),aseu((ATL.ew*)((nint)Info + 12)));
+			int thirdCompare = CStringCompareNoCase((ATL.CStringT*)((nint)self + 12),CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 12)));
 			if (thirdCompare == 0) {
 				lastEqual = 1;
 			}
@@ -37,12 +37,12 @@ internal static unsafe int aisf(PeerInfoData* self, PeerInfoData* Info)
 	return result;
 }
 /// <summary>
-/// The inverse of aisf: 1 when any of the three fields differs.
+/// The inverse of PeerInfoData_Equals: 1 when any of the three fields differs.
 /// </summary>
-internal static unsafe int aisg(PeerInfoData* self, PeerInfoData* Info)
+internal static unsafe int PeerInfoData_NotEquals(PeerInfoData* self, PeerInfoData* Info)
 {
 	int result;
-	int equal = aisf(self, Info);
+	int equal = PeerInfoData_Equals(self, Info);
 	if (equal == 0) {
 		result = 1;
 	}
@@ -51,26 +51,26 @@ internal static unsafe int aisg(PeerInfoData* self, PeerInfoData* Info)
 	}
 	return result;
 }
-internal static unsafe AFX_MSGMAP* aisk(PeerInfoDisplayList* self)
+internal static unsafe AFX_MSGMAP* PeerInfoListGetMessageMap(PeerInfoDisplayList* self)
 {
-	return aisl();
+	return PeerInfoListGetThisMessageMap();
 }
 /// <summary>
 /// Forwards the key to the parent as WM_KEYUP, and nothing is sent when there is no parent. nRepCnt
 /// is not passed on.
 /// </summary>
-internal static unsafe void aisn(PeerInfoDisplayList* self, uint nChar, uint nRepCnt, uint nFlags)
+internal static unsafe void PeerInfoListOnKeyUp(PeerInfoDisplayList* self, uint nChar, uint nRepCnt, uint nFlags)
 {
-	CWnd* parent = asig(GetParent((HWND__*)(*(int*)((nint)self + 32))));
+	CWnd* parent = CWnd_FromHandle(GetParent((HWND__*)(*(int*)((nint)self + 32))));
 	if (parent != null) {
 		SendMessageW((HWND__*)(*(int*)((nint)parent + 32)), 257u, nChar, (int)nFlags);
 	}
 }
-internal static unsafe void aiso(PeerInfoDisplayList* self, int bSortable)
+internal static unsafe void PeerInfoListSetSortable(PeerInfoDisplayList* self, int bSortable)
 {
 	*(int*)((nint)self + 192) = bSortable;
 }
-internal static unsafe void aisp(PeerInfoDisplayList* self, int nColumnIndex, int bSortAscending)
+internal static unsafe void PeerInfoListSetSortColumn(PeerInfoDisplayList* self, int nColumnIndex, int bSortAscending)
 {
 	*(int*)((nint)self + 168) = bSortAscending;
 	*(int*)((nint)self + 164) = nColumnIndex;
@@ -79,34 +79,34 @@ internal static unsafe void aisp(PeerInfoDisplayList* self, int nColumnIndex, in
 /// Copies the int field, then the string at offset 4, and returns self so assignments can be
 /// chained.
 /// </summary>
-internal static unsafe PeerInfoDisplayList.ColumnSpec* aiss(PeerInfoDisplayList.ColumnSpec* self, PeerInfoDisplayList.ColumnSpec* source)
+internal static unsafe PeerInfoDisplayList.ColumnSpec* PeerColumnSpecAssign(PeerInfoDisplayList.ColumnSpec* self, PeerInfoDisplayList.ColumnSpec* source)
 {
 	*(int*)self = *(int*)source;
-	asfv((ATL.ck*)((nint)self + 4),(ATL.ck*)((nint)source + 4));
+	CStringAssign((ATL.CStringT*)((nint)self + 4),(ATL.CStringT*)((nint)source + 4));
 	return (PeerInfoDisplayList.ColumnSpec*)self;
 }
-internal static unsafe int aisx(PeerInfoDisplayList* self, uint wParam, int lParam)
+internal static unsafe int PeerInfoListOnShowPeers(PeerInfoDisplayList* self, uint wParam, int lParam)
 {
-	aisz(self, wParam, lParam);
+	PeerInfoListShowPeers(self, wParam, lParam);
 	return 1;
 }
-internal static unsafe void aisy(PeerInfoDisplayList* self, tagNMHDR* pNMHDR, int* pResult)
+internal static unsafe void PeerInfoListOnClickHeader(PeerInfoDisplayList* self, tagNMHDR* pNMHDR, int* pResult)
 {
 	*(int*)pResult = 0;
 }
-internal static unsafe void aitc(PeerInfoDisplayList* self)
+internal static unsafe void PeerInfoListOnDestroy(PeerInfoDisplayList* self)
 {
-	ashy((CWnd*)self);
+	WndOnDestroy((CWnd*)self);
 }
-internal static unsafe int aitd(PeerInfoDisplayList* self, uint message, uint wParam, int lParam)
+internal static unsafe int PeerInfoListDefWindowProc(PeerInfoDisplayList* self, uint message, uint wParam, int lParam)
 {
-	return asrf((CWnd*)self, message, wParam, lParam);
+	return WndDefWindowProc((CWnd*)self, message, wParam, lParam);
 }
 [return: MarshalAs(UnmanagedType.U1)]
-internal static unsafe bool aite(ATL.ck* str1, ATL.ck* str2)
+internal static unsafe bool CString_LessThan(ATL.CStringT* str1, ATL.CStringT* str2)
 {
 	bool result;
-	int compare = asis(str1,aseu((ATL.ew*)str2));
+	int compare = CStringCompareNoCase(str1,CSimpleStringGetString((ATL.CSimpleStringT*)str2));
 	if (compare < 0) {
 		result = true;
 	}
@@ -115,7 +115,7 @@ internal static unsafe bool aite(ATL.ck* str1, ATL.ck* str2)
 	}
 	return result;
 }
-internal static unsafe PeerInfoData* aitf(aoh* self)
+internal static unsafe PeerInfoData* PeerInfoArrayGetData(CArray_PeerInfoData* self)
 {
 	return (PeerInfoData*)(*(int*)((nint)self + 4));
 }
@@ -123,10 +123,10 @@ internal static unsafe PeerInfoData* aitf(aoh* self)
 /// Assigning an array to itself is skipped. Otherwise self is resized to src's count and elements
 /// are visited pairwise in 16-byte steps. A nonzero count with a null buffer throws.
 /// </summary>
-internal static unsafe void aitg(aoh* self, aoh* src)
+internal static unsafe void PeerInfoArrayCopy(CArray_PeerInfoData* self, CArray_PeerInfoData* src)
 {
 	if ((nint)self != (nint)src) {
-		acwa(self, *(int*)((nint)src + 8), -1);
+		PeerInfoArraySetSize(self, *(int*)((nint)src + 8), -1);
 		PeerInfoData* target;
 		PeerInfoData* source;
 		int remaining = *(int*)((nint)src + 8);
@@ -140,7 +140,7 @@ internal static unsafe void aitg(aoh* self, aoh* src)
 				remaining = remaining - 1;
 				PeerInfoData* current = (PeerInfoData*)target;
 				target = (PeerInfoData*)((nint)target + 16);
-				aisd(current, source);
+				PeerInfoData_Assign(current, source);
 				source = (PeerInfoData*)((nint)source + 16);
 			} while (remaining != 0);
 		}
@@ -150,7 +150,7 @@ internal static unsafe void aitg(aoh* self, aoh* src)
 /// Bounds-checked access with a 16-byte stride: index 3 is base+48. Negative or too-large indexes
 /// throw, so the trailing return is never used.
 /// </summary>
-internal static unsafe PeerInfoData* aith(aoh* self, int nIndex)
+internal static unsafe PeerInfoData* PeerInfoArrayGetAt(CArray_PeerInfoData* self, int nIndex)
 {
 	if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8)) {
 		return (PeerInfoData*)(nIndex * 16 + *(int*)((nint)self + 4));
@@ -158,18 +158,18 @@ internal static unsafe PeerInfoData* aith(aoh* self, int nIndex)
 	AfxThrowInvalidArgException();
 	return null;
 }
-internal static unsafe int aitj(aoi* self)
+internal static unsafe int PeerColumnSpecArrayGetSize(CArray_PeerInfoDisplayList_ColumnSpec* self)
 {
 	return *(int*)((nint)self + 8);
 }
-internal static unsafe void aitk(aoi* self)
+internal static unsafe void PeerColumnSpecArrayRemoveAll(CArray_PeerInfoDisplayList_ColumnSpec* self)
 {
-	aitt(self, 0, -1);
+	PeerInfoColumnSpecArraySetSize(self, 0, -1);
 }
 /// <summary>
 /// The same check with an 8-byte ColumnSpec stride: index 3 is base+24.
 /// </summary>
-internal static unsafe PeerInfoDisplayList.ColumnSpec* aitm(aoi* self, int nIndex)
+internal static unsafe PeerInfoDisplayList.ColumnSpec* PeerColumnSpecArrayGetAt(CArray_PeerInfoDisplayList_ColumnSpec* self, int nIndex)
 {
 	if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8)) {
 		return (PeerInfoDisplayList.ColumnSpec*)(nIndex * 8 + *(int*)((nint)self + 4));
@@ -179,33 +179,33 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* aitm(aoi* self, int nInde
 }
 /// <summary>
 /// Bit 0 of the archive mode decides the direction. On store the count is written before the
-/// elements. On load the count is read and the array resized before aitw fills it, so both sides
+/// elements. On load the count is read and the array resized before SerializePeerColumnSpecElements fills it, so both sides
 /// must keep this order.
 /// </summary>
-internal static unsafe void aito(aoi* self, CArchive* archive)
+internal static unsafe void PeerColumnSpecArraySerialize(CArray_PeerInfoDisplayList_ColumnSpec* self, CArchive* archive)
 {
 	if ((*(int*)((nint)archive + 24) & 1) == 0) {
-		asiw(archive, (uint)(*(int*)((nint)self + 8)));
+		ArchiveWriteCount(archive, (uint)(*(int*)((nint)self + 8)));
 	}
 	else {
-		uint count = asiv(archive);
-		aitt(self, (int)count, -1);
+		uint count = ArchiveReadCount(archive);
+		PeerInfoColumnSpecArraySetSize(self, (int)count, -1);
 	}
-	aitw(archive, (PeerInfoDisplayList.ColumnSpec*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+	SerializePeerColumnSpecElements(archive, (PeerInfoDisplayList.ColumnSpec*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
 }
 /// <summary>
 /// Always destroys the element, but frees its memory only when bit 0 of flags is set. The pointer
 /// is returned either way.
 /// </summary>
-internal static unsafe void* aitq(PeerInfoDisplayList.ColumnSpec* self, uint flags)
+internal static unsafe void* PeerColumnSpecDeletingDestructor(PeerInfoDisplayList.ColumnSpec* self, uint flags)
 {
-	assi(self);
+	DestroyColumnSpec(self);
 	if ((flags & 1) != 0) {
 		delete((void*)self);
 	}
 	return self;
 }
-internal static unsafe PeerInfoData* aitr(aoh* self, int nIndex)
+internal static unsafe PeerInfoData* PeerInfoArrayElementAt(CArray_PeerInfoData* self, int nIndex)
 {
 	if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8)) {
 		return (PeerInfoData*)(nIndex * 16 + *(int*)((nint)self + 4));
@@ -217,7 +217,7 @@ internal static unsafe PeerInfoData* aitr(aoh* self, int nIndex)
 /// dest is reached through its fixed distance from pSrc, so both pointers advance together in
 /// 16-byte steps. A zero count does nothing, even with null pointers.
 /// </summary>
-internal static unsafe void aits(PeerInfoData* pDest, PeerInfoData* pSrc, int nCount)
+internal static unsafe void CopyPeerInfoElements(PeerInfoData* pDest, PeerInfoData* pSrc, int nCount)
 {
 	if (nCount != 0) {
 		if (pDest == null || pSrc == null) {
@@ -227,12 +227,12 @@ internal static unsafe void aits(PeerInfoData* pDest, PeerInfoData* pSrc, int nC
 		do {
 			nCount = nCount - 1;
 			PeerInfoData* target = (PeerInfoData*)(offset + (nint)pSrc);
-			aisd(target, pSrc);
+			PeerInfoData_Assign(target, pSrc);
 			pSrc = (PeerInfoData*)((nint)pSrc + 16);
 		} while (nCount != 0);
 	}
 }
-internal static unsafe PeerInfoDisplayList.ColumnSpec* aitu(aoi* self, int nIndex)
+internal static unsafe PeerInfoDisplayList.ColumnSpec* PeerColumnSpecArrayElementAt(CArray_PeerInfoDisplayList_ColumnSpec* self, int nIndex)
 {
 	if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8)) {
 		return (PeerInfoDisplayList.ColumnSpec*)(nIndex * 8 + *(int*)((nint)self + 4));
@@ -245,7 +245,7 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* aitu(aoi* self, int nInde
 /// byte count (at most 2147483640) fits in a signed 32-bit int. For example, 300000000 elements go
 /// as 268435455 and then 31564545. A null pElements is accepted only when nCount is 0.
 /// </summary>
-internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* pElements, int nCount)
+internal static unsafe void SerializePeerColumnSpecElements(CArchive* ar, PeerInfoDisplayList.ColumnSpec* pElements, int nCount)
 {
 	if (nCount != 0 && pElements == null) {
 		AfxThrowInvalidArgException();
@@ -268,7 +268,7 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 				}
 				// The width goes as it is, the title as its text rather than the CString's pointer.
 				for (uint i = 0; i < writeChunk; i++) {
-					asiu(ar, (void*)((nint)writePosition + i * 8), 4);
+					ArchiveWrite(ar, (void*)((nint)writePosition + i * 8), 4);
 					ArchiveWriteString(ar, (ATL.CStringW*)((nint)writePosition + i * 8 + 4));
 				}
 				writeRemaining = writeRemaining - writeChunk;
@@ -289,7 +289,7 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 				}
 				// A short read stops the loop with an archive exception.
 				for (uint i = 0; i < readChunk; i++) {
-					if (asit(ar, (void*)((nint)readPosition + i * 8), 4) != 4) {
+					if (ArchiveRead(ar, (void*)((nint)readPosition + i * 8), 4) != 4) {
 						AfxThrowArchiveException(3, 0);
 						return;
 					}
@@ -301,18 +301,18 @@ internal static unsafe void aitw(CArchive* ar, PeerInfoDisplayList.ColumnSpec* p
 		}
 	}
 }
-internal static unsafe void aivd()
+internal static unsafe void InitPeerInfoDlgStatics()
 {
-	_atexit_m((delegate*<void>)(&aive));
+	_atexit_m((delegate*<void>)(&DestroyPeerInfoDlgStatics));
 }
-internal static unsafe aoh* aivf(PeerInfoDisplayList* self)
+internal static unsafe CArray_PeerInfoData* PeerInfoListGetPeers(PeerInfoDisplayList* self)
 {
-	return (aoh*)((nint)self + 144);
+	return (CArray_PeerInfoData*)((nint)self + 144);
 }
 /// <summary>
 /// Returns 1 only while the status at offset 708 is zero.
 /// </summary>
-internal static unsafe int aivi(PeerInfoDlg* self)
+internal static unsafe int PeerInfoDlgIsIdle(PeerInfoDlg* self)
 {
 	int result;
 	if (*(int*)((nint)self + 708) == 0) {
@@ -323,34 +323,34 @@ internal static unsafe int aivi(PeerInfoDlg* self)
 	}
 	return result;
 }
-internal static unsafe CRuntimeClass* aivj()
+internal static unsafe CRuntimeClass* PeerInfoDlgGetBaseClass()
 {
-	return asht();
+	return GetDialogClass();
 }
-internal static unsafe void aivp(PeerInfoDlg* self, CDataExchange* pDX)
+internal static unsafe void PeerInfoDlgDoDataExchange(PeerInfoDlg* self, CDataExchange* pDX)
 {
 	DDX_Control(pDX, 1276, (CWnd*)((nint)self + 348));
 	DDX_Control(pDX, 1277, (CWnd*)((nint)self + 464));
 	DDX_Control(pDX, 1283, (CWnd*)((nint)self + 580));
 }
-internal static unsafe AFX_MSGMAP* aivq(PeerInfoDlg* self)
+internal static unsafe AFX_MSGMAP* PeerInfoDlgGetMessageMap(PeerInfoDlg* self)
 {
-	return aivr();
+	return PeerInfoDlgGetThisMessageMap();
 }
 /// <summary>
-/// Timer 1 also triggers aivx, and every timer id still reaches asfz.
+/// Timer 1 also triggers PeerInfoDlgRefreshPeerList, and every timer id still reaches WndDefault.
 /// </summary>
-internal static unsafe void aivt(PeerInfoDlg* self, uint nIDEvent)
+internal static unsafe void PeerInfoDlgOnTimer(PeerInfoDlg* self, uint nIDEvent)
 {
 	if (nIDEvent == 1) {
-		aivx(self);
+		PeerInfoDlgRefreshPeerList(self);
 	}
-	asfz((CWnd*)self);
+	WndDefault((CWnd*)self);
 }
 /// <summary>
-/// Only notifications from the peer list's own window reach aist. All others return 1.
+/// Only notifications from the peer list's own window reach PeerInfoListOnParentRefresh. All others return 1.
 /// </summary>
-internal static unsafe int aivw(PeerInfoDlg* self, uint wParam, int lParam)
+internal static unsafe int PeerInfoDlgOnListMessage(PeerInfoDlg* self, uint wParam, int lParam)
 {
 	PeerInfoDlg* list = (PeerInfoDlg*)((nint)self + 152);
 	HWND__* listWindow;
@@ -361,37 +361,37 @@ internal static unsafe int aivw(PeerInfoDlg* self, uint wParam, int lParam)
 		listWindow = (HWND__*)*(int*)((nint)list + 32);
 	}
 	if ((nint)(nuint)wParam == (nint)listWindow) {
-		return aist((PeerInfoDisplayList*)list, wParam, lParam);
+		return PeerInfoListOnParentRefresh((PeerInfoDisplayList*)list, wParam, lParam);
 	}
 	return 1;
 }
 /// <summary>
 /// The status write is serialized through the critical section at offset 712.
 /// </summary>
-internal static unsafe void aivz(PeerInfoDlg* self, PeerInfoDlg.tagPEERINFO_STATUS eAction)
+internal static unsafe void PeerInfoDlgSetStatus(PeerInfoDlg* self, PeerInfoDlg.tagPEERINFO_STATUS eAction)
 {
 	PeerInfoDlg* statusLock = (PeerInfoDlg*)((nint)self + 712);
 	EnterCriticalSection((_RTL_CRITICAL_SECTION*)statusLock);
 	*(int*)((nint)self + 708) = (int)eAction;
 	LeaveCriticalSection((_RTL_CRITICAL_SECTION*)statusLock);
 }
-internal static unsafe int aiwe(aoh* self)
+internal static unsafe int PeerInfoArrayGetSize(CArray_PeerInfoData* self)
 {
 	return *(int*)((nint)self + 8);
 }
-internal static unsafe void aixl()
+internal static unsafe void InitBcmTrayFrameStatics()
 {
-	_atexit_m((delegate*<void>)(&aixm));
+	_atexit_m((delegate*<void>)(&DestroyBcmTrayFrameStatics));
 }
-internal static unsafe int aixp(P2PDiscoverResultDlg* self)
+internal static unsafe int P2PDiscoverResultDlg_IsClosing(P2PDiscoverResultDlg* self)
 {
 	return *(int*)((nint)self + 176);
 }
-internal static unsafe uint aixq(P2PConfDlg* self)
+internal static unsafe uint P2PConfDlg_GetFirstMode(P2PConfDlg* self)
 {
 	return (uint)(*(int*)((nint)self + 1240));
 }
-internal static unsafe uint aixr(P2PConfDlg* self)
+internal static unsafe uint P2PConfDlg_GetSecondMode(P2PConfDlg* self)
 {
 	return (uint)(*(int*)((nint)self + 1244));
 }
@@ -399,11 +399,11 @@ internal static unsafe uint aixs(P2PConfDlg* self)
 {
 	return (uint)(*(int*)((nint)self + 1248));
 }
-internal static unsafe int aixt(P2PConfDlg* self)
+internal static unsafe int P2PConfDlg_GetSecurityEnabled(P2PConfDlg* self)
 {
 	return *(int*)((nint)self + 624);
 }
-internal static unsafe uint aixu(P2PConfDlg* self)
+internal static unsafe uint P2PConfDlg_GetIpAddress(P2PConfDlg* self)
 {
 	return (uint)(*(int*)((nint)self + 1104));
 }
@@ -415,38 +415,38 @@ internal static unsafe int aixw(P2PConfDlg* self)
 {
 	return *(int*)((nint)self + 1320);
 }
-internal static unsafe CRuntimeClass* aixx()
+internal static unsafe CRuntimeClass* BcmTrayFrameGetBaseClass()
 {
-	return ajav();
+	return VirtualTrayFrameGetThisClass();
 }
-internal static unsafe AFX_MSGMAP* aiya(CVirtualWlBCMTrayFrame* self)
+internal static unsafe AFX_MSGMAP* BcmTrayFrameGetMessageMap(CVirtualWlBCMTrayFrame* self)
 {
-	return aiyb();
+	return BcmTrayFrameGetThisMessageMap();
 }
-internal static unsafe void aiyg(CVirtualWlBCMTrayFrame* self)
+internal static unsafe void BcmTrayFrameLoadMenu(CVirtualWlBCMTrayFrame* self)
 {
 	HMENU__* menu = LoadMenuW(AfxFindResourceHandle(130, 4), 130);
-	aslk((CMenu*)((nint)self + 120), menu);
+	MenuAttach((CMenu*)((nint)self + 120), menu);
 }
 internal static unsafe void aiyk(CVirtualWlBCMTrayFrame* self)
 {
 }
-internal static unsafe int aiyp(CVirtualWlBCMTrayFrame* self, int bListenOnly, int bSilent)
+internal static unsafe int BcmTrayFrameConnect(CVirtualWlBCMTrayFrame* self, int bListenOnly, int bSilent)
 {
-	return ajck((CVirtualWlBaseTrayFrame*)self, bListenOnly, bSilent);
+	return VirtualTrayFrameConnect((CVirtualWlBaseTrayFrame*)self, bListenOnly, bSilent);
 }
 /// <summary>
 /// Returns 1 if the base check or any of the five windows tracked at 2696 to 2716 is active.
 /// </summary>
-internal static unsafe int aiys(CVirtualWlBCMTrayFrame* self)
+internal static unsafe int BcmTrayFrameHasOpenDialog(CVirtualWlBCMTrayFrame* self)
 {
 	int result;
-	int firstActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2696));
-	int secondActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2700));
-	int thirdActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2704));
-	int fourthActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2708));
-	int fifthActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2716));
-	int baseActive = ajbt((CVirtualWlBaseTrayFrame*)self);
+	int firstActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2696));
+	int secondActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2700));
+	int thirdActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2704));
+	int fourthActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2708));
+	int fifthActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2716));
+	int baseActive = VirtualTrayFrameHasOpenDialog((CVirtualWlBaseTrayFrame*)self);
 	if (baseActive == 0 && firstActive == 0 && secondActive == 0 && thirdActive == 0 && fourthActive == 0 && fifthActive == 0) {
 		result = 0;
 	}
@@ -455,21 +455,21 @@ internal static unsafe int aiys(CVirtualWlBCMTrayFrame* self)
 	}
 	return result;
 }
-internal static unsafe void aiyx(CVirtualWlBCMTrayFrame* self)
+internal static unsafe void BcmTrayFrameOpenStatusPage(CVirtualWlBCMTrayFrame* self)
 {
-	aevd((CTrayFrame*)self, 1017u);
+	TrayFrameRefresh((CTrayFrame*)self, 1017u);
 }
-internal static unsafe int aiyy(CVirtualWlBCMTrayFrame* self)
+internal static unsafe int BcmTrayFrameStartSession(CVirtualWlBCMTrayFrame* self)
 {
-	return ajbw((CVirtualWlBaseTrayFrame*)self, 0);
+	return VirtualTrayFrameStartWiFiDirect((CVirtualWlBaseTrayFrame*)self, 0);
 }
 /// <summary>
-/// The menu item at 2720 is recorded only when the base handling succeeded. aiyh is called in every
+/// The menu item at 2720 is recorded only when the base handling succeeded. BcmTrayFrameUpdateSessionItems is called in every
 /// case with that result.
 /// </summary>
-internal static unsafe int aiyz(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu)
+internal static unsafe int BcmTrayFramePreparePopupMenu(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu)
 {
-	int shown = ajce((CVirtualWlBaseTrayFrame*)self, pPopupMenu);
+	int shown = VirtualTrayFramePreparePopupMenu((CVirtualWlBaseTrayFrame*)self, pPopupMenu);
 	if (shown != 0) {
 		int menuItem;
 		int connected = *(int*)((nint)self + 2340);
@@ -482,42 +482,42 @@ internal static unsafe int aiyz(CVirtualWlBCMTrayFrame* self, CMenu* pPopupMenu)
 		int selectedItem = menuItem;
 		*(int*)((nint)self + 2720) = selectedItem;
 	}
-	aiyh(self, pPopupMenu, shown);
+	BcmTrayFrameUpdateSessionItems(self, pPopupMenu, shown);
 	return shown;
 }
-internal static unsafe WLRemoting.P2PConfigurationInfo aiza(CVirtualWlBCMTrayFrame* self)
+internal static unsafe WLRemoting.P2PConfigurationInfo BcmTrayFrameGetP2PConfig(CVirtualWlBCMTrayFrame* self)
 {
-	return ajbs((CVirtualWlBaseTrayFrame*)self);
+	return VirtualTrayFrameGetP2PConfig((CVirtualWlBaseTrayFrame*)self);
 }
 /// <summary>
 /// The base class updates its flags before the dialog at offset 2700, if there is one, is told
 /// about the change.
 /// </summary>
-internal static unsafe void aizc(CVirtualWlBCMTrayFrame* self, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
+internal static unsafe void BcmTrayFrameOnWfdStateChanged(CVirtualWlBCMTrayFrame* self, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
 {
-	ajco((CVirtualWlBaseTrayFrame*)self, state, stateChangeReason);
+	VirtualTrayFrameOnWfdStateChanged((CVirtualWlBaseTrayFrame*)self, state, stateChangeReason);
 	uint dialog = (uint)(*(int*)((nint)self + 2700));
 	if (dialog != 0) {
-		aije(dialog, state, stateChangeReason);
+		NotifyP2PDiscoverResultDlgState(dialog, state, stateChangeReason);
 	}
 }
-internal static unsafe void aizd(CVirtualWlBCMTrayFrame* self)
+internal static unsafe void BcmTrayFrameCloseDiscoverDialog(CVirtualWlBCMTrayFrame* self)
 {
 	uint dialog = (uint)(*(int*)((nint)self + 2700));
 	if (dialog != 0) {
-		aiji(dialog);
+		CloseP2PDiscoverResultDlg(dialog);
 	}
 }
 [SecuritySafeCritical]
-internal static unsafe WLRemoting.P2PConfigurationInfo aize(cmo* self)
+internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGetTarget(cmo* self)
 {
 	nint handlePointer = new IntPtr(*(int*)self);
 	GCHandle handle = (GCHandle)handlePointer;
 	return (WLRemoting.P2PConfigurationInfo)handle.Target;
 }
-internal static unsafe void ajam()
+internal static unsafe void InitVirtualTrayFrameStatics()
 {
-	_atexit_m((delegate*<void>)(&ajan));
+	_atexit_m((delegate*<void>)(&DestroyVirtualTrayFrameStatics));
 }
 internal static unsafe void ajar(EnterPSKDlg* self)
 {
@@ -529,27 +529,27 @@ internal static unsafe void ajas(CVirtualWlBaseTrayFrame* self)
 internal static unsafe void ajat(CVirtualWlBaseTrayFrame* self)
 {
 }
-internal static unsafe CRuntimeClass* ajau()
+internal static unsafe CRuntimeClass* VirtualTrayFrameGetBaseClass()
 {
-	return aeui();
+	return TrayFrameGetThisClass();
 }
-internal static unsafe AFX_MSGMAP* ajax(CVirtualWlBaseTrayFrame* self)
+internal static unsafe AFX_MSGMAP* VirtualTrayFrameGetMessageMap(CVirtualWlBaseTrayFrame* self)
 {
-	return ajay();
+	return VirtualTrayFrameGetThisMessageMap();
 }
-internal static unsafe HICON__* ajbg(CVirtualWlBaseTrayFrame* self)
+internal static unsafe HICON__* VirtualTrayFrameGetIcon(CVirtualWlBaseTrayFrame* self)
 {
 	int linkIsUp = *(int*)((nint)self + 2200);
-	return ajbg(self, linkIsUp);
+	return VirtualTrayFrameGetIcon(self, linkIsUp);
 }
 /// <summary>
 /// The state indexes a table of 4-byte icon handles at offset 1168, so state 4 reads offset 1184.
 /// State -1 returns a null icon instead of reading before the table.
 /// </summary>
-internal static unsafe HICON__* ajbg(CVirtualWlBaseTrayFrame* self, int LinkIsUp)
+internal static unsafe HICON__* VirtualTrayFrameGetIcon(CVirtualWlBaseTrayFrame* self, int LinkIsUp)
 {
 	int icon = 0;
-	P2P_UI_STATE state = ajbh(self);
+	P2P_UI_STATE state = VirtualTrayFrameGetUiState(self);
 	if (state != (P2P_UI_STATE)(-1)) {
 		icon = *(int*)((int)state * 4 + (nint)self + 1168);
 	}
@@ -560,18 +560,18 @@ internal static unsafe HICON__* ajbg(CVirtualWlBaseTrayFrame* self, int LinkIsUp
 /// radio off (2), then busy (6, only when both flags at 2364 and 2368 are set), then ready (0),
 /// else -1. With the link up: an open WPS window (3) wins over the peer count.
 /// </summary>
-internal static unsafe P2P_UI_STATE ajbh(CVirtualWlBaseTrayFrame* self)
+internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTrayFrame* self)
 {
 	P2P_UI_STATE state;
 	int linkIsUp = *(int*)((nint)self + 2200);
 	if (linkIsUp == 0) {
 		atv* adapter = (atv*)((nint)self + 2304);
-		int adapterAvailable = acvr(adapter).IsPhysicalAdapterAvailable();
+		int adapterAvailable = VirtualAdapterRootArrow(adapter).IsPhysicalAdapterAvailable();
 		if (adapterAvailable == 0) {
 			state = (P2P_UI_STATE)5;
 		}
 		else {
-			int radioEnabled = acvr(adapter).IsRadioEnabled();
+			int radioEnabled = VirtualAdapterRootArrow(adapter).IsRadioEnabled();
 			if (radioEnabled == 0) {
 				state = (P2P_UI_STATE)2;
 			}
@@ -580,7 +580,7 @@ internal static unsafe P2P_UI_STATE ajbh(CVirtualWlBaseTrayFrame* self)
 				if (firstFlag != 0) {
 					int secondFlag = *(int*)((nint)self + 2368);
 					if (secondFlag != 0) {
-						int busy = ajcm(self);
+						int busy = VirtualTrayFrameIsBusy(self);
 						if (busy != 0) {
 							state = (P2P_UI_STATE)6;
 						}
@@ -618,12 +618,12 @@ internal static unsafe P2P_UI_STATE ajbh(CVirtualWlBaseTrayFrame* self)
 	}
 	else {
 		atv* adapter = (atv*)((nint)self + 2304);
-		int wpsWindowOpen = acvr(adapter).IsWPSWindowOpen();
+		int wpsWindowOpen = VirtualAdapterRootArrow(adapter).IsWPSWindowOpen();
 		if (wpsWindowOpen != 0) {
 			state = (P2P_UI_STATE)3;
 		}
 		else {
-			uint peersConnected = acvr(adapter).GetPeerConnected();
+			uint peersConnected = VirtualAdapterRootArrow(adapter).GetPeerConnected();
 			int connectedState;
 			// peersConnected is unsigned, so this branch is taken only when it is exactly 0.
 			if (peersConnected <= 0) {
@@ -640,16 +640,16 @@ internal static unsafe P2P_UI_STATE ajbh(CVirtualWlBaseTrayFrame* self)
 /// <summary>
 /// Posted, not sent, so this returns before the message is handled.
 /// </summary>
-internal static unsafe void ajbk(CVirtualWlBaseTrayFrame* self, uint nFlags, CPoint point)
+internal static unsafe void VirtualTrayFrameOnLButtonUp(CVirtualWlBaseTrayFrame* self, uint nFlags, CPoint point)
 {
 	PostMessageW(*(int*)((nint)self + 32), 33770, 0, 0);
 }
-internal static unsafe int ajbt(CVirtualWlBaseTrayFrame* self)
+internal static unsafe int VirtualTrayFrameHasOpenDialog(CVirtualWlBaseTrayFrame* self)
 {
 	int result;
-	int firstActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2352));
-	int secondActive = aeuw((CTrayFrame*)self, *(int*)((nint)self + 2680));
-	if (aeux((CTrayFrame*)self) == 0 && firstActive == 0 && secondActive == 0) {
+	int firstActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2352));
+	int secondActive = TrayFrameIsWindowOpen((CTrayFrame*)self, *(int*)((nint)self + 2680));
+	if (TrayFrameIsStatusWindowOpen((CTrayFrame*)self) == 0 && firstActive == 0 && secondActive == 0) {
 		result = 0;
 	}
 	else {
@@ -657,14 +657,14 @@ internal static unsafe int ajbt(CVirtualWlBaseTrayFrame* self)
 	}
 	return result;
 }
-internal static unsafe void ajbz(CVirtualWlBaseTrayFrame* self, PeernetPrivateAdapter* pPeernetPrivateAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData)
+internal static unsafe void VirtualTrayFrameOnConnectingInfo(CVirtualWlBaseTrayFrame* self, PeernetPrivateAdapter* pPeernetPrivateAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData)
 {
-	ahzj(pPeernetPrivateAdapter, pConnInfoChangeData, 0);
+	ShowP2PConnectionRequest(pPeernetPrivateAdapter, pConnInfoChangeData, 0);
 }
 /// <summary>
-/// Nonzero when the connected flag or either state flag kept by ajco is set.
+/// Nonzero when the connected flag or either state flag kept by VirtualTrayFrameOnWfdStateChanged is set.
 /// </summary>
-internal static unsafe int ajcc(CVirtualWlBaseTrayFrame* self)
+internal static unsafe int VirtualTrayFrameGetConnectionState(CVirtualWlBaseTrayFrame* self)
 {
 	int result;
 	if (*(int*)((nint)self + 2340) != 0) {
@@ -686,9 +686,9 @@ internal static unsafe int ajcc(CVirtualWlBaseTrayFrame* self)
 	return result;
 }
 /// <summary>
-/// When not connected, ajhd is never called.
+/// When not connected, PeernetIsHandleOpen is never called.
 /// </summary>
-internal static unsafe int ajcd(CVirtualWlBaseTrayFrame* self)
+internal static unsafe int VirtualTrayFrameIsSessionOpen(CVirtualWlBaseTrayFrame* self)
 {
 	int result;
 	int connected = *(int*)((nint)self + 2340);
@@ -696,23 +696,23 @@ internal static unsafe int ajcd(CVirtualWlBaseTrayFrame* self)
 		result = 0;
 	}
 	else {
-		result = ajhd(*(int*)((nint)self + 2336));
+		result = PeernetIsHandleOpen(*(int*)((nint)self + 2336));
 	}
 	return result;
 }
-internal static unsafe int ajce(CVirtualWlBaseTrayFrame* self, CMenu* pPopupMenu)
+internal static unsafe int VirtualTrayFramePreparePopupMenu(CVirtualWlBaseTrayFrame* self, CMenu* pPopupMenu)
 {
-	return ajcj(self);
+	return VirtualTrayFrameCanConnect(self);
 }
-internal static unsafe int ajci(CVirtualWlBaseTrayFrame* self)
+internal static unsafe int VirtualTrayFrameIsConnected(CVirtualWlBaseTrayFrame* self)
 {
 	return *(int*)((nint)self + 2340);
 }
 /// <summary>
 /// State 0 clears both flags at 2356 and 2360, and state 2 sets 2360. Other states leave both flags
-/// as they are, and ajcc reports them.
+/// as they are, and VirtualTrayFrameGetConnectionState reports them.
 /// </summary>
-internal static unsafe void ajco(CVirtualWlBaseTrayFrame* self, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
+internal static unsafe void VirtualTrayFrameOnWfdStateChanged(CVirtualWlBaseTrayFrame* self, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
 {
 	if ((int)state != 0) {
 		if (state == (_PEERNET_WFD_STATE)2) {
@@ -724,25 +724,25 @@ internal static unsafe void ajco(CVirtualWlBaseTrayFrame* self, _PEERNET_WFD_STA
 		*(int*)((nint)self + 2360) = 0;
 	}
 }
-internal static unsafe void ajcr(CVirtualWlBaseTrayFrame* self)
+internal static unsafe void VirtualTrayFrameStopServer(CVirtualWlBaseTrayFrame* self)
 {
 	fsh_stop_server();
 }
 [SecuritySafeCritical]
 [DebuggerStepThrough]
-internal static unsafe cmo* ajcx(cmo* self)
+internal static unsafe cmo* P2PConfigRootConstruct(cmo* self)
 {
-	// Allocates a GCHandle with no target and keeps it as an int inside the native object. ajcz
-	// and aize require this to have run first.
+	// Allocates a GCHandle with no target and keeps it as an int inside the native object. P2PConfigRootAssign
+	// and P2PConfigRootGetTarget require this to have run first.
 	IntPtr handle = (IntPtr)GCHandle.Alloc(null);
 	*(int*)self = (int)handle.ToPointer();
 	return self;
 }
 [SecurityCritical]
 [DebuggerStepThrough]
-internal static unsafe void ajcy(cmo* self)
+internal static unsafe void P2PConfigRootFree(cmo* self)
 {
-	// Frees the handle and zeroes the slot. After this, aize or ajcz would turn a zero pointer
+	// Frees the handle and zeroes the slot. After this, P2PConfigRootGetTarget or P2PConfigRootAssign would turn a zero pointer
 	// into a GCHandle, which throws.
 	nint handlePointer = new IntPtr(*(int*)self);
 	GCHandle handle = (GCHandle)handlePointer;
@@ -751,21 +751,21 @@ internal static unsafe void ajcy(cmo* self)
 }
 [SecurityCritical]
 [DebuggerStepThrough]
-internal static unsafe cmo* ajcz(cmo* self, WLRemoting.P2PConfigurationInfo t)
+internal static unsafe cmo* P2PConfigRootAssign(cmo* self, WLRemoting.P2PConfigurationInfo t)
 {
 	nint handlePointer = new IntPtr(*(int*)self);
 	GCHandle handle = (GCHandle)handlePointer;
 	handle.Target = t;
 	return self;
 }
-internal static unsafe void ajeh()
+internal static unsafe void InitPeernetBaseStatics()
 {
-	_atexit_m((delegate*<void>)(&ajei));
+	_atexit_m((delegate*<void>)(&DestroyPeernetBaseStatics));
 }
 /// <summary>
 /// Zeroing the handle after closing it makes repeated calls no-ops.
 /// </summary>
-internal static unsafe void ajep(PeernetBase* self)
+internal static unsafe void PeernetBaseClose(PeernetBase* self)
 {
 	uint peernetHandle = (uint)(*(int*)((nint)self + 4));
 	if (peernetHandle != 0) {
@@ -773,7 +773,7 @@ internal static unsafe void ajep(PeernetBase* self)
 		*(int*)((nint)self + 4) = 0;
 	}
 }
-internal static unsafe int ajeq(PeernetBase* self)
+internal static unsafe int PeernetBaseIsOpen(PeernetBase* self)
 {
 	int result;
 	if (*(int*)((nint)self + 4) == 0) {
@@ -788,7 +788,7 @@ internal static unsafe int ajeq(PeernetBase* self)
 /// The extra buffer at offset 28 is freed before the block that points to it. Null input is
 /// ignored.
 /// </summary>
-internal static unsafe void ajeu(_PEERNET_NOTIFICATION_DATA* pNotifyData)
+internal static unsafe void PeernetFreeNotificationData(_PEERNET_NOTIFICATION_DATA* pNotifyData)
 {
 	if (pNotifyData != null) {
 		uint extraData = (uint)(*(int*)((nint)pNotifyData + 28));
@@ -803,15 +803,15 @@ internal static unsafe int ajfa(PeernetAdapter* self)
 {
 	return 0;
 }
-internal static unsafe void ajgw()
+internal static unsafe void InitPeernetPrivateAdapterStatics()
 {
-	_atexit_m((delegate*<void>)(&ajgx));
+	_atexit_m((delegate*<void>)(&DestroyPeernetPrivateAdapterStatics));
 }
 /// <summary>
 /// Maps the API status to BOOL: 0 from the API means success, which is returned as 1, and any other
 /// status gives 0.
 /// </summary>
-internal static unsafe int ajik(PeernetPrivateAdapter* self, char* szPin, int iBufLen)
+internal static unsafe int PeernetPrivateAdapterGenerateWpsPin(PeernetPrivateAdapter* self, char* szPin, int iBufLen)
 {
 	int result = 0;
 	int status = (int)PeernetGenerateWpsPin(szPin, iBufLen);
@@ -820,7 +820,7 @@ internal static unsafe int ajik(PeernetPrivateAdapter* self, char* szPin, int iB
 	}
 	return result;
 }
-internal static unsafe int ajil(PeernetPrivateAdapter* self, char* szPin)
+internal static unsafe int PeernetPrivateAdapterValidateWpsPin(PeernetPrivateAdapter* self, char* szPin)
 {
 	int result = 0;
 	int status = (int)PeernetValidateWpsPin(szPin);
@@ -833,7 +833,7 @@ internal static unsafe void ajjs()
 {
 	_atexit_m((delegate*<void>)(&ajjt));
 }
-internal static unsafe void ajla()
+internal static unsafe void InitSecurityMappingStatics()
 {
 	_atexit_m((delegate*<void>)(&ajlb));
 }
@@ -875,31 +875,31 @@ internal static unsafe void ajla()
 		}
 		return c;
 	}
-internal static unsafe void ajmi(CRect* self, tagRECT* lpSrcRect)
+internal static unsafe void CRect_CopyRect(CRect* self, tagRECT* lpSrcRect)
 {
 	CopyRect((tagRECT*)self, lpSrcRect);
 }
-internal static unsafe void ajmj()
+internal static unsafe void InitBcmBitmapButtonStatics()
 {
-	_atexit_m((delegate*<void>)(&ajmk));
+	_atexit_m((delegate*<void>)(&DestroyBcmBitmapButtonStatics));
 }
-internal static unsafe CRuntimeClass* ajmo()
+internal static unsafe CRuntimeClass* BcmBitmapButtonGetBaseClass()
 {
-	return asuc();
+	return GetBitmapButtonClass();
 }
-internal static unsafe void ajmx(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bResizeBitmap)
+internal static unsafe void BcmBitmapButtonSetResizeBitmap(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bResizeBitmap)
 {
 	*(bool*)((nint)self + 152) = bResizeBitmap;
 }
-internal static unsafe void ajmy(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bDrawText)
+internal static unsafe void BcmBitmapButtonSetDrawText(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bDrawText)
 {
 	*(bool*)((nint)self + 153) = bDrawText;
 }
-internal static unsafe void ajmz(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bTextColorWhite)
+internal static unsafe void BcmBitmapButtonSetTextColorWhite(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bTextColorWhite)
 {
 	*(sbyte*)((nint)self + 154) = (sbyte)(bTextColorWhite ? 1 : 0);
 }
-internal static unsafe void ajna(CBCMBitmapButton* self, int nHeight)
+internal static unsafe void BcmBitmapButtonSetFontHeight(CBCMBitmapButton* self, int nHeight)
 {
 	*(int*)((nint)self + 164) = nHeight;
 }
@@ -907,28 +907,28 @@ internal static unsafe void ajna(CBCMBitmapButton* self, int nHeight)
 /// The unsigned cast turns negative weights into huge values, so only 0 to 900 are stored. Anything
 /// else is silently ignored, and -1 becomes 4294967295.
 /// </summary>
-internal static unsafe void ajnb(CBCMBitmapButton* self, int nWeight)
+internal static unsafe void BcmBitmapButtonSetFontWeight(CBCMBitmapButton* self, int nWeight)
 {
 	if ((uint)nWeight <= 900) {
 		*(int*)((nint)self + 168) = nWeight;
 	}
 }
-internal static unsafe void ajnc(CBCMBitmapButton* self)
+internal static unsafe void BcmBitmapButtonSetStable(CBCMBitmapButton* self)
 {
 	*(int*)((nint)self + 160) = 0;
 }
-internal static unsafe void ajnd(CBCMBitmapButton* self)
+internal static unsafe void BcmBitmapButtonSetFaded(CBCMBitmapButton* self)
 {
 	*(int*)((nint)self + 160) = 2;
 }
-internal static unsafe void ajne(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bPressed)
+internal static unsafe void BcmBitmapButtonSetPressed(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bPressed)
 {
 	*(bool*)((nint)self + 155) = bPressed;
 }
 /// <summary>
 /// Clears the flag and repaints without erasing the background.
 /// </summary>
-internal static unsafe int ajng(CBCMBitmapButton* self, uint wparam, int lparam)
+internal static unsafe int BcmBitmapButtonOnMouseLeave(CBCMBitmapButton* self, uint wparam, int lparam)
 {
 	*(sbyte*)((nint)self + 156) = 0;
 	InvalidateRect(*(int*)((nint)self + 32), 0, 0);
@@ -937,21 +937,21 @@ internal static unsafe int ajng(CBCMBitmapButton* self, uint wparam, int lparam)
 /// <summary>
 /// Sets the flag and repaints with the background erased.
 /// </summary>
-internal static unsafe int ajnh(CBCMBitmapButton* self, uint wparam, int lparam)
+internal static unsafe int BcmBitmapButtonOnMouseHover(CBCMBitmapButton* self, uint wparam, int lparam)
 {
 	*(sbyte*)((nint)self + 156) = 1;
 	InvalidateRect(*(int*)((nint)self + 32), 0, 1);
 	return 1;
 }
-internal static unsafe void ajni(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bMove)
+internal static unsafe void BcmBitmapButtonSetMove(CBCMBitmapButton* self, [MarshalAs(UnmanagedType.U1)] bool bMove)
 {
 	*(bool*)((nint)self + 157) = bMove;
 }
-internal static unsafe AFX_MSGMAP* ajnj(CBCMBitmapButton* self)
+internal static unsafe AFX_MSGMAP* BcmBitmapButtonGetMessageMap(CBCMBitmapButton* self)
 {
-	return ajnk();
+	return BcmBitmapButtonGetThisMessageMap();
 }
-internal static unsafe int ajor(CPtrList* self)
+internal static unsafe int CPtrList_GetCount(CPtrList* self)
 {
 	return *(int*)((nint)self + 12);
 }
@@ -959,49 +959,49 @@ internal static unsafe int ajor(CPtrList* self)
 /// Returns the address of the head node's data. The list must be non-empty, because an empty list
 /// has no head.
 /// </summary>
-internal static unsafe void** ajos(CPtrList* self)
+internal static unsafe void** CPtrList_GetHead(CPtrList* self)
 {
 	return (void**)(*(int*)((nint)self + 4) + 8);
 }
-internal static unsafe void ajot()
+internal static unsafe void InitBcmListBoxStatics()
 {
-	_atexit_m((delegate*<void>)(&ajou));
+	_atexit_m((delegate*<void>)(&DestroyBcmListBoxStatics));
 }
-internal static unsafe void* ajov(CListBox* self, int nIndex)
+internal static unsafe void* CListBox_GetItemDataPtr(CListBox* self, int nIndex)
 {
 	return (void*)SendMessageW(*(int*)((nint)self + 32), 409, (uint)nIndex, 0);
 }
-internal static unsafe int ajow(CListBox* self, int nIndex, void* pData)
+internal static unsafe int CListBox_SetItemDataPtr(CListBox* self, int nIndex, void* pData)
 {
 	return SendMessageW(*(int*)((nint)self + 32), 410, (uint)nIndex, pData);
 }
-internal static unsafe int ajox(CListBox* self, int nIndex, tagRECT* lpRect)
+internal static unsafe int CListBox_GetItemRect(CListBox* self, int nIndex, tagRECT* lpRect)
 {
 	return SendMessageW(*(int*)((nint)self + 32), 408, (uint)nIndex, lpRect);
 }
-internal static unsafe void ajpb(feo* self)
+internal static unsafe void ListItemPtrList_Destruct(feo* self)
 {
-	asog((CPtrList*)self);
+	PtrListDestruct((CPtrList*)self);
 }
-internal static unsafe void ajpc(fep* self)
+internal static unsafe void ListItemPtrList2_Destruct(fep* self)
 {
-	asog((CPtrList*)self);
+	PtrListDestruct((CPtrList*)self);
 }
-internal static unsafe void* ajpe(CListItemData* self, uint flags)
+internal static unsafe void* ListItemDataDeletingDestructor(CListItemData* self, uint flags)
 {
-	asex((ATL.ck*)self);
+	CStringDestruct((ATL.CStringT*)self);
 	if ((flags & 1) != 0) {
 		delete(self);
 	}
 	return self;
 }
-internal static unsafe void ajpf(CListItemData* self)
+internal static unsafe void ListItemDataDestruct(CListItemData* self)
 {
-	asex((ATL.ck*)self);
+	CStringDestruct((ATL.CStringT*)self);
 }
-internal static unsafe AFX_MSGMAP* ajpg(CBCMListBox* self)
+internal static unsafe AFX_MSGMAP* BcmListBoxGetMessageMap(CBCMListBox* self)
 {
-	return ajph();
+	return BcmListBoxGetThisMessageMap();
 }
 internal static unsafe void ajpj(CBCMListBox* self, uint clr)
 {
@@ -1015,20 +1015,20 @@ internal static unsafe void ajpl(CBCMListBox* self, uint clr)
 {
 	*(int*)((nint)self + 152) = (int)clr;
 }
-internal static unsafe void ajpm(CBCMListBox* self, int bEnable)
+internal static unsafe void BcmListBoxEnable(CBCMListBox* self, int bEnable)
 {
 	*(int*)((nint)self + 156) = bEnable;
 }
 /// <summary>
-/// The stored selection and the control's LB_SETCURSEL are updated together before ajps runs.
+/// The stored selection and the control's LB_SETCURSEL are updated together before BcmListBoxRedraw runs.
 /// </summary>
-internal static unsafe void ajpn(CBCMListBox* self, int curSel)
+internal static unsafe void BcmListBoxSetCurSel(CBCMListBox* self, int curSel)
 {
 	*(int*)((nint)self + 160) = curSel;
 	SendMessageW(*(int*)((nint)self + 32), 390, (uint)curSel, 0);
-	ajps(self);
+	BcmListBoxRedraw(self);
 }
-internal static unsafe int ajpo(CBCMListBox* self)
+internal static unsafe int BcmListBoxGetCurSel(CBCMListBox* self)
 {
 	return *(int*)((nint)self + 160);
 }
@@ -1036,7 +1036,7 @@ internal static unsafe int ajpo(CBCMListBox* self)
 /// Item height is 40 unless the flag at 176 is set, in which case it comes from offset 164. Width
 /// always comes from offset 168.
 /// </summary>
-internal static unsafe void ajpp(CBCMListBox* self, tagMEASUREITEMSTRUCT* lpMIS)
+internal static unsafe void BcmListBoxMeasureItem(CBCMListBox* self, tagMEASUREITEMSTRUCT* lpMIS)
 {
 	if (*(int*)((nint)self + 176) == 0) {
 		*(int*)((nint)lpMIS + 16) = 40;
@@ -1046,7 +1046,7 @@ internal static unsafe void ajpp(CBCMListBox* self, tagMEASUREITEMSTRUCT* lpMIS)
 	}
 	*(int*)((nint)lpMIS + 12) = *(int*)((nint)self + 168);
 }
-internal static unsafe void ajpr(CBCMListBox* self)
+internal static unsafe void BcmListBoxClearSelection(CBCMListBox* self)
 {
 	*(int*)((nint)self + 160) = -1;
 }
@@ -1058,39 +1058,39 @@ internal static unsafe int ajpt(CBCMListBox* self)
 /// Up (38) moves only when nIndex is above 0, and down (40) only when nIndex is below the item
 /// count. Returning -1 leaves the rest of the key to the list box's default handling.
 /// </summary>
-internal static unsafe int ajpv(CBCMListBox* self, uint nKey, uint nIndex)
+internal static unsafe int BcmListBoxOnVKeyToItem(CBCMListBox* self, uint nKey, uint nIndex)
 {
 	if (nKey == 38) {
 		if (nIndex > 0) {
-			ajpn(self, (int)nIndex);
+			BcmListBoxSetCurSel(self, (int)nIndex);
 		}
 	}
 	else if (nKey == 40) {
 		HWND__* listWindow = (HWND__*)*(int*)((nint)self + 32);
 		int itemCount = SendMessageW(listWindow, 395, 0, 0);
 		if (nIndex < (uint)itemCount) {
-			ajpn(self, (int)nIndex);
+			BcmListBoxSetCurSel(self, (int)nIndex);
 		}
 	}
 	return -1;
 }
-internal static unsafe __POSITION* ajpx(feo* self, CListItemData* newElement)
+internal static unsafe __POSITION* ListItemPtrList_AddTail(feo* self, CListItemData* newElement)
 {
-	return asoe((CPtrList*)self, newElement);
+	return PtrListAddTail((CPtrList*)self, newElement);
 }
 /// <summary>
-/// The same head-data access as ajos, so the list must not be empty.
+/// The same head-data access as CPtrList_GetHead, so the list must not be empty.
 /// </summary>
-internal static unsafe CListItemData** ajpy(fep* self)
+internal static unsafe CListItemData** ListItemPtrList2_GetHead(fep* self)
 {
 	return ((CListItemData**)(*(int*)((nint)self + 4) + 8));
 }
-internal static unsafe CListItemData* ajpz(fep* self)
+internal static unsafe CListItemData* ListItemPtrList2_RemoveHead(fep* self)
 {
-	return (CListItemData*)asue((CPtrList*)self);
+	return (CListItemData*)PtrListRemoveHead((CPtrList*)self);
 }
-internal static unsafe void ajrj()
+internal static unsafe void InitBcmPopupMenuStatics()
 {
-	_atexit_m((delegate*<void>)(&ajrk));
+	_atexit_m((delegate*<void>)(&DestroyBcmPopupMenuStatics));
 }
 }

@@ -8,7 +8,7 @@ internal partial class Module1
     /// Returns the menu handle kept at offset 4. A null CMenu gives 0 instead of a fault, so
     /// callers may pass an unattached pointer.
     /// </summary>
-    internal static unsafe global::HMENU__* ajrl(global::CMenu* b)
+    internal static unsafe global::HMENU__* MenuGetSafeHmenu(global::CMenu* b)
     {
         int num;
         if (b == null)
@@ -23,36 +23,36 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Unlike ajrl, b must not be null here. The handle at offset 4 is read directly.
+    /// Unlike MenuGetSafeHmenu, b must not be null here. The handle at offset 4 is read directly.
     /// </summary>
-    internal static unsafe uint ajrm(global::CMenu* b, int nPos)
+    internal static unsafe uint MenuGetMenuItemID(global::CMenu* b, int nPos)
     {
         return GetMenuItemID(*(int*)((nint)b + 4), nPos);
     }
 
-    internal static unsafe int ajrn(global::CMenu* b, uint nPosition, uint nFlags)
+    internal static unsafe int MenuRemoveMenu(global::CMenu* b, uint nPosition, uint nFlags)
     {
         return RemoveMenu(*(int*)((nint)b + 4), nPosition, nFlags);
     }
 
-    internal static unsafe global::CMenuData* ajro(global::CMenuData* b)
+    internal static unsafe global::CMenuData* MenuDataConstruct(global::CMenuData* b)
     {
-        global::Module1.asew((global::ATL.ck*)b);
+        global::Module1.CStringConstruct((global::ATL.CStringT*)b);
         return (b);
     }
 
-    internal static unsafe void ajrp(global::CMenuData* b)
+    internal static unsafe void MenuDataDestruct(global::CMenuData* b)
     {
-        global::Module1.asex((global::ATL.ck*)b);
+        global::Module1.CStringDestruct((global::ATL.CStringT*)b);
     }
 
     /// <summary>
-    /// Destructor with a flags word: asex always runs, and bit 0 of c also frees the memory. A
+    /// Destructor with a flags word: CStringDestruct always runs, and bit 0 of c also frees the memory. A
     /// caller that passes 0 keeps ownership of the storage.
     /// </summary>
-    internal static unsafe void* ajrt(global::CMenuData* b, uint c)
+    internal static unsafe void* MenuDataDeletingDestructor(global::CMenuData* b, uint c)
     {
-        global::Module1.asex((global::ATL.ck*)b);
+        global::Module1.CStringDestruct((global::ATL.CStringT*)b);
         if ((c & 1) != 0)
         {
             Module1.delete((void *)b);
@@ -60,7 +60,7 @@ internal partial class Module1
         return (b);
     }
 
-    internal static unsafe global::std.fgh* ajry(global::std.fgh* b)
+    internal static unsafe global::std.vector_CBCMPopuMenu_ptr* PopupMenuVectorInit(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -72,11 +72,11 @@ internal partial class Module1
     /// Frees the buffer only when one exists, then zeroes all three pointers. A second call, or a
     /// call on an empty vector, does nothing harmful.
     /// </summary>
-    internal static unsafe void ajrz(global::std.fgh* b)
+    internal static unsafe void PopupMenuVectorDestroy(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            global::Module1.ashh((global::std._Container_base0*)b);
+            global::Module1.ContainerBaseOrphanAll((global::std._Container_base0*)b);
             global::Module1.delete(*(int*)b);
         }
         *(int*)b = 0;
@@ -88,12 +88,12 @@ internal partial class Module1
     /// Element count: (last - first) / 4. For example, first 0x1000 and last 0x100C give 3. An
     /// empty or never-allocated vector gives 0.
     /// </summary>
-    internal static unsafe uint ajsa(global::std.fgh* b)
+    internal static unsafe uint PopupMenuVectorSize(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         return (uint)((*(int*)((nint)b + 4) - *(int*)b) >> 2);
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajsb(global::std.fgh* b, uint _Pos)
+    internal static unsafe global::CBCMPopuMenu** PopupMenuVectorAt(global::std.vector_CBCMPopuMenu_ptr* b, uint _Pos)
     {
         return (global::CBCMPopuMenu**)((int)(_Pos * 4) + *(int*)b);
     }
@@ -102,31 +102,31 @@ internal partial class Module1
     /// Appends one CBCMPopuMenu pointer. Layout at b: +0 first element, +4 one past the last
     /// element, +8 end of capacity, +12 allocator. Growth by one happens only when +4 equals +8.
     /// </summary>
-    internal static unsafe void ajsc(global::std.fgh* b, global::CBCMPopuMenu** _Val)
+    internal static unsafe void PopupMenuVectorPushBack(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Val)
     {
         uint num = (uint)(*(int*)((nint)b + 4));
-        // When _Val points inside this vector's own buffer, its index is taken before ajsm may
+        // When _Val points inside this vector's own buffer, its index is taken before PopupMenuVectorReserve may
         // reallocate, so the copy reads the element from the new buffer and not from freed memory.
         if ((uint)_Val >= num == false && (uint)(*(int*)b) <= (uint)_Val)
         {
             uint num2 = (uint)((int)((nint)_Val - *(int*)b) >> 2);
             if (num == *(int*)((nint)b + 8))
             {
-                global::Module1.ajsm(b, 1);
+                global::Module1.PopupMenuVectorReserve(b, 1);
             }
-            global::Module1.ajtx((global::std.fgk*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), (global::CBCMPopuMenu**)((int)(num2 * 4) + *(int*)b));
+            global::Module1.PopupMenuPtrConsValRef((global::std.allocator_CBCMPopuMenu_ptr*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), (global::CBCMPopuMenu**)((int)(num2 * 4) + *(int*)b));
             *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
             return;
         }
         if (num == *(int*)((nint)b + 8))
         {
-            global::Module1.ajsm(b, 1);
+            global::Module1.PopupMenuVectorReserve(b, 1);
         }
-        global::Module1.ajty((global::std.fgk*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), _Val);
+        global::Module1.PopupMenuPtrConsVal((global::std.allocator_CBCMPopuMenu_ptr*)((nint)b + 12), (global::CBCMPopuMenu**)*(int*)((nint)b + 4), _Val);
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
     }
 
-    internal static unsafe global::std.fgi* ajsd(global::std.fgi* b)
+    internal static unsafe global::std.vector_CMenuData_ptr* MenuDataVectorInit(global::std.vector_CMenuData_ptr* b)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -135,13 +135,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same release as ajrz. Zeroing afterwards leaves the vector valid and empty.
+    /// Same release as PopupMenuVectorDestroy. Zeroing afterwards leaves the vector valid and empty.
     /// </summary>
-    internal static unsafe void ajse(global::std.fgi* b)
+    internal static unsafe void MenuDataVectorDestroy(global::std.vector_CMenuData_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            global::Module1.ashh((global::std._Container_base0*)b);
+            global::Module1.ContainerBaseOrphanAll((global::std._Container_base0*)b);
             global::Module1.delete(*(int*)b);
         }
         *(int*)b = 0;
@@ -152,60 +152,60 @@ internal partial class Module1
     /// <summary>
     /// Copies only the first-element pointer, which gives an iterator to the vector's beginning.
     /// </summary>
-    internal static unsafe global::std.fgj* ajsf(global::std.fgi* b, global::std.fgj* c)
+    internal static unsafe global::std.fgj* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.fgj* c)
     {
         *(int*)c = *(int*)b;
         return (c);
     }
 
-    internal static unsafe uint ajsg(global::std.fgi* b)
+    internal static unsafe uint MenuDataVectorSize(global::std.vector_CMenuData_ptr* b)
     {
         return (uint)((*(int*)((nint)b + 4) - *(int*)b) >> 2);
     }
 
-    internal static unsafe global::CMenuData** ajsh(global::std.fgi* b, uint _Pos)
+    internal static unsafe global::CMenuData** MenuDataVectorAt(global::std.vector_CMenuData_ptr* b, uint _Pos)
     {
         return (global::CMenuData**)((int)(_Pos * 4) + *(int*)b);
     }
 
     /// <summary>
-    /// Same append as ajsc for the CMenuData pointer vector. The alias check on _Val has the same
-    /// reason: the index survives a reallocation in ajsv and the raw pointer would not.
+    /// Same append as PopupMenuVectorPushBack for the CMenuData pointer vector. The alias check on _Val has the same
+    /// reason: the index survives a reallocation in MenuDataVectorReserve and the raw pointer would not.
     /// </summary>
-    internal static unsafe void ajsi(global::std.fgi* b, global::CMenuData** _Val)
+    internal static unsafe void MenuDataVectorPushBack(global::std.vector_CMenuData_ptr* b, global::CMenuData** _Val)
     {
         uint num = (uint)(*(int*)((nint)b + 4));
-        // An element of this vector is re-read through its index after a possible ajsv
+        // An element of this vector is re-read through its index after a possible MenuDataVectorReserve
         // reallocation.
         if ((uint)_Val >= num == false && (uint)(*(int*)b) <= (uint)_Val)
         {
             uint num2 = (uint)((int)((nint)_Val - *(int*)b) >> 2);
             if (num == *(int*)((nint)b + 8))
             {
-                global::Module1.ajsv(b, 1);
+                global::Module1.MenuDataVectorReserve(b, 1);
             }
-            global::Module1.ajua((global::std.fgm*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), (global::CMenuData**)((int)(num2 * 4) + *(int*)b));
+            global::Module1.MenuDataPtrConsValRef((global::std.allocator_CMenuData_ptr*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), (global::CMenuData**)((int)(num2 * 4) + *(int*)b));
             *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
             return;
         }
         if (num == *(int*)((nint)b + 8))
         {
-            global::Module1.ajsv(b, 1);
+            global::Module1.MenuDataVectorReserve(b, 1);
         }
-        global::Module1.ajub((global::std.fgm*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), _Val);
+        global::Module1.MenuDataPtrConsVal((global::std.allocator_CMenuData_ptr*)((nint)b + 12), (global::CMenuData**)*(int*)((nint)b + 4), _Val);
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 4;
     }
 
-    internal static unsafe bool ajsl(global::std.fgh* b, global::CBCMPopuMenu** _Ptr)
+    internal static unsafe bool PopupMenuVectorInside(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Ptr)
     {
         return (uint)_Ptr >= (uint)(*(int*)((nint)b + 4)) == false && (uint)(*(int*)b) <= (uint)_Ptr;
     }
 
-    internal static unsafe void ajsn(global::std.fgh* b)
+    internal static unsafe void PopupMenuVectorTidy(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            global::Module1.ashh((global::std._Container_base0*)b);
+            global::Module1.ContainerBaseOrphanAll((global::std._Container_base0*)b);
             global::Module1.delete(*(int*)b);
         }
         *(int*)b = 0;
@@ -213,11 +213,11 @@ internal partial class Module1
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal static unsafe void ajso(global::std.fgh* b, global::CBCMPopuMenu** c, global::CBCMPopuMenu** e)
+    internal static unsafe void PopupMenuVectorOrphanRange(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** c, global::CBCMPopuMenu** e)
     {
     }
 
-    internal static unsafe global::std.fgo* ajsp(global::std.fgo* b, global::std.fgk* _Al)
+    internal static unsafe global::std.fgo* PopupMenuVectorValInit(global::std.fgo* b, global::std.allocator_CBCMPopuMenu_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -225,35 +225,35 @@ internal partial class Module1
         return (b);
     }
 
-    internal static unsafe void ajsq(global::std.fgo* b)
+    internal static unsafe void PopupMenuVectorValDestroy(global::std.fgo* b)
     {
     }
 
-    internal static unsafe global::std.fgk* ajsr(global::std.fgk* b)
+    internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b)
     {
         return (b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::std.fgk* ajsr(global::std.fgk* b, global::std.fgk* c)
+    internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b, global::std.allocator_CBCMPopuMenu_ptr* c)
     {
         return (b);
     }
 
-    internal static unsafe void ajst(global::std.fgi* b, global::CMenuData** _First, global::CMenuData** _Last)
+    internal static unsafe void MenuDataVectorDestroyRange(global::std.vector_CMenuData_ptr* b, global::CMenuData** _First, global::CMenuData** _Last)
     {
     }
 
-    internal static unsafe bool ajsu(global::std.fgi* b, global::CMenuData** _Ptr)
+    internal static unsafe bool MenuDataVectorInside(global::std.vector_CMenuData_ptr* b, global::CMenuData** _Ptr)
     {
         return (uint)_Ptr >= (uint)(*(int*)((nint)b + 4)) == false && (uint)(*(int*)b) <= (uint)_Ptr;
     }
 
-    internal static unsafe void ajsw(global::std.fgi* b)
+    internal static unsafe void MenuDataVectorTidy(global::std.vector_CMenuData_ptr* b)
     {
         if (*(int*)b != 0)
         {
-            global::Module1.ashh((global::std._Container_base0*)b);
+            global::Module1.ContainerBaseOrphanAll((global::std._Container_base0*)b);
             global::Module1.delete(*(int*)b);
         }
         *(int*)b = 0;
@@ -261,11 +261,11 @@ internal partial class Module1
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal static unsafe void ajsx(global::std.fgi* b, global::CMenuData** c, global::CMenuData** e)
+    internal static unsafe void MenuDataVectorOrphanRange(global::std.vector_CMenuData_ptr* b, global::CMenuData** c, global::CMenuData** e)
     {
     }
 
-    internal static unsafe global::std.fgp* ajsy(global::std.fgp* b, global::std.fgm* _Al)
+    internal static unsafe global::std.fgp* MenuDataVectorValInit(global::std.fgp* b, global::std.allocator_CMenuData_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -273,22 +273,22 @@ internal partial class Module1
         return (b);
     }
 
-    internal static unsafe void ajsz(global::std.fgp* b)
+    internal static unsafe void MenuDataVectorValDestroy(global::std.fgp* b)
     {
     }
 
-    internal static unsafe global::std.fgm* ajta(global::std.fgm* b)
+    internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b)
     {
         return (b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::std.fgm* ajta(global::std.fgm* b, global::std.fgm* c)
+    internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b, global::std.allocator_CMenuData_ptr* c)
     {
         return (b);
     }
 
-    internal static unsafe global::std.fgj* ajtb(global::std.fgj* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
+    internal static unsafe global::std.fgj* MenuDataVectorIteratorInit(global::std.fgj* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
     {
         *(int*)b = (int)_Parg;
         return (b);
@@ -298,7 +298,7 @@ internal partial class Module1
     /// Moves the iterator by _Off elements. The shift by 2 scales to 4-byte slots, so _Off 3
     /// advances 12 bytes.
     /// </summary>
-    internal static unsafe global::std.fgj* ajtc(global::std.fgj* b, int _Off)
+    internal static unsafe global::std.fgj* MenuDataVectorIteratorAdvance(global::std.fgj* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
         return (b);
@@ -308,21 +308,21 @@ internal partial class Module1
     /// Capacity in elements, measured to the end-of-storage pointer at +8 and not to the last
     /// element.
     /// </summary>
-    internal static unsafe uint ajte(global::std.fgh* b)
+    internal static unsafe uint PopupMenuVectorCapacity(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         return (uint)((*(int*)((nint)b + 8) - *(int*)b) >> 2);
     }
 
     /// <summary>
     /// 1073741823 is 2^30 - 1, the largest count of 4-byte elements whose byte size still fits in
-    /// 32 bits. ajth compares against the same constant.
+    /// 32 bits. PopupMenuVectorGrowTo compares against the same constant.
     /// </summary>
-    internal static unsafe uint ajtf(global::std.fgh* b)
+    internal static unsafe uint PopupMenuVectorMaxSize(global::std.vector_CBCMPopuMenu_ptr* b)
     {
         return 1073741823;
     }
 
-    internal static unsafe void ajtg(global::std.fgh* b, global::CBCMPopuMenu** _First, global::CBCMPopuMenu** _Last)
+    internal static unsafe void PopupMenuVectorDestroyRange(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _First, global::CBCMPopuMenu** _Last)
     {
     }
 
@@ -331,7 +331,7 @@ internal partial class Module1
     /// 1073741823, the result falls back to _Count. A request larger than the grown size always
     /// wins.
     /// </summary>
-    internal static unsafe uint ajth(global::std.fgh* b, uint _Count)
+    internal static unsafe uint PopupMenuVectorGrowTo(global::std.vector_CBCMPopuMenu_ptr* b, uint _Count)
     {
         uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) >> 2);
         uint num2 = num >> 1;
@@ -356,26 +356,26 @@ internal partial class Module1
     /// <summary>
     /// The count argument is ignored. The block is released by pointer alone.
     /// </summary>
-    internal static unsafe void ajtj(global::std.fgk* b, global::CBCMPopuMenu** _Ptr, uint __unnamed001)
+    internal static unsafe void PopupMenuPtrAllocatorDeallocate(global::std.allocator_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Ptr, uint __unnamed001)
     {
         Module1.delete((void *)_Ptr);
     }
 
-    internal static unsafe uint ajtl(global::std.fgi* b)
+    internal static unsafe uint MenuDataVectorCapacity(global::std.vector_CMenuData_ptr* b)
     {
         return (uint)((*(int*)((nint)b + 8) - *(int*)b) >> 2);
     }
 
-    internal static unsafe uint ajtm(global::std.fgi* b)
+    internal static unsafe uint MenuDataVectorMaxSize(global::std.vector_CMenuData_ptr* b)
     {
         return 1073741823;
     }
 
     /// <summary>
-    /// Same growth rule as ajth for the CMenuData vector. For example, a capacity of 8 with _Count
+    /// Same growth rule as PopupMenuVectorGrowTo for the CMenuData vector. For example, a capacity of 8 with _Count
     /// 9 gives 12, and with _Count 20 gives 20.
     /// </summary>
-    internal static unsafe uint ajtn(global::std.fgi* b, uint _Count)
+    internal static unsafe uint MenuDataVectorGrowTo(global::std.vector_CMenuData_ptr* b, uint _Count)
     {
         uint num = (uint)((*(int*)((nint)b + 8) - *(int*)b) >> 2);
         uint num2 = num >> 1;
@@ -396,44 +396,44 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ajtp(global::std.fgm* b, global::CMenuData** _Ptr, uint __unnamed001)
+    internal static unsafe void MenuDataPtrAllocatorDeallocate(global::std.allocator_CMenuData_ptr* b, global::CMenuData** _Ptr, uint __unnamed001)
     {
         Module1.delete((void*)_Ptr);
     }
 
-    internal static unsafe global::std.ffo* ajtq(global::std.ffo* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
+    internal static unsafe global::std.ffo* MenuDataVectorConstIteratorInit(global::std.ffo* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
     {
         *(int*)b = (int)_Parg;
         return (b);
     }
 
-    internal static unsafe global::std.ffo* ajtr(global::std.ffo* b, int _Off)
+    internal static unsafe global::std.ffo* MenuDataVectorConstIteratorAdvance(global::std.ffo* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
         return (b);
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajts(global::std.fgk* b, uint _Count)
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrAllocatorAllocate(global::std.allocator_CBCMPopuMenu_ptr* b, uint _Count)
     {
-        return Module1.ajuh(_Count, 0);
+        return Module1.StdAllocatePopupMenuPtrs(_Count, 0);
     }
 
-    internal static unsafe uint ajtt(global::std.fgk* b)
-    {
-        return 1073741823;
-    }
-
-    internal static unsafe global::CMenuData** ajtu(global::std.fgm* b, uint _Count)
-    {
-        return Module1.ajui(_Count, 0);
-    }
-
-    internal static unsafe uint ajtv(global::std.fgm* b)
+    internal static unsafe uint PopupMenuPtrAllocatorMaxSize(global::std.allocator_CBCMPopuMenu_ptr* b)
     {
         return 1073741823;
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajtw(global::CBCMPopuMenu** _Val)
+    internal static unsafe global::CMenuData** MenuDataPtrAllocatorAllocate(global::std.allocator_CMenuData_ptr* b, uint _Count)
+    {
+        return Module1.StdAllocateMenuDataPtrs(_Count, 0);
+    }
+
+    internal static unsafe uint MenuDataPtrAllocatorMaxSize(global::std.allocator_CMenuData_ptr* b)
+    {
+        return 1073741823;
+    }
+
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrAddressOf(global::CBCMPopuMenu** _Val)
     {
         return (_Val);
     }
@@ -442,8 +442,8 @@ internal partial class Module1
     /// Copies one pointer into raw storage. A null _Pdest is skipped. flag is set on both paths, so
     /// the finally block frees nothing in normal flow.
     /// </summary>
-    internal static unsafe void ajtx(
-        global::std.fgk* _Alval,
+    internal static unsafe void PopupMenuPtrConsValRef(
+        global::std.allocator_CBCMPopuMenu_ptr* _Alval,
         global::CBCMPopuMenu** _Pdest,
         global::CBCMPopuMenu** _Src)
     {
@@ -471,8 +471,8 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ajty(
-        global::std.fgk* _Alval,
+    internal static unsafe void PopupMenuPtrConsVal(
+        global::std.allocator_CBCMPopuMenu_ptr* _Alval,
         global::CBCMPopuMenu** _Pdest,
         global::CBCMPopuMenu** _Src)
     {
@@ -502,13 +502,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CMenuData** ajtz(global::CMenuData** _Val)
+    internal static unsafe global::CMenuData** MenuDataPtrAddressOf(global::CMenuData** _Val)
     {
         return (_Val);
     }
 
-    internal static unsafe void ajua(
-        global::std.fgm* _Alval,
+    internal static unsafe void MenuDataPtrConsValRef(
+        global::std.allocator_CMenuData_ptr* _Alval,
         global::CMenuData** _Pdest,
         global::CMenuData** _Src)
     {
@@ -536,8 +536,8 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ajub(
-        global::std.fgm* _Alval,
+    internal static unsafe void MenuDataPtrConsVal(
+        global::std.allocator_CMenuData_ptr* _Alval,
         global::CMenuData** _Pdest,
         global::CMenuData** _Src)
     {
@@ -572,17 +572,17 @@ internal partial class Module1
     /// inside one buffer. Returns one past the last written slot. For example, 3 pointers move 12
     /// bytes, so the result is _Dest + 12 bytes.
     /// </summary>
-    internal static unsafe global::CMenuData** ajuc(global::CMenuData** _First, global::CMenuData** _Last, global::CMenuData** _Dest)
+    internal static unsafe global::CMenuData** MenuDataPtrMove(global::CMenuData** _First, global::CMenuData** _Last, global::CMenuData** _Dest)
     {
         uint num = (uint)(((int)_Last - (int)_First >> 2) * 4);
         memmove((void *)_Dest, (void *)_First, num);
         return (global::CMenuData**)((int)num + (nint)_Dest);
     }
 
-    internal static unsafe void ajud(
+    internal static unsafe void MenuDataPtrDestroyRange(
         global::CMenuData** _First,
         global::CMenuData** _Last,
-        global::std.fgm* _Al)
+        global::std.allocator_CMenuData_ptr* _Al)
     {
     }
 
@@ -590,8 +590,8 @@ internal partial class Module1
     /// Overlap-safe move of a pointer range, returning the end of the destination range. An empty
     /// range moves 0 bytes and returns _Ptr.
     /// </summary>
-    internal static unsafe global::CBCMPopuMenu** ajue(
-        global::std.fgh* b,
+    internal static unsafe global::CBCMPopuMenu** PopupMenuVectorUmove(
+        global::std.vector_CBCMPopuMenu_ptr* b,
         global::CBCMPopuMenu** _First,
         global::CBCMPopuMenu** _Last,
         global::CBCMPopuMenu** _Ptr)
@@ -600,15 +600,15 @@ internal partial class Module1
         return((global::CBCMPopuMenu**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe void ajuf(
+    internal static unsafe void PopupMenuPtrDestroyRange(
         global::CBCMPopuMenu** _First,
         global::CBCMPopuMenu** _Last,
-        global::std.fgk* _Al)
+        global::std.allocator_CBCMPopuMenu_ptr* _Al)
     {
     }
 
-    internal static unsafe global::CMenuData** ajug(
-        global::std.fgi* b,
+    internal static unsafe global::CMenuData** MenuDataVectorUmove(
+        global::std.vector_CMenuData_ptr* b,
         global::CMenuData** _First,
         global::CMenuData** _Last,
         global::CMenuData** _Ptr)
@@ -617,8 +617,8 @@ internal partial class Module1
         return ((global::CMenuData**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe void ajuj(
-        global::std.fgk* b,
+    internal static unsafe void PopupMenuPtrAllocatorConstruct(
+        global::std.allocator_CBCMPopuMenu_ptr* b,
         global::CBCMPopuMenu** _Ptr,
         global::CBCMPopuMenu** _Val)
     {
@@ -648,8 +648,8 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ajuk(
-        global::std.fgm* b,
+    internal static unsafe void MenuDataPtrAllocatorConstruct(
+        global::std.allocator_CMenuData_ptr* b,
         global::CMenuData** _Ptr,
         global::CMenuData** _Val)
     {
@@ -679,13 +679,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajul(global::CBCMPopuMenu** _Arg)
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrForward(global::CBCMPopuMenu** _Arg)
     {
         return (_Arg);
     }
 
-    internal static unsafe void ajum(
-        global::std.fgk* b,
+    internal static unsafe void PopupMenuPtrAllocatorConstructRef(
+        global::std.allocator_CBCMPopuMenu_ptr* b,
         global::CBCMPopuMenu** _Ptr,
         global::CBCMPopuMenu** _Val)
     {
@@ -713,18 +713,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajun(global::CBCMPopuMenu** _Arg)
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrForwardConst(global::CBCMPopuMenu** _Arg)
     {
         return (_Arg);
     }
 
-    internal static unsafe global::CMenuData** ajuo(global::CMenuData** _Arg)
+    internal static unsafe global::CMenuData** MenuDataPtrForward(global::CMenuData** _Arg)
     {
         return (_Arg);
     }
 
-    internal static unsafe void ajup(
-        global::std.fgm* b,
+    internal static unsafe void MenuDataPtrAllocatorConstructRef(
+        global::std.allocator_CMenuData_ptr* b,
         global::CMenuData** _Ptr,
         global::CMenuData** _Val)
     {
@@ -752,12 +752,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CMenuData** ajuq(global::CMenuData** _Arg)
+    internal static unsafe global::CMenuData** MenuDataPtrForwardConst(global::CMenuData** _Arg)
     {
         return (_Arg);
     }
 
-    internal static unsafe global::std._Scalar_ptr_iterator_tag ajur(
+    internal static unsafe global::std._Scalar_ptr_iterator_tag MenuDataPtrPtrCat(
         global::CMenuData** b,
         global::CMenuData** c)
     {
@@ -765,7 +765,7 @@ internal partial class Module1
         return (result);
     }
 
-    internal static unsafe global::CMenuData** ajuc(
+    internal static unsafe global::CMenuData** MenuDataPtrMove(
         global::CMenuData** _First,
         global::CMenuData** _Last,
         global::CMenuData** _Dest,
@@ -776,25 +776,25 @@ internal partial class Module1
         return (global::CMenuData**)((int)num + (nint)_Dest);
     }
 
-    internal static unsafe void ajud(
+    internal static unsafe void MenuDataPtrDestroyRange(
         global::CMenuData** _First,
         global::CMenuData** _Last,
-        global::std.fgm* _Al,
+        global::std.allocator_CMenuData_ptr* _Al,
         global::std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajus(
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrUninitializedMove(
         global::CBCMPopuMenu** _First,
         global::CBCMPopuMenu** _Last,
         global::CBCMPopuMenu** _Dest,
-        global::std.fgk* _Al)
+        global::std.allocator_CBCMPopuMenu_ptr* _Al)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return((global::CBCMPopuMenu**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe global::std._Scalar_ptr_iterator_tag ajut(
+    internal static unsafe global::std._Scalar_ptr_iterator_tag PopupMenuPtrPtrCat(
         global::CBCMPopuMenu** b,
         global::CBCMPopuMenu** c)
     {
@@ -802,25 +802,25 @@ internal partial class Module1
         return (result);
     }
 
-    internal static unsafe void ajuf(
+    internal static unsafe void PopupMenuPtrDestroyRange(
         global::CBCMPopuMenu** _First,
         global::CBCMPopuMenu** _Last,
-        global::std.fgk* _Al,
+        global::std.allocator_CBCMPopuMenu_ptr* _Al,
         global::std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
-    internal static unsafe global::CMenuData** ajuu(
+    internal static unsafe global::CMenuData** MenuDataPtrUninitializedMove(
         global::CMenuData** _First,
         global::CMenuData** _Last,
         global::CMenuData** _Dest,
-        global::std.fgm* _Al)
+        global::std.allocator_CMenuData_ptr* _Al)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
         return ((global::CMenuData**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe void ajuv(
+    internal static unsafe void PopupMenuPtrConstruct(
         global::CBCMPopuMenu** _Ptr,
         global::CBCMPopuMenu** _Val)
     {
@@ -850,7 +850,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ajuw(
+    internal static unsafe void MenuDataPtrConstruct(
         global::CMenuData** _Ptr,
         global::CMenuData** _Val)
     {
@@ -880,16 +880,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajux(global::CBCMPopuMenu** b)
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrValType(global::CBCMPopuMenu** b)
     {
         return null;
     }
 
-    internal static unsafe global::CBCMPopuMenu** ajuy(
+    internal static unsafe global::CBCMPopuMenu** PopupMenuPtrUninitMove(
         global::CBCMPopuMenu** _First,
         global::CBCMPopuMenu** _Last,
         global::CBCMPopuMenu** _Dest,
-        global::std.fgk* __unnamed003,
+        global::std.allocator_CBCMPopuMenu_ptr* __unnamed003,
         global::CBCMPopuMenu** __unnamed004,
         global::std._Scalar_ptr_iterator_tag __unnamed005)
     {
@@ -897,16 +897,16 @@ internal partial class Module1
         return((global::CBCMPopuMenu**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe global::CMenuData** ajuz(global::CMenuData** b)
+    internal static unsafe global::CMenuData** MenuDataPtrValType(global::CMenuData** b)
     {
         return null;
     }
 
-    internal static unsafe global::CMenuData** ajva(
+    internal static unsafe global::CMenuData** MenuDataPtrUninitMove(
         global::CMenuData** _First,
         global::CMenuData** _Last,
         global::CMenuData** _Dest,
-        global::std.fgm* __unnamed003,
+        global::std.allocator_CMenuData_ptr* __unnamed003,
         global::CMenuData** __unnamed004,
         global::std._Scalar_ptr_iterator_tag __unnamed005)
     {
@@ -914,44 +914,44 @@ internal partial class Module1
         return ((global::CMenuData**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
     }
 
-    internal static unsafe void ajwh()
+    internal static unsafe void RegisterHsmErrorDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&ajwi));
+        _atexit_m((delegate*<void>)(&DestroyHsmErrorDlgStatics));
     }
 
-    internal static unsafe int ajwl(global::CVirtualWlBaseTrayFrame* b)
+    internal static unsafe int CVirtualWlBaseTrayFrame_GetStatus(global::CVirtualWlBaseTrayFrame* b)
     {
         return *(int*)((nint)b + 2200);
     }
 
-    internal static unsafe global::CRuntimeClass* ajwm()
+    internal static unsafe global::CRuntimeClass* HsmErrorDlgGetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
-    internal static unsafe void ajws(
+    internal static unsafe void HsmErrorDlgDoDataExchange(
         global::IHSMErrorDlg* b,
         global::CDataExchange* pDX)
     {
     }
 
-    internal static unsafe global::AFX_MSGMAP* ajwt(global::IHSMErrorDlg* b)
+    internal static unsafe global::AFX_MSGMAP* HsmErrorDlgGetMessageMap(global::IHSMErrorDlg* b)
     {
-        return ajwu();
+        return HsmErrorDlgGetThisMessageMap();
     }
 
-    internal static unsafe void ajww(global::IHSMErrorDlg* b)
+    internal static unsafe void HsmErrorDlgOnCancel(global::IHSMErrorDlg* b)
     {
-        Module1.asjj((global::CDialog*)b);
+        Module1.DialogOnCancel((global::CDialog*)b);
     }
 
     /// <summary>
     /// The icon handle is destroyed once and then zeroed, so a repeated call cannot destroy the
     /// same handle twice.
     /// </summary>
-    internal static unsafe void ajwx(global::IHSMErrorDlg* b)
+    internal static unsafe void HsmErrorDlgOnDestroy(global::IHSMErrorDlg* b)
     {
-        global::Module1.asji((global::CWnd*)b);
+        global::Module1.DialogOnDestroy((global::CWnd*)b);
         uint num = (uint)(*(int*)((nint)b + 172));
         if (num != 0)
         {
@@ -960,112 +960,112 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ajxa(global::IHSMErrorDlg* b, uint nFlags, global::CPoint point)
+    internal static unsafe void HsmErrorDlgOnLButtonDown(global::IHSMErrorDlg* b, uint nFlags, global::CPoint point)
     {
-        Module1.asfz((global::CWnd*)b);
+        Module1.WndDefault((global::CWnd*)b);
     }
 
     /// <summary>
-    /// Timer 1001 is killed before any work, so a slow ajxc or ajxd cannot stack further ticks. It
-    /// is re-armed for 1000 ms only on the paths below. Other timer ids fall through to asfz alone.
+    /// Timer 1001 is killed before any work, so a slow HsmErrorDlgRetry or HsmErrorDlgIsAdapterReady cannot stack further ticks. It
+    /// is re-armed for 1000 ms only on the paths below. Other timer ids fall through to WndDefault alone.
     /// </summary>
-    internal static unsafe void ajxb(global::IHSMErrorDlg* b, uint nIDEvent)
+    internal static unsafe void HsmErrorDlgOnTimer(global::IHSMErrorDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1001)
         {
             KillTimer(*(int*)((nint)b + 32), 1001);
             // With the flag at +364 set, the timer is always re-armed. Otherwise retries continue
-            // only while ajxd returns 0, and a nonzero result ends the cycle.
+            // only while HsmErrorDlgIsAdapterReady returns 0, and a nonzero result ends the cycle.
             if (*(int*)((nint)b + 364) != 0)
             {
-                ajxc(b);
+                HsmErrorDlgRetry(b);
                 Sleep(100);
                 SetTimer(*(int*)((nint)b + 32), 1001u, 1000u, 0);
             }
             else
             {
-                ajxc(b);
+                HsmErrorDlgRetry(b);
                 Sleep(100);
-                if (ajxd(b) == 0)
+                if (HsmErrorDlgIsAdapterReady(b) == 0)
                 {
                     Sleep(100);
                     SetTimer(*(int*)((nint)b + 32), 1001, 1000u, 0);
                 }
             }
         }
-        Module1.asfz((global::CWnd*)b);
+        Module1.WndDefault((global::CWnd*)b);
     }
 
-    internal static unsafe void ajyk()
+    internal static unsafe void RegisterHsmAdvancedPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&ajyl));
+        _atexit_m((delegate*<void>)(&DestroyHsmAdvancedPageStatics));
     }
 
-    internal static unsafe global::CRuntimeClass* ajyo()
+    internal static unsafe global::CRuntimeClass* HsmAdvancedPageGetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
-    internal static unsafe void ajyu(
+    internal static unsafe void HsmAdvancedPageDoDataExchange(
         global::HSMAdvancedPageDlg* b,
         global::CDataExchange* pDX)
     {
     }
 
     /// <summary>
-    /// Creates the brush stored at +180, runs ajzi and ajza, then asks for tab 0. Returning 1
+    /// Creates the brush stored at +180, runs HsmAdvancedPageCreatePages and HsmAdvancedPageCreateTabButtons, then asks for tab 0. Returning 1
     /// follows the MFC dialog-init convention.
     /// </summary>
-    internal static unsafe int ajyv(global::HSMAdvancedPageDlg* b)
+    internal static unsafe int HsmAdvancedPageOnInitDialog(global::HSMAdvancedPageDlg* b)
     {
-        global::Module1.aahs((global::CBaseDlg*)b);
+        global::Module1.BaseDlgOnInitDialog((global::CBaseDlg*)b);
         *(int*)((nint)b + 180) = CreateSolidBrush(14935011);
-        Module1.ajzi(b);
-        Module1.ajza(b);
-        // ajzh does nothing if +1264 already holds 0, so tab 0 only gets its show call here when
+        Module1.HsmAdvancedPageCreatePages(b);
+        Module1.HsmAdvancedPageCreateTabButtons(b);
+        // HsmAdvancedPageOpenTabPage does nothing if +1264 already holds 0, so tab 0 only gets its show call here when
         // +1264 held another value.
-        Module1.ajzh(b, 0);
+        Module1.HsmAdvancedPageOpenTabPage(b, 0);
         return 1;
     }
 
-    internal static unsafe global::AFX_MSGMAP* ajyw(global::HSMAdvancedPageDlg* b)
+    internal static unsafe global::AFX_MSGMAP* HsmAdvancedPageGetMessageMap(global::HSMAdvancedPageDlg* b)
     {
-        return ajyx();
+        return HsmAdvancedPageGetThisMessageMap();
     }
 
-    internal static unsafe void ajyz(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnDestroy(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajyy(b);
+        Module1.HsmAdvancedPageDeleteBrush(b);
     }
 
-    internal static unsafe void ajzb(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab0(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 0);
+        Module1.HsmAdvancedPageOpenTabPage(b, 0);
     }
 
-    internal static unsafe void ajzc(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab1(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 1);
+        Module1.HsmAdvancedPageOpenTabPage(b, 1);
     }
 
-    internal static unsafe void ajzd(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab2(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 2);
+        Module1.HsmAdvancedPageOpenTabPage(b, 2);
     }
 
-    internal static unsafe void ajze(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab3(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 3);
+        Module1.HsmAdvancedPageOpenTabPage(b, 3);
     }
 
-    internal static unsafe void ajzf(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab4(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 4);
+        Module1.HsmAdvancedPageOpenTabPage(b, 4);
     }
 
-    internal static unsafe void ajzg(global::HSMAdvancedPageDlg* b)
+    internal static unsafe void HsmAdvancedPageOnTab5(global::HSMAdvancedPageDlg* b)
     {
-        Module1.ajzh(b, 5);
+        Module1.HsmAdvancedPageOpenTabPage(b, 5);
     }
 
     /// <summary>
@@ -1073,12 +1073,12 @@ internal partial class Module1
     /// values outside 0..5: the unsigned cast turns a negative index into a large value that fails
     /// the check.
     /// </summary>
-    internal static unsafe void ajzh(global::HSMAdvancedPageDlg* b, int nOpenTabPage)
+    internal static unsafe void HsmAdvancedPageOpenTabPage(global::HSMAdvancedPageDlg* b, int nOpenTabPage)
     {
         global::HSMAdvancedPageDlg* ptr;
         global::HSMAdvancedPageDlg* ptr2;
 
-        // Every non-null slot of the six-entry array from +1240 to +1263 is passed to asfc with 0
+        // Every non-null slot of the six-entry array from +1240 to +1263 is passed to WndShowWindow with 0
         // before the chosen page gets 5. This way only one page ends up with 5 at a time.
         if (*(int*)((nint)b + 1264) != nOpenTabPage && (uint)nOpenTabPage <= 5)
         {
@@ -1089,20 +1089,20 @@ internal partial class Module1
                 uint num2 = (uint)(*(int*)ptr);
                 if (num2 != 0)
                 {
-                    Module1.asfc(num2, 0);
+                    Module1.WndShowWindow(num2, 0);
                 }
                 ptr = (global::HSMAdvancedPageDlg*)((nint)ptr + 4);
                 num--;
             } while (num > 0);
             *(int*)((nint)b + 1264) = nOpenTabPage;
-            Module1.ajne((global::CBCMBitmapButton*)((nint)b + 184), false);
-            Module1.ajne((global::CBCMBitmapButton*)((nint)b + 360), false);
-            Module1.ajne((global::CBCMBitmapButton*)((nint)b + 536), false);
-            Module1.ajne((global::CBCMBitmapButton*)((nint)b + 712), false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 184), false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 360), false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 536), false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 712), false);
             ptr2 = (global::HSMAdvancedPageDlg*)((nint)b + 888);
-            Module1.ajne((global::CBCMBitmapButton*)ptr2, false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)ptr2, false);
             ptr = (global::HSMAdvancedPageDlg*)((nint)b + 1064);
-            Module1.ajne((global::CBCMBitmapButton*)ptr, false);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)ptr, false);
             // Message 243 is BM_SETCHECK. All six buttons are set to unchecked (wParam 0) first,
             // and then only the chosen one is set to checked (wParam 1) in the switch.
             SendMessageW(*(int*)((nint)b + 216), 243u, 0u, 0);
@@ -1115,33 +1115,33 @@ internal partial class Module1
             {
             case 0:
                 SendMessageW(*(int*)((nint)b + 216), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)((nint)b + 184), true);
-                Module1.asfc(*(int*)((nint)b + 156), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 184), true);
+                Module1.WndShowWindow(*(int*)((nint)b + 156), 5);
                 break;
             case 1:
                 SendMessageW(*(int*)((nint)b + 392), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)((nint)b + 360), true);
-                Module1.asfc(*(int*)((nint)b + 160), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 360), true);
+                Module1.WndShowWindow(*(int*)((nint)b + 160), 5);
                 break;
             case 2:
                 SendMessageW(*(int*)((nint)b + 568), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)((nint)b + 536), true);
-                Module1.asfc(*(int*)((nint)b + 164), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 536), true);
+                Module1.WndShowWindow(*(int*)((nint)b + 164), 5);
                 break;
             case 3:
                 SendMessageW(*(int*)((nint)b + 744), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)((nint)b + 712), true);
-                Module1.asfc(*(int*)((nint)b + 168), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 712), true);
+                Module1.WndShowWindow(*(int*)((nint)b + 168), 5);
                 break;
             case 4:
                 SendMessageW(*(int*)((nint)b + 920), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)ptr2, true);
-                Module1.asfc(*(int*)((nint)b + 172), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)ptr2, true);
+                Module1.WndShowWindow(*(int*)((nint)b + 172), 5);
                 break;
             case 5:
                 SendMessageW(*(int*)((nint)b + 1096), 243u, 1u, 0);
-                Module1.ajne((global::CBCMBitmapButton*)ptr, true);
-                Module1.asfc(*(int*)((nint)b + 176), 5);
+                Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)ptr, true);
+                Module1.WndShowWindow(*(int*)((nint)b + 176), 5);
                 break;
             }
             // All six buttons are invalidated, not only the old and new one, so none keeps a stale
@@ -1155,90 +1155,90 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void akaq()
+    internal static unsafe void RegisterHsmClientInfoCleanup()
     {
-        _atexit_m((delegate*<void>)(&akar));
+        _atexit_m((delegate*<void>)(&DestroyHsmClientInfoStatics));
     }
 
-    internal static unsafe int akas(
+    internal static unsafe int WndMessageBox(
         global::CWnd* b,
         char* lpszText,
         char* lpszCaption,
         uint nType)
     {
-        return Module1.asuh(b, lpszText, lpszCaption, nType);
+        return Module1.CWnd_MessageBox(b, lpszText, lpszCaption, nType);
     }
 
     /// <summary>
     /// Returns 1 only while the status at +676 is 0. This read does not take the lock at +680.
     /// </summary>
-    internal static unsafe int akav(global::HSMAdvClientInfoDlg* b)
+    internal static unsafe int HsmClientInfoIsIdle(global::HSMAdvClientInfoDlg* b)
     {
         return (*(int*)((nint)b + 676) == 0) ? 1 : 0;
     }
 
-    internal static unsafe global::CRuntimeClass* akaw()
+    internal static unsafe global::CRuntimeClass* HsmClientInfoGetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
-    internal static unsafe void akbc(
+    internal static unsafe void HsmClientInfoDoDataExchange(
         global::HSMAdvClientInfoDlg* b,
         global::CDataExchange* pDX)
     {
     }
 
-    internal static unsafe global::AFX_MSGMAP* akbd(global::HSMAdvClientInfoDlg* b)
+    internal static unsafe global::AFX_MSGMAP* HsmClientInfoGetMessageMap(global::HSMAdvClientInfoDlg* b)
     {
-        return akbe();
+        return HsmClientInfoGetThisMessageMap();
     }
 
     /// <summary>
-    /// Timer 1 is stopped while akbv refreshes and then restarted for 5000 ms. A refresh that takes
+    /// Timer 1 is stopped while HsmClientInfoRefreshList refreshes and then restarted for 5000 ms. A refresh that takes
     /// longer than the period therefore never overlaps the next one.
     /// </summary>
-    internal static unsafe void akbi(global::HSMAdvClientInfoDlg* b, uint nIDEvent)
+    internal static unsafe void HsmClientInfoOnTimer(global::HSMAdvClientInfoDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1)
         {
             KillTimer(*(int*)((nint)b + 32), 1);
-            Module1.akbv(b);
+            Module1.HsmClientInfoRefreshList(b);
             SetTimer(*(int*)((nint)b + 32), 1, 5000u, 0);
         }
-        Module1.asfz((global::CWnd*)b);
+        Module1.WndDefault((global::CWnd*)b);
     }
 
     /// <summary>
     /// Controls 1389 and 1390 get the brush held at +164. All others keep the brush from the base
     /// handler.
     /// </summary>
-    internal static unsafe global::HBRUSH__* akbl(
+    internal static unsafe global::HBRUSH__* HsmClientInfoOnCtlColor(
         global::HSMAdvClientInfoDlg* b,
         global::CDC* pDC,
         global::CWnd* pWnd,
         uint nCtlColor)
     {
-        global::HBRUSH__* hBRUSH = Module1.ashs((global::CWnd*)b, pDC, pWnd, nCtlColor);
-        if (Module1.ashr(pWnd) == 1389 || Module1.ashr(pWnd) == 1390)
+        global::HBRUSH__* hBRUSH = Module1.WndOnCtlColor((global::CWnd*)b, pDC, pWnd, nCtlColor);
+        if (Module1.WndGetDlgCtrlId(pWnd) == 1389 || Module1.WndGetDlgCtrlId(pWnd) == 1390)
         {
             hBRUSH = (global::HBRUSH__*)*(int*)((nint)b + 164);
         }
         return (hBRUSH);
     }
 
-    internal static unsafe void akbn(
+    internal static unsafe void HsmClientInfoOnContextMenu(
         global::HSMAdvClientInfoDlg* b,
         global::CWnd* c,
         global::CPoint e)
     {
-        Module1.akbo(b, e);
+        Module1.HsmClientInfoShowContextMenu(b, e);
     }
 
     /// <summary>
     /// The status at +676 is written under the critical section at +680. Other writers must take
     /// the same lock.
     /// </summary>
-    internal static unsafe void akbp(global::HSMAdvClientInfoDlg* b, global::HSMAdvClientInfoDlg.tagPEERINFO_STATUS eAction)
+    internal static unsafe void HsmClientInfoSetStatus(global::HSMAdvClientInfoDlg* b, global::HSMAdvClientInfoDlg.tagPEERINFO_STATUS eAction)
     {
         global::HSMAdvClientInfoDlg* ptr = (global::HSMAdvClientInfoDlg*)((nint)b + 680);
         EnterCriticalSection((global::_RTL_CRITICAL_SECTION*)ptr);
@@ -1251,10 +1251,10 @@ internal partial class Module1
     /// LB_GETCOUNT and 398 is LB_GETTOPINDEX. An empty list, or a top index of -1 (LB_ERR), leaves
     /// the scroll position unchanged.
     /// </summary>
-    internal static unsafe void akca(global::HSMAdvClientInfoDlg* b)
+    internal static unsafe void HsmClientInfoSyncScrollBar(global::HSMAdvClientInfoDlg* b)
     {
         int num;
-        global::CWnd* ptr = (global::CWnd*)Module1.asez((global::CWnd*)b, 1389);
+        global::CWnd* ptr = (global::CWnd*)Module1.WndGetDlgItem((global::CWnd*)b, 1389);
         if (SendMessageW((*(int*)((nint)ptr + 32)), 395u, 0u, 0) > 0)
         {
             num = SendMessageW((*(int*)((nint)ptr + 32)), 398u, 0u, 0);
@@ -1262,7 +1262,7 @@ internal partial class Module1
             {
                 // Bar 2 is SB_CTL, which addresses the scroll bar control itself. The last
                 // argument 1 redraws it at once.
-                SetScrollPos(*(int*)((nint)Module1.asez((global::CWnd*)b, 1417) + 32), 2, num, 1);
+                SetScrollPos(*(int*)((nint)Module1.WndGetDlgItem((global::CWnd*)b, 1417) + 32), 2, num, 1);
             }
         }
     }
@@ -1271,37 +1271,37 @@ internal partial class Module1
     /// Acts only when the window handle at +152 is nonzero, so a window that isn't created is left
     /// alone.
     /// </summary>
-    internal static unsafe void akcb(global::HSMAdvClientInfoDlg* b)
+    internal static unsafe void HsmClientInfoHide(global::HSMAdvClientInfoDlg* b)
     {
         if (*(int*)((nint)b + 152) != 0)
         {
-            Module1.asfc((global::CWnd*)b, 0);
+            Module1.WndShowWindow((global::CWnd*)b, 0);
         }
     }
 
     /// <summary>
-    /// The int at b is a GCHandle. Its target is replaced with acvq(r) and no new handle is made,
+    /// The int at b is a GCHandle. Its target is replaced with VirtualAdapterRootGet(r) and no new handle is made,
     /// so b keeps owning the same handle slot.
     /// </summary>
-    internal static unsafe global::atv* acvp(
+    internal static unsafe global::atv* VirtualAdapterRootAssign(
         global::atv* b,
         global::atv* r)
     {
         IntPtr intPtr = new IntPtr(*(int*)b);
         System.Runtime.InteropServices.GCHandle gchandle = (GCHandle)intPtr;
-        gchandle.Target =Module1.acvq(r);
+        gchandle.Target =Module1.VirtualAdapterRootGet(r);
         return b;
     }
 
-    internal static unsafe void akdi()
+    internal static unsafe void RegisterHsmFolderSyncCleanup()
     {
-        _atexit_m((delegate*<void>)(&akdj));
+        _atexit_m((delegate*<void>)(&DestroyHsmFolderSyncStatics));
     }
 
     /// <summary>
     /// Null-safe window handle read from +32. A null CWnd gives 0.
     /// </summary>
-    internal static unsafe global::HWND__* akdk(global::CWnd* b)
+    internal static unsafe global::HWND__* WndGetSafeHwnd(global::CWnd* b)
     {
         int num;
         if (b == null)
@@ -1315,54 +1315,54 @@ internal partial class Module1
         return (global::HWND__*)num;
     }
 
-    internal static unsafe int akdl(
+    internal static unsafe int WndOnSetCursor(
         global::CWnd* b,
         global::CWnd* pWnd,
         uint nHitTest,
         uint message)
     {
-        return Module1.asfz(b);
+        return Module1.WndDefault(b);
     }
 
-    internal static unsafe global::CRuntimeClass* akdo()
+    internal static unsafe global::CRuntimeClass* HsmFolderSyncGetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
-    internal static unsafe void akdu(
+    internal static unsafe void HsmFolderSyncDoDataExchange(
         global::HSMAdvFolderSyncDlg* b,
         global::CDataExchange* pDX)
     {
     }
 
-    internal static unsafe global::AFX_MSGMAP* akdv(global::HSMAdvFolderSyncDlg* b)
+    internal static unsafe global::AFX_MSGMAP* HsmFolderSyncGetMessageMap(global::HSMAdvFolderSyncDlg* b)
     {
-        return akdw();
+        return HsmFolderSyncGetThisMessageMap();
     }
 
-    internal static unsafe void akec(global::HSMAdvFolderSyncDlg* b)
+    internal static unsafe void HsmFolderSyncShowChildWindow(global::HSMAdvFolderSyncDlg* b)
     {
-        Module1.asfc(*(int*)((nint)b + 1384), 5);
+        Module1.WndShowWindow(*(int*)((nint)b + 1384), 5);
     }
 
     /// <summary>
     /// Flips the option byte at +2140 and sets the button at +152 to match. XOR with 1 only toggles
     /// cleanly while the byte holds 0 or 1.
     /// </summary>
-    internal static unsafe void akee(global::HSMAdvFolderSyncDlg* b)
+    internal static unsafe void HsmFolderSyncToggleOption(global::HSMAdvFolderSyncDlg* b)
     {
         byte b2 = (byte)(*(byte*)((nint)b + 2140) ^ 1);
         *(byte*)((nint)b + 2140) = b2;
         if (b2 != 0)
         {
-            Module1.ajne((global::CBCMBitmapButton*)((nint)b + 152), true);
+            Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 152), true);
             return;
         }
-        Module1.ajne((global::CBCMBitmapButton*)((nint)b + 152), false);
+        Module1.BcmBitmapButtonSetPressed((global::CBCMBitmapButton*)((nint)b + 152), false);
     }
 
-    internal static unsafe void akeh(global::HSMAdvFolderSyncDlg* b)
+    internal static unsafe void HsmFolderSyncOnClose(global::HSMAdvFolderSyncDlg* b)
     {
-        Module1.aker(b, 1);
+        Module1.HsmFolderSyncHidePopupsIf(b, 1);
     }
 }

@@ -4,46 +4,46 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>
-    /// Timer 1 is single-use. It is killed before alav runs, and the stored timer id at offset 648
+    /// Timer 1 is single-use. It is killed before HsmInviteDlgOnTimeout runs, and the stored timer id at offset 648
     /// is zeroed so it is never killed twice.
     /// </summary>
-    internal static unsafe void alas(HSMWiFiDirectInviteDlg* b, uint nIDEvent)
+    internal static unsafe void WiFiDirectInviteDlgOnTimer(HSMWiFiDirectInviteDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1u)
         {
             KillTimer(*(int*)((nint)b + 32), (uint)(*(int*)((nint)b + 648)));
             *(int*)((nint)b + 648) = 0;
-            alav(b);
+            HsmInviteDlgOnTimeout(b);
         }
 
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
-    internal static unsafe void alcc()
+    internal static unsafe void RegisterHsmWpsExchangeCleanup()
     {
-        _atexit_m((delegate*<void>)(&alcd));
+        _atexit_m((delegate*<void>)(&DestroyHsmWpsExchangeStatics));
     }
 
-    internal static unsafe CRuntimeClass* alcg()
+    internal static unsafe CRuntimeClass* HsmWpsExchangeGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void alcm(HSMWpsExchangeDlg* b, CDataExchange* pDX)
+    internal static unsafe void HsmWpsExchangeDoDataExchange(HSMWpsExchangeDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* alcn(HSMWpsExchangeDlg* b)
+    internal static unsafe AFX_MSGMAP* HsmWpsExchangeGetMessageMap(HSMWpsExchangeDlg* b)
     {
-        return alco();
+        return HsmWpsExchangeGetThisMessageMap();
     }
 
     /// <summary>
     /// The icon at offset 508 is destroyed at most once, because the field is zeroed right after.
     /// </summary>
-    internal static unsafe void alcq(HSMWpsExchangeDlg* b)
+    internal static unsafe void HsmWpsExchangeOnDestroy(HSMWpsExchangeDlg* b)
     {
-        asji((CWnd*)b);
+        DialogOnDestroy((CWnd*)b);
         uint num = (uint)(*(int*)((nint)b + 508));
         if (num != 0)
         {
@@ -52,71 +52,71 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void aleb(CPoint* b, int X, int Y)
+    internal static unsafe void PointSetPoint(CPoint* b, int X, int Y)
     {
         *(int*)b = X;
         *(int*)((nint)b + 4) = Y;
     }
 
-    internal static unsafe int alec(CRect* b)
+    internal static unsafe int RectIsRectEmpty(CRect* b)
     {
         return IsRectEmpty((tagRECT*)b);
     }
 
-    internal static unsafe void aled(CRect* b, int x1, int y1, int x2, int y2)
+    internal static unsafe void RectSetRect(CRect* b, int x1, int y1, int x2, int y2)
     {
         SetRect((tagRECT*)b, x1, y1, x2, y2);
     }
 
-    internal static unsafe void alee(CRect* b)
+    internal static unsafe void RectSetRectEmpty(CRect* b)
     {
         SetRectEmpty((tagRECT*)b);
     }
 
-    internal static unsafe void alef()
+    internal static unsafe void RegisterScrollBarCleanup()
     {
-        _atexit_m((delegate*<void>)(&aleg));
+        _atexit_m((delegate*<void>)(&DestroyScrollBarBaseStatics));
     }
 
     internal static unsafe void aleh(CWnd* b)
     {
-        asfz(b);
+        WndDefault(b);
     }
 
-    internal static unsafe void alei(CWnd* b, CWnd* pWnd, CPoint pos)
+    internal static unsafe void WndOnContextMenu(CWnd* b, CWnd* pWnd, CPoint pos)
     {
-        asfz(b);
+        WndDefault(b);
     }
 
-    internal static unsafe void alej(CWnd* b, int bEnable)
+    internal static unsafe void WndOnEnable(CWnd* b, int bEnable)
     {
-        asfz(b);
+        WndDefault(b);
     }
 
-    internal static unsafe void alek(CWnd* b, CWnd* pNewWnd)
+    internal static unsafe void WndOnKillFocus(CWnd* b, CWnd* pNewWnd)
     {
-        asfz(b);
+        WndDefault(b);
     }
 
-    internal static unsafe tagXSB_STAREA* alen(tagXSB_STAREA* b)
+    internal static unsafe tagXSB_STAREA* XsbAreaInit(tagXSB_STAREA* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal static unsafe void aleo(tagXSB_STAREA* b, tagXSB_EAREA e)
+    internal static unsafe void XsbAreaAssign(tagXSB_STAREA* b, tagXSB_EAREA e)
     {
         *(int*)b = (int)e;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool alep(tagXSB_STAREA* b, tagXSB_STAREA* stB)
+    internal static unsafe bool XsbAreaNotEqual(tagXSB_STAREA* b, tagXSB_STAREA* stB)
     {
         return *(int*)b != *(int*)stB;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aleq(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsNone(tagXSB_STAREA* b)
     {
         return *(int*)b == 0;
     }
@@ -125,7 +125,7 @@ internal partial class Module1
     /// Areas 1 and 2 are the elements at offsets 224 and 240.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aler(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsButton(tagXSB_STAREA* b)
     {
         int num = *(int*)b;
 
@@ -133,7 +133,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ales(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsThumb(tagXSB_STAREA* b)
     {
         return *(int*)b == 5;
     }
@@ -142,7 +142,7 @@ internal partial class Module1
     /// Areas 3 and 4 are the elements at offsets 256 and 272.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool alet(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsChannel(tagXSB_STAREA* b)
     {
         int num = *(int*)b;
 
@@ -150,25 +150,25 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aleu(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsTLButton(tagXSB_STAREA* b)
     {
         return *(int*)b == 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool alev(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsBRButton(tagXSB_STAREA* b)
     {
         return *(int*)b == 2;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool alew(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsTLChannel(tagXSB_STAREA* b)
     {
         return *(int*)b == 3;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool alex(tagXSB_STAREA* b)
+    internal static unsafe bool XsbAreaIsBRChannel(tagXSB_STAREA* b)
     {
         return *(int*)b == 4;
     }
@@ -210,21 +210,21 @@ internal partial class Module1
         return num3;
     }
 
-    internal static unsafe CRuntimeClass* aley()
+    internal static unsafe CRuntimeClass* ScrollBarBaseGetBaseClass()
     {
-        return asuz();
+        return GetScrollBarClass();
     }
 
-    internal static unsafe AFX_MSGMAP* alfb(CScrollBarBase* b)
+    internal static unsafe AFX_MSGMAP* ScrollBarBaseGetMessageMap(CScrollBarBase* b)
     {
-        return alfc();
+        return ScrollBarBaseGetThisMessageMap();
     }
 
-    internal static unsafe void alfj(CScrollBarBase* b, CDC* pDC)
+    internal static unsafe void ScrollBarBaseDraw(CScrollBarBase* b, CDC* pDC)
     {
     }
 
-    internal static unsafe int alfk(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnGetPos(CScrollBarBase* b, uint wparam, int lparam)
     {
         return *(int*)((nint)b + 136);
     }
@@ -233,7 +233,7 @@ internal partial class Module1
     /// Stores a new position clamped to [min, offset 160] rather than to the maximum, so the last
     /// page stays full. Returns the previous position. A nonzero lparam also repaints.
     /// </summary>
-    internal static unsafe int alfl(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnSetPos(CScrollBarBase* b, uint wparam, int lparam)
     {
         int num = *(int*)((nint)b + 136);
         *(int*)((nint)b + 136) = (int)wparam;
@@ -249,10 +249,10 @@ internal partial class Module1
         if (*(int*)((nint)b + 156) != 0 && *(int*)((nint)b + 120) == 0)
         {
             *(int*)((nint)b + 156) = 0;
-            ashx((CWnd*)b, 1);
+            WndEnableWindow((CWnd*)b, 1);
         }
 
-        algn(b);
+        ScrollBarRecalcLayout(b);
         if (lparam != 0)
         {
             InvalidateRect(*(int*)((nint)b + 32), 0, 1);
@@ -267,7 +267,7 @@ internal partial class Module1
     /// span. The largest reachable position at offset 160 becomes max - page + 1, or max when the
     /// page is 0. For example, 0..99 with a page of 10 gives 90.
     /// </summary>
-    internal static unsafe int alfn(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnSetRange(CScrollBarBase* b, uint wparam, int lparam)
     {
         *(int*)((nint)b + 148) = (int)wparam;
         *(int*)((nint)b + 152) = lparam;
@@ -316,35 +316,35 @@ internal partial class Module1
         if (*(int*)((nint)b + 156) != 0 && *(int*)((nint)b + 120) == 0)
         {
             *(int*)((nint)b + 156) = 0;
-            ashx((CWnd*)b, 1);
+            WndEnableWindow((CWnd*)b, 1);
         }
 
-        algn(b);
+        ScrollBarRecalcLayout(b);
         // Returns the old position only when the clamp changed it, and 0 otherwise. A caller
         // cannot tell "unchanged" from "was 0".
         int result = ((num6 != *(int*)((nint)b + 136)) ? num6 : 0);
         return result;
     }
 
-    internal static unsafe int alfo(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnSetRangeRedraw(CScrollBarBase* b, uint wparam, int lparam)
     {
-        // Same as alfn, but it always repaints.
-        int num = alfn(b, wparam, lparam);
+        // Same as ScrollBarBaseOnSetRange, but it always repaints.
+        int num = ScrollBarBaseOnSetRange(b, wparam, lparam);
         InvalidateRect(*(int*)((nint)b + 32), 0, 1);
         return num;
     }
 
     /// <summary>
-    /// Passes 1 to ashx only when both low bits of wparam are clear, and always returns 1.
+    /// Passes 1 to WndEnableWindow only when both low bits of wparam are clear, and always returns 1.
     /// </summary>
-    internal static unsafe int alfr(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnEnableArrows(CScrollBarBase* b, uint wparam, int lparam)
     {
         int num = (((wparam & 3) == 0) ? 1 : 0);
-        ashx((CWnd*)b, num);
+        WndEnableWindow((CWnd*)b, num);
         return 1;
     }
 
-    internal static unsafe int alfu(CScrollBarBase* b, CDC* pDC)
+    internal static unsafe int ScrollBarBaseOnEraseBkgnd(CScrollBarBase* b, CDC* pDC)
     {
         return 1;
     }
@@ -352,36 +352,36 @@ internal partial class Module1
     /// <summary>
     /// wParam values 33 through 40 are the virtual-key codes VK_PRIOR through VK_DOWN. Left and up
     /// map to code 0, and right and down map to code 1. The flag at offset 172 records that a key
-    /// scroll was sent, so alfw can send its code 8 exactly once.
+    /// scroll was sent, so ScrollBarBaseOnKeyUp can send its code 8 exactly once.
     /// </summary>
-    internal static unsafe int alfv(CScrollBarBase* b, uint wParam, int lParam)
+    internal static unsafe int ScrollBarBaseOnKeyDown(CScrollBarBase* b, uint wParam, int lParam)
     {
         switch (wParam - 33)
         {
             case 0:
-                algj(b, 2, 0);
+                ScrollBarSendScroll(b, 2, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
             case 1:
-                algj(b, 3, 0);
+                ScrollBarSendScroll(b, 3, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
             case 2:
-                algj(b, 7, 0);
+                ScrollBarSendScroll(b, 7, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
             case 3:
-                algj(b, 6, 0);
+                ScrollBarSendScroll(b, 6, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
             case 4:
             case 5:
-                algj(b, 0, 0);
+                ScrollBarSendScroll(b, 0, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
             case 6:
             case 7:
-                algj(b, 1, 0);
+                ScrollBarSendScroll(b, 1, 0);
                 *(int*)((nint)b + 172) = 1;
                 break;
         }
@@ -392,11 +392,11 @@ internal partial class Module1
     /// <summary>
     /// Sends code 8 only when a key scroll set flag 172, so repeated calls send nothing extra.
     /// </summary>
-    internal static unsafe int alfw(CScrollBarBase* b, uint wParam, int lParam)
+    internal static unsafe int ScrollBarBaseOnKeyUp(CScrollBarBase* b, uint wParam, int lParam)
     {
         if (*(int*)((nint)b + 172) != 0)
         {
-            algj(b, 8, 0);
+            ScrollBarSendScroll(b, 8, 0);
             *(int*)((nint)b + 172) = 0;
         }
 
@@ -408,7 +408,7 @@ internal partial class Module1
     /// before any notification. A drag in progress sends code 4 with the position cut to 16 bits,
     /// so positions above 65535 wrap.
     /// </summary>
-    internal static unsafe void alfy(CScrollBarBase* b, uint nFlags, CPoint point)
+    internal static unsafe void ScrollBarBaseOnLButtonUp(CScrollBarBase* b, uint nFlags, CPoint point)
     {
         ReleaseCapture();
         KillTimer(*(int*)((nint)b + 32), 1001u);
@@ -416,26 +416,26 @@ internal partial class Module1
         *(int*)((nint)b + 180) = 0;
         if (*(int*)((nint)b + 164) != 0)
         {
-            algj(b, 4, (ushort)(*(int*)((nint)b + 140)));
+            ScrollBarSendScroll(b, 4, (ushort)(*(int*)((nint)b + 140)));
             *(int*)((nint)b + 164) = 0;
-            algn(b);
+            ScrollBarRecalcLayout(b);
         }
 
         if (*(int*)((nint)b + 172) != 0)
         {
-            algj(b, 8, 0);
+            ScrollBarSendScroll(b, 8, 0);
             *(int*)((nint)b + 172) = 0;
         }
 
         InvalidateRect(*(int*)((nint)b + 32), 0, 1);
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
     /// <summary>
     /// The wheel delta is the signed high word of wParam. It is handled only while the flag at
     /// offset 132 is clear. Otherwise the method returns 1.
     /// </summary>
-    internal static unsafe int alfz(CScrollBarBase* b, uint wParam, int lParam)
+    internal static unsafe int ScrollBarBaseOnMouseWheel(CScrollBarBase* b, uint wParam, int lParam)
     {
         short num = (short)(wParam >> 16);
 
@@ -455,12 +455,12 @@ internal partial class Module1
                 // size are ignored without being carried over.
                 do
                 {
-                    algj(b, param, 0);
+                    ScrollBarSendScroll(b, param, 0);
                     num -= 120;
                 }
                 while (num >= 120);
                 // One code 8 is sent after the steps, not one after each step.
-                algj(b, 8, 0);
+                ScrollBarSendScroll(b, 8, 0);
             }
 
             return 0;
@@ -470,9 +470,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Clears the element compared at offset 176 in algl, so no element keeps draw state 4.
+    /// Clears the element compared at offset 176 in ScrollBarBaseGetElementRect, so no element keeps draw state 4.
     /// </summary>
-    internal static unsafe int algb(CScrollBarBase* b, uint wparam, int lparam)
+    internal static unsafe int ScrollBarBaseOnMouseLeave(CScrollBarBase* b, uint wparam, int lparam)
     {
         *(int*)((nint)b + 168) = 0;
         *(int*)((nint)b + 176) = 0;
@@ -484,41 +484,41 @@ internal partial class Module1
     /// Layout runs only once the window handle at offset 32 exists, because size notifications can
     /// arrive before that.
     /// </summary>
-    internal static unsafe void algf(CScrollBarBase* b, uint nType, int cx, int cy)
+    internal static unsafe void ScrollBarBaseOnSize(CScrollBarBase* b, uint nType, int cx, int cy)
     {
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
         if (*(int*)((nint)b + 32) != 0)
         {
-            algn(b);
+            ScrollBarRecalcLayout(b);
         }
     }
 
     /// <summary>
-    /// Timer 1003 runs at 500 ms only between this handler and algh, which kills it.
+    /// Timer 1003 runs at 500 ms only between this handler and ScrollBarBaseOnKillFocus, which kills it.
     /// </summary>
-    internal static unsafe void algg(CScrollBarBase* b, CWnd* pOldWnd)
+    internal static unsafe void ScrollBarBaseOnSetFocus(CScrollBarBase* b, CWnd* pOldWnd)
     {
-        asuy((CWnd*)b, pOldWnd);
+        WndOnSetFocus((CWnd*)b, pOldWnd);
         *(int*)((nint)b + 124) = 1;
         *(int*)((nint)b + 128) = 1;
         SetTimer(*(int*)((nint)b + 32), 1003u, 500u, null);
         InvalidateRect(*(int*)((nint)b + 32), 0, 1);
     }
 
-    internal static unsafe void algh(CScrollBarBase* b, CWnd* pNewWnd)
+    internal static unsafe void ScrollBarBaseOnKillFocus(CScrollBarBase* b, CWnd* pNewWnd)
     {
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
         *(int*)((nint)b + 124) = 0;
         *(int*)((nint)b + 128) = 1;
         KillTimer(*(int*)((nint)b + 32), 1003u);
         InvalidateRect(*(int*)((nint)b + 32), 0, 1);
     }
 
-    internal static unsafe void algi(CScrollBarBase* b, int bEnable)
+    internal static unsafe void ScrollBarBaseOnEnable(CScrollBarBase* b, int bEnable)
     {
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
         *(int*)((nint)b + 120) = bEnable;
-        algn(b);
+        ScrollBarRecalcLayout(b);
         InvalidateRect(*(int*)((nint)b + 32), 0, 1);
     }
 
@@ -527,7 +527,7 @@ internal partial class Module1
     /// at offset 208 (area 5) is tested first, so it takes precedence wherever it overlaps the
     /// others.
     /// </summary>
-    internal static unsafe tagXSB_EAREA algk(CScrollBarBase* b, CPoint point)
+    internal static unsafe tagXSB_EAREA ScrollBarBaseHitTest(CScrollBarBase* b, CPoint point)
     {
         tagPOINT pt = point;
         if (PtInRect((tagRECT*)((nint)b + 192), pt) == 0)
@@ -572,7 +572,7 @@ internal partial class Module1
     /// is clear. It is 3 when the element matches the one at offset 180, 4 when it matches offset
     /// 176, and 2 otherwise.
     /// </summary>
-    internal static unsafe CRect* algl(CScrollBarBase* b, tagXSB_EAREA eElem, tagXSB_EDRAWELEM* eState)
+    internal static unsafe CRect* ScrollBarBaseGetElementRect(CScrollBarBase* b, tagXSB_EAREA eElem, tagXSB_EDRAWELEM* eState)
     {
         CRect* ptr = null;
         *(int*)eState = 0;
@@ -624,7 +624,7 @@ internal partial class Module1
     /// longer than the minimum thumb length at offset 300, or the flag at offset 120 is clear.
     /// Callers must check the result before using the outputs.
     /// </summary>
-    internal static unsafe int algm(CScrollBarBase* b, int cxyChannel, int* xyThumb, int* cxyThumb)
+    internal static unsafe int ScrollBarBaseCalcThumb(CScrollBarBase* b, int cxyChannel, int* xyThumb, int* cxyThumb)
     {
         int num = *(int*)((nint)b + 148);
         int num2 = Math.Abs(*(int*)((nint)b + 152) - num) + 1;
@@ -703,7 +703,7 @@ internal partial class Module1
     /// selects the height (bottom minus top) of the RECT at offset 192, and the width is used when
     /// the flag is clear.
     /// </summary>
-    internal static unsafe uint algp(CScrollBarBase* b)
+    internal static unsafe uint ScrollBarBaseGetChannelLength(CScrollBarBase* b)
     {
         uint num = (uint)(*(int*)((nint)b + 296));
         if (num != 0)
@@ -719,110 +719,110 @@ internal partial class Module1
         return (uint)(*(int*)((nint)b + 192 + 8) - *(int*)((nint)b + 192));
     }
 
-    internal static unsafe CRuntimeClass* algq()
+    internal static unsafe CRuntimeClass* OwnerDrawScrollbarGetBaseClass()
     {
-        return alez();
+        return ScrollBarBaseGetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* algt(OwnerDrawScrollbar* b)
+    internal static unsafe AFX_MSGMAP* OwnerDrawScrollbarGetMessageMap(OwnerDrawScrollbar* b)
     {
-        return algu();
+        return OwnerDrawScrollbarGetThisMessageMap();
     }
 
-    internal static unsafe long algz(long* _Time)
+    internal static unsafe long CrtTime(long* _Time)
     {
         return _time64(_Time);
     }
 
-    internal static unsafe void alig()
+    internal static unsafe void RegisterHsmTrayFrameCleanup()
     {
-        _atexit_m((delegate*<void>)(&alih));
+        _atexit_m((delegate*<void>)(&DestroyHsmTrayFrameStatics));
     }
 
-    internal static unsafe int alik(HSMMainDlg* b)
+    internal static unsafe int HsmMainDlgIsConfigureOnly(HSMMainDlg* b)
     {
         return *(int*)((nint)b + 232);
     }
 
-    internal static unsafe int alil(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe int HsmTrayFrameGetState(CVirtualWlHSMTrayFrame* b)
     {
         return *(int*)((nint)b + 2764);
     }
 
-    internal static unsafe CRuntimeClass* alim()
+    internal static unsafe CRuntimeClass* HsmTrayFrameGetBaseClass()
     {
-        return ajav();
+        return VirtualTrayFrameGetThisClass();
     }
 
-    internal static unsafe AFX_MSGMAP* alip(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe AFX_MSGMAP* HsmTrayFrameGetMessageMap(CVirtualWlHSMTrayFrame* b)
     {
-        return aliq();
+        return HsmTrayFrameGetThisMessageMap();
     }
 
-    internal static unsafe void aliv(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe void HsmTrayFrameLoadTrayMenu(CVirtualWlHSMTrayFrame* b)
     {
-        aslk((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(200, 4), 200));
+        MenuAttach((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(200, 4), 200));
     }
 
-    internal static unsafe void aliw(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
+    internal static unsafe void HsmTrayFrameOnInitMenuPopup(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
     {
-        ajbi((CVirtualWlBaseTrayFrame*)b, pPopupMenu, nIndex, bSysMenu);
+        VirtualTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)b, pPopupMenu, nIndex, bSysMenu);
         AfxGetThreadState();
     }
 
-    internal static unsafe int alix(CVirtualWlHSMTrayFrame* b, uint wparam, int lparam)
+    internal static unsafe int HsmTrayFrameOnCommand(CVirtualWlHSMTrayFrame* b, uint wparam, int lparam)
     {
-        aljd(b);
+        HsmTrayFrameOpenMainDlg(b);
         return 1;
     }
 
-    internal static unsafe int alja(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe int HsmTrayFrameOnUpdateCommand(CVirtualWlHSMTrayFrame* b)
     {
-        return ajbm((CVirtualWlBaseTrayFrame*)b);
+        return VirtualTrayFrameOnQueryEndSession((CVirtualWlBaseTrayFrame*)b);
     }
 
-    internal static unsafe void aljc(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe void HsmTrayFrameOpenMainDialog(CVirtualWlHSMTrayFrame* b)
     {
-        aljd(b);
+        HsmTrayFrameOpenMainDlg(b);
     }
 
-    internal static unsafe void aljh(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe void HsmTrayFrameOnHelp(CVirtualWlHSMTrayFrame* b)
     {
-        aljm(b, 1003u);
+        HsmTrayFrameShowHelp(b, 1003u);
     }
 
-    internal static unsafe int alji(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe int HsmTrayFrameOnClose(CVirtualWlHSMTrayFrame* b)
     {
-        return ajbw((CVirtualWlBaseTrayFrame*)b, 1);
+        return VirtualTrayFrameStartWiFiDirect((CVirtualWlBaseTrayFrame*)b, 1);
     }
 
     /// <summary>
-    /// The value at offset 2696 is updated only when ajce returns nonzero. The result is passed to
-    /// aljk either way.
+    /// The value at offset 2696 is updated only when VirtualTrayFramePreparePopupMenu returns nonzero. The result is passed to
+    /// HsmTrayFrameUpdateSessionItems either way.
     /// </summary>
-    internal static unsafe int aljj(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu)
+    internal static unsafe int HsmTrayFramePreparePopupMenu(CVirtualWlHSMTrayFrame* b, CMenu* pPopupMenu)
     {
-        int num = ajce((CVirtualWlBaseTrayFrame*)b, pPopupMenu);
+        int num = VirtualTrayFramePreparePopupMenu((CVirtualWlBaseTrayFrame*)b, pPopupMenu);
         if (num != 0)
         {
             int num2 = ((*(int*)((nint)b + 2340) == 0) ? 4421 : 4507);
             *(int*)((nint)b + 2696) = num2;
         }
 
-        aljk(b, pPopupMenu, num);
+        HsmTrayFrameUpdateSessionItems(b, pPopupMenu, num);
         return num;
     }
 
-    internal static unsafe void aljl(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe void HsmTrayFrameOnClickTaskBarIcon(CVirtualWlHSMTrayFrame* b)
     {
-        aliy(b);
+        HsmTrayFrameOnIconClick(b);
     }
 
     /// <summary>
     /// The status at offset 2700 is written under the critical section at offset 2712. Any reader
     /// must take the same lock.
     /// </summary>
-    internal static unsafe void aljs(CVirtualWlHSMTrayFrame* b, tagIHSM_STATUS sStatus)
+    internal static unsafe void HsmTrayFrameUpdateUiStatus(CVirtualWlHSMTrayFrame* b, tagIHSM_STATUS sStatus)
     {
         CVirtualWlHSMTrayFrame* ptr = (CVirtualWlHSMTrayFrame*)((nint)b + 2712);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
@@ -830,89 +830,89 @@ internal partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
     }
 
-    internal static unsafe int aljt(CVirtualWlHSMTrayFrame* b, int bListenOnly, int bSilent)
+    internal static unsafe int HsmTrayFrameConnect(CVirtualWlHSMTrayFrame* b, int bListenOnly, int bSilent)
     {
-        return ajck((CVirtualWlBaseTrayFrame*)b, bListenOnly, bSilent);
+        return VirtualTrayFrameConnect((CVirtualWlBaseTrayFrame*)b, bListenOnly, bSilent);
     }
 
-    internal static unsafe int aljw(CVirtualWlHSMTrayFrame* b)
+    internal static unsafe int HsmTrayFrameGetConnectionState(CVirtualWlHSMTrayFrame* b)
     {
-        return ajcc((CVirtualWlBaseTrayFrame*)b);
+        return VirtualTrayFrameGetConnectionState((CVirtualWlBaseTrayFrame*)b);
     }
 
-    internal static unsafe void aljx(CVirtualWlHSMTrayFrame* b, PeernetPrivateAdapter* pPeernetPrivateAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData)
+    internal static unsafe void HsmTrayFrameOnConnectingInfo(CVirtualWlHSMTrayFrame* b, PeernetPrivateAdapter* pPeernetPrivateAdapter, _PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE* pConnInfoChangeData)
     {
-        alat(pPeernetPrivateAdapter, pConnInfoChangeData, 0);
+        HsmTrayFrameOnConnectionRequest(pPeernetPrivateAdapter, pConnInfoChangeData, 0);
     }
 
-    internal static unsafe void allf()
+    internal static unsafe void RegisterIsmAdvancedPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&allg));
+        _atexit_m((delegate*<void>)(&DestroyIsmAdvancedPageStatics));
     }
 
-    internal static unsafe void allj(ISMMainDlg* b, int bConFigureOnly)
+    internal static unsafe void IsmMainDlgSetConfigureOnly(ISMMainDlg* b, int bConFigureOnly)
     {
         *(int*)((nint)b + 216) = bConFigureOnly;
     }
 
-    internal static unsafe CRuntimeClass* allk()
+    internal static unsafe CRuntimeClass* IsmAdvancedPageGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void allq(ISMAdvancedPageDlg* b, CDataExchange* pDX)
+    internal static unsafe void IsmAdvancedPageDoDataExchange(ISMAdvancedPageDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* alls(ISMAdvancedPageDlg* b)
+    internal static unsafe AFX_MSGMAP* IsmAdvancedPageGetMessageMap(ISMAdvancedPageDlg* b)
     {
-        return allt();
+        return IsmAdvancedPageGetThisMessageMap();
     }
 
-    internal static unsafe void almb(ISMAdvancedPageDlg* b)
+    internal static unsafe void IsmAdvancedPageOnMode0(ISMAdvancedPageDlg* b)
     {
-        ally(b);
-        almd(b);
+        IsmAdvancedPageSetMode0(b);
+        IsmAdvancedPageEnableApply(b);
     }
 
-    internal static unsafe void almc(ISMAdvancedPageDlg* b)
+    internal static unsafe void IsmAdvancedPageOnMode1(ISMAdvancedPageDlg* b)
     {
-        allx(b);
-        almd(b);
+        IsmAdvancedPageSetMode1(b);
+        IsmAdvancedPageEnableApply(b);
     }
 
-    internal static unsafe void almf(ISMAdvancedPageDlg* b, uint nIDEvent)
+    internal static unsafe void IsmAdvancedPageOnTimer(ISMAdvancedPageDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1001u)
         {
-            alme(b);
+            IsmAdvancedPageShowMode(b);
         }
 
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
-    internal static unsafe void alnp()
+    internal static unsafe void RegisterIsmConfigurePageCleanup()
     {
-        _atexit_m((delegate*<void>)(&alnq));
+        _atexit_m((delegate*<void>)(&DestroyIsmConfigurePageStatics));
     }
 
-    internal static unsafe void alnt(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgSetApplyPending(ISMMainDlg* b)
     {
         *(int*)((nint)b + 220) = 1;
     }
 
-    internal static unsafe CRuntimeClass* alnu()
+    internal static unsafe CRuntimeClass* IsmConfigurePageGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void aloa(ISMConfigurePageDlg* b, CDataExchange* pDX)
+    internal static unsafe void IsmConfigurePageDoDataExchange(ISMConfigurePageDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* aloc(ISMConfigurePageDlg* b)
+    internal static unsafe AFX_MSGMAP* IsmConfigurePageGetMessageMap(ISMConfigurePageDlg* b)
     {
-        return alod();
+        return IsmConfigurePageGetThisMessageMap();
     }
 
     /// <summary>
@@ -920,12 +920,12 @@ internal partial class Module1
     /// (CTLCOLOR_EDIT, 1) keep the brush from the base handler, and everything else also gets the
     /// offset 164 brush.
     /// </summary>
-    internal static unsafe HBRUSH__* aloh(ISMConfigurePageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* IsmConfigurePageOnCtlColor(ISMConfigurePageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* num = ashs((CWnd*)b, pDC, pWnd, nCtlColor);
-        if (ashr(pWnd) == 1354)
+        HBRUSH__* num = WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
+        if (WndGetDlgCtrlId(pWnd) == 1354)
         {
-            asfp(pDC, 1);
+            DcSetBkMode(pDC, 1);
             return (HBRUSH__*)(*(int*)((nint)b + 164));
         }
 
@@ -937,118 +937,118 @@ internal partial class Module1
         return (HBRUSH__*)(*(int*)((nint)b + 164));
     }
 
-    internal static unsafe void alok(ISMConfigurePageDlg* b)
+    internal static unsafe void IsmConfigurePageOnOK(ISMConfigurePageDlg* b)
     {
-        alom(b);
+        IsmConfigurePageSaveToggle(b);
     }
 
-    internal static unsafe void alol(ISMConfigurePageDlg* b)
+    internal static unsafe void IsmConfigurePageOnCancel(ISMConfigurePageDlg* b)
     {
-        alom(b);
+        IsmConfigurePageSaveToggle(b);
     }
 
-    internal static unsafe void aloo(ISMConfigurePageDlg* b, uint nIDEvent)
+    internal static unsafe void IsmConfigurePageOnTimer(ISMConfigurePageDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1001u)
         {
-            alon(b);
+            IsmConfigurePageLoadToggle(b);
         }
 
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
     /// <summary>
     /// XOR with 1 flips only the low bit, so a stored byte other than 0 or 1 stays nonzero.
     /// </summary>
-    internal static unsafe void alop(ISMConfigurePageDlg* b)
+    internal static unsafe void IsmConfigurePageOnToggle(ISMConfigurePageDlg* b)
     {
         byte b2 = *((byte*)((nint)b + 168));
         b2 = (byte)(b2 ^ 1u);
         *((byte*)((nint)b + 168)) = b2;
-        aloq(b, b2 != 0);
+        IsmConfigurePageSetToggle(b, b2 != 0);
     }
 
-    internal static unsafe void alpx()
+    internal static unsafe void RegisterIsmHelpPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&alpy));
+        _atexit_m((delegate*<void>)(&DestroyIsmHelpPageStatics));
     }
 
-    internal static unsafe CRuntimeClass* alqb()
+    internal static unsafe CRuntimeClass* IsmHelpPageGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal static unsafe void alqh(ISMHelpPageDlg* b, CDataExchange* pDX)
+    internal static unsafe void IsmHelpPageDoDataExchange(ISMHelpPageDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* alqk(ISMHelpPageDlg* b)
+    internal static unsafe AFX_MSGMAP* IsmHelpPageGetMessageMap(ISMHelpPageDlg* b)
     {
-        return alql();
+        return IsmHelpPageGetThisMessageMap();
     }
 
-    internal static unsafe HBRUSH__* alqn(ISMHelpPageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* IsmHelpPageOnCtlColor(ISMHelpPageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)b, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
     }
 
     /// <summary>
     /// 5 and 0 are SW_SHOW and SW_HIDE. The three statics are always shown or hidden together, and
     /// the state is kept at offset 516.
     /// </summary>
-    internal static unsafe void alqq(ISMHelpPageDlg* b, [MarshalAs(UnmanagedType.U1)] bool bShow)
+    internal static unsafe void IsmHelpPageShowDetails(ISMHelpPageDlg* b, [MarshalAs(UnmanagedType.U1)] bool bShow)
     {
         bool num = true;
-        CStatic* ptr = (CStatic*)asez((CWnd*)b, 1309);
-        CStatic* ptr2 = (CStatic*)asez((CWnd*)b, 1307);
-        CStatic* ptr3 = (CStatic*)asez((CWnd*)b, 1308);
+        CStatic* ptr = (CStatic*)WndGetDlgItem((CWnd*)b, 1309);
+        CStatic* ptr2 = (CStatic*)WndGetDlgItem((CWnd*)b, 1307);
+        CStatic* ptr3 = (CStatic*)WndGetDlgItem((CWnd*)b, 1308);
         *(bool*)((nint)b + 516) = bShow;
         if (num == bShow)
         {
-            asfc((CWnd*)ptr, 5);
-            asfc((CWnd*)ptr2, 5);
-            asfc((CWnd*)ptr3, 5);
+            WndShowWindow((CWnd*)ptr, 5);
+            WndShowWindow((CWnd*)ptr2, 5);
+            WndShowWindow((CWnd*)ptr3, 5);
         }
         else
         {
-            asfc((CWnd*)ptr, 0);
-            asfc((CWnd*)ptr2, 0);
-            asfc((CWnd*)ptr3, 0);
+            WndShowWindow((CWnd*)ptr, 0);
+            WndShowWindow((CWnd*)ptr2, 0);
+            WndShowWindow((CWnd*)ptr3, 0);
         }
     }
 
-    internal static unsafe void alqr(ISMHelpPageDlg* b)
+    internal static unsafe void IsmHelpPageOnShowDetails(ISMHelpPageDlg* b)
     {
         SendMessageW(*(int*)((nint)b + 196), 243u, 0u, 0);
         SendMessageW(*(int*)((nint)b + 372), 243u, 1u, 0);
-        alqq(b, bShow: true);
+        IsmHelpPageShowDetails(b, bShow: true);
     }
 
-    internal static unsafe void alqs(ISMHelpPageDlg* b)
+    internal static unsafe void IsmHelpPageShowHelp(ISMHelpPageDlg* b)
     {
-        altl((ISMMainDlg*)(*(int*)((nint)b + 152)), 1001u);
+        IsmMainDlgShowHelp((ISMMainDlg*)(*(int*)((nint)b + 152)), 1001u);
     }
 
-    internal static unsafe void alsa()
+    internal static unsafe void RegisterIsmMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&alsb));
+        _atexit_m((delegate*<void>)(&DestroyIsmMainDlgStatics));
     }
 
-    internal static unsafe void alsh(ISMMainDlg* b, CDataExchange* pDX)
+    internal static unsafe void IsmMainDlgDoDataExchange(ISMMainDlg* b, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1304, (CWnd*)((nint)b + 1820));
     }
 
-    internal static unsafe AFX_MSGMAP* alsi(ISMMainDlg* b)
+    internal static unsafe AFX_MSGMAP* IsmMainDlgGetMessageMap(ISMMainDlg* b)
     {
-        return alsj();
+        return IsmMainDlgGetThisMessageMap();
     }
 
     /// <summary>
     /// The page is stored even when the tab control has no window or the page is out of range. Only
     /// 0..2 reach the tab control, because the unsigned cast turns negatives into large values.
     /// </summary>
-    internal static unsafe void alsl(ISMMainDlg* b, int nOpenTabPage)
+    internal static unsafe void IsmMainDlgOpenTabPage(ISMMainDlg* b, int nOpenTabPage)
     {
         *(int*)((nint)b + 212) = nOpenTabPage;
         CWnd* ptr = (CWnd*)((nint)b + 1820);
@@ -1061,7 +1061,7 @@ internal partial class Module1
                 // belong to pages 0, 1 and 2. The other two are unhighlighted before the selected
                 // one is highlighted.
                 SendMessageW(*(int*)((nint)b + 1852), 4876u, (uint)nOpenTabPage, 0);
-                alss(b);
+                IsmMainDlgShowCurrentPage(b);
                 int num = *(int*)((nint)b + 212);
                 if (2 == num)
                 {
@@ -1085,23 +1085,23 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void also(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgInitTitle(ISMMainDlg* b)
     {
-        alsn(b);
-        CStatic* ptr = (CStatic*)asez((CWnd*)b, 1302);
+        IsmMainDlgInitButtons(b);
+        CStatic* ptr = (CStatic*)WndGetDlgItem((CWnd*)b, 1302);
         // -16 is GWL_STYLE, and 0xD is SS_OWNERDRAW. Because the static type is a value in the low
         // bits, ORing gives SS_OWNERDRAW only when those bits start at zero.
         int newLong = GetWindowLongW(*(int*)((nint)ptr + 32), -16) | 0xD;
         SetWindowLongW(*(int*)((nint)ptr + 32), -16, newLong);
-        alsm(b);
+        IsmMainDlgCreatePages(b);
     }
 
-    internal static unsafe HICON__* alsq(ISMMainDlg* b)
+    internal static unsafe HICON__* IsmMainDlgOnQueryDragIcon(ISMMainDlg* b)
     {
         return (HICON__*)(*(int*)((nint)b + 1816));
     }
 
-    internal static unsafe void alst(ISMMainDlg* b, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe void IsmMainDlgOnTabSelChange(ISMMainDlg* b, tagNMHDR* pNMHDR, int* pResult)
     {
         *pResult = 0;
     }
@@ -1110,23 +1110,23 @@ internal partial class Module1
     /// Capture is released first. Then a WM_NCLBUTTONDOWN with HTCAPTION (161, 2) lets the window
     /// be dragged from its client area.
     /// </summary>
-    internal static unsafe void alsv(ISMMainDlg* b, uint nFlags, CPoint point)
+    internal static unsafe void IsmMainDlgOnLButtonDown(ISMMainDlg* b, uint nFlags, CPoint point)
     {
         ReleaseCapture();
         SendMessageW(*(int*)((nint)b + 32), 161u, 2u, 0);
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
-    internal static unsafe HBRUSH__* alsx(ISMMainDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static unsafe HBRUSH__* IsmMainDlgOnCtlColor(ISMMainDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)b, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
     }
 
     /// <summary>
     /// 4875 is TCM_GETCURSEL. When page 0 is already selected, only its button highlight is
     /// restored.
     /// </summary>
-    internal static unsafe void alsy(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgShowFirstTab(ISMMainDlg* b)
     {
         HWND__* window_handle = (HWND__*)(*(int*)((nint)b + 1852));
         if (0 == SendMessageW(window_handle, 4875u, 0u, 0))
@@ -1137,7 +1137,7 @@ internal partial class Module1
 
         SendMessageW(*(int*)((nint)b + 1852), 4876u, 0u, 0);
         *(int*)((nint)b + 212) = 0;
-        alss(b);
+        IsmMainDlgShowCurrentPage(b);
         SendMessageW(*(int*)((nint)b + 1312), 243u, 1u, 0);
         SendMessageW(*(int*)((nint)b + 1488), 243u, 0u, 0);
         SendMessageW(*(int*)((nint)b + 1664), 243u, 0u, 0);
@@ -1146,7 +1146,7 @@ internal partial class Module1
     /// <summary>
     /// When page 1 is already selected, only its button highlight is restored.
     /// </summary>
-    internal static unsafe void alsz(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgShowSecondTab(ISMMainDlg* b)
     {
         HWND__* window_handle = (HWND__*)(*(int*)((nint)b + 1852));
         if (1 == SendMessageW(window_handle, 4875u, 0u, 0))
@@ -1157,7 +1157,7 @@ internal partial class Module1
 
         SendMessageW(*(int*)((nint)b + 1852), 4876u, 1u, 0);
         *(int*)((nint)b + 212) = 1;
-        alss(b);
+        IsmMainDlgShowCurrentPage(b);
         SendMessageW(*(int*)((nint)b + 1312), 243u, 0u, 0);
         SendMessageW(*(int*)((nint)b + 1488), 243u, 1u, 0);
         SendMessageW(*(int*)((nint)b + 1664), 243u, 0u, 0);
@@ -1166,7 +1166,7 @@ internal partial class Module1
     /// <summary>
     /// When page 2 is already selected, only its button highlight is restored.
     /// </summary>
-    internal static unsafe void alta(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgShowThirdTab(ISMMainDlg* b)
     {
         HWND__* window_handle = (HWND__*)(*(int*)((nint)b + 1852));
         if (2 == SendMessageW(window_handle, 4875u, 0u, 0))
@@ -1177,28 +1177,28 @@ internal partial class Module1
 
         SendMessageW(*(int*)((nint)b + 1852), 4876u, 2u, 0);
         *(int*)((nint)b + 212) = 2;
-        alss(b);
+        IsmMainDlgShowCurrentPage(b);
         SendMessageW(*(int*)((nint)b + 1312), 243u, 0u, 0);
         SendMessageW(*(int*)((nint)b + 1488), 243u, 0u, 0);
         SendMessageW(*(int*)((nint)b + 1664), 243u, 1u, 0);
     }
 
-    internal static unsafe void altd(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgOnMinimize(ISMMainDlg* b)
     {
         // 6 is the value of SW_MINIMIZE.
-        asfc((CWnd*)b, 6);
+        WndShowWindow((CWnd*)b, 6);
     }
 
-    internal static unsafe void altf(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgOnCancel(ISMMainDlg* b)
     {
-        asjj((CDialog*)b);
+        DialogOnCancel((CDialog*)b);
     }
 
     /// <summary>
     /// Maps page 2 to chapter 1001, page 1 to 1002 and page 0 to 1003. Any other stored page falls
     /// back to 1000.
     /// </summary>
-    internal static unsafe void altk(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgOnHelp(ISMMainDlg* b)
     {
         uint chapter = 1000u;
         int num = *(int*)((nint)b + 212);
@@ -1215,19 +1215,19 @@ internal partial class Module1
             chapter = 1003u;
         }
 
-        altl(b, chapter);
+        IsmMainDlgShowHelp(b, chapter);
     }
 
-    internal static unsafe void altl(ISMMainDlg* b, uint chapter)
+    internal static unsafe void IsmMainDlgShowHelp(ISMMainDlg* b, uint chapter)
     {
-        alwf(*(int*)((nint)b + 152), chapter);
+        ShowHtmlHelpChapter(*(int*)((nint)b + 152), chapter);
     }
 
     /// <summary>
     /// Timer 1001 re-applies the highlight to the button of the stored page. Pages outside 0..2 get
     /// none.
     /// </summary>
-    internal static unsafe void altm(ISMMainDlg* b, uint nIDEvent)
+    internal static unsafe void IsmMainDlgOnTimer(ISMMainDlg* b, uint nIDEvent)
     {
         if (nIDEvent == 1001u)
         {
@@ -1246,23 +1246,23 @@ internal partial class Module1
             }
         }
 
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
     /// <summary>
-    /// The flag at offset 220 is set by alnt and consumed here, so ashx runs once per set.
+    /// The flag at offset 220 is set by IsmMainDlgSetApplyPending and consumed here, so WndEnableWindow runs once per set.
     /// </summary>
-    internal static unsafe void altp(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgEnablePending(ISMMainDlg* b)
     {
         if (1 == *(int*)((nint)b + 220))
         {
-            ashx(asez((CWnd*)b, 1311), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)b, 1311), 1);
             *(int*)((nint)b + 220) = 0;
         }
     }
 
-    internal static unsafe void altr(ISMMainDlg* b)
+    internal static unsafe void IsmMainDlgOpenThirdTabPage(ISMMainDlg* b)
     {
-        alsl(b, 2);
+        IsmMainDlgOpenTabPage(b, 2);
     }
 }

@@ -2,18 +2,18 @@ internal unsafe partial class Module1
 {
     internal static void DestroyProcessMap(std.hbl* map)
     {
-        amny((std.hbm*)map);
+        MapDestruct((std.map_CString_ProcessInfo_ptr*)map);
     }
     internal static HBRUSH__* BandwidthPageOnCtlColor(NBMBandwidthCtrlPageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
-        // The controls for which ashr returns 1470 or 1301 get the brush stored at offset 292.
-        // Every other control keeps the brush from ashs.
-        if (ashr(pWnd) == 1470)
+        HBRUSH__* brush = WndOnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        // The controls for which WndGetDlgCtrlId returns 1470 or 1301 get the brush stored at offset 292.
+        // Every other control keeps the brush from WndOnCtlColor.
+        if (WndGetDlgCtrlId(pWnd) == 1470)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 292);
         }
-        if (ashr(pWnd) == 1301)
+        if (WndGetDlgCtrlId(pWnd) == 1301)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 292);
         }
@@ -23,11 +23,11 @@ internal unsafe partial class Module1
     {
         if (nIDEvent == 100u)
         {
-            // Only timer 100 triggers amnl. Every event, this one included, is still passed on to
-            // asfz.
-            amnl(dialog);
+            // Only timer 100 triggers BandwidthPageRequestRefresh. Every event, this one included, is still passed on to
+            // WndDefault.
+            BandwidthPageRequestRefresh(dialog);
         }
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static void BandwidthPageSetProcessStatus(NBMBandwidthCtrlPageDlg* dialog, NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS eAction)
     {
@@ -46,76 +46,76 @@ internal unsafe partial class Module1
         LeaveCriticalSection(section);
         return status;
     }
-    internal static std.hbn* MapEnd(std.hbm* tree, std.hbn* result)
+    internal static std.map_CString_ProcessInfo_ptr_iterator* MapEnd(std.map_CString_ProcessInfo_ptr* tree, std.map_CString_ProcessInfo_ptr_iterator* result)
     {
         *(int*)result = *(int*)((nint)tree + 4);
         return result;
     }
-    internal static std.hbo* VectorInit(std.hbo* vector)
+    internal static std.vector_ProcessItem* VectorInit(std.vector_ProcessItem* vector)
     {
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
-    internal static void VectorDestroy(std.hbo* vector)
+    internal static void VectorDestroy(std.vector_ProcessItem* vector)
     {
         VectorTidy(vector);
     }
-    internal static std.hbp* VectorBegin(std.hbo* vector, std.hbp* result)
+    internal static std.vector_ProcessItem_iterator* VectorBegin(std.vector_ProcessItem* vector, std.vector_ProcessItem_iterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;
     }
-    internal static std.hbp* VectorEnd(std.hbo* vector, std.hbp* result)
+    internal static std.vector_ProcessItem_iterator* VectorEnd(std.vector_ProcessItem* vector, std.vector_ProcessItem_iterator* result)
     {
         *(int*)result = *(int*)((nint)vector + 4);
         return result;
     }
-    internal static uint VectorSize(std.hbo* vector)
+    internal static uint VectorSize(std.vector_ProcessItem* vector)
     {
         // Each ProcessItem takes 12 bytes, so the count is the byte span divided by 12. For
         // example, begin 0x1000 and end 0x1024 give 36 / 12 = 3 items.
         return (uint)((*(int*)((nint)vector + 4) - *(int*)vector) / 12);
     }
-    internal static std.has* MapConstIteratorInit(std.has* iterator)
+    internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorInit(std.map_CString_ProcessInfo_ptr_const_iterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool MapConstIteratorNotEqual(std.has* iterator, std.has* _Right)
+    internal static bool MapConstIteratorNotEqual(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.map_CString_ProcessInfo_ptr_const_iterator* _Right)
     {
         return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static ProcessItem* VectorConstIteratorDeref(std.hbq* iterator)
+    internal static ProcessItem* VectorConstIteratorDeref(std.vector_ProcessItem_const_iterator* iterator)
     {
         return (ProcessItem*)((int*)iterator)[0];
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool VectorConstIteratorLess(std.hbq* iterator, std.hbq* _Right)
+    internal static bool VectorConstIteratorLess(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
         return (byte)((uint)(((int*)iterator)[0]) < (uint)(((int*)_Right)[0]) ? 1 : 0) != 0;
     }
-    internal static std.hbr* MapIteratorArrow(std.hbn* iterator)
+    internal static std.pair_const_CString_ProcessInfo_ptr* MapIteratorArrow(std.map_CString_ProcessInfo_ptr_iterator* iterator)
     {
         // A node stores its left, parent and right links in the first 12 bytes, then the value at
         // offset 12. The colour byte is at 20 and the nil byte at 21.
-        return (std.hbr*)(((int*)iterator)[0] + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)(((int*)iterator)[0] + 12);
     }
-    internal static std.hbn* MapFind(std.hbm* tree, std.hbn* result, ATL.ck* _Keyval)
+    internal static std.map_CString_ProcessInfo_ptr_iterator* MapFind(std.map_CString_ProcessInfo_ptr* tree, std.map_CString_ProcessInfo_ptr_iterator* result, ATL.CStringT* _Keyval)
     {
-        *(int*)result = ampl(tree, _Keyval);
+        *(int*)result = MapFindNode(tree, _Keyval);
         return result;
     }
-    internal static void MapEraseSubtree(std.hbm* tree, std.hbu._Node* _Rootnode)
+    internal static void MapEraseSubtree(std.map_CString_ProcessInfo_ptr* tree, std.hbu._Node* _Rootnode)
     {
         std.hbu._Node* node = _Rootnode;
         // The byte at offset 21 is the nil flag (see NodeIsNil). A nil root means there is nothing
         // to erase.
         if (*(sbyte*)((nint)_Rootnode + 21) == 0)
         {
-            std.hbm* allocator = (std.hbm*)((nint)tree + 13);
+            std.map_CString_ProcessInfo_ptr* allocator = (std.map_CString_ProcessInfo_ptr*)((nint)tree + 13);
             do
             {
                 // The right subtree is erased by recursion, and the left spine is walked by the
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
                 // cannot be read after delete.
                 node = (std.hbu._Node*)((int*)node)[0];
                 // The stored value is destroyed before its node is deleted.
-                DestroyValue((std.hca*)allocator, (std.hbr*)((nint)_Rootnode + 12));
+                DestroyValue((std.hca*)allocator, (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Rootnode + 12));
                 delete((void*)_Rootnode);
                 _Rootnode = node;
             }
@@ -136,15 +136,15 @@ internal unsafe partial class Module1
     /// The head node is at tree[1]. Its left link holds the leftmost node, its parent link holds
     /// the root, and its right link holds the rightmost node.
     /// </summary>
-    internal static std.hbu._Node** MapLeftmost(std.hbm* tree)
+    internal static std.hbu._Node** MapLeftmost(std.map_CString_ProcessInfo_ptr* tree)
     {
         return (std.hbu._Node**)(((int*)tree)[1]);
     }
-    internal static std.hbu._Node** MapRightmost(std.hbm* tree)
+    internal static std.hbu._Node** MapRightmost(std.map_CString_ProcessInfo_ptr* tree)
     {
         return (std.hbu._Node**)(((int*)tree)[1] + 8);
     }
-    internal static std.hbu._Node** MapRoot(std.hbm* tree)
+    internal static std.hbu._Node** MapRoot(std.map_CString_ProcessInfo_ptr* tree)
     {
         return (std.hbu._Node**)(((int*)tree)[1] + 4);
     }
@@ -152,32 +152,32 @@ internal unsafe partial class Module1
     {
         delete((void*)((int*)list)[1]);
     }
-    internal static ATL.ck* NodeKey(std.hbu._Node* _Pnode)
+    internal static ATL.CStringT* NodeKey(std.hbu._Node* _Pnode)
     {
-        return (ATL.ck*)((nint)_Pnode + 12);
+        return (ATL.CStringT*)((nint)_Pnode + 12);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool KeyLess(std.hbw* comparer, ATL.ck* _Left, ATL.ck* _Right)
+    internal static bool KeyLess(std.hbw* comparer, ATL.CStringT* _Left, ATL.CStringT* _Right)
     {
         // A negative result from asis means _Left orders before _Right.
-        return (byte)(asis(_Left, aseu((ATL.ew*)_Right)) < 0 ? 1 : 0) != 0;
+        return (byte)(CStringCompareNoCase(_Left, CSimpleStringGetString((ATL.CSimpleStringT*)_Right)) < 0 ? 1 : 0) != 0;
     }
-    internal static void VectorTidy(std.hbo* vector)
+    internal static void VectorTidy(std.vector_ProcessItem* vector)
     {
         // Items are destroyed and the block freed only when begin is non-zero. All three pointers
         // are always zeroed, so a repeat call finds begin zero and only zeroes them again.
         if (((int*)vector)[0] != 0)
         {
-            ashh((std._Container_base0*)vector);
+            ContainerBaseOrphanAll((std._Container_base0*)vector);
             ProcessItem* item;
             ProcessItem* end = (ProcessItem*)((int*)vector)[1];
             item = (ProcessItem*)((int*)vector)[0];
             if ((nint)item != (nint)end)
             {
-                std.hbo* allocator = (std.hbo*)((nint)vector + 12);
+                std.vector_ProcessItem* allocator = (std.vector_ProcessItem*)((nint)vector + 12);
                 do
                 {
-                    amqp((std.hbs*)allocator, item);
+                    DestroyProcessItem((std.allocator_ProcessItem*)allocator, item);
                     // Items are stepped one 12-byte item at a time until end is reached. The
                     // do-loop runs only because begin differs from end.
                     item = (ProcessItem*)((nint)item + 12);
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static std.hbx* VectorValInit(std.hbx* value, std.hbs* _Al)
+    internal static std.hbx* VectorValInit(std.hbx* value, std.allocator_ProcessItem* _Al)
     {
         *(int*)value = 0;
         *(int*)((nint)value + 4) = 0;
@@ -200,17 +200,17 @@ internal unsafe partial class Module1
     internal static void VectorValDestroy(std.hbx* value)
     {
     }
-    internal static std.hbs* AllocatorInit(std.hbs* allocator)
+    internal static std.allocator_ProcessItem* AllocatorInit(std.allocator_ProcessItem* allocator)
     {
         return allocator;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static std.hbs* AllocatorInit(std.hbs* allocator, std.hbs* other)
+    internal static std.allocator_ProcessItem* AllocatorInit(std.allocator_ProcessItem* allocator, std.allocator_ProcessItem* other)
     {
         return allocator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool MapConstIteratorEqual(std.has* iterator, std.has* _Right)
+    internal static bool MapConstIteratorEqual(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.map_CString_ProcessInfo_ptr_const_iterator* _Right)
     {
         return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
     }
@@ -223,35 +223,35 @@ internal unsafe partial class Module1
     {
         return (std.hbu._Node*)((int*)iterator)[0];
     }
-    internal static ProcessItem* VectorConstIteratorArrow(std.hbq* iterator)
+    internal static ProcessItem* VectorConstIteratorArrow(std.vector_ProcessItem_const_iterator* iterator)
     {
         return (ProcessItem*)((int*)iterator)[0];
     }
-    internal static std.hbq* VectorConstIteratorIncrement(std.hbq* iterator)
+    internal static std.vector_ProcessItem_const_iterator* VectorConstIteratorIncrement(std.vector_ProcessItem_const_iterator* iterator)
     {
         ((int*)iterator)[0] = ((int*)iterator)[0] + 12;
         return iterator;
     }
-    internal static void VectorConstIteratorCompat(std.hbq* iterator, std.hbq* other)
+    internal static void VectorConstIteratorCompat(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* other)
     {
     }
-    internal static std.hbp* VectorIteratorInit(std.hbp* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
+    internal static std.vector_ProcessItem_iterator* VectorIteratorInit(std.vector_ProcessItem_iterator* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
-    internal static std.hbn* MapIteratorInit(std.hbn* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    internal static std.map_CString_ProcessInfo_ptr_iterator* MapIteratorInit(std.map_CString_ProcessInfo_ptr_iterator* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
     {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static std.hbr* MapIteratorValue(std.hbn* iterator)
+    internal static std.pair_const_CString_ProcessInfo_ptr* MapIteratorValue(std.map_CString_ProcessInfo_ptr_iterator* iterator)
     {
-        return (std.hbr*)(((int*)iterator)[0] + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)(((int*)iterator)[0] + 12);
     }
-    internal static std.hbn* MapIteratorIncrement(std.hbn* iterator)
+    internal static std.map_CString_ProcessInfo_ptr_iterator* MapIteratorIncrement(std.map_CString_ProcessInfo_ptr_iterator* iterator)
     {
-        ampx((std.hby*)iterator);
+        MapIteratorInc((std.hby*)iterator);
         return iterator;
     }
     internal static sbyte* NodeIsNil(std.hbu._Node* _Pnode)
@@ -270,47 +270,47 @@ internal unsafe partial class Module1
     {
         return (std.hbu._Node**)((nint)_Pnode + 8);
     }
-    internal static std.hbr* NodeValue(std.hbu._Node* _Pnode)
+    internal static std.pair_const_CString_ProcessInfo_ptr* NodeValue(std.hbu._Node* _Pnode)
     {
-        return (std.hbr*)((nint)_Pnode + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Pnode + 12);
     }
     internal static void NodeAllocatorDeallocate(std.hbz* allocator, std.hbu._Node* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static void VectorDestroyRange(std.hbo* vector, ProcessItem* _First, ProcessItem* _Last)
+    internal static void VectorDestroyRange(std.vector_ProcessItem* vector, ProcessItem* _First, ProcessItem* _Last)
     {
         ProcessItem* item = _First;
         if ((nint)_First != (nint)_Last)
         {
-            std.hbo* allocator = (std.hbo*)((nint)vector + 12);
+            std.vector_ProcessItem* allocator = (std.vector_ProcessItem*)((nint)vector + 12);
             do
             {
-                amqp((std.hbs*)allocator, item);
+                DestroyProcessItem((std.allocator_ProcessItem*)allocator, item);
                 item = (ProcessItem*)((nint)item + 12);
             }
             while ((nint)item != (nint)_Last);
         }
     }
-    internal static void AllocatorDeallocate(std.hbs* allocator, ProcessItem* _Ptr, uint count)
+    internal static void AllocatorDeallocate(std.allocator_ProcessItem* allocator, ProcessItem* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
-    internal static std.has* MapConstIteratorInit(std.has* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorInit(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
     {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static std.hbr* MapConstIteratorValue(std.has* iterator)
+    internal static std.pair_const_CString_ProcessInfo_ptr* MapConstIteratorValue(std.map_CString_ProcessInfo_ptr_const_iterator* iterator)
     {
-        return (std.hbr*)(((int*)iterator)[0] + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)(((int*)iterator)[0] + 12);
     }
-    internal static std.has* MapConstIteratorIncrement(std.has* iterator)
+    internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorIncrement(std.map_CString_ProcessInfo_ptr_const_iterator* iterator)
     {
-        ampx((std.hby*)iterator);
+        MapIteratorInc((std.hby*)iterator);
         return iterator;
     }
-    internal static std.hbq* VectorConstIteratorInit(std.hbq* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
+    internal static std.vector_ProcessItem_const_iterator* VectorConstIteratorInit(std.vector_ProcessItem_const_iterator* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)iterator = (int)_Parg;
         return iterator;
@@ -324,26 +324,26 @@ internal unsafe partial class Module1
     {
         return (sbyte*)((nint)_Pnode + 20);
     }
-    internal static std.hbr* ForwardPair(std.hbr* _Val)
+    internal static std.pair_const_CString_ProcessInfo_ptr* ForwardPair(std.pair_const_CString_ProcessInfo_ptr* _Val)
     {
         return _Val;
     }
-    internal static void DestroyValue(std.hca* _Alval, std.hbr* _Pdest)
+    internal static void DestroyValue(std.hca* _Alval, std.pair_const_CString_ProcessInfo_ptr* _Pdest)
     {
-        asex((ATL.ck*)_Pdest);
+        CStringDestruct((ATL.CStringT*)_Pdest);
     }
-    internal static ATL.ck* PairKey(std.hbr* _Val)
+    internal static ATL.CStringT* PairKey(std.pair_const_CString_ProcessInfo_ptr* _Val)
     {
-        return (ATL.ck*)_Val;
+        return (ATL.CStringT*)_Val;
     }
-    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.hbs* _Al)
+    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.allocator_ProcessItem* _Al)
     {
         ProcessItem* item = _First;
         if ((nint)_First != (nint)_Last)
         {
             do
             {
-                amqp(_Al, item);
+                DestroyProcessItem(_Al, item);
                 item = (ProcessItem*)((nint)item + 12);
             }
             while ((nint)item != (nint)_Last);
@@ -355,9 +355,9 @@ internal unsafe partial class Module1
         *_Left = *_Right;
         *_Right = temp;
     }
-    internal static void PairAllocatorDestroy(std.hca* allocator, std.hbr* _Ptr)
+    internal static void PairAllocatorDestroy(std.hca* allocator, std.pair_const_CString_ProcessInfo_ptr* _Ptr)
     {
-        asex((ATL.ck*)_Ptr);
+        CStringDestruct((ATL.CStringT*)_Ptr);
     }
     internal static std._Nonscalar_ptr_iterator_tag PointerCategory(ProcessItem* first, ProcessItem* last)
     {
@@ -365,13 +365,13 @@ internal unsafe partial class Module1
         std._Nonscalar_ptr_iterator_tag tag;
         return tag;
     }
-    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.hbs* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.allocator_ProcessItem* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         if ((nint)_First != (nint)_Last)
         {
             do
             {
-                amqp(_Al, _First);
+                DestroyProcessItem(_Al, _First);
                 _First = (ProcessItem*)((nint)_First + 12);
             }
             while ((nint)_First != (nint)_Last);
@@ -381,13 +381,13 @@ internal unsafe partial class Module1
     {
         return _Arg;
     }
-    internal static void DestroyPair(std.hbr* _Ptr)
+    internal static void DestroyPair(std.pair_const_CString_ProcessInfo_ptr* _Ptr)
     {
-        asex((ATL.ck*)_Ptr);
+        CStringDestruct((ATL.CStringT*)_Ptr);
     }
-    internal static void* PairDeletingDestructor(std.hbr* pair, uint flags)
+    internal static void* PairDeletingDestructor(std.pair_const_CString_ProcessInfo_ptr* pair, uint flags)
     {
-        asex((ATL.ck*)pair);
+        CStringDestruct((ATL.CStringT*)pair);
         // Bit 0 of flags decides whether the storage is freed as well. Without that bit, only the
         // key is destroyed.
         if ((flags & 1u) != 0u)
@@ -396,42 +396,42 @@ internal unsafe partial class Module1
         }
         return pair;
     }
-    internal static void PairDestructor(std.hbr* pair)
+    internal static void PairDestructor(std.pair_const_CString_ProcessInfo_ptr* pair)
     {
-        asex((ATL.ck*)pair);
+        CStringDestruct((ATL.CStringT*)pair);
     }
     internal static void DestroyEntry(std.hce* entry)
     {
-        asex((ATL.ck*)entry);
+        CStringDestruct((ATL.CStringT*)entry);
     }
     internal static void RegisterConfigurePageCleanup()
     {
-        // amrz is registered to run at process exit.
-        _atexit_m((delegate*<void>)(&amrz));
+        // CleanupConfigurePage is registered to run at process exit.
+        _atexit_m((delegate*<void>)(&CleanupConfigurePage));
     }
     internal static CRuntimeClass* ConfigurePageGetRuntimeClass()
     {
-        return asht();
+        return GetDialogClass();
     }
     internal static void ConfigurePageDoDataExchange(NBMConfigurePageDlg* dialog, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* ConfigurePageGetMessageMap(NBMConfigurePageDlg* dialog)
     {
-        return amsl();
+        return ConfigurePageGetThisMessageMap();
     }
     internal static HBRUSH__* ConfigurePageOnCtlColor(NBMConfigurePageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
-        if (ashr(pWnd) == 1460)
+        HBRUSH__* brush = WndOnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        if (WndGetDlgCtrlId(pWnd) == 1460)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
         }
-        if (ashr(pWnd) == 1449)
+        if (WndGetDlgCtrlId(pWnd) == 1449)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
         }
-        if (ashr(pWnd) == 1301)
+        if (WndGetDlgCtrlId(pWnd) == 1301)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 172);
         }
@@ -442,28 +442,28 @@ internal unsafe partial class Module1
         // The bitmap button at offset 880 follows the byte at offset 1060.
         if (*(byte*)((nint)dialog + 1060) != 0)
         {
-            ajne((CBCMBitmapButton*)((nint)dialog + 880), true);
+            BcmBitmapButtonSetPressed((CBCMBitmapButton*)((nint)dialog + 880), true);
         }
         else
         {
-            ajne((CBCMBitmapButton*)((nint)dialog + 880), false);
+            BcmBitmapButtonSetPressed((CBCMBitmapButton*)((nint)dialog + 880), false);
         }
         // The pointer at offset 152 is the owning main dialog, which is switched to configure-only
         // mode and has its pending apply enabled.
         MainDlgSetConfigureOnly((NBMMainDlg*)*(int*)((nint)dialog + 152), 1);
         MainDlgEnablePending((NBMMainDlg*)*(int*)((nint)dialog + 152));
-        ashx(asez((CWnd*)dialog, 1321), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1321), 1);
     }
     internal static void ConfigurePageOnTimer(NBMConfigurePageDlg* dialog, uint nIDEvent)
     {
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
-    internal static ProcessItem* VectorAt(std.hbo* vector, uint _Pos)
+    internal static ProcessItem* VectorAt(std.vector_ProcessItem* vector, uint _Pos)
     {
         // There is no bounds check. _Pos 3 gives begin + 36.
         return (ProcessItem*)((int)(_Pos * 12u) + ((int*)vector)[0]);
     }
-    internal static void VectorPushBack(std.hbo* vector, ProcessItem* _Val)
+    internal static void VectorPushBack(std.vector_ProcessItem* vector, ProcessItem* _Val)
     {
         uint end = (uint)(((int*)vector)[1]);
         int inside;
@@ -479,31 +479,31 @@ internal unsafe partial class Module1
         }
         if ((byte)inside != 0)
         {
-            // The index is taken before amtf may reallocate, because a reallocation would leave
+            // The index is taken before VectorReserve may reallocate, because a reallocation would leave
             // _Val pointing at freed storage. The source is then found again from the new begin
             // plus index * 12.
             uint index = (uint)((int)(((nint)_Val - ((int*)vector)[0]) / 12));
             if ((int)end == ((int*)vector)[2])
             {
-                amtf((std.hbo*)vector, 1u);
+                VectorReserve((std.vector_ProcessItem*)vector, 1u);
             }
             // After any growth, the copy source is rebuilt from the index, never from the old _Val
             // pointer.
-            amtt((std.hbs*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], (ProcessItem*)((int)(index * 12u) + ((int*)vector)[0]));
+            ConstructValue((std.allocator_ProcessItem*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], (ProcessItem*)((int)(index * 12u) + ((int*)vector)[0]));
             ((int*)vector)[1] = ((int*)vector)[1] + 12;
         }
         else
         {
             if ((int)end == ((int*)vector)[2])
             {
-                amtf((std.hbo*)vector, 1u);
+                VectorReserve((std.vector_ProcessItem*)vector, 1u);
             }
-            ConstructValue((std.hbs*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], _Val);
+            ConstructValue((std.allocator_ProcessItem*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], _Val);
             ((int*)vector)[1] = ((int*)vector)[1] + 12;
         }
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool VectorInside(std.hbo* vector, ProcessItem* _Ptr)
+    internal static bool VectorInside(std.vector_ProcessItem* vector, ProcessItem* _Ptr)
     {
         int inside;
         if (!((nuint)_Ptr >= (uint)(((int*)vector)[1])) && !((uint)(((int*)vector)[0]) > (nuint)_Ptr))
@@ -516,25 +516,25 @@ internal unsafe partial class Module1
         }
         return (byte)inside != 0;
     }
-    internal static void VectorOrphanRange(std.hbo* vector, ProcessItem* first, ProcessItem* last)
+    internal static void VectorOrphanRange(std.vector_ProcessItem* vector, ProcessItem* first, ProcessItem* last)
     {
     }
-    internal static std.hbp* VectorIteratorAdvance(std.hbp* iterator, int _Off)
+    internal static std.vector_ProcessItem_iterator* VectorIteratorAdvance(std.vector_ProcessItem_iterator* iterator, int _Off)
     {
         ((int*)iterator)[0] = ((int*)iterator)[0] + _Off * 12;
         return iterator;
     }
-    internal static uint VectorCapacity(std.hbo* vector)
+    internal static uint VectorCapacity(std.vector_ProcessItem* vector)
     {
         return (uint)((((int*)vector)[2] - ((int*)vector)[0]) / 12);
     }
-    internal static uint VectorMaxSize(std.hbo* vector)
+    internal static uint VectorMaxSize(std.vector_ProcessItem* vector)
     {
         // 357913941 is 4294967295 / 12 rounded down. It is the largest item count whose byte size
         // still fits in 32 bits.
         return 357913941u;
     }
-    internal static uint VectorGrowTo(std.hbo* vector, uint _Count)
+    internal static uint VectorGrowTo(std.vector_ProcessItem* vector, uint _Count)
     {
         uint grown;
         uint capacity = (uint)((((int*)vector)[2] - ((int*)vector)[0]) / 12);
@@ -557,26 +557,26 @@ internal unsafe partial class Module1
         }
         return result;
     }
-    internal static std.hbq* VectorConstIteratorAdvance(std.hbq* iterator, int _Off)
+    internal static std.vector_ProcessItem_const_iterator* VectorConstIteratorAdvance(std.vector_ProcessItem_const_iterator* iterator, int _Off)
     {
         ((int*)iterator)[0] = ((int*)iterator)[0] + _Off * 12;
         return iterator;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool VectorConstIteratorNotEqual(std.hbq* iterator, std.hbq* _Right)
+    internal static bool VectorConstIteratorNotEqual(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
         return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
-    internal static ProcessItem* AllocatorAllocate(std.hbs* allocator, uint _Count)
+    internal static ProcessItem* AllocatorAllocate(std.allocator_ProcessItem* allocator, uint _Count)
     {
-        return amtx(_Count, 0);
+        return AllocateItems(_Count, 0);
     }
-    internal static uint AllocatorMaxSize(std.hbs* allocator)
+    internal static uint AllocatorMaxSize(std.allocator_ProcessItem* allocator)
     {
         return 357913941u;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool VectorConstIteratorEqual(std.hbq* iterator, std.hbq* _Right)
+    internal static bool VectorConstIteratorEqual(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
         return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
     }
@@ -584,9 +584,9 @@ internal unsafe partial class Module1
     {
         return _Val;
     }
-    internal static void ConstructValue(std.hbs* _Alval, ProcessItem* _Pdest, ProcessItem* _Src)
+    internal static void ConstructValue(std.allocator_ProcessItem* _Alval, ProcessItem* _Pdest, ProcessItem* _Src)
     {
-        amud(_Pdest, _Src);
+        ProcessItemCopyConstruct(_Pdest, _Src);
     }
     internal static ProcessItem* CopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest)
     {
@@ -594,15 +594,15 @@ internal unsafe partial class Module1
         tag = category;
         return CopyItems(_First, _Last, _Dest, tag);
     }
-    internal static ProcessItem* VectorUmove(std.hbo* vector, ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Ptr)
+    internal static ProcessItem* VectorUmove(std.vector_ProcessItem* vector, ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag tag, category;
         tag = category;
-        return amuh(_First, _Last, _Ptr, (std.hbs*)((nint)vector + 12), 0, tag);
+        return UninitializedCopyItemsImpl(_First, _Last, _Ptr, (std.allocator_ProcessItem*)((nint)vector + 12), 0, tag);
     }
-    internal static void AllocatorConstruct(std.hbs* allocator, ProcessItem* _Ptr, ProcessItem* _Val)
+    internal static void AllocatorConstruct(std.allocator_ProcessItem* allocator, ProcessItem* _Ptr, ProcessItem* _Val)
     {
-        amud(_Ptr, _Val);
+        ProcessItemCopyConstruct(_Ptr, _Val);
     }
     internal static ProcessItem* ItemAddress(ProcessItem* _Arg)
     {
@@ -618,10 +618,10 @@ internal unsafe partial class Module1
         {
             do
             {
-                asfv((ATL.ck*)_Dest, (ATL.ck*)_First);
+                CStringAssign((ATL.CStringT*)_Dest, (ATL.CStringT*)_First);
                 // 8 - 4 is offset 4, the second field, matching the destination offset. The int at
                 // offset 8 is copied as a plain value.
-                asfv((ATL.ck*)((nint)_Dest + 4), (ATL.ck*)((nint)_First + 8 - 4));
+                CStringAssign((ATL.CStringT*)((nint)_Dest + 4), (ATL.CStringT*)((nint)_First + 8 - 4));
                 *(int*)((nint)_Dest + 8) = *(int*)((nint)_First + 8);
                 _Dest = (ProcessItem*)((nint)_Dest + 12);
                 _First = (ProcessItem*)((nint)_First + 12);
@@ -630,18 +630,18 @@ internal unsafe partial class Module1
         }
         return _Dest;
     }
-    internal static ProcessItem* UninitializedCopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest, std.hbs* _Al)
+    internal static ProcessItem* UninitializedCopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest, std.allocator_ProcessItem* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag, category;
         tag = category;
-        return amuh(_First, _Last, _Dest, _Al, 0, tag);
+        return UninitializedCopyItemsImpl(_First, _Last, _Dest, _Al, 0, tag);
     }
     internal static ProcessItem* AssignItem(ProcessItem* target, ProcessItem* source)
     {
-        // Each item holds two fields at offsets 0 and 4, assigned through asfv, and an int at
+        // Each item holds two fields at offsets 0 and 4, assigned through CStringAssign, and an int at
         // offset 8.
-        asfv((ATL.ck*)target, (ATL.ck*)source);
-        asfv((ATL.ck*)((nint)target + 4), (ATL.ck*)((nint)source + 4));
+        CStringAssign((ATL.CStringT*)target, (ATL.CStringT*)source);
+        CStringAssign((ATL.CStringT*)((nint)target + 4), (ATL.CStringT*)((nint)source + 4));
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
         return target;
     }
@@ -659,44 +659,44 @@ internal unsafe partial class Module1
     }
     internal static void RegisterHelpPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&amvr));
+        _atexit_m((delegate*<void>)(&CleanupHelpPage));
     }
     internal static CRuntimeClass* HelpPageGetRuntimeClass()
     {
-        return asht();
+        return GetDialogClass();
     }
     internal static void HelpPageDoDataExchange(NBMHelpPageDlg* dialog, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* HelpPageGetMessageMap(NBMHelpPageDlg* dialog)
     {
-        return amwe();
+        return HelpPageGetThisMessageMap();
     }
     internal static HBRUSH__* HelpPageOnCtlColor(NBMHelpPageDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
     }
     internal static void HelpPageShowDetails(NBMHelpPageDlg* dialog, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShow)
     {
         bool visible = true;
         CStatic* third;
         CStatic* second;
-        CStatic* first = (CStatic*)asez((CWnd*)dialog, 1445);
-        second = (CStatic*)asez((CWnd*)dialog, 1441);
-        third = (CStatic*)asez((CWnd*)dialog, 1447);
+        CStatic* first = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1445);
+        second = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1441);
+        third = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1447);
         *(bool*)((nint)dialog + 340) = bShow;
         // All three statics get 5 when bShow is true and 0 otherwise.
         if (visible == bShow)
         {
-            asfc((CWnd*)first, 5);
-            asfc((CWnd*)second, 5);
-            asfc((CWnd*)third, 5);
+            WndShowWindow((CWnd*)first, 5);
+            WndShowWindow((CWnd*)second, 5);
+            WndShowWindow((CWnd*)third, 5);
         }
         else
         {
-            asfc((CWnd*)first, 0);
-            asfc((CWnd*)second, 0);
-            asfc((CWnd*)third, 0);
+            WndShowWindow((CWnd*)first, 0);
+            WndShowWindow((CWnd*)second, 0);
+            WndShowWindow((CWnd*)third, 0);
         }
     }
     internal static void HelpPageOnShowDetails(NBMHelpPageDlg* dialog)
@@ -708,7 +708,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&amxt));
+        _atexit_m((delegate*<void>)(&CleanupMainDlg));
     }
     internal static void MainDlgDoDataExchange(NBMMainDlg* dialog, CDataExchange* pDX)
     {
@@ -716,7 +716,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* MainDlgGetMessageMap(NBMMainDlg* dialog)
     {
-        return amyb();
+        return MainDlgGetThisMessageMap();
     }
     internal static void MainDlgOpenTabPage(NBMMainDlg* dialog, int nOpenTabPage)
     {
@@ -730,10 +730,10 @@ internal unsafe partial class Module1
             // becomes 4294967295, which is greater than 2.
             if (!(0 == (nint)tabWindow) && (uint)nOpenTabPage <= 2u)
             {
-                // 4876 is TCM_SETCURSEL. After amyk, exactly one button is set highlighted for the
+                // 4876 is TCM_SETCURSEL. After MainDlgShowCurrentPage, exactly one button is set highlighted for the
                 // page: 0 is at offset 1296, 1 at 1120 and 2 at 1472.
                 SendMessageW(*(int*)((nint)dialog + 1660), 4876u, (uint)nOpenTabPage, 0);
-                amyk(dialog);
+                MainDlgShowCurrentPage(dialog);
                 // The page is read back from offset 196, the value stored at entry, rather than
                 // from the argument.
                 page = *(int*)((nint)dialog + 196);
@@ -760,11 +760,11 @@ internal unsafe partial class Module1
     }
     internal static void MainDlgInitTitle(NBMMainDlg* dialog)
     {
-        amyf(dialog);
-        CStatic* title = (CStatic*)asez((CWnd*)dialog, 1442);
+        MainDlgInitTitleButtons(dialog);
+        CStatic* title = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1442);
         int style = GetWindowLongW(*(int*)((nint)title + 32), -16) | 13;
         SetWindowLongW(*(int*)((nint)title + 32), -16, style);
-        amye(dialog);
+        MainDlgCreatePages(dialog);
     }
     internal static HICON__* MainDlgOnQueryDragIcon(NBMMainDlg* dialog)
     {
@@ -780,11 +780,11 @@ internal unsafe partial class Module1
         // Mouse capture is released first. Then WM_NCLBUTTONDOWN (161) with HTCAPTION (2) lets the
         // user drag the window by any point of its client area.
         SendMessageW(*(int*)((nint)dialog + 32), 161u, 2u, 0);
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static HBRUSH__* MainDlgOnCtlColor(NBMMainDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
     }
     internal static void MainDlgShowSecondTab(NBMMainDlg* dialog)
     {
@@ -799,7 +799,7 @@ internal unsafe partial class Module1
         {
             SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 1u, 0);
             *(int*)((nint)dialog + 196) = 1;
-            amyk(dialog);
+            MainDlgShowCurrentPage(dialog);
             SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
             SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
             SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
@@ -817,7 +817,7 @@ internal unsafe partial class Module1
         {
             SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 0u, 0);
             *(int*)((nint)dialog + 196) = 0;
-            amyk(dialog);
+            MainDlgShowCurrentPage(dialog);
             SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
             SendMessageW(*(int*)((nint)dialog + 1296), 243u, 1u, 0);
             SendMessageW(*(int*)((nint)dialog + 1472), 243u, 0u, 0);
@@ -835,7 +835,7 @@ internal unsafe partial class Module1
         {
             SendMessageW(*(int*)((nint)dialog + 1660), 4876u, 2u, 0);
             *(int*)((nint)dialog + 196) = 2;
-            amyk(dialog);
+            MainDlgShowCurrentPage(dialog);
             SendMessageW(*(int*)((nint)dialog + 1120), 243u, 0u, 0);
             SendMessageW(*(int*)((nint)dialog + 1296), 243u, 0u, 0);
             SendMessageW(*(int*)((nint)dialog + 1472), 243u, 1u, 0);
@@ -843,24 +843,24 @@ internal unsafe partial class Module1
     }
     internal static void MainDlgOnMinimize(NBMMainDlg* dialog)
     {
-        asfc((CWnd*)dialog, 6);
+        WndShowWindow((CWnd*)dialog, 6);
     }
     internal static void MainDlgOnClose(NBMMainDlg* dialog)
     {
         *(int*)((nint)dialog + 168) = 0;
         // The field at offset 168 is cleared before hiding, so that OnWindowPosChanging keeps
         // blocking the window from being shown again.
-        asfc((CWnd*)dialog, 0);
+        WndShowWindow((CWnd*)dialog, 0);
     }
     internal static void MainDlgOnCancel(NBMMainDlg* dialog)
     {
         *(int*)((nint)dialog + 168) = 0;
-        asfc((CWnd*)dialog, 0);
+        WndShowWindow((CWnd*)dialog, 0);
     }
     internal static void MainDlgOnHide(NBMMainDlg* dialog)
     {
         *(int*)((nint)dialog + 168) = 0;
-        asfc((CWnd*)dialog, 0);
+        WndShowWindow((CWnd*)dialog, 0);
     }
     internal static void MainDlgOnTimer(NBMMainDlg* dialog, uint nIDEvent)
     {
@@ -882,7 +882,7 @@ internal unsafe partial class Module1
                 SendMessageW(*(int*)((nint)dialog + 1120), 243u, 1u, 0);
             }
         }
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static void MainDlgEnablePending(NBMMainDlg* dialog)
     {
@@ -890,7 +890,7 @@ internal unsafe partial class Module1
         // later calls do nothing until it is set again.
         if (1 == *(int*)((nint)dialog + 204))
         {
-            ashx(asez((CWnd*)dialog, 1311), 1);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1311), 1);
             *(int*)((nint)dialog + 204) = 0;
         }
     }
@@ -901,7 +901,7 @@ internal unsafe partial class Module1
     internal static void MainDlgOnLinkChange(NBMMainDlg* dialog, int bLinkUp)
     {
         // bLinkUp is ignored. Any link change refreshes the bandwidth page stored at offset 156.
-        amnl((NBMBandwidthCtrlPageDlg*)*(int*)((nint)dialog + 156));
+        BandwidthPageRequestRefresh((NBMBandwidthCtrlPageDlg*)*(int*)((nint)dialog + 156));
     }
     internal static void MainDlgEmptyHandler(NBMMainDlg* dialog)
     {
@@ -918,26 +918,26 @@ internal unsafe partial class Module1
         {
             ((int*)lpwndpos)[6] = ((int*)lpwndpos)[6] & -65;
         }
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static void RegisterProcessDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&anar));
+        _atexit_m((delegate*<void>)(&CleanupProcessDlg));
     }
     internal static CRuntimeClass* ProcessDlgGetRuntimeClass()
     {
-        return asht();
+        return GetDialogClass();
     }
     internal static void ProcessDlgDoDataExchange(NBMProcessDlg* dialog, CDataExchange* pDX)
     {
     }
     internal static AFX_MSGMAP* ProcessDlgGetMessageMap(NBMProcessDlg* dialog)
     {
-        return anbc();
+        return ProcessDlgGetThisMessageMap();
     }
     internal static void ProcessDlgOnDestroy(NBMProcessDlg* dialog)
     {
-        asji((CWnd*)dialog);
+        DialogOnDestroy((CWnd*)dialog);
         // Int index 181 is offset 724. The handle is zeroed after DestroyIcon so it is not
         // destroyed a second time.
         uint icon = (uint)(((int*)dialog)[181]);
@@ -951,20 +951,20 @@ internal unsafe partial class Module1
     {
         ReleaseCapture();
         SendMessageW(*(int*)((nint)dialog + 32), 161u, 2u, 0);
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static HBRUSH__* ProcessDlgOnCtlColor(NBMProcessDlg* dialog, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* brush = ashs((CWnd*)dialog, pDC, pWnd, nCtlColor);
-        if (ashr(pWnd) == 1466)
+        HBRUSH__* brush = WndOnCtlColor((CWnd*)dialog, pDC, pWnd, nCtlColor);
+        if (WndGetDlgCtrlId(pWnd) == 1466)
         {
-            asfp(pDC, 1);
+            DcSetBkMode(pDC, 1);
         }
-        if (ashr(pWnd) == 1469)
+        if (WndGetDlgCtrlId(pWnd) == 1469)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 188);
         }
-        if (ashr(pWnd) == 1301)
+        if (WndGetDlgCtrlId(pWnd) == 1301)
         {
             brush = (HBRUSH__*)*(int*)((nint)dialog + 188);
         }
@@ -974,14 +974,14 @@ internal unsafe partial class Module1
     {
         if (nIDEvent == 1u)
         {
-            // The timer is stopped during anbf and started again afterwards. This stops ticks from
+            // The timer is stopped during ProcessDlgFillProcessList and started again afterwards. This stops ticks from
             // piling up during a slow refresh, and the 5000 ms interval counts from the end of
             // each refresh.
             KillTimer(*(int*)((nint)dialog + 32), 1u);
-            anbf(dialog);
+            ProcessDlgFillProcessList(dialog);
             SetTimer(*(int*)((nint)dialog + 32), 1u, 5000u, 0);
         }
-        asfz((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static void ProcessDlgOnToggle(NBMProcessDlg* dialog)
     {
@@ -991,28 +991,28 @@ internal unsafe partial class Module1
         *(byte*)((nint)dialog + 904) = state;
         if (state != 0)
         {
-            ajne((CBCMBitmapButton*)((nint)dialog + 192), true);
+            BcmBitmapButtonSetPressed((CBCMBitmapButton*)((nint)dialog + 192), true);
         }
         else
         {
-            ajne((CBCMBitmapButton*)((nint)dialog + 192), false);
+            BcmBitmapButtonSetPressed((CBCMBitmapButton*)((nint)dialog + 192), false);
         }
-        anbf(dialog);
+        ProcessDlgFillProcessList(dialog);
     }
     internal static void ProcessDlgOnListSelChange(NBMProcessDlg* dialog)
     {
         int selection;
-        CListBox* list = (CListBox*)asez((CWnd*)dialog, 1301);
+        CListBox* list = (CListBox*)WndGetDlgItem((CWnd*)dialog, 1301);
         // Message 392 is LB_GETCURSEL. It returns -1 when no item is selected, and in that case
         // nothing is copied into offset 152.
         selection = (int)SendMessageW(*(int*)((nint)list + 32), 392u, 0u, 0);
         if (selection != -1)
         {
-            asim(list, selection, (ATL.ck*)((nint)dialog + 152));
+            ListBox_GetText(list, selection, (ATL.CStringT*)((nint)dialog + 152));
         }
     }
-    internal static std.hbr* TreeIteratorValue(std.hby* iterator)
+    internal static std.pair_const_CString_ProcessInfo_ptr* TreeIteratorValue(std.hby* iterator)
     {
-        return (std.hbr*)(((int*)iterator)[0] + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)(((int*)iterator)[0] + 12);
     }
 }

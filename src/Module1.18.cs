@@ -2,21 +2,21 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe std.hbr* TreeHeadValue(std.hby* self)
+    internal static unsafe std.pair_const_CString_ProcessInfo_ptr* TreeHeadValue(std.hby* self)
     {
-        return (std.hbr*)(*(int*)self + 12);
+        return (std.pair_const_CString_ProcessInfo_ptr*)(*(int*)self + 12);
     }
 
     internal static unsafe void RegisterCleanup01()
     {
-        // Registers andb to run when the module shuts down. The other RegisterCleanup methods do
+        // Registers CleanupStatics01 to run when the module shuts down. The other RegisterCleanup methods do
         // the same for their own functions.
-        _atexit_m(&andb);
+        _atexit_m(&CleanupStatics01);
     }
 
-    internal static unsafe ATL.ck* ProcessInfoName(ProcessInfo* self)
+    internal static unsafe ATL.CStringT* ProcessInfoName(ProcessInfo* self)
     {
-        return (ATL.ck*)(*(int*)((nint)self + 4));
+        return (ATL.CStringT*)(*(int*)((nint)self + 4));
     }
 
     internal static ushort SwapBytes16(ushort val)
@@ -28,12 +28,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyEntry(std.hlc* self)
     {
-        asex((ATL.ck*)self);
+        CStringDestruct((ATL.CStringT*)self);
     }
 
     internal static unsafe void DestroyEntry(std.hld* self)
     {
-        asex((ATL.ck*)self);
+        CStringDestruct((ATL.CStringT*)self);
     }
 
     internal static unsafe std.hca* InitAllocator(std.hca* self)
@@ -54,7 +54,7 @@ internal partial class Module1
 
     internal static unsafe std.hbu._Node* AllocateNodes(std.hbz* self, uint _Count)
     {
-        return andw(_Count, 0);
+        return StdAllocateTreeNodes(_Count, 0);
     }
 
     internal static unsafe std.hcd* InitListValue(std.hcd* self, std.hbw _Parg)
@@ -67,7 +67,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe ATL.ck* AddressOfString(ATL.ck* _Arg)
+    internal static unsafe ATL.CStringT* AddressOfString(ATL.CStringT* _Arg)
     {
         return _Arg;
     }
@@ -82,27 +82,27 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hle* InsertEntry(std.hbm* self, std.hle* result, std.hlc* _Val)
+    internal static unsafe std.hle* InsertEntry(std.map_CString_ProcessInfo_ptr* self, std.hle* result, std.hlc* _Val)
     {
-        anec(self, result, anel((std.hbv*)self, _Val), false);
+        TreeInsertNoHint(self, result, TreeBuyNode((std.hbv*)self, _Val), false);
         return result;
     }
 
-    internal static unsafe std.hbn* InitTree(std.hbn* self)
+    internal static unsafe std.map_CString_ProcessInfo_ptr_iterator* InitTree(std.map_CString_ProcessInfo_ptr_iterator* self)
     {
-        anek((std.hby*)self);
+        TreeInit((std.hby*)self);
         return self;
     }
 
-    internal static unsafe uint MaxSize(std.hbm* self)
+    internal static unsafe uint MaxSize(std.map_CString_ProcessInfo_ptr* self)
     {
         // A fixed limit of 536870911 (0x1FFFFFFF), whatever the contents.
         return 536870911u;
     }
 
-    internal static unsafe std.has* InitTree(std.has* self)
+    internal static unsafe std.map_CString_ProcessInfo_ptr_const_iterator* InitTree(std.map_CString_ProcessInfo_ptr_const_iterator* self)
     {
-        anek((std.hby*)self);
+        TreeInit((std.hby*)self);
         return self;
     }
 
@@ -111,7 +111,7 @@ internal partial class Module1
         return 536870911u;
     }
 
-    internal static unsafe std.hbn* ForwardNode(std.hbn* _Arg)
+    internal static unsafe std.map_CString_ProcessInfo_ptr_iterator* ForwardNode(std.map_CString_ProcessInfo_ptr_iterator* _Arg)
     {
         return _Arg;
     }
@@ -121,7 +121,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hbn* MoveNode(std.hbn* _Arg)
+    internal static unsafe std.map_CString_ProcessInfo_ptr_iterator* MoveNode(std.map_CString_ProcessInfo_ptr_iterator* _Arg)
     {
         return _Arg;
     }
@@ -143,17 +143,17 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup02()
     {
-        _atexit_m(&angf);
+        _atexit_m(&CleanupStatics02);
     }
 
     internal static unsafe void RegisterCleanup03()
     {
-        _atexit_m(&anhu);
+        _atexit_m(&CleanupStatics03);
     }
 
     internal static unsafe CWnd* GetRelatedWindow(CWnd* self, uint nCmd)
     {
-        return asig(GetWindow(*(int*)((nint)self + 32), nCmd));
+        return CWnd_FromHandle(GetWindow(*(int*)((nint)self + 32), nCmd));
     }
 
     internal static unsafe int ComboDeleteString(CComboBox* self, uint nIndex)
@@ -173,7 +173,7 @@ internal partial class Module1
 
     internal static unsafe void LocalizeDialog(HWND__* hDlg, int bAssertOnTranslationFailure)
     {
-        CWnd* cWnd = asig(hDlg);
+        CWnd* cWnd = CWnd_FromHandle(hDlg);
         // Skipped when no wrapper exists or the wrapper holds no window handle.
         if (cWnd != null && *(int*)((nint)cWnd + 32) != 0)
         {
@@ -185,7 +185,7 @@ internal partial class Module1
     {
         // Only direct children are visited, first via GW_CHILD and then GW_HWNDNEXT. Style types
         // 2, 3, 5 and 6 are the checkbox and three-state button styles, both manual and auto.
-        CWnd* child = asig(GetWindow(*(int*)((nint)pWnd + 32), 5u));
+        CWnd* child = CWnd_FromHandle(GetWindow(*(int*)((nint)pWnd + 32), 5u));
         if (child != null)
         {
             do
@@ -198,12 +198,12 @@ internal partial class Module1
                     case 5:
                     case 6:
                         {
-                            int iId = ashr(child);
-                            FixOneCheckBoxFocusRect((CButton*)asez(pWnd, iId), boxImageWidth);
+                            int iId = WndGetDlgCtrlId(child);
+                            FixOneCheckBoxFocusRect((CButton*)WndGetDlgItem(pWnd, iId), boxImageWidth);
                             break;
                         }
                 }
-                child = asig(GetWindow(*(int*)((nint)child + 32), 2u));
+                child = CWnd_FromHandle(GetWindow(*(int*)((nint)child + 32), 2u));
             }
             while (child != null);
         }
@@ -211,7 +211,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup04()
     {
-        _atexit_m(&anjm);
+        _atexit_m(&CleanupStatics04);
     }
 
     internal static unsafe void LockLog()
@@ -240,39 +240,39 @@ internal partial class Module1
         {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
             position = (__POSITION*)(*(int*)position);
-            ATL.ck* entry = (ATL.ck*)(*(int*)((nint)node + 8));
+            ATL.CStringT* entry = (ATL.CStringT*)(*(int*)((nint)node + 8));
             if (entry != null)
             {
-                asex(entry);
+                CStringDestruct(entry);
                 delete(entry);
             }
         }
-        asof((CPtrList*)uvk);
-        ashq((ATL.ew*)uvo);
+        PtrListRemoveAll((CPtrList*)uvk);
+        CSimpleStringEmpty((ATL.CSimpleStringT*)uvo);
         UnlockLog();
     }
 
     internal static unsafe void LogDbgC(char* inStr)
     {
-        asgt(inStr);
+        DebugTrace(inStr);
     }
 
-    internal static unsafe __POSITION* AddString(hpx* self, ATL.ck* newElement)
+    internal static unsafe __POSITION* AddString(hpx* self, ATL.CStringT* newElement)
     {
-        return asoe((CPtrList*)self, (void*)newElement);
+        return PtrListAddTail((CPtrList*)self, (void*)newElement);
     }
 
-    internal static unsafe ATL.ck** GetHeadString(hpy* self)
+    internal static unsafe ATL.CStringT** GetHeadString(hpy* self)
     {
-        return (ATL.ck**)((*(int*)((nint)self + 4)) + 8);
+        return (ATL.CStringT**)((*(int*)((nint)self + 4)) + 8);
     }
 
-    internal static unsafe ATL.ck* RemoveHeadString(hpy* self)
+    internal static unsafe ATL.CStringT* RemoveHeadString(hpy* self)
     {
-        return (ATL.ck*)asue((CPtrList*)self);
+        return (ATL.CStringT*)PtrListRemoveHead((CPtrList*)self);
     }
 
-    internal static unsafe ATL.ck** GetNextString(hpy* self, __POSITION** rPosition)
+    internal static unsafe ATL.CStringT** GetNextString(hpy* self, __POSITION** rPosition)
     {
         // A null position throws. The position moves to the next node before the node's data slot
         // at offset 8 is returned, and it is null after the last element.
@@ -282,39 +282,39 @@ internal partial class Module1
             AfxThrowInvalidArgException();
         }
         *(int*)rPosition = *(int*)node;
-        return (ATL.ck**)((nint)node + 8);
+        return (ATL.CStringT**)((nint)node + 8);
     }
 
     internal static unsafe void ClearStrings(hpy* self)
     {
-        asog((CPtrList*)self);
+        PtrListDestruct((CPtrList*)self);
     }
 
     internal static unsafe void ClearStrings(hpx* self)
     {
-        asog((CPtrList*)self);
+        PtrListDestruct((CPtrList*)self);
     }
 
 
     internal static unsafe void RegisterCleanup05()
     {
-        _atexit_m(&anls);
+        _atexit_m(&CleanupStatics05);
     }
 
-    internal static unsafe void ConvertByteToTString(byte* pBuffer, int nChars, ATL.ck* strOutput)
+    internal static unsafe void ConvertByteToTString(byte* pBuffer, int nChars, ATL.CStringT* strOutput)
     {
-        ashq((ATL.ew*)strOutput);
+        CSimpleStringEmpty((ATL.CSimpleStringT*)strOutput);
         // With nChars zero or negative, the output stays empty.
         if (nChars > 0)
         {
-            char* buffer = asli((ATL.ew*)strOutput, nChars + 1);
+            char* buffer = CSimpleStringGetBuffer((ATL.CSimpleStringT*)strOutput, nChars + 1);
             // With an explicit length, MultiByteToWideChar writes no terminator. One is stored
-            // after the characters it wrote, and asfu(-1) then takes the length from it. Example:
+            // after the characters it wrote, and CSimpleStringReleaseBuffer(-1) then takes the length from it. Example:
             // nChars 5 allocates 6 characters; five single bytes put the terminator at index 5,
             // a double-byte character among them at index 4. Code page 0 is the ANSI code page.
             int written = MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, buffer, nChars);
             *(char*)((nint)(written * 2) + (nint)buffer) = '\0';
-            asfu((ATL.ew*)strOutput, -1);
+            CSimpleStringReleaseBuffer((ATL.CSimpleStringT*)strOutput, -1);
         }
     }
 
@@ -330,7 +330,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup06()
     {
-        _atexit_m(&annb);
+        _atexit_m(&CleanupStatics06);
     }
 
     internal static unsafe uint MenuGetState(CMenu* self, uint nID, uint nFlags)
@@ -451,7 +451,7 @@ internal partial class Module1
         // length + 1 includes the terminator, so the size query counts it and the result is
         // null-terminated. The caller owns the buffer and frees it with DeleteWideCharString.
         int wideLength = MultiByteToWideChar(0u, 0u, lpsz, length + 1, null, 0);
-        char* result = (char*)asgk((uint)(((uint)wideLength <= int.MaxValue) ? (wideLength * 2) : (-1)));
+        char* result = (char*)OperatorNew((uint)(((uint)wideLength <= int.MaxValue) ? (wideLength * 2) : (-1)));
         sbyte* end2 = lpsz;
         if (*lpsz != 0)
         {
@@ -479,7 +479,7 @@ internal partial class Module1
         // A length of -1 counts the terminator in both the size query and the conversion. The
         // caller frees the result with DeleteMultiByteString.
         int length = WideCharToMultiByte(0u, 0u, lpsz, -1, null, 0, 0, 0);
-        sbyte* result = (sbyte*)asgk((uint)length);
+        sbyte* result = (sbyte*)OperatorNew((uint)length);
         WideCharToMultiByte(0u, 0u, lpsz, -1, result, length, 0, 0);
         return result;
     }
@@ -498,7 +498,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup07()
     {
-        _atexit_m(&anoq);
+        _atexit_m(&CleanupStatics07);
     }
 
     internal static unsafe byte* ByteArrayData(CByteArray* self)
@@ -508,7 +508,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup08()
     {
-        _atexit_m(&anpz);
+        _atexit_m(&CleanupStatics08);
     }
 
     internal static unsafe void RegistrySetView(Registry* self, uint view)
@@ -599,27 +599,27 @@ internal partial class Module1
         *(int*)((nint)self + (nint)8) = 0;
     }
 
-    internal static unsafe void RegistrySetStringValue(Registry* self, HKEY__* hKey, char* name, ATL.ck* value)
+    internal static unsafe void RegistrySetStringValue(Registry* self, HKEY__* hKey, char* name, ATL.CStringT* value)
     {
         // The byte count includes the terminator, so "abc" is written as 8 bytes of type 1
         // (REG_SZ).
-        int length = asev((ATL.ew*)value);
-        *(int*)((nint)self + (nint)4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)aseu((ATL.ew*)value), (uint)(length * 2 + 2));
+        int length = CSimpleStringGetLength((ATL.CSimpleStringT*)value);
+        *(int*)((nint)self + (nint)4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)CSimpleStringGetString((ATL.CSimpleStringT*)value), (uint)(length * 2 + 2));
     }
 
-    internal static unsafe void RegistrySetStringValue(Registry* self, ATL.ck* path, ATL.ck* value)
+    internal static unsafe void RegistrySetStringValue(Registry* self, ATL.CStringT* path, ATL.CStringT* value)
     {
         // Same size rule as above. The buffer is taken and released around the write with its
         // length unchanged.
-        int nNewLen = asev((ATL.ew*)value);
-        char* p = asfs((ATL.ew*)value, nNewLen);
-        anqq(self, path, (byte*)p, (uint)(nNewLen * 2 + 2), 1u);
-        asfu((ATL.ew*)value, nNewLen);
+        int nNewLen = CSimpleStringGetLength((ATL.CSimpleStringT*)value);
+        char* p = CSimpleStringGetBuffer((ATL.CSimpleStringT*)value, nNewLen);
+        RegistrySetPathValue(self, path, (byte*)p, (uint)(nNewLen * 2 + 2), 1u);
+        CSimpleStringReleaseBuffer((ATL.CSimpleStringT*)value, nNewLen);
     }
 
-    internal static unsafe void RegistrySetBinaryValue(Registry* self, ATL.ck* path, CByteArray* value)
+    internal static unsafe void RegistrySetBinaryValue(Registry* self, ATL.CStringT* path, CByteArray* value)
     {
-        anqq(self, path, (byte*)(*(int*)((nint)value + (nint)4)), (uint)(*(int*)((nint)value + (nint)8)));
+        RegistrySetPathValue(self, path, (byte*)(*(int*)((nint)value + (nint)4)), (uint)(*(int*)((nint)value + (nint)8)));
     }
 
     internal static unsafe void RegistrySetBinaryValue(Registry* self, HKEY__* hKey, char* vName, byte* pData, uint dwDataLen)
@@ -698,12 +698,12 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup09()
     {
-        _atexit_m(&ansi);
+        _atexit_m(&CleanupStatics09);
     }
 
     internal static unsafe void RegisterCleanup10()
     {
-        _atexit_m(&ants);
+        _atexit_m(&CleanupStatics10);
     }
     internal static int IsAdapterWireless(int iType)
     {
@@ -744,7 +744,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup11()
     {
-        _atexit_m(&anvc);
+        _atexit_m(&CleanupStatics11);
     }
 
     /// <summary>
@@ -789,7 +789,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup12()
     {
-        _atexit_m(&anws);
+        _atexit_m(&CleanupStatics12);
     }
 
     internal static unsafe int PingHost(CBasePing* self, char* pstrHost)
@@ -799,7 +799,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup13()
     {
-        _atexit_m(&anym);
+        _atexit_m(&CleanupStatics13);
     }
 
     internal static unsafe CFileStatus* InitFileStatus(CFileStatus* self)
@@ -815,7 +815,7 @@ internal partial class Module1
         int result = 0;
         // Help opens only when the first field is nonzero. A result of 1 means HtmlHelp returned a
         // window.
-        if (*(int*)self != 0 && HtmlHelpW(parentWindow, aseu((ATL.ew*)((nint)self + 4)), ucommand, dwData) != null)
+        if (*(int*)self != 0 && HtmlHelpW(parentWindow, CSimpleStringGetString((ATL.CSimpleStringT*)((nint)self + 4)), ucommand, dwData) != null)
         {
             result = 1;
         }
@@ -828,39 +828,39 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup14()
     {
-        _atexit_m(&aoab);
+        _atexit_m(&CleanupStatics14);
     }
     internal static void EnsureInitialized()
     {
-        // The flag is set before aoae runs, so a call that re-enters during aoae returns without
+        // The flag is set before OneTimeInit runs, so a call that re-enters during OneTimeInit returns without
         // running it again.
         if (vlf == 0)
         {
             vlf = 1;
-            vlr = aoae();
+            vlr = OneTimeInit();
         }
     }
 
     internal static unsafe int EncodeBuffer(byte* data, uint* dataLength, uint bufferSize, char* pszKey)
     {
-        return aoag(1, data, dataLength, bufferSize, pszKey);
+        return EncodeDecodeBuffer(1, data, dataLength, bufferSize, pszKey);
     }
 
     internal static unsafe int DecodeBuffer(byte* data, uint* dataLength, char* pszKey)
     {
         // The current length doubles as the buffer size, so the decoded data must fit within the
         // input's own size.
-        return aoag(0, data, dataLength, (uint)(*(int*)dataLength), pszKey);
+        return EncodeDecodeBuffer(0, data, dataLength, (uint)(*(int*)dataLength), pszKey);
     }
 
     internal static unsafe void RegisterCleanup15()
     {
-        _atexit_m(&aobx);
+        _atexit_m(&CleanupStatics15);
     }
 
     internal static unsafe void RegisterCleanup16()
     {
-        _atexit_m(&aodr);
+        _atexit_m(&CleanupStatics16);
     }
 
     internal static unsafe void SetAdapterErrorCode(AdapterBase* self, uint dwErrCode)
@@ -882,35 +882,35 @@ internal partial class Module1
     {
         // Strings at offsets 0 to 20 and at 32 are copied, and the integers at 24 and 28 are
         // copied as plain values. AssignAdapterInfo skips self-assignment.
-        asfv((ATL.ck*)self, (ATL.ck*)info);
-        asfv((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)info + 4));
-        asfv((ATL.ck*)((nint)self + 8), (ATL.ck*)((nint)info + 8));
-        asfv((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)info + 12));
-        asfv((ATL.ck*)((nint)self + 16), (ATL.ck*)((nint)info + 16));
-        asfv((ATL.ck*)((nint)self + 20), (ATL.ck*)((nint)info + 20));
-        asfv((ATL.ck*)((nint)self + 32), (ATL.ck*)((nint)info + 32));
+        CStringAssign((ATL.CStringT*)self, (ATL.CStringT*)info);
+        CStringAssign((ATL.CStringT*)((nint)self + 4), (ATL.CStringT*)((nint)info + 4));
+        CStringAssign((ATL.CStringT*)((nint)self + 8), (ATL.CStringT*)((nint)info + 8));
+        CStringAssign((ATL.CStringT*)((nint)self + 12), (ATL.CStringT*)((nint)info + 12));
+        CStringAssign((ATL.CStringT*)((nint)self + 16), (ATL.CStringT*)((nint)info + 16));
+        CStringAssign((ATL.CStringT*)((nint)self + 20), (ATL.CStringT*)((nint)info + 20));
+        CStringAssign((ATL.CStringT*)((nint)self + 32), (ATL.CStringT*)((nint)info + 32));
         *(int*)((nint)self + (nint)24) = *(int*)((nint)info + (nint)24);
         *(int*)((nint)self + (nint)28) = *(int*)((nint)info + (nint)28);
     }
 
-    internal static unsafe uint GetDriverDate(AdapterBase* self, ATL.ck* DriverDate)
+    internal static unsafe uint GetDriverDate(AdapterBase* self, ATL.CStringT* DriverDate)
     {
-        return aose(*(int*)((nint)self + (nint)4), DriverDate);
+        return QueryDriverDate(*(int*)((nint)self + (nint)4), DriverDate);
     }
 
-    internal static unsafe int GetDriverName(AdapterBase* self, ATL.ck* Driver)
+    internal static unsafe int GetDriverName(AdapterBase* self, ATL.CStringT* Driver)
     {
-        return aorz(*(int*)((nint)self + (nint)4), Driver);
+        return QueryDriverName(*(int*)((nint)self + (nint)4), Driver);
     }
 
-    internal static unsafe int GetDriverVersion(AdapterBase* self, ATL.ck* strDriverVersion)
+    internal static unsafe int GetDriverVersion(AdapterBase* self, ATL.CStringT* strDriverVersion)
     {
-        return (int)aosf(*(int*)((nint)self + (nint)4), strDriverVersion);
+        return (int)QueryDriverVersion(*(int*)((nint)self + (nint)4), strDriverVersion);
     }
 
-    internal static unsafe int GetAdapterDescription(AdapterBase* self, ATL.ck* Desc, ushort subvendor, ushort subdevice)
+    internal static unsafe int GetAdapterDescription(AdapterBase* self, ATL.CStringT* Desc, ushort subvendor, ushort subdevice)
     {
-        return aosn(*(int*)((nint)self + (nint)4), Desc, subvendor, subdevice);
+        return QueryAdapterDescription(*(int*)((nint)self + (nint)4), Desc, subvendor, subdevice);
     }
 
     internal static unsafe int __insecure__vswprintf(char* _Dest, char* _Format, sbyte* _ArgList)
@@ -920,7 +920,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup17()
     {
-        _atexit_m(&aofk);
+        _atexit_m(&CleanupStatics17);
     }
 
     internal static unsafe HttpInfo* AssignHttpInfo(HttpInfo* self, HttpInfo* Info)
@@ -935,19 +935,19 @@ internal partial class Module1
 
     internal static unsafe void CopyHttpInfo(HttpInfo* self, HttpInfo* Info)
     {
-        asfv((ATL.ck*)((nint)self + 4), (ATL.ck*)((nint)Info + 4));
+        CStringAssign((ATL.CStringT*)((nint)self + 4), (ATL.CStringT*)((nint)Info + 4));
         *(int*)((nint)self + (nint)8) = *(int*)((nint)Info + (nint)8);
-        asfv((ATL.ck*)((nint)self + 12), (ATL.ck*)((nint)Info + 12));
-        asfv((ATL.ck*)((nint)self + 16), (ATL.ck*)((nint)Info + 16));
-        asfv((ATL.ck*)((nint)self + 20), (ATL.ck*)((nint)Info + 20));
-        asfv((ATL.ck*)((nint)self + 24), (ATL.ck*)((nint)Info + 24));
+        CStringAssign((ATL.CStringT*)((nint)self + 12), (ATL.CStringT*)((nint)Info + 12));
+        CStringAssign((ATL.CStringT*)((nint)self + 16), (ATL.CStringT*)((nint)Info + 16));
+        CStringAssign((ATL.CStringT*)((nint)self + 20), (ATL.CStringT*)((nint)Info + 20));
+        CStringAssign((ATL.CStringT*)((nint)self + 24), (ATL.CStringT*)((nint)Info + 24));
     }
 
     internal static unsafe int HttpInfoEquals(HttpInfo* self, HttpInfo* Info)
     {
         // The field at offset 0 is neither compared nor copied. Offset 8 is compared as a number,
         // and the rest as strings.
-        if (ashi((ATL.ck*)((nint)self + 4), aseu((ATL.ew*)((nint)Info + 4))) == 0 && *(int*)((nint)self + 8) == *(int*)((nint)Info + 8) && ashi((ATL.ck*)((nint)self + 12), aseu((ATL.ew*)((nint)Info + 12))) == 0 && ashi((ATL.ck*)((nint)self + 16), aseu((ATL.ew*)((nint)Info + 16))) == 0 && ashi((ATL.ck*)((nint)self + 20), aseu((ATL.ew*)((nint)Info + 20))) == 0 && ashi((ATL.ck*)((nint)self + 24), aseu((ATL.ew*)((nint)Info + 24))) == 0)
+        if (CStringCompare((ATL.CStringT*)((nint)self + 4), CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 4))) == 0 && *(int*)((nint)self + 8) == *(int*)((nint)Info + 8) && CStringCompare((ATL.CStringT*)((nint)self + 12), CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 12))) == 0 && CStringCompare((ATL.CStringT*)((nint)self + 16), CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 16))) == 0 && CStringCompare((ATL.CStringT*)((nint)self + 20), CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 20))) == 0 && CStringCompare((ATL.CStringT*)((nint)self + 24), CSimpleStringGetString((ATL.CSimpleStringT*)((nint)Info + 24))) == 0)
         {
             return 1;
         }
@@ -970,7 +970,7 @@ internal partial class Module1
             {
                 AssignHttpInfo((HttpInfo*)((nint)self + (nint)4), pInfo);
             }
-            result = aoga(self, pFile);
+            result = HttpDownloadFile(self, pFile);
         }
         return result;
     }
@@ -984,14 +984,14 @@ internal partial class Module1
             {
                 AssignHttpInfo((HttpInfo*)((nint)self + (nint)4), pInfo);
             }
-            result = aofz(self, pFile);
+            result = HttpUploadFile(self, pFile);
         }
         return result;
     }
 
     internal static unsafe void RegisterCleanup18()
     {
-        _atexit_m(&aohx);
+        _atexit_m(&CleanupStatics18);
     }
 
     internal static float ceilf(float _X)
@@ -1007,7 +1007,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterCleanup19()
     {
-        _atexit_m(&aojf);
+        _atexit_m(&CleanupStatics19);
     }
 
     internal static int GetSharedValue()
@@ -1023,12 +1023,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Both the base network comparison (apbv) and the 6 bytes at offset 24 must match.
+    /// Both the base network comparison (WlNetEquals) and the 6 bytes at offset 24 must match.
     /// HasSameBssid checks only the bytes.
     /// </summary>
     internal static unsafe int IsSameNetwork(CAvailNet* self, CAvailNet* rhs)
     {
-        if (apbv((CWlNet*)self, (CWlNet*)rhs) == 0)
+        if (WlNetEquals((CWlNet*)self, (CWlNet*)rhs) == 0)
         {
             return 0;
         }
@@ -1065,18 +1065,18 @@ internal partial class Module1
 
     internal static unsafe int GetMappedMode(CAvailNet* self)
     {
-        return aovq(*(int*)((nint)self + (nint)20));
+        return MapNetworkMode(*(int*)((nint)self + (nint)20));
     }
 
     internal static unsafe int GetSignalLevel(CAvailNet* self)
     {
         // The level is read as a signed byte, so stored values above 127 arrive negative.
-        return aovo(*(sbyte*)((nint)self + (nint)16));
+        return RssiToSignalLevel(*(sbyte*)((nint)self + (nint)16));
     }
 
     internal static unsafe void DestroyEnumerator(IEEnumerator* self)
     {
-        aspf((CByteArray*)self);
+        ByteArrayDestruct((CByteArray*)self);
     }
 
     internal static unsafe uint GetAttributeValue(CAvailNet* self)
@@ -1091,9 +1091,9 @@ internal partial class Module1
 
     internal static unsafe int GetSecurity(CAvailNet* self, E_AUTH* auth, E_CRYPT* crypt)
     {
-        int status = aojy(self, auth, crypt);
+        int status = AvailNetQuerySecurity(self, auth, crypt);
         // Only a successful lookup is overridden. When the privacy flag is set, auth becomes 0 and
-        // crypt 1, whatever aojy reported.
+        // crypt 1, whatever AvailNetQuerySecurity reported.
         if (status == 0 && IsPrivacyEnabled(self) != 0)
         {
             *(int*)auth = 0;
@@ -1102,21 +1102,21 @@ internal partial class Module1
         return status;
     }
 
-    internal static unsafe int DWordArrayGetCount(dyx* self)
+    internal static unsafe int DWordArrayGetCount(CDWordArray* self)
     {
         return *(int*)((nint)self + (nint)8);
     }
 
-    internal static unsafe int DWordArrayAdd(dyx* self, uint newElement)
+    internal static unsafe int DWordArrayAdd(CDWordArray* self, uint newElement)
     {
         // The new element goes at the old count, which is also the returned index. With 3
         // elements, it is stored and returned at index 3.
         int index = *(int*)((nint)self + (nint)8);
-        aokr(self, index, newElement);
+        DWordArraySetAtGrow(self, index, newElement);
         return index;
     }
 
-    internal static unsafe void DWordArrayCopy(dyx* self, dyx* src)
+    internal static unsafe void DWordArrayCopy(CDWordArray* self, CDWordArray* src)
     {
         if (self == src)
         {
@@ -1124,7 +1124,7 @@ internal partial class Module1
         }
         // The array is resized first. The destination pointer is read only afterwards because
         // resizing can move the storage. Copying an empty source leaves this array empty.
-        aokp(self, *(int*)((nint)src + (nint)8), -1);
+        DWordArraySetSize(self, *(int*)((nint)src + (nint)8), -1);
         uint* source = (uint*)(*(int*)((nint)src + (nint)4));
         int count = *(int*)((nint)src + (nint)8);
         uint* target = (uint*)(*(int*)((nint)self + (nint)4));
@@ -1148,7 +1148,7 @@ internal partial class Module1
         while (count != 0);
     }
 
-    internal static unsafe uint* DWordArrayElementAt(dyx* self, int nIndex)
+    internal static unsafe uint* DWordArrayElementAt(CDWordArray* self, int nIndex)
     {
         // Negative or out-of-range indexes throw, so the null return below is never reached after
         // the throw.
@@ -1160,20 +1160,20 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void DWordArraySerialize(dyx* self, CArchive* archive)
+    internal static unsafe void DWordArraySerialize(CDWordArray* self, CArchive* archive)
     {
         // Bit 1 of the archive mode marks loading. The format is the element count followed by
         // that many 32-bit values. When loading, the count is read and the array resized before
-        // aokt fills it, so this order must stay.
+        // DWordArraySerializeElements fills it, so this order must stay.
         if ((*(int*)((nint)archive + (nint)24) & 1) != 0)
         {
-            int nNewSize = (int)asiv(archive);
-            aokp(self, nNewSize, -1);
+            int nNewSize = (int)ArchiveReadCount(archive);
+            DWordArraySetSize(self, nNewSize, -1);
         }
         else
         {
-            asiw(archive, (uint)(*(int*)((nint)self + (nint)8)));
+            ArchiveWriteCount(archive, (uint)(*(int*)((nint)self + (nint)8)));
         }
-        aokt(archive, *(int*)((nint)self + (nint)4), *(int*)((nint)self + (nint)8));
+        DWordArraySerializeElements(archive, *(int*)((nint)self + (nint)4), *(int*)((nint)self + (nint)8));
     }
 }

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 internal unsafe partial class Module1
 {
-    internal static ActionRecord.diff_t* aqjn(jww* b, int nIndex)
+    internal static ActionRecord.diff_t* DiffArrayElementAt(CArray_diff_t* b, int nIndex)
     {
         // An index outside 0 to the count at +8 throws. Elements are 8 bytes each, so index 3 maps
         // to the array base plus 24.
@@ -13,54 +13,54 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static void aqjp(jww* b, CArchive* c)
+    internal static void DiffArraySerialize(CArray_diff_t* b, CArchive* c)
     {
         // Bit 0 of the archive mode means loading. The count is read or written before the
         // elements, and the two branches must stay in the same order.
         if ((*(uint*)((nint)c + 24) & 1u) == 0)
-            asiw(c, (uint)*(int*)((nint)b + 8));
+            ArchiveWriteCount(c, (uint)*(int*)((nint)b + 8));
         else
         {
-            uint num = asiv(c);
-            // On load, the array is resized to the stored count before aqkn fills it, so aqkn's
+            uint num = ArchiveReadCount(c);
+            // On load, the array is resized to the stored count before SerializeDiffElements fills it, so SerializeDiffElements's
             // writes stay inside the buffer.
-            aqkk(b, (int)num, -1);
+            DiffArraySetSize(b, (int)num, -1);
         }
 
-        aqkn(c, (ActionRecord.diff_t*)*(int*)((nint)b + 4), *(int*)((nint)b + 8));
+        SerializeDiffElements(c, (ActionRecord.diff_t*)*(int*)((nint)b + 4), *(int*)((nint)b + 8));
     }
 
-    internal static ATL.jwx* aqjs(ATL.jwx* b, uint nElements)
+    internal static ATL.CTempBuffer_char* TempBufferCharConstruct(ATL.CTempBuffer_char* b, uint nElements)
     {
         *(int*)b = 0;
         uint num = 0U;
         ulong num2 = nElements;
-        // A count that does not fit 32 bits is reported through zxa. The size is not silently
+        // A count that does not fit 32 bits is reported through AtlThrow. The size is not silently
         // truncated.
         if (num2 <= uint.MaxValue)
             num = (uint)num2;
         else
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         // Up to 128 bytes go in the inline buffer at b+4; anything larger is taken from malloc.
-        // aqjt relies on this split.
+        // TempBufferCharDestruct relies on this split.
         if (num > 128U)
-            aqke(b, num);
+            TempBufferCharAllocateHeap(b, num);
         else
             *(int*)b = (int)((nint)b + 4);
         return b;
     }
 
-    internal static void aqjt(ATL.jwx* b)
+    internal static void TempBufferCharDestruct(ATL.CTempBuffer_char* b)
     {
         // Only a pointer that differs from the inline buffer came from malloc, so only that case
         // is freed.
         if (*(int*)b != (nint)b + 4)
-            aqjz(b);
+            TempBufferCharFreeHeap(b);
     }
 
-    internal static sbyte* aqju(ATL.jwx* b) => (sbyte*)*(int*)b;
+    internal static sbyte* TempBufferCharGetPointer(ATL.CTempBuffer_char* b) => (sbyte*)*(int*)b;
 
-    internal static ATL.ami* aqjv(ATL.ami* b, uint nElements)
+    internal static ATL.CTempBuffer_wchar_t* TempBufferWCharConstruct(ATL.CTempBuffer_wchar_t* b, uint nElements)
     {
         *(int*)b = 0;
         uint num = 0U;
@@ -70,94 +70,94 @@ internal unsafe partial class Module1
         if (num2 <= uint.MaxValue)
             num = (uint)num2;
         else
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         if (num > 128U)
-            aqkf(b, num);
+            TempBufferWCharAllocateHeap(b, num);
         else
             *(int*)b = (int)((nint)b + 4);
         return b;
     }
 
-    internal static void aqjw(ATL.ami* b)
+    internal static void TempBufferWCharDestruct(ATL.CTempBuffer_wchar_t* b)
     {
         if (*(int*)b != (nint)b + 4)
-            aqkb(b);
+            TempBufferWCharFreeHeap(b);
     }
 
-    internal static char* aqjx(ATL.ami* b) => (char*)*(int*)b;
+    internal static char* TempBufferWCharGetPointer(ATL.CTempBuffer_wchar_t* b) => (char*)*(int*)b;
 
     /// <summary>
-    /// Unlike aqjs, *b is not cleared first. It is assigned on every path that returns.
+    /// Unlike TempBufferCharConstruct, *b is not cleared first. It is assigned on every path that returns.
     /// </summary>
-    internal static sbyte* aqjy(ATL.jwx* b, uint nElements)
+    internal static sbyte* TempBufferCharAllocate(ATL.CTempBuffer_char* b, uint nElements)
     {
         uint num = 0U;
         ulong num2 = nElements;
         if (num2 <= uint.MaxValue)
             num = (uint)num2;
         else
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         if (num > 128U)
-            aqke(b, num);
+            TempBufferCharAllocateHeap(b, num);
         else
             *(int*)b = (int)((nint)b + 4);
         return (sbyte*)*(int*)b;
     }
 
-    internal static void aqjz(ATL.jwx* b) => free(*(void**)b);
+    internal static void TempBufferCharFreeHeap(ATL.CTempBuffer_char* b) => free(*(void**)b);
 
-    internal static char* aqka(ATL.ami* b, uint nElements)
+    internal static char* TempBufferWCharAllocate(ATL.CTempBuffer_wchar_t* b, uint nElements)
     {
         uint num = 0U;
         ulong num2 = (ulong)nElements * 2UL;
         if (num2 <= uint.MaxValue)
             num = (uint)num2;
         else
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         if (num > 128U)
-            aqkf(b, num);
+            TempBufferWCharAllocateHeap(b, num);
         else
             *(int*)b = (int)((nint)b + 4);
         return (char*)*(int*)b;
     }
 
-    internal static void aqkb(ATL.ami* b) => free(*(void**)b);
+    internal static void TempBufferWCharFreeHeap(ATL.CTempBuffer_wchar_t* b) => free(*(void**)b);
 
     /// <summary>
     /// This takes a byte count as given, with no multiply and no overflow check.
     /// </summary>
-    internal static sbyte* aqkc(ATL.jwx* b, uint nBytes)
+    internal static sbyte* TempBufferCharAllocateBytes(ATL.CTempBuffer_char* b, uint nBytes)
     {
         if (nBytes > 128U)
-            aqke(b, nBytes);
+            TempBufferCharAllocateHeap(b, nBytes);
         else
             *(int*)b = (int)((nint)b + 4);
         return (sbyte*)*(int*)b;
     }
 
-    internal static char* aqkd(ATL.ami* b, uint nBytes)
+    internal static char* TempBufferWCharAllocateBytes(ATL.CTempBuffer_wchar_t* b, uint nBytes)
     {
         if (nBytes > 128U)
-            aqkf(b, nBytes);
+            TempBufferWCharAllocateHeap(b, nBytes);
         else
             *(int*)b = (int)((nint)b + 4);
         return (char*)*(int*)b;
     }
 
-    internal static void aqke(ATL.jwx* b, uint nBytes)
+    internal static void TempBufferCharAllocateHeap(ATL.CTempBuffer_char* b, uint nBytes)
     {
         sbyte* ptr = (sbyte*)malloc(nBytes);
         // The pointer is stored only after the null check, so a failed malloc leaves *b as it was.
         if (ptr == null)
-            zxa(-2147024882);
+            AtlThrow(-2147024882);
         *(int*)b = (int)ptr;
     }
 
-    internal static void aqkf(ATL.ami* b, uint nBytes)
+    internal static void TempBufferWCharAllocateHeap(ATL.CTempBuffer_wchar_t* b, uint nBytes)
     {
         char* ptr = (char*)malloc(nBytes);
         if (ptr == null)
-            zxa(-2147024882);
+            AtlThrow(-2147024882);
         *(int*)b = (int)ptr;
     }
 
@@ -165,7 +165,7 @@ internal unsafe partial class Module1
     /// The node is pushed onto the free list at +16 and the count at +12 goes down. The list is
     /// reset only when the last element is removed.
     /// </summary>
-    internal static void aqkh(jhn* b, jhn.CNode* c)
+    internal static void UShortListFreeNode(jhn* b, jhn.CNode* c)
     {
         *(int*)c = *(int*)((nint)b + 16);
         *(int*)((nint)b + 16) = (int)c;
@@ -188,11 +188,11 @@ internal unsafe partial class Module1
         *(int*)((nint)b + 4) = 0;
         // Clearing the head, tail, free list and count first leaves the list empty before the
         // block chain at +20 is released.
-        asoj((void*)*(int*)((nint)b + 20));
+        PlexFreeDataChain((void*)*(int*)((nint)b + 20));
         *(int*)((nint)b + 20) = 0;
     }
 
-    internal static int aqki(ushort* pElement1, ushort* pElement2)
+    internal static int CompareUShortElements(ushort* pElement1, ushort* pElement2)
     {
         // Null arguments throw instead of being treated as unequal.
         if (pElement1 == null || pElement2 == null)
@@ -200,7 +200,7 @@ internal unsafe partial class Module1
         return *pElement1 == *pElement2 ? 1 : 0;
     }
 
-    internal static void aqkj(CArchive* ar, ushort* pElements, int nCount)
+    internal static void SerializeUShortElements(CArchive* ar, ushort* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
             AfxThrowInvalidArgException();
@@ -213,7 +213,7 @@ internal unsafe partial class Module1
                 uint chunk = index < 1073741823U ? index : 1073741823U;
                 // A short read throws an archive exception. The break only runs if the throw
                 // returns.
-                if (asit(ar, pElements, chunk * 2U) != chunk * 2U)
+                if (ArchiveRead(ar, pElements, chunk * 2U) != chunk * 2U)
                 {
                     AfxThrowArchiveException(3, null);
                     break;
@@ -227,13 +227,13 @@ internal unsafe partial class Module1
             for (uint num = (uint)nCount; num != 0U; num -= num < 1073741823U ? num : 1073741823U)
             {
                 uint num2 = num < 1073741823U ? num : 1073741823U;
-                asiu(ar, pElements, num2 * 2U);
+                ArchiveWrite(ar, pElements, num2 * 2U);
                 pElements += (nint)((num2 * 2U) / 2U);
             }
         }
     }
 
-    internal static ActionRecord.diff_t* aqkl(jww* b, int nIndex)
+    internal static ActionRecord.diff_t* DiffArrayGetAt(CArray_diff_t* b, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
             return (ActionRecord.diff_t*)(nIndex * 8 + *(int*)((nint)b + 4));
@@ -241,7 +241,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static void aqkn(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
+    internal static void SerializeDiffElements(CArchive* ar, ActionRecord.diff_t* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
             AfxThrowInvalidArgException();
@@ -252,7 +252,7 @@ internal unsafe partial class Module1
             for (uint index = (uint)nCount; index != 0U; index -= index < 268435455U ? index : 268435455U)
             {
                 uint chunk = index < 268435455U ? index : 268435455U;
-                if (asit(ar, (void*)pElements, chunk * 8U) != chunk * 8U)
+                if (ArchiveRead(ar, (void*)pElements, chunk * 8U) != chunk * 8U)
                 {
                     AfxThrowArchiveException(3, null);
                     break;
@@ -266,7 +266,7 @@ internal unsafe partial class Module1
             for (uint num = (uint)nCount; num != 0U; num -= num < 268435455U ? num : 268435455U)
             {
                 uint num2 = num < 268435455U ? num : 268435455U;
-                asiu(ar, pElements, num2 * 8U);
+                ArchiveWrite(ar, pElements, num2 * 8U);
                 pElements = (ActionRecord.diff_t*)((nint)pElements + num2 * 8U);
             }
         }
@@ -290,44 +290,44 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static CEvent* aqku(CEvGState* b) => (CEvent*)b;
+    internal static CEvent* CEvGStateGetEvent(CEvGState* b) => (CEvent*)b;
 
     internal static int aqkv(CEvGThBase* b) => 1;
 
-    internal static CEvGState* aqkw(CEvGThBase* b) => (CEvGState*)((nint)b + 16);
+    internal static CEvGState* CEvGThBaseGetState(CEvGThBase* b) => (CEvGState*)((nint)b + 16);
 
-    internal static CWinThread* aqkx(CEvGThBase* b) => *(CWinThread**)((nint)b + 12);
+    internal static CWinThread* CEvGThBaseGetThread(CEvGThBase* b) => *(CWinThread**)((nint)b + 12);
 
-    internal static CEvent* aqky(CEvGThWork* b) => (CEvent*)((nint)b + 96);
+    internal static CEvent* CEvGThWorkGetEvent(CEvGThWork* b) => (CEvent*)((nint)b + 96);
 
-    internal static void aqlb(CEvGTh* b) => asyh((CWinThread*)b);
+    internal static void CEvGThDestruct(CEvGTh* b) => WinThreadDestruct((CWinThread*)b);
 
-    internal static void aqlf(CEvGOb* b, CEvGSink* pSink) => *(int*)((nint)b + 4) = (int)(nint)pSink;
+    internal static void CEvGObSetSink(CEvGOb* b, CEvGSink* pSink) => *(int*)((nint)b + 4) = (int)(nint)pSink;
 
-    internal static void aqlu(CEvGThWork* b) => SetEvent(*(void**)((nint)b + 100));
+    internal static void CEvGThWorkSetEvent(CEvGThWork* b) => SetEvent(*(void**)((nint)b + 100));
 
-    internal static void aqma(CEvGTh* b, uint wParam, int lParam) => PostQuitMessage(0);
+    internal static void CEvGThOnQuit(CEvGTh* b, uint wParam, int lParam) => PostQuitMessage(0);
 
-    internal static int aqmc(CWinThread* b, uint message, uint wParam, int lParam) =>
+    internal static int WinThreadPostThreadMessage(CWinThread* b, uint message, uint wParam, int lParam) =>
         PostThreadMessageW((uint)(*(int*)((nint)b + 48)), message, wParam, lParam);
 
-    internal static int aqmd(CEvent* b) => ResetEvent(*(void**)((nint)b + 4));
+    internal static int Event_ResetEvent(CEvent* b) => ResetEvent(*(void**)((nint)b + 4));
 
-    internal static RuleMatchInfoCache* aqmg(RuleMatchInfoCache* b, RuleMatchInfoCache* rmic)
+    internal static RuleMatchInfoCache* RuleMatchInfoCacheAssign(RuleMatchInfoCache* b, RuleMatchInfoCache* rmic)
     {
-        aodu((AdapterInfo*)b, (AdapterInfo*)rmic);
-        aprw((ConnRuleInfo*)((nint)b + 36), (ConnRuleInfo*)((nint)rmic + 36));
+        AssignAdapterInfo((AdapterInfo*)b, (AdapterInfo*)rmic);
+        ConnRuleInfoAssign((ConnRuleInfo*)((nint)b + 36), (ConnRuleInfo*)((nint)rmic + 36));
         *(int*)((nint)b + 100) = *(int*)((nint)rmic + 100);
         *(int*)((nint)b + 104) = *(int*)((nint)rmic + 104);
         return b;
     }
 
-    internal static PolicyMgr* aqmh(ConnMgrThread* b) => *(PolicyMgr**)((nint)b + 72);
+    internal static PolicyMgr* ConnMgrThreadGetPolicyMgr(ConnMgrThread* b) => *(PolicyMgr**)((nint)b + 72);
 
-    internal static CObject* aqmj()
+    internal static CObject* ConnMgrThreadCreateObject()
     {
         // If new returns null, null is returned. When construction throws, the finally block frees
-        // the 120-byte block through aqmn's unwind delete, because flag is still false.
+        // the 120-byte block through ConnMgrThreadConstruct's unwind delete, because flag is still false.
         ConnMgrThread* pObject = (ConnMgrThread*)@new(120U);
         ConnMgrThread* connMgrThreadPtr;
         bool flag = false;
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
         {
             if (pObject != null)
             {
-                connMgrThreadPtr = aqmn(pObject);
+                connMgrThreadPtr = ConnMgrThreadConstruct(pObject);
                 flag = true;
             }
             else
@@ -353,22 +353,22 @@ internal unsafe partial class Module1
         return (CObject*)connMgrThreadPtr;
     }
 
-    internal static CRuntimeClass* aqmk() => asyk();
+    internal static CRuntimeClass* ConnMgrThreadGetBaseClass() => GetWinThreadClass();
 
-    internal static void aqmq(
+    internal static void ConnMgrThreadInit(
         ConnMgrThread* b,
         WLRemoting.IAdapterObject pAdapter,
         ActMgr* pActionMgr,
         HWND__* hTrayFrame,
         COMMAND_NOTIFY* pNotify)
     {
-        aexq((yb*)((nint)b + 104), pAdapter);
+        AdapterRootAssign((yb*)((nint)b + 104), pAdapter);
         *(int*)((nint)b + 108) = (int)pActionMgr;
         *(HWND__**)((nint)b + 112) = hTrayFrame;
         *(int*)((nint)b + 116) = (int)pNotify;
     }
 
-    internal static void aqmu(ConnMgrThread* b)
+    internal static void ConnMgrThreadStop(ConnMgrThread* b)
     {
         ConnMgrThread* connMgrThreadPtr = (ConnMgrThread*)((nint)b + 80);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)connMgrThreadPtr);
@@ -386,23 +386,23 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)connMgrThreadPtr);
     }
 
-    internal static void aqmx(ConnMgrThread* b, uint wParam, int lParam) => PostQuitMessage(0);
+    internal static void ConnMgrThreadOnQuit(ConnMgrThread* b, uint wParam, int lParam) => PostQuitMessage(0);
 
-    internal static int aqnf(ConnMgr* b) => *(int*)((nint)b + 8);
+    internal static int ConnMgrIsRunning(ConnMgr* b) => *(int*)((nint)b + 8);
 
-    internal static void aqnl(HotSpot* b, HotSpotInfo* Info) => aqbd((HotSpotInfo*)((nint)b + 4), Info);
+    internal static void HotSpotSetInfo(HotSpot* b, HotSpotInfo* Info) => HotSpotInfoAssign((HotSpotInfo*)((nint)b + 4), Info);
 
-    internal static HotSpotInfo* aqnm(HotSpot* b) => (HotSpotInfo*)((nint)b + 4);
+    internal static HotSpotInfo* HotSpotGetInfo(HotSpot* b) => (HotSpotInfo*)((nint)b + 4);
 
-    internal static int aqnn(HotSpot* b) => *(int*)((nint)b + 24) == 1 ? 1 : 0;
+    internal static int HotSpotIsFailed(HotSpot* b) => *(int*)((nint)b + 24) == 1 ? 1 : 0;
 
-    internal static int aqno(HotSpot* b) => *(int*)((nint)b + 52);
+    internal static int HotSpotIsLoggedIn(HotSpot* b) => *(int*)((nint)b + 52);
 
-    internal static void aqnp(HotSpot* b, int bLoggedIn)
+    internal static void HotSpotSetLoggedIn(HotSpot* b, int bLoggedIn)
     {
     }
 
-    internal static void aqnv(HotSpot* b, tagACTION_STATUS eAction)
+    internal static void HotSpotSetStatus(HotSpot* b, tagACTION_STATUS eAction)
     {
         // The status at +24 is written under this object's lock, the same lock its other status
         // writers use.
@@ -412,41 +412,41 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)hotSpotPtr);
     }
 
-    internal static HotSpotInfo* aqpb(HotSpotMgr* b) => (HotSpotInfo*)(*(int*)((nint)b + 4) + 4);
+    internal static HotSpotInfo* HotSpotMgrGetInfo(HotSpotMgr* b) => (HotSpotInfo*)(*(int*)((nint)b + 4) + 4);
 
     internal static int aqpc(HotSpotMgr* b) => 1;
 
-    internal static void aqpe(Vpn* b, VPNInfo* Info) => apzq((VPNInfo*)((nint)b + 4), Info);
+    internal static void VpnSetInfo(Vpn* b, VPNInfo* Info) => VPNInfoAssign((VPNInfo*)((nint)b + 4), Info);
 
-    internal static VPNInfo* aqpf(Vpn* b) => (VPNInfo*)((nint)b + 4);
+    internal static VPNInfo* VpnGetInfo(Vpn* b) => (VPNInfo*)((nint)b + 4);
 
-    internal static int aqpg(Vpn* b) => *(int*)((nint)b + 48) == 1 ? 1 : 0;
+    internal static int VpnIsFailed(Vpn* b) => *(int*)((nint)b + 48) == 1 ? 1 : 0;
 
-    internal static void aqpi(Vpn* b, int bRunning)
+    internal static void VpnSetRunning(Vpn* b, int bRunning)
     {
     }
 
-    internal static void aqpj(Vpn* b, int bThread)
+    internal static void VpnSetThread(Vpn* b, int bThread)
     {
     }
 
-    internal static int aqpk(Vpn* b) => 0;
+    internal static int VpnIsConnected(Vpn* b) => 0;
 
-    internal static int aqpl(PptpVpn* b) => *(int*)((nint)b + 104);
+    internal static int PptpVpnIsConnected(PptpVpn* b) => *(int*)((nint)b + 104);
 
-    internal static int aqpm(CiscoVpn* b) => *(int*)((nint)b + 104);
+    internal static int CiscoVpnIsConnected(CiscoVpn* b) => *(int*)((nint)b + 104);
 
-    internal static int aqpn(OtherVpn* b) => *(int*)((nint)b + 104);
+    internal static int OtherVpnIsConnected(OtherVpn* b) => *(int*)((nint)b + 104);
 
-    internal static sbyte* aqpp(sbyte* _First1, sbyte* _First2, uint _Count) => (sbyte*)memmove(_First1, _First2, _Count);
+    internal static sbyte* MoveNarrowChars(sbyte* _First1, sbyte* _First2, uint _Count) => (sbyte*)memmove(_First1, _First2, _Count);
 
-    internal static void aqpq(sbyte* _Left, sbyte* _Right) => *_Left = *_Right;
+    internal static void AssignNarrowChar(sbyte* _Left, sbyte* _Right) => *_Left = *_Right;
 
     internal static byte aqpr(ApiStateChange* b) => *((byte*)b + 29);
 
-    internal static void aqps(ApiStateChange* b, byte deliver) => *((byte*)b + 30) = deliver;
+    internal static void ApiStateChangeSetDeliver(ApiStateChange* b, byte deliver) => *((byte*)b + 30) = deliver;
 
-    internal static void aqpx(Vpn* b, tagACTION_STATUS eAction)
+    internal static void VpnSetStatus(Vpn* b, tagACTION_STATUS eAction)
     {
         Vpn* vpnPtr = (Vpn*)((nint)b + 52);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)vpnPtr);
@@ -458,42 +458,42 @@ internal unsafe partial class Module1
 
     internal static int aqql() => *(int*)((nint)aqqj() + 12) != 0 ? 1 : 0;
 
-    internal static int aqrl(CiscoVpn* b) => argw();
+    internal static int CiscoVpnGetClientState(CiscoVpn* b) => GetVpnClientState();
 
-    internal static VPNInfo* aqst(VpnMgr* b) => (VPNInfo*)(*(int*)((nint)b + 4) + 4);
+    internal static VPNInfo* VpnMgrGetInfo(VpnMgr* b) => (VPNInfo*)(*(int*)((nint)b + 4) + 4);
 
     [SpecialName]
-    internal static std.ws* aqta(std.ws* b, std.ws* _Right)
+    internal static std.basic_string_char* StdStringCopyConstruct(std.basic_string_char* b, std.basic_string_char* _Right)
     {
         *(int*)((nint)b + 20) = 15;
         *(int*)((nint)b + 16) = 0;
         *(sbyte*)b = (sbyte)0;
-        aqtc(b, _Right, 0U, uint.MaxValue);
+        StdStringAssign(b, _Right, 0U, uint.MaxValue);
         return b;
     }
 
-    internal static uint aqtb(std.ws* b) => (uint)*(int*)((nint)b + 16);
+    internal static uint StdStringSize(std.basic_string_char* b) => (uint)*(int*)((nint)b + 16);
 
-    internal static std.yh* aqtf(std.yh* b, std.yc* _Al) => b;
+    internal static std.yh* StdStringValInit(std.yh* b, std.yc* _Al) => b;
 
-    internal static void aqtg(std.yh* b)
+    internal static void StdStringValDestroy(std.yh* b)
     {
     }
 
-    internal static void aqtl(std.yc* b, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
+    internal static void StdCharAllocatorDeallocate(std.yc* b, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
 
-    internal static uint aqtm(std.ws* b) => uint.MaxValue - 1U;
+    internal static uint StdStringMaxSize(std.basic_string_char* b) => uint.MaxValue - 1U;
 
-    internal static uint aqtq(std.yc* b) => uint.MaxValue;
+    internal static uint StdCharAllocatorMaxSize(std.yc* b) => uint.MaxValue;
 
-    internal static ATL.ck* aqtt(CStringList* b, __POSITION* position)
+    internal static ATL.CStringT* StringListGetAt(CStringList* b, __POSITION* position)
     {
         if (position == null)
             AfxThrowInvalidArgException();
-        return (ATL.ck*)((nint)position + 8);
+        return (ATL.CStringT*)((nint)position + 8);
     }
 
-    internal static int aqtx(Shares* b)
+    internal static int SharesGetNext(Shares* b)
     {
         int num1 = 0;
         *(int*)((nint)b + 28) = *(int*)((nint)b + 28) + 1;
@@ -503,9 +503,9 @@ internal unsafe partial class Module1
             num1 = 1;
             // Entries are 32 bytes apart, so index 3 starts 96 bytes after the buffer at +32.
             _SHARE_INFO_2* siInfo2Ptr = (_SHARE_INFO_2*)((int)(num2 * 32U) + *(int*)((nint)b + 32));
-            asfv((ATL.ck*)b, siInfo2Ptr->shi2_netname);
-            asfv((ATL.ck*)((nint)b + 8), siInfo2Ptr->shi2_path);
-            asfv((ATL.ck*)((nint)b + 4), siInfo2Ptr->shi2_remark);
+            CStringAssign((ATL.CStringT*)b, siInfo2Ptr->shi2_netname);
+            CStringAssign((ATL.CStringT*)((nint)b + 8), siInfo2Ptr->shi2_path);
+            CStringAssign((ATL.CStringT*)((nint)b + 4), siInfo2Ptr->shi2_remark);
             *(int*)((nint)b + 12) = *(int*)((nint)siInfo2Ptr + 4) & 15;
             int num3 = ((*(int*)((nint)siInfo2Ptr + 4) & int.MinValue) != 0 ? 1 : 0);
             *(int*)((nint)b + 24) = num3;
@@ -516,14 +516,14 @@ internal unsafe partial class Module1
         return num1;
     }
 
-    internal static void aqud(jyg* b) => ason((CMapStringToPtr*)b);
+    internal static void ShareInfoMapDestruct(jyg* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
 
-    internal static int aquj(ShareMgr* b) => 1;
+    internal static int ShareMgrInit(ShareMgr* b) => 1;
 
-    internal static int aquj(ShareMgr* b, ShareInfo* Info)
+    internal static int ShareMgrInit(ShareMgr* b, ShareInfo* Info)
     {
         // The info is copied before the lock is taken; only the flag at +156 is guarded.
-        apya((ShareInfo*)((nint)b + 104), Info);
+        ShareInfoAssign((ShareInfo*)((nint)b + 104), Info);
         ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
         *(int*)((nint)b + 156) = 0;
@@ -531,16 +531,16 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void aquk(ShareMgr* b, ShareInfo* Info)
+    internal static void ShareMgrSetInfo(ShareMgr* b, ShareInfo* Info)
     {
-        apya((ShareInfo*)((nint)b + 104), Info);
+        ShareInfoAssign((ShareInfo*)((nint)b + 104), Info);
         ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
         *(int*)((nint)b + 156) = 0;
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
     }
 
-    internal static void aqul(ShareMgr* b, tagACTION_STATUS eAction)
+    internal static void ShareMgrSetStatus(ShareMgr* b, tagACTION_STATUS eAction)
     {
         ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 56);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
     }
 
-    internal static void aqum(ShareMgr* b, int bShared)
+    internal static void ShareMgrSetShared(ShareMgr* b, int bShared)
     {
         ShareMgr* shareMgrPtr = (ShareMgr*)((nint)b + 80);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
@@ -556,50 +556,50 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)shareMgrPtr);
     }
 
-    internal static ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* aquq(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
+    internal static ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* LaunchShareThreadInfoConstruct(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b)
     {
-        apxz((ShareInfo*)b);
+        ShareInfoConstruct((ShareInfo*)b);
         return b;
     }
 
-    internal static void* aquy(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b, uint c)
+    internal static void* LaunchShareThreadInfoDeletingDestructor(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b, uint c)
     {
-        aquz(b);
+        LaunchShareThreadInfoDestruct(b);
         // Bit 0 of c decides whether the memory is freed as well as destroyed.
         if ((c & 1U) != 0U)
             delete(b);
         return b;
     }
 
-    internal static void aqve(
+    internal static void ShareInfoMapGetNextAssoc(
         jyg* b,
         __POSITION** rPosition,
-        ATL.ck* rKey,
+        ATL.CStringT* rKey,
         ShareInfo** rValue)
     {
-        asxb((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
+        MapStringToPtrGetNextAssoc((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
     }
 
-    internal static int aqvj(PrintMgr* b) => 1;
+    internal static int PrintMgrInit(PrintMgr* b) => 1;
 
-    internal static int aqvj(PrintMgr* b, PrinterInfo* Info)
+    internal static int PrintMgrInit(PrintMgr* b, PrinterInfo* Info)
     {
-        aqcq((PrinterInfo*)((nint)b + 8), Info);
+        PrinterInfoAssign((PrinterInfo*)((nint)b + 8), Info);
         *(int*)((nint)b + 16) = 0;
         return 1;
     }
 
-    internal static void aqvk(PrintMgr* b, PrinterInfo* Info)
+    internal static void PrintMgrSetPrinter(PrintMgr* b, PrinterInfo* Info)
     {
-        aqcq((PrinterInfo*)((nint)b + 8), Info);
+        PrinterInfoAssign((PrinterInfo*)((nint)b + 8), Info);
         *(int*)((nint)b + 16) = 0;
     }
 
-    internal static int aqvs(ScriptMgr* b) => 1;
+    internal static int ScriptMgrInit(ScriptMgr* b) => 1;
 
-    internal static int aqvs(ScriptMgr* b, ScriptInfo* Info)
+    internal static int ScriptMgrInit(ScriptMgr* b, ScriptInfo* Info)
     {
-        aqed((ScriptInfo*)((nint)b + 56), Info);
+        ScriptInfoAssign((ScriptInfo*)((nint)b + 56), Info);
         ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
         *(int*)((nint)b + 76) = 0;
@@ -607,16 +607,16 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void aqvt(ScriptMgr* b, ScriptInfo* Info)
+    internal static void ScriptMgrSetInfo(ScriptMgr* b, ScriptInfo* Info)
     {
-        aqed((ScriptInfo*)((nint)b + 56), Info);
+        ScriptInfoAssign((ScriptInfo*)((nint)b + 56), Info);
         ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
         *(int*)((nint)b + 76) = 0;
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
     }
 
-    internal static void aqvu(ScriptMgr* b, tagACTION_STATUS eAction)
+    internal static void ScriptMgrSetStatus(ScriptMgr* b, tagACTION_STATUS eAction)
     {
         ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 8);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
@@ -624,7 +624,7 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
     }
 
-    internal static void aqvv(ScriptMgr* b, int bStarted)
+    internal static void ScriptMgrSetStarted(ScriptMgr* b, int bStarted)
     {
         ScriptMgr* scriptMgrPtr = (ScriptMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
@@ -632,29 +632,29 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)scriptMgrPtr);
     }
 
-    internal static ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* aqvz(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b)
+    internal static ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* LaunchScriptsThreadInfoConstruct(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b)
     {
-        asew((ATL.ck*)b);
+        CStringConstruct((ATL.CStringT*)b);
         return b;
     }
 
-    internal static void* aqwb(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b, uint c)
+    internal static void* LaunchScriptsThreadInfoDeletingDestructor(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b, uint c)
     {
-        asex((ATL.ck*)b);
+        CStringDestruct((ATL.CStringT*)b);
         if ((c & 1U) != 0U)
             delete(b);
         return b;
     }
 
-    internal static void aqwc(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b) => asex((ATL.ck*)b);
+    internal static void LaunchScriptsThreadInfoDestruct(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b) => CStringDestruct((ATL.CStringT*)b);
 
-    internal static void aqwf(jyj* b) => ason((CMapStringToPtr*)b);
+    internal static void MapDriveInfoMapDestruct(jyj* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
 
-    internal static int aqwl(MapDriveMgr* b) => 1;
+    internal static int MapDriveMgrInit(MapDriveMgr* b) => 1;
 
-    internal static int aqwl(MapDriveMgr* b, MapDriveInfo* Info)
+    internal static int MapDriveMgrInit(MapDriveMgr* b, MapDriveInfo* Info)
     {
-        aqfv((MapDriveInfo*)((nint)b + 56), Info);
+        MapDriveInfoAssign((MapDriveInfo*)((nint)b + 56), Info);
         MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
         *(int*)((nint)b + 100) = 0;
@@ -662,16 +662,16 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void aqwm(MapDriveMgr* b, MapDriveInfo* Info)
+    internal static void MapDriveMgrSetDrive(MapDriveMgr* b, MapDriveInfo* Info)
     {
-        aqfv((MapDriveInfo*)((nint)b + 56), Info);
+        MapDriveInfoAssign((MapDriveInfo*)((nint)b + 56), Info);
         MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
         *(int*)((nint)b + 100) = 0;
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
     }
 
-    internal static void aqwn(MapDriveMgr* b, tagACTION_STATUS eAction)
+    internal static void MapDriveMgrSetStatus(MapDriveMgr* b, tagACTION_STATUS eAction)
     {
         MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 8);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
@@ -679,7 +679,7 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
     }
 
-    internal static void aqwo(MapDriveMgr* b, int bMapped)
+    internal static void MapDriveMgrSetMapped(MapDriveMgr* b, int bMapped)
     {
         MapDriveMgr* mapDriveMgrPtr = (MapDriveMgr*)((nint)b + 32);
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
@@ -687,33 +687,33 @@ internal unsafe partial class Module1
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)mapDriveMgrPtr);
     }
 
-    internal static MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* aqws(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* b)
+    internal static MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* LaunchMapThreadInfoConstruct(MapDriveMgr.tagLAUNCH_MAP_THREAD_INFO* b)
     {
-        aqfu((MapDriveInfo*)b);
+        MapDriveInfoConstruct((MapDriveInfo*)b);
         return b;
     }
 
-    internal static void aqxa(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart)
+    internal static void MapDriveMgrMapDrivesInModes(MapDriveMgr* b, MapDriveInfo* pInfo, int bStart)
     {
         // The same info is applied with mode 1 first, then mode 3, and this order is kept.
-        aqxb(b, pInfo, bStart, 1U);
-        aqxb(b, pInfo, bStart, 3U);
+        MapDriveMgrMapDrivesWithMode(b, pInfo, bStart, 1U);
+        MapDriveMgrMapDrivesWithMode(b, pInfo, bStart, 3U);
     }
 
-    internal static void aqxk(
+    internal static void MapDriveInfoMapGetNextAssoc(
         jyj* b,
         __POSITION** rPosition,
-        ATL.ck* rKey,
+        ATL.CStringT* rKey,
         MapDriveInfo** rValue)
     {
-        asxb((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
+        MapStringToPtrGetNextAssoc((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
     }
 
-    internal static void aqys() => _atexit_m((delegate*<void>)&aqyt);
+    internal static void RegisterPolicyMgrCleanup() => _atexit_m((delegate*<void>)&CleanupPolicyMgr);
 
-    internal static void aqyw(PolicyHsm* b, PolicyMgr* pPolicyMgr) => *(int*)((nint)b + 56) = (int)pPolicyMgr;
+    internal static void PolicyHsmSetPolicyMgr(PolicyHsm* b, PolicyMgr* pPolicyMgr) => *(int*)((nint)b + 56) = (int)pPolicyMgr;
 
-    internal static RuleMatchInfo* aqyx(RuleMatchInfo* b, RuleMatchInfo* rmi)
+    internal static RuleMatchInfo* RuleMatchInfoAssign(RuleMatchInfo* b, RuleMatchInfo* rmi)
     {
         *(int*)b = *(int*)rmi;
         *(int*)((nint)b + 4) = *(int*)((nint)rmi + 4);
@@ -722,22 +722,22 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static RuleMatchInfoCache* aqmg(RuleMatchInfoCache* b, RuleMatchInfo* rmi)
+    internal static RuleMatchInfoCache* RuleMatchInfoCacheAssign(RuleMatchInfoCache* b, RuleMatchInfo* rmi)
     {
         // A null adapter or rule pointer skips that copy, so the cache keeps its previous value
         // for it. The two ints are always copied.
         uint num1 = (uint)*(int*)rmi;
         if (num1 != 0U)
-            aodu((AdapterInfo*)b, num1);
+            AssignAdapterInfo((AdapterInfo*)b, num1);
         uint num2 = (uint)*(int*)((nint)rmi + 4);
         if (num2 != 0U)
-            aprw((ConnRuleInfo*)((nint)b + 36), num2);
+            ConnRuleInfoAssign((ConnRuleInfo*)((nint)b + 36), num2);
         *(int*)((nint)b + 100) = *(int*)((nint)rmi + 8);
         *(int*)((nint)b + 104) = *(int*)((nint)rmi + 12);
         return b;
     }
 
-    internal static RuleMatchInfo* aqyy(RuleMatchInfoCache* b)
+    internal static RuleMatchInfo* RuleMatchInfoCacheGetRuleMatchInfo(RuleMatchInfoCache* b)
     {
         // This builds a RuleMatchInfo view inside the cache at +108. It points back into b, so it
         // is valid only as long as b is.
@@ -750,25 +750,25 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// -1 at +100 marks the cache as empty; aqza sets it.
+    /// -1 at +100 marks the cache as empty; RuleMatchInfoCacheInvalidate sets it.
     /// </summary>
-    internal static int aqyz(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) != -1 ? 1 : 0;
+    internal static int RuleMatchInfoCacheIsValid(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) != -1 ? 1 : 0;
 
-    internal static void aqza(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) = -1;
+    internal static void RuleMatchInfoCacheInvalidate(RuleMatchInfoCache* b) => *(int*)((nint)b + 100) = -1;
 
     internal static int aqzb(PolicyMgr* b) => *(int*)((nint)b + 1612);
 
     internal static int aqzc(PolicyMgr* b) => *(int*)((nint)b + 1700);
 
-    internal static AFX_MSGMAP* aqzd(PolicyMgr* b) => aqze();
+    internal static AFX_MSGMAP* PolicyMgrGetMessageMap(PolicyMgr* b) => PolicyMgrGetThisMessageMap();
 
-    internal static void aqzh(jzt* b) => asog((CPtrList*)b);
+    internal static void aqzh(jzt* b) => PtrListDestruct((CPtrList*)b);
 
-    internal static void aqzi(jzu* b) => ason((CMapStringToPtr*)b);
+    internal static void aqzi(jzu* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
 
-    internal static void aqzj(jzv* b) => asog((CPtrList*)b);
+    internal static void aqzj(jzv* b) => PtrListDestruct((CPtrList*)b);
 
-    internal static void aqzl(PolicyMgr* b, uint nID)
+    internal static void PolicyMgrPostCommand(PolicyMgr* b, uint nID)
     {
         // Messages are posted only while the window at +1648 still exists. Posting is
         // asynchronous, so the handler runs later.
@@ -778,7 +778,7 @@ internal unsafe partial class Module1
         PostMessageW(*(int*)((nint)b + 1648), 273U, (ushort)nID, 0);
     }
 
-    internal static void aqzm(PolicyMgr* b, uint nID)
+    internal static void PolicyMgrPostMessage(PolicyMgr* b, uint nID)
     {
         if (IsWindow(*(int*)((nint)b + 1648)) == 0)
             return;
@@ -786,14 +786,14 @@ internal unsafe partial class Module1
         PostMessageW(*(int*)((nint)b + 1648), nID, 0U, 0);
     }
 
-    internal static tagRESULTCODE aqzy(PolicyMgr* b, CStrEncList* strList, ATL.ck* str)
+    internal static tagRESULTCODE PolicyMgrMatchString(PolicyMgr* b, CStrEncList* strList, ATL.CStringT* str)
     {
         // The first string that matches returns 1. An empty list returns 0.
         for (__POSITION* position = (__POSITION*)*(int*)((nint)strList + 4);
             position != null;
             position = (__POSITION*)*(int*)position)
         {
-            if (aqzy(b, (ATL.ck*)((nint)position + 8), str) == (tagRESULTCODE)1)
+            if (PolicyMgrMatchString(b, (ATL.CStringT*)((nint)position + 8), str) == (tagRESULTCODE)1)
                 return (tagRESULTCODE)1;
         }
 
@@ -825,17 +825,17 @@ internal unsafe partial class Module1
         return num;
     }
 
-    internal static void arar(PolicyMgr* b)
+    internal static void PolicyMgrStartFirstTimer(PolicyMgr* b)
     {
         // A nonzero value at +1696 is both the "timer running" guard and the ID used to kill it.
-        // aras zeroes it so this can start the timer again.
+        // PolicyMgrStopFirstTimer zeroes it so this can start the timer again.
         if (*(int*)((nint)b + 1696) != 0)
             return;
-        uint msg = araq(b);
+        uint msg = PolicyMgrGetTimer1Interval(b);
         *(int*)((nint)b + 1696) = (int)SetTimer(*(int*)((nint)b + 32), 1, msg, null);
     }
 
-    internal static void aras(PolicyMgr* b)
+    internal static void PolicyMgrStopFirstTimer(PolicyMgr* b)
     {
         uint num = (uint)*(int*)((nint)b + 1696);
         if (num == 0U)
@@ -844,7 +844,7 @@ internal unsafe partial class Module1
         *(int*)((nint)b + 1696) = 0;
     }
 
-    internal static void arat(PolicyMgr* b, uint nElapse)
+    internal static void PolicyMgrStartSecondTimer(PolicyMgr* b, uint nElapse)
     {
         // Timer 2 starts only if none is active, so a second call keeps the first interval.
         if (*(int*)((nint)b + 1692) != 0)
@@ -852,7 +852,7 @@ internal unsafe partial class Module1
         *(int*)((nint)b + 1692) = (int)SetTimer(*(int*)((nint)b + 32), 2, nElapse, null);
     }
 
-    internal static void arau(PolicyMgr* b)
+    internal static void PolicyMgrStopSecondTimer(PolicyMgr* b)
     {
         uint num = (uint)*(int*)((nint)b + 1692);
         if (num == 0U)

@@ -117,7 +117,7 @@ internal partial class Module1
 		return (int)((((int)nError <= 0) ? nError : ((nError & 0xFFFF) | 2147942400u)));
 	}
 
-	internal unsafe static ATL.bz* InitializePointerHolder(ATL.bz* _this)
+	internal unsafe static ATL.CComPtr_IDispatch* InitializePointerHolder(ATL.CComPtr_IDispatch* _this)
 	{
 		*(int*)_this = 0;
 		return _this;
@@ -137,7 +137,7 @@ internal partial class Module1
 	{
 		if (nSize < 0)
 		{
-			zxa(-2147024809);
+			AtlThrow(-2147024809);
 		}
 		if (nSize == 0)
 		{
@@ -149,7 +149,7 @@ internal partial class Module1
 			*(int*)_this = (int)ptr;
 			if (ptr == null)
 			{
-				zxa(-2147024882);
+				AtlThrow(-2147024882);
 			}
 		}
 		return _this;
@@ -167,7 +167,7 @@ internal partial class Module1
 			*(int*)_this = (int)ptr;
 			if (ptr == null)
 			{
-				zxa(-2147024882);
+				AtlThrow(-2147024882);
 			}
 		}
 		return _this;
@@ -189,7 +189,7 @@ internal partial class Module1
 				*(int*)_this = (int)ptr3;
 				if (ptr3 == null)
 				{
-					zxa(-2147024882);
+					AtlThrow(-2147024882);
 				}
 			}
 			else
@@ -254,7 +254,7 @@ internal partial class Module1
 		int num = VariantClear((tagVARIANT*)_pThis);
 		if (num < 0)
 		{
-			zxa(num);
+			AtlThrow(num);
 		}
 		*(short*)_pThis = 8;
 		char* ptr = SysAllocString(lpszSrc);
@@ -263,7 +263,7 @@ internal partial class Module1
 		{
 			*(short*)_pThis = 10;
 			*(int*)((int)_pThis + 8) = -2147024882;
-			zxa(-2147024882);
+			AtlThrow(-2147024882);
 		}
 		return _pThis;
 	}
@@ -278,7 +278,7 @@ internal partial class Module1
 		int num = VariantClear((tagVARIANT*)_pThis);
 		if (num < 0)
 		{
-			zxa(num);
+			AtlThrow(num);
 		}
 	}
 
@@ -316,22 +316,22 @@ internal partial class Module1
 
 	internal unsafe static void AddCreateWndData(ATL.CAtlWinModule* _pThis, ATL._AtlCreateWndData* pData, void* pObject)
 	{
-		abhb((ATL._ATL_WIN_MODULE70*)_pThis, pData, pObject);
+		AtlWinModuleAddCreateWndData((ATL._ATL_WIN_MODULE70*)_pThis, pData, pObject);
 	}
 
 	internal unsafe static void* ExtractCreateWndData(ATL.CAtlWinModule* _pThis)
 	{
-		return abhc((ATL._ATL_WIN_MODULE70*)_pThis);
+		return AtlWinModuleExtractCreateWndData((ATL._ATL_WIN_MODULE70*)_pThis);
 	}
 
 	internal unsafe static void RegisterModuleTermination()
 	{
-		_atexit_m((delegate*<void>)(&abds));
+		_atexit_m((delegate*<void>)(&DestroyAtlModuleStatic));
 	}
 
 	internal unsafe static void TermAtlModule(ATL.CAtlModule* _pThis)
 	{
-		abdu(_pThis);
+		AtlModuleTerm(_pThis);
 	}
 
 	internal unsafe static int LockAtlModule(ATL.CAtlModule* _pThis)
@@ -426,12 +426,12 @@ internal partial class Module1
 
 	internal unsafe static int UpdateRegistryFromResourceS(ATL.CComModule* _pThis, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
 	{
-		return abgn((ATL.CAtlModule*)_pThis, lpszRes, bRegister, pMapEntries);
+		return AtlModuleUpdateRegistryFromResourceS((ATL.CAtlModule*)_pThis, lpszRes, bRegister, pMapEntries);
 	}
 
 	internal unsafe static int UpdateRegistryFromResourceS(ATL.CComModule* _pThis, uint nResID, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries)
 	{
-		return abgn((ATL.CAtlModule*)_pThis, nResID, bRegister, pMapEntries);
+		return AtlModuleUpdateRegistryFromResourceS((ATL.CAtlModule*)_pThis, nResID, bRegister, pMapEntries);
 	}
 
 	/// <summary>
@@ -447,22 +447,22 @@ internal partial class Module1
 			{
 				return 0;
 			}
-			if (abgu(_pThis, pObjMap, hInstance, pLibID) < 0)
+			if (ComModuleInit(_pThis, pObjMap, hInstance, pLibID) < 0)
 			{
-				abgv(_pThis);
+				ComModuleTerm(_pThis);
 				return 0;
 			}
 		}
 		else if (dwReason == 0)
 		{
-			abgv(_pThis);
+			ComModuleTerm(_pThis);
 		}
 		return 1;
 	}
 
 	internal unsafe static void TermComModule(ATL.cm* pM)
 	{
-		abdu((ATL.CAtlModule*)pM);
+		AtlModuleTerm((ATL.CAtlModule*)pM);
 	}
 
 	internal unsafe static ATL.CRegKey* ConstructRegKey(ATL.CRegKey* _this, ATL.CAtlTransactionManager* pTM)
@@ -596,7 +596,7 @@ internal partial class Module1
 
 	internal unsafe static int AddCharToParseBuffer(ATL.CRegParser.CParseBuffer* _pThis, char* pch)
 	{
-		return abff(_pThis, pch, 1);
+		return ParseBufferAddString(_pThis, pch, 1);
 	}
 
 	/// <summary>
@@ -666,7 +666,7 @@ internal partial class Module1
 	{
 		ATL.CRegObject* ptr = (ATL.CRegObject*)((int)_pThis + 16);
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-		int result = abfa((ATL.CExpansionVector*)((int)_pThis + 4));
+		int result = ExpansionVectorClearReplacements((ATL.CExpansionVector*)((int)_pThis + 4));
 		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
 		return result;
 	}
@@ -793,12 +793,12 @@ internal partial class Module1
 
 	internal unsafe static void* AllocateThunk(uint _nBlockUse)
 	{
-		return asia();
+		return AllocStdCallThunk();
 	}
 
 	internal unsafe static void FreeThunk(void* pThunk)
 	{
-		asib(pThunk);
+		FreeStdCallThunk(pThunk);
 	}
 
 	internal unsafe static ATL.CDynamicStdCallThunk* ConstructDynamicThunk(ATL.CDynamicStdCallThunk* _this)
@@ -812,7 +812,7 @@ internal partial class Module1
 		void* ptr = *(void**)_this;
 		if (ptr != null)
 		{
-			asib(ptr);
+			FreeStdCallThunk(ptr);
 		}
 	}
 
@@ -824,7 +824,7 @@ internal partial class Module1
 	{
 		if (*(int*)_this == 0)
 		{
-			void* n = asia();
+			void* n = AllocStdCallThunk();
 			*(void**)_this = n;
 			if (n == null)
 			{
@@ -911,7 +911,7 @@ internal partial class Module1
 		int result = 0;
 		if (*(int*)((int)_this + 12) == 0 || *(int*)((int)_this + 20) == 0)
 		{
-			result = abib(_this, lcid);
+			result = ComTypeInfoHolderGetTI(_this, lcid);
 		}
 		return result;
 	}
@@ -1023,7 +1023,7 @@ internal partial class Module1
 
 	internal unsafe static int FrameSetActiveObject(ATL.CAxFrameWindow* _pThis, IOleInPlaceActiveObject* pActiveObject, char* objectName)
 	{
-		abvn((ATL.akr*)((int)_pThis + 36), pActiveObject);
+		ComPtrAssignInPlaceActiveObject((ATL.CComPtr_IOleInPlaceActiveObject*)((int)_pThis + 36), pActiveObject);
 		return 0;
 	}
 
@@ -1062,7 +1062,7 @@ internal partial class Module1
 
 	internal unsafe static ATL.akq* ConstructFrameWindowImpl(ATL.akq* _this)
 	{
-		abvh((ATL.aks*)_this);
+		WindowImplBaseConstruct((ATL.aks*)_this);
 		return _this;
 	}
 
@@ -1075,7 +1075,7 @@ internal partial class Module1
 		void* num = *(void**)((int)ptr + 12);
 		if (num != null)
 		{
-			asib(num);
+			FreeStdCallThunk(num);
 		}
 	}
 
@@ -1090,7 +1090,7 @@ internal partial class Module1
 		void* num = *(void**)((int)ptr + 12);
 		if (num != null)
 		{
-			asib(num);
+			FreeStdCallThunk(num);
 		}
 	}
 
@@ -1131,13 +1131,13 @@ internal partial class Module1
 
 	internal unsafe static int UIWindowSetActiveObject(ATL.CAxUIWindow* _pThis, IOleInPlaceActiveObject* pActiveObject, char* objectName)
 	{
-		abvn((ATL.akr*)((int)_pThis + 36), pActiveObject);
+		ComPtrAssignInPlaceActiveObject((ATL.CComPtr_IOleInPlaceActiveObject*)((int)_pThis + 36), pActiveObject);
 		return 0;
 	}
 
 	internal unsafe static ATL.akt* ConstructUIWindowImpl(ATL.akt* _this)
 	{
-		abvh((ATL.aks*)_this);
+		WindowImplBaseConstruct((ATL.aks*)_this);
 		return _this;
 	}
 
@@ -1147,12 +1147,12 @@ internal partial class Module1
 		void* num = *(void**)((int)ptr + 12);
 		if (num != null)
 		{
-			asib(num);
+			FreeStdCallThunk(num);
 		}
 	}
 
 	internal unsafe static void HostWindowFinalRelease(ATL.CAxHostWindow* _pThis)
 	{
-		abks(_pThis);
+		AxHostWindowReleaseAll(_pThis);
 	}
 }

@@ -18,15 +18,15 @@ internal partial class Module1
     /// bytes of *_Val1 are read, as an int, so the code type must be 4 bytes wide. _Val2 must be
     /// non-null and must end in a zero byte. It is read up to that byte and never written.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kfw* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kfw* _Val2)
     {
         *(int*)result = *(int*)_Val1;
         // The label string starts 4 bytes into result, right after the code. Its fields sit at
         // text+16 and text+20, so the pair spans 28 bytes and result must point to at least that
-        // much writable storage. Before aqtc runs, three stores make the string empty: 15 at
-        // text+20, 0 at text+16 and a zero first byte. aqtc receives text with these values
+        // much writable storage. Before StdStringAssign runs, three stores make the string empty: 15 at
+        // text+20, 0 at text+16 and a zero first byte. StdStringAssign receives text with these values
         // already in place, so the stores must stay ahead of the call.
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -50,7 +50,7 @@ internal partial class Module1
 
         // Called only after the three empty-string stores above, with text, the label start and
         // its byte length as an unsigned value.
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         // Returns the same pointer the caller passed in. Nothing is allocated here, so the caller
         // keeps ownership of the 28 bytes.
         return result;
@@ -65,10 +65,10 @@ internal partial class Module1
     /// Same layout and steps as the overload above. Only the label's pointer type differs, and the
     /// label is still read as raw bytes up to its zero terminator.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kfx* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kfx* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -83,7 +83,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -92,10 +92,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kfy* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kfy* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -110,7 +110,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -119,10 +119,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.ibw* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.ibw* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -137,7 +137,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -146,10 +146,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.us* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.us* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -164,7 +164,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -173,10 +173,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kfz* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kfz* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -191,7 +191,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -200,10 +200,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kga* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kga* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -218,7 +218,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -227,10 +227,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.ug* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.ug* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -245,7 +245,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -254,10 +254,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kgb* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kgb* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -272,7 +272,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -281,10 +281,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kcj* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kcj* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -299,7 +299,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -308,10 +308,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.at* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.at* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -326,7 +326,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -335,10 +335,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kgc* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kgc* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -353,7 +353,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -362,10 +362,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kgd* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kgd* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -380,7 +380,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -389,10 +389,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.au* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.au* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -407,7 +407,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -416,10 +416,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.bj* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.bj* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -434,7 +434,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -443,10 +443,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kge* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kge* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -461,7 +461,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -470,10 +470,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kgf* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kgf* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -488,7 +488,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -497,10 +497,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.kcl* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.kcl* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -515,7 +515,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -524,10 +524,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.Results* _Val1, a.an* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.Results* _Val1, a.an* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -542,7 +542,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -559,10 +559,10 @@ internal partial class Module1
     /// state, while the label handling at offset 4 is unchanged. It shares label type a.kcj with a
     /// Results overload, so only the code's pointer type decides which one a call binds to.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.kcj* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.kcj* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -577,7 +577,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -586,10 +586,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.kgg* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.kgg* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -604,7 +604,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -613,10 +613,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.bg* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.bg* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -631,7 +631,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -639,10 +639,10 @@ internal partial class Module1
     /// The a.ug, a.us and a.kcl labels paired with States codes here reuse the Forward overloads
     /// declared beside the Results pairs. No second Forward is needed for those label types.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.ug* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.ug* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -657,7 +657,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -666,10 +666,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.bh* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.bh* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -684,14 +684,14 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.us* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.us* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -706,14 +706,14 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.States* _Val1, a.kcl* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.States* _Val1, a.kcl* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -728,7 +728,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -749,10 +749,10 @@ internal partial class Module1
     /// This is the first overload taking a VpnEnums.OpType code. It uses the same 28-byte layout,
     /// with the operation code stored as an int in the first 4 bytes.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.ccq* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.ccq* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -767,7 +767,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -776,10 +776,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bn* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bn* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -794,7 +794,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -803,10 +803,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bm* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bm* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -821,7 +821,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -830,10 +830,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bl* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bl* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -848,7 +848,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -857,10 +857,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bf* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bf* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -875,7 +875,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -884,10 +884,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.ud* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.ud* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -902,7 +902,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -910,10 +910,10 @@ internal partial class Module1
     /// The a.bk and a.aw labels are also paired with vpn_crypto_t codes further down. Calls with
     /// the same label type are told apart only by the code pointer type.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bk* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bk* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -928,14 +928,14 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.aw* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.aw* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -950,7 +950,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -959,10 +959,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, VpnEnums.OpType* _Val1, a.bo* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, VpnEnums.OpType* _Val1, a.bo* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -977,7 +977,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -993,10 +993,10 @@ internal partial class Module1
     /// A vpn_nat_mode_t code is read as an int from its first 4 bytes. The a.bm label type is
     /// shared with an OpType overload, and a.au with a Results overload.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, vpn_nat_mode_t* _Val1, a.bm* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, vpn_nat_mode_t* _Val1, a.bm* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -1011,7 +1011,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -1020,10 +1020,10 @@ internal partial class Module1
         return _Arg;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, vpn_nat_mode_t* _Val1, a.be* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, vpn_nat_mode_t* _Val1, a.be* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -1038,14 +1038,14 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
-    unsafe internal static std.kgl* MakePair(std.kgl* result, vpn_nat_mode_t* _Val1, a.au* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, vpn_nat_mode_t* _Val1, a.au* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -1060,7 +1060,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -1075,12 +1075,12 @@ internal partial class Module1
     /// <summary>
     /// A vpn_crypto_t code is read as an int from its first 4 bytes and paired with an a.bk label.
     /// The steps are the same as every other pair: code at offset 0, then an empty string at offset
-    /// 4 that aqtc fills.
+    /// 4 that StdStringAssign fills.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, vpn_crypto_t* _Val1, a.bk* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, vpn_crypto_t* _Val1, a.bk* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -1095,7 +1095,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 
@@ -1103,10 +1103,10 @@ internal partial class Module1
     /// Same as the a.bk overload above, with an a.aw label. The label must still be non-null and
     /// zero-terminated.
     /// </summary>
-    unsafe internal static std.kgl* MakePair(std.kgl* result, vpn_crypto_t* _Val1, a.aw* _Val2)
+    unsafe internal static std.pair_int_string* MakePair(std.pair_int_string* result, vpn_crypto_t* _Val1, a.aw* _Val2)
     {
         *(int*)result = *(int*)_Val1;
-        std.ws* text = (std.ws*)((sbyte*)result + 4);
+        std.basic_string_char* text = (std.basic_string_char*)((sbyte*)result + 4);
         *(int*)((sbyte*)text + 20) = 15;
         *(int*)((sbyte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -1121,7 +1121,7 @@ internal partial class Module1
 
         int length = (int)(end - (sbyte*)_Val2);
 
-        aqtc(text, (sbyte*)_Val2, (uint)length);
+        StdStringAssign(text, (sbyte*)_Val2, (uint)length);
         return result;
     }
 

@@ -1,14 +1,14 @@
 internal partial class Module1 {
     /// <summary>
     /// Here b points 36 bytes into the host object, so b - 36 is the object itself. b - 32 is its
-    /// window handle field, which aboy reads as base + 4. The method returns 1 unchanged when hWnd
+    /// window handle field, which HostWindowReleaseWindow reads as base + 4. The method returns 1 unchanged when hWnd
     /// is not a live window.
     /// </summary>
-    internal unsafe static int ablb(ATL.CAxHostWindow* b, IUnknown* pUnkControl, HWND__* hWnd)
+    internal unsafe static int HostWindowAttachControl(ATL.CAxHostWindow* b, IUnknown* pUnkControl, HWND__* hWnd)
     {
         uint num;
         int num2 = 1;
-        abks((ATL.CAxHostWindow*)((nint)b - 36));
+        AxHostWindowReleaseAll((ATL.CAxHostWindow*)((nint)b - 36));
         bool flag = false;
         num = (uint)(*(int*)((nint)b - 32));
         // A current window that differs from the new one is repainted and released before the new
@@ -16,34 +16,34 @@ internal partial class Module1 {
         if (num != 0 && (int)num != (nint)hWnd)
         {
             RedrawWindow(num, 0, 0, 1287u);
-            aboy((ATL.CAxHostWindow*)((nint)b - 36));
+            HostWindowReleaseWindow((ATL.CAxHostWindow*)((nint)b - 36));
         }
         if (IsWindow(hWnd) != 0)
         {
             if (*(int*)((nint)b - 32) != (nint)hWnd)
             {
-                // aceg's result is stored in bit 0x10 at base + 200. aboy reads that bit to choose
-                // aceh over DestroyWindow, so it must be set before any later release.
-                int num3 = aceg((ATL.aks*)((nint)b - 36), hWnd);
+                // WindowImplBaseSubclassWindow's result is stored in bit 0x10 at base + 200. HostWindowReleaseWindow reads that bit to choose
+                // WindowImplBaseUnsubclassWindow over DestroyWindow, so it must be set before any later release.
+                int num3 = WindowImplBaseSubclassWindow((ATL.aks*)((nint)b - 36), hWnd);
                 *(int*)((nint)b - 36 + 200) ^= (num3 << 4 ^ *(int*)((nint)b - 36 + 200)) & 0x10;
-                // Records that this call took hWnd, so a failed abox releases only a window taken
+                // Records that this call took hWnd, so a failed AxHostWindowActivateAx releases only a window taken
                 // here.
                 flag = true;
             }
-            num2 = abox((ATL.CAxHostWindow*)((nint)b - 36), pUnkControl, true, 0);
-            // On failure abks runs again and the current window is repainted. The window is
+            num2 = AxHostWindowActivateAx((ATL.CAxHostWindow*)((nint)b - 36), pUnkControl, true, 0);
+            // On failure AxHostWindowReleaseAll runs again and the current window is repainted. The window is
             // released only when flag is set, which leaves a window held from before this call in
             // place.
             if (num2 < 0)
             {
-                abks((ATL.CAxHostWindow*)((nint)b - 36));
+                AxHostWindowReleaseAll((ATL.CAxHostWindow*)((nint)b - 36));
                 num = (uint)(*(int*)((nint)b - 32));
                 if (num != 0)
                 {
                     RedrawWindow(num, 0, 0, 1287u);
                     if (flag)
                     {
-                        aboy((ATL.CAxHostWindow*)((nint)b - 36));
+                        HostWindowReleaseWindow((ATL.CAxHostWindow*)((nint)b - 36));
                     }
                 }
             }
@@ -51,15 +51,15 @@ internal partial class Module1 {
         return num2;
     }
 
-    internal unsafe static int abld(ATL.CAxHostWindow* b, IDispatch* pDisp)
+    internal unsafe static int HostWindowSetExternalDispatch(ATL.CAxHostWindow* b, IDispatch* pDisp)
     {
-        abbq((ATL.bz*)((nint)b + 84), pDisp);
+        ComPtrAssignDispatch((ATL.CComPtr_IDispatch*)((nint)b + 84), pDisp);
         return 0;
     }
 
-    internal unsafe static int able(ATL.CAxHostWindow* b, IDocHostUIHandlerDispatch* pUIHandler)
+    internal unsafe static int HostWindowSetExternalUIHandler(ATL.CAxHostWindow* b, IDocHostUIHandlerDispatch* pUIHandler)
     {
-        abwz((ATL.ald*)((nint)b + 88), pUIHandler);
+        ComPtrAssignDocHostUIHandlerDispatch((ATL.CComPtr_IDocHostUIHandlerDispatch*)((nint)b + 88), pUIHandler);
         return 0;
     }
 
@@ -69,13 +69,13 @@ internal partial class Module1 {
     /// untouched. The other setters use bit 1 user mode, bit 2 display-as-default, bit 3 message
     /// reflect, bit 5 context menu and bit 6 show UI.
     /// </summary>
-    internal unsafe static int ably(ATL.CAxHostWindow* b, short bAllowWindowless)
+    internal unsafe static int HostWindowPutAllowWindowlessActivation(ATL.CAxHostWindow* b, short bAllowWindowless)
     {
         *(int*)((nint)b + 124) ^= (bAllowWindowless ^ *(int*)((nint)b + 124)) & 1;
         return 0;
     }
 
-    internal unsafe static int ablz(ATL.CAxHostWindow* b, short* pbAllowWindowless)
+    internal unsafe static int HostWindowGetAllowWindowlessActivation(ATL.CAxHostWindow* b, short* pbAllowWindowless)
     {
         if (pbAllowWindowless == null)
         {
@@ -96,7 +96,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmb(ATL.CAxHostWindow* b, uint* pclrBackground)
+    internal unsafe static int HostWindowGetBackColor(ATL.CAxHostWindow* b, uint* pclrBackground)
     {
         if (pclrBackground == null)
         {
@@ -107,17 +107,17 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmc(ATL.CAxHostWindow* b, uint clrForeground)
+    internal unsafe static int HostWindowPutForeColor(ATL.CAxHostWindow* b, uint clrForeground)
     {
         *(int*)((nint)b + 132) = (int)clrForeground;
         // -704 is the standard ambient DISPID for the foreground colour. The other setters pass
         // -705 for locale, -709 for user mode, -713 for display-as-default, -703 for font, -706
         // for message reflect, and -1 after the doc-host flags change.
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -704);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -704);
         return 0;
     }
 
-    internal unsafe static int abmd(ATL.CAxHostWindow* b, uint* pclrForeground)
+    internal unsafe static int HostWindowGetForeColor(ATL.CAxHostWindow* b, uint* pclrForeground)
     {
         if (pclrForeground == null)
         {
@@ -128,14 +128,14 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abme(ATL.CAxHostWindow* b, uint lcidLocaleID)
+    internal unsafe static int HostWindowPutLocaleID(ATL.CAxHostWindow* b, uint lcidLocaleID)
     {
         *(int*)((nint)b + 136) = (int)lcidLocaleID;
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -705);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -705);
         return 0;
     }
 
-    internal unsafe static int abmf(ATL.CAxHostWindow* b, uint* plcidLocaleID)
+    internal unsafe static int HostWindowGetLocaleID(ATL.CAxHostWindow* b, uint* plcidLocaleID)
     {
         if (plcidLocaleID == null)
         {
@@ -146,14 +146,14 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmg(ATL.CAxHostWindow* b, short bUserMode)
+    internal unsafe static int HostWindowPutUserMode(ATL.CAxHostWindow* b, short bUserMode)
     {
         *(int*)((nint)b + 124) ^= (bUserMode << 1 ^ *(int*)((nint)b + 124)) & 2;
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -709);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -709);
         return 0;
     }
 
-    internal unsafe static int abmh(ATL.CAxHostWindow* b, short* pbUserMode)
+    internal unsafe static int HostWindowGetUserMode(ATL.CAxHostWindow* b, short* pbUserMode)
     {
         if (pbUserMode == null)
         {
@@ -171,14 +171,14 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmi(ATL.CAxHostWindow* b, short bDisplayAsDefault)
+    internal unsafe static int HostWindowPutDisplayAsDefault(ATL.CAxHostWindow* b, short bDisplayAsDefault)
     {
         *(int*)((nint)b + 124) ^= (bDisplayAsDefault << 2 ^ *(int*)((nint)b + 124)) & 4;
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -713);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -713);
         return 0;
     }
 
-    internal unsafe static int abmj(ATL.CAxHostWindow* b, short* pbDisplayAsDefault)
+    internal unsafe static int HostWindowGetDisplayAsDefault(ATL.CAxHostWindow* b, short* pbDisplayAsDefault)
     {
         if (pbDisplayAsDefault == null)
         {
@@ -196,21 +196,21 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmk(ATL.CAxHostWindow* b, IFontDisp* pFont)
+    internal unsafe static int HostWindowPutFont(ATL.CAxHostWindow* b, IFontDisp* pFont)
     {
-        abxd((ATL.ale*)((nint)b + 140), pFont);
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -703);
+        ComPtrAssignFontDisp((ATL.CComPtr_IFontDisp*)((nint)b + 140), pFont);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -703);
         return 0;
     }
 
-    internal unsafe static int abmm(ATL.CAxHostWindow* b, short bMessageReflect)
+    internal unsafe static int HostWindowPutMessageReflect(ATL.CAxHostWindow* b, short bMessageReflect)
     {
         *(int*)((nint)b + 124) ^= (bMessageReflect << 3 ^ *(int*)((nint)b + 124)) & 8;
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -706);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -706);
         return 0;
     }
 
-    internal unsafe static int abmn(ATL.CAxHostWindow* b, short* pbMessageReflect)
+    internal unsafe static int HostWindowGetMessageReflect(ATL.CAxHostWindow* b, short* pbMessageReflect)
     {
         if (pbMessageReflect == null)
         {
@@ -228,7 +228,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmo(ATL.CAxHostWindow* b, short* pbShowGrabHandles)
+    internal unsafe static int HostWindowGetShowGrabHandles(ATL.CAxHostWindow* b, short* pbShowGrabHandles)
     {
         *pbShowGrabHandles = 0;
         return 0;
@@ -237,7 +237,7 @@ internal partial class Module1 {
     /// <summary>
     /// Hatching is always reported as VARIANT_FALSE.
     /// </summary>
-    internal unsafe static int abmp(ATL.CAxHostWindow* b, short* pbShowHatching)
+    internal unsafe static int HostWindowGetShowHatching(ATL.CAxHostWindow* b, short* pbShowHatching)
     {
         if (pbShowHatching == null)
         {
@@ -248,14 +248,14 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmq(ATL.CAxHostWindow* b, uint dwDocHostFlags)
+    internal unsafe static int HostWindowPutDocHostFlags(ATL.CAxHostWindow* b, uint dwDocHostFlags)
     {
         *(int*)((nint)b + 148) = (int)dwDocHostFlags;
-        ablw((ATL.CAxHostWindow*)((nint)b - 76), -1);
+        AxHostWindowFireAmbientPropertyChange((ATL.CAxHostWindow*)((nint)b - 76), -1);
         return 0;
     }
 
-    internal unsafe static int abmr(ATL.CAxHostWindow* b, uint* pdwDocHostFlags)
+    internal unsafe static int HostWindowGetDocHostFlags(ATL.CAxHostWindow* b, uint* pdwDocHostFlags)
     {
         if (pdwDocHostFlags == null)
         {
@@ -266,13 +266,13 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abms(ATL.CAxHostWindow* b, uint dwDocHostDoubleClickFlags)
+    internal unsafe static int HostWindowPutDocHostDoubleClickFlags(ATL.CAxHostWindow* b, uint dwDocHostDoubleClickFlags)
     {
         *(int*)((nint)b + 152) = (int)dwDocHostDoubleClickFlags;
         return 0;
     }
 
-    internal unsafe static int abmt(ATL.CAxHostWindow* b, uint* pdwDocHostDoubleClickFlags)
+    internal unsafe static int HostWindowGetDocHostDoubleClickFlags(ATL.CAxHostWindow* b, uint* pdwDocHostDoubleClickFlags)
     {
         if (pdwDocHostDoubleClickFlags == null)
         {
@@ -283,13 +283,13 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmu(ATL.CAxHostWindow* b, short bAllowContextMenu)
+    internal unsafe static int HostWindowPutAllowContextMenu(ATL.CAxHostWindow* b, short bAllowContextMenu)
     {
         *(int*)((nint)b + 124) ^= (bAllowContextMenu << 5 ^ *(int*)((nint)b + 124)) & 0x20;
         return 0;
     }
 
-    internal unsafe static int abmv(ATL.CAxHostWindow* b, short* pbAllowContextMenu)
+    internal unsafe static int HostWindowGetAllowContextMenu(ATL.CAxHostWindow* b, short* pbAllowContextMenu)
     {
         if (pbAllowContextMenu == null)
         {
@@ -307,13 +307,13 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmw(ATL.CAxHostWindow* b, short bAllowShowUI)
+    internal unsafe static int HostWindowPutAllowShowUI(ATL.CAxHostWindow* b, short bAllowShowUI)
     {
         *(int*)((nint)b + 124) ^= (bAllowShowUI << 6 ^ *(int*)((nint)b + 124)) & 0x40;
         return 0;
     }
 
-    internal unsafe static int abmx(ATL.CAxHostWindow* b, short* pbAllowShowUI)
+    internal unsafe static int HostWindowGetAllowShowUI(ATL.CAxHostWindow* b, short* pbAllowShowUI)
     {
         if (pbAllowShowUI == null)
         {
@@ -331,13 +331,13 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abmy(ATL.CAxHostWindow* b, char* bstrOptionKeyPath)
+    internal unsafe static int HostWindowPutOptionKeyPath(ATL.CAxHostWindow* b, char* bstrOptionKeyPath)
     {
-        abbr((ATL.CComBSTR*)((nint)b + 156), bstrOptionKeyPath);
+        AssignComBstr((ATL.CComBSTR*)((nint)b + 156), bstrOptionKeyPath);
         return 0;
     }
 
-    internal unsafe static int abmz(ATL.CAxHostWindow* b, char** pbstrOptionKeyPath)
+    internal unsafe static int HostWindowGetOptionKeyPath(ATL.CAxHostWindow* b, char** pbstrOptionKeyPath)
     {
         if (pbstrOptionKeyPath == null)
         {
@@ -350,29 +350,29 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abna(ATL.CAxHostWindow* b, IDispatch* pDispatch)
+    internal unsafe static int HostWindowSetAmbientDispatch(ATL.CAxHostWindow* b, IDispatch* pDispatch)
     {
-        abbq((ATL.bz*)((nint)b + 8), pDispatch);
+        ComPtrAssignDispatch((ATL.CComPtr_IDispatch*)((nint)b + 8), pDispatch);
         return 0;
     }
 
-    internal unsafe static int abnc(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowSaveObject(ATL.CAxHostWindow* b)
     {
         // -2147467263 is E_NOTIMPL. Every member here that returns it rejects the call outright.
         return -2147467263;
     }
 
-    internal unsafe static int abnd(ATL.CAxHostWindow* b, uint c, uint e, IMoniker** h)
+    internal unsafe static int HostWindowGetMoniker(ATL.CAxHostWindow* b, uint c, uint e, IMoniker** h)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abng(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowOnShowWindow(ATL.CAxHostWindow* b, int c)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abnh(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowRequestNewObjectLayout(ATL.CAxHostWindow* b)
     {
         return -2147467263;
     }
@@ -381,7 +381,7 @@ internal partial class Module1 {
     /// A null out pointer gives E_FAIL (-2147467259) here. The window handle for this interface
     /// sits at b - 40.
     /// </summary>
-    internal unsafe static int abni(ATL.CAxHostWindow* b, HWND__** phwnd)
+    internal unsafe static int HostWindowGetWindow(ATL.CAxHostWindow* b, HWND__** phwnd)
     {
         if (phwnd == null)
         {
@@ -392,67 +392,67 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int abnj(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowContextSensitiveHelp(ATL.CAxHostWindow* b, int c)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abnk(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowCanInPlaceActivate(ATL.CAxHostWindow* b)
     {
         return 0;
     }
 
     /// <summary>
-    /// Bit 1 of the state word at b + 108 is set here and cleared by abnp through the &amp; -3
+    /// Bit 1 of the state word at b + 108 is set here and cleared by HostWindowOnUIDeactivate through the &amp; -3
     /// mask.
     /// </summary>
-    internal unsafe static int abnm(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowOnUIActivate(ATL.CAxHostWindow* b)
     {
         *(int*)((nint)b + 108) |= 2;
         return 0;
     }
 
-    internal unsafe static int abno(ATL.CAxHostWindow* b, tagSIZE c)
+    internal unsafe static int HostWindowScroll(ATL.CAxHostWindow* b, tagSIZE c)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abnp(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowOnUIDeactivate(ATL.CAxHostWindow* b, int c)
     {
         *(int*)((nint)b + 108) &= -3;
         return 0;
     }
 
-    internal unsafe static int abnr(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowDiscardUndoState(ATL.CAxHostWindow* b)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abns(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowDeactivateAndUndo(ATL.CAxHostWindow* b)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abnw(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowRequestUIActivate(ATL.CAxHostWindow* b)
     {
         return 0;
     }
 
-    internal unsafe static int abnx(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowCanWindowlessActivate(ATL.CAxHostWindow* b)
     {
         return ~*(int*)((nint)b + 156) & 1;
     }
 
-    internal unsafe static int abny(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowGetCapture(ATL.CAxHostWindow* b)
     {
-        // Returns 0 while bit 4 at b + 108 is set and 1 otherwise. abnz sets that bit together
+        // Returns 0 while bit 4 at b + 108 is set and 1 otherwise. HostWindowSetCapture sets that bit together
         // with SetCapture.
         return (~(*(int*)((nint)b + 108) >>> 4)) & 1;
     }
 
-    internal unsafe static int abnz(ATL.CAxHostWindow* b, int fCapture)
+    internal unsafe static int HostWindowSetCapture(ATL.CAxHostWindow* b, int fCapture)
     {
-        // Bit 4 is kept in step with the capture, so abny can answer from the flag alone.
+        // Bit 4 is kept in step with the capture, so HostWindowGetCapture can answer from the flag alone.
         if (fCapture != 0)
         {
             SetCapture(*(int*)((nint)b - 40));
@@ -467,36 +467,36 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int aboa(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowGetFocus(ATL.CAxHostWindow* b)
     {
-        // Returns 0 while focus bit 5 at b + 108, written by abob, is set, and 1 otherwise.
+        // Returns 0 while focus bit 5 at b + 108, written by HostWindowSetFocus, is set, and 1 otherwise.
         return (~(*(int*)((nint)b + 108) >>> 5)) & 1;
     }
 
-    internal unsafe static int abob(ATL.CAxHostWindow* b, int fGotFocus)
+    internal unsafe static int HostWindowSetFocus(ATL.CAxHostWindow* b, int fGotFocus)
     {
         *(int*)((nint)b + 108) ^= (fGotFocus << 5 ^ *(int*)((nint)b + 108)) & 0x20;
         return 0;
     }
 
-    internal unsafe static int aboe(ATL.CAxHostWindow* b, tagRECT* pRect, int fErase)
+    internal unsafe static int HostWindowInvalidateRect(ATL.CAxHostWindow* b, tagRECT* pRect, int fErase)
     {
         InvalidateRect(*(int*)((nint)b - 40), pRect, fErase);
         return 0;
     }
 
-    internal unsafe static int abof(ATL.CAxHostWindow* b, HRGN__* hRGN, int fErase)
+    internal unsafe static int HostWindowInvalidateRgn(ATL.CAxHostWindow* b, HRGN__* hRGN, int fErase)
     {
         InvalidateRgn(*(int*)((nint)b - 40), hRGN, fErase);
         return 0;
     }
 
-    internal unsafe static int abog(ATL.CAxHostWindow* b, int c, int e, tagRECT* h, tagRECT* i)
+    internal unsafe static int HostWindowScrollRect(ATL.CAxHostWindow* b, int c, int e, tagRECT* h, tagRECT* i)
     {
         return 0;
     }
 
-    internal unsafe static int aboh(ATL.CAxHostWindow* b, tagRECT* c)
+    internal unsafe static int HostWindowAdjustRect(ATL.CAxHostWindow* b, tagRECT* c)
     {
         return 0;
     }
@@ -505,81 +505,81 @@ internal partial class Module1 {
     /// For this interface the object base is b - 44. The procedure at base + 32 is called with the
     /// window handle at base + 4.
     /// </summary>
-    internal unsafe static int aboi(ATL.CAxHostWindow* b, uint msg, uint wParam, int lParam, int* plResult)
+    internal unsafe static int HostWindowOnDefWindowMessage(ATL.CAxHostWindow* b, uint msg, uint wParam, int lParam, int* plResult)
     {
         *plResult = CallWindowProcW(*(int*)((nint)b - 44 + 32), *(int*)((nint)b - 44 + 4), msg, wParam, lParam);
         return 0;
     }
 
-    internal unsafe static int aboj(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowOnControlInfoChanged(ATL.CAxHostWindow* b)
     {
         return 0;
     }
 
-    internal unsafe static int abok(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowLockInPlaceActive(ATL.CAxHostWindow* b, int c)
     {
         return 0;
     }
 
-    internal unsafe static int abom(ATL.CAxHostWindow* b, _POINTL* c, tagPOINTF* e, uint h)
+    internal unsafe static int HostWindowTransformCoords(ATL.CAxHostWindow* b, _POINTL* c, tagPOINTF* e, uint h)
     {
         return -2147467263;
     }
 
-    internal unsafe static int ablq(ATL.CAxHostWindow* b, tagMSG* c, uint e)
+    internal unsafe static int HostWindowTranslateAccelerator(ATL.CAxHostWindow* b, tagMSG* c, uint e)
     {
         return 1;
     }
 
-    internal unsafe static int abon(ATL.CAxHostWindow* b, int fGotFocus)
+    internal unsafe static int HostWindowOnFocus(ATL.CAxHostWindow* b, int fGotFocus)
     {
         *(int*)((nint)b + 104) ^= (fGotFocus << 5 ^ *(int*)((nint)b + 104)) & 0x20;
         return 0;
     }
 
-    internal unsafe static int aboo(ATL.CAxHostWindow* b)
+    internal unsafe static int HostWindowShowPropertyFrame(ATL.CAxHostWindow* b)
     {
         return -2147467263;
     }
 
-    internal unsafe static void abop(ATL.CAxHostWindow* b, tagFORMATETC* c, tagSTGMEDIUM* e)
+    internal unsafe static void HostWindowOnDataChange(ATL.CAxHostWindow* b, tagFORMATETC* c, tagSTGMEDIUM* e)
     {
     }
 
-    internal unsafe static void aboq(ATL.CAxHostWindow* b, uint c, int e)
+    internal unsafe static void HostWindowOnViewChange(ATL.CAxHostWindow* b, uint c, int e)
     {
     }
 
-    internal unsafe static void abor(ATL.CAxHostWindow* b, IMoniker* c)
+    internal unsafe static void HostWindowOnRename(ATL.CAxHostWindow* b, IMoniker* c)
     {
     }
 
-    internal unsafe static void abos(ATL.CAxHostWindow* b)
+    internal unsafe static void HostWindowOnSave(ATL.CAxHostWindow* b)
     {
     }
 
-    internal unsafe static void abot(ATL.CAxHostWindow* b)
+    internal unsafe static void HostWindowOnClose(ATL.CAxHostWindow* b)
     {
     }
 
-    internal unsafe static int abou(ATL.CAxHostWindow* b, IBindCtx* c, char* e, uint* h, IMoniker** i)
+    internal unsafe static int HostWindowParseDisplayName(ATL.CAxHostWindow* b, IBindCtx* c, char* e, uint* h, IMoniker** i)
     {
         return -2147467263;
     }
 
-    internal unsafe static int abow(ATL.CAxHostWindow* b, int fLock)
+    internal unsafe static int HostWindowLockContainer(ATL.CAxHostWindow* b, int fLock)
     {
         *(int*)((nint)b + 100) ^= (fLock << 7 ^ *(int*)((nint)b + 100)) & 0x80;
         return 0;
     }
 
-    internal unsafe static void aboy(ATL.CAxHostWindow* b)
+    internal unsafe static void HostWindowReleaseWindow(ATL.CAxHostWindow* b)
     {
-        // Bit 0x10, set from aceg's result in ablb, selects aceh, and the bit is cleared only when
-        // aceh returns non-null. With the bit clear, the window at base + 4 is destroyed.
+        // Bit 0x10, set from WindowImplBaseSubclassWindow's result in HostWindowAttachControl, selects WindowImplBaseUnsubclassWindow, and the bit is cleared only when
+        // WindowImplBaseUnsubclassWindow returns non-null. With the bit clear, the window at base + 4 is destroyed.
         if ((*(int*)((nint)b + 200) & 0x10) != 0)
         {
-            if (aceh((ATL.aks*)b, 1) != null)
+            if (WindowImplBaseUnsubclassWindow((ATL.aks*)b, 1) != null)
             {
                 *(int*)((nint)b + 200) &= -17;
             }
@@ -590,116 +590,116 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static ATL.akh* abpb(ATL.akh* b)
+    internal unsafe static ATL.akh* InitNull(ATL.akh* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static ATL.akv* abpc(ATL.akv* b)
+    internal unsafe static ATL.akv* ConstructWindowImpl(ATL.akv* b)
     {
-        abvh((ATL.aks*)b);
+        WindowImplBaseConstruct((ATL.aks*)b);
         return b;
     }
 
-    internal unsafe static void abpd(ATL.akv* b)
+    internal unsafe static void FreeThunk(ATL.akv* b)
     {
         ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((nint)b + 8);
         uint num = (uint)(*(int*)((nint)ptr + 12));
         if (num != 0)
         {
-            asib(num);
+            FreeStdCallThunk(num);
         }
     }
 
-    internal unsafe static IAxWinHostWindowLic* abpe(IAxWinHostWindowLic* b)
+    internal unsafe static IAxWinHostWindowLic* AsAxWinHostWindowLic(IAxWinHostWindowLic* b)
     {
         return b;
     }
 
-    internal unsafe static IOleClientSite* abpf(IOleClientSite* b)
+    internal unsafe static IOleClientSite* AsOleClientSite(IOleClientSite* b)
     {
         return b;
     }
 
-    internal unsafe static IOleInPlaceSiteWindowless* abpg(IOleInPlaceSiteWindowless* b)
+    internal unsafe static IOleInPlaceSiteWindowless* AsOleInPlaceSiteWindowless(IOleInPlaceSiteWindowless* b)
     {
         return b;
     }
 
-    internal unsafe static IOleControlSite* abph(IOleControlSite* b)
+    internal unsafe static IOleControlSite* AsOleControlSite(IOleControlSite* b)
     {
         return b;
     }
 
-    internal unsafe static IOleContainer* abpi(IOleContainer* b)
+    internal unsafe static IOleContainer* AsOleContainer(IOleContainer* b)
     {
         return b;
     }
 
-    internal unsafe static ATL.akw* abpj(ATL.akw* b)
+    internal unsafe static ATL.akw* InitNull(ATL.akw* b)
     {
         ATL.cc* ptr = (ATL.cc*)((nint)b + 4);
         *(int*)ptr = 0;
         return b;
     }
 
-    internal unsafe static IServiceProvider* abpk(IServiceProvider* b)
+    internal unsafe static IServiceProvider* AsServiceProvider(IServiceProvider* b)
     {
         return b;
     }
 
-    internal unsafe static IAdviseSink* abpl(IAdviseSink* b)
+    internal unsafe static IAdviseSink* AsAdviseSink(IAdviseSink* b)
     {
         return b;
     }
 
-    internal unsafe static IDocHostUIHandler* abpm(IDocHostUIHandler* b)
+    internal unsafe static IDocHostUIHandler* AsDocHostUIHandler(IDocHostUIHandler* b)
     {
         return b;
     }
 
-    internal unsafe static ATL.akx* abpn(ATL.akx* b)
+    internal unsafe static ATL.akx* AsObjectWithSiteImpl(ATL.akx* b)
     {
         return b;
     }
 
-    internal unsafe static IAxWinHostWindow* abqh(IAxWinHostWindow* b)
+    internal unsafe static IAxWinHostWindow* AsAxWinHostWindow(IAxWinHostWindow* b)
     {
         return b;
     }
 
-    internal unsafe static IOleInPlaceSiteEx* abqi(IOleInPlaceSiteEx* b)
+    internal unsafe static IOleInPlaceSiteEx* AsOleInPlaceSiteEx(IOleInPlaceSiteEx* b)
     {
         return b;
     }
 
-    internal unsafe static IParseDisplayName* abqj(IParseDisplayName* b)
+    internal unsafe static IParseDisplayName* AsParseDisplayName(IParseDisplayName* b)
     {
         return b;
     }
 
-    internal unsafe static IObjectWithSite* abqk(IObjectWithSite* b)
+    internal unsafe static IObjectWithSite* AsObjectWithSite(IObjectWithSite* b)
     {
         return b;
     }
 
-    internal unsafe static IAxWinAmbientDispatchEx* abql(IAxWinAmbientDispatchEx* b)
+    internal unsafe static IAxWinAmbientDispatchEx* AsAxWinAmbientDispatchEx(IAxWinAmbientDispatchEx* b)
     {
         return b;
     }
 
-    internal unsafe static IOleInPlaceSite* abqo(IOleInPlaceSite* b)
+    internal unsafe static IOleInPlaceSite* AsOleInPlaceSite(IOleInPlaceSite* b)
     {
         return b;
     }
 
-    internal unsafe static IAxWinAmbientDispatch* abqp(IAxWinAmbientDispatch* b)
+    internal unsafe static IAxWinAmbientDispatch* AsAxWinAmbientDispatch(IAxWinAmbientDispatch* b)
     {
         return b;
     }
 
-    internal unsafe static IDispatch* abqq(IDispatch* b)
+    internal unsafe static IDispatch* AsDispatch(IDispatch* b)
     {
         return b;
     }
@@ -731,26 +731,26 @@ internal partial class Module1 {
         return (num != 0) ? 0 : (-2147467259);
     }
 
-    internal unsafe static int abqv(HINSTANCE__* hinst, char* lpszClass, tagWNDCLASSEXW* lpwcx)
+    internal unsafe static int AtlGetClassInfoEx(HINSTANCE__* hinst, char* lpszClass, tagWNDCLASSEXW* lpwcx)
     {
         return GetClassInfoExW(hinst, lpszClass, lpwcx);
     }
 
-    internal unsafe static HICON__* abqx(HINSTANCE__* hInstance, char* lpCursorName)
+    internal unsafe static HICON__* AtlLoadCursor(HINSTANCE__* hInstance, char* lpCursorName)
     {
         return LoadCursorW(hInstance, lpCursorName);
     }
 
-    internal unsafe static void abrb(tagSIZE* lpSizeInHiMetric, tagSIZE* lpSizeInPix)
+    internal unsafe static void AtlHiMetricToPixel(tagSIZE* lpSizeInHiMetric, tagSIZE* lpSizeInPix)
     {
         if (lpSizeInHiMetric == null)
         {
-            zxa(-2147467261);
+            AtlThrow(-2147467261);
         }
 
         if (lpSizeInPix == null)
         {
-            zxa(-2147467261);
+            AtlThrow(-2147467261);
         }
 
         // 88 and 90 are LOGPIXELSX and LOGPIXELSY, the screen's horizontal and vertical dots per
@@ -765,16 +765,16 @@ internal partial class Module1 {
         *(int*)((nint)lpSizeInPix + 4) = MulDiv(deviceCaps, *(int*)((nint)lpSizeInHiMetric + 4), 2540);
     }
 
-    internal unsafe static void abrc(tagSIZE* lpSizeInPix, tagSIZE* lpSizeInHiMetric)
+    internal unsafe static void AtlPixelToHiMetric(tagSIZE* lpSizeInPix, tagSIZE* lpSizeInHiMetric)
     {
         if (lpSizeInPix == null)
         {
-            zxa(-2147467261);
+            AtlThrow(-2147467261);
         }
 
         if (lpSizeInHiMetric == null)
         {
-            zxa(-2147467261);
+            AtlThrow(-2147467261);
         }
 
         HDC__* dC = GetDC(0);
@@ -787,16 +787,16 @@ internal partial class Module1 {
         *(int*)((nint)lpSizeInHiMetric + 4) = MulDiv(2540, *(int*)((nint)lpSizeInPix + 4), deviceCaps);
     }
 
-    internal unsafe static uint abrd(void* pv)
+    internal unsafe static uint ExeModuleMonitorProc(void* pv)
     {
-        abrf((CExeModule*)pv);
+        ExeModuleMonitorShutdown((CExeModule*)pv);
         return 0u;
     }
 
-    internal unsafe static int abre(CExeModule* b)
+    internal unsafe static int ExeModuleUnlock(CExeModule* b)
     {
         // The lock count at b + 8 is decremented atomically. At zero, the activity byte at b + 56
-        // is set before the event at b + 52 is signalled, so abrf sees the fresh activity.
+        // is set before the event at b + 52 is signalled, so ExeModuleMonitorShutdown sees the fresh activity.
         int num = InterlockedDecrement((int*)((nint)b + 8));
         if (num == 0)
         {
@@ -808,10 +808,10 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// abrd forwards its void* argument here. The method returns only after the module has stayed
+    /// ExeModuleMonitorProc forwards its void* argument here. The method returns only after the module has stayed
     /// idle.
     /// </summary>
-    internal unsafe static void abrf(CExeModule* b)
+    internal unsafe static void ExeModuleMonitorShutdown(CExeModule* b)
     {
         while (true)
         {
@@ -841,140 +841,140 @@ internal partial class Module1 {
         PostThreadMessageW((uint)(*(int*)((nint)b + 48)), 18u, 0u, 0);
     }
 
-    internal unsafe static CRuntimeClass* abrm()
+    internal unsafe static CRuntimeClass* AdvMediaShareDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal unsafe static void abru(HWHAdvMediaShareDlg* b, CDataExchange* pDX)
+    internal unsafe static void AdvMediaShareDlgDoDataExchange(HWHAdvMediaShareDlg* b, CDataExchange* pDX)
     {
     }
 
-    internal unsafe static AFX_MSGMAP* abrv(HWHAdvMediaShareDlg* b)
+    internal unsafe static AFX_MSGMAP* AdvMediaShareDlgGetMessageMap(HWHAdvMediaShareDlg* b)
     {
-        return abrw();
+        return HWHAdvMediaShareDlg_GetThisMessageMap();
     }
 
     /// <summary>
     /// The four buttons sit 176 bytes apart at b + 540, 716, 892 and 1068, each bound to its own
-    /// control ID with the same bitmap set. aaaz runs on the dialog between the third and the
+    /// control ID with the same bitmap set. CusBaseDlgInitControls runs on the dialog between the third and the
     /// fourth.
     /// </summary>
-    internal unsafe static void abry(HWHAdvMediaShareDlg* b)
+    internal unsafe static void AdvMediaShareDlgInitControls(HWHAdvMediaShareDlg* b)
     {
         HWHAdvMediaShareDlg* ptr = (HWHAdvMediaShareDlg*)((nint)b + 540);
-        ajmu((CBCMBitmapButton*)ptr, 1593u, (CWnd*)b);
-        aaao((CBitmapButton*)ptr, 168, 168, 2310, 2311);
-        ajmx((CBCMBitmapButton*)ptr, true);
-        ajmy((CBCMBitmapButton*)ptr, true);
-        ajmz((CBCMBitmapButton*)ptr, true);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr, 1593u, (CWnd*)b);
+        BitmapButtonLoadBitmaps((CBitmapButton*)ptr, 168, 168, 2310, 2311);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr, true);
         HWHAdvMediaShareDlg* ptr2 = (HWHAdvMediaShareDlg*)((nint)b + 716);
-        ajmu((CBCMBitmapButton*)ptr2, 1596u, (CWnd*)b);
-        aaao((CBitmapButton*)ptr2, 168, 168, 2310, 2311);
-        ajmx((CBCMBitmapButton*)ptr2, true);
-        ajmy((CBCMBitmapButton*)ptr2, true);
-        ajmz((CBCMBitmapButton*)ptr2, true);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr2, 1596u, (CWnd*)b);
+        BitmapButtonLoadBitmaps((CBitmapButton*)ptr2, 168, 168, 2310, 2311);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr2, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr2, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr2, true);
         HWHAdvMediaShareDlg* ptr3 = (HWHAdvMediaShareDlg*)((nint)b + 892);
-        ajmu((CBCMBitmapButton*)ptr3, 1594u, (CWnd*)b);
-        aaao((CBitmapButton*)ptr3, 168, 168, 2310, 2311);
-        ajmx((CBCMBitmapButton*)ptr3, true);
-        ajmy((CBCMBitmapButton*)ptr3, true);
-        ajmz((CBCMBitmapButton*)ptr3, true);
-        aaaz((CusBaseDlg*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr3, 1594u, (CWnd*)b);
+        BitmapButtonLoadBitmaps((CBitmapButton*)ptr3, 168, 168, 2310, 2311);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr3, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr3, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr3, true);
+        CusBaseDlgInitControls((CusBaseDlg*)b);
         HWHAdvMediaShareDlg* ptr4 = (HWHAdvMediaShareDlg*)((nint)b + 1068);
-        ajmu((CBCMBitmapButton*)ptr4, 1601u, (CWnd*)b);
-        aaao((CBitmapButton*)ptr4, 168, 168, 2310, 2311);
-        ajmx((CBCMBitmapButton*)ptr4, true);
-        ajmy((CBCMBitmapButton*)ptr4, true);
-        ajmz((CBCMBitmapButton*)ptr4, true);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr4, 1601u, (CWnd*)b);
+        BitmapButtonLoadBitmaps((CBitmapButton*)ptr4, 168, 168, 2310, 2311);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr4, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr4, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr4, true);
     }
 
-    internal unsafe static HBRUSH__* absb(HWHAdvMediaShareDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal unsafe static HBRUSH__* AdvMediaShareDlgOnCtlColor(HWHAdvMediaShareDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* result = ashs((CWnd*)b, pDC, pWnd, nCtlColor);
-        // Only a window for which ashr gives 1334 gets the extra asfp call. The brush from ashs is
+        HBRUSH__* result = WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
+        // Only a window for which WndGetDlgCtrlId gives 1334 gets the extra DcSetBkMode call. The brush from WndOnCtlColor is
         // returned as is.
-        if (ashr(pWnd) == 1334)
+        if (WndGetDlgCtrlId(pWnd) == 1334)
         {
-            asfp(pDC, 1);
+            DcSetBkMode(pDC, 1);
         }
 
         return result;
     }
 
-    internal unsafe static void abse(HWHAdvMediaShareDlg* b)
+    internal unsafe static void AdvMediaShareDlgDestroy(HWHAdvMediaShareDlg* b)
     {
     }
 
-    internal unsafe static ATL._ATL_SAFE_ALLOCA_IMPL.en* absn(ATL._ATL_SAFE_ALLOCA_IMPL.en* b)
-    {
-        *(int*)b = 0;
-        return b;
-    }
-
-    internal unsafe static ATL.eo* aabg(ATL.eo* b)
+    internal unsafe static ATL._ATL_SAFE_ALLOCA_IMPL.en* InitNull(ATL._ATL_SAFE_ALLOCA_IMPL.en* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static IDispatch* absp(ATL.eo* b)
+    internal unsafe static ATL.eo* InitNull(ATL.eo* b)
+    {
+        *(int*)b = 0;
+        return b;
+    }
+
+    internal unsafe static IDispatch* GetPointer(ATL.eo* b)
     {
         return (IDispatch*)(*(int*)b);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool absq(ATL.eo* b, IDispatch* pT)
+    internal unsafe static bool NotEqual(ATL.eo* b, IDispatch* pT)
     {
-        // True when the stored pointer differs from pT. absw is the equality form.
+        // True when the stored pointer differs from pT. Equal is the equality form.
         return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
     }
 
-    internal unsafe static ATL.cc* aabi(ATL.cc* b)
+    internal unsafe static ATL.cc* InitNull(ATL.cc* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static IUnknown* abss(ATL.ep* b)
+    internal unsafe static IUnknown* GetPointer(ATL.ep* b)
     {
         return (IUnknown*)(*(int*)b);
     }
 
-    internal unsafe static IUnknown** abst(ATL.ep* b)
+    internal unsafe static IUnknown** AddressOf(ATL.ep* b)
     {
         return (IUnknown**)b;
     }
 
-    internal unsafe static ATL.eq* absu(ATL.ep* b)
+    internal unsafe static ATL.eq* Arrow(ATL.ep* b)
     {
         return (ATL.eq*)(*(int*)b);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool absv(ATL.ep* b, IUnknown* pT)
+    internal unsafe static bool NotEqual(ATL.ep* b, IUnknown* pT)
     {
         return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool absw(ATL.ep* b, IUnknown* pT)
+    internal unsafe static bool Equal(ATL.ep* b, IUnknown* pT)
     {
         return ((*(int*)b == (nint)pT) ? 1u : 0u) != 0;
     }
 
-    internal unsafe static ATL.ce* absy(ATL.ce* b)
+    internal unsafe static ATL.ce* InitNull(ATL.ce* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static IPersistStream* abta(ATL.er* b)
+    internal unsafe static IPersistStream* GetPointer(ATL.er* b)
     {
         return (IPersistStream*)(*(int*)b);
     }
 
-    internal unsafe static ATL.et* abtb(ATL.er* b)
+    internal unsafe static ATL.et* Arrow(ATL.er* b)
     {
         return (ATL.et*)(*(int*)b);
     }
@@ -984,7 +984,7 @@ internal partial class Module1 {
     /// Returns 1 after appending *t, or 0 when growth overflows or allocation fails, leaving the
     /// array as it was.
     /// </summary>
-    internal unsafe static int abtc(ATL.ex* b, ushort* t)
+    internal unsafe static int SimpleArrayAdd(ATL.ex* b, ushort* t)
     {
         int num = *(int*)((nint)b + 4);
         int num2 = *(int*)((nint)b + 8);
@@ -995,7 +995,7 @@ internal partial class Module1 {
             // may move the buffer and t would then refer to the freed block.
             if ((nuint)t >= num3 && (nuint)t < (uint)(num2 * 2 + (int)num3))
             {
-                zxa(-2147467259);
+                AtlThrow(-2147467259);
             }
 
             int num4;
@@ -1026,18 +1026,18 @@ internal partial class Module1 {
             *(int*)b = (int)ptr;
         }
 
-        acat(b, *(int*)((nint)b + 4), t);
+        SetElement(b, *(int*)((nint)b + 4), t);
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + 1;
         return 1;
     }
 
-    internal unsafe static ATL.cm* abtd(ATL.cm* b)
+    internal unsafe static ATL.cm* ConstructAtlModuleBase(ATL.cm* b)
     {
-        abdt((ATL.CAtlModule*)b);
+        AtlModuleConstruct((ATL.CAtlModule*)b);
         return b;
     }
 
-    internal unsafe static ATL.ez* abtf(ATL.ez* b)
+    internal unsafe static ATL.ez* ConstructSimpleMap(ATL.ez* b)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -1045,7 +1045,7 @@ internal partial class Module1 {
         return b;
     }
 
-    internal unsafe static void abtg(ATL.ez* b)
+    internal unsafe static void SimpleMapRemoveAll(ATL.ez* b)
     {
         uint num = (uint)(*(int*)b);
         if (num != 0)
@@ -1064,7 +1064,7 @@ internal partial class Module1 {
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal unsafe static int abth(ATL.ez* b)
+    internal unsafe static int SimpleMapGetSize(ATL.ez* b)
     {
         return *(int*)((nint)b + 8);
     }
@@ -1073,7 +1073,7 @@ internal partial class Module1 {
     /// Keys live at +0 and values at +4, in parallel arrays of 4-byte pointers, with the count at
     /// +8. Each add grows both arrays by exactly one slot.
     /// </summary>
-    internal unsafe static int abti(ATL.ez* b, char** key, char** val)
+    internal unsafe static int SimpleMapAdd(ATL.ez* b, char** key, char** val)
     {
         char** ptr = (char**)_recalloc(*(int*)b, (uint)(*(int*)((nint)b + 8) + 1), 4u);
         if (ptr == null)
@@ -1091,12 +1091,12 @@ internal partial class Module1 {
         }
 
         *(int*)((nint)b + 4) = (int)ptr2;
-        acaw(b, *(int*)((nint)b + 8), key, val);
+        SetElement(b, *(int*)((nint)b + 8), key, val);
         *(int*)((nint)b + 8) = *(int*)((nint)b + 8) + 1;
         return 1;
     }
 
-    internal unsafe static void abtj(ATL.ez* b)
+    internal unsafe static void DestroySimpleMap(ATL.ez* b)
     {
         uint num = (uint)(*(int*)b);
         if (num != 0)
@@ -1115,7 +1115,7 @@ internal partial class Module1 {
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal unsafe static char** abtl(ATL.ez* b, int nIndex)
+    internal unsafe static char** SimpleMapGetKeyAt(ATL.ez* b, int nIndex)
     {
         // An out-of-range index raises the non-continuable EXCEPTION_ARRAY_BOUNDS_EXCEEDED
         // (3221225612) structured exception.
@@ -1129,7 +1129,7 @@ internal partial class Module1 {
         return null;
     }
 
-    internal unsafe static char** abtm(ATL.ez* b, int nIndex)
+    internal unsafe static char** SimpleMapGetValueAt(ATL.ez* b, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
         {
@@ -1140,22 +1140,22 @@ internal partial class Module1 {
         return null;
     }
 
-    internal unsafe static ATL.fb* abtn(ATL.fb* b)
+    internal unsafe static ATL.fb* InitNull(ATL.fb* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void abto(ATL.fb* b)
+    internal unsafe static void DeleteHeapPointer(ATL.fb* b)
     {
-        asfn(*(int*)b);
+        OperatorDeleteArray(*(int*)b);
         *(int*)b = 0;
     }
 
     /// <summary>
     /// Takes over p without freeing any pointer already held.
     /// </summary>
-    internal unsafe static void abtp(ATL.fb* b, char* p)
+    internal unsafe static void AttachHeapPointer(ATL.fb* b, char* p)
     {
         *(int*)b = (int)p;
     }
@@ -1163,38 +1163,38 @@ internal partial class Module1 {
     /// <summary>
     /// Hands the pointer to the caller and clears the field, so the caller now owns it.
     /// </summary>
-    internal unsafe static char* abtq(ATL.fb* b)
+    internal unsafe static char* DetachHeapPointer(ATL.fb* b)
     {
         int result = *(int*)b;
         *(int*)b = 0;
         return (char*)result;
     }
 
-    internal unsafe static ATL.fc* abtr(ATL.fc* b)
+    internal unsafe static ATL.fc* InitNull(ATL.fc* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void abts(ATL.fc* b)
+    internal unsafe static void ReleaseTempBuffer(ATL.fc* b)
     {
-        // The buffer goes to acaz only when it is not the inline storage at b + 4.
+        // The buffer goes to FreeHeap only when it is not the inline storage at b + 4.
         if (*(int*)b != (nint)b + 4)
         {
-            acaz(b);
+            FreeHeap(b);
         }
     }
 
-    internal unsafe static char* abtt(ATL.fc* b)
+    internal unsafe static char* GetPointer(ATL.fc* b)
     {
         return (char*)(*(int*)b);
     }
 
-    internal unsafe static char* abtu(ATL.fc* b, uint nElements)
+    internal unsafe static char* AllocateElements(ATL.fc* b, uint nElements)
     {
         uint num = default(uint);
         // The byte size is computed in 64 bits so nElements * 2 cannot wrap. Above uint.MaxValue,
-        // zxa gets the arithmetic-overflow HRESULT.
+        // AtlThrow gets the arithmetic-overflow HRESULT.
         ulong num2 = nElements * 2ul;
         if (num2 <= uint.MaxValue)
         {
@@ -1202,14 +1202,14 @@ internal partial class Module1 {
         }
         else
         {
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         }
 
         // Up to 1024 bytes (512 chars) uses the inline buffer at b + 4. 513 chars, or 1026 bytes,
-        // goes through acdl.
+        // goes through AllocateHeap.
         if (num > 1024)
         {
-            acdl(b, num);
+            AllocateHeap(b, num);
         }
         else
         {
@@ -1219,27 +1219,27 @@ internal partial class Module1 {
         return (char*)(*(int*)b);
     }
 
-    internal unsafe static ATL.fe* abtv(ATL.fe* b)
+    internal unsafe static ATL.fe* InitNull(ATL.fe* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void abtw(ATL.fe* b)
+    internal unsafe static void ReleaseTempBuffer(ATL.fe* b)
     {
-        // The buffer goes to acbb only when it is not the inline storage at b + 4.
+        // The buffer goes to FreeHeap only when it is not the inline storage at b + 4.
         if (*(int*)b != (nint)b + 4)
         {
-            acbb(b);
+            FreeHeap(b);
         }
     }
 
-    internal unsafe static char* abtx(ATL.fe* b)
+    internal unsafe static char* GetPointer(ATL.fe* b)
     {
         return (char*)(*(int*)b);
     }
 
-    internal unsafe static char* abty(ATL.fe* b, uint nElements)
+    internal unsafe static char* AllocateElements(ATL.fe* b, uint nElements)
     {
         uint num = default(uint);
         ulong num2 = nElements * 2ul;
@@ -1249,13 +1249,13 @@ internal partial class Module1 {
         }
         else
         {
-            zxa(-2147024362);
+            AtlThrow(-2147024362);
         }
 
-        // Same pattern with a 256-byte limit: 128 chars stay inline and 129 go through acdm.
+        // Same pattern with a 256-byte limit: 128 chars stay inline and 129 go through AllocateHeap.
         if (num > 256)
         {
-            acdm(b, num);
+            AllocateHeap(b, num);
         }
         else
         {

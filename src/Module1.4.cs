@@ -34,7 +34,7 @@ internal partial class Module1
         }
         else
         {
-            zxa(unchecked((int)0x80070216));
+            AtlThrow(unchecked((int)0x80070216));
         }
 
         // Up to 256 bytes uses the inline buffer at b + 4, and anything larger goes to malloc. For
@@ -131,11 +131,11 @@ internal partial class Module1
     {
         uint _dwStyle;
         ATL.CWndProcThunk* _pT = (ATL.CWndProcThunk*)((byte*)b + 8);
-        // A zero at offset 12 means InitThunk ran but nothing was stored, so asib is skipped.
+        // A zero at offset 12 means InitThunk ran but nothing was stored, so FreeStdCallThunk is skipped.
         _dwStyle = *(uint*)((byte*)_pT + 12);
         if (_dwStyle != 0)
         {
-            asib(_dwStyle);
+            FreeStdCallThunk(_dwStyle);
         }
     }
     internal static unsafe ATL.amn* InitAxWindow(ATL.amn* b, HWND__* hWnd)
@@ -204,7 +204,7 @@ internal partial class Module1
     internal static unsafe void OnFinalMessage(ATL.aks* b, HWND__* c)
     {
     }
-    internal static unsafe ATL.akr* InitNull(ATL.akr* b)
+    internal static unsafe ATL.CComPtr_IOleInPlaceActiveObject* InitNull(ATL.CComPtr_IOleInPlaceActiveObject* b)
     {
         *(void**)b = null;
         return b;
@@ -299,7 +299,7 @@ internal partial class Module1
     {
         return *(ATL.anb**)b;
     }
-    internal static unsafe ATL.ald* InitNull(ATL.ald* b)
+    internal static unsafe ATL.CComPtr_IDocHostUIHandlerDispatch* InitNull(ATL.CComPtr_IDocHostUIHandlerDispatch* b)
     {
         *(void**)b = null;
         return b;
@@ -308,7 +308,7 @@ internal partial class Module1
     {
         return !(*(void**)b == (void*)pT);
     }
-    internal static unsafe ATL.ale* InitNull(ATL.ale* b)
+    internal static unsafe ATL.CComPtr_IFontDisp* InitNull(ATL.CComPtr_IFontDisp* b)
     {
         *(void**)b = null;
         return b;
@@ -533,7 +533,7 @@ internal partial class Module1
         _dwStyle = *(uint*)((byte*)b + 12);
         if (_dwStyle != 0)
         {
-            asib(_dwStyle);
+            FreeStdCallThunk(_dwStyle);
         }
     }
     internal static unsafe bool IsEqual(ATL.eo* b, IDispatch* pT)
@@ -626,7 +626,7 @@ internal partial class Module1
     }
     internal static unsafe void FreeHeapPointer(ATL.fb* b)
     {
-        asfn(*(void**)b);
+        OperatorDeleteArray(*(void**)b);
         *(void**)b = null;
     }
     internal static unsafe char* AllocateBytes(ATL.fc* b, uint nBytes)
@@ -917,16 +917,16 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseHostWindow(ATL.aof* b)
     {
-        abkm((ATL.CAxHostWindow*)b);
+        AxHostWindowDestruct((ATL.CAxHostWindow*)b);
     }
     internal static unsafe void AllocateHeap(ATL.fc* b, uint nBytes)
     {
-        // A failed malloc is passed to zxa with the out-of-memory HRESULT before the pointer is
+        // A failed malloc is passed to AtlThrow with the out-of-memory HRESULT before the pointer is
         // stored.
         char* pOldData = (char*)malloc(nBytes);
         if (pOldData == null)
         {
-            zxa(unchecked((int)0x8007000E));
+            AtlThrow(unchecked((int)0x8007000E));
         }
 
         *(char**)b = pOldData;
@@ -936,7 +936,7 @@ internal partial class Module1
         char* psz = (char*)malloc(nBytes);
         if (psz == null)
         {
-            zxa(unchecked((int)0x8007000E));
+            AtlThrow(unchecked((int)0x8007000E));
         }
 
         *(char**)b = psz;
@@ -946,7 +946,7 @@ internal partial class Module1
         byte* pData = (byte*)malloc(nBytes);
         if (pData == null)
         {
-            zxa(unchecked((int)0x8007000E));
+            AtlThrow(unchecked((int)0x8007000E));
         }
 
         *(byte**)b = pData;
@@ -967,7 +967,7 @@ internal partial class Module1
     }
     internal static unsafe void FinalRelease(ATL.aoe* b)
     {
-        abks((ATL.CAxHostWindow*)((byte*)b + 8));
+        AxHostWindowReleaseAll((ATL.CAxHostWindow*)((byte*)b + 8));
     }
     internal static unsafe ATL.ex.Wrapper* InitWrapper(ATL.ex.Wrapper* b, ushort* _t)
     {
@@ -1044,7 +1044,7 @@ internal partial class Module1
     internal static uint MultiplyChecked(uint tLeft, uint tRight)
     {
         // The product is formed in 64 bits so it cannot wrap before the check. For example, 65536
-        // × 65536 = 4294967296 exceeds the uint range and goes to zxa instead of returning 0.
+        // × 65536 = 4294967296 exceeds the uint range and goes to AtlThrow instead of returning 0.
         ulong _B = (ulong)tLeft * tRight;
         uint _ = (uint)0;
         if (_B <= 4294967295)
@@ -1053,7 +1053,7 @@ internal partial class Module1
         }
         else
         {
-            zxa(unchecked((int)0x80070216));
+            AtlThrow(unchecked((int)0x80070216));
         }
 
         return _;
@@ -1125,14 +1125,14 @@ internal partial class Module1
     }
     internal static unsafe void RegisterExitHandler()
     {
-        // achz is registered to run when the module's atexit handlers run.
-        _atexit_m((delegate*<void>)(&achz));
+        // DestroyAtlRuntimeStatic is registered to run when the module's atexit handlers run.
+        _atexit_m((delegate*<void>)(&DestroyAtlRuntimeStatic));
     }
     internal static unsafe int CreatePenObject(CPen* b, int nPenStyle, int nWidth, uint crColor)
     {
-        // The new pen handle is attached to the CGdiObject through asfh, and its result is
+        // The new pen handle is attached to the CGdiObject through GdiObjectAttach, and its result is
         // returned.
-        return asfh((CGdiObject*)b, ((void*)CreatePen(nPenStyle, nWidth, crColor)));
+        return GdiObjectAttach((CGdiObject*)b, ((void*)CreatePen(nPenStyle, nWidth, crColor)));
     }
     internal static unsafe void FillRectangle(CDC* b, tagRECT* lpRect, CBrush* pBrush)
     {
@@ -1156,7 +1156,7 @@ internal partial class Module1
     }
     internal static unsafe int CallDefault(CWnd* b, CDC* pDC)
     {
-        return asfz(b);
+        return WndDefault(b);
     }
     internal static unsafe void SetButtonState(CButton* b, int bHighlight)
     {
@@ -1172,7 +1172,7 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* GetThisClass()
     {
-        return asht();
+        return GetDialogClass();
     }
     internal static unsafe void DoDataExchange(HWHAdvSettsWFDPageDlg* b, CDataExchange* pDX)
     {

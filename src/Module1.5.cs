@@ -10,38 +10,38 @@ internal partial class Module1
 {
     unsafe internal static int AdvSettsWfdPage_OnInitDialog(HWHAdvSettsWFDPageDlg* b)
     {
-		aaaw((CusBaseDlg*)b);
+		CusBaseDlgOnInitDialog((CusBaseDlg*)b);
 		*(int*)((byte*)b + 552) = Module1.CreateSolidBrush(14145495u);
 		*(int*)((byte*)b + 556) = Module1.LoadImageW(Module1.GetModuleHandleW(0), 187, 1u, 0, 0, 32u);
-		Module1.SendMessageW(*(int*)((byte*)Module1.asez((CWnd*)b, 1561) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
-		Module1.SendMessageW(*(int*)((byte*)Module1.asez((CWnd*)b, 1545) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
-		CWnd* cwnd = Module1.asez((CWnd*)b, 1544);
+		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1561) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
+		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1545) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
+		CWnd* cwnd = Module1.WndGetDlgItem((CWnd*)b, 1544);
 		// ORs bits into GWL_STYLE (-16) and keeps the existing style bits; the same change is
 		// repeated for nine controls.
 		int style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1543);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1543);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1551);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1551);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1547);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1547);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1553);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1553);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1552);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1552);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1555);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1555);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1554);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1554);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
-		cwnd = Module1.asez((CWnd*)b, 1549);
+		cwnd = Module1.WndGetDlgItem((CWnd*)b, 1549);
 		style = Module1.GetWindowLongW(*(int*)((byte*)cwnd + 32), -16) | 13;
 		Module1.SetWindowLongW(*(int*)((byte*)cwnd + 32), -16, style);
 		// Timer id 1 fires every 5000 ms; OnTimer restarts it after each refresh.
@@ -53,7 +53,7 @@ internal partial class Module1
 
     unsafe internal static AFX_MSGMAP* AdvSettsWfdPage_GetMessageMap(HWHAdvSettsWFDPageDlg* b)
     {
-        return Module1.aciz();
+        return Module1.AdvSettsWfdPage_GetThisMessageMap();
     }
 
     unsafe internal static void AdvSettsWfdPage_OnFirstTab(HWHAdvSettsWFDPageDlg* b)
@@ -86,18 +86,18 @@ internal partial class Module1
 				CWnd* page = (CWnd*)*pages;
 				if (page != null)
 				{
-					Module1.asfc(page, 0);
+					Module1.WndShowWindow(page, 0);
 				}
 				pages++;
 				remaining -= 1u;
 			}
 			while (remaining > 0u);
 			*(int*)((byte*)b + 1112) = nOpenTabPage;
-			Module1.ajne((CBCMBitmapButton*)((byte*)b + 568), false);
+			Module1.BcmBitmapButtonSetPressed((CBCMBitmapButton*)((byte*)b + 568), false);
 			CBCMBitmapButton* secondTabButton = (CBCMBitmapButton*)((byte*)b + 744);
-			Module1.ajne(secondTabButton, false);
+			Module1.BcmBitmapButtonSetPressed(secondTabButton, false);
 			CBCMBitmapButton* thirdTabButton = (CBCMBitmapButton*)((byte*)b + 920);
-			Module1.ajne(thirdTabButton, false);
+			Module1.BcmBitmapButtonSetPressed(thirdTabButton, false);
 			// BM_SETSTATE 0 clears all three tab buttons before the chosen one is set to 1, so
 			// only one ever shows as pressed.
 			Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 0u, 0);
@@ -107,21 +107,21 @@ internal partial class Module1
 			{
 			case 0:
 				Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 1u, 0);
-				Module1.ajne((CBCMBitmapButton*)((byte*)b + 568), true);
-				Module1.asfc((CWnd*)*(int*)((byte*)b + 540), 5);
+				Module1.BcmBitmapButtonSetPressed((CBCMBitmapButton*)((byte*)b + 568), true);
+				Module1.WndShowWindow((CWnd*)*(int*)((byte*)b + 540), 5);
 				break;
 			case 1:
 				Module1.SendMessageW(*(int*)((byte*)b + 776), 243u, 1u, 0);
-				Module1.ajne(secondTabButton, true);
-				Module1.asfc((CWnd*)*(int*)((byte*)b + 544), 5);
+				Module1.BcmBitmapButtonSetPressed(secondTabButton, true);
+				Module1.WndShowWindow((CWnd*)*(int*)((byte*)b + 544), 5);
 				break;
 			default:
 				// Only 2 can reach here, because of the range check above.
 				if (nOpenTabPage == 2)
 				{
 					Module1.SendMessageW(*(int*)((byte*)b + 952), 243u, 1u, 0);
-					Module1.ajne(thirdTabButton, true);
-					Module1.asfc((CWnd*)*(int*)((byte*)b + 548), 5);
+					Module1.BcmBitmapButtonSetPressed(thirdTabButton, true);
+					Module1.WndShowWindow((CWnd*)*(int*)((byte*)b + 548), 5);
 				}
 				break;
 			}
@@ -134,12 +134,12 @@ internal partial class Module1
 
     unsafe internal static HBRUSH__* AdvSettsWfdPage_OnCtlColor(HWHAdvSettsWFDPageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-		HBRUSH__* result = Module1.ashs((CWnd*)b, pDC, pWnd, nCtlColor);
+		HBRUSH__* result = Module1.WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
 		// Only controls 1561 and 1545 get the gray brush made in OnInitDialog; every other control
 		// keeps the base result.
-		if (Module1.ashr(pWnd) == 1561 || Module1.ashr(pWnd) == 1545)
+		if (Module1.WndGetDlgCtrlId(pWnd) == 1561 || Module1.WndGetDlgCtrlId(pWnd) == 1545)
 		{
-			Module1.asfp(pDC, 1);
+			Module1.DcSetBkMode(pDC, 1);
 			result = (HBRUSH__*)*(int*)((byte*)b + 552);
 		}
 		return result;
@@ -152,27 +152,27 @@ internal partial class Module1
 			// The timer is stopped while the page refreshes so a slow refresh cannot stack up
 			// ticks, then restarted with the same id and 5000 ms.
 			Module1.KillTimer(*(int*)((byte*)b + 32), 1u);
-			Module1.acjm(b);
+			Module1.AdvSettsWfdPage_RefreshStatus(b);
 			Module1.SetTimer(*(int*)((byte*)b + 32), 1u, 5000u, 0);
 		}
-		Module1.asfz((CWnd*)b);
+		Module1.WndDefault((CWnd*)b);
     }
 
     unsafe internal static void AdvSettsWfdPage_ShowStatusControls(HWHAdvSettsWFDPageDlg* b, [MarshalAs(UnmanagedType.U1)] [In] bool bShow)
     {
-		CWnd* wnd = Module1.asez((CWnd*)b, 1561);
-		CWnd* wnd2 = Module1.asez((CWnd*)b, 1545);
-		CWnd* wnd3 = Module1.asez((CWnd*)b, 1544);
-		CWnd* wnd4 = Module1.asez((CWnd*)b, 1543);
-		Module1.asfc(wnd, 5);
-		Module1.asfc(wnd2, 5);
-		Module1.asfc(wnd3, 5);
-		Module1.asfc(wnd4, 5);
+		CWnd* wnd = Module1.WndGetDlgItem((CWnd*)b, 1561);
+		CWnd* wnd2 = Module1.WndGetDlgItem((CWnd*)b, 1545);
+		CWnd* wnd3 = Module1.WndGetDlgItem((CWnd*)b, 1544);
+		CWnd* wnd4 = Module1.WndGetDlgItem((CWnd*)b, 1543);
+		Module1.WndShowWindow(wnd, 5);
+		Module1.WndShowWindow(wnd2, 5);
+		Module1.WndShowWindow(wnd3, 5);
+		Module1.WndShowWindow(wnd4, 5);
     }
 
     unsafe internal static void RegisterFirstExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&ackw));
+        Module1._atexit_m((delegate*<void>)(&DestroyAdvWfdSettingsStatics));
     }
 
     unsafe internal static int ListBox_GetCount(CListBox* b)
@@ -215,7 +215,7 @@ internal partial class Module1
 
     unsafe internal static CRuntimeClass* AdvWfdSettings_GetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
     unsafe internal static void AdvWfdSettings_DoDataExchange(HWHAdvWFDSettingsDlg* b, CDataExchange* pDX)
@@ -224,49 +224,49 @@ internal partial class Module1
 
     unsafe internal static AFX_MSGMAP* AdvWfdSettings_GetMessageMap(HWHAdvWFDSettingsDlg* b)
     {
-        return Module1.aclo();
+        return Module1.AdvWfdSettings_GetThisMessageMap();
     }
 
     unsafe internal static int AdvWfdSettings_OnInitDialog(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.aaaw((CusBaseDlg*)b);
-		Module1.aabf((CusBaseDlg*)b, 1585);
-		Module1.aabf((CusBaseDlg*)b, 1586);
-		Module1.aclt(b);
+		Module1.CusBaseDlgOnInitDialog((CusBaseDlg*)b);
+		Module1.CusBaseDlgSetOwnerDraw((CusBaseDlg*)b, 1585);
+		Module1.CusBaseDlgSetOwnerDraw((CusBaseDlg*)b, 1586);
+		Module1.AdvWfdSettings_InitPanels(b);
 		return 1;
     }
 
     unsafe internal static void AdvWfdSettings_InitControls(HWHAdvWFDSettingsDlg* b)
     {
 		HWHAdvWFDSettingsDlg* firstButton = (HWHAdvWFDSettingsDlg*)((byte*)b + 540);
-		Module1.ajmu((CBCMBitmapButton*)firstButton, 1590u, (CWnd*)b);
-		Module1.aaao((CBitmapButton*)firstButton, 168, 168, 2310, 2311);
-		Module1.ajmx((CBCMBitmapButton*)firstButton, true);
-		Module1.ajmy((CBCMBitmapButton*)firstButton, true);
-		Module1.ajmz((CBCMBitmapButton*)firstButton, true);
+		Module1.BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)firstButton, 1590u, (CWnd*)b);
+		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)firstButton, 168, 168, 2310, 2311);
+		Module1.BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)firstButton, true);
+		Module1.BcmBitmapButtonSetDrawText((CBCMBitmapButton*)firstButton, true);
+		Module1.BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)firstButton, true);
 		HWHAdvWFDSettingsDlg* secondButton = (HWHAdvWFDSettingsDlg*)((byte*)b + 716);
-		Module1.ajmu((CBCMBitmapButton*)secondButton, 1589u, (CWnd*)b);
-		Module1.aaao((CBitmapButton*)secondButton, 168, 168, 2310, 2311);
-		Module1.ajmx((CBCMBitmapButton*)secondButton, true);
-		Module1.ajmy((CBCMBitmapButton*)secondButton, true);
-		Module1.ajmz((CBCMBitmapButton*)secondButton, true);
-		Module1.aaaz((CusBaseDlg*)b);
+		Module1.BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)secondButton, 1589u, (CWnd*)b);
+		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)secondButton, 168, 168, 2310, 2311);
+		Module1.BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)secondButton, true);
+		Module1.BcmBitmapButtonSetDrawText((CBCMBitmapButton*)secondButton, true);
+		Module1.BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)secondButton, true);
+		Module1.CusBaseDlgInitControls((CusBaseDlg*)b);
     }
 
     unsafe internal static void AdvWfdSettings_HidePanels(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.asfc((CWnd*)((byte*)b + 1244), 0);
+		Module1.WndShowWindow((CWnd*)((byte*)b + 1244), 0);
 		*(int*)((byte*)b + 1604) = 1;
-		Module1.asfc((CWnd*)((byte*)b + 1424), 0);
+		Module1.WndShowWindow((CWnd*)((byte*)b + 1424), 0);
 		*(int*)((byte*)b + 1608) = 1;
     }
 
     unsafe internal static HBRUSH__* AdvWfdSettings_OnCtlColor(HWHAdvWFDSettingsDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-		HBRUSH__* result = Module1.ashs((CWnd*)b, pDC, pWnd, nCtlColor);
-		if (Module1.ashr(pWnd) == 1591 || Module1.ashr(pWnd) == 1492)
+		HBRUSH__* result = Module1.WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
+		if (Module1.WndGetDlgCtrlId(pWnd) == 1591 || Module1.WndGetDlgCtrlId(pWnd) == 1492)
 		{
-			Module1.asfp(pDC, 1);
+			Module1.DcSetBkMode(pDC, 1);
 		}
 		return result;
     }
@@ -274,17 +274,17 @@ internal partial class Module1
     unsafe internal static void AdvWfdSettings_ToggleFirstPanel(HWHAdvWFDSettingsDlg* b)
     {
 		HWHAdvWFDSettingsDlg* panel = (HWHAdvWFDSettingsDlg*)((byte*)b + 1244);
-		Module1.asfc((CWnd*)panel, 0);
+		Module1.WndShowWindow((CWnd*)panel, 0);
 		// Flag value 1 means hidden. The panel is hidden first, then shown again only when it was
 		// hidden, and the flag records the new state.
 		if (*(int*)((byte*)b + 1604) == 1)
 		{
-			Module1.asfc((CWnd*)panel, 5);
+			Module1.WndShowWindow((CWnd*)panel, 5);
 			*(int*)((byte*)b + 1604) = 0;
 		}
 		else
 		{
-			Module1.asfc((CWnd*)panel, 0);
+			Module1.WndShowWindow((CWnd*)panel, 0);
 			*(int*)((byte*)b + 1604) = 1;
 		}
     }
@@ -292,47 +292,47 @@ internal partial class Module1
     unsafe internal static void AdvWfdSettings_ToggleSecondPanel(HWHAdvWFDSettingsDlg* b)
     {
 		HWHAdvWFDSettingsDlg* panel = (HWHAdvWFDSettingsDlg*)((byte*)b + 1424);
-		Module1.asfc((CWnd*)panel, 0);
+		Module1.WndShowWindow((CWnd*)panel, 0);
 		// Same rule as the first panel, with the flag at offset 1608.
 		if (*(int*)((byte*)b + 1608) == 1)
 		{
-			Module1.asfc((CWnd*)panel, 5);
+			Module1.WndShowWindow((CWnd*)panel, 5);
 			*(int*)((byte*)b + 1608) = 0;
 		}
 		else
 		{
-			Module1.asfc((CWnd*)panel, 0);
+			Module1.WndShowWindow((CWnd*)panel, 0);
 			*(int*)((byte*)b + 1608) = 1;
 		}
     }
 
     unsafe internal static void AdvWfdSettings_HideFirstPanel(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.asfc((CWnd*)((byte*)b + 1244), 0);
+		Module1.WndShowWindow((CWnd*)((byte*)b + 1244), 0);
 		*(int*)((byte*)b + 1604) = 1;
     }
 
     unsafe internal static void AdvWfdSettings_HideBothPanels(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.asfc((CWnd*)((byte*)b + 1244), 0);
+		Module1.WndShowWindow((CWnd*)((byte*)b + 1244), 0);
 		*(int*)((byte*)b + 1604) = 1;
-		Module1.asfc((CWnd*)((byte*)b + 1424), 0);
+		Module1.WndShowWindow((CWnd*)((byte*)b + 1424), 0);
 		*(int*)((byte*)b + 1608) = 1;
     }
 
     unsafe internal static void AdvWfdSettings_OnFirstButton(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.acme(b);
+		Module1.AdvWfdSettings_OnFirstPanelButton(b);
     }
 
     unsafe internal static void AdvWfdSettings_OnSecondButton(HWHAdvWFDSettingsDlg* b)
     {
-		Module1.acmd(b);
+		Module1.AdvWfdSettings_OnSecondPanelButton(b);
     }
 
     unsafe internal static void RegisterSecondExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&acnp));
+        Module1._atexit_m((delegate*<void>)(&DestroyConfigurePageStatics));
     }
 
     unsafe internal static HBITMAP__* Static_SetBitmap(CStatic* b, HBITMAP__* hBitmap)
@@ -349,7 +349,7 @@ internal partial class Module1
 
     unsafe internal static CRuntimeClass* ConfigurePage_GetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
     unsafe internal static void ConfigurePage_DoDataExchange(HWHConfigurePageDlg* b, CDataExchange* pDX)
@@ -358,33 +358,33 @@ internal partial class Module1
 
     unsafe internal static AFX_MSGMAP* ConfigurePage_GetMessageMap(HWHConfigurePageDlg* b)
     {
-        return Module1.acod();
+        return Module1.ConfigurePage_GetThisMessageMap();
     }
 
     unsafe internal static void ConfigurePage_InitControls(HWHConfigurePageDlg* b)
     {
 		CBCMBitmapButton* applyButton = (CBCMBitmapButton*)((byte*)b + 744);
-		Module1.ajmu(applyButton, 1546u, (CWnd*)b);
-		Module1.aaao((CBitmapButton*)applyButton, 168, 168, 2310, 2311);
-		Module1.ajmx(applyButton, true);
-		Module1.ajmy(applyButton, true);
+		Module1.BcmBitmapButtonSubclassDlgItem(applyButton, 1546u, (CWnd*)b);
+		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)applyButton, 168, 168, 2310, 2311);
+		Module1.BcmBitmapButtonSetResizeBitmap(applyButton, true);
+		Module1.BcmBitmapButtonSetDrawText(applyButton, true);
 		Module1.SendMessageW(*(int*)((byte*)b + 776), 243u, 1u, 0);
-		Module1.ajmz(applyButton, true);
+		Module1.BcmBitmapButtonSetTextColorWhite(applyButton, true);
 		CBCMBitmapButton* hideButton = (CBCMBitmapButton*)((byte*)b + 568);
-		Module1.ajmu(hideButton, 1569u, (CWnd*)b);
-		Module1.aaao((CBitmapButton*)hideButton, 184, 185, 0, 0);
-		Module1.ajmx(hideButton, true);
-		Module1.ajmy(hideButton, false);
+		Module1.BcmBitmapButtonSubclassDlgItem(hideButton, 1569u, (CWnd*)b);
+		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)hideButton, 184, 185, 0, 0);
+		Module1.BcmBitmapButtonSetResizeBitmap(hideButton, true);
+		Module1.BcmBitmapButtonSetDrawText(hideButton, false);
 		*(sbyte*)((byte*)b + 552) = 1;
 		Module1.ConfigurePage_SetHidePassword(b, true);
     }
 
     unsafe internal static HBRUSH__* ConfigurePage_OnCtlColor(HWHConfigurePageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-		HBRUSH__* result = Module1.ashs((CWnd*)b, pDC, pWnd, nCtlColor);
-		if (Module1.ashr(pWnd) == 1569)
+		HBRUSH__* result = Module1.WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
+		if (Module1.WndGetDlgCtrlId(pWnd) == 1569)
 		{
-			Module1.asfp(pDC, 1);
+			Module1.DcSetBkMode(pDC, 1);
 		}
 		return result;
     }
@@ -394,22 +394,22 @@ internal partial class Module1
 		if (nIDEvent == 1u)
 		{
 			Module1.KillTimer(*(int*)((byte*)b + 32), 1u);
-			Module1.acon(b);
+			Module1.ConfigurePage_RefreshStatus(b);
 			Module1.SetTimer(*(int*)((byte*)b + 32), 1u, 5000u, 0);
 		}
-		Module1.asfz((CWnd*)b);
+		Module1.WndDefault((CWnd*)b);
     }
 
     unsafe internal static void ConfigurePage_ShowStatusControls(HWHConfigurePageDlg* b, [MarshalAs(UnmanagedType.U1)] [In] bool bShow)
     {
-		CWnd* wnd = Module1.asez((CWnd*)b, 1561);
-		CWnd* wnd2 = Module1.asez((CWnd*)b, 1545);
-		CWnd* wnd3 = Module1.asez((CWnd*)b, 1544);
-		CWnd* wnd4 = Module1.asez((CWnd*)b, 1543);
-		Module1.asfc(wnd, 5);
-		Module1.asfc(wnd2, 5);
-		Module1.asfc(wnd3, 5);
-		Module1.asfc(wnd4, 5);
+		CWnd* wnd = Module1.WndGetDlgItem((CWnd*)b, 1561);
+		CWnd* wnd2 = Module1.WndGetDlgItem((CWnd*)b, 1545);
+		CWnd* wnd3 = Module1.WndGetDlgItem((CWnd*)b, 1544);
+		CWnd* wnd4 = Module1.WndGetDlgItem((CWnd*)b, 1543);
+		Module1.WndShowWindow(wnd, 5);
+		Module1.WndShowWindow(wnd2, 5);
+		Module1.WndShowWindow(wnd3, 5);
+		Module1.WndShowWindow(wnd4, 5);
     }
 
     unsafe internal static void ConfigurePage_ToggleHidePassword(HWHConfigurePageDlg* b)
@@ -422,14 +422,14 @@ internal partial class Module1
 
     unsafe internal static void ConfigurePage_SetHidePassword(HWHConfigurePageDlg* b, [MarshalAs(UnmanagedType.U1)] [In] bool bHideCharAsType)
     {
-		CEdit* cedit = (CEdit*)Module1.asez((CWnd*)b, 1567);
+		CEdit* cedit = (CEdit*)Module1.WndGetDlgItem((CWnd*)b, 1567);
 		if (bHideCharAsType)
 		{
 			// EM_SETPASSWORDCHAR (204) with 42, the '*' character, masks the text; 0 at the other
 			// branch shows it in plain form.
 			Module1.SendMessageW(*(int*)((byte*)cedit + 32), 204u, 42u, 0);
-			Module1.asie((CWnd*)cedit, 0u, 32u, 0u);
-			Module1.asif((CWnd*)cedit);
+			Module1.WndModifyStyle((CWnd*)cedit, 0u, 32u, 0u);
+			Module1.WndInvalidate((CWnd*)cedit);
 			// The button at offset 600 is pressed (BM_SETSTATE 1) while the text is masked and
 			// released while it is shown.
 			Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 1u, 0);
@@ -437,8 +437,8 @@ internal partial class Module1
 		else
 		{
 			Module1.SendMessageW(*(int*)((byte*)cedit + 32), 204u, 0u, 0);
-			Module1.asie((CWnd*)cedit, 32u, 0u, 0u);
-			Module1.asif((CWnd*)cedit);
+			Module1.WndModifyStyle((CWnd*)cedit, 32u, 0u, 0u);
+			Module1.WndInvalidate((CWnd*)cedit);
 			Module1.SendMessageW(*(int*)((byte*)b + 600), 243u, 0u, 0);
 		}
     }
@@ -458,7 +458,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterThirdExitHandler()
     {
-		Module1._atexit_m((delegate*<void>)(&acpz));
+		Module1._atexit_m((delegate*<void>)(&DestroyConnSettsPageStatics));
     }
 
     unsafe internal static void DC_DrawFocusRect(CDC* b, tagRECT* lpRect)
@@ -470,7 +470,7 @@ internal partial class Module1
     {
         // The DC comes from the window handle at offset 32 and must be returned with
         // Wnd_ReleaseDC.
-        return Module1.asfo(Module1.GetDC(*(int*)((byte*)b + 32)));
+        return Module1.DcFromHandle(Module1.GetDC(*(int*)((byte*)b + 32)));
     }
 
     unsafe internal static int Wnd_ReleaseDC(CWnd* b, CDC* pDC)
@@ -486,7 +486,7 @@ internal partial class Module1
 
     unsafe internal static CWnd* Wnd_GetDesktopWindow()
     {
-        return Module1.asig(Module1.GetDesktopWindow());
+        return Module1.CWnd_FromHandle(Module1.GetDesktopWindow());
     }
 
     unsafe internal static int ListBox_GetTopIndex(CListBox* b)
@@ -538,17 +538,17 @@ internal partial class Module1
 
     unsafe internal static int ScrollBar_SetScrollInfo(CScrollBar* b, tagSCROLLINFO* lpScrollInfo, int bRedraw)
     {
-        return Module1.asii((CWnd*)b, 2, lpScrollInfo, bRedraw);
+        return Module1.WndSetScrollInfo((CWnd*)b, 2, lpScrollInfo, bRedraw);
     }
 
     unsafe internal static int ScrollBar_GetScrollInfo(CScrollBar* b, tagSCROLLINFO* lpScrollInfo, uint nMask)
     {
-        return Module1.asij((CWnd*)b, 2, lpScrollInfo, nMask);
+        return Module1.WndGetScrollInfo((CWnd*)b, 2, lpScrollInfo, nMask);
     }
 
     unsafe internal static int ScrollBar_GetScrollLimit(CScrollBar* b)
     {
-        return Module1.asik((CWnd*)b, 2);
+        return Module1.WndGetScrollLimit((CWnd*)b, 2);
     }
 
     unsafe internal static void ErrorDlg_SetEnabled(IHSMErrorDlg* b, int bEnable)
@@ -558,7 +558,7 @@ internal partial class Module1
 
     unsafe internal static CRuntimeClass* ConnSettsPage_GetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
     unsafe internal static void ConnSettsPage_DoDataExchange(HWHConnSettsPageDlg* b, CDataExchange* pDX)
@@ -567,39 +567,39 @@ internal partial class Module1
 
     unsafe internal static AFX_MSGMAP* ConnSettsPage_GetMessageMap(HWHConnSettsPageDlg* b)
     {
-        return Module1.acrd();
+        return Module1.ConnSettsPage_GetThisMessageMap();
     }
 
     unsafe internal static void ConnSettsPage_Initialize(HWHConnSettsPageDlg* b)
     {
-		Module1.aaay((CusBaseDlg*)b);
-		Module1.acrp(b);
+		Module1.CusBaseDlgInitialize((CusBaseDlg*)b);
+		Module1.ConnSettsPage_InitPeers(b);
     }
 
     unsafe internal static void ConnSettsPage_InitControls(HWHConnSettsPageDlg* b)
     {
 		CBCMBitmapButton* connectButton = (CBCMBitmapButton*)((byte*)b + 560);
-		Module1.ajmu(connectButton, 1575u, (CWnd*)b);
-		Module1.aaao((CBitmapButton*)connectButton, 168, 168, 2310, 2311);
-		Module1.ajmx(connectButton, true);
-		Module1.ajmy(connectButton, true);
+		Module1.BcmBitmapButtonSubclassDlgItem(connectButton, 1575u, (CWnd*)b);
+		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)connectButton, 168, 168, 2310, 2311);
+		Module1.BcmBitmapButtonSetResizeBitmap(connectButton, true);
+		Module1.BcmBitmapButtonSetDrawText(connectButton, true);
 		Module1.SendMessageW(*(int*)((byte*)b + 592), 243u, 1u, 0);
-		Module1.ajmz(connectButton, true);
-		Module1.ajnc(connectButton);
-		Module1.ajmw(connectButton, 5);
-		Module1.aaaz((CusBaseDlg*)b);
+		Module1.BcmBitmapButtonSetTextColorWhite(connectButton, true);
+		Module1.BcmBitmapButtonSetStable(connectButton);
+		Module1.BcmBitmapButtonSetTextOffset(connectButton, 5);
+		Module1.CusBaseDlgInitControls((CusBaseDlg*)b);
     }
 
     unsafe internal static HBRUSH__* ConnSettsPage_OnCtlColor(HWHConnSettsPageDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-		HBRUSH__* result = Module1.ashs((CWnd*)b, pDC, pWnd, nCtlColor);
-		if (Module1.ashr(pWnd) == 1561 || Module1.ashr(pWnd) == 1545)
+		HBRUSH__* result = Module1.WndOnCtlColor((CWnd*)b, pDC, pWnd, nCtlColor);
+		if (Module1.WndGetDlgCtrlId(pWnd) == 1561 || Module1.WndGetDlgCtrlId(pWnd) == 1545)
 		{
-			Module1.asfp(pDC, 1);
+			Module1.DcSetBkMode(pDC, 1);
 			result = (HBRUSH__*)*(int*)((byte*)b + 544);
 		}
 		// Control 1570 gets the brush at offset 540; this check runs after the one above.
-		if (Module1.ashr(pWnd) == 1570)
+		if (Module1.WndGetDlgCtrlId(pWnd) == 1570)
 		{
 			result = (HBRUSH__*)*(int*)((byte*)b + 540);
 		}
@@ -612,14 +612,14 @@ internal partial class Module1
 
     unsafe internal static void ConnSettsPage_ShowStatusControls(HWHConnSettsPageDlg* b, [MarshalAs(UnmanagedType.U1)] [In] bool bShow)
     {
-		CWnd* wnd = Module1.asez((CWnd*)b, 1561);
-		CWnd* wnd2 = Module1.asez((CWnd*)b, 1545);
-		CWnd* wnd3 = Module1.asez((CWnd*)b, 1544);
-		CWnd* wnd4 = Module1.asez((CWnd*)b, 1543);
-		Module1.asfc(wnd, 5);
-		Module1.asfc(wnd2, 5);
-		Module1.asfc(wnd3, 5);
-		Module1.asfc(wnd4, 5);
+		CWnd* wnd = Module1.WndGetDlgItem((CWnd*)b, 1561);
+		CWnd* wnd2 = Module1.WndGetDlgItem((CWnd*)b, 1545);
+		CWnd* wnd3 = Module1.WndGetDlgItem((CWnd*)b, 1544);
+		CWnd* wnd4 = Module1.WndGetDlgItem((CWnd*)b, 1543);
+		Module1.WndShowWindow(wnd, 5);
+		Module1.WndShowWindow(wnd2, 5);
+		Module1.WndShowWindow(wnd3, 5);
+		Module1.WndShowWindow(wnd4, 5);
     }
 
     unsafe internal static void ConnSettsPage_SetPeerInfoStatus(HWHConnSettsPageDlg* b, HWHConnSettsPageDlg.tagPEERINFO_STATUS eAction)
@@ -634,7 +634,7 @@ internal partial class Module1
 
     unsafe internal static void ConnSettsPage_ClearPeerList(HWHConnSettsPageDlg* b)
     {
-		CListBox* listBox = (CListBox*)Module1.asez((CWnd*)b, 1570);
+		CListBox* listBox = (CListBox*)Module1.WndGetDlgItem((CWnd*)b, 1570);
 		if (Module1.SendMessageW(*(int*)((byte*)listBox + 32), 395u, 0u, 0) > 0)
 		{
 			int index = 0;
@@ -653,7 +653,7 @@ internal partial class Module1
 			// Reset only after every item's data has been deleted, because LB_RESETCONTENT frees
 			// no item data.
 			Module1.SendMessageW(*(int*)((byte*)listBox + 32), 388u, 0u, 0);
-			Module1.ashx(Module1.asez((CWnd*)b, 1417), 0);
+			Module1.WndEnableWindow(Module1.WndGetDlgItem((CWnd*)b, 1417), 0);
 			Module1.InvalidateRect(*(int*)((byte*)b + 32), 0, 1);
 			Module1.UpdateWindow(*(int*)((byte*)b + 32));
 		}
@@ -661,7 +661,7 @@ internal partial class Module1
 
     unsafe internal static void ConnSettsPage_SyncScrollBar(HWHConnSettsPageDlg* b)
     {
-		CListBox* listBox = (CListBox*)Module1.asez((CWnd*)b, 1570);
+		CListBox* listBox = (CListBox*)Module1.WndGetDlgItem((CWnd*)b, 1570);
 		if (Module1.SendMessageW(*(int*)((byte*)listBox + 32), 395u, 0u, 0) > 0)
 		{
 			int topIndex = Module1.SendMessageW(*(int*)((byte*)listBox + 32), 398u, 0u, 0);
@@ -669,14 +669,14 @@ internal partial class Module1
 			// 2 is SB_CTL, so the position is set on control 1417 itself.
 			if (-1 != topIndex)
 			{
-                Module1.SetScrollPos(*(int*)((byte*)Module1.asez((CWnd*)b, 1417) + 32), 2, topIndex, 1);
+                Module1.SetScrollPos(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1417) + 32), 2, topIndex, 1);
 			}
 		}
     }
 
     unsafe internal static void ConnSettsPage_OnDestroy(HWHConnSettsPageDlg* b)
     {
-		CListBox* listBox = (CListBox*)Module1.asez((CWnd*)b, 1570);
+		CListBox* listBox = (CListBox*)Module1.WndGetDlgItem((CWnd*)b, 1570);
 		// Null and zero handle checks cover a list box that is already gone when the page is
 		// destroyed.
 		if (listBox != null)
@@ -703,7 +703,7 @@ internal partial class Module1
 		}
 		// The base destroy handler runs last, after item data has been freed while the list box
 		// handle is still readable.
-		Module1.ashy((CWnd*)b);
+		Module1.WndOnDestroy((CWnd*)b);
     }
 
     unsafe internal static void ConnSettsPage_OnWfdStateChanged(HWHConnSettsPageDlg* b, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
@@ -733,13 +733,13 @@ internal partial class Module1
 				Module1.ConnSettsPage_ResetConnection(b);
 			}
 			// Passes 1 to the connect button at offset 560 once the state is idle again.
-			Module1.ashx((CWnd*)((byte*)b + 560), 1);
+			Module1.WndEnableWindow((CWnd*)((byte*)b + 560), 1);
 		}
     }
 
     unsafe internal static void ConnSettsPage_ResetConnection(HWHConnSettsPageDlg* b)
     {
-		Module1.acsd(b);
+		Module1.ConnSettsPage_ResetPeers(b);
 		*(int*)((byte*)b + 1048) = 1;
     }
 
@@ -753,7 +753,7 @@ internal partial class Module1
         return *(__POSITION**)((byte*)b + 4);
     }
 
-    unsafe internal static ATL.ck* StringList_GetNext(CStringList* b, __POSITION** rPosition)
+    unsafe internal static ATL.CStringT* StringList_GetNext(CStringList* b, __POSITION** rPosition)
     {
 		// A null position throws instead of being read. A node's first field links to the next
 		// node, and its string starts at byte 8.
@@ -763,13 +763,13 @@ internal partial class Module1
 			Module1.AfxThrowInvalidArgException();
 		}
 		*rPosition = *(__POSITION**)node;
-		return (ATL.ck*)((byte*)node + 8);
+		return (ATL.CStringT*)((byte*)node + 8);
     }
 
     unsafe internal static void MapStringToString_SetAt(CMapStringToString* b, char* key, char* newValue)
     {
-		CString* str = Module1.asja(b, key);
-		Module1.asfv(str, newValue);
+		CString* str = Module1.MapStringToStringIndex(b, key);
+		Module1.CStringAssign(str, newValue);
     }
 
     unsafe internal static __POSITION* MapStringToString_GetStartPosition(CMapStringToString* b)
@@ -794,7 +794,7 @@ internal partial class Module1
     {
         // A short read throws; cause 3 is CArchiveException::endOfFile. For example, 8 bytes asked
         // for and 5 read throws.
-        if (Module1.asit(b, lpBuf, nCount) != nCount)
+        if (Module1.ArchiveRead(b, lpBuf, nCount) != nCount)
         {
             Module1.AfxThrowArchiveException(3, 0);
         }
@@ -802,7 +802,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterFourthExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&actu));
+        Module1._atexit_m((delegate*<void>)(&DestroyDevListPageStatics));
     }
 
     unsafe internal static int Event_SetEvent(CEvent* b)
@@ -812,7 +812,7 @@ internal partial class Module1
 
     unsafe internal static IVirtualWlAdapterObject TrayFrame_GetAdapterObject(CVirtualWlBaseTrayFrame* b)
     {
-        return Module1.acvq((atv*)((byte*)b + 2304));
+        return Module1.VirtualAdapterRootGet((atv*)((byte*)b + 2304));
     }
 
     unsafe internal static int DevListPage_IsPeerInfoIdle(HWHDevListPageDlg* b)
@@ -822,7 +822,7 @@ internal partial class Module1
 
     unsafe internal static CRuntimeClass* DevListPage_GetBaseClass()
     {
-        return Module1.asht();
+        return Module1.GetDialogClass();
     }
 
     unsafe internal static void DevListPage_DoDataExchange(HWHDevListPageDlg* b, CDataExchange* pDX)
@@ -831,18 +831,18 @@ internal partial class Module1
 
     unsafe internal static AFX_MSGMAP* DevListPage_GetMessageMap(HWHDevListPageDlg* b)
     {
-        return Module1.acuk();
+        return Module1.DevListPage_GetThisMessageMap();
     }
 
     unsafe internal static void DevListPage_Initialize(HWHDevListPageDlg* b)
     {
-		Module1.aaay((CusBaseDlg*)b);
-		Module1.acux(b);
+		Module1.CusBaseDlgInitialize((CusBaseDlg*)b);
+		Module1.DevListPage_InitList(b);
     }
 
     unsafe internal static void DevListPage_InitControls(HWHDevListPageDlg* b)
     {
-        Module1.aaaz((CusBaseDlg*)b);
+        Module1.CusBaseDlgInitControls((CusBaseDlg*)b);
     }
 
     unsafe internal static void DevListPage_OnTimer(HWHDevListPageDlg* b, uint nIDEvent)
@@ -852,11 +852,11 @@ internal partial class Module1
 			Module1.KillTimer(*(int*)((byte*)b + 32), 1u);
 			// Both refresh steps run while the timer is stopped, and it restarts only after both
 			// finish.
-			Module1.acuw(b);
-			Module1.acvf(b);
+			Module1.DevListPage_RefreshList(b);
+			Module1.DevListPage_UpdateScrollBar(b);
 			Module1.SetTimer(*(int*)((byte*)b + 32), 1u, 5000u, 0);
 		}
-		Module1.asfz((CWnd*)b);
+		Module1.WndDefault((CWnd*)b);
     }
 
     unsafe internal static void DevListPage_OnEmptyCommand(HWHDevListPageDlg* b)
@@ -865,14 +865,14 @@ internal partial class Module1
 
     unsafe internal static void DevListPage_ShowStatusControls(HWHDevListPageDlg* b, [MarshalAs(UnmanagedType.U1)] [In] bool bShow)
     {
-        CWnd* wnd = Module1.asez((CWnd*)b, 1561);
-        CWnd* wnd2 = Module1.asez((CWnd*)b, 1545);
-        CWnd* wnd3 = Module1.asez((CWnd*)b, 1544);
-        CWnd* wnd4 = Module1.asez((CWnd*)b, 1543);
-        Module1.asfc(wnd, 5);
-        Module1.asfc(wnd2, 5);
-        Module1.asfc(wnd3, 5);
-        Module1.asfc(wnd4, 5);
+        CWnd* wnd = Module1.WndGetDlgItem((CWnd*)b, 1561);
+        CWnd* wnd2 = Module1.WndGetDlgItem((CWnd*)b, 1545);
+        CWnd* wnd3 = Module1.WndGetDlgItem((CWnd*)b, 1544);
+        CWnd* wnd4 = Module1.WndGetDlgItem((CWnd*)b, 1543);
+        Module1.WndShowWindow(wnd, 5);
+        Module1.WndShowWindow(wnd2, 5);
+        Module1.WndShowWindow(wnd3, 5);
+        Module1.WndShowWindow(wnd4, 5);
     }
 
     unsafe internal static void DevListPage_SetPeerInfoStatus(HWHDevListPageDlg* b, HWHDevListPageDlg.tagPEERINFO_STATUS eAction)
@@ -887,35 +887,35 @@ internal partial class Module1
 
     unsafe internal static void DevListPage_SyncScrollBar(HWHDevListPageDlg* b)
     {
-		CListBox* listBox = (CListBox*)Module1.asez((CWnd*)b, 1570);
+		CListBox* listBox = (CListBox*)Module1.WndGetDlgItem((CWnd*)b, 1570);
 		if (Module1.SendMessageW(*(int*)((byte*)listBox + 32), 395u, 0u, 0) > 0)
 		{
 			int topIndex = Module1.SendMessageW(*(int*)((byte*)listBox + 32), 398u, 0u, 0);
 			if (-1 != topIndex)
 			{
-				Module1.SetScrollPos(*(int*)((byte*)Module1.asez((CWnd*)b, 1417) + 32), 2, topIndex, 1);
+				Module1.SetScrollPos(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1417) + 32), 2, topIndex, 1);
 			}
 		}
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool StringEquals(ATL.ck* str1, ATL.ck* str2)
+    unsafe internal static bool StringEquals(ATL.CStringT* str1, ATL.CStringT* str2)
     {
         // asis returns 0 when the strings are equal.
-        return ((Module1.asis(str1, Module1.aseu((ew*)str2)) == 0) ? 1 : 0) != 0;
+        return ((Module1.CStringCompareNoCase(str1, Module1.CSimpleStringGetString((CSimpleStringT*)str2)) == 0) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool StringEquals(ATL.ck* str1, char* psz2)
+    unsafe internal static bool StringEquals(ATL.CStringT* str1, char* psz2)
     {
-        return ((Module1.asis(str1, psz2) == 0) ? 1 : 0) != 0;
+        return ((Module1.CStringCompareNoCase(str1, psz2) == 0) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    unsafe internal static bool StringNotEquals(ATL.ck* str1, char* psz2)
+    unsafe internal static bool StringNotEquals(ATL.CStringT* str1, char* psz2)
     {
         int result;
-		if (Module1.asis(str1, psz2) == 0)
+		if (Module1.CStringCompareNoCase(str1, psz2) == 0)
 		{
             result = 0;
 		}

@@ -13,7 +13,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void acvo(atv* @this)
+    internal unsafe static void VirtualAdapterRootFree(atv* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -27,7 +27,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static atv* acvp(atv* @this, WLRemoting.IVirtualWlAdapterObject pWlAdapter)
+    internal unsafe static atv* VirtualAdapterRootAssign(atv* @this, WLRemoting.IVirtualWlAdapterObject pWlAdapter)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -36,7 +36,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IVirtualWlAdapterObject acvq(atv* @this)
+    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootGet(atv* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -44,7 +44,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IVirtualWlAdapterObject acvr(atv* @this)
+    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootArrow(atv* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -54,22 +54,22 @@ internal unsafe partial class Module1
     /// <summary>
     /// The count is at offset 8 and the element buffer at offset 4. Each element is 16 bytes.
     /// </summary>
-    internal unsafe static int acvt(aoh* @this)
+    internal unsafe static int PeerInfoArray_GetSize(CArray_PeerInfoData* @this)
     {
         return *(int*)((byte*)@this + 8);
     }
 
-    internal unsafe static void acvu(aoh* @this)
+    internal unsafe static void PeerInfoArray_RemoveAll(CArray_PeerInfoData* @this)
     {
         // Resizing to 0 empties the array. The -1 is passed on as the grow-by argument.
-        acwa(@this, 0, -1);
+        PeerInfoArraySetSize(@this, 0, -1);
     }
 
     /// <summary>
     /// Valid indexes are 0 to count-1. Any other index throws, and the null return after the throw
     /// is never reached. For example, index 3 in a buffer at 0x1000 gives 0x1000 + 3*16 = 0x1030.
     /// </summary>
-    internal unsafe static PeerInfoData* acvv(aoh* @this, int nIndex)
+    internal unsafe static PeerInfoData* PeerInfoArray_ElementAt(CArray_PeerInfoData* @this, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
@@ -81,12 +81,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Appends by writing at index == count, which makes acwb grow the array by one.
+    /// Appends by writing at index == count, which makes PeerInfoArray_SetAtGrow grow the array by one.
     /// </summary>
-    internal unsafe static int acvw(aoh* @this, PeerInfoData* newElement)
+    internal unsafe static int PeerInfoArray_Add(CArray_PeerInfoData* @this, PeerInfoData* newElement)
     {
         int result = *(int*)((byte*)@this + 8);
-        acwb(@this, result, newElement);
+        PeerInfoArray_SetAtGrow(@this, result, newElement);
         return result;
     }
 
@@ -95,26 +95,26 @@ internal unsafe partial class Module1
     /// reads it and resizes before the elements are read. Both sides must keep this order for a
     /// saved file to read back.
     /// </summary>
-    internal unsafe static void acvy(aoh* @this, CArchive* ar)
+    internal unsafe static void PeerInfoArray_Serialize(CArray_PeerInfoData* @this, CArchive* ar)
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            asiw(ar, (uint)(*(int*)((byte*)@this + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((byte*)@this + 8)));
         }
         else
         {
-            uint count = asiv(ar);
-            acwa(@this, (int)count, -1);
+            uint count = ArchiveReadCount(ar);
+            PeerInfoArraySetSize(@this, (int)count, -1);
         }
 
-        acwc(ar, *(PeerInfoData**)((byte*)@this + 4), *(int*)((byte*)@this + 8));
+        SerializePeerInfoDataElements(ar, *(PeerInfoData**)((byte*)@this + 4), *(int*)((byte*)@this + 8));
     }
 
     /// <summary>
     /// A negative index throws. An index at or past the end grows the array to index+1 before the
     /// copy, so writing at index 5 of a 2-element array gives 6 elements.
     /// </summary>
-    internal unsafe static void acwb(aoh* @this, int nIndex, PeerInfoData* newElement)
+    internal unsafe static void PeerInfoArray_SetAtGrow(CArray_PeerInfoData* @this, int nIndex, PeerInfoData* newElement)
     {
         if (nIndex < 0)
         {
@@ -123,16 +123,16 @@ internal unsafe partial class Module1
 
         if (nIndex >= *(int*)((byte*)@this + 8))
         {
-            acwa(@this, nIndex + 1, -1);
+            PeerInfoArraySetSize(@this, nIndex + 1, -1);
         }
 
-        aisd((PeerInfoData*)(nIndex * 16 + *(int*)((byte*)@this + 4)), newElement);
+        PeerInfoData_Assign((PeerInfoData*)(nIndex * 16 + *(int*)((byte*)@this + 4)), newElement);
     }
 
     /// <summary>
     /// A zero count with a null buffer is accepted. A nonzero count with a null buffer throws.
     /// </summary>
-    internal unsafe static void acwc(CArchive* ar, PeerInfoData* pElements, int nCount)
+    internal unsafe static void SerializePeerInfoDataElements(CArchive* ar, PeerInfoData* pElements, int nCount)
     {
         if (nCount != 0 && pElements == null)
         {
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
                     // element would not.
                     uint chunk = ((remaining >= 134217727) ? 134217727u : remaining);
                     uint bytes = chunk * 16;
-                    asiu(ar, cursor, bytes);
+                    ArchiveWrite(ar, cursor, bytes);
                     remaining -= chunk;
                     cursor = (PeerInfoData*)((byte*)cursor + bytes);
                 }while (remaining > 0);
@@ -168,7 +168,7 @@ internal unsafe partial class Module1
                 uint bytes = chunk * 16;
                 // A short read raises the MFC end-of-file archive exception (code 3) and leaves
                 // the remaining elements unfilled.
-                if (asit(ar, cursor, bytes) != bytes)
+                if (ArchiveRead(ar, cursor, bytes) != bytes)
                 {
                     AfxThrowArchiveException(3, 0);
                     return;
@@ -185,51 +185,51 @@ internal unsafe partial class Module1
         return lp;
     }
 
-    internal unsafe static void acxj(CRect* rect, int x, int y)
+    internal unsafe static void RectOffsetRect(CRect* rect, int x, int y)
     {
         OffsetRect((tagRECT*)rect, x, y);
     }
 
-    internal unsafe static void acxk()
+    internal unsafe static void RegisterHwhMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&acxl));
+        _atexit_m((delegate*<void>)(&DestroyHwhMainDlgStatics));
     }
 
-    internal unsafe static int acxn(CBrush* @this, uint crColor)
+    internal unsafe static int BrushCreateSolidBrush(CBrush* @this, uint crColor)
     {
-        return asfh((CGdiObject*)@this, (void*)CreateSolidBrush(crColor));
+        return GdiObjectAttach((CGdiObject*)@this, (void*)CreateSolidBrush(crColor));
     }
 
-    internal unsafe static int acxo(CDC* @this, int x, int y, HICON__* hIcon)
+    internal unsafe static int DcDrawIcon(CDC* @this, int x, int y, HICON__* hIcon)
     {
         return DrawIcon(*(int*)((byte*)@this + 4), x, y, hIcon);
     }
 
-    internal unsafe static int acxp(CWnd* @this)
+    internal unsafe static int WndIsIconic(CWnd* @this)
     {
         return IsIconic(*(int*)((byte*)@this + 32));
     }
 
-    internal unsafe static int acxq(CWnd* @this)
+    internal unsafe static int WndSetForegroundWindow(CWnd* @this)
     {
         return SetForegroundWindow(*(int*)((byte*)@this + 32));
     }
 
-    internal unsafe static void acxr(CWnd* @this, tagWINDOWPOS* lpwndpos)
+    internal unsafe static void WndOnWindowPosChanging(CWnd* @this, tagWINDOWPOS* lpwndpos)
     {
-        asfz(@this);
+        WndDefault(@this);
     }
 
-    internal unsafe static void acxs(CWnd* @this, uint nFlags, CPoint point)
+    internal unsafe static void WndOnLButtonDown(CWnd* @this, uint nFlags, CPoint point)
     {
-        asfz(@this);
+        WndDefault(@this);
     }
 
     /// <summary>
     /// 4926 is TCM_INSERTITEMW. The window handle sits at offset 32 of every CWnd used in this
     /// file.
     /// </summary>
-    internal unsafe static int acxt(CTabCtrl* @this, int nItem, tagTCITEMW* pTabCtrlItem)
+    internal unsafe static int TabCtrlInsertItem(CTabCtrl* @this, int nItem, tagTCITEMW* pTabCtrlItem)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 4926u, (uint)nItem, pTabCtrlItem);
     }
@@ -237,7 +237,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// 4875 is TCM_GETCURSEL. It returns -1 when no tab is selected.
     /// </summary>
-    internal unsafe static int acxu(CTabCtrl* @this)
+    internal unsafe static int TabCtrlGetCurSel(CTabCtrl* @this)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 4875u, 0u, 0);
     }
@@ -246,7 +246,7 @@ internal unsafe partial class Module1
     /// 4876 is TCM_SETCURSEL. It changes the selection without sending a selection-change
     /// notification.
     /// </summary>
-    internal unsafe static int acxv(CTabCtrl* @this, int nItem)
+    internal unsafe static int TabCtrlSetCurSel(CTabCtrl* @this, int nItem)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 4876u, (uint)nItem, 0);
     }
@@ -254,34 +254,34 @@ internal unsafe partial class Module1
     /// <summary>
     /// 4904 is TCM_ADJUSTRECT. A nonzero bLarger turns a display rectangle into a window rectangle.
     /// </summary>
-    internal unsafe static void acxw(CTabCtrl* @this, int bLarger, tagRECT* lpRect)
+    internal unsafe static void TabCtrlAdjustRect(CTabCtrl* @this, int bLarger, tagRECT* lpRect)
     {
         SendMessageW(*(int*)((byte*)@this + 32), 4904u, (uint)bLarger, lpRect);
     }
 
-    internal unsafe static ATL.ck* acxz(CTrayFrame* @this)
+    internal unsafe static ATL.CStringT* acxz(CTrayFrame* @this)
     {
-        return (ATL.ck*)((byte*)@this + 2192);
+        return (ATL.CStringT*)((byte*)@this + 2192);
     }
 
-    internal unsafe static void acye(HWHMainDlg* @this, CDataExchange* pDX)
+    internal unsafe static void HwhMainDlgDoDataExchange(HWHMainDlg* @this, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1304, (CWnd*)((byte*)@this + 1292));
     }
 
-    internal unsafe static AFX_MSGMAP* acyf(HWHMainDlg* @this)
+    internal unsafe static AFX_MSGMAP* HwhMainDlgGetMessageMap(HWHMainDlg* @this)
     {
-        return acyg();
+        return HwhMainDlgGetThisMessageMap();
     }
 
     /// <summary>
     /// The page stored at offset 572 is applied before the window is raised. Timer 1001 fires every
-    /// 500 ms and is handled in aczb.
+    /// 500 ms and is handled in HwhMainDlgOnTimer.
     /// </summary>
-    internal unsafe static int acyh(HWHMainDlg* @this)
+    internal unsafe static int HwhMainDlgOnInitDialog(HWHMainDlg* @this)
     {
-        aadc((CusTabControl*)@this);
-        acyi(@this, *(int*)((byte*)@this + 572));
+        CusTabControlOnInitDialog((CusTabControl*)@this);
+        HwhMainDlgOpenTabPage(@this, *(int*)((byte*)@this + 572));
         BringWindowToTop(*(int*)((byte*)@this + 32));
         SetForegroundWindow(*(int*)((byte*)@this + 32));
         SetTimer(*(int*)((byte*)@this + 32), 1001u, 500u, null);
@@ -292,7 +292,7 @@ internal unsafe partial class Module1
     /// The page is stored before any check, so an out-of-range value is still remembered even
     /// though no control is touched.
     /// </summary>
-    internal unsafe static void acyi(HWHMainDlg* @this, int nOpenTabPage)
+    internal unsafe static void HwhMainDlgOpenTabPage(HWHMainDlg* @this, int nOpenTabPage)
     {
         *(int*)((byte*)@this + 572) = nOpenTabPage;
         CWnd* tabControl = (CWnd*)((byte*)@this + 1292);
@@ -306,7 +306,7 @@ internal unsafe partial class Module1
                 // 0xF3 below is BM_SETSTATE. The button at offset 960 stays pressed for page 0 and
                 // the one at 1136 for page 1.
                 SendMessageW(*(int*)((byte*)@this + 1324), 4876u, (uint)nOpenTabPage, 0);
-                acyp(@this);
+                HwhMainDlgShowCurrentTabPage(@this);
                 int openPage = *(int*)((byte*)@this + 572);
                 if (0 == openPage)
                 {
@@ -328,19 +328,19 @@ internal unsafe partial class Module1
         }
     }
 
-    internal unsafe static void acyj(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgOnPaint(HWHMainDlg* @this)
     {
-        aadd((CusTabControl*)@this);
+        CusTabControlOnPaint((CusTabControl*)@this);
     }
 
-    internal unsafe static HICON__* acyn(HWHMainDlg* @this)
+    internal unsafe static HICON__* HwhMainDlgOnQueryDragIcon(HWHMainDlg* @this)
     {
         return (HICON__*)*(int*)((byte*)@this + 1288);
     }
 
-    internal unsafe static void acyq(HWHMainDlg* @this, tagNMHDR* pNMHDR, int* pResult)
+    internal unsafe static void HwhMainDlgOnTabSelChange(HWHMainDlg* @this, tagNMHDR* pNMHDR, int* pResult)
     {
-        acyp(@this);
+        HwhMainDlgShowCurrentTabPage(@this);
         *pResult = 0;
     }
 
@@ -348,23 +348,23 @@ internal unsafe partial class Module1
     /// Releasing capture and then posting WM_NCLBUTTONDOWN with HTCAPTION (2) lets the user drag
     /// the dialog from anywhere in its client area.
     /// </summary>
-    internal unsafe static void acys(HWHMainDlg* @this, uint nFlags, CPoint point)
+    internal unsafe static void HwhMainDlgOnLButtonDown(HWHMainDlg* @this, uint nFlags, CPoint point)
     {
         ReleaseCapture();
         SendMessageW(*(int*)((byte*)@this + 32), 0xA1u, 2u, 0);
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
-    internal unsafe static HBRUSH__* acyt(HWHMainDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal unsafe static HBRUSH__* HwhMainDlgOnCtlColor(HWHMainDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)@this, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)@this, pDC, pWnd, nCtlColor);
     }
 
     /// <summary>
     /// If page 0 is already selected, the page is not re-selected and only its button is pressed
     /// again.
     /// </summary>
-    internal unsafe static void acyu(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgShowFirstTab(HWHMainDlg* @this)
     {
         HWND__* hWnd = (HWND__*)*(int*)((byte*)@this + 1324);
         if (0 == SendMessageW(hWnd, 4875u, 0u, 0))
@@ -373,19 +373,19 @@ internal unsafe partial class Module1
             return;
         }
 
-        // Order: select the tab, store the page, call acyp, then set the button states. acyp runs
+        // Order: select the tab, store the page, call HwhMainDlgShowCurrentTabPage, then set the button states. HwhMainDlgShowCurrentTabPage runs
         // after the page has been stored.
         SendMessageW(*(int*)((byte*)@this + 1324), 4876u, 0u, 0);
         *(int*)((byte*)@this + 572) = 0;
-        acyp(@this);
+        HwhMainDlgShowCurrentTabPage(@this);
         SendMessageW(*(int*)((byte*)@this + 960), 0xF3u, 1u, 0);
         SendMessageW(*(int*)((byte*)@this + 1136), 0xF3u, 0u, 0);
     }
 
     /// <summary>
-    /// Same as acyu but for page 1 and the button at offset 1136.
+    /// Same as HwhMainDlgShowFirstTab but for page 1 and the button at offset 1136.
     /// </summary>
-    internal unsafe static void acyv(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgShowSecondTab(HWHMainDlg* @this)
     {
         HWND__* hWnd = (HWND__*)*(int*)((byte*)@this + 1324);
         if (1 == SendMessageW(hWnd, 4875u, 0u, 0))
@@ -396,27 +396,27 @@ internal unsafe partial class Module1
 
         SendMessageW(*(int*)((byte*)@this + 1324), 4876u, 1u, 0);
         *(int*)((byte*)@this + 572) = 1;
-        acyp(@this);
+        HwhMainDlgShowCurrentTabPage(@this);
         SendMessageW(*(int*)((byte*)@this + 960), 0xF3u, 0u, 0);
         SendMessageW(*(int*)((byte*)@this + 1136), 0xF3u, 1u, 0);
     }
 
-    internal unsafe static void acyw(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgOnMinimize(HWHMainDlg* @this)
     {
-        asfc((CWnd*)@this, 6);
+        WndShowWindow((CWnd*)@this, 6);
     }
 
-    internal unsafe static void acyx(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgOnCancel(HWHMainDlg* @this)
     {
-        aczg(@this);
-        asjj((CDialog*)@this);
+        HwhMainDlgStopButtonTimer(@this);
+        DialogOnCancel((CDialog*)@this);
     }
 
     /// <summary>
     /// Each tick presses the current page's button again, so its pressed look comes back if
     /// something clears it. Other timer ids only go on to the base handler.
     /// </summary>
-    internal unsafe static void aczb(HWHMainDlg* @this, uint nIDEvent)
+    internal unsafe static void HwhMainDlgOnTimer(HWHMainDlg* @this, uint nIDEvent)
     {
         if (nIDEvent == 1001)
         {
@@ -431,16 +431,16 @@ internal unsafe partial class Module1
             }
         }
 
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
-    internal unsafe static void aczc(HWHMainDlg* @this)
+    internal unsafe static void HwhMainDlgEmptyHandler(HWHMainDlg* @this)
     {
     }
 
-    internal unsafe static void aczd(HWHMainDlg* @this, tagWINDOWPOS* lpwndpos)
+    internal unsafe static void HwhMainDlgOnWindowPosChanging(HWHMainDlg* @this, tagWINDOWPOS* lpwndpos)
     {
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
     internal unsafe static int aczm(HWHMainDlg* @this)
@@ -448,33 +448,33 @@ internal unsafe partial class Module1
         return ajbp(*(int*)((byte*)@this + 536));
     }
 
-    internal unsafe static void adat()
+    internal unsafe static void RegisterHwhMainWfdDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&adau));
+        _atexit_m((delegate*<void>)(&DestroyHwhMainWfdDlgStatics));
     }
 
-    internal unsafe static AppParam* adax(CVirtualWlBaseTrayFrame* @this)
+    internal unsafe static AppParam* VirtualWlBaseTrayFrameGetAppParam(CVirtualWlBaseTrayFrame* @this)
     {
         return (AppParam*)*(int*)((byte*)@this + 2320);
     }
 
-    internal unsafe static void adbb(HWHMainWFDDlg* @this, CDataExchange* pDX)
+    internal unsafe static void HwhMainWfdDlgDoDataExchange(HWHMainWFDDlg* @this, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1304, (CWnd*)((byte*)@this + 1292));
     }
 
-    internal unsafe static AFX_MSGMAP* adbc(HWHMainWFDDlg* @this)
+    internal unsafe static AFX_MSGMAP* HwhMainWfdDlgGetMessageMap(HWHMainWFDDlg* @this)
     {
-        return adbd();
+        return HwhMainWfdDlgGetThisMessageMap();
     }
 
     /// <summary>
-    /// Works the same as acyh, with the same offsets and the same 500 ms timer 1001.
+    /// Works the same as HwhMainDlgOnInitDialog, with the same offsets and the same 500 ms timer 1001.
     /// </summary>
-    internal unsafe static int adbe(HWHMainWFDDlg* @this)
+    internal unsafe static int HwhMainWfdDlgOnInitDialog(HWHMainWFDDlg* @this)
     {
-        aadc((CusTabControl*)@this);
-        adbf(@this, *(int*)((byte*)@this + 572));
+        CusTabControlOnInitDialog((CusTabControl*)@this);
+        HwhMainWfdDlgOpenTabPage(@this, *(int*)((byte*)@this + 572));
         BringWindowToTop(*(int*)((byte*)@this + 32));
         SetForegroundWindow(*(int*)((byte*)@this + 32));
         SetTimer(*(int*)((byte*)@this + 32), 1001u, 500u, null);
@@ -482,9 +482,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The same rule as acyi applies: the page is stored first and only pages 0 and 1 are applied.
+    /// The same rule as HwhMainDlgOpenTabPage applies: the page is stored first and only pages 0 and 1 are applied.
     /// </summary>
-    internal unsafe static void adbf(HWHMainWFDDlg* @this, int nOpenTabPage)
+    internal unsafe static void HwhMainWfdDlgOpenTabPage(HWHMainWFDDlg* @this, int nOpenTabPage)
     {
         *(int*)((byte*)@this + 572) = nOpenTabPage;
         CWnd* tabControl = (CWnd*)((byte*)@this + 1292);
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
             if (!(hWnd == null || (uint)nOpenTabPage > 1u))
             {
                 SendMessageW(*(int*)((byte*)@this + 1324), 4876u, (uint)nOpenTabPage, 0);
-                adbm(@this);
+                HwhMainWfdDlgShowCurrentTabPage(@this);
                 int openPage = *(int*)((byte*)@this + 572);
                 if (0 == openPage)
                 {
@@ -516,35 +516,35 @@ internal unsafe partial class Module1
         }
     }
 
-    internal unsafe static void adbg(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgOnPaint(HWHMainWFDDlg* @this)
     {
-        aadd((CusTabControl*)@this);
+        CusTabControlOnPaint((CusTabControl*)@this);
     }
 
-    internal unsafe static HICON__* adbk(HWHMainWFDDlg* @this)
+    internal unsafe static HICON__* HwhMainWfdDlgOnQueryDragIcon(HWHMainWFDDlg* @this)
     {
         return (HICON__*)*(int*)((byte*)@this + 1288);
     }
 
-    internal unsafe static void adbn(HWHMainWFDDlg* @this, tagNMHDR* pNMHDR, int* pResult)
+    internal unsafe static void HwhMainWfdDlgOnTabSelChange(HWHMainWFDDlg* @this, tagNMHDR* pNMHDR, int* pResult)
     {
-        adbm(@this);
+        HwhMainWfdDlgShowCurrentTabPage(@this);
         *pResult = 0;
     }
 
-    internal unsafe static void adbp(HWHMainWFDDlg* @this, uint nFlags, CPoint point)
+    internal unsafe static void HwhMainWfdDlgOnLButtonDown(HWHMainWFDDlg* @this, uint nFlags, CPoint point)
     {
         ReleaseCapture();
         SendMessageW(*(int*)((byte*)@this + 32), 0xA1u, 2u, 0);
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
-    internal unsafe static HBRUSH__* adbq(HWHMainWFDDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal unsafe static HBRUSH__* HwhMainWfdDlgOnCtlColor(HWHMainWFDDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)@this, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)@this, pDC, pWnd, nCtlColor);
     }
 
-    internal unsafe static void adbr(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgShowFirstTab(HWHMainWFDDlg* @this)
     {
         HWND__* hWnd = (HWND__*)*(int*)((byte*)@this + 1324);
         if (0 == SendMessageW(hWnd, 4875u, 0u, 0))
@@ -555,12 +555,12 @@ internal unsafe partial class Module1
 
         SendMessageW(*(int*)((byte*)@this + 1324), 4876u, 0u, 0);
         *(int*)((byte*)@this + 572) = 0;
-        adbm(@this);
+        HwhMainWfdDlgShowCurrentTabPage(@this);
         SendMessageW(*(int*)((byte*)@this + 960), 0xF3u, 1u, 0);
         SendMessageW(*(int*)((byte*)@this + 1136), 0xF3u, 0u, 0);
     }
 
-    internal unsafe static void adbs(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgShowSecondTab(HWHMainWFDDlg* @this)
     {
         HWND__* hWnd = (HWND__*)*(int*)((byte*)@this + 1324);
         if (1 == SendMessageW(hWnd, 4875u, 0u, 0))
@@ -571,23 +571,23 @@ internal unsafe partial class Module1
 
         SendMessageW(*(int*)((byte*)@this + 1324), 4876u, 1u, 0);
         *(int*)((byte*)@this + 572) = 1;
-        adbm(@this);
+        HwhMainWfdDlgShowCurrentTabPage(@this);
         SendMessageW(*(int*)((byte*)@this + 960), 0xF3u, 0u, 0);
         SendMessageW(*(int*)((byte*)@this + 1136), 0xF3u, 1u, 0);
     }
 
-    internal unsafe static void adbt(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgOnMinimize(HWHMainWFDDlg* @this)
     {
-        asfc((CWnd*)@this, 6);
+        WndShowWindow((CWnd*)@this, 6);
     }
 
-    internal unsafe static void adbu(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgOnCancel(HWHMainWFDDlg* @this)
     {
-        adcd(@this);
-        asjj((CDialog*)@this);
+        HwhMainWfdDlgStopButtonTimer(@this);
+        DialogOnCancel((CDialog*)@this);
     }
 
-    internal unsafe static void adby(HWHMainWFDDlg* @this, uint nIDEvent)
+    internal unsafe static void HwhMainWfdDlgOnTimer(HWHMainWFDDlg* @this, uint nIDEvent)
     {
         if (nIDEvent == 1001)
         {
@@ -602,16 +602,16 @@ internal unsafe partial class Module1
             }
         }
 
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
-    internal unsafe static void adbz(HWHMainWFDDlg* @this)
+    internal unsafe static void HwhMainWfdDlgEmptyHandler(HWHMainWFDDlg* @this)
     {
     }
 
-    internal unsafe static void adca(HWHMainWFDDlg* @this, tagWINDOWPOS* lpwndpos)
+    internal unsafe static void HwhMainWfdDlgOnWindowPosChanging(HWHMainWFDDlg* @this, tagWINDOWPOS* lpwndpos)
     {
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
     internal unsafe static int adcj(HWHMainWFDDlg* @this)
@@ -619,62 +619,62 @@ internal unsafe partial class Module1
         return ajbp(*(int*)((byte*)@this + 536));
     }
 
-    internal unsafe static void adds()
+    internal unsafe static void RegisterHwhOpenAppDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&addt));
+        _atexit_m((delegate*<void>)(&DestroyHwhOpenAppDlgStatics));
     }
 
-    internal unsafe static CRuntimeClass* addw()
+    internal unsafe static CRuntimeClass* HwhOpenAppDlgGetBaseClass()
     {
-        return asht();
+        return GetDialogClass();
     }
 
-    internal unsafe static void adec(HWHOpenAppDlg* @this, CDataExchange* pDX)
+    internal unsafe static void HwhOpenAppDlgDoDataExchange(HWHOpenAppDlg* @this, CDataExchange* pDX)
     {
     }
 
-    internal unsafe static AFX_MSGMAP* aded(HWHOpenAppDlg* @this)
+    internal unsafe static AFX_MSGMAP* HwhOpenAppDlgGetMessageMap(HWHOpenAppDlg* @this)
     {
-        return adee();
+        return HwhOpenAppDlgGetThisMessageMap();
     }
 
-    internal unsafe static void adeg(HWHOpenAppDlg* @this)
+    internal unsafe static void HwhOpenAppDlgInitialize(HWHOpenAppDlg* @this)
     {
-        aaay((CusBaseDlg*)@this);
+        CusBaseDlgInitialize((CusBaseDlg*)@this);
     }
 
     /// <summary>
     /// Each button is subclassed to its control id (1562 and 1563) and given four bitmap ids:
     /// normal, selected, focused and disabled in CBitmapButton order.
     /// </summary>
-    internal unsafe static void adeh(HWHOpenAppDlg* @this)
+    internal unsafe static void HwhOpenAppDlgInitControls(HWHOpenAppDlg* @this)
     {
-        aaaz((CusBaseDlg*)@this);
+        CusBaseDlgInitControls((CusBaseDlg*)@this);
         HWHOpenAppDlg* button = (HWHOpenAppDlg*)((byte*)@this + 764);
-        ajmu((CBCMBitmapButton*)button, 1562u, (CWnd*)@this);
-        aaao((CBitmapButton*)button, 258, 258, 259, 258);
-        ajmx((CBCMBitmapButton*)button, true);
-        ajmy((CBCMBitmapButton*)button, true);
-        ajmz((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)button, 1562u, (CWnd*)@this);
+        BitmapButtonLoadBitmaps((CBitmapButton*)button, 258, 258, 259, 258);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)button, true);
         button = (HWHOpenAppDlg*)((byte*)@this + 588);
-        ajmu((CBCMBitmapButton*)button, 1563u, (CWnd*)@this);
-        aaao((CBitmapButton*)button, 260, 260, 261, 260);
-        ajmx((CBCMBitmapButton*)button, true);
-        ajmy((CBCMBitmapButton*)button, true);
-        ajmz((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)button, 1563u, (CWnd*)@this);
+        BitmapButtonLoadBitmaps((CBitmapButton*)button, 260, 260, 261, 260);
+        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)button, true);
+        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)button, true);
     }
 
-    internal unsafe static void adei(HWHOpenAppDlg* @this)
+    internal unsafe static void HwhOpenAppDlgOnClose(HWHOpenAppDlg* @this)
     {
-        asjj((CDialog*)@this);
+        DialogOnCancel((CDialog*)@this);
     }
 
     /// <summary>
     /// The icon handle at offset 948 is zeroed after DestroyIcon, so a second call does nothing.
     /// </summary>
-    internal unsafe static void adej(HWHOpenAppDlg* @this)
+    internal unsafe static void HwhOpenAppDlgOnDestroy(HWHOpenAppDlg* @this)
     {
-        asji((CWnd*)@this);
+        DialogOnDestroy((CWnd*)@this);
         uint icon = (uint)(*(int*)((byte*)@this + 948));
         if (icon != 0)
         {
@@ -683,24 +683,24 @@ internal unsafe partial class Module1
         }
     }
 
-    internal unsafe static void adel(HWHOpenAppDlg* @this, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    internal unsafe static void HwhOpenAppDlgOnDrawItem(HWHOpenAppDlg* @this, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
-        aabd((CusBaseDlg*)@this, nIDCtl, lpDrawItemStruct);
+        CusBaseDlgOnDrawItem((CusBaseDlg*)@this, nIDCtl, lpDrawItemStruct);
     }
 
-    internal unsafe static void adem(HWHOpenAppDlg* @this, uint nFlags, CPoint point)
+    internal unsafe static void HwhOpenAppDlgOnLButtonDown(HWHOpenAppDlg* @this, uint nFlags, CPoint point)
     {
         ReleaseCapture();
         SendMessageW(*(int*)((byte*)@this + 32), 0xA1u, 2u, 0);
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
-    internal unsafe static HBRUSH__* aden(HWHOpenAppDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal unsafe static HBRUSH__* HwhOpenAppDlgOnCtlColor(HWHOpenAppDlg* @this, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        return ashs((CWnd*)@this, pDC, pWnd, nCtlColor);
+        return WndOnCtlColor((CWnd*)@this, pDC, pWnd, nCtlColor);
     }
 
-    internal unsafe static void adfz()
+    internal unsafe static void RegisterLogDlgCleanup()
     {
         _atexit_m((delegate*<void>)(&adga));
     }
@@ -709,23 +709,23 @@ internal unsafe partial class Module1
     /// Converts the rectangle's edges to x, y, width and height. For example, {10, 20, 110, 70}
     /// becomes 10, 20, 100, 50.
     /// </summary>
-    internal unsafe static void adgb(CWnd* hWnd, tagRECT* lpRect, int bRepaint)
+    internal unsafe static void WndMoveWindow(CWnd* hWnd, tagRECT* lpRect, int bRepaint)
     {
         int top = *(int*)((byte*)lpRect + 4);
         int left = *(int*)lpRect;
-        adgb(hWnd, left, top, *(int*)((byte*)lpRect + 8) - left, *(int*)((byte*)lpRect + 12) - top, bRepaint);
+        WndMoveWindow(hWnd, left, top, *(int*)((byte*)lpRect + 8) - left, *(int*)((byte*)lpRect + 12) - top, bRepaint);
     }
 
-    internal unsafe static CWaitCursor* adgc(CWaitCursor* @this)
+    internal unsafe static CWaitCursor* WaitCursorConstruct(CWaitCursor* @this)
     {
-        askj(*(int*)((byte*)AfxGetModuleState() + 4));
+        CmdTargetBeginWaitCursor(*(int*)((byte*)AfxGetModuleState() + 4));
         return @this;
     }
 
     /// <summary>
     /// 186 is EM_GETLINECOUNT.
     /// </summary>
-    internal unsafe static int adgg(CRichEditCtrl* @this)
+    internal unsafe static int RichEditGetLineCount(CRichEditCtrl* @this)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 186u, 0u, 0);
     }
@@ -733,7 +733,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// 194 is EM_REPLACESEL, which inserts at the caret or replaces the selection.
     /// </summary>
-    internal unsafe static void adgh(CRichEditCtrl* @this, char* lpszNewText, int bCanUndo)
+    internal unsafe static void RichEditReplaceSel(CRichEditCtrl* @this, char* lpszNewText, int bCanUndo)
     {
         SendMessageW(*(int*)((byte*)@this + 32), 194u, (uint)bCanUndo, lpszNewText);
     }
@@ -741,7 +741,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// 0x44A is EM_STREAMOUT. It returns the number of characters written.
     /// </summary>
-    internal unsafe static int adgi(CRichEditCtrl* @this, int nFormat, _editstream* es)
+    internal unsafe static int RichEditStreamOut(CRichEditCtrl* @this, int nFormat, _editstream* es)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 0x44Au, (uint)nFormat, es);
     }
@@ -749,7 +749,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// 14 is WM_GETTEXTLENGTH.
     /// </summary>
-    internal unsafe static int adgj(CRichEditCtrl* @this)
+    internal unsafe static int RichEditGetTextLength(CRichEditCtrl* @this)
     {
         return SendMessageW(*(int*)((byte*)@this + 32), 14u, 0u, 0);
     }
@@ -758,63 +758,63 @@ internal unsafe partial class Module1
     /// Returns 1 when the begin and end pointers at offsets 272 and 276 are equal. The &amp; -4
     /// rounds the byte difference down to whole 4-byte pointers.
     /// </summary>
-    internal unsafe static int adgo(CMainFrame* @this)
+    internal unsafe static int MainFrameIsTrayListEmpty(CMainFrame* @this)
     {
         return ((*(int*)((byte*)@this + 276) - *(int*)((byte*)@this + 272)) & -4) == 0 ? 1 : 0;
     }
 
-    internal unsafe static std.xg* adgp(CMainFrame* @this)
+    internal unsafe static std.vector_CTrayFrame_ptr* MainFrameGetTrayList(CMainFrame* @this)
     {
-        return (std.xg*)((byte*)@this + 272);
+        return (std.vector_CTrayFrame_ptr*)((byte*)@this + 272);
     }
 
-    internal unsafe static void adgt(LogDlg* @this, CDataExchange* pDX)
+    internal unsafe static void LogDlgDoDataExchange(LogDlg* @this, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1026, (CWnd*)((byte*)@this + 152));
         DDX_Radio(pDX, 1234, (int*)((byte*)@this + 268));
     }
 
-    internal unsafe static AFX_MSGMAP* adgu(LogDlg* @this)
+    internal unsafe static AFX_MSGMAP* LogDlgGetMessageMap(LogDlg* @this)
     {
-        return adgv();
+        return LogDlgGetThisMessageMap();
     }
 
     /// <summary>
-    /// Timer 1 repeats. Timer 2 is killed before adgy runs, so it fires only once per SetTimer.
+    /// Timer 1 repeats. Timer 2 is killed before LogDlgOnShowTimer runs, so it fires only once per SetTimer.
     /// </summary>
-    internal unsafe static void adgx(LogDlg* @this, uint nIDEvent)
+    internal unsafe static void LogDlgOnTimer(LogDlg* @this, uint nIDEvent)
     {
         if (nIDEvent != 1)
         {
             if (nIDEvent == 2)
             {
                 KillTimer(*(int*)((byte*)@this + 32), 2u);
-                adgy(@this);
+                LogDlgOnShowTimer(@this);
             }
         }
         else
         {
-            adhc(@this);
+            LogDlgFlushPendingEntries(@this);
         }
 
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
     /// <summary>
     /// The length is read through the rich edit's own window handle: 152 + 32 = 184. The caret is
     /// then placed after the last character.
     /// </summary>
-    internal unsafe static void adhf(LogDlg* @this)
+    internal unsafe static void LogDlgScrollToEnd(LogDlg* @this)
     {
         LogDlg* richEdit = (LogDlg*)((byte*)@this + 152);
-        asjs((CRichEditCtrl*)richEdit, -1, 0);
+        RichEditSetSel((CRichEditCtrl*)richEdit, -1, 0);
         int length = SendMessageW(*(int*)((byte*)@this + 184), 14u, 0u, 0);
-        asjs((CRichEditCtrl*)richEdit, length, length);
+        RichEditSetSel((CRichEditCtrl*)richEdit, length, length);
     }
 
-    internal unsafe static int adhm(LogDlg* @this)
+    internal unsafe static int LogDlgCreate(LogDlg* @this)
     {
-        return aaan((CDialog*)@this, 148, 0);
+        return DialogCreate((CDialog*)@this, 148, 0);
     }
 
     internal unsafe static void adhn(LogDlg* @this)
@@ -830,54 +830,54 @@ internal unsafe partial class Module1
         adhp(@this);
     }
 
-    internal unsafe static void adhs(LogDlg* @this)
+    internal unsafe static void LogDlgOnFirstRadio(LogDlg* @this)
     {
-        adhu(@this);
+        LogDlgReadRadioChoice(@this);
     }
 
-    internal unsafe static void adht(LogDlg* @this)
+    internal unsafe static void LogDlgOnSecondRadio(LogDlg* @this)
     {
-        adhu(@this);
+        LogDlgReadRadioChoice(@this);
     }
 
     /// <summary>
     /// The byte span divided by 4 gives the pointer count. For example, begin 0x100 and end 0x10C
     /// give 3.
     /// </summary>
-    internal unsafe static uint adhv(std.xg* @this)
+    internal unsafe static uint TrayFrameVectorSize(std.vector_CTrayFrame_ptr* @this)
     {
         return (uint)((*(int*)((byte*)@this + 4) - *(int*)@this) >> 2);
     }
 
-    internal unsafe static void adjc()
+    internal unsafe static void RegisterTrayListCleanup()
     {
-        _atexit_m((delegate*<void>)(&adjd));
+        _atexit_m((delegate*<void>)(&DestroyMainFrameStatics));
     }
 
-    internal unsafe static WLRemoting.IAdapterObject adjg(CTrayFrame* @this)
+    internal unsafe static WLRemoting.IAdapterObject CTrayFrame_GetAdapterObject(CTrayFrame* @this)
     {
-        return adjt((yb*)((byte*)@this + 128));
+        return AdapterRootArrow((yb*)((byte*)@this + 128));
     }
 
-    internal unsafe static WLRemoting.IWlAdapterObject adjh(CWlTrayFrame* @this)
+    internal unsafe static WLRemoting.IWlAdapterObject CWlTrayFrame_GetWlAdapterObject(CWlTrayFrame* @this)
     {
-        return adju((bld*)((byte*)@this + 2328));
+        return WlAdapterRootArrow((bld*)((byte*)@this + 2328));
     }
 
     /// <summary>
     /// The writes happen in this order, and anything that reads this file must read them in the
     /// same order.
     /// </summary>
-    internal unsafe static void adjp(CStdioFile* file, std.xg* rTrayList)
+    internal unsafe static void WriteTrayListFile(CStdioFile* file, std.vector_CTrayFrame_ptr* rTrayList)
     {
-        adjl(file);
-        adjm(file);
-        adjn(file, rTrayList);
-        adjo(file, rTrayList);
+        MainFrameWriteTrayListStep1(file);
+        MainFrameWriteTrayListStep2(file);
+        MainFrameWriteTrayListStep3(file, rTrayList);
+        MainFrameWriteTrayListStep4(file, rTrayList);
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IAdapterObject adjt(yb* @this)
+    internal unsafe static WLRemoting.IAdapterObject AdapterRootArrow(yb* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         GCHandle handle = GCHandle.FromIntPtr(hGCHandle);
@@ -885,26 +885,26 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IWlAdapterObject adju(bld* @this)
+    internal unsafe static WLRemoting.IWlAdapterObject WlAdapterRootArrow(bld* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         GCHandle handle = GCHandle.FromIntPtr(hGCHandle);
         return (WLRemoting.IWlAdapterObject)handle.Target;
     }
 
-    internal unsafe static std.ble* adjv(std.xg* @this, std.ble* _Result)
+    internal unsafe static std.vector_CTrayFrame_ptr_iterator* TrayFrameVectorBegin(std.vector_CTrayFrame_ptr* @this, std.vector_CTrayFrame_ptr_iterator* _Result)
     {
         *(int*)_Result = *(int*)@this;
         return _Result;
     }
 
-    internal unsafe static std.ble* adjw(std.xg* @this, std.ble* _Result)
+    internal unsafe static std.vector_CTrayFrame_ptr_iterator* TrayFrameVectorEnd(std.vector_CTrayFrame_ptr* @this, std.vector_CTrayFrame_ptr_iterator* _Result)
     {
         *(int*)_Result = *(int*)((byte*)@this + 4);
         return _Result;
     }
 
-    internal unsafe static CTrayFrame** adjx(std.ble* @this)
+    internal unsafe static CTrayFrame** TrayFrameIteratorDeref(std.vector_CTrayFrame_ptr_iterator* @this)
     {
         return (CTrayFrame**)*(int*)@this;
     }
@@ -913,12 +913,12 @@ internal unsafe partial class Module1
     /// Compares iterator positions as unsigned addresses.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool adjz(std.blf* @this, std.blf* _Right)
+    internal unsafe static bool TrayFrameConstIteratorLess(std.vector_CTrayFrame_ptr_const_iterator* @this, std.vector_CTrayFrame_ptr_const_iterator* _Right)
     {
         return ((byte)(((uint)(*(int*)@this) < (uint)(*(int*)_Right)) ? 1u : 0u)) != 0;
     }
 
-    internal unsafe static std.abr* adka(std.abr* @this)
+    internal unsafe static std.vector_SUPPLICANT_INFO_t* SupplicantVectorConstruct(std.vector_SUPPLICANT_INFO_t* @this)
     {
         *(int*)@this = 0;
         *(int*)((byte*)@this + 4) = 0;
@@ -926,37 +926,37 @@ internal unsafe partial class Module1
         return @this;
     }
 
-    internal unsafe static void adkb(std.abr* @this)
+    internal unsafe static void SupplicantVectorDestruct(std.vector_SUPPLICANT_INFO_t* @this)
     {
-        adkg(@this);
+        SupplicantVectorTidy(@this);
     }
 
     /// <summary>
     /// The position is not checked, and each element is 16 bytes.
     /// </summary>
-    internal unsafe static SUPPLICANT_INFO_t* adkc(std.abr* @this, uint _Pos)
+    internal unsafe static SUPPLICANT_INFO_t* SupplicantVectorAt(std.vector_SUPPLICANT_INFO_t* @this, uint _Pos)
     {
         return (SUPPLICANT_INFO_t*)((int)(_Pos * 16u) + *(int*)@this);
     }
 
-    internal unsafe static std.ble* adkd(std.ble* @this, CTrayFrame** _Parg, std._Container_base0* _Pvector)
+    internal unsafe static std.vector_CTrayFrame_ptr_iterator* TrayFrameIteratorInit(std.vector_CTrayFrame_ptr_iterator* @this, CTrayFrame** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)@this = (int)_Parg;
         return @this;
     }
 
-    internal unsafe static std.ble* adjy(std.ble* @this)
+    internal unsafe static std.vector_CTrayFrame_ptr_iterator* TrayFrameIteratorIncrement(std.vector_CTrayFrame_ptr_iterator* @this)
     {
         *(int*)@this = (*(int*)@this) + 4;
         return @this;
     }
 
-    internal unsafe static CTrayFrame** adke(std.blf* @this)
+    internal unsafe static CTrayFrame** TrayFrameConstIteratorDeref(std.vector_CTrayFrame_ptr_const_iterator* @this)
     {
         return (CTrayFrame**)*(int*)@this;
     }
 
-    internal unsafe static void adkf(std.blf* @this, std.blf* _Right)
+    internal unsafe static void TrayFrameConstIteratorCompat(std.vector_CTrayFrame_ptr_const_iterator* @this, std.vector_CTrayFrame_ptr_const_iterator* _Right)
     {
     }
 
@@ -965,19 +965,19 @@ internal unsafe partial class Module1
     /// three pointers are zeroed afterward, so calling this again on an emptied vector does
     /// nothing.
     /// </summary>
-    internal unsafe static void adkg(std.abr* @this)
+    internal unsafe static void SupplicantVectorTidy(std.vector_SUPPLICANT_INFO_t* @this)
     {
         if (*(int*)@this != 0)
         {
-            ashh((std._Container_base0*)@this);
+            ContainerBaseOrphanAll((std._Container_base0*)@this);
             SUPPLICANT_INFO_t* last = (SUPPLICANT_INFO_t*)*(int*)((byte*)@this + 4);
             SUPPLICANT_INFO_t* current = (SUPPLICANT_INFO_t*)*(int*)@this;
             if (current != last)
             {
-                std.abr* allocator = (std.abr*)((byte*)@this + 12);
+                std.vector_SUPPLICANT_INFO_t* allocator = (std.vector_SUPPLICANT_INFO_t*)((byte*)@this + 12);
                 do
                 {
-                    aaqg((std.abu*)allocator, current);
+                    SupplicantAllocatorDestroy((std.allocator_SUPPLICANT_INFO_t*)allocator, current);
                     current = (SUPPLICANT_INFO_t*)((byte*)current + 16);
                 }while (current != last);
             }
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)@this + 8) = 0;
     }
 
-    internal unsafe static std.blg* adkh(std.blg* @this, std.abu* _Al)
+    internal unsafe static std.blg* SupplicantVectorValConstruct(std.blg* @this, std.allocator_SUPPLICANT_INFO_t* _Al)
     {
         *(int*)@this = 0;
         *(int*)((byte*)@this + 4) = 0;
@@ -998,34 +998,34 @@ internal unsafe partial class Module1
         return @this;
     }
 
-    internal unsafe static void adki(std.blg* @this)
+    internal unsafe static void SupplicantVectorValDestruct(std.blg* @this)
     {
     }
 
-    internal unsafe static std.abu* adkj(std.abu* @this)
+    internal unsafe static std.allocator_SUPPLICANT_INFO_t* SupplicantAllocatorConstruct(std.allocator_SUPPLICANT_INFO_t* @this)
     {
         return @this;
     }
 
     [SpecialName]
-    internal unsafe static std.abu* adkj(std.abu* _Param_1, std.abu* _Param_2)
+    internal unsafe static std.allocator_SUPPLICANT_INFO_t* SupplicantAllocatorConstruct(std.allocator_SUPPLICANT_INFO_t* _Param_1, std.allocator_SUPPLICANT_INFO_t* _Param_2)
     {
         return _Param_1;
     }
 
-    internal unsafe static std.blf* adkk(std.blf* @this, CTrayFrame** _Parg, std._Container_base0* _Pvector)
+    internal unsafe static std.vector_CTrayFrame_ptr_const_iterator* TrayFrameConstIteratorInit(std.vector_CTrayFrame_ptr_const_iterator* @this, CTrayFrame** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)@this = (int)_Parg;
         return @this;
     }
 
-    internal unsafe static std.blf* adkl(std.blf* @this)
+    internal unsafe static std.vector_CTrayFrame_ptr_const_iterator* TrayFrameConstIteratorIncrement(std.vector_CTrayFrame_ptr_const_iterator* @this)
     {
         *(int*)@this = (*(int*)@this) + 4;
         return @this;
     }
 
-    internal unsafe static void adls()
+    internal unsafe static void RegisterClientAppCleanup()
     {
         _atexit_m((delegate*<void>)(&adlt));
     }
@@ -1035,7 +1035,7 @@ internal unsafe partial class Module1
         return (HINSTANCE__*)*(int*)((byte*)AfxGetModuleState() + 8);
     }
 
-    internal unsafe static void adlu(CWnd* pCallbackWnd, int iErrorMsg)
+    internal unsafe static void SetErrorCallback(CWnd* pCallbackWnd, int iErrorMsg)
     {
         uwb = pCallbackWnd;
         uwr = iErrorMsg;
@@ -1046,47 +1046,47 @@ internal unsafe partial class Module1
         return *(int*)((byte*)@this + 228);
     }
 
-    internal unsafe static void adlw(ClientApp* @this, int bNetworkOnExit)
+    internal unsafe static void ClientAppSetNetworkOnExit(ClientApp* @this, int bNetworkOnExit)
     {
         *(int*)((byte*)@this + 220) = bNetworkOnExit;
     }
 
-    internal static void adlx(int bAppIsExiting)
+    internal static void SetAppIsExiting(int bAppIsExiting)
     {
         kxs = bAppIsExiting;
     }
 
-    internal static int adly()
+    internal static int IsAppExiting()
     {
         return kxs;
     }
 
-    unsafe internal static WLRemoting.IServerAppObject admb(HsmSession* @this)
+    unsafe internal static WLRemoting.IServerAppObject HsmSessionGetServerApp(HsmSession* @this)
     {
-        return adpa((xf*)((byte*)@this + 240));
+        return ServerAppGcRootGet((xf*)((byte*)@this + 240));
     }
 
-    unsafe internal static void admc(FirstTimeDlg* @this, tagFIRSTHINT eHint)
+    unsafe internal static void FirstTimeDlgSetHint(FirstTimeDlg* @this, tagFIRSTHINT eHint)
     {
         *(int*)((byte*)@this + 160) = (int)eHint;
     }
 
-    unsafe internal static int admd(FirstTimeDlg* @this)
+    unsafe internal static int FirstTimeDlgGetCheck(FirstTimeDlg* @this)
     {
         return *(int*)((byte*)@this + 156);
     }
 
-    unsafe internal static ATL.ck* adme(CTrayFrame* @this)
+    unsafe internal static ATL.CStringT* CTrayFrame_GetAdapterName(CTrayFrame* @this)
     {
-        return (ATL.ck*)((byte*)@this + 116);
+        return (ATL.CStringT*)((byte*)@this + 116);
     }
 
-    unsafe internal static _GUID* admf(CTrayFrame* @this)
+    unsafe internal static _GUID* CTrayFrame_GetAdapterGuid(CTrayFrame* @this)
     {
         return (_GUID*)((byte*)@this + 2204);
     }
 
-    internal static void admg()
+    internal static void MarkUninitialized()
     {
         nuc = null;
     }
@@ -1095,7 +1095,7 @@ internal unsafe partial class Module1
     /// If the allocation returns null, the result is null. If the constructor throws, the finally
     /// block frees the raw memory through aajc, because constructed is still false.
     /// </summary>
-    unsafe internal static CObject* admk()
+    unsafe internal static CObject* MainFrameCreateObject()
     {
         CMainFrame* frame = (CMainFrame*)@new(360u);
         bool constructed = false;
@@ -1104,7 +1104,7 @@ internal unsafe partial class Module1
         {
             if (frame != null)
             {
-                result = admq(frame);
+                result = MainFrameConstruct(frame);
                 constructed = true;
             }
             else
@@ -1124,14 +1124,14 @@ internal unsafe partial class Module1
         return (CObject*)result;
     }
 
-    unsafe internal static CRuntimeClass* adml()
+    unsafe internal static CRuntimeClass* MainFrameGetBaseClass()
     {
-        return asko();
+        return GetFrameWndClass();
     }
 
-    unsafe internal static AFX_MSGMAP* admo(CMainFrame* @this)
+    unsafe internal static AFX_MSGMAP* MainFrameGetMessageMap(CMainFrame* @this)
     {
-        return admp();
+        return MainFrameGetThisMessageMap();
     }
 
     /// <summary>
@@ -1139,11 +1139,11 @@ internal unsafe partial class Module1
     /// when the target window no longer exists. Posting instead of sending keeps the calling thread
     /// from waiting on the UI thread.
     /// </summary>
-    internal unsafe static void admt(_PEERNET_NOTIFICATION_DATA* pNotification, void* pClientContext)
+    internal unsafe static void PeernetNotificationCallback(_PEERNET_NOTIFICATION_DATA* pNotification, void* pClientContext)
     {
         if (kxs == 0 && pClientContext != null && IsWindow(*(int*)((byte*)pClientContext + 32)) != 0)
         {
-            _PEERNET_NOTIFICATION_DATA* lParam = ajet(pNotification);
+            _PEERNET_NOTIFICATION_DATA* lParam = CopyPeernetNotification(pNotification);
             PostMessageW(*(int*)((byte*)pClientContext + 32), 33796u, 0u, lParam);
         }
     }
@@ -1154,15 +1154,15 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Timers 1 and 3 retry every tick until their call returns nonzero, and only then are they
-    /// killed. Timer 2 is stopped once by adop.
+    /// killed. Timer 2 is stopped once by MainFrameStopSecondTimer.
     /// </summary>
-    unsafe internal static void adnl(CMainFrame* @this, uint nIDEvent)
+    unsafe internal static void MainFrameOnTimer(CMainFrame* @this, uint nIDEvent)
     {
         switch (nIDEvent)
         {
             case 1u:
             {
-                if (aalk(*(int*)((byte*)AfxGetModuleState() + 4)) != 0)
+                if (ClientAppTryConnectService(*(int*)((byte*)AfxGetModuleState() + 4)) != 0)
                 {
                     KillTimer(*(int*)((byte*)@this + 32), 1u);
                 }
@@ -1171,7 +1171,7 @@ internal unsafe partial class Module1
             }
             case 2u:
                 {
-                    adop(@this);
+                    MainFrameStopSecondTimer(@this);
                     break;
                 }
             case 3u:
@@ -1186,16 +1186,16 @@ internal unsafe partial class Module1
                 }
         }
 
-        asfz((CWnd*)@this);
+        WndDefault((CWnd*)@this);
     }
 
     /// <summary>
     /// Bit 0 of c asks for the memory to be freed after destruction. Without it, only the
     /// destructor runs, which suits objects not allocated with new.
     /// </summary>
-    unsafe internal static void* adnp(ATL.ck* @this, uint c)
+    unsafe internal static void* StringDeletingDestructor(ATL.CStringT* @this, uint c)
     {
-        asex(@this);
+        CStringDestruct(@this);
         if ((c & 1) != 0)
         {
             delete((void*)@this);
@@ -1217,7 +1217,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A nonzero e is freed here and not used again.
     /// </summary>
-    unsafe internal static int adnu(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameOnPeernetNotification(CMainFrame* @this, uint c, int e)
     {
         if (e != 0)
         {
@@ -1227,7 +1227,7 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    unsafe internal static int adnv(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameFreeMessageData(CMainFrame* @this, uint c, int e)
     {
         if (e != 0)
         {
@@ -1237,22 +1237,22 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    unsafe internal static int adoa(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameOnMWNCPNamespace(CMainFrame* @this, uint c, int e)
     {
-        adpa((xf*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(e);
+        ServerAppGcRootGet((xf*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(e);
         return 1;
     }
 
-    unsafe internal static int adob(CMainFrame* @this)
+    unsafe internal static int MainFrameDoesMWNCPNamespaceExist(CMainFrame* @this)
     {
-        return adpa((xf*)(*(int*)((byte*)@this + 292) + 240)).DoesMWNCPNamespaceExist();
+        return ServerAppGcRootGet((xf*)(*(int*)((byte*)@this + 292) + 240)).DoesMWNCPNamespaceExist();
     }
 
     /// <summary>
     /// Runs only when the flag at offset 324 is set. It unregisters exactly two hotkeys, with ids
     /// at offsets 316 and 320.
     /// </summary>
-    unsafe internal static void adog(CMainFrame* @this)
+    unsafe internal static void MainFrameOnDestroy(CMainFrame* @this)
     {
         if (*(int*)((byte*)@this + 324) != 0)
         {
@@ -1272,7 +1272,7 @@ internal unsafe partial class Module1
     /// The flag at offset 336 makes sure timer 2 is killed only once. Later calls do nothing until
     /// the flag is cleared.
     /// </summary>
-    unsafe internal static void adop(CMainFrame* @this)
+    unsafe internal static void MainFrameStopSecondTimer(CMainFrame* @this)
     {
         if (*(int*)((byte*)@this + 336) == 0)
         {

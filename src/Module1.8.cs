@@ -4,7 +4,7 @@ internal partial class Module1 {
     /// The image list index selects which of the list's image lists is returned.
     /// </summary>
     internal static unsafe CImageList* ListGetImageList(CListCtrl* b, int nImageList) {
-        return asmc(SendMessageW((HWND__*)*((int*)b + 8), 4098u, (uint)nImageList, 0));
+        return ImageListFromHandle(SendMessageW((HWND__*)*((int*)b + 8), 4098u, (uint)nImageList, 0));
     }
 
     internal static unsafe int ListGetItemCount(CListCtrl* b) {
@@ -58,7 +58,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* FFListGetMessageMap(FFListCtrl* b) {
-        return aeda();
+        return FFListGetThisMessageMap();
     }
 
     /// <summary>
@@ -92,7 +92,7 @@ internal partial class Module1 {
     /// in.
     /// </summary>
     internal static unsafe void ItemDataReset(CQuickList.CListItemData* b) {
-        ashq((ATL.ew*)b);
+        CSimpleStringEmpty((ATL.CSimpleStringT*)b);
         *((int*)b + 35) = 0;
         *((int*)b + 34) = 0;
         *((bool*)b + 144) = false;
@@ -136,7 +136,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe AFX_MSGMAP* QuickListGetMessageMap(CQuickList* b) {
-        return aedp();
+        return QuickListGetThisMessageMap();
     }
 
     internal static unsafe void QuickListEnableEditOnEnter(CQuickList* b, bool edit) {
@@ -178,10 +178,10 @@ internal partial class Module1 {
         } else if (0x10001u == code) {
             *pResult = 32;
         } else if (0x30001u == code) {
-            pDC = asfo(*((int*)pNMHDR + 4));
+            pDC = DcFromHandle(*((int*)pNMHDR + 4));
             // Passes the item index and subitem index from the notification, plus a device context
             // wrapping its DC.
-            aeej(b, *((int*)pNMHDR + 9), *((int*)pNMHDR + 14), pDC);
+            QuickListDrawCell(b, *((int*)pNMHDR + 9), *((int*)pNMHDR + 14), pDC);
             *pResult = 4;
         }
     }
@@ -207,7 +207,7 @@ internal partial class Module1 {
         }
 
         if ((!forceNoSelection && ItemDataIsSelected(id)) || forceSelection) {
-            if (draw && (nint)asig(GetFocus()) == (nint)b) {
+            if (draw && (nint)CWnd_FromHandle(GetFocus()) == (nint)b) {
                 ti = (uint)*((int*)id + 32);
                 if (ti != 0xFF000000u)
                     return ti;
@@ -216,7 +216,7 @@ internal partial class Module1 {
                 hi = (uint)*((int*)id + 29);
                 if (hi != 0xFF000000u)
                     return hi;
-                if ((nint)asig(GetFocus()) == (nint)b) {
+                if ((nint)CWnd_FromHandle(GetFocus()) == (nint)b) {
                     return GetSysColor(14);
                 } else {
                     return GetSysColor(8);
@@ -255,10 +255,10 @@ internal partial class Module1 {
             draw = true;
         }
 
-        drawFocused = (nint)asig(GetFocus()) == (nint)b;
+        drawFocused = (nint)CWnd_FromHandle(GetFocus()) == (nint)b;
 
         if (!forceNoSelection && ItemDataIsSelected(id)) {
-            if (draw && (nint)asig(GetFocus()) == (nint)b) {
+            if (draw && (nint)CWnd_FromHandle(GetFocus()) == (nint)b) {
                 ti = (uint)*((int*)id + 33);
                 if (ti != 0xFF000000u)
                     return ti;
@@ -295,13 +295,13 @@ internal partial class Module1 {
     /// <summary>
     /// A row counts only if its selected state bit is set. Without full-row select, only subitem 0
     /// can be selected. When the list lacks focus, selection shows only if bit 0x8 of the value
-    /// aslp returns is set.
+    /// WndGetStyle returns is set.
     /// </summary>
     internal static unsafe bool QuickListIsSelected(CQuickList* b, int item, int subitem) {
         if (SendMessageW((HWND__*)*((int*)b + 8), 4140u, (uint)item, 2) != 0) {
             if (subitem == 0 || QuickListHasFullRowSelect(b)) {
                 if ((HWND__*)*((int*)b + 8) != GetFocus()) {
-                    return (aslp((CWnd*)b) & 8u) != 0;
+                    return (WndGetStyle((CWnd*)b) & 8u) != 0;
                 }
                 return true;
             }
@@ -309,8 +309,8 @@ internal partial class Module1 {
         return false;
     }
 
-    internal static unsafe void QuickListSetEmptyMessage(CQuickList* b, ATL.ck* message) {
-        asfv((ATL.ck*)((nint)b + 128), message);
+    internal static unsafe void QuickListSetEmptyMessage(CQuickList* b, ATL.CStringT* message) {
+        CStringAssign((ATL.CStringT*)((nint)b + 128), message);
     }
 
     /// <summary>
@@ -327,7 +327,7 @@ internal partial class Module1 {
         if (*((int*)id + 21) <= 0) {
             return false;
         }
-        aeef(b, id, rect);
+        QuickListGetCellRect(b, id, rect);
         right = *((int*)rect + 2);
         left = *(int*)rect;
 
@@ -380,7 +380,7 @@ internal partial class Module1 {
     internal static unsafe void QuickListFillSolidRect(CQuickList* b, CDC* pDC, tagRECT* rect, uint color) {
         // uint.MaxValue means "no fill"; nothing is drawn.
         if (color != uint.MaxValue) {
-            ashu(pDC, rect, color);
+            DcFillSolidRect(pDC, rect, color);
         }
     }
 
@@ -402,12 +402,12 @@ internal partial class Module1 {
         selected = SendMessageW((HWND__*)*((int*)b + 8), 4157u, 0u, 0) == *((int*)id + 34) ? 1 : 0;
         *((bool*)id + 145) = selected != 0;
         imgList = SendMessageW((HWND__*)*((int*)b + 8), 4098u, 1u, 0);
-        *((int*)id + 16) = (int)asmc(imgList);
+        *((int*)id + 16) = (int)ImageListFromHandle(imgList);
         if (!QuickListHasFullRowSelect(b)) {
             *((bool*)id + 68) = true;
         }
-        *((int*)id + 4) = (int)aeet(b, subitem) | 0x8024;
-        owner = asig(GetParent((HWND__*)*((int*)b + 8)));
+        *((int*)id + 4) = (int)QuickListGetColumnAlignment(b, subitem) | 0x8024;
+        owner = CWnd_FromHandle(GetParent((HWND__*)*((int*)b + 8)));
         // The parent gets the list's window handle and the record, and may change any field before
         // the record is returned. With no parent, the message goes to a null window.
         SendMessageW(owner != null ? (HWND__*)*((int*)owner + 8) : null, 0xBBBu, (uint)*((int*)b + 8), (int)id);
@@ -419,23 +419,23 @@ internal partial class Module1 {
     }
 
     internal static unsafe bool QuickListHitTest(CQuickList* b, tagPOINT* point, CQuickList.CListHitInfo* info) {
-        return aeew(b, point, (int*)info, (int*)info + 1, (bool*)info + 9, (bool*)info + 8);
+        return QuickListHitTestCell(b, point, (int*)info, (int*)info + 1, (bool*)info + 9, (bool*)info + 8);
     }
 
     internal static unsafe void QuickListRedrawImages(CQuickList* b, int topitem, int bottomitem, int column, int erase) {
-        aeez(b, topitem, bottomitem, column, 2, erase);
+        QuickListRedrawCells(b, topitem, bottomitem, column, 2, erase);
     }
 
     internal static unsafe void QuickListRedrawCheckBoxes(CQuickList* b, int topitem, int bottomitem, int column, int erase) {
-        aeez(b, topitem, bottomitem, column, 1, erase);
+        QuickListRedrawCells(b, topitem, bottomitem, column, 1, erase);
     }
 
     internal static unsafe void QuickListRedrawItems(CQuickList* b, int topitem, int bottomitem, int column, int erase) {
-        aeez(b, topitem, bottomitem, column, 0, erase);
+        QuickListRedrawCells(b, topitem, bottomitem, column, 0, erase);
     }
 
     internal static unsafe void QuickListRedrawText(CQuickList* b, int topitem, int bottomitem, int column, int erase) {
-        aeez(b, topitem, bottomitem, column, 3, erase);
+        QuickListRedrawCells(b, topitem, bottomitem, column, 3, erase);
     }
 
     /// <summary>
@@ -471,15 +471,15 @@ internal partial class Module1 {
     }
 
     internal static unsafe int QuickListOnMouseWheel(CQuickList* b, uint nFlags, short zDelta, CPoint pt) {
-        return asfz((CWnd*)b);
+        return WndDefault((CWnd*)b);
     }
 
     internal static unsafe void QuickListOnHScroll(CQuickList* b, uint nSBCode, uint nPos, CScrollBar* pScrollBar) {
-        asil((CWnd*)b, nSBCode, nPos, pScrollBar);
+        WndOnHScroll((CWnd*)b, nSBCode, nPos, pScrollBar);
     }
 
     internal static unsafe void QuickListOnVScroll(CQuickList* b, uint nSBCode, uint nPos, CScrollBar* pScrollBar) {
-        asls((CWnd*)b, nSBCode, nPos, pScrollBar);
+        WndOnVScroll((CWnd*)b, nSBCode, nPos, pScrollBar);
     }
 
     internal static unsafe void QuickListStopEdit(CQuickList* b, bool cancel) {
@@ -496,16 +496,16 @@ internal partial class Module1 {
         bool handled;
 
         if (*((byte*)b + 120) == 0) {
-            asfz((CWnd*)b);
+            WndDefault((CWnd*)b);
         } else {
             selection = *((int*)b + 31);
             cell_backup = selection;
             handled = false;
             if (nChar == 37) {
-                aefj(b, selection - 1);
+                QuickListMoveNavigationColumn(b, selection - 1);
                 handled = true;
             } else if (nChar == 39) {
-                aefj(b, selection + 1);
+                QuickListMoveNavigationColumn(b, selection + 1);
                 handled = true;
             }
             // Redraws the old and the new navigation cell of the focused row so that both cells
@@ -516,7 +516,7 @@ internal partial class Module1 {
                 QuickListRedrawItems(b, top, top, *((int*)b + 31), 0);
             }
             if (!handled) {
-                asfz((CWnd*)b);
+                WndDefault((CWnd*)b);
             }
         }
     }
@@ -541,7 +541,7 @@ internal partial class Module1 {
             DispatchMessageW(pMsg);
             return 1;
         }
-        return aslt((CWnd*)b, pMsg);
+        return WndPreTranslateMessage((CWnd*)b, pMsg);
     }
 
     internal static unsafe int QuickListOnToolTipText(CQuickList* b, tagNMHDR* pNMHDR, int* pResult) {
@@ -561,7 +561,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void QuickListOnDestroy(CQuickList* b) {
-        aslq((CWnd*)b);
+        WndOnDestroy((CWnd*)b);
     }
 
     internal static unsafe CQuickList.CHeaderRightClick* HeaderRightClickInit(CQuickList.CHeaderRightClick* b) {
@@ -576,14 +576,14 @@ internal partial class Module1 {
     internal static unsafe void RegisterStaticCleanup9() {
         delegate*<void> func;
 
-        func = &aehh;
+        func = &StaticCleanup9;
         _atexit_m(func);
     }
 
     internal static unsafe void RegisterStaticCleanup10() {
         delegate*<void> func;
 
-        func = &aeir;
+        func = &StaticCleanup10;
         _atexit_m(func);
     }
 
@@ -660,11 +660,11 @@ internal partial class Module1 {
         }
         // Copies the old characters only when there are any; a null old string has length 0.
         if (SysStringLen(*(int*)b) > 0u) {
-            abba((void*)allocstr, newBytes, *(int*)b, oldBytes);
+            memcpy_s((void*)allocstr, newBytes, *(int*)b, oldBytes);
         }
 
         appendBytes = (uint)(nLen * 2);
-        abba((void*)(allocstr + oldLength), appendBytes, (void*)lpsz, appendBytes);
+        memcpy_s((void*)(allocstr + oldLength), appendBytes, (void*)lpsz, appendBytes);
         allocstr[newLength] = '\0';
         SysFreeString(*(int*)b);
         *(int*)b = (int)allocstr;
@@ -674,7 +674,7 @@ internal partial class Module1 {
     internal static unsafe void RegisterStaticCleanup11() {
         delegate*<void> func;
 
-        func = &aekd;
+        func = &StaticCleanup11;
         _atexit_m(func);
     }
 
@@ -713,30 +713,30 @@ internal partial class Module1 {
     internal static unsafe void RegisterStaticCleanup12() {
         delegate*<void> func;
 
-        func = &aelv;
+        func = &StaticCleanup12;
         _atexit_m(func);
     }
 
     internal static unsafe CRuntimeClass* RetrySoftApDlgGetRuntimeClass() {
-        return asht();
+        return GetDialogClass();
     }
 
     internal static unsafe void RetrySoftApDlgDoDataExchange(CRetrySoftAPDlg* b, CDataExchange* pDX) {
     }
 
     internal static unsafe AFX_MSGMAP* RetrySoftApDlgGetMessageMap(CRetrySoftAPDlg* b) {
-        return aeme();
+        return RetrySoftApDlgGetThisMessageMap();
     }
 
     internal static unsafe int RetrySoftApDlgOnInitDialog(CRetrySoftAPDlg* b) {
-        aahs((CBaseDlg*)b);
+        BaseDlgOnInitDialog((CBaseDlg*)b);
         return 1;
     }
 
     internal static unsafe void RegisterStaticCleanup13() {
         delegate*<void> func;
 
-        func = &aenn;
+        func = &StaticCleanup13;
         _atexit_m(func);
     }
 
@@ -761,7 +761,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe CFont* WindowGetFont(CWnd* b) {
-        return (CFont*)aslv(SendMessageW((HWND__*)*((int*)b + 8), 49u, 0u, 0));
+        return (CFont*)GdiObjectFromHandle(SendMessageW((HWND__*)*((int*)b + 8), 49u, 0u, 0));
     }
 
     internal static unsafe HICON__* AppLoadCursor(CWinApp* b, uint nIDResource) {
@@ -774,25 +774,25 @@ internal partial class Module1 {
     }
 
     internal static unsafe CHyperlink* HyperlinkConstruct(CHyperlink* b, char* lpLink) {
-        asew((ATL.ck*)b, lpLink);
+        CStringConstruct((ATL.CStringT*)b, lpLink);
         return b;
     }
 
     internal static unsafe CHyperlink* HyperlinkAssign(CHyperlink* b, char* lpsz) {
-        asfv((ATL.ck*)b, lpsz);
+        CStringAssign((ATL.CStringT*)b, lpsz);
         return b;
     }
 
     internal static unsafe char* HyperlinkGetText(CHyperlink* b) {
-        return aseu((ATL.ew*)b);
+        return CSimpleStringGetString((ATL.CSimpleStringT*)b);
     }
 
     internal static unsafe CRuntimeClass* StaticLinkGetRuntimeClass() {
-        return asme();
+        return GetStaticClass();
     }
 
     internal static unsafe AFX_MSGMAP* StaticLinkGetMessageMap(CStaticLink* b) {
-        return aeoa();
+        return StaticLinkGetThisMessageMap();
     }
 
     internal static unsafe int StaticLinkOnNcHitTest(CStaticLink* b, CPoint point) {
@@ -802,35 +802,35 @@ internal partial class Module1 {
     internal static unsafe void RegisterStaticCleanup14() {
         delegate*<void> func;
 
-        func = &aepp;
+        func = &StaticCleanup14;
         _atexit_m(func);
     }
 
     internal static unsafe void PtrMapSetAt(CMapPtrToPtr* b, void* key, void* newValue) {
-        *(int*)asmj(b, key) = (int)newValue;
+        *(int*)PtrMapIndex(b, key) = (int)newValue;
     }
 
     internal static unsafe void RegisterStaticCleanup7() {
         delegate*<void> func;
 
-        func = &aeqy;
+        func = &StaticCleanup7;
         _atexit_m(func);
     }
 
     internal static unsafe CRuntimeClass* SubclassWndGetRuntimeClass() {
-        return asmg();
+        return GetObjectClass();
     }
 
     /// <summary>
-    /// A non-null hwnd is handed to aern with the shared map. A null hwnd unhooks a hooked object
+    /// A non-null hwnd is handed to SubclassMapAdd with the shared map. A null hwnd unhooks a hooked object
     /// and clears its slot 2. Removal reads the old handle from slot 1, so slot 1 is overwritten
     /// only afterwards. Always returns 1.
     /// </summary>
     internal static unsafe int SubclassWndHookWindow(CSubclassWnd* b, HWND__* hwnd) {
         if (hwnd != null) {
-            aern(aerl(), hwnd, b);
+            SubclassMapAdd(GetSubclassWndMap(), hwnd, b);
         } else if (*((int*)b + 1) != 0) {
-            SubclassMapRemove(aerl(), b);
+            SubclassMapRemove(GetSubclassWndMap(), b);
             *((int*)b + 2) = 0;
         }
         *((int*)b + 1) = (int)hwnd;
@@ -842,7 +842,7 @@ internal partial class Module1 {
 
         // Replays the message, wParam and lParam of the tagMSG kept in the MFC thread state.
         thread_msg = (tagMSG*)((nint)AfxGetThreadState() + 88);
-        return aerg(b, (uint)*((int*)thread_msg + 1), (uint)*((int*)thread_msg + 2), *((int*)thread_msg + 3));
+        return SubclassWndWindowProc(b, (uint)*((int*)thread_msg + 1), (uint)*((int*)thread_msg + 2), *((int*)thread_msg + 3));
     }
 
     /// <summary>
@@ -858,13 +858,13 @@ internal partial class Module1 {
         uint nextssw;
 
         hWnd = (HWND__*)*((int*)pSubclassWnd + 1);
-        pFirst = aerq(b, hWnd);
+        pFirst = SubclassMapLookup(b, hWnd);
         if (pFirst == pSubclassWnd) {
             nextssw = (uint)*((int*)pFirst + 3);
             if (nextssw != 0u) {
-                *(int*)asmj((CMapPtrToPtr*)b, (void*)hWnd) = (int)nextssw;
+                *(int*)PtrMapIndex((CMapPtrToPtr*)b, (void*)hWnd) = (int)nextssw;
             } else {
-                asmk((CMapPtrToPtr*)b, (void*)hWnd);
+                PtrMapRemoveKey((CMapPtrToPtr*)b, (void*)hWnd);
                 SetWindowLongW(hWnd, -4, *((int*)pFirst + 2));
             }
         } else {
@@ -882,7 +882,7 @@ internal partial class Module1 {
 
         // Each unhook takes the head out of the map, so the lookup moves on. The loop ends when no
         // object is left for hwnd.
-        for (pSub = aerq(b, hwnd); pSub != null; pSub = aerq(b, hwnd)) {
+        for (pSub = SubclassMapLookup(b, hwnd); pSub != null; pSub = SubclassMapLookup(b, hwnd)) {
             SubclassWndHookWindow(pSub, null);
         }
     }
@@ -892,29 +892,29 @@ internal partial class Module1 {
     }
 
     internal static unsafe void StringArrayRemoveAll(CStringArray* b) {
-        asmw(b, 0, -1);
+        StringArraySetSize(b, 0, -1);
     }
 
-    internal static unsafe ATL.ck* StringArrayElementAt(CStringArray* b, int nIndex) {
+    internal static unsafe ATL.CStringT* StringArrayElementAt(CStringArray* b, int nIndex) {
         // Index must be in [0, size), otherwise an exception is thrown. Elements are 4 bytes
         // apart, so index 3 is 12 bytes past the data start.
         if (nIndex >= 0 && nIndex < *((int*)b + 2)) {
-            return (ATL.ck*)(nIndex * 4 + *((int*)b + 1));
+            return (ATL.CStringT*)(nIndex * 4 + *((int*)b + 1));
         }
         AfxThrowInvalidArgException();
         return null;
     }
 
-    internal static unsafe int StringArrayAdd(CStringArray* b, ATL.ck* newElement) {
+    internal static unsafe int StringArrayAdd(CStringArray* b, ATL.CStringT* newElement) {
         int elementcount = *((int*)b + 2);
         // Returns the new element's index, which equals the size before the add.
-        asmx(b, elementcount, newElement);
+        StringArraySetAtGrow(b, elementcount, newElement);
         return elementcount;
     }
 
-    internal static unsafe ATL.ck* StringArrayIndex(CStringArray* b, int nIndex) {
+    internal static unsafe ATL.CStringT* StringArrayIndex(CStringArray* b, int nIndex) {
         if (nIndex >= 0 && nIndex < *((int*)b + 2)) {
-            return (ATL.ck*)(nIndex * 4 + *((int*)b + 1));
+            return (ATL.CStringT*)(nIndex * 4 + *((int*)b + 1));
         }
         AfxThrowInvalidArgException();
         return null;
@@ -941,7 +941,7 @@ internal partial class Module1 {
     internal static unsafe void RegisterStaticCleanup8() {
         delegate*<void> func;
 
-        func = &aetf;
+        func = &StaticCleanup8;
         _atexit_m(func);
     }
 
@@ -962,7 +962,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe CMenu* MenuGetSubMenu(CMenu* b, int nPos) {
-        return asmr(GetSubMenu((HMENU__*)*((int*)b + 1), nPos));
+        return CMenuFromHandle(GetSubMenu((HMENU__*)*((int*)b + 1), nPos));
     }
 
     internal static unsafe int MenuModifyMenu(CMenu* b, uint nPosition, uint nFlags, uint nIDNewItem, char* lpszNewItem) {
@@ -970,11 +970,11 @@ internal partial class Module1 {
     }
 
     internal static unsafe int WindowOnCreate(CWnd* b, tagCREATESTRUCTW* lpCreateStruct) {
-        return asfz(b);
+        return WndDefault(b);
     }
 
     internal static unsafe void SingleLockRelease(CSingleLock* b) {
-        asna(b);
+        SingleLockUnlock(b);
     }
 
     internal static unsafe int ClientAppGetFlags(ClientApp* b) {
@@ -1010,19 +1010,19 @@ internal partial class Module1 {
     }
 
     internal static unsafe CRuntimeClass* SubclassWndGetBaseRuntimeClass() {
-        return asmg();
+        return GetObjectClass();
     }
 
     internal static unsafe AFX_MSGMAP* TrayFrameGetMessageMap(CTrayFrame* b) {
-        return aeul();
+        return TrayFrameGetThisMessageMap();
     }
 
     internal static unsafe void SortStringArrayCleanup(CSortStringArray* b) {
-        asmy((CStringArray*)b);
+        StringArrayDestruct((CStringArray*)b);
     }
 
     internal static unsafe void WLHelpCleanup(WLHelp* b) {
-        asex((ATL.ck*)((nint)b + 4));
+        CStringDestruct((ATL.CStringT*)((nint)b + 4));
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ internal partial class Module1 {
         // counts as not closed.
         if (pWindow != null && IsWindow(*(HWND__**)((nint)pWindow + 32)) != 0) {
             closed = 1;
-            asfc(pWindow, 0);
+            WndShowWindow(pWindow, 0);
             // WM_CLOSE (16) is sent, not posted, so the window handles it before this returns. The
             // result is 1 even if the window does not close.
             SendMessageW(*(HWND__**)((nint)pWindow + 32), 16u, 0u, 0);
@@ -28,35 +28,35 @@ internal partial class Module1 {
         return 1;
     }
     internal static unsafe void OnDefaultTrayAction(CTrayFrame* b) {
-        aevm(b, 0);
+        TrayFrameDoDefaultAction(b, 0);
     }
     internal static unsafe int OnRefreshRequest(CTrayFrame* b, uint wParam, int lParam) {
-        aevd(b);
+        TrayFrameRefresh(b);
         return 1;
     }
     internal static unsafe void StartMonitor(CTrayFrame* b) {
         // A zero at +2276 means there is no monitor, and then each of these methods does nothing.
         uint monitor = (uint)(*(int*)((nint)b + 2276));
         if (monitor != 0u) {
-            aqnc(monitor);
+            ConnMgrStart(monitor);
         }
     }
     internal static unsafe void StopMonitor(CTrayFrame* b) {
         uint monitor = (uint)(*(int*)((nint)b + 2276));
         if (monitor != 0u) {
-            aqnd(monitor, 1);
+            ConnMgrStop(monitor, 1);
         }
     }
     internal static unsafe void RefreshMonitor(CTrayFrame* b) {
         uint monitor = (uint)(*(int*)((nint)b + 2276));
         if (monitor != 0u) {
-            aqnh(monitor);
+            ConnMgrRefresh(monitor);
         }
     }
     internal static unsafe int IsMonitorActive(CTrayFrame* b) {
         int active = 0;
         uint monitor = (uint)(*(int*)((nint)b + 2276));
-        if (monitor != 0u && aqnk(monitor) != 0) {
+        if (monitor != 0u && ConnMgrIsActive(monitor) != 0) {
             active = 1;
         }
         return active;
@@ -67,23 +67,23 @@ internal partial class Module1 {
     internal static unsafe void ToggleMonitor(CTrayFrame* b) {
         uint monitor = (uint)(*(int*)((nint)b + 2276));
         if (monitor != 0u) {
-            // When aqnf reports zero, this makes the StartMonitor call; otherwise it makes the
+            // When ConnMgrIsRunning reports zero, this makes the StartMonitor call; otherwise it makes the
             // StopMonitor call.
-            if (aqnf(monitor) == 0) {
-                aqnc(*(int*)((nint)b + 2276));
+            if (ConnMgrIsRunning(monitor) == 0) {
+                ConnMgrStart(*(int*)((nint)b + 2276));
             } else {
-                aqnd(*(int*)((nint)b + 2276), 1);
+                ConnMgrStop(*(int*)((nint)b + 2276), 1);
             }
         }
     }
     internal static unsafe void OnOpenStatus(CTrayFrame* b) {
-        aewr(b);
+        TrayFrameOpenStatus(b);
     }
     internal static unsafe void OnOpenPage1(CTrayFrame* b) {
-        aeww(b, 1);
+        TrayFrameOpenStatusWindow(b, 1);
     }
     internal static unsafe void OnOpenPage2(CTrayFrame* b) {
-        aeww(b, 2);
+        TrayFrameOpenStatusWindow(b, 2);
     }
     /// <summary>
     /// Returns 1 when nuc is zero, otherwise 0.
@@ -152,10 +152,10 @@ internal partial class Module1 {
         return SubclassWndHookWindow(b, hwnd);
     }
     internal static unsafe CRuntimeClass* GetBaseRuntimeClass() {
-        return asnf();
+        return GetCmdTargetClass();
     }
     internal static unsafe void DestroyTrayHook(CTrayIcon.CTrayHook* b) {
-        aere((CSubclassWnd*)b);
+        SubclassWndDestruct((CSubclassWnd*)b);
     }
     internal static unsafe void SetNotificationWnd(CTrayIcon* b, CWnd* pNotifyWnd, uint uCbMsg) {
         // The HWND is read from the CWnd handle at +32. A null pNotifyWnd stores a null window and
@@ -163,10 +163,10 @@ internal partial class Module1 {
         HWND__* notifyHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
         *(int*)((nint)b + 36) = (int)notifyHwnd;
         *(int*)((nint)b + 48) = (int)uCbMsg;
-        CWnd* topWnd = pNotifyWnd != null ? asne(pNotifyWnd) : null;
+        CWnd* topWnd = pNotifyWnd != null ? WndGetTopLevelParent(pNotifyWnd) : null;
         HWND__* hookHwnd = pNotifyWnd == null ? null : *(HWND__**)((nint)pNotifyWnd + 32);
         SubclassWndHookWindow((CSubclassWnd*)((nint)b + 988), hookHwnd);
-        // The window returned by asne gets the second hook at +1008 only when it differs from
+        // The window returned by WndGetTopLevelParent gets the second hook at +1008 only when it differs from
         // pNotifyWnd, so the same window is not hooked through both members.
         if (topWnd != pNotifyWnd) {
             HWND__* topHwnd = topWnd == null ? null : *(HWND__**)((nint)topWnd + 32);
@@ -310,47 +310,47 @@ internal partial class Module1 {
         return *(int*)((nint)b + 2764);
     }
     internal static unsafe CRuntimeClass* GetHwhBaseRuntimeClass() {
-        return ajav();
+        return VirtualTrayFrameGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetHwhMessageMap(CVirtualWlHWHTrayFrame* b) {
-        return afbu();
+        return HwhTrayFrameGetThisMessageMap();
     }
     internal static unsafe void LoadHwhMenu(CVirtualWlHWHTrayFrame* b) {
         // Menu resource 201 of type RT_MENU (4).
-        aslk((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(201, 4), 201));
+        MenuAttach((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(201, 4), 201));
     }
     internal static unsafe void OnHwhInitMenuPopup(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, uint nIndex, int bSysMenu) {
-        ajbi((CVirtualWlBaseTrayFrame*)b, pPopupMenu, nIndex, bSysMenu);
+        VirtualTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)b, pPopupMenu, nIndex, bSysMenu);
         AfxGetThreadState();
     }
     internal static unsafe int OnHwhRefreshMessage(CVirtualWlHWHTrayFrame* b, uint wparam, int lparam) {
-        afch(b);
+        HwhTrayFrameRefresh(b);
         return 1;
     }
     internal static unsafe int HwhQueryState(CVirtualWlHWHTrayFrame* b) {
-        return ajbm((CVirtualWlBaseTrayFrame*)b);
+        return VirtualTrayFrameOnQueryEndSession((CVirtualWlBaseTrayFrame*)b);
     }
     internal static unsafe void OnHwhRefresh(CVirtualWlHWHTrayFrame* b) {
-        afch(b);
+        HwhTrayFrameRefresh(b);
     }
     internal static unsafe void OnHwhShowPage(CVirtualWlHWHTrayFrame* b) {
-        afcq(b, 1003u);
+        HwhTrayFrameShowPage(b, 1003u);
     }
     internal static unsafe int HwhStartSession(CVirtualWlHWHTrayFrame* b) {
-        return ajbw((CVirtualWlBaseTrayFrame*)b, 1);
+        return VirtualTrayFrameStartWiFiDirect((CVirtualWlBaseTrayFrame*)b, 1);
     }
     internal static unsafe int HwhPreparePopupMenu(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu) {
-        int prepared = ajce((CVirtualWlBaseTrayFrame*)b, pPopupMenu);
-        // When ajce reports success, +2696 gets 4421 if +2340 is zero and 4507 otherwise. afco is
-        // called in either case with ajce's result.
+        int prepared = VirtualTrayFramePreparePopupMenu((CVirtualWlBaseTrayFrame*)b, pPopupMenu);
+        // When VirtualTrayFramePreparePopupMenu reports success, +2696 gets 4421 if +2340 is zero and 4507 otherwise. HwhTrayFrameUpdateSessionItems is
+        // called in either case with VirtualTrayFramePreparePopupMenu's result.
         if (prepared != 0) {
             *(int*)((nint)b + 2696) = *(int*)((nint)b + 2340) == 0 ? 4421 : 4507;
         }
-        afco(b, pPopupMenu, prepared);
+        HwhTrayFrameUpdateSessionItems(b, pPopupMenu, prepared);
         return prepared;
     }
     internal static unsafe void OnHwhClose(CVirtualWlHWHTrayFrame* b) {
-        afcc(b);
+        HwhTrayFrameCloseWindows(b);
     }
     internal static unsafe void SetHsmStatus(CVirtualWlHWHTrayFrame* b, tagIHSM_STATUS sStatus) {
         _RTL_CRITICAL_SECTION* statusLock = (_RTL_CRITICAL_SECTION*)((nint)b + 2712);
@@ -361,12 +361,12 @@ internal partial class Module1 {
         LeaveCriticalSection(statusLock);
     }
     internal static unsafe int HwhConnect(CVirtualWlHWHTrayFrame* b, int bListenOnly, int bSilent) {
-        return ajck((CVirtualWlBaseTrayFrame*)b, bListenOnly, bSilent);
+        return VirtualTrayFrameConnect((CVirtualWlBaseTrayFrame*)b, bListenOnly, bSilent);
     }
     internal static unsafe void OnHwhIdle(CVirtualWlHWHTrayFrame* b) {
     }
     internal static unsafe int HwhGetConnectionState(CVirtualWlHWHTrayFrame* b) {
-        return ajcc((CVirtualWlBaseTrayFrame*)b);
+        return VirtualTrayFrameGetConnectionState((CVirtualWlBaseTrayFrame*)b);
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGet(cmo* b) {
@@ -379,14 +379,14 @@ internal partial class Module1 {
         return CheckMenuItem(*(HMENU__**)((nint)b + 4), nIDCheckItem, nCheck);
     }
     internal static unsafe CRuntimeClass* GetTrayFrameBaseRuntimeClass() {
-        return aeui();
+        return TrayFrameGetThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetTrayFrameMessageMap(CWlTrayFrame* b) {
-        return afev();
+        return WlTrayFrameGetThisMessageMap();
     }
     internal static unsafe void LoadTrayMenu(CWlTrayFrame* b) {
         // Menu resource 3 of type RT_MENU (4).
-        aslk((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(3, 4), 3));
+        MenuAttach((CMenu*)((nint)b + 120), LoadMenuW(AfxFindResourceHandle(3, 4), 3));
     }
     internal static unsafe int CloseAllWindows(CWlTrayFrame* b) {
         // Closes the six base windows first and then three more. Every close is attempted, and 1
@@ -417,7 +417,7 @@ internal partial class Module1 {
         return previousState;
     }
     internal static unsafe void OnEnableChanged(CWlTrayFrame* b, int bEnable) {
-        affp(b);
+        WlTrayFrameRefresh(b);
     }
     internal static unsafe void OnTrayClick(CWlTrayFrame* b, uint nFlags, CPoint point) {
         // Posted rather than sent, so the click handler returns before the frame's own window
@@ -425,10 +425,10 @@ internal partial class Module1 {
         PostMessageW(*(HWND__**)((nint)b + 32), 33770u, 0u, 0);
     }
     internal static unsafe void OnTrayCommand(CWlTrayFrame* b) {
-        afft(b);
+        WlTrayFrameDoDefaultAction(b);
     }
     internal static unsafe void ResetView(CWlTrayFrame* b) {
-        afgd(b, 0);
+        WlTrayFrameResetView(b, 0);
     }
     internal static unsafe void OnResetView(CWlTrayFrame* b) {
         ResetView(b);
@@ -461,74 +461,74 @@ internal partial class Module1 {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         return (WLRemoting.IWlAdapterObject)handle.Target;
     }
-    internal static unsafe std.cok* StringVectorInit(std.cok* b) {
+    internal static unsafe std.vector_CString* StringVectorInit(std.vector_CString* b) {
         *(nint*)b = 0;
         *(nint*)((nint)b + 4) = 0;
         *(nint*)((nint)b + 8) = 0;
         return b;
     }
-    internal static unsafe void StringVectorPushBack(std.cok* b, ATL.ck* _Val) {
-        ATL.ck* last = *(ATL.ck**)((nint)b + 4);
-        // _Val may point into this vector's own storage, and afgz can move that storage. Its
+    internal static unsafe void StringVectorPushBack(std.vector_CString* b, ATL.CStringT* _Val) {
+        ATL.CStringT* last = *(ATL.CStringT**)((nint)b + 4);
+        // _Val may point into this vector's own storage, and StringVectorReserve can move that storage. Its
         // position is therefore saved as an element index and worked out again after growth.
         // Example: _Val at begin+8 gives index 2, and the copy is then taken from the new begin+8.
-        bool inside = _Val < last && *(ATL.ck**)b <= _Val;
+        bool inside = _Val < last && *(ATL.CStringT**)b <= _Val;
         if (inside) {
             // Elements are 4 bytes wide, so byte distances are shifted right by 2.
             nint index = ((nint)_Val - *(nint*)b) >> 2;
             // Growth happens only when last has reached the end of capacity at +8.
-            if (last == *(ATL.ck**)((nint)b + 8)) {
-                afgz(b, 1u);
+            if (last == *(ATL.CStringT**)((nint)b + 8)) {
+                StringVectorReserve(b, 1u);
             }
-            StringConstruct((std.con*)((nint)b + 12), *(ATL.ck**)((nint)b + 4), (ATL.ck*)(*(nint*)b + index * 4));
+            StringConstruct((std.allocator_CString*)((nint)b + 12), *(ATL.CStringT**)((nint)b + 4), (ATL.CStringT*)(*(nint*)b + index * 4));
         } else {
-            if (last == *(ATL.ck**)((nint)b + 8)) {
-                afgz(b, 1u);
+            if (last == *(ATL.CStringT**)((nint)b + 8)) {
+                StringVectorReserve(b, 1u);
             }
-            StringConstruct((std.con*)((nint)b + 12), *(ATL.ck**)((nint)b + 4), _Val);
+            StringConstruct((std.allocator_CString*)((nint)b + 12), *(ATL.CStringT**)((nint)b + 4), _Val);
         }
         *(nint*)((nint)b + 4) = *(nint*)((nint)b + 4) + 4;
     }
-    internal static unsafe void StringVectorDestroy(std.cok* b) {
+    internal static unsafe void StringVectorDestroy(std.vector_CString* b) {
         StringVectorTidy(b);
     }
-    internal static unsafe std.com* StringVectorBegin(std.cok* b, std.com* c) {
+    internal static unsafe std.vector_CString_const_iterator* StringVectorBegin(std.vector_CString* b, std.vector_CString_const_iterator* c) {
         *(nint*)c = *(nint*)b;
         return c;
     }
-    internal static unsafe std.com* StringVectorEnd(std.cok* b, std.com* c) {
+    internal static unsafe std.vector_CString_const_iterator* StringVectorEnd(std.vector_CString* b, std.vector_CString_const_iterator* c) {
         *(nint*)c = *(nint*)((nint)b + 4);
         return c;
     }
-    internal static unsafe uint StringVectorSize(std.cok* b) {
+    internal static unsafe uint StringVectorSize(std.vector_CString* b) {
         return (uint)((*(nint*)((nint)b + 4) - *(nint*)b) >> 2);
     }
-    internal static unsafe ATL.ck* StringVectorAt(std.cok* b, uint _Pos) {
-        return (ATL.ck*)((nint)(int)(_Pos * 4u) + *(nint*)b);
+    internal static unsafe ATL.CStringT* StringVectorAt(std.vector_CString* b, uint _Pos) {
+        return (ATL.CStringT*)((nint)(int)(_Pos * 4u) + *(nint*)b);
     }
-    internal static unsafe std.cnr* StringIteratorInit(std.cnr* b) {
+    internal static unsafe std.vector_CString_iterator* StringIteratorInit(std.vector_CString_iterator* b) {
         *(nint*)b = 0;
         return b;
     }
-    internal static unsafe ATL.ck* StringIteratorGet(std.cnr* b) {
-        return *(ATL.ck**)b;
+    internal static unsafe ATL.CStringT* StringIteratorGet(std.vector_CString_iterator* b) {
+        return *(ATL.CStringT**)b;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringIteratorNotEquals(std.cnr* b, std.cnr* _Right) {
+    internal static unsafe bool StringIteratorNotEquals(std.vector_CString_iterator* b, std.vector_CString_iterator* _Right) {
         return *(nint*)b != *(nint*)_Right;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringVectorContains(std.cok* b, ATL.ck* _Ptr) {
-        return _Ptr < *(ATL.ck**)((nint)b + 4) && *(ATL.ck**)b <= _Ptr;
+    internal static unsafe bool StringVectorContains(std.vector_CString* b, ATL.CStringT* _Ptr) {
+        return _Ptr < *(ATL.CStringT**)((nint)b + 4) && *(ATL.CStringT**)b <= _Ptr;
     }
-    internal static unsafe void StringVectorTidy(std.cok* b) {
+    internal static unsafe void StringVectorTidy(std.vector_CString* b) {
         // A null begin means there is no storage. Elements are destroyed before the block is
         // freed, and all three pointers are reset so the vector reads as empty afterwards.
         if (*(nint*)b != 0) {
-            ashh((std._Container_base0*)b);
-            ATL.ck* last = *(ATL.ck**)((nint)b + 4);
-            for (ATL.ck* item = *(ATL.ck**)b; item != last; item = (ATL.ck*)((nint)item + 4)) {
-                StringDestroy((std.con*)((nint)b + 12), item);
+            ContainerBaseOrphanAll((std._Container_base0*)b);
+            ATL.CStringT* last = *(ATL.CStringT**)((nint)b + 4);
+            for (ATL.CStringT* item = *(ATL.CStringT**)b; item != last; item = (ATL.CStringT*)((nint)item + 4)) {
+                StringDestroy((std.allocator_CString*)((nint)b + 12), item);
             }
             delete(*(void**)b);
         }
@@ -536,9 +536,9 @@ internal partial class Module1 {
         *(nint*)((nint)b + 4) = 0;
         *(nint*)((nint)b + 8) = 0;
     }
-    internal static unsafe void StringVectorOrphanRange(std.cok* b, ATL.ck* first, ATL.ck* last) {
+    internal static unsafe void StringVectorOrphanRange(std.vector_CString* b, ATL.CStringT* first, ATL.CStringT* last) {
     }
-    internal static unsafe std.cop* StringVectorValInit(std.cop* b, std.con* _Al) {
+    internal static unsafe std.cop* StringVectorValInit(std.cop* b, std.allocator_CString* _Al) {
         *(nint*)b = 0;
         *(nint*)((nint)b + 4) = 0;
         *(nint*)((nint)b + 8) = 0;
@@ -546,39 +546,39 @@ internal partial class Module1 {
     }
     internal static unsafe void StringVectorValDestroy(std.cop* b) {
     }
-    internal static unsafe std.con* StringAllocatorInit(std.con* b) {
+    internal static unsafe std.allocator_CString* StringAllocatorInit(std.allocator_CString* b) {
         return b;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.con* StringAllocatorInit(std.con* b, std.con* other) {
+    internal static unsafe std.allocator_CString* StringAllocatorInit(std.allocator_CString* b, std.allocator_CString* other) {
         return b;
     }
-    internal static unsafe std.cnr* StringIteratorIncrement(std.cnr* b) {
+    internal static unsafe std.vector_CString_iterator* StringIteratorIncrement(std.vector_CString_iterator* b) {
         *(nint*)b = *(nint*)b + 4;
         return b;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringIteratorEquals(std.cnr* b, std.cnr* _Right) {
+    internal static unsafe bool StringIteratorEquals(std.vector_CString_iterator* b, std.vector_CString_iterator* _Right) {
         return *(nint*)b == *(nint*)_Right;
     }
-    internal static unsafe std.com* StringConstIteratorInit(std.com* b, ATL.ck* _Parg, std._Container_base0* _Pvector) {
-        *(ATL.ck**)b = _Parg;
+    internal static unsafe std.vector_CString_const_iterator* StringConstIteratorInit(std.vector_CString_const_iterator* b, ATL.CStringT* _Parg, std._Container_base0* _Pvector) {
+        *(ATL.CStringT**)b = _Parg;
         return b;
     }
-    internal static unsafe uint StringVectorCapacity(std.cok* b) {
+    internal static unsafe uint StringVectorCapacity(std.vector_CString* b) {
         return (uint)((*(nint*)((nint)b + 8) - *(nint*)b) >> 2);
     }
-    internal static unsafe uint StringVectorMaxSize(std.cok* b) {
+    internal static unsafe uint StringVectorMaxSize(std.vector_CString* b) {
         // 1073741823 elements of 4 bytes is 4294967292 bytes, the largest count whose byte size
         // fits in 32 bits.
         return 1073741823u;
     }
-    internal static unsafe void StringVectorDestroyRange(std.cok* b, ATL.ck* _First, ATL.ck* _Last) {
-        for (ATL.ck* item = _First; item != _Last; item = (ATL.ck*)((nint)item + 4)) {
-            StringDestroy((std.con*)((nint)b + 12), item);
+    internal static unsafe void StringVectorDestroyRange(std.vector_CString* b, ATL.CStringT* _First, ATL.CStringT* _Last) {
+        for (ATL.CStringT* item = _First; item != _Last; item = (ATL.CStringT*)((nint)item + 4)) {
+            StringDestroy((std.allocator_CString*)((nint)b + 12), item);
         }
     }
-    internal static unsafe uint StringVectorGrowTo(std.cok* b, uint _Count) {
+    internal static unsafe uint StringVectorGrowTo(std.vector_CString* b, uint _Count) {
         uint capacity = (uint)((*(nint*)((nint)b + 8) - *(nint*)b) >> 2);
         // Growth is capacity plus half of it, so 10 becomes 15. If that sum would pass 1073741823,
         // the grown value drops to 0 and the requested _Count is used. A request above the grown
@@ -587,36 +587,36 @@ internal partial class Module1 {
         uint grown = 1073741823u - half < capacity ? 0u : half + capacity;
         return grown < _Count ? _Count : grown;
     }
-    internal static unsafe void StringAllocatorDeallocate(std.con* b, ATL.ck* _Ptr, uint count) {
+    internal static unsafe void StringAllocatorDeallocate(std.allocator_CString* b, ATL.CStringT* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.cnr* StringIteratorInit(std.cnr* b, ATL.ck* _Parg, std._Container_base0* _Pvector) {
-        *(ATL.ck**)b = _Parg;
+    internal static unsafe std.vector_CString_iterator* StringIteratorInit(std.vector_CString_iterator* b, ATL.CStringT* _Parg, std._Container_base0* _Pvector) {
+        *(ATL.CStringT**)b = _Parg;
         return b;
     }
-    internal static unsafe void StringIteratorCopy(std.cnr* b, std.cnr* other) {
+    internal static unsafe void StringIteratorCopy(std.vector_CString_iterator* b, std.vector_CString_iterator* other) {
     }
-    internal static unsafe ATL.ck* StringAllocatorAllocate(std.con* b, uint _Count) {
-        return afhy(_Count, null);
+    internal static unsafe ATL.CStringT* StringAllocatorAllocate(std.allocator_CString* b, uint _Count) {
+        return StdAllocateCStrings(_Count, null);
     }
-    internal static unsafe uint StringAllocatorMaxSize(std.con* b) {
+    internal static unsafe uint StringAllocatorMaxSize(std.allocator_CString* b) {
         return 1073741823u;
     }
-    internal static unsafe ATL.ck* StringMove(ATL.ck* _Val) {
+    internal static unsafe ATL.CStringT* StringMove(ATL.CStringT* _Val) {
         return _Val;
     }
-    internal static unsafe ATL.ck* StringForward(ATL.ck* _Arg) {
+    internal static unsafe ATL.CStringT* StringForward(ATL.CStringT* _Arg) {
         return _Arg;
     }
-    internal static unsafe void StringConstruct(std.con* _Alval, ATL.ck* _Pdest, ATL.ck* _Src) {
-        ATL.ck* target = _Pdest;
+    internal static unsafe void StringConstruct(std.allocator_CString* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src) {
+        ATL.CStringT* target = _Pdest;
         bool constructed = false;
-        // If asew throws, the finally block runs the matching delete on the destination and the
+        // If CStringConstruct throws, the finally block runs the matching delete on the destination and the
         // exception still propagates. A null destination is skipped but still counts as
         // constructed.
         try {
             if (_Pdest != null) {
-                asew(_Pdest, _Src);
+                CStringConstruct(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -625,29 +625,29 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe ATL.ck* StringUninitializedMove(ATL.ck* _First, ATL.ck* _Last, ATL.ck* _Dest) {
-        ATL.ck* target = _Dest;
-        for (ATL.ck* source = _First; source != _Last; source = (ATL.ck*)((nint)source + 4)) {
-            asfv(target, source);
-            target = (ATL.ck*)((nint)target + 4);
+    internal static unsafe ATL.CStringT* StringUninitializedMove(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest) {
+        ATL.CStringT* target = _Dest;
+        for (ATL.CStringT* source = _First; source != _Last; source = (ATL.CStringT*)((nint)source + 4)) {
+            CStringAssign(target, source);
+            target = (ATL.CStringT*)((nint)target + 4);
         }
         // Returns one past the last element written.
         return target;
     }
-    internal static unsafe ATL.ck* StringVectorUninitializedMove(std.cok* b, ATL.ck* _First, ATL.ck* _Last, ATL.ck* _Ptr) {
-        return afie(_First, _Last, _Ptr, (std.con*)((nint)b + 12), null, default(std._Nonscalar_ptr_iterator_tag));
+    internal static unsafe ATL.CStringT* StringVectorUninitializedMove(std.vector_CString* b, ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Ptr) {
+        return StringUninitializedMoveNonscalar(_First, _Last, _Ptr, (std.allocator_CString*)((nint)b + 12), null, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal static unsafe void StringDestroyRange(ATL.ck* _First, ATL.ck* _Last, std.con* _Al) {
-        for (ATL.ck* item = _First; item != _Last; item = (ATL.ck*)((nint)item + 4)) {
+    internal static unsafe void StringDestroyRange(ATL.CStringT* _First, ATL.CStringT* _Last, std.allocator_CString* _Al) {
+        for (ATL.CStringT* item = _First; item != _Last; item = (ATL.CStringT*)((nint)item + 4)) {
             StringDestroy(_Al, item);
         }
     }
-    internal static unsafe void StringAllocatorConstruct(std.con* b, ATL.ck* _Ptr, ATL.ck* _Val) {
-        ATL.ck* target = _Ptr;
+    internal static unsafe void StringAllocatorConstruct(std.allocator_CString* b, ATL.CStringT* _Ptr, ATL.CStringT* _Val) {
+        ATL.CStringT* target = _Ptr;
         bool constructed = false;
         try {
             if (_Ptr != null) {
-                asew(_Ptr, _Val);
+                CStringConstruct(_Ptr, _Val);
             }
             constructed = true;
         } finally {
@@ -656,40 +656,40 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std._Nonscalar_ptr_iterator_tag StringPointerCategory(ATL.ck* first, ATL.ck* second) {
+    internal static unsafe std._Nonscalar_ptr_iterator_tag StringPointerCategory(ATL.CStringT* first, ATL.CStringT* second) {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
-    internal static unsafe ATL.ck* StringUninitializedMove(ATL.ck* _First, ATL.ck* _Last, ATL.ck* _Dest, std._Nonscalar_ptr_iterator_tag category) {
+    internal static unsafe ATL.CStringT* StringUninitializedMove(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std._Nonscalar_ptr_iterator_tag category) {
         while (_First != _Last) {
-            asfv(_Dest, _First);
-            _Dest = (ATL.ck*)((nint)_Dest + 4);
-            _First = (ATL.ck*)((nint)_First + 4);
+            CStringAssign(_Dest, _First);
+            _Dest = (ATL.CStringT*)((nint)_Dest + 4);
+            _First = (ATL.CStringT*)((nint)_First + 4);
         }
         return _Dest;
     }
-    internal static unsafe ATL.ck* StringUninitializedMoveAlloc(ATL.ck* _First, ATL.ck* _Last, ATL.ck* _Dest, std.con* _Al) {
-        return afie(_First, _Last, _Dest, _Al, null, default(std._Nonscalar_ptr_iterator_tag));
+    internal static unsafe ATL.CStringT* StringUninitializedMoveAlloc(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std.allocator_CString* _Al) {
+        return StringUninitializedMoveNonscalar(_First, _Last, _Dest, _Al, null, default(std._Nonscalar_ptr_iterator_tag));
     }
-    internal static unsafe void StringDestroyRange(ATL.ck* _First, ATL.ck* _Last, std.con* _Al, std._Nonscalar_ptr_iterator_tag category) {
+    internal static unsafe void StringDestroyRange(ATL.CStringT* _First, ATL.CStringT* _Last, std.allocator_CString* _Al, std._Nonscalar_ptr_iterator_tag category) {
         while (_First != _Last) {
             StringDestroy(_Al, _First);
-            _First = (ATL.ck*)((nint)_First + 4);
+            _First = (ATL.CStringT*)((nint)_First + 4);
         }
     }
-    internal static unsafe ATL.ck* StringUnchecked(ATL.ck* _Arg) {
+    internal static unsafe ATL.CStringT* StringUnchecked(ATL.CStringT* _Arg) {
         return _Arg;
     }
-    internal static unsafe ATL.ck* StringNoPointer(ATL.ck* b) {
+    internal static unsafe ATL.CStringT* StringNoPointer(ATL.CStringT* b) {
         return null;
     }
-    internal static unsafe void StringDestroy(std.con* _Alval, ATL.ck* _Pdest) {
-        asex(_Pdest);
+    internal static unsafe void StringDestroy(std.allocator_CString* _Alval, ATL.CStringT* _Pdest) {
+        CStringDestruct(_Pdest);
     }
-    internal static unsafe void StringAllocatorDestroy(std.con* b, ATL.ck* _Ptr) {
-        asex(_Ptr);
+    internal static unsafe void StringAllocatorDestroy(std.allocator_CString* b, ATL.CStringT* _Ptr) {
+        CStringDestruct(_Ptr);
     }
-    internal static unsafe void StringDestroyAt(ATL.ck* _Ptr) {
-        asex(_Ptr);
+    internal static unsafe void StringDestroyAt(ATL.CStringT* _Ptr) {
+        CStringDestruct(_Ptr);
     }
     /// <summary>
     /// The count is at +12, the head at +4 and the tail at +8.
@@ -720,16 +720,16 @@ internal partial class Module1 {
         *rPosition = *(__POSITION**)((nint)node + 4);
         return (void**)((nint)node + 8);
     }
-    internal static unsafe ATL.ck* StringListGetNext(CStringList* b, __POSITION** rPosition) {
+    internal static unsafe ATL.CStringT* StringListGetNext(CStringList* b, __POSITION** rPosition) {
         CStringList.CNode* node = (CStringList.CNode*)*rPosition;
         if (node == null) {
             AfxThrowInvalidArgException();
         }
         *rPosition = *(__POSITION**)node;
-        return (ATL.ck*)((nint)node + 8);
+        return (ATL.CStringT*)((nint)node + 8);
     }
     internal static unsafe void PtrMapSetAt(CMapStringToPtr* b, char* key, void* newValue) {
-        *(void**)asom(b, key) = newValue;
+        *(void**)MapStringToPtrIndex(b, key) = newValue;
     }
     /// <summary>
     /// The block's data starts right after its 4-byte next pointer.
@@ -738,12 +738,12 @@ internal partial class Module1 {
         return (void*)((nint)b + 4);
     }
     internal static unsafe void ActionListAppend(Action.actionList_t* b, Action.actionList_t* src) {
-        // Walks src from its head at +4 and passes each data pointer to asoe on b, in list order.
+        // Walks src from its head at +4 and passes each data pointer to PtrListAddTail on b, in list order.
         __POSITION* position = (__POSITION*)*(int*)((nint)src + 4);
         while (position != null) {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
             position = (__POSITION*)*(int*)node;
-            asoe((CPtrList*)b, (void*)*(int*)((nint)node + 8));
+            PtrListAddTail((CPtrList*)b, (void*)*(int*)((nint)node + 8));
         }
     }
     internal static unsafe int VpnIsActive(VpnMgr* b) {

@@ -177,7 +177,7 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static CArchive* AssignArchive(CArchive* b, CArchive* arSrc)
 	{
-		asew((ATL.ck*)((int)b + 20));
+		CStringConstruct((ATL.CStringT*)((int)b + 20));
 		return b;
 	}
 
@@ -221,7 +221,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup1()
 	{
-		_atexit_m(&zzk);
+		_atexit_m(&DestroyAtlReleaseManagedClassFactories);
 	}
 
 	[SpecialName]
@@ -273,12 +273,12 @@ internal partial class Module1
 
 	internal unsafe static int CreateFontObject(CFont* b, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename)
 	{
-		return asfh((CGdiObject*)b, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint)bItalic, (uint)bUnderline, (uint)cStrikeOut, (uint)nCharSet, (uint)nOutPrecision, (uint)nClipPrecision, (uint)nQuality, (uint)nPitchAndFamily, lpszFacename));
+		return GdiObjectAttach((CGdiObject*)b, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, (uint)bItalic, (uint)bUnderline, (uint)cStrikeOut, (uint)nCharSet, (uint)nOutPrecision, (uint)nClipPrecision, (uint)nQuality, (uint)nPitchAndFamily, lpszFacename));
 	}
 
 	internal unsafe static int CreateRegionFromPath(CRgn* b, CDC* pDC)
 	{
-		return asfh((CGdiObject*)b, PathToRegion((HDC__*)(*(int*)((int)pDC + 4))));
+		return GdiObjectAttach((CGdiObject*)b, PathToRegion((HDC__*)(*(int*)((int)pDC + 4))));
 	}
 
 	internal unsafe static int DrawAngleArc(CDC* b, int x, int y, int nRadius, float fStartAngle, float fSweepAngle)
@@ -337,17 +337,17 @@ internal partial class Module1
 
 	internal unsafe static int CreateDialogFromId(CDialog* b, uint nIDTemplate, CWnd* pParentWnd)
 	{
-		return aaan(b, (ushort)nIDTemplate, pParentWnd);
+		return DialogCreate(b, (ushort)nIDTemplate, pParentWnd);
 	}
 
 	internal unsafe static int LoadButtonBitmaps(CBitmapButton* b, uint nIDBitmapResource, uint nIDBitmapResourceSel, uint nIDBitmapResourceFocus, uint nIDBitmapResourceDisabled)
 	{
-		return aaao(b, (ushort)nIDBitmapResource, (ushort)nIDBitmapResourceSel, (ushort)nIDBitmapResourceFocus, (ushort)nIDBitmapResourceDisabled);
+		return BitmapButtonLoadBitmaps(b, (ushort)nIDBitmapResource, (ushort)nIDBitmapResourceSel, (ushort)nIDBitmapResourceFocus, (ushort)nIDBitmapResourceDisabled);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetCusBaseDlgMessageMap(CusBaseDlg* b)
 	{
-		return aaav();
+		return CusBaseDlgGetThisMessageMap();
 	}
 
 	internal unsafe static void InitCusBaseDlgButtons(CusBaseDlg* b)
@@ -358,26 +358,26 @@ internal partial class Module1
 		int num = *(int*)((int)b + 156);
 		if (num != 0)
 		{
-			CWnd* ptr = asez((CWnd*)b, num);
-			asfc(ptr, 5);
+			CWnd* ptr = WndGetDlgItem((CWnd*)b, num);
+			WndShowWindow(ptr, 5);
 			CusBaseDlg* ptr2 = (CusBaseDlg*)((int)b + 184);
-			ajmu((CBCMBitmapButton*)ptr2, (uint)(*(int*)((int)b + 156)), (CWnd*)b);
-			aaao((CBitmapButton*)ptr2, (ushort)(*(int*)((int)b + 164)), (ushort)(*(int*)((int)b + 168)), 0, 0);
-			ajmx((CBCMBitmapButton*)ptr2, true);
-			ajmy((CBCMBitmapButton*)ptr2, false);
+			BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr2, (uint)(*(int*)((int)b + 156)), (CWnd*)b);
+			BitmapButtonLoadBitmaps((CBitmapButton*)ptr2, (ushort)(*(int*)((int)b + 164)), (ushort)(*(int*)((int)b + 168)), 0, 0);
+			BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr2, true);
+			BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr2, false);
 		}
 		int num2 = *(int*)((int)b + 160);
 		if (num2 != 0)
 		{
-			CWnd* ptr = asez((CWnd*)b, num2);
-			asfc(ptr, 5);
+			CWnd* ptr = WndGetDlgItem((CWnd*)b, num2);
+			WndShowWindow(ptr, 5);
 			// The second button object sits at its own offset, with its bitmap IDs read from
 			// fields 172 and 176.
 			CusBaseDlg* ptr3 = (CusBaseDlg*)((int)b + 360);
-			ajmu((CBCMBitmapButton*)ptr3, (uint)(*(int*)((int)b + 160)), (CWnd*)b);
-			aaao((CBitmapButton*)ptr3, (ushort)(*(int*)((int)b + 172)), (ushort)(*(int*)((int)b + 176)), 0, 0);
-			ajmx((CBCMBitmapButton*)ptr3, true);
-			ajmy((CBCMBitmapButton*)ptr3, false);
+			BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr3, (uint)(*(int*)((int)b + 160)), (CWnd*)b);
+			BitmapButtonLoadBitmaps((CBitmapButton*)ptr3, (ushort)(*(int*)((int)b + 172)), (ushort)(*(int*)((int)b + 176)), 0, 0);
+			BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr3, true);
+			BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr3, false);
 		}
 	}
 
@@ -393,18 +393,18 @@ internal partial class Module1
 		int num = *(int*)((int)b + 156);
 		if (num != 0)
 		{
-			InvalidateRect((HWND__*)(*(int*)((int)asez((CWnd*)b, num) + 32)), null, 0);
+			InvalidateRect((HWND__*)(*(int*)((int)WndGetDlgItem((CWnd*)b, num) + 32)), null, 0);
 		}
 		int num2 = *(int*)((int)b + 160);
 		if (num2 != 0)
 		{
-			InvalidateRect((HWND__*)(*(int*)((int)asez((CWnd*)b, num2) + 32)), null, 0);
+			InvalidateRect((HWND__*)(*(int*)((int)WndGetDlgItem((CWnd*)b, num2) + 32)), null, 0);
 		}
 	}
 
 	internal unsafe static void MakeStaticOwnerDraw(CusBaseDlg* b, int nID)
 	{
-		CStatic* ptr = (CStatic*)asez((CWnd*)b, nID);
+		CStatic* ptr = (CStatic*)WndGetDlgItem((CWnd*)b, nID);
 		HWND__* ptr2 = (HWND__*)(*(int*)((int)ptr + 32));
 		// GWL_STYLE is read and the owner-draw static value 13 is OR-ed in, so the other style
 		// bits stay as they are.
@@ -414,12 +414,12 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup2()
 	{
-		_atexit_m(&aacw);
+		_atexit_m(&DestroyCusTabControlStatics);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetCusTabControlMessageMap(CusTabControl* b)
 	{
-		return aadb();
+		return CusTabControlGetThisMessageMap();
 	}
 
 	internal unsafe static void DestroyCusTabControl(CusTabControl* b)
@@ -433,7 +433,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup3()
 	{
-		_atexit_m(&aaen);
+		_atexit_m(&DestroyAboutDlgStatics);
 	}
 
 	internal unsafe static CWinApp* AfxGetApp()
@@ -455,7 +455,7 @@ internal partial class Module1
 
 	internal unsafe static int CreatePaletteObject(CPalette* b, tagLOGPALETTE* lpLogPalette)
 	{
-		return asfh((CGdiObject*)b, CreatePalette(lpLogPalette));
+		return GdiObjectAttach((CGdiObject*)b, CreatePalette(lpLogPalette));
 	}
 
 	internal unsafe static HDC__* GetDCSafeHdc(CDC* b)
@@ -484,7 +484,7 @@ internal partial class Module1
 		{
 			ptr = (HDC__*)(*(int*)((int)pDC + 4));
 		}
-		return asgc(b, CreateCompatibleDC(ptr));
+		return DcAttach(b, CreateCompatibleDC(ptr));
 	}
 
 	internal unsafe static int GetDCDeviceCaps(CDC* b, int nIndex)
@@ -505,7 +505,7 @@ internal partial class Module1
 		{
 			ptr = (void*)(*(int*)((int)pBitmap + 4));
 		}
-		return (CBitmap*)asgh((HDC__*)(*(int*)((int)b + 4)), ptr);
+		return (CBitmap*)DcSelectGdiObject((HDC__*)(*(int*)((int)b + 4)), ptr);
 	}
 
 	internal unsafe static uint RealizeDCPalette(CDC* b)
@@ -529,7 +529,7 @@ internal partial class Module1
 
 	internal unsafe static void WndForwardToBase(CWnd* b)
 	{
-		asfz(b);
+		WndDefault(b);
 	}
 
 	internal unsafe static int DCTransparentBlt(CDC* b, int xDest, int yDest, int nDestWidth, int nDestHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint clrTransparent)
@@ -553,12 +553,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyHyperlink(CHyperlink* b)
 	{
-		asex((ATL.ck*)b);
+		CStringDestruct((ATL.CStringT*)b);
 	}
 
 	internal unsafe static void DestroyBaseDlg(CBaseDlg* b)
 	{
-		asfm((CDialog*)b);
+		DialogDestruct((CDialog*)b);
 	}
 
 	internal unsafe static void AboutDlgDoDataExchange(CAboutDlg* b, CDataExchange* pDX)
@@ -567,7 +567,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetAboutDlgMessageMap(CAboutDlg* b)
 	{
-		return aafq();
+		return AboutDlgGetThisMessageMap();
 	}
 
 	internal unsafe static int LoadBitmapResource(CAboutDlg* b, uint c, CBitmap* e, CPalette* h)
@@ -594,7 +594,7 @@ internal partial class Module1
 			if (ptr2 != null)
 			{
 				void* ptr3 = LockResource(ptr2);
-				return aafu(b, (byte*)ptr3, h, i);
+				return AboutDlgCreateBitmapAndPalette(b, (byte*)ptr3, h, i);
 			}
 			return 0;
 		}
@@ -604,7 +604,7 @@ internal partial class Module1
 
 	internal unsafe static void AboutDlgForwardFirst(CAboutDlg* b)
 	{
-		asfz((CWnd*)b);
+		WndDefault((CWnd*)b);
 	}
 
 	internal unsafe static void AboutDlgForwardSecond(CAboutDlg* b)
@@ -618,7 +618,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetAboutPeerNetDlgMessageMap(CAboutPeerNetDlg* b)
 	{
-		return aagc();
+		return AboutPeerNetDlgGetThisMessageMap();
 	}
 
 	internal unsafe static void AboutPeerNetDlgForwardFirst(CAboutPeerNetDlg* b)
@@ -633,12 +633,12 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup4()
 	{
-		_atexit_m(&aahn);
+		_atexit_m(&DestroyBaseDlgStatics);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetBaseDlgMessageMap(CBaseDlg* b)
 	{
-		return aahr();
+		return BaseDlgGetThisMessageMap();
 	}
 
 	internal unsafe static int BaseDlgHandleMessage(CBaseDlg* b, uint wParam, int lParam)
@@ -680,7 +680,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup5()
 	{
-		_atexit_m(&aajf);
+		_atexit_m(&DestroyClientAppStatics);
 	}
 
 	internal unsafe static int SupportsRestartManager(CWinApp* b)
@@ -834,79 +834,79 @@ internal partial class Module1
 
 	internal unsafe static void DestroyRuntimeError(std.runtime_error* b)
 	{
-		asha((std.exception*)b);
+		ExceptionDestruct((std.exception*)b);
 	}
 
 	[SpecialName]
 	internal unsafe static std.locale* CopyLocale(std.locale* b, std.locale* _Right)
 	{
-		// The new locale shares the same implementation pointer as _Right. asgl is called on that
+		// The new locale shares the same implementation pointer as _Right. LocaleIncref is called on that
 		// pointer right after.
 		int _Newp = *(int*)_Right;
 		*(int*)(int*)b = _Newp;
-		asgl(_Newp);
+		LocaleIncref(_Newp);
 		return b;
 	}
 
 	internal unsafe static void DestroySystemError(std.system_error* b)
 	{
-		asha((std.exception*)b);
+		ExceptionDestruct((std.exception*)b);
 	}
 
 	internal unsafe static void DestroyIosFailure(std.ios_base.failure* b)
 	{
-		asha((std.exception*)b);
+		ExceptionDestruct((std.exception*)b);
 	}
 
 	internal unsafe static AFX_MSGMAP* GetClientAppMessageMap(ClientApp* b)
 	{
-		return aakx();
+		return ClientAppGetThisMessageMap();
 	}
 
 	internal unsafe static int RunClientAppThread(ClientApp* b)
 	{
-		return adne((CWinThread*)(*(int*)((int)b + 32)));
+		return WinThreadRun((CWinThread*)(*(int*)((int)b + 32)));
 	}
 
 	internal static int ShutdownHandler(uint dwType)
 	{
-		// After aalp runs, the handler waits 20 seconds before reporting the event as handled.
+		// After ClientAppShutdown runs, the handler waits 20 seconds before reporting the event as handled.
 		// dwType is not looked at.
-		aalp();
+		ClientAppShutdown();
 		Sleep(20000u);
 		return 1;
 	}
 
 	internal unsafe static int GetMaskedAppFlag(ClientApp* b)
 	{
-		int trayId = ashe(*(int*)((int)b + 212));
+		int trayId = AppParamGetTrayMask(*(int*)((int)b + 212));
 		return *(int*)((int)b + 220) & trayId;
 	}
 
 	internal unsafe static int QueryFirstState(ClientApp* b)
 	{
-		return ajem();
+		return ClientAppQueryFirstState();
 	}
 
 	internal unsafe static int QuerySecondState(ClientApp* b)
 	{
-		return ajen();
+		return ClientAppQuerySecondState();
 	}
 
 	[SpecialName]
-	internal unsafe static std.xd* CopyWString(std.xd* b, std.xd* _Right)
+	internal unsafe static std.wstring* CopyWString(std.wstring* b, std.wstring* _Right)
 	{
 		// The target is first made a valid empty inline string (capacity 7, size 0, terminator) so
-		// that aamf assigns into a consistent object. uint.MaxValue asks for the whole of _Right.
-		std.xd* ptr = (std.xd*)((int)b + 20);
+		// that WstringAssign assigns into a consistent object. uint.MaxValue asks for the whole of _Right.
+		std.wstring* ptr = (std.wstring*)((int)b + 20);
 		*(int*)(int*)ptr = 7;
 		*(int*)((int)b + 16) = 0;
 		*(short*)(short*)b = 0;
-		aamf(b, _Right, 0u, uint.MaxValue);
+		WstringAssign(b, _Right, 0u, uint.MaxValue);
 		return b;
 	}
 
-	internal unsafe static void TidyWString(std.xd* b)
+	internal unsafe static void TidyWString(std.wstring* b)
 	{
 		// A capacity of 8 or more means the text lives on the heap. Smaller strings sit in the
 		// 8-character inline buffer, which is never freed.
@@ -919,7 +919,7 @@ internal partial class Module1
 		*(short*)(short*)b = 0;
 	}
 
-	internal unsafe static uint WStringSize(std.xd* b)
+	internal unsafe static uint WStringSize(std.wstring* b)
 	{
 		return (uint)(*(int*)((int)b + 16));
 	}
@@ -935,7 +935,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static std.yi* InitYi(std.yi* b, std.ye* _Al)
+	internal unsafe static std.yi* InitYi(std.yi* b, std.allocator_wchar_t* _Al)
 	{
 		return b;
 	}
@@ -945,7 +945,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.ye* AssignYe(std.ye* b, std.ye* c)
+	internal unsafe static std.allocator_wchar_t* AssignYe(std.allocator_wchar_t* b, std.allocator_wchar_t* c)
 	{
 		return b;
 	}
@@ -954,7 +954,7 @@ internal partial class Module1
 	/// The terminator goes at index _Newsize, so the buffer must hold _Newsize + 1 characters. For
 	/// size 3, a zero is written 6 bytes in.
 	/// </summary>
-	internal unsafe static void SetWStringEnd(std.xd* b, uint _Newsize)
+	internal unsafe static void SetWStringEnd(std.wstring* b, uint _Newsize)
 	{
 		*(int*)((int)b + 16) = (int)_Newsize;
 		char* ptr;
@@ -969,22 +969,22 @@ internal partial class Module1
 		*(short*)((int)(_Newsize * 2u) + (int)ptr) = 0;
 	}
 
-	internal unsafe static void DeallocateChars(std.ye* b, char* _Ptr, uint count)
+	internal unsafe static void DeallocateChars(std.allocator_wchar_t* b, char* _Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static uint WStringMaxSize(std.xd* b)
+	internal unsafe static uint WStringMaxSize(std.wstring* b)
 	{
 		return 2147483646u;
 	}
 
-	internal unsafe static char* AllocateChars(std.ye* b, uint _Count)
+	internal unsafe static char* AllocateChars(std.allocator_wchar_t* b, uint _Count)
 	{
-		return aamw(_Count, null);
+		return StdAllocateChars(_Count, null);
 	}
 
-	internal unsafe static uint CharAllocatorMaxSize(std.ye* b)
+	internal unsafe static uint CharAllocatorMaxSize(std.allocator_wchar_t* b)
 	{
 		return 2147483647u;
 	}
@@ -1000,7 +1000,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStaticCleanup6()
 	{
-		_atexit_m(&aaoe);
+		_atexit_m(&DestroyEapQueryStatics);
 	}
 
 	internal unsafe static void AdoptIteratorBase(std._Iterator_base0* b, void* c)
@@ -1016,14 +1016,14 @@ internal partial class Module1
 		*(int*)((int)b + 20) = (int)dllType;
 	}
 
-	internal unsafe static uint SupplicantCount(std.abr* b)
+	internal unsafe static uint SupplicantCount(std.vector_SUPPLICANT_INFO_t* b)
 	{
 		// Count and capacity are byte distances divided by the 16-byte element size: 64 bytes
 		// apart means 4 elements.
 		return (uint)(*(int*)((int)b + 4) - *(int*)((int*)b) >> 4);
 	}
 
-	internal unsafe static void PushBackSupplicant(std.abr* b, SUPPLICANT_INFO_t* _Val)
+	internal unsafe static void PushBackSupplicant(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _Val)
 	{
 		// _Val may point into this vector's own storage. Its index is taken before any growth,
 		// because growing can move the storage. The element is then read again at that index in
@@ -1037,74 +1037,74 @@ internal partial class Module1
 			uint num2 = (uint)((int)_Val - *(int*)((int*)b) >> 4);
 			if (num == *(int*)((int)b + 8))
 			{
-				aaox(b, 1u);
+				SupplicantVectorReserve(b, 1u);
 			}
-			ConstructSupplicant((std.abu*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), (SUPPLICANT_INFO_t*)((int)(num2 * 16u) + *(int*)(int*)b));
+			ConstructSupplicant((std.allocator_SUPPLICANT_INFO_t*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), (SUPPLICANT_INFO_t*)((int)(num2 * 16u) + *(int*)(int*)b));
 			*(int*)((int)b + 4) = *(int*)((int)b + 4) + 16;
 		}
 		else
 		{
 			if (num == *(int*)((int)b + 8))
 			{
-				aaox(b, 1u);
+				SupplicantVectorReserve(b, 1u);
 			}
-			ConstructSupplicantMoved((std.abu*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), _Val);
+			ConstructSupplicantMoved((std.allocator_SUPPLICANT_INFO_t*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), _Val);
 			*(int*)((int)b + 4) = *(int*)((int)b + 4) + 16;
 		}
 	}
 
-	internal unsafe static std.abt* SupplicantBegin(std.abr* b, std.abt* c)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantBegin(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
 	{
 		*(int*)(int*)c = *(int*)(int*)((int*)b);
 		return c;
 	}
 
-	internal unsafe static std.abt* SupplicantEnd(std.abr* b, std.abt* c)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantEnd(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
 	{
 		*(int*)(int*)c = *(int*)((int)b + 4);
 		return c;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsInsideSupplicants(std.abr* b, SUPPLICANT_INFO_t* _Ptr)
+	internal unsafe static bool IsInsideSupplicants(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _Ptr)
 	{
 		// The range is half-open: the first element counts as inside, the end address does not.
 		bool flag = ((uint)_Ptr < (uint)(*(int*)((int)b + 4))) && ((uint)(*(int*)b) <= (uint)_Ptr);
 		return flag;
 	}
 
-	internal unsafe static void DestroySupplicantRange(std.abr* b, SUPPLICANT_INFO_t* c, SUPPLICANT_INFO_t* e)
+	internal unsafe static void DestroySupplicantRange(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* c, SUPPLICANT_INFO_t* e)
 	{
 	}
 
-	internal unsafe static uint SupplicantCapacity(std.abr* b)
+	internal unsafe static uint SupplicantCapacity(std.vector_SUPPLICANT_INFO_t* b)
 	{
 		return (uint)(*(int*)((int)b + 8) - *(int*)(int*)b >> 4);
 	}
 
-	internal unsafe static uint SupplicantMaxSize(std.abr* b)
+	internal unsafe static uint SupplicantMaxSize(std.vector_SUPPLICANT_INFO_t* b)
 	{
 		return 268435455u;
 	}
 
-	internal unsafe static void DestroySupplicants(std.abr* b, SUPPLICANT_INFO_t* _First, SUPPLICANT_INFO_t* _Last)
+	internal unsafe static void DestroySupplicants(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _First, SUPPLICANT_INFO_t* _Last)
 	{
 		SUPPLICANT_INFO_t* ptr = _First;
-		// An empty range touches nothing. Otherwise each 16-byte element is passed to aaqg in
+		// An empty range touches nothing. Otherwise each 16-byte element is passed to SupplicantAllocatorDestroy in
 		// order.
 		if (_First != _Last)
 		{
-			std.abr* ptr2 = (std.abr*)((int)b + 12);
+			std.vector_SUPPLICANT_INFO_t* ptr2 = (std.vector_SUPPLICANT_INFO_t*)((int)b + 12);
 			do
 			{
-				aaqg((std.abu*)ptr2, ptr);
+				SupplicantAllocatorDestroy((std.allocator_SUPPLICANT_INFO_t*)ptr2, ptr);
 				ptr = (SUPPLICANT_INFO_t*)((int)ptr + 16);
 			}
 			while (ptr != _Last);
 		}
 	}
 
-	internal unsafe static uint CalculateSupplicantGrowth(std.abr* b, uint _Count)
+	internal unsafe static uint CalculateSupplicantGrowth(std.vector_SUPPLICANT_INFO_t* b, uint _Count)
 	{
 		// Growth adds half the current capacity: capacity 10 becomes 15. If that would pass the
 		// maximum of 268435455 elements it gives 0. Either way a larger requested count wins.
@@ -1128,46 +1128,46 @@ internal partial class Module1
 		return num3;
 	}
 
-	internal unsafe static std.abt* InitSupplicantIterator(std.abt* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* InitSupplicantIterator(std.vector_SUPPLICANT_INFO_t_iterator* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)(int*)b = (int)_Parg;
 		return b;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IteratorNotEqual(std.aay* b, std.aay* _Right)
+	internal unsafe static bool IteratorNotEqual(std.vector_SUPPLICANT_INFO_t_const_iterator* b, std.vector_SUPPLICANT_INFO_t_const_iterator* _Right)
 	{
 		return *(int*)b != *(int*)_Right;
 	}
 
-	internal unsafe static void DeallocateSupplicants(std.abu* b, SUPPLICANT_INFO_t* _Ptr, uint count)
+	internal unsafe static void DeallocateSupplicants(std.allocator_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _Ptr, uint count)
 	{
 		delete((void*)_Ptr);
 	}
 
-	internal unsafe static SUPPLICANT_INFO_t* AllocateSupplicants(std.abu* b, uint _Count)
+	internal unsafe static SUPPLICANT_INFO_t* AllocateSupplicants(std.allocator_SUPPLICANT_INFO_t* b, uint _Count)
 	{
-		return aapu(_Count, null);
+		return StdAllocateSupplicants(_Count, null);
 	}
 
-	internal unsafe static uint SupplicantAllocatorMaxSize(std.abu* b)
+	internal unsafe static uint SupplicantAllocatorMaxSize(std.allocator_SUPPLICANT_INFO_t* b)
 	{
 		return 268435455u;
 	}
 
-	internal unsafe static std.aay* InitSupplicantConstIterator(std.aay* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_const_iterator* InitSupplicantConstIterator(std.vector_SUPPLICANT_INFO_t_const_iterator* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)(int*)b = (int)_Parg;
 		return b;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IteratorEqual(std.aay* b, std.aay* _Right)
+	internal unsafe static bool IteratorEqual(std.vector_SUPPLICANT_INFO_t_const_iterator* b, std.vector_SUPPLICANT_INFO_t_const_iterator* _Right)
 	{
 		return *(int*)b == *(int*)_Right;
 	}
 
-	internal unsafe static void CopyConstIterator(std.aay* b, std.aay* c)
+	internal unsafe static void CopyConstIterator(std.vector_SUPPLICANT_INFO_t_const_iterator* b, std.vector_SUPPLICANT_INFO_t_const_iterator* c)
 	{
 	}
 
@@ -1176,20 +1176,20 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void ConstructSupplicant(std.abu* _Alval, SUPPLICANT_INFO_t* _Pdest, SUPPLICANT_INFO_t* _Src)
+	internal unsafe static void ConstructSupplicant(std.allocator_SUPPLICANT_INFO_t* _Alval, SUPPLICANT_INFO_t* _Pdest, SUPPLICANT_INFO_t* _Src)
 	{
 		SUPPLICANT_INFO_t* ptr = _Pdest;
 		bool flag = false;
 		try
 		{
 			// A null destination constructs nothing. The matching placement delete in finally is a
-			// no-op that only runs if aaoo throws.
+			// no-op that only runs if SupplicantInfoCopy throws.
 			if (_Pdest == null)
 			{
 				flag = true;
 				return;
 			}
-			aaoo(_Pdest, _Src);
+			SupplicantInfoCopy(_Pdest, _Src);
 			flag = true;
 		}
 		finally
@@ -1201,7 +1201,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ConstructSupplicantMoved(std.abu* _Alval, SUPPLICANT_INFO_t* _Pdest, SUPPLICANT_INFO_t* _Src)
+	internal unsafe static void ConstructSupplicantMoved(std.allocator_SUPPLICANT_INFO_t* _Alval, SUPPLICANT_INFO_t* _Pdest, SUPPLICANT_INFO_t* _Src)
 	{
 		void* ptr = _Pdest;
 		SUPPLICANT_INFO_t* ptr2 = _Pdest;
@@ -1213,7 +1213,7 @@ internal partial class Module1
 				flag = true;
 				return;
 			}
-			aaoo(_Pdest, _Src);
+			SupplicantInfoCopy(_Pdest, _Src);
 			flag = true;
 		}
 		finally
@@ -1229,6 +1229,6 @@ internal partial class Module1
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		std._Nonscalar_ptr_iterator_tag _DstCat = tag;
-		return aapr(_First, _Last, _Dest, _DstCat);
+		return SupplicantUninitializedMove(_First, _Last, _Dest, _DstCat);
 	}
 }

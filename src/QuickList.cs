@@ -32,22 +32,22 @@ internal unsafe partial class Module1
     /// progress bar in the text colour when the cell has a total, then the text with the record's
     /// DrawText style.
     /// </summary>
-    internal static void aeej(CQuickList* b, int item, int subitem, CDC* pDC)
+    internal static void QuickListDrawCell(CQuickList* b, int item, int subitem, CDC* pDC)
     {
         CQuickList.CListItemData* id = QuickListGetItemData(b, item, subitem);
         CRect rect, bar;
-        aeef(b, id, &rect);
+        QuickListGetCellRect(b, id, &rect);
         QuickListFillSolidRect(b, pDC, (tagRECT*)&rect, QuickListGetBackColor(b, id, false));
         if (QuickListGetProgressRect(b, id, &bar, true))
         {
             bar.right = bar.left + QuickListGetProgressWidth(b, id, &bar);
             QuickListFillSolidRect(b, pDC, (tagRECT*)&bar, QuickListGetTextColor(b, id, false, false));
         }
-        DrawTextW(*((int*)pDC + 1), aseu((ATL.ew*)id), -1, (tagRECT*)&rect, (uint)*((int*)id + 4));
+        DrawTextW(*((int*)pDC + 1), CSimpleStringGetString((ATL.CSimpleStringT*)id), -1, (tagRECT*)&rect, (uint)*((int*)id + 4));
     }
 
     /// <summary>The cell's rectangle: LVM_GETSUBITEMRECT (0x1038) with LVIR_BOUNDS for the record's cell.</summary>
-    internal static void aeef(CQuickList* b, CQuickList.CListItemData* id, CRect* rect)
+    internal static void QuickListGetCellRect(CQuickList* b, CQuickList.CListItemData* id, CRect* rect)
     {
         CRect* cell = (CRect*)LowHeap.Alloc(16);   // an LPARAM address must fit in 4 bytes
         cell->top = ItemDataGetSubItem(id);
@@ -60,7 +60,7 @@ internal unsafe partial class Module1
     /// DrawText alignment of a column from its LVCOLUMN format (LVM_GETCOLUMNW 0x105F, LVCF_FMT):
     /// right gives DT_RIGHT (2), centre DT_CENTER (1), left DT_LEFT (0).
     /// </summary>
-    internal static uint aeet(CQuickList* b, int subitem)
+    internal static uint QuickListGetColumnAlignment(CQuickList* b, int subitem)
     {
         int* col = (int*)LowHeap.Alloc(32);
         col[0] = 1;
@@ -79,7 +79,7 @@ internal unsafe partial class Module1
     /// Hit test by LVM_SUBITEMHITTEST (0x1039): item and subitem under point, false on no item. The
     /// two part flags (check box and image) stay false: the parts' positions come from drawing.
     /// </summary>
-    internal static bool aeew(CQuickList* b, tagPOINT* point, int* item, int* subitem, bool* part1, bool* part2)
+    internal static bool QuickListHitTestCell(CQuickList* b, tagPOINT* point, int* item, int* subitem, bool* part1, bool* part2)
     {
         int* ht = (int*)LowHeap.Alloc(24);
         ht[0] = point->x;
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
     /// rows when column is negative. Modes 0 items, 1 check boxes, 2 images, 3 text all take the
     /// cell: the parts' positions come from drawing.
     /// </summary>
-    internal static void aeez(CQuickList* b, int top, int bottom, int column, int mode, int erase)
+    internal static void QuickListRedrawCells(CQuickList* b, int top, int bottom, int column, int mode, int erase)
     {
         if (!QuickListClipToVisible(b, &top, &bottom)) return;
         tagRECT* r = (tagRECT*)LowHeap.Alloc(16);   // an LPARAM address must fit in 4 bytes
@@ -114,7 +114,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Sets the navigation column, kept within the header's columns.</summary>
-    internal static void aefj(CQuickList* b, int col)
+    internal static void QuickListMoveNavigationColumn(CQuickList* b, int col)
     {
         int count = SendMessageW(SendMessageW(*((int*)b + 8), 0x101Fu, 0u, 0), 0x1200u, 0u, 0);
         if (col >= count) col = count - 1;
@@ -124,10 +124,10 @@ internal unsafe partial class Module1
 
     // ---- Message maps ----
 
-    private static AFX_MSGMAP* s_aeda, s_aedp, s_aeme, s_aeoa;
+    private static AFX_MSGMAP* s_FFListMessageMap, s_QuickListMessageMap, s_RetrySoftApDlgMessageMap, s_StaticLinkMessageMap;
 
     /// <summary>FFListCtrl: WM_ERASEBKGND over CListCtrl.</summary>
-    internal static AFX_MSGMAP* aeda() => s_aeda != null ? s_aeda : s_aeda = Afx.Map(null,
+    internal static AFX_MSGMAP* FFListGetThisMessageMap() => s_FFListMessageMap != null ? s_FFListMessageMap : s_FFListMessageMap = Afx.Map(null,
         Afx.On(0x0014, AfxSig.b_dc, (void*)(delegate*<FFListCtrl*, CDC*, int>)&FFListOnEraseBkgnd));
 
     /// <summary>
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
     /// WM_LBUTTONDBLCLK and WM_DESTROY. Its scroll and wheel handlers only pass the message on to the
     /// default, so they are left out.
     /// </summary>
-    internal static AFX_MSGMAP* aedp() => s_aedp != null ? s_aedp : s_aedp = Afx.Map(null,
+    internal static AFX_MSGMAP* QuickListGetThisMessageMap() => s_QuickListMessageMap != null ? s_QuickListMessageMap : s_QuickListMessageMap = Afx.Map(null,
         Afx.On(0xBC4E, AfxSig.notify, (void*)(delegate*<CQuickList*, tagNMHDR*, int*, void>)&QuickListOnCustomDraw),
         Afx.On(0x0100, AfxSig.lwl, (void*)(delegate*<CQuickList*, uint, int, int>)&QuickListKeyDownMsg),
         Afx.On(0x0203, AfxSig.v_u_pt, (void*)(delegate*<CQuickList*, uint, CPoint, void>)&QuickListOnLButtonDblClk),
@@ -149,10 +149,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CRetrySoftAPDlg: no entries of its own over CBaseDlg.</summary>
-    internal static AFX_MSGMAP* aeme() => s_aeme != null ? s_aeme : s_aeme = Afx.Map(&aahr);
+    internal static AFX_MSGMAP* RetrySoftApDlgGetThisMessageMap() => s_RetrySoftApDlgMessageMap != null ? s_RetrySoftApDlgMessageMap : s_RetrySoftApDlgMessageMap = Afx.Map(&BaseDlgGetThisMessageMap);
 
     /// <summary>CStaticLink over CStatic: WM_NCHITTEST.</summary>
-    internal static AFX_MSGMAP* aeoa() => s_aeoa != null ? s_aeoa : s_aeoa = Afx.Map(null,
+    internal static AFX_MSGMAP* StaticLinkGetThisMessageMap() => s_StaticLinkMessageMap != null ? s_StaticLinkMessageMap : s_StaticLinkMessageMap = Afx.Map(null,
         Afx.On(0x0084, AfxSig.lwl, (void*)(delegate*<CStaticLink*, uint, int, int>)&StaticLinkNcHitTestMsg));
 
     private static int StaticLinkNcHitTestMsg(CStaticLink* b, uint wParam, int lParam) =>
@@ -165,15 +165,15 @@ internal unsafe partial class Module1
     private static int s_hookProc;
 
     /// <summary>The one CSubclassWndMap.</summary>
-    internal static CSubclassWndMap* aerl() => s_subclassMap != null ? s_subclassMap : s_subclassMap = (CSubclassWndMap*)LowHeap.Alloc(28);
+    internal static CSubclassWndMap* GetSubclassWndMap() => s_subclassMap != null ? s_subclassMap : s_subclassMap = (CSubclassWndMap*)LowHeap.Alloc(28);
 
     /// <summary>
     /// Adds sub at the head of hwnd's chain. The first hook puts the hook procedure in place and
     /// keeps the old one at +8; later hooks copy it, so the last one left can put it back.
     /// </summary>
-    internal static void aern(CSubclassWndMap* map, HWND__* hwnd, CSubclassWnd* sub)
+    internal static void SubclassMapAdd(CSubclassWndMap* map, HWND__* hwnd, CSubclassWnd* sub)
     {
-        CSubclassWnd* head = aerq(map, hwnd);
+        CSubclassWnd* head = SubclassMapLookup(map, hwnd);
         if (head == null)
         {
             if (s_hookProc == 0) s_hookProc = Handles.Add((WndProc)SubclassHookProc);
@@ -184,11 +184,11 @@ internal unsafe partial class Module1
             *((int*)sub + 2) = *((int*)head + 2);
         }
         *((int*)sub + 3) = (int)head;
-        *(int*)asmj((CMapPtrToPtr*)map, hwnd) = (int)sub;
+        *(int*)PtrMapIndex((CMapPtrToPtr*)map, hwnd) = (int)sub;
     }
 
     /// <summary>The head of hwnd's chain, or null.</summary>
-    internal static CSubclassWnd* aerq(CSubclassWndMap* map, HWND__* hwnd)
+    internal static CSubclassWnd* SubclassMapLookup(CSubclassWndMap* map, HWND__* hwnd)
     {
         int sub = 0;
         PtrMapLookup((CMapPtrToPtr*)map, hwnd, (void**)&sub);
@@ -199,10 +199,10 @@ internal unsafe partial class Module1
     /// CSubclassWnd::WindowProc: passes the message to the next object in the chain, or, at the
     /// end, to the window's old procedure.
     /// </summary>
-    internal static int aerg(CSubclassWnd* sub, uint msg, uint wp, int lp)
+    internal static int SubclassWndWindowProc(CSubclassWnd* sub, uint msg, uint wp, int lp)
     {
         CSubclassWnd* next = (CSubclassWnd*)*((int*)sub + 3);
-        if (next != null) return aerg(next, msg, wp, lp);
+        if (next != null) return SubclassWndWindowProc(next, msg, wp, lp);
         return CallWindowProcW(*((int*)sub + 2), *((int*)sub + 1), msg, wp, lp);
     }
 
@@ -212,24 +212,24 @@ internal unsafe partial class Module1
     /// </summary>
     private static int SubclassHookProc(int hwnd, uint msg, uint wp, int lp)
     {
-        CSubclassWnd* head = aerq(aerl(), (HWND__*)hwnd);
+        CSubclassWnd* head = SubclassMapLookup(GetSubclassWndMap(), (HWND__*)hwnd);
         if (head == null) return DefWindowProcW(hwnd, msg, wp, lp);
         tagMSG* cur = (tagMSG*)((byte*)AfxGetThreadState() + 88);
         tagMSG saved = *cur;
         *cur = new tagMSG { hwnd = hwnd, message = msg, wParam = wp, lParam = lp };
         try
         {
-            return aerg(head, msg, wp, lp);
+            return SubclassWndWindowProc(head, msg, wp, lp);
         }
         finally
         {
             *cur = saved;
-            if (msg == 0x0082) SubclassMapRemoveAll(aerl(), (HWND__*)hwnd);
+            if (msg == 0x0082) SubclassMapRemoveAll(GetSubclassWndMap(), (HWND__*)hwnd);
         }
     }
 
     /// <summary>~CSubclassWnd: unhooks the object if it is hooked.</summary>
-    internal static void aere(CSubclassWnd* sub)
+    internal static void SubclassWndDestruct(CSubclassWnd* sub)
     {
         if (*((int*)sub + 1) != 0) SubclassWndHookWindow(sub, null);
     }
@@ -238,12 +238,12 @@ internal unsafe partial class Module1
     // object of its source file; those objects are not in the sources, so there is nothing to
     // destroy. ----
 
-    internal static void aehh() { }
-    internal static void aeir() { }
-    internal static void aekd() { }
-    internal static void aelv() { }
-    internal static void aenn() { }
-    internal static void aepp() { }
-    internal static void aeqy() { }
-    internal static void aetf() { }
+    internal static void StaticCleanup9() { }
+    internal static void StaticCleanup10() { }
+    internal static void StaticCleanup11() { }
+    internal static void StaticCleanup12() { }
+    internal static void StaticCleanup13() { }
+    internal static void StaticCleanup14() { }
+    internal static void StaticCleanup7() { }
+    internal static void StaticCleanup8() { }
 }

@@ -12,9 +12,9 @@ internal unsafe partial class Module1
     internal static CQuickList* QuickListConstruct(CQuickList* b)
     {
         *(int*)b = (s_quickListClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CQuickList*, AFX_MSGMAP*>)&QuickListGetMessageMap, PreTranslateMessage = (delegate*<void*, tagMSG*, int>)(delegate*<CQuickList*, tagMSG*, int>)&QuickListPreTranslateMessage }.Register()).Id;
-        asew((ATL.ck*)((byte*)b + 128));
+        CStringConstruct((ATL.CStringT*)((byte*)b + 128));
         CQuickList.CListItemData* record = (CQuickList.CListItemData*)@new((uint)sizeof(CQuickList.CListItemData));
-        asew((ATL.ck*)record);
+        CStringConstruct((ATL.CStringT*)record);
         ItemDataReset(record);
         *(int*)((byte*)b + 132) = (int)record;
         return b;
@@ -35,28 +35,28 @@ internal unsafe partial class Module1
     /// <summary>CBCMBitmapButton: stable (+160 = 0), not hovered, not pressed.</summary>
     internal static CBCMBitmapButton* BcmBitmapButtonConstruct(CBCMBitmapButton* b)
     {
-        *(int*)b = (s_bcmButtonClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CBCMBitmapButton*, AFX_MSGMAP*>)&ajnj }.Register()).Id;
-        ajnc(b);
+        *(int*)b = (s_bcmButtonClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CBCMBitmapButton*, AFX_MSGMAP*>)&BcmBitmapButtonGetMessageMap }.Register()).Id;
+        BcmBitmapButtonSetStable(b);
         return b;
     }
 
     /// <summary>CBCMListBox: no selection yet.</summary>
     internal static CBCMListBox* BcmListBoxConstruct(CBCMListBox* b)
     {
-        *(int*)b = (s_bcmListBoxClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CBCMListBox*, AFX_MSGMAP*>)&ajpg }.Register()).Id;
-        ajpr(b);
+        *(int*)b = (s_bcmListBoxClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CBCMListBox*, AFX_MSGMAP*>)&BcmListBoxGetMessageMap }.Register()).Id;
+        BcmListBoxClearSelection(b);
         return b;
     }
 
     /// <summary>The reflected WM_MEASUREITEM: the list box's MeasureItem.</summary>
     private static int BcmListBoxMeasureItemMsg(CBCMListBox* self, uint wParam, int lParam)
     {
-        ajpp(self, (tagMEASUREITEMSTRUCT*)lParam);
+        BcmListBoxMeasureItem(self, (tagMEASUREITEMSTRUCT*)lParam);
         return 1;
     }
 
     /// <summary>The reflected WM_VKEYTOITEM: the key in the low word, the caret index in the high word.</summary>
-    private static int BcmListBoxVKeyToItemMsg(CBCMListBox* self, uint wParam, int lParam) => ajpv(self, wParam & 0xFFFF, wParam >> 16);
+    private static int BcmListBoxVKeyToItemMsg(CBCMListBox* self, uint wParam, int lParam) => BcmListBoxOnVKeyToItem(self, wParam & 0xFFFF, wParam >> 16);
 
     /// <summary>
     /// PeerInfoDlg: status idle (+708) under the lock at +712; its peer list at +152 (peers +144, sort
@@ -64,12 +64,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static PeerInfoDlg* PeerInfoDlgConstruct(PeerInfoDlg* b)
     {
-        *(int*)b = (s_peerInfoDlgClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDlg*, AFX_MSGMAP*>)&aivq, OnInitDialog = (delegate*<void*, int>)(delegate*<PeerInfoDlg*, int>)&PeerInfoDlgOnInitDialog, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<PeerInfoDlg*, CDataExchange*, void>)&aivp }.Register()).Id;
+        *(int*)b = (s_peerInfoDlgClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDlg*, AFX_MSGMAP*>)&PeerInfoDlgGetMessageMap, OnInitDialog = (delegate*<void*, int>)(delegate*<PeerInfoDlg*, int>)&PeerInfoDlgOnInitDialog, DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<PeerInfoDlg*, CDataExchange*, void>)&PeerInfoDlgDoDataExchange }.Register()).Id;
         PeerInfoDisplayList* list = (PeerInfoDisplayList*)((byte*)b + 152);
-        *(int*)list = (s_peerInfoListClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDisplayList*, AFX_MSGMAP*>)&aisk }.Register()).Id;
-        aisp(list, 0, 1);
+        *(int*)list = (s_peerInfoListClass ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<PeerInfoDisplayList*, AFX_MSGMAP*>)&PeerInfoListGetMessageMap }.Register()).Id;
+        PeerInfoListSetSortColumn(list, 0, 1);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 712));
-        aivz(b, PeerInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
+        PeerInfoDlgSetStatus(b, PeerInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
         return b;
     }
 
@@ -80,26 +80,26 @@ internal unsafe partial class Module1
     internal static int PeerInfoDlgOnInitDialog(PeerInfoDlg* b)
     {
         int hwnd = *(int*)((byte*)b + 32);
-        aahs((CBaseDlg*)b);
+        BaseDlgOnInitDialog((CBaseDlg*)b);
         Afx.Attach((byte*)b + 152, Afx.DlgItem(hwnd, IDC_PEERINFO_LIST));
         CommonControls.ListView(*(int*)((byte*)b + 184));
         SetTimer(hwnd, 1u, 1000u, null);
-        aivx(b);
+        PeerInfoDlgRefreshPeerList(b);
         return 1;
     }
 
-    /// <summary>What the parent hands back to the list (aivw): the list shows its peers again.</summary>
-    internal static int aist(PeerInfoDisplayList* self, uint wParam, int lParam) => aisx(self, wParam, lParam);
+    /// <summary>What the parent hands back to the list (PeerInfoDlgOnListMessage): the list shows its peers again.</summary>
+    internal static int PeerInfoListOnParentRefresh(PeerInfoDisplayList* self, uint wParam, int lParam) => PeerInfoListOnShowPeers(self, wParam, lParam);
 
     /// <summary>
     /// Shows the peers: when the list is sortable, the peer array is first put in the order of the
-    /// sort column's string (aite), ascending or descending as aisp stored; then one row a peer, its
+    /// sort column's string (CString_LessThan), ascending or descending as PeerInfoListSetSortColumn stored; then one row a peer, its
     /// three strings in the three columns.
     /// </summary>
-    internal static void aisz(PeerInfoDisplayList* self, uint wParam, int lParam)
+    internal static void PeerInfoListShowPeers(PeerInfoDisplayList* self, uint wParam, int lParam)
     {
-        aoh* peers = aivf(self);
-        int count = aiwe(peers), column = *(int*)((byte*)self + 164);
+        CArray_PeerInfoData* peers = PeerInfoListGetPeers(self);
+        int count = PeerInfoArrayGetSize(peers), column = *(int*)((byte*)self + 164);
         bool ascending = *(int*)((byte*)self + 168) != 0;
         if (*(int*)((byte*)self + 192) != 0 && column >= 0 && column < 3)
         {
@@ -107,9 +107,9 @@ internal unsafe partial class Module1
             {
                 for (int j = i; j > 0; j--)
                 {
-                    PeerInfoData* before = aith(peers, j - 1), after = aith(peers, j);
-                    ATL.ck* a = (ATL.ck*)((byte*)before + 4 + column * 4), z = (ATL.ck*)((byte*)after + 4 + column * 4);
-                    if (!(ascending ? aite(z, a) : aite(a, z))) break;
+                    PeerInfoData* before = PeerInfoArrayGetAt(peers, j - 1), after = PeerInfoArrayGetAt(peers, j);
+                    ATL.CStringT* a = (ATL.CStringT*)((byte*)before + 4 + column * 4), z = (ATL.CStringT*)((byte*)after + 4 + column * 4);
+                    if (!(ascending ? CString_LessThan(z, a) : CString_LessThan(a, z))) break;
                     PeerInfoData swap = *before;
                     *before = *after;
                     *after = swap;
@@ -127,7 +127,7 @@ internal unsafe partial class Module1
                 item[0] = 1;
                 item[1] = i;
                 item[2] = sub;
-                item[5] = (int)aseu((ATL.ew*)((byte*)aith(peers, i) + 4 + sub * 4));
+                item[5] = (int)CSimpleStringGetString((ATL.CSimpleStringT*)((byte*)PeerInfoArrayGetAt(peers, i) + 4 + sub * 4));
                 SendMessageW(hwnd, sub == 0 ? 0x104Du : 0x1074u, sub == 0 ? 0u : (uint)i, item);
             }
         }
@@ -135,8 +135,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Timer 1: while the dialog's status is idle, the peer list is shown afresh.</summary>
-    internal static void aivx(PeerInfoDlg* self)
+    internal static void PeerInfoDlgRefreshPeerList(PeerInfoDlg* self)
     {
-        if (aivi(self) != 0) aisz((PeerInfoDisplayList*)((byte*)self + 152), 0u, 0);
+        if (PeerInfoDlgIsIdle(self) != 0) PeerInfoListShowPeers((PeerInfoDisplayList*)((byte*)self + 152), 0u, 0);
     }
 }

@@ -29,7 +29,7 @@ internal unsafe partial class Module1
     internal static TrayVtbl TrayClass(void* frame) => Vtbl.Of(frame) as TrayVtbl;
 
     private static CRuntimeClass* s_trayFrameClass;
-    internal static CRuntimeClass* aeui() => s_trayFrameClass != null ? s_trayFrameClass : s_trayFrameClass = (CRuntimeClass*)LowHeap.Alloc(24);
+    internal static CRuntimeClass* TrayFrameGetThisClass() => s_trayFrameClass != null ? s_trayFrameClass : s_trayFrameClass = (CRuntimeClass*)LowHeap.Alloc(24);
 
     /// <summary>Creates the frame of the adapter's kind, its window and its tray icon.</summary>
     internal static CTrayFrame* CreateTrayFrame(WLRemoting.IAdapterObject adapter, int id)
@@ -39,28 +39,28 @@ internal unsafe partial class Module1
         {
             case WLRemoting.AdapterKind.Eth:
                 frame = (CTrayFrame*)@new((uint)sizeof(CEthTrayFrame));
-                adyn((bno*)((byte*)frame + 2304));
-                adyp((bno*)((byte*)frame + 2304), (WLRemoting.IEthAdapterObject)adapter);
-                *(int*)frame = (s_ethFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CEthTrayFrame*, AFX_MSGMAP*>)&adws, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CEthTrayFrame*, void>)&adwy, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CEthTrayFrame*, HICON__*>)&adxg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CEthTrayFrame*, int, void>)&adxe }.Register()).Id;
+                EthAdapterGcRootConstruct((bno*)((byte*)frame + 2304));
+                EthAdapterGcRootAssign((bno*)((byte*)frame + 2304), (WLRemoting.IEthAdapterObject)adapter);
+                *(int*)frame = (s_ethFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CEthTrayFrame*, AFX_MSGMAP*>)&EthTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CEthTrayFrame*, void>)&EthTrayFrameLoadMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CEthTrayFrame*, HICON__*>)&EthTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CEthTrayFrame*, int, void>)&EthTrayFrameOnLinkChanged }.Register()).Id;
                 break;
             case WLRemoting.AdapterKind.WWan:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWWanTrayFrame));
-                adyr((bnp*)((byte*)frame + 2304));
-                adyt((bnp*)((byte*)frame + 2304), (WLRemoting.IWWanAdapterObject)adapter);
-                *(int*)frame = (s_wwanFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWWanTrayFrame*, AFX_MSGMAP*>)&adxr, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWWanTrayFrame*, void>)&adxx, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWWanTrayFrame*, HICON__*>)&adyh, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyf, OnRadioChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&adyg }.Register()).Id;
+                WWanAdapterGcRootConstruct((bnp*)((byte*)frame + 2304));
+                WWanAdapterGcRootAssign((bnp*)((byte*)frame + 2304), (WLRemoting.IWWanAdapterObject)adapter);
+                *(int*)frame = (s_wwanFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWWanTrayFrame*, AFX_MSGMAP*>)&WWanTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWWanTrayFrame*, void>)&WWanTrayFrameLoadMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWWanTrayFrame*, HICON__*>)&WWanTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&WWanTrayFrameOnLinkChanged, OnRadioChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&WWanTrayFrameOnRadioChanged }.Register()).Id;
                 *(int*)((byte*)frame + 2296) = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
                 break;
             case WLRemoting.AdapterKind.Bcm:
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlBCMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
-                *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&aiya, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&aiyg, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&aiyz, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
+                *(int*)frame = (s_bcmFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlBCMTrayFrame*, AFX_MSGMAP*>)&BcmTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlBCMTrayFrame*, void>)&BcmTrayFrameLoadMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&VirtualTrayFrameGetIcon, PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlBCMTrayFrame*, CMenu*, int>)&BcmTrayFramePreparePopupMenu, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
             case WLRemoting.AdapterKind.Ism:
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlISMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
-                *(int*)frame = (s_ismFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlISMTrayFrame*, AFX_MSGMAP*>)&IsmTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameInitResourceMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlISMTrayFrame*, int, void>)&IsmTrayFrameOnLinkChanged, IconCount = 7 }.Register()).Id;
+                *(int*)frame = (s_ismFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlISMTrayFrame*, AFX_MSGMAP*>)&IsmTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlISMTrayFrame*, void>)&IsmTrayFrameInitResourceMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&VirtualTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlISMTrayFrame*, int, void>)&IsmTrayFrameOnLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
             case WLRemoting.AdapterKind.Sap:
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlSAPTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
-                *(int*)frame = (s_sapFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlSAPTrayFrame*, AFX_MSGMAP*>)&SapTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlSAPTrayFrame*, void>)&SapTrayFrameLoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
+                *(int*)frame = (s_sapFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlSAPTrayFrame*, AFX_MSGMAP*>)&SapTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlSAPTrayFrame*, void>)&SapTrayFrameLoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&VirtualTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlBaseTrayFrame*, int, void>)&OnPrimaryLinkChanged, IconCount = 7 }.Register()).Id;
                 break;
             case WLRemoting.AdapterKind.Hsm:
                 frame = CreateVirtualFrame((uint)sizeof(CVirtualWlHSMTrayFrame), (WLRemoting.IVirtualWlAdapterObject)adapter);
@@ -77,8 +77,8 @@ internal unsafe partial class Module1
         }
         AdapterRootInit((yb*)((byte*)frame + 128));
         AdapterRootAssign((yb*)((byte*)frame + 128), adapter);
-        asew((ATL.ck*)((byte*)frame + 116));
-        SetCStr((ATL.ck*)((byte*)frame + 116), adapter.Name);
+        CStringConstruct((ATL.CStringT*)((byte*)frame + 116));
+        SetCStr((ATL.CStringT*)((byte*)frame + 116), adapter.Name);
         *(int*)((byte*)frame + TrayIconOffset + 40) = id;
         *(int*)((byte*)frame + 2308) = 1;
         *(int*)((byte*)frame + 2200) = -1;
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
     internal static CTrayFrame* CreateVirtualFrame(uint size, WLRemoting.IVirtualWlAdapterObject adapter)
     {
         CTrayFrame* frame = (CTrayFrame*)@new(size);
-        acvp(GcRoot_Construct((atv*)((byte*)frame + 2304)), adapter);
+        VirtualAdapterRootAssign(GcRoot_Construct((atv*)((byte*)frame + 2304)), adapter);
         *(int*)((byte*)frame + 2312) = 1;
         return frame;
     }
@@ -106,7 +106,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)b + 1168 + i * 4) = LoadIconW(AfxGetInstanceHandle(), i + 1);
         }
         SetNotificationWnd((CTrayIcon*)((byte*)b + TrayIconOffset), (CWnd*)b, WM_TRAYNOTIFY);
-        aevd(b);
+        TrayFrameRefresh(b);
         return 0;
     }
 
@@ -116,7 +116,7 @@ internal unsafe partial class Module1
         SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), null, null);
         StopMonitor(b);
         if (TrayClass(b) == s_wlFrame) CloseAllWindows((CWlTrayFrame*)b); else CloseChildWindows(b);
-        asfz((CWnd*)b);
+        WndDefault((CWnd*)b);
     }
 
     /// <summary>The tray icon's callback: lParam is the mouse message.</summary>
@@ -152,11 +152,11 @@ internal unsafe partial class Module1
         fixed (char* name = "TaskbarCreated") return RegisterWindowMessageW(name);
     }
 
-    internal static void aevd(CTrayFrame* b) => aevd(b, 0u);
+    internal static void TrayFrameRefresh(CTrayFrame* b) => TrayFrameRefresh(b, 0u);
 
     /// <summary>Refresh: the link and radio state from the adapter, then the icon and tooltip; a
     /// nonzero nPage then opens the status window on that page.</summary>
-    internal static void aevd(CTrayFrame* b, uint nPage)
+    internal static void TrayFrameRefresh(CTrayFrame* b, uint nPage)
     {
         WLRemoting.IAdapterObject adapter = AdapterRootGet((yb*)((byte*)b + 128));
         TrayVtbl vt = TrayClass(b);
@@ -173,69 +173,69 @@ internal unsafe partial class Module1
             int radio = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
             if (radio != *(int*)((byte*)b + 2296)) vt.OnRadioChanged(b, radio);
         }
-        aevq(b);
-        if (nPage != 0) aeww(b, (int)nPage);
+        TrayFrameUpdateTrayIcon(b);
+        if (nPage != 0) TrayFrameOpenStatusWindow(b, (int)nPage);
     }
 
     /// <summary>Puts the frame's current icon and the adapter's name in the tray.</summary>
-    internal static void aevq(CTrayFrame* b)
+    internal static void TrayFrameUpdateTrayIcon(CTrayFrame* b)
     {
         SetIcon((CTrayIcon*)((byte*)b + TrayIconOffset), TrayClass(b).GetIcon(b), (char*)*(int*)((byte*)b + 116));
     }
 
     /// <summary>Index in the icon table of the link-up icon.</summary>
-    internal static int aexb(CTrayFrame* b) => 1;
+    internal static int TrayFrameGetLinkIconIndex(CTrayFrame* b) => 1;
 
-    internal static int aevp(CTrayFrame* b) { aevq(b); return 1; }
+    internal static int TrayFrameUpdateIconAndSucceed(CTrayFrame* b) { TrayFrameUpdateTrayIcon(b); return 1; }
 
     internal static HICON__* WlGetIcon(CWlTrayFrame* b)
     {
-        int index = (*(int*)((byte*)b + 2336) & 3) == 0 ? 2 : *(int*)((byte*)b + 2200) != 0 ? aexb((CTrayFrame*)b) : 0;
+        int index = (*(int*)((byte*)b + 2336) & 3) == 0 ? 2 : *(int*)((byte*)b + 2200) != 0 ? TrayFrameGetLinkIconIndex((CTrayFrame*)b) : 0;
         return (HICON__*)*(int*)((byte*)b + 1168 + index * 4);
     }
 
     /// <summary>A WWAN link or radio change: the state is kept and the icon follows.</summary>
-    internal static void adye(CWWanTrayFrame* b, int state, IRTYPE type)
+    internal static void WWanTrayFrameOnStateChanged(CWWanTrayFrame* b, int state, IRTYPE type)
     {
         if (type == IRTYPE.IRTYPE_LINK) *(int*)((byte*)b + 2200) = state; else *(int*)((byte*)b + 2296) = state;
         char* info = stackalloc char[256];
         AfxLoadString(type == IRTYPE.IRTYPE_LINK ? (state != 0 ? 101u : 102u) : (state != 0 ? 103u : 104u), info, 256);
         ShowBalloonTip((CTrayIcon*)((byte*)b + TrayIconOffset), (char*)*(int*)((byte*)b + 116), info, 10000);
-        aevq((CTrayFrame*)b);
+        TrayFrameUpdateTrayIcon((CTrayFrame*)b);
     }
 
     /// <summary>The status window, opened on page nPage or brought to the front; kept at +2248.</summary>
-    internal static void aeww(CTrayFrame* b, int nPage)
+    internal static void TrayFrameOpenStatusWindow(CTrayFrame* b, int nPage)
     {
         CWnd* status = *(CWnd**)((byte*)b + 2248);
         if (status == null || IsWindow(*(int*)((byte*)status + 32)) == 0)
         {
             status = (CWnd*)@new(160);
             *(int*)((byte*)b + 2248) = (int)status;
-            aaan((CDialog*)status, 100, 0);
+            DialogCreate((CDialog*)status, 100, 0);
         }
-        asfc(status, 5);
+        WndShowWindow(status, 5);
         SetForegroundWindow(*(int*)((byte*)status + 32));
         *(int*)((byte*)status + 156) = nPage;
     }
 
-    internal static void aewr(CTrayFrame* b) => aeww(b, 0);
+    internal static void TrayFrameOpenStatus(CTrayFrame* b) => TrayFrameOpenStatusWindow(b, 0);
 
     /// <summary>The default tray action: open the status window on the given page.</summary>
-    internal static void aevm(CTrayFrame* b, int nPage) => aeww(b, nPage);
+    internal static void TrayFrameDoDefaultAction(CTrayFrame* b, int nPage) => TrayFrameOpenStatusWindow(b, nPage);
 
     // CWlTrayFrame
-    internal static void affp(CWlTrayFrame* b) => aevd((CTrayFrame*)b);
-    internal static void afft(CWlTrayFrame* b) => aevm((CTrayFrame*)b, 0);
-    internal static void afgd(CWlTrayFrame* b, int nPage)
+    internal static void WlTrayFrameRefresh(CWlTrayFrame* b) => TrayFrameRefresh((CTrayFrame*)b);
+    internal static void WlTrayFrameDoDefaultAction(CWlTrayFrame* b) => TrayFrameDoDefaultAction((CTrayFrame*)b, 0);
+    internal static void WlTrayFrameResetView(CWlTrayFrame* b, int nPage)
     {
         CloseAllWindows(b);
-        aevq((CTrayFrame*)b);
+        TrayFrameUpdateTrayIcon((CTrayFrame*)b);
     }
 
     // Message maps
-    private static AFX_MSGMAP* s_aeul, s_afev, s_adwt, s_adxs;
-    internal static AFX_MSGMAP* aeul() => s_aeul != null ? s_aeul : s_aeul = Afx.Map(null,
+    private static AFX_MSGMAP* s_TrayFrameMessageMap, s_WlTrayFrameMessageMap, s_EthTrayFrameMessageMap, s_WWanTrayFrameMessageMap;
+    internal static AFX_MSGMAP* TrayFrameGetThisMessageMap() => s_TrayFrameMessageMap != null ? s_TrayFrameMessageMap : s_TrayFrameMessageMap = Afx.Map(null,
         Afx.On(0x0001, AfxSig.is_create, (void*)(delegate*<CTrayFrame*, void*, int>)&TrayFrameOnCreate),
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<CTrayFrame*, void>)&TrayFrameOnDestroy),
         Afx.On(WM_TRAYNOTIFY, AfxSig.lwl, (void*)(delegate*<CTrayFrame*, uint, int, int>)&TrayFrameOnTrayNotify),
@@ -247,22 +247,22 @@ internal unsafe partial class Module1
         Afx.Command(ID_TRAY_MONITOR, (void*)(delegate*<CTrayFrame*, void>)&OnToggleMonitor),
         Afx.Command(ID_TRAY_DEFAULT, (void*)(delegate*<CTrayFrame*, void>)&OnDefaultTrayAction));
 
-    internal static AFX_MSGMAP* afev() => s_afev != null ? s_afev : s_afev = Afx.Map(&aeul,
+    internal static AFX_MSGMAP* WlTrayFrameGetThisMessageMap() => s_WlTrayFrameMessageMap != null ? s_WlTrayFrameMessageMap : s_WlTrayFrameMessageMap = Afx.Map(&TrayFrameGetThisMessageMap,
         Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CWlTrayFrame*, uint, CPoint, void>)&OnTrayClick),
         Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CWlTrayFrame*, void>)&OnTrayCommand),
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CWlTrayFrame*, void>)&OnResetView));
 
-    internal static AFX_MSGMAP* adwt() => s_adwt != null ? s_adwt : s_adwt = Afx.Map(&aeul,
-        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CEthTrayFrame*, uint, CPoint, void>)&adxm),
-        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CEthTrayFrame*, void>)&adxn));
+    internal static AFX_MSGMAP* EthTrayFrameGetThisMessageMap() => s_EthTrayFrameMessageMap != null ? s_EthTrayFrameMessageMap : s_EthTrayFrameMessageMap = Afx.Map(&TrayFrameGetThisMessageMap,
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CEthTrayFrame*, uint, CPoint, void>)&EthTrayFrameOnLButtonUp),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CEthTrayFrame*, void>)&EthTrayFrameOnClickTaskBarIcon));
 
-    internal static AFX_MSGMAP* adxs() => s_adxs != null ? s_adxs : s_adxs = Afx.Map(&aeul,
-        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CWWanTrayFrame*, uint, CPoint, void>)&adyl),
-        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CWWanTrayFrame*, void>)&adym));
+    internal static AFX_MSGMAP* WWanTrayFrameGetThisMessageMap() => s_WWanTrayFrameMessageMap != null ? s_WWanTrayFrameMessageMap : s_WWanTrayFrameMessageMap = Afx.Map(&TrayFrameGetThisMessageMap,
+        Afx.On(0x0202, AfxSig.v_u_pt, (void*)(delegate*<CWWanTrayFrame*, uint, CPoint, void>)&WWanTrayFrameOnLButtonUp),
+        Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CWWanTrayFrame*, void>)&WWanTrayFrameOnClickTaskBarIcon));
 
     // CVirtualWlHWHTrayFrame (Wi-Fi Direct): its refresh, page, close and popup-menu steps.
-    private static AFX_MSGMAP* s_afbu;
-    internal static AFX_MSGMAP* afbu() => s_afbu != null ? s_afbu : s_afbu = Afx.Map(&ajay,
+    private static AFX_MSGMAP* s_HwhTrayFrameMessageMap;
+    internal static AFX_MSGMAP* HwhTrayFrameGetThisMessageMap() => s_HwhTrayFrameMessageMap != null ? s_HwhTrayFrameMessageMap : s_HwhTrayFrameMessageMap = Afx.Map(&VirtualTrayFrameGetThisMessageMap,
         Afx.On(0x0117, AfxSig.v_menu_u_b, (void*)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, uint, int, void>)&OnHwhInitMenuPopup),
         Afx.On(WM_TRAYREFRESH, AfxSig.lwl, (void*)(delegate*<CVirtualWlHWHTrayFrame*, uint, int, int>)&OnHwhRefreshMessage),
         Afx.On(0x83EA, AfxSig.vv, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhShowPage),
@@ -272,19 +272,19 @@ internal unsafe partial class Module1
         Afx.Command(ID_TRAY_RESETVIEW, (void*)(delegate*<CVirtualWlHWHTrayFrame*, void>)&OnHwhRefresh));
 
     /// <summary>The base frame's refresh: the link from the adapter, then the state icon with the adapter's name.</summary>
-    internal static void afch(CVirtualWlHWHTrayFrame* b)
+    internal static void HwhTrayFrameRefresh(CVirtualWlHWHTrayFrame* b)
     {
-        aevd((CTrayFrame*)b);
+        TrayFrameRefresh((CTrayFrame*)b);
     }
 
-    internal static void afcq(CVirtualWlHWHTrayFrame* b, uint nPage) => HwhOpenMainDlg(b, nPage);
+    internal static void HwhTrayFrameShowPage(CVirtualWlHWHTrayFrame* b, uint nPage) => HwhOpenMainDlg(b, nPage);
 
-    internal static void afcc(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
+    internal static void HwhTrayFrameCloseWindows(CVirtualWlHWHTrayFrame* b) => CloseChildWindows((CTrayFrame*)b);
 
     private static void HwhStartSessionCmd(CVirtualWlHWHTrayFrame* b) => HwhStartSession(b);
 
     /// <summary>The Wi-Fi Direct frame's items are 4421 and 4507, the recorded one at +2696.</summary>
-    internal static void afco(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)
+    internal static void HwhTrayFrameUpdateSessionItems(CVirtualWlHWHTrayFrame* b, CMenu* pPopupMenu, int prepared)
         => EnableSessionItems(pPopupMenu, prepared, *(int*)((byte*)b + 2696), 4421u, 4507u);
 
     // The connection monitor at +2276 (ConnMgr: tray frame +4, running +8, thread +12, action
@@ -297,26 +297,26 @@ internal unsafe partial class Module1
         return mgr;
     }
 
-    internal static void aqnc(H mgr)
+    internal static void ConnMgrStart(H mgr)
     {
         byte* m = (byte*)(void*)mgr;
         if (*(int*)(m + 8) != 0) return;
         CTrayFrame* frame = (CTrayFrame*)*(int*)(m + 4);
-        ConnMgrThread* thread = (ConnMgrThread*)aqmj();
-        aqmq(thread, AdapterRootGet((yb*)((byte*)frame + 128)), (ActMgr*)*(int*)(m + 16), (HWND__*)*(int*)((byte*)frame + 32), null);
+        ConnMgrThread* thread = (ConnMgrThread*)ConnMgrThreadCreateObject();
+        ConnMgrThreadInit(thread, AdapterRootGet((yb*)((byte*)frame + 128)), (ActMgr*)*(int*)(m + 16), (HWND__*)*(int*)((byte*)frame + 32), null);
         ConnMgrThreadStart(thread);
         *(int*)(m + 12) = (int)thread;
         *(int*)(m + 8) = 1;
     }
 
     /// <summary>Stops the thread; it is waited for whatever bWait says, since its object is freed.</summary>
-    internal static void aqnd(H mgr, int bWait)
+    internal static void ConnMgrStop(H mgr, int bWait)
     {
         byte* m = (byte*)(void*)mgr;
         ConnMgrThread* thread = (ConnMgrThread*)*(int*)(m + 12);
         if (thread != null)
         {
-            aqmu(thread);
+            ConnMgrThreadStop(thread);
             delete(thread);
         }
         *(int*)(m + 12) = 0;
@@ -324,7 +324,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>What the thread re-checks on a refresh is not in the sources.</summary>
-    internal static void aqnh(H mgr) { }
-    internal static int aqnk(H mgr) => aqnf(mgr);
-    internal static int aqnf(H mgr) => aqnf((ConnMgr*)(void*)mgr);
+    internal static void ConnMgrRefresh(H mgr) { }
+    internal static int ConnMgrIsActive(H mgr) => ConnMgrIsRunning(mgr);
+    internal static int ConnMgrIsRunning(H mgr) => ConnMgrIsRunning((ConnMgr*)(void*)mgr);
 }

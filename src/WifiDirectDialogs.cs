@@ -59,16 +59,16 @@ internal unsafe partial class Module1
     // ---- CusBaseDlg ----
 
     /// <summary>CusBaseDlg::OnInitDialog: the dialog's data, then its Initialize and InitControls.</summary>
-    internal static int aaaw(CusBaseDlg* @this)
+    internal static int CusBaseDlgOnInitDialog(CusBaseDlg* @this)
     {
         DialogOnInitDialog((CDialog*)@this);
         CusVtbl vt = Vtbl.Of(@this) as CusVtbl;
-        if (vt?.Initialize != null) vt.Initialize(@this); else aaay(@this);
-        if (vt?.InitControls != null) vt.InitControls(@this); else aaaz(@this);
+        if (vt?.Initialize != null) vt.Initialize(@this); else CusBaseDlgInitialize(@this);
+        if (vt?.InitControls != null) vt.InitControls(@this); else CusBaseDlgInitControls(@this);
         return 1;
     }
 
-    internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => aahs(@this);
+    internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => BaseDlgOnInitDialog(@this);
 
     /// <summary>A zeroed object of the class (its Vtbl id at +0).</summary>
     internal static byte* NewWnd(int size, Vtbl vt)
@@ -87,7 +87,7 @@ internal unsafe partial class Module1
         {
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CVirtualWlHWHTrayFrame*, AFX_MSGMAP*>)&GetHwhMessageMap,
             LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CVirtualWlHWHTrayFrame*, void>)&LoadHwhMenu,
-            GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&ajbg,
+            GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CVirtualWlBaseTrayFrame*, HICON__*>)&VirtualTrayFrameGetIcon,
             PreparePopupMenu = (delegate*<CTrayFrame*, CMenu*, int>)(delegate*<CVirtualWlHWHTrayFrame*, CMenu*, int>)&HwhPreparePopupMenu,
             OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CVirtualWlHWHTrayFrame*, int, void>)&HwhOnLinkChanged,
             IconCount = 7,
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
     {
         for (int open, i = 2252; i <= 2256; i += 4)
         {
-            if (aeuw((CTrayFrame*)b, open = *(int*)((byte*)b + i)) == 0) continue;
+            if (TrayFrameIsWindowOpen((CTrayFrame*)b, open = *(int*)((byte*)b + i)) == 0) continue;
             BringWindowToTop(*(int*)(open + 32));
             return;
         }
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
         int slot = wfd ? 2256 : 2252;
         byte* dlg = wfd ? (byte*)HWHMainWFDDlg_Construct(b) : (byte*)HWHMainDlg_Construct(b);
         *(int*)((byte*)b + slot) = (int)dlg;
-        aaan((CDialog*)dlg, wfd ? IDD_HWH_MAIN_WFD : IDD_HWH_MAIN, 0);
+        DialogCreate((CDialog*)dlg, wfd ? IDD_HWH_MAIN_WFD : IDD_HWH_MAIN, 0);
     }
 
     /// <summary>A Wi-Fi Direct link change reaches the open main window's connection page as a
@@ -120,7 +120,7 @@ internal unsafe partial class Module1
         for (int slot = 2252; slot <= 2256; slot += 4)
         {
             int dlg = *(int*)((byte*)b + slot);
-            if (aeuw((CTrayFrame*)b, dlg) == 0) continue;
+            if (TrayFrameIsWindowOpen((CTrayFrame*)b, dlg) == 0) continue;
             byte* conn = (byte*)*(int*)(*(int*)(dlg + 544) + 540);
             if (*(int*)(conn + 32) == 0) continue;
             ConnSettsPage_OnWfdStateChanged((HWHConnSettsPageDlg*)conn, link != 0 ? _PEERNET_WFD_STATE.wfd_CONNECTED : _PEERNET_WFD_STATE.wfd_IDLE,
@@ -134,17 +134,17 @@ internal unsafe partial class Module1
     private static HWHMainDlg* HWHMainDlg_Construct(CVirtualWlHWHTrayFrame* frame) => (HWHMainDlg*)NewMainDlg(frame, s_hwhMain ??= new Vtbl
     {
         GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHMainDlg*, AFX_MSGMAP*>)&HwhMainDlgMap,
-        OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainDlg*, int>)&acyh,
-        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HWHMainDlg*, CDataExchange*, void>)&acye,
-        OnCancel = (delegate*<void*, void>)(delegate*<HWHMainDlg*, void>)&acyx,
+        OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainDlg*, int>)&HwhMainDlgOnInitDialog,
+        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HWHMainDlg*, CDataExchange*, void>)&HwhMainDlgDoDataExchange,
+        OnCancel = (delegate*<void*, void>)(delegate*<HWHMainDlg*, void>)&HwhMainDlgOnCancel,
     }.Register());
 
     private static HWHMainWFDDlg* HWHMainWFDDlg_Construct(CVirtualWlHWHTrayFrame* frame) => (HWHMainWFDDlg*)NewMainDlg(frame, s_hwhMainWfd ??= new Vtbl
     {
         GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHMainWFDDlg*, AFX_MSGMAP*>)&HwhMainWfdDlgMap,
-        OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainWFDDlg*, int>)&adbe,
-        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HWHMainWFDDlg*, CDataExchange*, void>)&adbb,
-        OnCancel = (delegate*<void*, void>)(delegate*<HWHMainWFDDlg*, void>)&adbu,
+        OnInitDialog = (delegate*<void*, int>)(delegate*<HWHMainWFDDlg*, int>)&HwhMainWfdDlgOnInitDialog,
+        DoDataExchange = (delegate*<void*, CDataExchange*, void>)(delegate*<HWHMainWFDDlg*, CDataExchange*, void>)&HwhMainWfdDlgDoDataExchange,
+        OnCancel = (delegate*<void*, void>)(delegate*<HWHMainWFDDlg*, void>)&HwhMainWfdDlgOnCancel,
     }.Register());
 
     /// <summary>The main window's object: the frame at +536, page 0 open (+572), its two pages.</summary>
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
         var vt = new CusVtbl
         {
             GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)getMap,
-            OnInitDialog = onInitDialog != null ? (delegate*<void*, int>)onInitDialog : (delegate*<void*, int>)(delegate*<CusBaseDlg*, int>)&aaaw,
+            OnInitDialog = onInitDialog != null ? (delegate*<void*, int>)onInitDialog : (delegate*<void*, int>)(delegate*<CusBaseDlg*, int>)&CusBaseDlgOnInitDialog,
             Initialize = initialize,
             InitControls = (delegate*<CusBaseDlg*, void>)initControls,
         };
@@ -187,20 +187,20 @@ internal unsafe partial class Module1
             byte* p = (byte*)*(int*)(dlg + 540 + i * 4);
             if (*(int*)(p + 32) == 0)
             {
-                aaan((CDialog*)p, i == 0 ? IDD_HWH_CONFIGURE : IDD_HWH_ADVANCED, hwnd);
-                ajmu((CBCMBitmapButton*)(dlg + 928 + i * 176), (uint)(IDC_MAIN_TAB1 + i), (CWnd*)dlg);
+                DialogCreate((CDialog*)p, i == 0 ? IDD_HWH_CONFIGURE : IDD_HWH_ADVANCED, hwnd);
+                BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)(dlg + 928 + i * 176), (uint)(IDC_MAIN_TAB1 + i), (CWnd*)dlg);
             }
-            asfc((CWnd*)p, i == page ? 5 : 0);
+            WndShowWindow((CWnd*)p, i == page ? 5 : 0);
         }
     }
 
     private static AFX_MSGMAP* s_hwhMainMap, s_hwhMainWfdMap;
-    internal static AFX_MSGMAP* HwhMainDlgMap(HWHMainDlg* @this) => s_hwhMainMap != null ? s_hwhMainMap : s_hwhMainMap = Afx.Map(&acyg,
-        Afx.Command(IDC_MAIN_TAB1, (void*)(delegate*<HWHMainDlg*, void>)&acyu),
-        Afx.Command(IDC_MAIN_TAB2, (void*)(delegate*<HWHMainDlg*, void>)&acyv));
-    internal static AFX_MSGMAP* HwhMainWfdDlgMap(HWHMainWFDDlg* @this) => s_hwhMainWfdMap != null ? s_hwhMainWfdMap : s_hwhMainWfdMap = Afx.Map(&adbd,
-        Afx.Command(IDC_MAIN_TAB1, (void*)(delegate*<HWHMainWFDDlg*, void>)&adbr),
-        Afx.Command(IDC_MAIN_TAB2, (void*)(delegate*<HWHMainWFDDlg*, void>)&adbs));
+    internal static AFX_MSGMAP* HwhMainDlgMap(HWHMainDlg* @this) => s_hwhMainMap != null ? s_hwhMainMap : s_hwhMainMap = Afx.Map(&HwhMainDlgGetThisMessageMap,
+        Afx.Command(IDC_MAIN_TAB1, (void*)(delegate*<HWHMainDlg*, void>)&HwhMainDlgShowFirstTab),
+        Afx.Command(IDC_MAIN_TAB2, (void*)(delegate*<HWHMainDlg*, void>)&HwhMainDlgShowSecondTab));
+    internal static AFX_MSGMAP* HwhMainWfdDlgMap(HWHMainWFDDlg* @this) => s_hwhMainWfdMap != null ? s_hwhMainWfdMap : s_hwhMainWfdMap = Afx.Map(&HwhMainWfdDlgGetThisMessageMap,
+        Afx.Command(IDC_MAIN_TAB1, (void*)(delegate*<HWHMainWFDDlg*, void>)&HwhMainWfdDlgShowFirstTab),
+        Afx.Command(IDC_MAIN_TAB2, (void*)(delegate*<HWHMainWFDDlg*, void>)&HwhMainWfdDlgShowSecondTab));
 
     // ---- HWHAdvSettsWFDPageDlg: three tabs, the connection (+540), device list (+544) and advanced
     // Wi-Fi Direct (+548) pages, kept also at +1100..+1108 for hiding ----
@@ -232,19 +232,19 @@ internal unsafe partial class Module1
         ushort[] ids = { IDD_HWH_CONNECTION, IDD_HWH_DEVICES, IDD_HWH_ADV_WFD };
         for (int i = 0; i < 3; i++)
         {
-            ajmu((CBCMBitmapButton*)((byte*)b + 568 + i * 176), (uint)(IDC_ADV_TAB1 + i), (CWnd*)b);
+            BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 568 + i * 176), (uint)(IDC_ADV_TAB1 + i), (CWnd*)b);
             CWnd* page = (CWnd*)*(int*)((byte*)b + 540 + i * 4);
-            aaan((CDialog*)page, ids[i], hwnd);
-            asfc(page, 0);
+            DialogCreate((CDialog*)page, ids[i], hwnd);
+            WndShowWindow(page, 0);
         }
-        aaaz((CusBaseDlg*)b);
+        CusBaseDlgInitControls((CusBaseDlg*)b);
     }
 
     /// <summary>The 5-second refresh: the status controls.</summary>
-    internal static void acjm(HWHAdvSettsWFDPageDlg* b) => AdvSettsWfdPage_ShowStatusControls(b, true);
+    internal static void AdvSettsWfdPage_RefreshStatus(HWHAdvSettsWFDPageDlg* b) => AdvSettsWfdPage_ShowStatusControls(b, true);
 
-    private static AFX_MSGMAP* s_aciz, s_aclo, s_acod, s_acrd, s_acuk;
-    internal static AFX_MSGMAP* aciz() => s_aciz != null ? s_aciz : s_aciz = MapWithCtlColor(&aaav, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&AdvSettsWfdPage_OnCtlColor,
+    private static AFX_MSGMAP* s_AdvSettsWfdPageMessageMap, s_AdvWfdSettingsMessageMap, s_HwhConfigurePageMessageMap, s_ConnSettsPageMessageMap, s_DevListPageMessageMap;
+    internal static AFX_MSGMAP* AdvSettsWfdPage_GetThisMessageMap() => s_AdvSettsWfdPageMessageMap != null ? s_AdvSettsWfdPageMessageMap : s_AdvSettsWfdPageMessageMap = MapWithCtlColor(&CusBaseDlgGetThisMessageMap, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&AdvSettsWfdPage_OnCtlColor,
         Afx.Command(IDC_ADV_TAB1, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, void>)&AdvSettsWfdPage_OnFirstTab),
         Afx.Command(IDC_ADV_TAB2, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, void>)&AdvSettsWfdPage_OnSecondTab),
         Afx.Command(IDC_ADV_TAB3, (void*)(delegate*<HWHAdvSettsWFDPageDlg*, void>)&AdvSettsWfdPage_OnThirdTab),
@@ -252,12 +252,12 @@ internal unsafe partial class Module1
 
     // ---- HWHAdvWFDSettingsDlg: two collapsible panels (+1244, +1424) ----
 
-    internal static AFX_MSGMAP* aclo() => s_aclo != null ? s_aclo : s_aclo = MapWithCtlColor(&aaav, (void*)(delegate*<HWHAdvWFDSettingsDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&AdvWfdSettings_OnCtlColor,
+    internal static AFX_MSGMAP* AdvWfdSettings_GetThisMessageMap() => s_AdvWfdSettingsMessageMap != null ? s_AdvWfdSettingsMessageMap : s_AdvWfdSettingsMessageMap = MapWithCtlColor(&CusBaseDlgGetThisMessageMap, (void*)(delegate*<HWHAdvWFDSettingsDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&AdvWfdSettings_OnCtlColor,
         Afx.Command(1590, (void*)(delegate*<HWHAdvWFDSettingsDlg*, void>)&AdvWfdSettings_OnFirstButton),
         Afx.Command(1589, (void*)(delegate*<HWHAdvWFDSettingsDlg*, void>)&AdvWfdSettings_OnSecondButton));
 
     /// <summary>The panels take their controls and start hidden.</summary>
-    internal static void aclt(HWHAdvWFDSettingsDlg* b)
+    internal static void AdvWfdSettings_InitPanels(HWHAdvWFDSettingsDlg* b)
     {
         int hwnd = *(int*)((byte*)b + 32);
         Afx.Attach((byte*)b + 1244, Afx.DlgItem(hwnd, IDC_PANEL1));
@@ -265,26 +265,26 @@ internal unsafe partial class Module1
         AdvWfdSettings_HidePanels(b);
     }
 
-    internal static void acme(HWHAdvWFDSettingsDlg* b) => AdvWfdSettings_ToggleFirstPanel(b);
-    internal static void acmd(HWHAdvWFDSettingsDlg* b) => AdvWfdSettings_ToggleSecondPanel(b);
+    internal static void AdvWfdSettings_OnFirstPanelButton(HWHAdvWFDSettingsDlg* b) => AdvWfdSettings_ToggleFirstPanel(b);
+    internal static void AdvWfdSettings_OnSecondPanelButton(HWHAdvWFDSettingsDlg* b) => AdvWfdSettings_ToggleSecondPanel(b);
 
     // ---- HWHConfigurePageDlg: the password edit 1567 and its mask button 1569 ----
 
-    internal static AFX_MSGMAP* acod() => s_acod != null ? s_acod : s_acod = MapWithCtlColor(&aaav, (void*)(delegate*<HWHConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConfigurePage_OnCtlColor,
+    internal static AFX_MSGMAP* ConfigurePage_GetThisMessageMap() => s_HwhConfigurePageMessageMap != null ? s_HwhConfigurePageMessageMap : s_HwhConfigurePageMessageMap = MapWithCtlColor(&CusBaseDlgGetThisMessageMap, (void*)(delegate*<HWHConfigurePageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConfigurePage_OnCtlColor,
         Afx.Command(1569, (void*)(delegate*<HWHConfigurePageDlg*, void>)&ConfigurePage_ToggleHidePassword),
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HWHConfigurePageDlg*, uint, void>)&ConfigurePage_OnTimer));
 
     /// <summary>The 5-second refresh: the status controls.</summary>
-    internal static void acon(HWHConfigurePageDlg* b) => ConfigurePage_ShowStatusControls(b, true);
+    internal static void ConfigurePage_RefreshStatus(HWHConfigurePageDlg* b) => ConfigurePage_ShowStatusControls(b, true);
 
     // ---- HWHConnSettsPageDlg: the peer list 1570 (item data: a PeerInfoData each) ----
 
-    internal static AFX_MSGMAP* acrd() => s_acrd != null ? s_acrd : s_acrd = MapWithCtlColor(&aaav, (void*)(delegate*<HWHConnSettsPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConnSettsPage_OnCtlColor,
+    internal static AFX_MSGMAP* ConnSettsPage_GetThisMessageMap() => s_ConnSettsPageMessageMap != null ? s_ConnSettsPageMessageMap : s_ConnSettsPageMessageMap = MapWithCtlColor(&CusBaseDlgGetThisMessageMap, (void*)(delegate*<HWHConnSettsPageDlg*, CDC*, CWnd*, uint, HBRUSH__*>)&ConnSettsPage_OnCtlColor,
         Afx.On(0x0002, AfxSig.vv, (void*)(delegate*<HWHConnSettsPageDlg*, void>)&ConnSettsPage_OnDestroy));
 
     /// <summary>Initialize: the status lock and the peers of the frame's adapter. (The colours of the
     /// brushes at +540/+544 are not in the sources; without them the controls keep the default.)</summary>
-    internal static void acrp(HWHConnSettsPageDlg* b)
+    internal static void ConnSettsPage_InitPeers(HWHConnSettsPageDlg* b)
     {
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 1088));
         ConnSettsPage_FillPeerList(b);
@@ -294,55 +294,55 @@ internal unsafe partial class Module1
     internal static void ConnSettsPage_FillPeerList(HWHConnSettsPageDlg* b) => FillPeerListBox((CWnd*)b);
 
     /// <summary>The reset: the peers go.</summary>
-    internal static void acsd(HWHConnSettsPageDlg* b) => ConnSettsPage_ClearPeerList(b);
+    internal static void ConnSettsPage_ResetPeers(HWHConnSettsPageDlg* b) => ConnSettsPage_ClearPeerList(b);
 
     private static void FillPeerListBox(CWnd* page)
     {
-        int list = *(int*)((byte*)asez(page, 1570) + 32);
+        int list = *(int*)((byte*)WndGetDlgItem(page, 1570) + 32);
         int frame = *(int*)((byte*)page + 536);
         byte* peers = (byte*)PeerServiceWFDGetResultList(frame == 0 ? 0u : (uint)*(int*)(frame + 2304));
         ConnSettsPage_ClearPeerList((HWHConnSettsPageDlg*)page);   // the device list page has the same list and scroll bar
         for (int i = 0; i < *(int*)peers; i++)
         {
             PeerInfoData* data = (PeerInfoData*)@new((uint)sizeof(PeerInfoData));
-            for (int off = 4; off <= 12; off += 4) asew((ATL.ck*)((byte*)data + off));
+            for (int off = 4; off <= 12; off += 4) CStringConstruct((ATL.CStringT*)((byte*)data + off));
             SetCStr((byte*)data + 4, new string((char*)(peers + 4 + i * 72)));
             int index = SendMessageW(list, 0x0180, 0u, peers + 4 + i * 72);
             SendMessageW(list, 0x019A, (uint)index, data);
         }
-        ashx(asez(page, 1417), SendMessageW(list, 0x018B, 0u, 0) > 0 ? 1 : 0);
+        WndEnableWindow(WndGetDlgItem(page, 1417), SendMessageW(list, 0x018B, 0u, 0) > 0 ? 1 : 0);
         delete(peers);
     }
 
     // ---- HWHDevListPageDlg: the device list 1570, refreshed by timer 1 ----
 
-    internal static AFX_MSGMAP* acuk() => s_acuk != null ? s_acuk : s_acuk = Afx.Map(&aaav,
+    internal static AFX_MSGMAP* DevListPage_GetThisMessageMap() => s_DevListPageMessageMap != null ? s_DevListPageMessageMap : s_DevListPageMessageMap = Afx.Map(&CusBaseDlgGetThisMessageMap,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<HWHDevListPageDlg*, uint, void>)&DevListPage_OnTimer));
 
     /// <summary>Initialize: the status lock, the list, and the 5-second refresh timer.</summary>
-    internal static void acux(HWHDevListPageDlg* b)
+    internal static void DevListPage_InitList(HWHDevListPageDlg* b)
     {
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 896));
-        acuw(b);
+        DevListPage_RefreshList(b);
         SetTimer(*(int*)((byte*)b + 32), 1u, 5000u, 0);
     }
 
     /// <summary>The refresh, while no peer query is under way: the list again from the service.</summary>
-    internal static void acuw(HWHDevListPageDlg* b)
+    internal static void DevListPage_RefreshList(HWHDevListPageDlg* b)
     {
         if (DevListPage_IsPeerInfoIdle(b) != 0) FillPeerListBox((CWnd*)b);
     }
 
-    internal static void acvf(HWHDevListPageDlg* b) => DevListPage_SyncScrollBar(b);
+    internal static void DevListPage_UpdateScrollBar(HWHDevListPageDlg* b) => DevListPage_SyncScrollBar(b);
 
     // ---- atexit destructors of Module1.5.cs's statics: those objects are not in the sources ----
-    internal static void ackw() { }
-    internal static void acnp() { }
-    internal static void acpz() { }
-    internal static void actu() { }
+    internal static void DestroyAdvWfdSettingsStatics() { }
+    internal static void DestroyConfigurePageStatics() { }
+    internal static void DestroyConnSettsPageStatics() { }
+    internal static void DestroyDevListPageStatics() { }
 
     // ---- CBCMBitmapButton: the text offset at +172 ----
-    internal static void ajmw(CBCMBitmapButton* b, int nOffset) => *(int*)((byte*)b + 172) = nOffset;
+    internal static void BcmBitmapButtonSetTextOffset(CBCMBitmapButton* b, int nOffset) => *(int*)((byte*)b + 172) = nOffset;
 
     // ---- The P2P dialogs (CBaseDlg). No code in the sources opens them: each has its constructor
     // (NewP2P*) and is created as a modeless dialog by its caller. ----
@@ -369,7 +369,7 @@ internal unsafe partial class Module1
         byte* d = NewWnd(sizeof(P2PConfDlg), s_p2pConf ??= P2PClass((void*)(delegate*<P2PConfDlg*, AFX_MSGMAP*>)&P2PConfDlg_GetMessageMap,
             (void*)(delegate*<P2PConfDlg*, int>)&P2PConfDlg_OnInitDialog, (void*)(delegate*<P2PConfDlg*, CDataExchange*, void>)&P2PConfDlg_DoDataExchange,
             (void*)(delegate*<P2PConfDlg*, void>)&P2PConfDlg_OnOK));
-        asew((ATL.ck*)(d + 152));
+        CStringConstruct((ATL.CStringT*)(d + 152));
         return (P2PConfDlg*)d;
     }
 
@@ -425,7 +425,7 @@ internal unsafe partial class Module1
     internal static void P2PConfDlg_ShowError(P2PConfDlg* d, uint nIDPrompt) => AfxMessageBox(nIDPrompt, 0x10);
 
     private static AFX_MSGMAP* s_p2pConfMap, s_p2pConnectMap, s_p2pDiscoverMap, s_p2pIcsMap, s_p2pAcceptMap, s_p2pOpenWpsMap, s_pinDisplayMap, s_pinKeypadMap;
-    internal static AFX_MSGMAP* P2PConfDlg_GetThisMessageMap() => s_p2pConfMap != null ? s_p2pConfMap : s_p2pConfMap = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* P2PConfDlg_GetThisMessageMap() => s_p2pConfMap != null ? s_p2pConfMap : s_p2pConfMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Command(1244, (void*)(delegate*<P2PConfDlg*, void>)&P2PConfDlg_OnAutoKeyClicked),
         Afx.Command(1262, (void*)(delegate*<P2PConfDlg*, void>)&P2PConfDlg_OnSecurityCheckClicked),
         Afx.Command(IDC_CONF_FIRST_MODE, (void*)(delegate*<P2PConfDlg*, void>)&P2PConfDlg_OnSelectFirstMode),
@@ -482,14 +482,14 @@ internal unsafe partial class Module1
         int name = *(int*)((byte*)target + 8);
         memcpy(target, src, 100);
         *(int*)((byte*)target + 8) = name;
-        if (name == 0) asew((ATL.ck*)((byte*)target + 8));
-        asfv((ATL.ck*)((byte*)target + 8), (ATL.ck*)((byte*)src + 8));
+        if (name == 0) CStringConstruct((ATL.CStringT*)((byte*)target + 8));
+        CStringAssign((ATL.CStringT*)((byte*)target + 8), (ATL.CStringT*)((byte*)src + 8));
         return target;
     }
 
     internal static char* TextValue_Get(TextValue* v) => (char*)*(int*)((byte*)v + 4);
 
-    internal static AFX_MSGMAP* P2PConnectDlg_GetThisMessageMap() => s_p2pConnectMap != null ? s_p2pConnectMap : s_p2pConnectMap = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* P2PConnectDlg_GetThisMessageMap() => s_p2pConnectMap != null ? s_p2pConnectMap : s_p2pConnectMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Command(1241, (void*)(delegate*<P2PConnectDlg*, void>)&P2PConnectDlg_Connect),
         Afx.Notify(0xFFFFFFFD, 1242, (void*)(delegate*<P2PConnectDlg*, tagNMHDR*, int*, void>)&P2PConnectDlg_OnListDblClick));
 
@@ -567,7 +567,7 @@ internal unsafe partial class Module1
         P2PDiscoverResultDlg_OnItemChanged(d, null, &result);
     }
 
-    internal static AFX_MSGMAP* P2PDiscoverResultDlg_GetThisMessageMap() => s_p2pDiscoverMap != null ? s_p2pDiscoverMap : s_p2pDiscoverMap = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* P2PDiscoverResultDlg_GetThisMessageMap() => s_p2pDiscoverMap != null ? s_p2pDiscoverMap : s_p2pDiscoverMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Notify(0xFFFFFF9B, 1023, (void*)(delegate*<P2PDiscoverResultDlg*, tagNMHDR*, int*, void>)&P2PDiscoverResultDlg_OnItemChanged),
         Afx.Command(1023, (void*)(delegate*<P2PDiscoverResultDlg*, void>)&P2PDiscoverResultDlg_OnListSelect, 1),
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<P2PDiscoverResultDlg*, uint, void>)&P2PDiscoverResultDlg_OnTimer));
@@ -578,7 +578,7 @@ internal unsafe partial class Module1
     {
         byte* d = NewWnd(sizeof(P2PICSPrefDlg), s_p2pIcsPref ??= P2PClass((void*)(delegate*<P2PICSPrefDlg*, AFX_MSGMAP*>)&P2PICSPrefDlg_GetMessageMap,
             (void*)(delegate*<P2PICSPrefDlg*, int>)&P2PICSPrefDlg_OnInitDialog, (void*)(delegate*<P2PICSPrefDlg*, CDataExchange*, void>)&P2PICSPrefDlg_DoDataExchange, null));
-        asew((ATL.ck*)(d + 152));
+        CStringConstruct((ATL.CStringT*)(d + 152));
         return (P2PICSPrefDlg*)d;
     }
 
@@ -592,7 +592,7 @@ internal unsafe partial class Module1
             SetCStr(&name, a.Name);
             SendMessageW(list, 0x0180, 0u, name);
         }
-        asex((ATL.ck*)&name);
+        CStringDestruct((ATL.CStringT*)&name);
         if (SendMessageW(list, 0x018B, 0u, 0) > 0) SendMessageW(list, 0x0186, 0u, 0);
     }
 
@@ -611,7 +611,7 @@ internal unsafe partial class Module1
         P2PICSPrefDlg_UpdateMoveButtons(d);
     }
 
-    internal static AFX_MSGMAP* P2PICSPrefDlg_GetThisMessageMap() => s_p2pIcsMap != null ? s_p2pIcsMap : s_p2pIcsMap = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* P2PICSPrefDlg_GetThisMessageMap() => s_p2pIcsMap != null ? s_p2pIcsMap : s_p2pIcsMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.Command(1284, (void*)(delegate*<P2PICSPrefDlg*, void>)&P2PICSPrefDlg_UpdateControls),
         Afx.Command(1285, (void*)(delegate*<P2PICSPrefDlg*, void>)&P2PICSPrefDlg_UpdateMoveButtons, 1),
         Afx.Command(1286, (void*)(delegate*<P2PICSPrefDlg*, void>)&P2PICSPrefDlg_OnMoveUp),
@@ -623,7 +623,7 @@ internal unsafe partial class Module1
     internal static P2PAcceptRejectDlg* NewP2PAcceptRejectDlg() => (P2PAcceptRejectDlg*)NewWnd(sizeof(P2PAcceptRejectDlg), s_p2pAcceptReject ??= P2PClass(
         (void*)(delegate*<P2PAcceptRejectDlg*, AFX_MSGMAP*>)&P2PAcceptRejectDlg_GetMessageMap, (void*)(delegate*<P2PAcceptRejectDlg*, int>)&P2PAcceptRejectDlg_OnInitDialog, null, null));
 
-    internal static AFX_MSGMAP* P2PAcceptRejectDlg_GetMessageMap(P2PAcceptRejectDlg* d) => s_p2pAcceptMap != null ? s_p2pAcceptMap : s_p2pAcceptMap = Afx.Map(&aahr,
+    internal static AFX_MSGMAP* P2PAcceptRejectDlg_GetMessageMap(P2PAcceptRejectDlg* d) => s_p2pAcceptMap != null ? s_p2pAcceptMap : s_p2pAcceptMap = Afx.Map(&BaseDlgGetThisMessageMap,
         Afx.On(0x0113, AfxSig.vw, (void*)(delegate*<P2PAcceptRejectDlg*, uint, void>)&P2PAcceptRejectDlg_OnTimer));
 
     internal static int P2PAcceptRejectDlg_OnInitDialog(P2PAcceptRejectDlg* d)
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
         (void*)(delegate*<PinDisplayDlg*, AFX_MSGMAP*>)&PinDisplayDlg_GetMessageMap, (void*)(delegate*<PinDisplayDlg*, int>)&PinDisplayDlg_OnInitDialog, (void*)(delegate*<PinDisplayDlg*, CDataExchange*, void>)&PinDisplayDlg_DoDataExchange, null));
 
     internal static PinKeypadDlg* NewPinKeypadDlg() => (PinKeypadDlg*)NewWnd(sizeof(PinKeypadDlg), s_pinKeypad ??= P2PClass(
-        (void*)(delegate*<PinKeypadDlg*, AFX_MSGMAP*>)&PinKeypadDlg_GetMessageMap, (void*)(delegate*<CBaseDlg*, int>)&aahs, (void*)(delegate*<PinKeypadDlg*, CDataExchange*, void>)&PinKeypadDlg_DoDataExchange,
+        (void*)(delegate*<PinKeypadDlg*, AFX_MSGMAP*>)&PinKeypadDlg_GetMessageMap, (void*)(delegate*<CBaseDlg*, int>)&BaseDlgOnInitDialog, (void*)(delegate*<PinKeypadDlg*, CDataExchange*, void>)&PinKeypadDlg_DoDataExchange,
         (void*)(delegate*<PinKeypadDlg*, void>)&PinKeypadDlg_OnOK));
 
     /// <summary>A new WPS PIN in 1044.</summary>
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
     {
         CBaseDlg_OnInitDialog((CBaseDlg*)d);
         char* pin = stackalloc char[9];
-        if (ajik(null, pin, 9) != 0) Win32.W(*(int*)((byte*)d + 188)).Text = new string(pin);
+        if (PeernetPrivateAdapterGenerateWpsPin(null, pin, 9) != 0) Win32.W(*(int*)((byte*)d + 188)).Text = new string(pin);
         return 1;
     }
 
@@ -658,14 +658,14 @@ internal unsafe partial class Module1
     {
         fixed (char* pin = Win32.W(*(int*)((byte*)d + 188)).Text)
         {
-            if (ajil(null, pin) == 0) return;
+            if (PeernetPrivateAdapterValidateWpsPin(null, pin) == 0) return;
         }
         EndDialog(*(int*)((byte*)d + 32), 1);
     }
 
-    internal static AFX_MSGMAP* P2POpenWPSDlg_GetThisMessageMap() => s_p2pOpenWpsMap != null ? s_p2pOpenWpsMap : s_p2pOpenWpsMap = Afx.Map(&aahr);
-    internal static AFX_MSGMAP* PinDisplayDlg_GetThisMessageMap() => s_pinDisplayMap != null ? s_pinDisplayMap : s_pinDisplayMap = Afx.Map(&aahr);
-    internal static AFX_MSGMAP* PinKeypadDlg_GetThisMessageMap() => s_pinKeypadMap != null ? s_pinKeypadMap : s_pinKeypadMap = Afx.Map(&aahr);
+    internal static AFX_MSGMAP* P2POpenWPSDlg_GetThisMessageMap() => s_p2pOpenWpsMap != null ? s_p2pOpenWpsMap : s_p2pOpenWpsMap = Afx.Map(&BaseDlgGetThisMessageMap);
+    internal static AFX_MSGMAP* PinDisplayDlg_GetThisMessageMap() => s_pinDisplayMap != null ? s_pinDisplayMap : s_pinDisplayMap = Afx.Map(&BaseDlgGetThisMessageMap);
+    internal static AFX_MSGMAP* PinKeypadDlg_GetThisMessageMap() => s_pinKeypadMap != null ? s_pinKeypadMap : s_pinKeypadMap = Afx.Map(&BaseDlgGetThisMessageMap);
 
     // atexit destructors of Module1.12.cs's statics: those objects are not in the sources.
     internal static void DestroyP2PConfDlgStatics() { }

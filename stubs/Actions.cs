@@ -27,34 +27,33 @@ internal unsafe partial class Module1
     internal static int EnableScrollBar(H hWnd, uint wSBflags, uint wArrows) => Win32.W(hWnd) != null ? 1 : 0;
 
     // MFC: CGdiObject::DeleteObject, CDC::FillSolidRect(x, y, cx, cy), CDialog::EndDialog.
-    internal static int asfj(CGdiObject* o)
+    internal static int GdiObjectDeleteObject(CGdiObject* o)
     {
         int h = *(int*)((byte*)o + 4);
         *(int*)((byte*)o + 4) = 0;
         return h != 0 ? DeleteObject(h) : 0;
     }
-    internal static void ashu(CDC* dc, int x, int y, int cx, int cy, uint color)
+    internal static void DcFillSolidRect(CDC* dc, int x, int y, int cx, int cy, uint color)
     {
         tagRECT r = new tagRECT { left = x, top = y, right = x + cx, bottom = y + cy };
-        ashu(dc, &r, color);
+        DcFillSolidRect(dc, &r, color);
     }
-    internal static void ashm(CDialog* d, int result) => EndDialog(Hwnd(d), result);
-    internal static void* asod(CPtrList* list) => asue(list);
+    internal static void DialogEndDialog(CDialog* d, int result) => EndDialog(Hwnd(d), result);
 
     // CObArray: data +4, size +8, capacity +12, grow-by +16.
-    internal static void asox(CObArray* a, int newSize, int growBy) => ArraySetSize(a, newSize, growBy, 4);
-    internal static void asoy(CObArray* a, int index, CObject* element) => *(int*)ArrayAtGrow(a, index, 4) = (int)element;
+    internal static void ObArraySetSize(CObArray* a, int newSize, int growBy) => ArraySetSize(a, newSize, growBy, 4);
+    internal static void ObArraySetAtGrow(CObArray* a, int index, CObject* element) => *(int*)ArrayAtGrow(a, index, 4) = (int)element;
 
     // DDX/DDV. The exchange's last control id is kept at +8, as MFC's m_idLastControl.
-    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.ck* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
+    internal static void DDX_Text(CDataExchange* pDX, int id, ATL.CStringT* value) => DDX_Text(pDX, id, (ATL.CStringW*)value);
     /// <summary>DDV_MaxChars: loading limits the edit (EM_LIMITTEXT); saving refuses a longer text as
     /// MFC's message box and CDataExchange::Fail do.</summary>
-    internal static void DDV_MaxChars(CDataExchange* pDX, ATL.ck* value, int nChars)
+    internal static void DDV_MaxChars(CDataExchange* pDX, ATL.CStringT* value, int nChars)
     {
         int edit = GetDlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), *(int*)((byte*)pDX + 8));
         if (*(int*)pDX == 0) { SendMessageW(edit, 0x00C5, (uint)nChars, 0); return; }
         if (CStr(value).Length <= nChars) return;
-        asuh(null, null, null, 0x30);
+        CWnd_MessageBox(null, null, null, 0x30);
         SetFocus(edit);
         throw new UserException();
     }
@@ -118,6 +117,6 @@ internal unsafe partial class Module1
 internal unsafe partial class Module1
 {
     // std::vector<ChartCtrlBase*>: reserve room for n more, allocate n slots.
-    internal static void agpc(std.dhd* b, uint n) => Grow(b, n, 4);
-    internal static ChartCtrlBase** agqd(uint count, void* hint) => (ChartCtrlBase**)Allocate(count, 4);
+    internal static void ChartCtrlVectorReserve(std.vector_ChartCtrlBase_ptr* b, uint n) => Grow(b, n, 4);
+    internal static ChartCtrlBase** StdAllocateChartCtrlPtrs(uint count, void* hint) => (ChartCtrlBase**)Allocate(count, 4);
 }

@@ -42,7 +42,7 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ako { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct akp { }
     [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akr { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IOleInPlaceActiveObject { }
     [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct aks { }
     [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akt { }
     [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct akv { }
@@ -53,8 +53,8 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ala { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alb { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alc { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ald { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ale { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IDocHostUIHandlerDispatch { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IFontDisp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alf { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ali { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alj { }
@@ -118,7 +118,7 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arw { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arx { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ary { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bz { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IDispatch { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cc { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ce { }
     [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct cm { }
@@ -227,8 +227,8 @@ internal unsafe partial class Module1
     internal static int GetClassInfoExW(H hInstance, char* lpszClass, tagWNDCLASSEXW* lpwcx) { Win32.LastError = 1411; return 0; }
     internal static H CreatePen(int style, int width, uint color) => Gdi(1, color);
     internal static int FillRect(H hdc, tagRECT* lprc, H hbr) => 1;
-    internal static int ashr(CWnd* w) => GetDlgCtrlID(Hwnd(w));
-    internal static int asfp(CDC* dc, int nBkMode) => SetBkMode(*(int*)((byte*)dc + 4), nBkMode);
+    internal static int WndGetDlgCtrlId(CWnd* w) => GetDlgCtrlID(Hwnd(w));
+    internal static int DcSetBkMode(CDC* dc, int nBkMode) => SetBkMode(*(int*)((byte*)dc + 4), nBkMode);
 
     // ---- ole32, oleaut32: task memory and BSTRs in the low heap ----
     internal static void* CoTaskMemAlloc(uint cb) => LowHeap.Alloc(cb);
@@ -273,34 +273,34 @@ internal unsafe partial class Module1
     internal static bool kqq;          // per-user registration
     internal static uint lka = 0xC001; // registered WM_ATLGETHOST
     internal static uint lkc = 0xC002; // registered WM_ATLGETCONTROL
-    internal static void* asia() => LowHeap.Alloc(13);
-    internal static void asib(H pThunk) => LowHeap.Free(pThunk);
-    internal static void asfn(H p) => LowHeap.Free(p);
+    internal static void* AllocStdCallThunk() => LowHeap.Alloc(13);
+    internal static void FreeStdCallThunk(H pThunk) => LowHeap.Free(pThunk);
+    internal static void OperatorDeleteArray(H p) => LowHeap.Free(p);
     internal static int AtlAxWinInit() => 1;
     internal static int AmbientDispid;
 
     /// <summary>CAxHostWindow::ReleaseAll: releases the control's COM pointers; none exist here.</summary>
-    internal static void abks(ATL.CAxHostWindow* b) { }
-    internal static void abkm(ATL.CAxHostWindow* b) => abks(b);
+    internal static void AxHostWindowReleaseAll(ATL.CAxHostWindow* b) { }
+    internal static void AxHostWindowDestruct(ATL.CAxHostWindow* b) => AxHostWindowReleaseAll(b);
     /// <summary>CAxHostWindow::ActivateAx: nothing to activate succeeds; no control can be activated here.</summary>
-    internal static int abox(ATL.CAxHostWindow* b, IUnknown* pUnkControl, bool bInited, H pStream) => pUnkControl == null ? 0 : -2147467262;
+    internal static int AxHostWindowActivateAx(ATL.CAxHostWindow* b, IUnknown* pUnkControl, bool bInited, H pStream) => pUnkControl == null ? 0 : -2147467262;
     /// <summary>CAxHostWindow::FireAmbientPropertyChange: no control listens; the last DISPID is kept.</summary>
-    internal static int ablw(ATL.CAxHostWindow* b, int dispid) { AmbientDispid = dispid; return 0; }
+    internal static int AxHostWindowFireAmbientPropertyChange(ATL.CAxHostWindow* b, int dispid) { AmbientDispid = dispid; return 0; }
     // CComPtr<T>::operator=: no COM object exists, so there is nothing to AddRef or Release.
-    internal static void* abbq(ATL.bz* p, IDispatch* lp) { *(int*)p = (int)lp; return lp; }
-    internal static void* abvn(ATL.akr* p, IOleInPlaceActiveObject* lp) { *(int*)p = (int)lp; return lp; }
-    internal static void* abwz(ATL.ald* p, IDocHostUIHandlerDispatch* lp) { *(int*)p = (int)lp; return lp; }
-    internal static void* abxd(ATL.ale* p, IFontDisp* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* ComPtrAssignDispatch(ATL.CComPtr_IDispatch* p, IDispatch* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* ComPtrAssignInPlaceActiveObject(ATL.CComPtr_IOleInPlaceActiveObject* p, IOleInPlaceActiveObject* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* ComPtrAssignDocHostUIHandlerDispatch(ATL.CComPtr_IDocHostUIHandlerDispatch* p, IDocHostUIHandlerDispatch* lp) { *(int*)p = (int)lp; return lp; }
+    internal static void* ComPtrAssignFontDisp(ATL.CComPtr_IFontDisp* p, IFontDisp* lp) { *(int*)p = (int)lp; return lp; }
 
     /// <summary>CWindowImplBaseT constructor: hwnd +4, thunk +8 (its block +20), message +24, state +28, super proc +32.</summary>
-    internal static void abvh(ATL.aks* b)
+    internal static void WindowImplBaseConstruct(ATL.aks* b)
     {
         *(int*)((byte*)b + 4) = 0; *(int*)((byte*)b + 20) = 0; *(int*)((byte*)b + 24) = 0; *(int*)((byte*)b + 28) = 0;
         *(int*)((byte*)b + 32) = Win32.DefProc;
     }
     /// <summary>SubclassWindow: the x86 thunk that would route the window's messages cannot run here;
     /// the window and its procedure are recorded as ATL records them.</summary>
-    internal static int aceg(ATL.aks* b, H hWnd)
+    internal static int WindowImplBaseSubclassWindow(ATL.aks* b, H hWnd)
     {
         if (IsWindow(hWnd) == 0) return 0;
         *(int*)((byte*)b + 32) = GetWindowLongW(hWnd, -4);
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
         return 1;
     }
     /// <summary>UnsubclassWindow: our thunk is never the active procedure, so only a forced call succeeds.</summary>
-    internal static HWND__* aceh(ATL.aks* b, int bForce)
+    internal static HWND__* WindowImplBaseUnsubclassWindow(ATL.aks* b, int bForce)
     {
         int h = *(int*)((byte*)b + 4);
         if (h == 0 || bForce == 0) return null;
@@ -318,14 +318,14 @@ internal unsafe partial class Module1
         return (HWND__*)h;
     }
     /// <summary>Create-window data list of the window module: m_pThis +0, thread +4, next +8; list head +28.</summary>
-    internal static void abhb(ATL._ATL_WIN_MODULE70* m, ATL._AtlCreateWndData* d, void* pObject)
+    internal static void AtlWinModuleAddCreateWndData(ATL._ATL_WIN_MODULE70* m, ATL._AtlCreateWndData* d, void* pObject)
     {
         *(int*)d = (int)pObject;
         *(int*)((byte*)d + 4) = Environment.CurrentManagedThreadId;
         *(int*)((byte*)d + 8) = *(int*)((byte*)m + 28);
         *(int*)((byte*)m + 28) = (int)d;
     }
-    internal static void* abhc(ATL._ATL_WIN_MODULE70* m)
+    internal static void* AtlWinModuleExtractCreateWndData(ATL._ATL_WIN_MODULE70* m)
     {
         for (int* link = (int*)((byte*)m + 28); *link != 0; link = (int*)(*link + 8))
         {
@@ -337,10 +337,10 @@ internal unsafe partial class Module1
         return null;
     }
     /// <summary>CComTypeInfoHolder::GetTI: no type library is registered here.</summary>
-    internal static int abib(ATL.CComTypeInfoHolder* b, uint lcid) => -2147319779;
+    internal static int ComTypeInfoHolderGetTI(ATL.CComTypeInfoHolder* b, uint lcid) => -2147319779;
 
     // CAtlModule: vtable +0, cbSize +4, lock count +8, term functions +12, critical section +16 (flag +40).
-    internal static ATL.CAtlModule* abdt(ATL.CAtlModule* b)
+    internal static ATL.CAtlModule* AtlModuleConstruct(ATL.CAtlModule* b)
     {
         *(int*)((byte*)b + 4) = 48;
         *(int*)((byte*)b + 8) = 0;
@@ -349,20 +349,20 @@ internal unsafe partial class Module1
         *((byte*)b + 40) = 1;
         return b;
     }
-    internal static void abdu(ATL.CAtlModule* b)
+    internal static void AtlModuleTerm(ATL.CAtlModule* b)
     {
         if (*(int*)((byte*)b + 4) == 0) return;
         if (*((byte*)b + 40) != 0) { *((byte*)b + 40) = 0; DeleteCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 16)); }
         *(int*)((byte*)b + 4) = 0;
     }
-    internal static int abgu(ATL.CComModule* b, ATL._ATL_OBJMAP_ENTRY30* pObjMap, HINSTANCE__* h, _GUID* plibid) => 0;
-    internal static void abgv(ATL.CComModule* b) => abdu((ATL.CAtlModule*)b);
+    internal static int ComModuleInit(ATL.CComModule* b, ATL._ATL_OBJMAP_ENTRY30* pObjMap, HINSTANCE__* h, _GUID* plibid) => 0;
+    internal static void ComModuleTerm(ATL.CComModule* b) => AtlModuleTerm((ATL.CAtlModule*)b);
     /// <summary>UpdateRegistryFromResourceS: the registry script is a resource, and resources are
     /// not in the sources: ERROR_RESOURCE_TYPE_NOT_FOUND.</summary>
-    internal static int abgn(ATL.CAtlModule* b, H lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) => HResultFromWin32(1813);
+    internal static int AtlModuleUpdateRegistryFromResourceS(ATL.CAtlModule* b, H lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) => HResultFromWin32(1813);
 
     /// <summary>CParseBuffer::AddString: appends n chars, doubling the buffer as needed; FALSE on overflow or no memory.</summary>
-    internal static int abff(ATL.CRegParser.CParseBuffer* b, char* pch, int n)
+    internal static int ParseBufferAddString(ATL.CRegParser.CParseBuffer* b, char* pch, int n)
     {
         int* f = (int*)b;
         int newSize = f[0] + n + 1;
@@ -380,11 +380,11 @@ internal unsafe partial class Module1
         return 1;
     }
     /// <summary>CExpansionVector::ClearReplacements: frees each key (new[]) and value (CoTaskMem), then the arrays.</summary>
-    internal static int abfa(ATL.CExpansionVector* b)
+    internal static int ExpansionVectorClearReplacements(ATL.CExpansionVector* b)
     {
         int* f = (int*)b;
         for (int i = 0; i < f[2]; i++) { delete(((int*)f[0])[i]); CoTaskMemFree((void*)((int*)f[1])[i]); }
-        abtj((ATL.ez*)b);
+        DestroySimpleMap((ATL.ez*)b);
         return 0;
     }
 }

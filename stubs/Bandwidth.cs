@@ -72,28 +72,11 @@ namespace WLRemoting
 internal unsafe partial class Module1
 {
     // CWnd, CDialog and CDC routines under the readable names Module1.16.cs calls them by.
-    internal static CWnd* WndGetDlgItem(CWnd* w, int id) => asez(w, id);
-    internal static int WndShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
-    internal static int WndDefault(CWnd* w) => asfz(w);
-    internal static int WndGetDlgCtrlId(CWnd* w) => ashr(w);
-    internal static HBRUSH__* WndOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
-    internal static int ashx(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
-    internal static int WndEnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
-    internal static void DialogOnDestroy(CWnd* w) => asji(w);
-    internal static void WndOnDestroy(CWnd* w) => ashy(w);
+    internal static int WndEnableWindow(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
     /// <summary>CWnd::FromHandlePermanent: the MFC object attached to the window, or null.</summary>
     internal static CWnd* WndFromHandlePermanent(H hwnd) => Afx.Permanent.TryGetValue(hwnd, out int p) ? (CWnd*)p : null;
-    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => asrf(w, message, wParam, lParam);
-    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint nFlags) => asie(w, remove, add, nFlags);
-    internal static void WndInvalidate(CWnd* w) => asif(w);
-    internal static CRuntimeClass* GetDialogClass() => asht();
-    internal static void DialogOnCancel(CDialog* d) => asjj(d);
-    internal static int DcSetBkMode(CDC* dc, int mode) => asfp(dc, mode);
-    internal static int MenuAttach(CMenu* m, H hMenu) => aslk(m, hMenu);
-    internal static int GdiObjectAttach(CGdiObject* o, void* h) => asfh(o, h);
-    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled) => aaao(b, normal, selected, focus, disabled);
     /// <summary>CListBox::GetText into a CString.</summary>
-    internal static void asim(CListBox* list, int index, ATL.ck* text)
+    internal static void ListBox_GetText(CListBox* list, int index, ATL.CStringT* text)
     {
         Wnd w = Win32.W(Hwnd(list));
         SetCStr(text, w != null && index >= 0 && index < w.Items.Count ? w.Items[index] : "");
@@ -106,25 +89,21 @@ internal unsafe partial class Module1
         if (*(int*)pDX != 0) SetCStr(value, Win32.W(control)?.Text ?? "");
         else if (Win32.W(control) != null) Win32.W(control).Text = CStr(value);
     }
-    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)asfv((ATL.ck*)s, (ATL.ck*)src);
+    internal static ATL.CStringW* StringAssign(ATL.CStringW* s, ATL.CStringW* src) => (ATL.CStringW*)CStringAssign((ATL.CStringT*)s, (ATL.CStringT*)src);
 
     // CArchive under readable names.
-    internal static void ArchiveWrite(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
-    internal static uint ArchiveRead(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
-    internal static void ArchiveWriteCount(CArchive* ar, uint count) => asiw(ar, count);
-    internal static uint ArchiveReadCount(CArchive* ar) => asiv(ar);
     /// <summary>CArchive's operators for a CString: its length as AfxWriteStringLength writes it, then its characters.</summary>
     internal static void ArchiveWriteString(CArchive* ar, ATL.CStringW* s)
     {
         string text = CStr(s);
         AfxWriteStringLength(ar, (uint)text.Length, 1);
-        fixed (char* c = text) asiu(ar, c, (uint)text.Length * 2);
+        fixed (char* c = text) ArchiveWrite(ar, c, (uint)text.Length * 2);
     }
     internal static void ArchiveReadString(CArchive* ar, ATL.CStringW* s)
     {
         uint n = AfxReadStringLength(ar);
         char[] text = new char[n + 1];
-        fixed (char* c = text) if (asit(ar, c, n * 2) != n * 2) AfxThrowArchiveException(3, 0);
+        fixed (char* c = text) if (ArchiveRead(ar, c, n * 2) != n * 2) AfxThrowArchiveException(3, 0);
         SetCStr(s, new string(text, 0, (int)n));
     }
 

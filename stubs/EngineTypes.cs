@@ -25,8 +25,8 @@ internal unsafe struct _SHARE_INFO_2
 namespace ATL
 {
     // CTempBuffer<char>, CTempBuffer<wchar_t>: pointer +0, 128 bytes inline from +4.
-    [StructLayout(LayoutKind.Sequential, Size = 132)] internal struct jwx { }
-    [StructLayout(LayoutKind.Sequential, Size = 132)] internal struct ami { }
+    [StructLayout(LayoutKind.Sequential, Size = 132)] internal struct CTempBuffer_char { }
+    [StructLayout(LayoutKind.Sequential, Size = 132)] internal struct CTempBuffer_wchar_t { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTimeSpan { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { }
 }
@@ -34,9 +34,9 @@ namespace ATL
 namespace std
 {
     // string: buffer +0 (inline when capacity < 16), size +16, capacity +20.
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ws { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string_char { }
     // pair<int, string>: code +0, string +4.
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct kgl { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct pair_int_string { }
     internal struct yh { }
     // map<CString, ProcessInfo*> internals, as the tree shims of Module1.18 name them.
     internal struct hcd { }

@@ -215,23 +215,22 @@ internal unsafe partial class Module1
     }
 
     // MFC, ATL and the C++ runtime
-    internal static void* asgk(uint n) => LowHeap.Alloc(n);
+    internal static void* OperatorNew(uint n) => LowHeap.Alloc(n);
     /// <summary>Debug output: nothing shows it here.</summary>
-    internal static void asgt(char* s) { }
+    internal static void DebugTrace(char* s) { }
     internal static int AfxOleInit() => 1;
-    internal static CRuntimeClass* asyc() => RuntimeClass("CObject");
-    internal static CRuntimeClass* asyk() => RuntimeClass("CWinThread");
-    internal static void asyh(CWinThread* t) { }
+    internal static CRuntimeClass* GetWinThreadClass() => RuntimeClass("CWinThread");
+    internal static void WinThreadDestruct(CWinThread* t) { }
 
     // CString (text slot; length 12 bytes before the text, capacity 8 bytes before)
-    internal static int asev(ATL.ew* s) => *(int*)s == 0 ? 0 : *(int*)(*(int*)s - 12);
-    internal static bool asft(ATL.ew* s) => asev(s) == 0;
-    internal static bool acvl(ATL.ck* a, ATL.ck* b) => CStr(a) == CStr(b);
+    internal static int CSimpleStringGetLength(ATL.CSimpleStringT* s) => *(int*)s == 0 ? 0 : *(int*)(*(int*)s - 12);
+    internal static bool CSimpleStringIsEmpty(ATL.CSimpleStringT* s) => CSimpleStringGetLength(s) == 0;
+    internal static bool CStringOperatorEquals(ATL.CStringT* a, ATL.CStringT* b) => CStr(a) == CStr(b);
     /// <summary>CString::Compare: ordinal, as wcscmp.</summary>
-    internal static int ashi(ATL.ck* s, char* psz) => Math.Sign(string.CompareOrdinal(CStr(s), Win32.Str(psz) ?? ""));
-    internal static void asfw(ATL.ck* s, ATL.ew* add) => SetCStr(s, CStr(s) + CStr(add));
+    internal static int CStringCompare(ATL.CStringT* s, char* psz) => Math.Sign(string.CompareOrdinal(CStr(s), Win32.Str(psz) ?? ""));
+    internal static void CStringAppend(ATL.CStringT* s, ATL.CSimpleStringT* add) => SetCStr(s, CStr(s) + CStr(add));
     /// <summary>CString::GetBuffer(n): the text, with room for n characters and a terminator.</summary>
-    internal static char* asfs(ATL.ew* s, int n)
+    internal static char* CSimpleStringGetBuffer(ATL.CSimpleStringT* s, int n)
     {
         if (*(int*)s == 0 || *(int*)(*(int*)s - 8) < n)
         {
@@ -242,9 +241,8 @@ internal unsafe partial class Module1
         }
         return (char*)*(int*)s;
     }
-    internal static char* asli(ATL.ew* s, int n) => asfs(s, n);
     /// <summary>CString::ReleaseBuffer(n): the length is n, or up to the terminator for -1.</summary>
-    internal static void asfu(ATL.ew* s, int n)
+    internal static void CSimpleStringReleaseBuffer(ATL.CSimpleStringT* s, int n)
     {
         char* t = (char*)*(int*)s;
         if (t == null) return;
@@ -254,15 +252,15 @@ internal unsafe partial class Module1
     }
 
     // CPtrList, CPlex, CMapStringToPtr (kept by key in the handle table from slot +4), CByteArray
-    internal static void asof(CPtrList* list) => asog(list);
-    internal static void asoj(H plex)
+    internal static void PtrListRemoveAll(CPtrList* list) => PtrListDestruct(list);
+    internal static void PlexFreeDataChain(H plex)
     {
         for (int p = plex; p != 0;) { int next = *(int*)p; LowHeap.Free((void*)p); p = next; }
     }
     /// <summary>CPtrList::InsertAfter (a null position adds at the tail).</summary>
-    internal static __POSITION* asxv(CPtrList* list, __POSITION* position, void* data)
+    internal static __POSITION* PtrListInsertAfter(CPtrList* list, __POSITION* position, void* data)
     {
-        if (position == null || *(int*)position == 0) return asoe(list, data);
+        if (position == null || *(int*)position == 0) return PtrListAddTail(list, data);
         int* node = (int*)LowHeap.Alloc(12), prev = (int*)position, next = (int*)*prev;
         node[0] = (int)next; node[1] = (int)prev; node[2] = (int)data;
         prev[0] = (int)node; next[1] = (int)node;
@@ -275,7 +273,7 @@ internal unsafe partial class Module1
         if (table == null && create) *(int*)((byte*)map + 4) = Handles.Add(table = new Dictionary<string, IntPtr>());
         return table;
     }
-    internal static int asol(CMapStringToPtr* map, char* key, void** rValue)
+    internal static int MapStringToPtrLookup(CMapStringToPtr* map, char* key, void** rValue)
     {
         var t = StrMap(map);
         if (t == null || !t.TryGetValue(Win32.Str(key), out IntPtr slot)) return 0;
@@ -283,7 +281,7 @@ internal unsafe partial class Module1
         return 1;
     }
     /// <summary>GetNextAssoc: the position is the 1-based index of the entry in key order, 0 after the last.</summary>
-    internal static void asxb(CMapStringToPtr* map, __POSITION** rPosition, ATL.ck* rKey, void** rValue)
+    internal static void MapStringToPtrGetNextAssoc(CMapStringToPtr* map, __POSITION** rPosition, ATL.CStringT* rKey, void** rValue)
     {
         var t = StrMap(map);
         var keys = new List<string>(t.Keys);
@@ -292,7 +290,7 @@ internal unsafe partial class Module1
         *(int*)rValue = *(int*)t[keys[i]];
         *(int*)rPosition = i + 1 < keys.Count ? i + 2 : 0;
     }
-    internal static void ason(CMapStringToPtr* map)
+    internal static void MapStringToPtrDestruct(CMapStringToPtr* map)
     {
         var t = StrMap(map);
         if (t != null) { foreach (IntPtr slot in t.Values) LowHeap.Free((void*)slot); Handles.Remove(*(int*)((byte*)map + 4)); }
@@ -311,7 +309,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)list + 12) += 1;
         return node + 2;
     }
-    internal static void aspf(CByteArray* a) => ArraySetSize(a, 0, -1, 1);
+    internal static void ByteArrayDestruct(CByteArray* a) => ArraySetSize(a, 0, -1, 1);
 
     /// <summary>CArray::SetSize for elem-byte elements (data +4, size +8, capacity +12, grow-by +16); new elements are zero,
     /// size 0 frees the data.</summary>
@@ -344,15 +342,15 @@ internal unsafe partial class Module1
         if (index >= ((int*)a)[2]) ArraySetSize(a, index + 1, -1, elem);
         return (byte*)((int*)a)[1] + index * elem;
     }
-    internal static void aokp(dyx* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
-    internal static void aokr(dyx* a, int index, uint value) => *(uint*)ArrayAtGrow(a, index, 4) = value;
-    internal static void aqkk(jww* a, int size, int growBy) => ArraySetSize(a, size, growBy, 8);
+    internal static void DWordArraySetSize(CDWordArray* a, int size, int growBy) => ArraySetSize(a, size, growBy, 4);
+    internal static void DWordArraySetAtGrow(CDWordArray* a, int index, uint value) => *(uint*)ArrayAtGrow(a, index, 4) = value;
+    internal static void DiffArraySetSize(CArray_diff_t* a, int size, int growBy) => ArraySetSize(a, size, growBy, 8);
 
     /// <summary>SerializeElements for DWORDs: a short read throws the archive's end-of-file exception (3).</summary>
-    internal static void aokt(CArchive* ar, int data, int count)
+    internal static void DWordArraySerializeElements(CArchive* ar, int data, int count)
     {
-        if ((*(int*)((byte*)ar + 24) & 1) == 0) { asiu(ar, (void*)data, (uint)count * 4); return; }
-        if (asit(ar, (void*)data, (uint)count * 4) != (uint)count * 4) AfxThrowArchiveException(3, 0);
+        if ((*(int*)((byte*)ar + 24) & 1) == 0) { ArchiveWrite(ar, (void*)data, (uint)count * 4); return; }
+        if (ArchiveRead(ar, (void*)data, (uint)count * 4) != (uint)count * 4) AfxThrowArchiveException(3, 0);
     }
     /// <summary>AfxWriteStringLength: a Unicode string carries the 0xFF 0xFFFE mark, then the length
     /// as a byte, a word after 0xFF, or a dword after 0xFFFF.</summary>
@@ -363,28 +361,28 @@ internal unsafe partial class Module1
         if (len < 0xFF) b.Add((byte)len);
         else if (len < 0xFFFE) { b.Add(0xFF); b.AddRange(BitConverter.GetBytes((ushort)len)); }
         else { b.Add(0xFF); b.AddRange(new byte[] { 0xFF, 0xFF }); b.AddRange(BitConverter.GetBytes(len)); }
-        fixed (byte* p = b.ToArray()) asiu(ar, p, (uint)b.Count);
+        fixed (byte* p = b.ToArray()) ArchiveWrite(ar, p, (uint)b.Count);
     }
     /// <summary>The length that AfxWriteStringLength wrote: the Unicode mark is passed over; a short
     /// read throws the archive's end-of-file exception (3).</summary>
     internal static uint AfxReadStringLength(CArchive* ar)
     {
         byte b = 0; ushort w = 0; uint d = 0;
-        if (asit(ar, &b, 1) != 1) AfxThrowArchiveException(3, 0);
+        if (ArchiveRead(ar, &b, 1) != 1) AfxThrowArchiveException(3, 0);
         if (b < 0xFF) return b;
-        if (asit(ar, &w, 2) != 2) AfxThrowArchiveException(3, 0);
+        if (ArchiveRead(ar, &w, 2) != 2) AfxThrowArchiveException(3, 0);
         if (w == 0xFFFE) return AfxReadStringLength(ar);
         if (w < 0xFFFF) return w;
-        if (asit(ar, &d, 4) != 4) AfxThrowArchiveException(3, 0);
+        if (ArchiveRead(ar, &d, 4) != 4) AfxThrowArchiveException(3, 0);
         return d;
     }
     /// <summary>CArchive::WriteObject: no runtime classes are registered here, so only a null object
     /// (its tag, 0) is written; any other object throws badClass (5).</summary>
-    internal static void asya(CArchive* ar, CObject* pOb)
+    internal static void ArchiveWriteObject(CArchive* ar, CObject* pOb)
     {
         if (pOb != null) AfxThrowArchiveException(5, 0);
         ushort tag = 0;
-        asiu(ar, &tag, 2);
+        ArchiveWrite(ar, &tag, 2);
     }
     /// <summary>An archive over a stream (mode +24: 1 load, 0 store), as CArchive's constructor over a CFile.</summary>
     internal static CArchive* ArchiveOver(Stream s, bool load)
@@ -396,8 +394,8 @@ internal unsafe partial class Module1
     }
 
     // std::string: buffer +0 (inline when capacity < 16), size +16, capacity +20
-    private static sbyte* WsText(std.ws* s) => *(uint*)((byte*)s + 20) >= 16 ? (sbyte*)*(int*)s : (sbyte*)s;
-    internal static std.ws* aqtc(std.ws* s, sbyte* ptr, uint n)
+    private static sbyte* WsText(std.basic_string_char* s) => *(uint*)((byte*)s + 20) >= 16 ? (sbyte*)*(int*)s : (sbyte*)s;
+    internal static std.basic_string_char* StdStringAssign(std.basic_string_char* s, sbyte* ptr, uint n)
     {
         byte[] b = new byte[n];
         Marshal.Copy((IntPtr)ptr, b, 0, (int)n);
@@ -410,17 +408,17 @@ internal unsafe partial class Module1
         *(uint*)((byte*)s + 20) = n < 16 ? 15u : n;
         return s;
     }
-    internal static std.ws* aqtc(std.ws* s, std.ws* right, uint pos, uint n)
+    internal static std.basic_string_char* StdStringAssign(std.basic_string_char* s, std.basic_string_char* right, uint pos, uint n)
     {
         uint size = *(uint*)((byte*)right + 16);
         if (pos > size) throw new ArgumentOutOfRangeException(nameof(pos));
-        return aqtc(s, WsText(right) + pos, Math.Min(n, size - pos));
+        return StdStringAssign(s, WsText(right) + pos, Math.Min(n, size - pos));
     }
     // std::map internals of the uncalled tree shims of Module1.18: not stood in.
-    internal static std.hbu._Node* andw(uint count, int hint) => throw new NotSupportedException("std::map");
-    internal static void anek(std.hby* tree) => throw new NotSupportedException("std::map");
-    internal static std.hbr* anel(std.hbv* tree, std.hlc* val) => throw new NotSupportedException("std::map");
-    internal static std.hle* anec(std.hbm* tree, std.hle* result, std.hbr* node, bool left) => throw new NotSupportedException("std::map");
+    internal static std.hbu._Node* StdAllocateTreeNodes(uint count, int hint) => throw new NotSupportedException("std::map");
+    internal static void TreeInit(std.hby* tree) => throw new NotSupportedException("std::map");
+    internal static std.pair_const_CString_ProcessInfo_ptr* TreeBuyNode(std.hbv* tree, std.hlc* val) => throw new NotSupportedException("std::map");
+    internal static std.hle* TreeInsertNoHint(std.map_CString_ProcessInfo_ptr* tree, std.hle* result, std.pair_const_CString_ProcessInfo_ptr* node, bool left) => throw new NotSupportedException("std::map");
 
     // WinInet over System.Net: one request a handle, sent by HttpSendRequestW, bounded by a timeout.
     private sealed class NetHandle { internal string Host, Object, Verb, User, Password; internal int Port; internal HttpWebResponse Response; internal Stream Body; }

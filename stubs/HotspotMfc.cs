@@ -7,22 +7,22 @@ using System.Collections.Generic;
 /// <summary>Global_Functions reaches the Windows and MFC stand-ins as Module1's members.</summary>
 internal unsafe partial class Global_Functions : Module1
 {
-    internal static int CWndShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
-    internal static CWnd* CWndGetDlgItem(CWnd* w, int id) => asez(w, id);
-    internal static int CWndEnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
-    internal static int CWndGetDlgCtrlID(CWnd* w) => ashr(w);
-    internal static int CWndDefault(CWnd* w) => asfz(w);
-    internal static void CWndOnDestroy(CWnd* w) => ashy(w);
-    internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => ashs(w, pDC, pWnd, nCtlColor);
-    internal static CRuntimeClass* GetDialogBaseClass() => asht();
+    internal static int CWndShowWindow(CWnd* w, int nCmdShow) => WndShowWindow(w, nCmdShow);
+    internal static CWnd* CWndGetDlgItem(CWnd* w, int id) => WndGetDlgItem(w, id);
+    internal static int CWndEnableWindow(CWnd* w, int bEnable) => WndEnableWindow(w, bEnable);
+    internal static int CWndGetDlgCtrlID(CWnd* w) => WndGetDlgCtrlId(w);
+    internal static int CWndDefault(CWnd* w) => WndDefault(w);
+    internal static void CWndOnDestroy(CWnd* w) => WndOnDestroy(w);
+    internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => WndOnCtlColor(w, pDC, pWnd, nCtlColor);
+    internal static CRuntimeClass* GetDialogBaseClass() => GetDialogClass();
     /// <summary>CWnd::WindowProc: the message through the window's message map, else its default.</summary>
     internal static int CWndWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.AfxWndProc(*(int*)((byte*)w + 32), message, wParam, lParam);
 
     // CStringW under Global_Functions' names
-    internal static ATL.CStringW* StringConstruct(ATL.CStringW* s) => (ATL.CStringW*)asew((ATL.ck*)s);
-    internal static void StringDestruct(ATL.CStringW* s) => asex((ATL.ck*)s);
-    internal static char* StringGetString(ATL.CSimpleStringW* s) => aseu((ATL.ew*)s);
-    internal static int StringCompare(ATL.CStringW* s, char* text) => ashi((ATL.ck*)s, text);
+    internal static ATL.CStringW* StringConstruct(ATL.CStringW* s) => (ATL.CStringW*)CStringConstruct((ATL.CStringT*)s);
+    internal static void StringDestruct(ATL.CStringW* s) => CStringDestruct((ATL.CStringT*)s);
+    internal static char* StringGetString(ATL.CSimpleStringW* s) => CSimpleStringGetString((ATL.CSimpleStringT*)s);
+    internal static int StringCompare(ATL.CStringW* s, char* text) => CStringCompare((ATL.CStringT*)s, text);
 
     /// <summary>CMap&lt;int, int, CString, CString&amp;&gt;::operator[]: the entry of the key, added when
     /// missing (entries kept by key in the handle table from slot +4, count +12).</summary>
@@ -49,7 +49,7 @@ internal unsafe partial class Module1
         int edit = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
         *(int*)((byte*)pDX + 8) = id;
         if (*(int*)pDX == 0) { Win32.W(edit).Text = (*value).ToString(); return; }
-        if (!uint.TryParse(Win32.W(edit).Text.Trim(), out uint v)) { asuh(null, null, null, 0x30); throw new UserException(); }
+        if (!uint.TryParse(Win32.W(edit).Text.Trim(), out uint v)) { CWnd_MessageBox(null, null, null, 0x30); throw new UserException(); }
         *value = v;
     }
 
@@ -58,7 +58,7 @@ internal unsafe partial class Module1
     internal static void DDV_MinMaxUInt(CDataExchange* pDX, uint value, uint min, uint max)
     {
         if (*(int*)pDX == 0 || (value >= min && value <= max)) return;
-        asuh(null, null, null, 0x30);
+        CWnd_MessageBox(null, null, null, 0x30);
         SetFocus(GetDlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), *(int*)((byte*)pDX + 8)));
         throw new UserException();
     }
@@ -74,17 +74,17 @@ internal unsafe partial class Module1
     }
 
     /// <summary>CWnd::MessageBox: no one answers here; the box is taken as OK.</summary>
-    internal static int asuh(CWnd* w, char* text, char* caption, uint type) => 1;
-    internal static void asuy(CWnd* w, CWnd* pOldWnd) => asfz(w);
+    internal static int CWnd_MessageBox(CWnd* w, char* text, char* caption, uint type) => 1;
+    internal static void WndOnSetFocus(CWnd* w, CWnd* pOldWnd) => WndDefault(w);
     /// <summary>CWnd::ShowWindow on a CWnd pointer the code keeps in an int slot.</summary>
-    internal static int asfc(H w, int nCmdShow) => asfc((CWnd*)(void*)w, nCmdShow);
-    internal static CRuntimeClass* asuz() => RuntimeClass("CScrollBar");
+    internal static int WndShowWindow(H w, int nCmdShow) => WndShowWindow((CWnd*)(void*)w, nCmdShow);
+    internal static CRuntimeClass* GetScrollBarClass() => RuntimeClass("CScrollBar");
 
     // std::vector<CBCMPopuMenu*> and vector<CMenuData*>: reserve one more, allocate n slots.
-    internal static void ajsm(std.fgh* b, uint n) => Grow(b, n, 4);
-    internal static void ajsv(std.fgi* b, uint n) => Grow(b, n, 4);
-    internal static CBCMPopuMenu** ajuh(uint count, int hint) => (CBCMPopuMenu**)Allocate(count, 4);
-    internal static CMenuData** ajui(uint count, int hint) => (CMenuData**)Allocate(count, 4);
+    internal static void PopupMenuVectorReserve(std.vector_CBCMPopuMenu_ptr* b, uint n) => Grow(b, n, 4);
+    internal static void MenuDataVectorReserve(std.vector_CMenuData_ptr* b, uint n) => Grow(b, n, 4);
+    internal static CBCMPopuMenu** StdAllocatePopupMenuPtrs(uint count, int hint) => (CBCMPopuMenu**)Allocate(count, 4);
+    internal static CMenuData** StdAllocateMenuDataPtrs(uint count, int hint) => (CMenuData**)Allocate(count, 4);
 
     // user32
     internal static uint GetMenuItemID(H hMenu, int nPos)

@@ -205,7 +205,7 @@ internal static unsafe class Afx
             case AfxSig.vw: ((delegate*<void*, uint, void>)e->pfn)(obj, wp); return 0;
             case AfxSig.lwl: return ((delegate*<void*, uint, int, int>)e->pfn)(obj, wp, lp);
             case AfxSig.v_u_pt: ((delegate*<void*, uint, CPoint, void>)e->pfn)(obj, wp, new CPoint { x = (short)lp, y = lp >> 16 }); return 0;
-            case AfxSig.hbr: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, Module1.asfo(wp), (CWnd*)FromHandle(lp), msg - 0x0132);
+            case AfxSig.hbr: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, Module1.DcFromHandle(wp), (CWnd*)FromHandle(lp), msg - 0x0132);
             case AfxSig.is_create: return ((delegate*<void*, void*, int>)e->pfn)(obj, (void*)lp);
             case AfxSig.v_i_dis: ((delegate*<void*, int, tagDRAWITEMSTRUCT*, void>)e->pfn)(obj, (int)wp, (tagDRAWITEMSTRUCT*)lp); return 1;
             case AfxSig.notify: { int r = 0; ((delegate*<void*, tagNMHDR*, int*, void>)e->pfn)(obj, (tagNMHDR*)lp, &r); return r; }
@@ -270,19 +270,19 @@ internal unsafe partial class Module1
     internal static void ___CxxCallUnwindDelDtor(delegate*<void*, void> dtor, void* obj) => dtor(obj);
 
     // C++ library
-    internal static void ashh(std._Container_base0* b) { }
-    internal static void asha(std.exception* b) { }
-    internal static void asgl(int impl) { }
+    internal static void ContainerBaseOrphanAll(std._Container_base0* b) { }
+    internal static void ExceptionDestruct(std.exception* b) { }
+    internal static void LocaleIncref(int impl) { }
     internal static void __ExceptionPtrCopy(void* dst, void* src) { *(long*)dst = *(long*)src; }
     private static void* Allocate(uint count, uint size)
     {
         if (count > 0 && size > uint.MaxValue / count) throw new OutOfMemoryException();
         return count == 0 ? null : LowHeap.Alloc(count * size);
     }
-    internal static char* aamw(uint count, char* hint) => (char*)Allocate(count, 2);
-    internal static SUPPLICANT_INFO_t* aapu(uint count, SUPPLICANT_INFO_t* hint) => (SUPPLICANT_INFO_t*)Allocate(count, 16);
-    internal static CTrayFrame** adqe(uint count, int hint) => (CTrayFrame**)Allocate(count, 4);
-    internal static ATL.ck* afhy(uint count, ATL.ck* hint) => (ATL.ck*)Allocate(count, 4);
+    internal static char* StdAllocateChars(uint count, char* hint) => (char*)Allocate(count, 2);
+    internal static SUPPLICANT_INFO_t* StdAllocateSupplicants(uint count, SUPPLICANT_INFO_t* hint) => (SUPPLICANT_INFO_t*)Allocate(count, 16);
+    internal static CTrayFrame** StdAllocateTrayFramePtrs(uint count, int hint) => (CTrayFrame**)Allocate(count, 4);
+    internal static ATL.CStringT* StdAllocateCStrings(uint count, ATL.CStringT* hint) => (ATL.CStringT*)Allocate(count, 4);
     /// <summary>vector::reserve for one more: capacity grows by half, elements move by memcpy.</summary>
     private static void Grow(void* vec, uint extra, uint elem)
     {
@@ -294,22 +294,22 @@ internal unsafe partial class Module1
         if (v[0] != 0) { Buffer.MemoryCopy((void*)v[0], nb, size * elem, size * elem); LowHeap.Free((void*)v[0]); }
         v[0] = (int)nb; v[1] = (int)(nb + size * elem); v[2] = (int)(nb + want * elem);
     }
-    internal static void aaox(std.abr* b, uint n) => Grow(b, n, 16);
-    internal static void adpj(std.xg* b, uint n) => Grow(b, n, 4);
-    internal static void afgz(std.cok* b, uint n) => Grow(b, n, 4);
-    internal static SUPPLICANT_INFO_t* aapr(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std._Nonscalar_ptr_iterator_tag tag)
+    internal static void SupplicantVectorReserve(std.vector_SUPPLICANT_INFO_t* b, uint n) => Grow(b, n, 16);
+    internal static void TrayFrameVectorReserve(std.vector_CTrayFrame_ptr* b, uint n) => Grow(b, n, 4);
+    internal static void StringVectorReserve(std.vector_CString* b, uint n) => Grow(b, n, 4);
+    internal static SUPPLICANT_INFO_t* SupplicantUninitializedMove(SUPPLICANT_INFO_t* first, SUPPLICANT_INFO_t* last, SUPPLICANT_INFO_t* dest, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; first < last; first++, dest++) *dest = *first;
         return dest;
     }
-    internal static ATL.ck* afie(ATL.ck* first, ATL.ck* last, ATL.ck* dest, std.con* al, void* hint, std._Nonscalar_ptr_iterator_tag tag)
+    internal static ATL.CStringT* StringUninitializedMoveNonscalar(ATL.CStringT* first, ATL.CStringT* last, ATL.CStringT* dest, std.allocator_CString* al, void* hint, std._Nonscalar_ptr_iterator_tag tag)
     {
-        for (; first < last; first = (ATL.ck*)((byte*)first + 4), dest = (ATL.ck*)((byte*)dest + 4)) asew(dest, first);
+        for (; first < last; first = (ATL.CStringT*)((byte*)first + 4), dest = (ATL.CStringT*)((byte*)dest + 4)) CStringConstruct(dest, first);
         return dest;
     }
-    internal static void aaqg(std.abu* al, SUPPLICANT_INFO_t* p) { }
+    internal static void SupplicantAllocatorDestroy(std.allocator_SUPPLICANT_INFO_t* al, SUPPLICANT_INFO_t* p) { }
     /// <summary>wstring::assign(right, pos, n): buffer +0 (inline when capacity &lt; 8), size +16, capacity +20.</summary>
-    internal static std.xd* aamf(std.xd* b, std.xd* right, uint pos, uint n)
+    internal static std.wstring* WstringAssign(std.wstring* b, std.wstring* right, uint pos, uint n)
     {
         uint size = *(uint*)((byte*)right + 16);
         if (pos > size) throw new ArgumentOutOfRangeException();
@@ -340,22 +340,22 @@ internal unsafe partial class Module1
         *(int*)s = (int)t;
         if (old != 0) LowHeap.Free((byte*)old - 16);
     }
-    internal static ATL.ck* asew(ATL.ck* s) { *(int*)s = 0; SetCStr(s, ""); return s; }
-    internal static ATL.ck* asew(ATL.ck* s, char* text) { *(int*)s = 0; SetCStr(s, Win32.Str(text) ?? ""); return s; }
-    internal static void asex(ATL.ck* s) { if (*(int*)s != 0) LowHeap.Free((byte*)*(int*)s - 16); *(int*)s = 0; }
-    internal static ATL.ck* asfv(ATL.ck* s, ATL.ck* src) { SetCStr(s, CStr(src)); return s; }
-    internal static char* aslm(ATL.ew* s) => aseu(s);
-    internal static ATL.ck* asew(ATL.ck* s, ATL.ck* src) { *(int*)s = 0; SetCStr(s, CStr(src)); return s; }
+    internal static ATL.CStringT* CStringConstruct(ATL.CStringT* s) { *(int*)s = 0; SetCStr(s, ""); return s; }
+    internal static ATL.CStringT* CStringConstruct(ATL.CStringT* s, char* text) { *(int*)s = 0; SetCStr(s, Win32.Str(text) ?? ""); return s; }
+    internal static void CStringDestruct(ATL.CStringT* s) { if (*(int*)s != 0) LowHeap.Free((byte*)*(int*)s - 16); *(int*)s = 0; }
+    internal static ATL.CStringT* CStringAssign(ATL.CStringT* s, ATL.CStringT* src) { SetCStr(s, CStr(src)); return s; }
+    internal static char* CSimpleStringOperatorPCXSTR(ATL.CSimpleStringT* s) => CSimpleStringGetString(s);
+    internal static ATL.CStringT* CStringConstruct(ATL.CStringT* s, ATL.CStringT* src) { *(int*)s = 0; SetCStr(s, CStr(src)); return s; }
 
     // Collections: CPtrList (head +4, tail +8, count +12; node next +0, prev +4, data +8) and
     // CMapStringToPtr, kept by key in the handle table from slot +4.
-    internal static __POSITION* asoe(CPtrList* list, void* data)
+    internal static __POSITION* PtrListAddTail(CPtrList* list, void* data)
     {
         int* e = (int*)ListAddTailInline(list, 4);
         *e = (int)data;
         return (__POSITION*)(e - 2);
     }
-    internal static void** asom(CMapStringToPtr* map, char* key)
+    internal static void** MapStringToPtrIndex(CMapStringToPtr* map, char* key)
     {
         var table = StrMap(map, true);
         string k = Win32.Str(key);
@@ -363,12 +363,12 @@ internal unsafe partial class Module1
         return (void**)slot;
     }
     /// <summary>CArray::SetSize for 16-byte elements.</summary>
-    internal static void acwa(aoh* a, int size, int growBy) => ArraySetSize(a, size, growBy, 16);
+    internal static void PeerInfoArraySetSize(CArray_PeerInfoData* a, int size, int growBy) => ArraySetSize(a, size, growBy, 16);
 
     // CArchive over a stream kept in the handle table from slot +4; mode +24 (1 = load).
     private static System.IO.Stream ArchiveStream(CArchive* ar) => Handles.Get<System.IO.Stream>(*(int*)((byte*)ar + 4));
-    internal static uint asit(CArchive* ar, void* buf, uint n) => (uint)StreamRead(ArchiveStream(ar), buf, n);
-    internal static void asiu(CArchive* ar, void* buf, uint n) => StreamWrite(ArchiveStream(ar), buf, n);
+    internal static uint ArchiveRead(CArchive* ar, void* buf, uint n) => (uint)StreamRead(ArchiveStream(ar), buf, n);
+    internal static void ArchiveWrite(CArchive* ar, void* buf, uint n) => StreamWrite(ArchiveStream(ar), buf, n);
     /// <summary>Up to n bytes of the stream into a native buffer; the count read.</summary>
     internal static int StreamRead(System.IO.Stream s, void* buf, uint n)
     {
@@ -383,18 +383,18 @@ internal unsafe partial class Module1
         if (n > 0) Marshal.Copy((IntPtr)buf, b, 0, (int)n);
         s.Write(b, 0, (int)n);
     }
-    internal static uint asiv(CArchive* ar)
+    internal static uint ArchiveReadCount(CArchive* ar)
     {
         ushort w;
-        if (asit(ar, &w, 2) != 2) AfxThrowArchiveException(3, 0);
+        if (ArchiveRead(ar, &w, 2) != 2) AfxThrowArchiveException(3, 0);
         if (w != 0xFFFF) return w;
         uint d;
-        if (asit(ar, &d, 4) != 4) AfxThrowArchiveException(3, 0);
+        if (ArchiveRead(ar, &d, 4) != 4) AfxThrowArchiveException(3, 0);
         return d;
     }
-    internal static void asiw(CArchive* ar, uint count)
+    internal static void ArchiveWriteCount(CArchive* ar, uint count)
     {
-        if (count < 0xFFFF) { ushort w = (ushort)count; asiu(ar, &w, 2); }
-        else { ushort w = 0xFFFF; asiu(ar, &w, 2); asiu(ar, &count, 4); }
+        if (count < 0xFFFF) { ushort w = (ushort)count; ArchiveWrite(ar, &w, 2); }
+        else { ushort w = 0xFFFF; ArchiveWrite(ar, &w, 2); ArchiveWrite(ar, &count, 4); }
     }
 }

@@ -35,7 +35,7 @@ internal unsafe partial class Module1
     }
 
     // C runtime: memcpy_s(dst, dstBytes, src, n); 22 (EINVAL) or 34 (ERANGE) on failure.
-    internal static int abba(void* dst, uint dstBytes, H src, uint n)
+    internal static int memcpy_s(void* dst, uint dstBytes, H src, uint n)
     {
         if (n == 0) return 0;
         if (dst == null || src.V == 0) return 22;
@@ -45,40 +45,39 @@ internal unsafe partial class Module1
     }
 
     // CString: Empty, operator=(PCWSTR).
-    internal static void ashq(ATL.ew* s) => SetCStr(s, "");
-    internal static ATL.ck* asfv(ATL.ck* s, char* text) { SetCStr(s, Win32.Str(text) ?? ""); return s; }
+    internal static void CSimpleStringEmpty(ATL.CSimpleStringT* s) => SetCStr(s, "");
+    internal static ATL.CStringT* CStringAssign(ATL.CStringT* s, char* text) { SetCStr(s, Win32.Str(text) ?? ""); return s; }
 
     // Runtime classes of CStatic and CObject.
-    internal static CRuntimeClass* asme() => RuntimeClass("CStatic");
-    internal static CRuntimeClass* asmg() => RuntimeClass("CObject");
+    internal static CRuntimeClass* GetStaticClass() => RuntimeClass("CStatic");
+    internal static CRuntimeClass* GetObjectClass() => RuntimeClass("CObject");
 
     // CWnd: GetStyle, PreTranslateMessage (no tooltips, not handled), and the handlers that only
-    // run Default: OnHScroll, OnVScroll, OnDestroy.
-    internal static uint aslp(CWnd* w) => (uint)GetWindowLongW(Hwnd(w), -16);
-    internal static int aslt(CWnd* w, tagMSG* pMsg) => 0;
-    internal static void asil(CWnd* w, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => asfz(w);
-    internal static void asls(CWnd* w, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => asfz(w);
-    internal static void aslq(CWnd* w) => asfz(w);
+    // run Default: OnHScroll, OnVScroll.
+    internal static uint WndGetStyle(CWnd* w) => (uint)GetWindowLongW(Hwnd(w), -16);
+    internal static int WndPreTranslateMessage(CWnd* w, tagMSG* pMsg) => 0;
+    internal static void WndOnHScroll(CWnd* w, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => WndDefault(w);
+    internal static void WndOnVScroll(CWnd* w, uint nSBCode, uint nPos, CScrollBar* pScrollBar) => WndDefault(w);
 
     // Temporary wrappers from handles: CDC (DC at +4 and +8), CGdiObject, CImageList (+4), CMenu.
-    internal static CDC* asfo(H hdc)
+    internal static CDC* DcFromHandle(H hdc)
     {
         byte* dc = (byte*)LowHeap.Alloc(12);
         *(int*)(dc + 4) = hdc;
         *(int*)(dc + 8) = hdc;
         return (CDC*)dc;
     }
-    internal static CGdiObject* aslv(H h) => aslv((void*)h);
-    internal static CImageList* asmc(H himl) => himl.V == 0 ? null : (CImageList*)aslv((void*)himl);
-    internal static CMenu* asmr(H hMenu) => hMenu.V == 0 ? null : (CMenu*)MenuFromHandle(hMenu);
+    internal static CGdiObject* GdiObjectFromHandle(H h) => GdiObjectFromHandle((void*)h);
+    internal static CImageList* ImageListFromHandle(H himl) => himl.V == 0 ? null : (CImageList*)GdiObjectFromHandle((void*)himl);
+    internal static CMenu* CMenuFromHandle(H hMenu) => hMenu.V == 0 ? null : (CMenu*)MenuFromHandle(hMenu);
     /// <summary>CDC::FillSolidRect: nothing is drawn; the list view stand-in logs it.</summary>
-    internal static void ashu(CDC* dc, tagRECT* rect, uint color) => ListView.Fill(rect, color);
+    internal static void DcFillSolidRect(CDC* dc, tagRECT* rect, uint color) => ListView.Fill(rect, color);
 
     /// <summary>
     /// CSingleLock::Unlock (sync object +0, acquired +8): the object is a CCriticalSection, its
     /// critical section at +8.
     /// </summary>
-    internal static int asna(CSingleLock* l)
+    internal static int SingleLockUnlock(CSingleLock* l)
     {
         int* p = (int*)l;
         if (p[2] != 0)
@@ -98,14 +97,14 @@ internal unsafe partial class Module1
         return table;
     }
     /// <summary>CMapPtrToPtr::operator[]: the value slot of key, added (null) when missing.</summary>
-    internal static void** asmj(CMapPtrToPtr* map, void* key)
+    internal static void** PtrMapIndex(CMapPtrToPtr* map, void* key)
     {
         var table = PtrMap(map, true);
         if (!table.TryGetValue((int)key, out IntPtr slot)) { table[(int)key] = slot = (IntPtr)LowHeap.Alloc(4); *(int*)((byte*)map + 12) = table.Count; }
         return (void**)slot;
     }
     /// <summary>CMapPtrToPtr::RemoveKey: 1 when the key was there.</summary>
-    internal static int asmk(CMapPtrToPtr* map, void* key)
+    internal static int PtrMapRemoveKey(CMapPtrToPtr* map, void* key)
     {
         var table = PtrMap(map, false);
         if (table == null || !table.TryGetValue((int)key, out IntPtr slot)) return 0;
@@ -125,22 +124,22 @@ internal unsafe partial class Module1
 
     // CStringArray: data +4, size +8, capacity +12, grow-by +16; 4-byte CString elements.
     /// <summary>CStringArray::SetSize: new elements are empty strings, dropped ones are destroyed.</summary>
-    internal static void asmw(CStringArray* a, int newSize, int growBy)
+    internal static void StringArraySetSize(CStringArray* a, int newSize, int growBy)
     {
         int* p = (int*)a;
         if (newSize < 0) AfxThrowInvalidArgException();
-        for (int i = newSize; i < p[2]; i++) asex((ATL.ck*)(p[1] + i * 4));
+        for (int i = newSize; i < p[2]; i++) CStringDestruct((ATL.CStringT*)(p[1] + i * 4));
         int kept = Math.Min(p[2], newSize);
         ArraySetSize(a, newSize, growBy, 4);
-        for (int i = kept; i < newSize; i++) asew((ATL.ck*)(p[1] + i * 4));
+        for (int i = kept; i < newSize; i++) CStringConstruct((ATL.CStringT*)(p[1] + i * 4));
     }
     /// <summary>CStringArray::SetAtGrow: grows to index + 1 when needed, then assigns.</summary>
-    internal static void asmx(CStringArray* a, int index, ATL.ck* newElement)
+    internal static void StringArraySetAtGrow(CStringArray* a, int index, ATL.CStringT* newElement)
     {
         if (index < 0) AfxThrowInvalidArgException();
-        if (index >= *((int*)a + 2)) asmw(a, index + 1, -1);
-        asfv((ATL.ck*)(*((int*)a + 1) + index * 4), newElement);
+        if (index >= *((int*)a + 2)) StringArraySetSize(a, index + 1, -1);
+        CStringAssign((ATL.CStringT*)(*((int*)a + 1) + index * 4), newElement);
     }
     /// <summary>~CStringArray: destroys the elements and frees the data.</summary>
-    internal static void asmy(CStringArray* a) => asmw(a, 0, -1);
+    internal static void StringArrayDestruct(CStringArray* a) => StringArraySetSize(a, 0, -1);
 }

@@ -8,37 +8,37 @@ internal unsafe partial class Module1
     private static int Hwnd(void* w) => w == null ? 0 : *(int*)((byte*)w + 32);
 
     // Runtime classes.
-    internal static CRuntimeClass* asht() => RuntimeClass("CDialog");
-    internal static CRuntimeClass* asko() => RuntimeClass("CFrameWnd");
-    internal static CRuntimeClass* asnf() => RuntimeClass("CCmdTarget");
+    internal static CRuntimeClass* GetDialogClass() => RuntimeClass("CDialog");
+    internal static CRuntimeClass* GetFrameWndClass() => RuntimeClass("CFrameWnd");
+    internal static CRuntimeClass* GetCmdTargetClass() => RuntimeClass("CCmdTarget");
 
     /// <summary>CWnd::Default: the current message to the window's previous procedure.</summary>
-    internal static int asfz(CWnd* w)
+    internal static int WndDefault(CWnd* w)
     {
         tagMSG* m = (tagMSG*)((byte*)AfxGetThreadState() + 88);
         return Afx.Default(Hwnd(w), m->message, m->wParam, m->lParam);
     }
-    internal static void asga(CWnd* w) => asfz(w);
-    internal static CWnd* asez(CWnd* w, int id) => (CWnd*)Afx.FromHandle(Afx.DlgItem(Hwnd(w), id));
-    internal static int asfc(CWnd* w, int nCmdShow) => ShowWindow(Hwnd(w), nCmdShow);
-    internal static CWnd* asig(H hwnd) => (CWnd*)Afx.FromHandle(hwnd);
-    internal static CWnd* asne(CWnd* w)
+    internal static void asga(CWnd* w) => WndDefault(w);
+    internal static CWnd* WndGetDlgItem(CWnd* w, int id) => (CWnd*)Afx.FromHandle(Afx.DlgItem(Hwnd(w), id));
+    internal static int WndShowWindow(CWnd* w, int nCmdShow) => ShowWindow(Hwnd(w), nCmdShow);
+    internal static CWnd* CWnd_FromHandle(H hwnd) => (CWnd*)Afx.FromHandle(hwnd);
+    internal static CWnd* WndGetTopLevelParent(CWnd* w)
     {
         int h = Hwnd(w);
         while (GetParent(h) != 0) h = GetParent(h);
         return (CWnd*)Afx.FromHandle(h);
     }
-    internal static HBRUSH__* ashs(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
-    internal static void asji(CWnd* w) => asfz(w);
-    internal static void ashy(CWnd* w) => asfz(w);
-    internal static void asjj(CDialog* d) => EndDialog(Hwnd(d), 2);
-    internal static void asfm(CDialog* d) { }
-    internal static void askj(int app) { }
-    internal static void asjs(CRichEditCtrl* c, int start, int end) => SendMessageW(Hwnd(c), 0x00B1, (uint)start, end);
+    internal static HBRUSH__* WndOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
+    internal static void DialogOnDestroy(CWnd* w) => WndDefault(w);
+    internal static void WndOnDestroy(CWnd* w) => WndDefault(w);
+    internal static void DialogOnCancel(CDialog* d) => EndDialog(Hwnd(d), 2);
+    internal static void DialogDestruct(CDialog* d) { }
+    internal static void CmdTargetBeginWaitCursor(int app) { }
+    internal static void RichEditSetSel(CRichEditCtrl* c, int start, int end) => SendMessageW(Hwnd(c), 0x00B1, (uint)start, end);
 
     /// <summary>CDialog::Create(id, parent): a modeless dialog, initialised and shown.</summary>
-    internal static int aaan(CDialog* d, ushort id, CWnd* parent) => aaan(d, id, Hwnd(parent));
-    internal static int aaan(CDialog* d, ushort id, int parent)
+    internal static int DialogCreate(CDialog* d, ushort id, CWnd* parent) => DialogCreate(d, id, Hwnd(parent));
+    internal static int DialogCreate(CDialog* d, ushort id, int parent)
     {
         *(int*)((byte*)d + 64) = id;
         int h = Afx.CreateWindow(d, "#32770", 0x10000000, parent == 0 ? 0 : parent, id);
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
     /// <summary>CDialog::DoModal: runs the typed actions until the dialog ends.</summary>
     internal static int DoModal(CDialog* d, ushort id, int parent)
     {
-        if (aaan(d, id, parent) == 0) return -1;
+        if (DialogCreate(d, id, parent) == 0) return -1;
         Wnd w = Win32.W(Hwnd(d));
         Afx.RunModal(() => w.Ended);
         if (Win32.W(w.Handle) != null) DestroyWindow(w.Handle);
@@ -117,19 +117,19 @@ internal unsafe partial class Module1
     }
 
     // GDI objects
-    internal static int asfh(CGdiObject* o, H h) { *(int*)((byte*)o + 4) = h; return h.V != 0 ? 1 : 0; }
-    internal static int asgc(CDC* dc, H h) { *(int*)((byte*)dc + 4) = h; *(int*)((byte*)dc + 8) = h; return h.V != 0 ? 1 : 0; }
-    internal static CGdiObject* asgh(HDC__* dc, void* obj) => (CGdiObject*)aslv((void*)SelectObject(dc, obj == null ? 0 : *(int*)((byte*)obj + 4)));
-    internal static CGdiObject* aslv(void* h)
+    internal static int GdiObjectAttach(CGdiObject* o, H h) { *(int*)((byte*)o + 4) = h; return h.V != 0 ? 1 : 0; }
+    internal static int DcAttach(CDC* dc, H h) { *(int*)((byte*)dc + 4) = h; *(int*)((byte*)dc + 8) = h; return h.V != 0 ? 1 : 0; }
+    internal static CGdiObject* DcSelectGdiObject(HDC__* dc, void* obj) => (CGdiObject*)GdiObjectFromHandle((void*)SelectObject(dc, obj == null ? 0 : *(int*)((byte*)obj + 4)));
+    internal static CGdiObject* GdiObjectFromHandle(void* h)
     {
         byte* o = (byte*)LowHeap.Alloc(8);
         *(int*)(o + 4) = (int)h;
         return (CGdiObject*)o;
     }
-    internal static int aslk(CMenu* m, H hMenu) => asfh((CGdiObject*)m, hMenu);
-    internal static int MenuFromHandle(int hMenu) => (int)aslv((void*)hMenu);
+    internal static int MenuAttach(CMenu* m, H hMenu) => GdiObjectAttach((CGdiObject*)m, hMenu);
+    internal static int MenuFromHandle(int hMenu) => (int)GdiObjectFromHandle((void*)hMenu);
     /// <summary>CBitmapButton::LoadBitmaps: bitmaps load as empty objects; CBitmap members at +36.. +60.</summary>
-    internal static int aaao(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled)
+    internal static int BitmapButtonLoadBitmaps(CBitmapButton* b, ushort normal, ushort selected, ushort focus, ushort disabled)
     {
         ushort[] ids = { normal, selected, focus, disabled };
         for (int i = 0; i < 4; i++)

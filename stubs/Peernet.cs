@@ -56,7 +56,7 @@ internal unsafe partial class Module1
         return WpsChecksum(pin8 / 10) == pin8 % 10 ? 0u : 13u;
     }
 
-    /// <summary>A peer asks the named adapter to connect: the notification callback (admt) gets a
+    /// <summary>A peer asks the named adapter to connect: the notification callback (PeernetNotificationCallback) gets a
     /// connecting-info change (+28) with the adapter's tray frame as its client context.</summary>
     internal static bool PeernetConnectRequest(string adapterName)
     {
@@ -66,7 +66,7 @@ internal unsafe partial class Module1
             if (frame == 0 || CStr((byte*)frame + 116) != adapterName) continue;
             var n = (_PEERNET_NOTIFICATION_DATA*)@new((uint)sizeof(_PEERNET_NOTIFICATION_DATA));
             *(int*)((byte*)n + 28) = (int)@new((uint)sizeof(_PEERNET_WFD_DATA_CONNECTING_INFO_CHANGE));
-            admt(n, (void*)frame);
+            PeernetNotificationCallback(n, (void*)frame);
             delete(n);   // the posted copy owns the data at +28
             return true;
         }
@@ -82,14 +82,14 @@ internal unsafe partial class Module1
     // MFC
     private static char* s_emptyString;
     /// <summary>CSimpleString::GetString: the text, or an empty string for an empty slot.</summary>
-    internal static char* aseu(ATL.ew* s) => *(int*)s != 0 ? (char*)*(int*)s : s_emptyString != null ? s_emptyString : s_emptyString = (char*)LowHeap.Alloc(2);
-    internal static int asis(ATL.ck* s, char* psz) => ashi(s, psz);
+    internal static char* CSimpleStringGetString(ATL.CSimpleStringT* s) => *(int*)s != 0 ? (char*)*(int*)s : s_emptyString != null ? s_emptyString : s_emptyString = (char*)LowHeap.Alloc(2);
+    internal static int CStringCompareNoCase(ATL.CStringT* s, char* psz) => CStringCompare(s, psz);
     /// <summary>CWnd::DefWindowProc: the window's previous procedure, else the default one.</summary>
-    internal static int asrf(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
+    internal static int WndDefWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.Default(Hwnd(w), message, wParam, lParam);
     /// <summary>CBitmapButton's runtime class.</summary>
-    internal static CRuntimeClass* asuc() => RuntimeClass("CBitmapButton");
+    internal static CRuntimeClass* GetBitmapButtonClass() => RuntimeClass("CBitmapButton");
     /// <summary>CPtrList::RemoveHead (head +4, tail +8, count +12; node next +0, prev +4, data +8).</summary>
-    internal static void* asue(CPtrList* list)
+    internal static void* PtrListRemoveHead(CPtrList* list)
     {
         int* node = (int*)*(int*)((byte*)list + 4);
         void* data = (void*)node[2];
@@ -100,17 +100,17 @@ internal unsafe partial class Module1
         return data;
     }
     /// <summary>CPtrList's destructor: RemoveAll.</summary>
-    internal static void asog(CPtrList* list)
+    internal static void PtrListDestruct(CPtrList* list)
     {
-        asoj(*(int*)((byte*)list + 4));
+        PlexFreeDataChain(*(int*)((byte*)list + 4));
         *(int*)((byte*)list + 4) = *(int*)((byte*)list + 8) = *(int*)((byte*)list + 12) = 0;
     }
     /// <summary>CArray&lt;ColumnSpec&gt;::SetSize (8-byte elements: data +4, size +8, capacity +12): removed elements are destroyed, new ones start zeroed (an empty CString).</summary>
-    internal static void aitt(aoi* a, int size, int growBy)
+    internal static void PeerInfoColumnSpecArraySetSize(CArray_PeerInfoDisplayList_ColumnSpec* a, int size, int growBy)
     {
         if (size < 0) AfxThrowInvalidArgException();
         int* f = (int*)a;
-        for (int i = size; i < f[2]; i++) assi((PeerInfoDisplayList.ColumnSpec*)(f[1] + i * 8));
+        for (int i = size; i < f[2]; i++) DestroyColumnSpec((PeerInfoDisplayList.ColumnSpec*)(f[1] + i * 8));
         ArraySetSize(a, size, growBy, 8);
     }
 }

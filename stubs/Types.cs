@@ -73,12 +73,12 @@ internal struct CSize { internal int cx, cy; }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CPair { }
 }
 // CArray<ColumnSpec>: data +4, size +8, capacity +12; CTypedPtrList<CPtrList, CListItemData*> twice.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoi { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_PeerInfoDisplayList_ColumnSpec { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct feo { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct fep { }
 // CDWordArray, CArray<diff_t>: data +4, size +8, capacity +12, grow-by +16.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dyx { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct jww { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CDWordArray { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_diff_t { }
 // CStringList-like lists: head +4, tail +8, count +12, free list +16, blocks +20, block size +24.
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpx { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpy { }
@@ -93,7 +93,7 @@ internal struct CSize { internal int cx, cy; }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzu { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jmf { }
 // CArray<PeerInfoData>, the rule list and the share list.
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct aoh { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_PeerInfoData { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cip { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qz { internal struct CNode { } }
 internal struct CComCtlWrapper
@@ -105,8 +105,8 @@ internal struct CComCtlWrapper
 
 namespace ATL
 {
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ck { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ew { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CStringT { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleStringT { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComBSTR { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CComVariant { }
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CComCriticalSection { }
@@ -132,62 +132,62 @@ namespace std
     internal struct ios_base { [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct failure { } }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct locale { }
     // wstring: buffer +0, size +16, capacity +20
-    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct xd { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct wstring { }
     // vector<SUPPLICANT_INFO_t>, vector<CTrayFrame*>, vector<CString>: first, last, end, allocator
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct abr { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct xg { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cok { }
-    internal struct aay { }
-    internal struct abt { }
-    internal struct abu { }
-    internal struct ble { }
-    internal struct blf { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_SUPPLICANT_INFO_t { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CTrayFrame_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CString { }
+    internal struct vector_SUPPLICANT_INFO_t_const_iterator { }
+    internal struct vector_SUPPLICANT_INFO_t_iterator { }
+    internal struct allocator_SUPPLICANT_INFO_t { }
+    internal struct vector_CTrayFrame_ptr_iterator { }
+    internal struct vector_CTrayFrame_ptr_const_iterator { }
     internal struct blg { }
-    internal struct bnq { }
+    internal struct allocator_CTrayFrame_ptr { }
     internal struct bns { }
-    internal struct cnr { }
-    internal struct com { }
-    internal struct con { }
+    internal struct vector_CString_iterator { }
+    internal struct vector_CString_const_iterator { }
+    internal struct allocator_CString { }
     internal struct cop { }
     internal struct wr { }
     internal struct yc { }
-    internal struct ye { }
+    internal struct allocator_wchar_t { }
     internal struct yi { }
     // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
     // allocators and value holders.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgh { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgi { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CBCMPopuMenu_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CMenuData_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
-    internal struct fgk { }
-    internal struct fgm { }
+    internal struct allocator_CBCMPopuMenu_ptr { }
+    internal struct allocator_CMenuData_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
-    // The process map std::map<CStringW, ProcessInfo*> (hbm, its base hbl, hbu, hbv) and its
-    // iterators (hbn, has, hby): a node's links left +0, parent +4, right +8, value +12 (key CString,
+    // The process map std::map<CStringW, ProcessInfo*> (its bases hbl, hbu, hbv) and its
+    // iterators (hby too): a node's links left +0, parent +4, right +8, value +12 (key CString,
     // ProcessInfo* at +16), colour +20, nil +21.
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbl { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbm { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct map_CString_ProcessInfo_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbu { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbv { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbn { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct has { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct map_CString_ProcessInfo_ptr_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct map_CString_ProcessInfo_ptr_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hby { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hbr { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct pair_const_CString_ProcessInfo_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hce { }
     internal struct hbw { }
     internal struct hbz { }
     internal struct hca { }
-    // std::vector<ProcessItem> (hbo: first, last, end, allocator), its iterators (hbp, hbq) and values.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct hbo { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbp { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hbq { }
+    // std::vector<ProcessItem> (first, last, end, allocator), its iterators and values.
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_ProcessItem { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ProcessItem_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ProcessItem_const_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbx { }
-    internal struct hbs { }
+    internal struct allocator_ProcessItem { }
     // std::vector<ChartCtrlBase*>: first +0, last +4, end of storage +8, allocator +12; iterators.
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct dhd { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dhe { }
-    [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct dhf { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_ChartCtrlBase_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ChartCtrlBase_ptr_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_ChartCtrlBase_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dhh { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct dgk { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ChartCtrlBase_ptr_const_iterator { }
 }

@@ -72,17 +72,16 @@ internal static unsafe class CommonControls
 internal unsafe partial class Module1
 {
     // CWnd and CDialog under their readable names, and the obfuscated ones Module1.5.cs calls.
-    internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => asez(w, id);
-    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => ashx(w, bEnable);
-    internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => asfc(w, nCmdShow);
+    internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => WndGetDlgItem(w, id);
+    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => WndEnableWindow(w, bEnable);
+    internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => WndShowWindow(w, nCmdShow);
     internal static uint CWnd_IsDlgButtonChecked(CWnd* w, int id) => (uint)SendMessageW(Afx.DlgItem(Hwnd(w), id), 0x00F0, 0u, 0);
     internal static int CWnd_IsWindowEnabled(CWnd* w) => Win32.W(Hwnd(w))?.Enabled == true ? 1 : 0;
     internal static int CWnd_UpdateData(CWnd* w, int bSave) => UpdateData(w, bSave);
-    internal static CWnd* CWnd_FromHandle(H hwnd) => asig(hwnd);
-    internal static int CWnd_Default(CWnd* w) => asfz(w);
-    internal static CRuntimeClass* CBaseDlg_GetThisClass() => asht();
+    internal static int CWnd_Default(CWnd* w) => WndDefault(w);
+    internal static CRuntimeClass* CBaseDlg_GetThisClass() => GetDialogClass();
     /// <summary>CWnd::ModifyStyle: removes, then adds style bits.</summary>
-    internal static int asie(CWnd* w, uint remove, uint add, uint flags)
+    internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint flags)
     {
         int style = GetWindowLongW(Hwnd(w), -16);
         int next = (int)(((uint)style & ~remove) | add);
@@ -90,10 +89,10 @@ internal unsafe partial class Module1
         SetWindowLongW(Hwnd(w), -16, next);
         return 1;
     }
-    internal static void asif(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
-    internal static int asii(CWnd* w, int bar, tagSCROLLINFO* info, int bRedraw) => 1;
-    internal static int asij(CWnd* w, int bar, tagSCROLLINFO* info, uint mask) => 0;
-    internal static int asik(CWnd* w, int bar) => Win32.W(Hwnd(w))?.ScrollMax ?? 0;
+    internal static void WndInvalidate(CWnd* w) => InvalidateRect(Hwnd(w), null, 1);
+    internal static int WndSetScrollInfo(CWnd* w, int bar, tagSCROLLINFO* info, int bRedraw) => 1;
+    internal static int WndGetScrollInfo(CWnd* w, int bar, tagSCROLLINFO* info, uint mask) => 0;
+    internal static int WndGetScrollLimit(CWnd* w, int bar) => Win32.W(Hwnd(w))?.ScrollMax ?? 0;
     internal static void DDX_Check(CDataExchange* pDX, int id, int* value)
     {
         int h = Afx.DlgItem(Hwnd((void*)*(int*)((byte*)pDX + 4)), id);
@@ -126,20 +125,20 @@ internal unsafe partial class Module1
     }
 
     // CString, CArchive and CMapStringToString under the names Module1.12.cs and Module1.5.cs use.
-    internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)asfv((ATL.ck*)s, (ATL.ck*)src);
-    internal static int CString_Compare(ATL.CString* s, char* psz) => ashi((ATL.ck*)s, psz);
-    internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => aseu((ATL.ew*)s);
-    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => asft((ATL.ew*)s);
-    internal static ATL.CString* asfv(ATL.CString* s, char* text) => (ATL.CString*)asfv((ATL.ck*)s, text);
-    internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => asit(ar, buf, n);
-    internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => asiu(ar, buf, n);
-    internal static uint CArchive_ReadCount(CArchive* ar) => asiv(ar);
-    internal static void CArchive_WriteCount(CArchive* ar, uint n) => asiw(ar, n);
+    internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)CStringAssign((ATL.CStringT*)s, (ATL.CStringT*)src);
+    internal static int CString_Compare(ATL.CString* s, char* psz) => CStringCompare((ATL.CStringT*)s, psz);
+    internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => CSimpleStringGetString((ATL.CSimpleStringT*)s);
+    internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => CSimpleStringIsEmpty((ATL.CSimpleStringT*)s);
+    internal static ATL.CString* CStringAssign(ATL.CString* s, char* text) => (ATL.CString*)CStringAssign((ATL.CStringT*)s, text);
+    internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => ArchiveRead(ar, buf, n);
+    internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => ArchiveWrite(ar, buf, n);
+    internal static uint CArchive_ReadCount(CArchive* ar) => ArchiveReadCount(ar);
+    internal static void CArchive_WriteCount(CArchive* ar, uint n) => ArchiveWriteCount(ar, n);
     /// <summary>CMapStringToString::operator[]: the value slot of key, kept like CMapStringToPtr's.</summary>
-    internal static ATL.CString* asja(CMapStringToString* map, char* key)
+    internal static ATL.CString* MapStringToStringIndex(CMapStringToString* map, char* key)
     {
-        void** slot = asom((CMapStringToPtr*)map, key);
-        if (*(int*)slot == 0) asew((ATL.ck*)slot);
+        void** slot = MapStringToPtrIndex((CMapStringToPtr*)map, key);
+        if (*(int*)slot == 0) CStringConstruct((ATL.CStringT*)slot);
         return (ATL.CString*)slot;
     }
 
@@ -161,14 +160,14 @@ internal unsafe partial class Module1
     internal static void AvailNetArray_SetSize(AvailNetArray* a, int size, int growBy)
     {
         int* f = (int*)a;
-        for (int i = Math.Max(size, 0); i < f[2]; i++) asex((ATL.ck*)(f[1] + i * 100 + 8));
+        for (int i = Math.Max(size, 0); i < f[2]; i++) CStringDestruct((ATL.CStringT*)(f[1] + i * 100 + 8));
         ArraySetSize(a, size, growBy, 100);
     }
     internal static void AvailNetArray_RemoveAt(AvailNetArray* a, int index, int count)
     {
         int* f = (int*)a;
         if (index < 0 || count < 0 || index + count > f[2]) AfxThrowInvalidArgException();
-        for (int i = index; i < index + count; i++) asex((ATL.ck*)(f[1] + i * 100 + 8));
+        for (int i = index; i < index + count; i++) CStringDestruct((ATL.CStringT*)(f[1] + i * 100 + 8));
         int after = f[2] - index - count;
         if (after > 0) Buffer.MemoryCopy((void*)(f[1] + (index + count) * 100), (void*)(f[1] + index * 100), after * 100, after * 100);
         f[2] -= count;

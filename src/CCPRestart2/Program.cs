@@ -4,7 +4,7 @@
         /// Offsets in this file count 4-byte slots, so (int*)b + 2 is byte 8, where the critical
         /// section sits. The spin count is 0. Returns 0 on success.
         /// </summary>
-        internal static unsafe int apme(CCriticalSection* b)
+        internal static unsafe int CCriticalSectionInit(CCriticalSection* b)
         {
             if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)((int*)b + 2), 0u) == 0)
             {
@@ -27,46 +27,46 @@
 
         /// <summary>
         /// EnterCriticalSection waits until the section is owned, and the result is always 1. Each
-        /// call must be matched by one apmj on the same thread.
+        /// call must be matched by one CCriticalSectionUnlock on the same thread.
         /// </summary>
-        internal static unsafe int apmi(CCriticalSection* b, uint dwTimeout)
+        internal static unsafe int CCriticalSectionLock(CCriticalSection* b, uint dwTimeout)
         {
             EnterCriticalSection((_RTL_CRITICAL_SECTION*)((int*)b + 2));
             return 1;
         }
 
-        internal static unsafe int apmj(CCriticalSection* b)
+        internal static unsafe int CCriticalSectionUnlock(CCriticalSection* b)
         {
             LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((int*)b + 2));
             return 1;
         }
 
-        internal static unsafe void apmm(ActDBRsImpl* b)
+        internal static unsafe void ActDBRsImplDestruct(ActDBRsImpl* b)
         {
-            apnv((cjl*)b);
+            ActDBRsBaseDestruct((cjl*)b);
         }
 
         /// <summary>
-        /// Only the low byte of the 16-bit field at byte offset 20 is compared. aqib stores 0 there
+        /// Only the low byte of the 16-bit field at byte offset 20 is compared. ActionRecordFromInfo stores 0 there
         /// for records built from ActDBInfo and 1 for ContDBInfo, so 0x0301 matches type 1.
         /// </summary>
-        internal static unsafe int apmn(ActionRecord* b, byte type)
+        internal static unsafe int ActionRecordIsType(ActionRecord* b, byte type)
         {
             return ((byte)(*(ushort*)((int*)b + 5)) == type) ? 1 : 0;
         }
 
-        internal static unsafe void apnh(ContDBRsImpl* b)
+        internal static unsafe void ContDBRsImplDestruct(ContDBRsImpl* b)
         {
-            apoa((jhm*)b);
+            ContDBRsBaseDestruct((jhm*)b);
         }
 
         /// <summary>
-        /// Returns 0 when apnm finds no entry for strID. Otherwise it returns 1 only when the int
+        /// Returns 0 when ProfDBIntGetContainerInfo finds no entry for strID. Otherwise it returns 1 only when the int
         /// at byte offset 56 of the entry is positive.
         /// </summary>
-        internal static unsafe int apnp(ProfDBInt* b, ATL.ck* strID)
+        internal static unsafe int apnp(ProfDBInt* b, ATL.CStringT* strID)
         {
-            ContDBInfo* info = apnm(b, strID);
+            ContDBInfo* info = ProfDBIntGetContainerInfo(b, strID);
             if (info == null)
             {
                 return 0;
@@ -74,17 +74,17 @@
             return (*(int*)((int*)info + 14) > 0) ? 1 : 0;
         }
 
-        internal static unsafe void apnx(cjl* b)
+        internal static unsafe void ActDBRsBaseReset(cjl* b)
         {
             *(int*)((int*)b + 2) = 0;
         }
 
-        internal static unsafe void apoc(jhm* b)
+        internal static unsafe void ContDBRsBaseReset(jhm* b)
         {
             *(int*)((int*)b + 2) = 0;
         }
 
-        internal static unsafe int apoe(jhn* b)
+        internal static unsafe int UShortListIsEmpty(jhn* b)
         {
             return (*(int*)((int*)b + 3) == 0) ? 1 : 0;
         }
@@ -93,7 +93,7 @@
         /// This is an upper bound, not a size: the count at byte offset 8 minus one, so an empty
         /// array yields -1.
         /// </summary>
-        internal static unsafe int appp(CStringArray* b)
+        internal static unsafe int StringArrayGetUpperBound(CStringArray* b)
         {
             return *(int*)((int*)b + 2) - 1;
         }
@@ -102,24 +102,24 @@
         /// Valid indices are 0 to count-1; any other index, negative included, throws. Elements are
         /// 4-byte slots from the data pointer at byte offset 4, so index 3 is data + 12.
         /// </summary>
-        internal static unsafe ATL.ck* appq(CStringArray* b, int nIndex)
+        internal static unsafe ATL.CStringT* StringArrayGetAt(CStringArray* b, int nIndex)
         {
             if (nIndex >= 0 && nIndex < *(int*)((int*)b + 2))
             {
-                return (ATL.ck*)(nIndex * 4 + *(int*)((int*)b + 1));
+                return (ATL.CStringT*)(nIndex * 4 + *(int*)((int*)b + 1));
             }
             AfxThrowInvalidArgException();
             return null;
         }
 
         /// <summary>
-        /// The bounds rule is the same as in appq; the element is assigned through asfv.
+        /// The bounds rule is the same as in StringArrayGetAt; the element is assigned through CStringAssign.
         /// </summary>
-        internal static unsafe void appr(CStringArray* b, int nIndex, ATL.ck* newElement)
+        internal static unsafe void StringArraySetAt(CStringArray* b, int nIndex, ATL.CStringT* newElement)
         {
             if (nIndex >= 0 && nIndex < *(int*)((int*)b + 2))
             {
-                asfv((ATL.ck*)(nIndex * 4 + *(int*)((int*)b + 1)), newElement);
+                CStringAssign((ATL.CStringT*)(nIndex * 4 + *(int*)((int*)b + 1)), newElement);
             }
             else
             {
@@ -128,25 +128,25 @@
         }
 
         /// <summary>
-        /// appt is registered with _atexit_m so that it runs at module shutdown.
+        /// CleanupStrEncList is registered with _atexit_m so that it runs at module shutdown.
         /// </summary>
-        internal static unsafe void apps()
+        internal static unsafe void RegisterStrEncListCleanup()
         {
-            _atexit_m((delegate*<void>)(&appt));
+            _atexit_m((delegate*<void>)(&CleanupStrEncList));
         }
 
-        internal static unsafe void appz(CStrEncList* b, ATL.ck* strEnc)
+        internal static unsafe void StrEncListSetString(CStrEncList* b, ATL.CStringT* strEnc)
         {
-            appy(b, strEnc);
+            StrEncListSplit(b, strEnc);
         }
 
         /// <summary>
-        /// strEncOut is reset with ashq first. Then asfw receives each node's string followed by
+        /// strEncOut is reset with CSimpleStringEmpty first. Then CStringAppend receives each node's string followed by
         /// the value at byte offset 28, so that value comes after every element, the last included.
         /// </summary>
-        internal static unsafe void apqa(CStrEncList* b, ATL.ck* strEncOut)
+        internal static unsafe void StrEncListGetString(CStrEncList* b, ATL.CStringT* strEncOut)
         {
-            ashq((ATL.ew*)strEncOut);
+            CSimpleStringEmpty((ATL.CSimpleStringT*)strEncOut);
             __POSITION* pos = (__POSITION*)*((int*)b + 1);
             while (pos != null)
             {
@@ -154,17 +154,17 @@
                 CStringList.CNode* node = (CStringList.CNode*)pos;
                 // GetNext: position = node->pNext;
                 pos = (__POSITION*)*(int*)pos;
-                asfw(strEncOut, (ATL.ew*)((int*)node + 2));
-                asfw(strEncOut, (ATL.ew*)((int*)b + 7));
+                CStringAppend(strEncOut, (ATL.CSimpleStringT*)((int*)node + 2));
+                CStringAppend(strEncOut, (ATL.CSimpleStringT*)((int*)b + 7));
             }
         }
 
         /// <summary>
-        /// Passes call apqd for each index from 0 to count-2 and repeat until a whole pass gets 0
+        /// Passes call SortStringArraySwapIfGreater for each index from 0 to count-2 and repeat until a whole pass gets 0
         /// from every call. With fewer than two elements, one pass makes no calls and the loop
         /// ends. The count is re-read after each call.
         /// </summary>
-        internal static unsafe void apqc(CSortStringArray* b)
+        internal static unsafe void SortStringArraySort(CSortStringArray* b)
         {
             int num;
             int flag;
@@ -177,7 +177,7 @@
                 {
                     do
                     {
-                        flag |= apqd(b, num);
+                        flag |= SortStringArraySwapIfGreater(b, num);
                         num++;
                         i = *(int*)((int*)b + 2) - 1;
                     } while (num < i);
@@ -189,7 +189,7 @@
         /// A null position throws. Otherwise this returns the address of the data slot at byte
         /// offset 8, so the caller can read or overwrite it in place.
         /// </summary>
-        internal static unsafe void** aprk(CPtrList* b, __POSITION* position)
+        internal static unsafe void** PtrListGetAt(CPtrList* b, __POSITION* position)
         {
             if (position == null)
             {
@@ -198,81 +198,81 @@
             return (void**)((int*)position + 2);
         }
 
-        internal static unsafe void aprl()
+        internal static unsafe void RegisterConnRuleMgrCleanup()
         {
-            _atexit_m((delegate*<void>)(&aprm));
+            _atexit_m((delegate*<void>)(&CleanupConnRuleMgr));
         }
 
-        internal static unsafe void aprt(civ* b)
+        internal static unsafe void RuleInfoListDestruct(civ* b)
         {
-            asog((CPtrList*)b);
+            PtrListDestruct((CPtrList*)b);
         }
 
-        internal static unsafe void apru(cip* b)
+        internal static unsafe void ConnRuleListDestruct(cip* b)
         {
-            asog((CPtrList*)b);
+            PtrListDestruct((CPtrList*)b);
         }
 
         /// <summary>
-        /// Self-assignment returns p untouched; otherwise every field is copied with aprx.
+        /// Self-assignment returns p untouched; otherwise every field is copied with ConnRuleInfoCopy.
         /// </summary>
-        internal static unsafe ConnRuleInfo* aprw(ConnRuleInfo* p, ConnRuleInfo* info)
+        internal static unsafe ConnRuleInfo* ConnRuleInfoAssign(ConnRuleInfo* p, ConnRuleInfo* info)
         {
             if ((int*)p == (int*)info)
             {
                 return p;
             }
-            aprx(p, info);
+            ConnRuleInfoCopy(p, info);
             return p;
         }
 
         /// <summary>
         /// Ints in slots 1 to 4, 11, 14 and 15 are copied directly, and strings in slots 5 to 10,
-        /// 12 and 13 through asfv. A field added to ConnRuleInfo needs a line here and in apry.
+        /// 12 and 13 through CStringAssign. A field added to ConnRuleInfo needs a line here and in ConnRuleInfoEquals.
         /// </summary>
-        internal static unsafe void aprx(ConnRuleInfo* p, ConnRuleInfo* info)
+        internal static unsafe void ConnRuleInfoCopy(ConnRuleInfo* p, ConnRuleInfo* info)
         {
             *(int*)((int*)p + 1) = *(int*)((int*)info + 1);
             *(int*)((int*)p + 2) = *(int*)((int*)info + 2);
             *(int*)((int*)p + 3) = *(int*)((int*)info + 3);
             *(int*)((int*)p + 4) = *(int*)((int*)info + 4);
-            asfv((ATL.ck*)((int*)p + 5), (ATL.ck*)((int*)info + 5));
-            asfv((ATL.ck*)((int*)p + 6), (ATL.ck*)((int*)info + 6));
-            asfv((ATL.ck*)((int*)p + 7), (ATL.ck*)((int*)info + 7));
-            asfv((ATL.ck*)((int*)p + 8), (ATL.ck*)((int*)info + 8));
-            asfv((ATL.ck*)((int*)p + 9), (ATL.ck*)((int*)info + 9));
-            asfv((ATL.ck*)((int*)p + 10), (ATL.ck*)((int*)info + 10));
+            CStringAssign((ATL.CStringT*)((int*)p + 5), (ATL.CStringT*)((int*)info + 5));
+            CStringAssign((ATL.CStringT*)((int*)p + 6), (ATL.CStringT*)((int*)info + 6));
+            CStringAssign((ATL.CStringT*)((int*)p + 7), (ATL.CStringT*)((int*)info + 7));
+            CStringAssign((ATL.CStringT*)((int*)p + 8), (ATL.CStringT*)((int*)info + 8));
+            CStringAssign((ATL.CStringT*)((int*)p + 9), (ATL.CStringT*)((int*)info + 9));
+            CStringAssign((ATL.CStringT*)((int*)p + 10), (ATL.CStringT*)((int*)info + 10));
             *(int*)((int*)p + 11) = *(int*)((int*)info + 11);
-            asfv((ATL.ck*)((int*)p + 12), (ATL.ck*)((int*)info + 12));
-            asfv((ATL.ck*)((int*)p + 13), (ATL.ck*)((int*)info + 13));
+            CStringAssign((ATL.CStringT*)((int*)p + 12), (ATL.CStringT*)((int*)info + 12));
+            CStringAssign((ATL.CStringT*)((int*)p + 13), (ATL.CStringT*)((int*)info + 13));
             *(int*)((int*)p + 14) = *(int*)((int*)info + 14);
             *(int*)((int*)p + 15) = *(int*)((int*)info + 15);
         }
 
         /// <summary>
-        /// This is full equality over every field aprx copies; any difference returns 0.
+        /// This is full equality over every field ConnRuleInfoCopy copies; any difference returns 0.
         /// </summary>
-        internal static unsafe int apry(ConnRuleInfo* p, ConnRuleInfo* info)
+        internal static unsafe int ConnRuleInfoEquals(ConnRuleInfo* p, ConnRuleInfo* info)
         {
-            if (*(int*)((int*)p + 1) == *(int*)((int*)info + 1) && *(int*)((int*)p + 2) == *(int*)((int*)info + 2) && *(int*)((int*)p + 3) == *(int*)((int*)info + 3) && *(int*)((int*)p + 4) == *(int*)((int*)info + 4) && acvl((ATL.ck*)((int*)p + 5), (ATL.ck*)((int*)info + 5)) && acvl((ATL.ck*)((int*)p + 6), (ATL.ck*)((int*)info + 6)) && acvl((ATL.ck*)((int*)p + 7), (ATL.ck*)((int*)info + 7)) && acvl((ATL.ck*)((int*)p + 8), (ATL.ck*)((int*)info + 8)) && acvl((ATL.ck*)((int*)p + 9), (ATL.ck*)((int*)info + 9)) && acvl((ATL.ck*)((int*)p + 10), (ATL.ck*)((int*)info + 10)) && *(int*)((int*)p + 11) == *(int*)((int*)info + 11) && acvl((ATL.ck*)((int*)p + 12), (ATL.ck*)((int*)info + 12)) && *(int*)((int*)p + 15) == *(int*)((int*)info + 15) && acvl((ATL.ck*)((int*)p + 13), (ATL.ck*)((int*)info + 13)) && *(int*)((int*)p + 14) == *(int*)((int*)info + 14))
+            if (*(int*)((int*)p + 1) == *(int*)((int*)info + 1) && *(int*)((int*)p + 2) == *(int*)((int*)info + 2) && *(int*)((int*)p + 3) == *(int*)((int*)info + 3) && *(int*)((int*)p + 4) == *(int*)((int*)info + 4) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 5), (ATL.CStringT*)((int*)info + 5)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 6), (ATL.CStringT*)((int*)info + 6)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 7), (ATL.CStringT*)((int*)info + 7)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 8), (ATL.CStringT*)((int*)info + 8)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 9), (ATL.CStringT*)((int*)info + 9)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 10), (ATL.CStringT*)((int*)info + 10)) && *(int*)((int*)p + 11) == *(int*)((int*)info + 11) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 12), (ATL.CStringT*)((int*)info + 12)) && *(int*)((int*)p + 15) == *(int*)((int*)info + 15) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 13), (ATL.CStringT*)((int*)info + 13)) && *(int*)((int*)p + 14) == *(int*)((int*)info + 14))
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe int aprz(ConnRuleInfo* p, ConnRuleInfo* info)
+        internal static unsafe int ConnRuleInfoNotEquals(ConnRuleInfo* p, ConnRuleInfo* info)
         {
-            return (apry(p, info) == 0) ? 1 : 0;
+            return (ConnRuleInfoEquals(p, info) == 0) ? 1 : 0;
         }
 
         /// <summary>
-        /// This is looser than apry. It ignores the strings in slots 5, 6 and 13 and the ints in
+        /// This is looser than ConnRuleInfoEquals. It ignores the strings in slots 5, 6 and 13 and the ints in
         /// slots 14 and 15, so two rules that differ only there count as a match.
         /// </summary>
-        internal static unsafe int apsa(ConnRuleInfo* p, ConnRuleInfo* info)
+        internal static unsafe int ConnRuleInfoMatches(ConnRuleInfo* p, ConnRuleInfo* info)
         {
-            if (*(int*)((int*)p + 1) == *(int*)((int*)info + 1) && *(int*)((int*)p + 2) == *(int*)((int*)info + 2) && *(int*)((int*)p + 3) == *(int*)((int*)info + 3) && *(int*)((int*)p + 4) == *(int*)((int*)info + 4) && acvl((ATL.ck*)((int*)p + 7), (ATL.ck*)((int*)info + 7)) && acvl((ATL.ck*)((int*)p + 8), (ATL.ck*)((int*)info + 8)) && acvl((ATL.ck*)((int*)p + 9), (ATL.ck*)((int*)info + 9)) && acvl((ATL.ck*)((int*)p + 10), (ATL.ck*)((int*)info + 10)) && *(int*)((int*)p + 11) == *(int*)((int*)info + 11) && acvl((ATL.ck*)((int*)p + 12), (ATL.ck*)((int*)info + 12)))
+            if (*(int*)((int*)p + 1) == *(int*)((int*)info + 1) && *(int*)((int*)p + 2) == *(int*)((int*)info + 2) && *(int*)((int*)p + 3) == *(int*)((int*)info + 3) && *(int*)((int*)p + 4) == *(int*)((int*)info + 4) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 7), (ATL.CStringT*)((int*)info + 7)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 8), (ATL.CStringT*)((int*)info + 8)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 9), (ATL.CStringT*)((int*)info + 9)) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 10), (ATL.CStringT*)((int*)info + 10)) && *(int*)((int*)p + 11) == *(int*)((int*)info + 11) && CStringOperatorEquals((ATL.CStringT*)((int*)p + 12), (ATL.CStringT*)((int*)info + 12)))
             {
                 return 1;
             }
@@ -282,16 +282,16 @@
         /// <summary>
         /// Returns the address of the list embedded at byte offset 4, not a copy.
         /// </summary>
-        internal static unsafe civ* apsj(ConnRuleMgr* b)
+        internal static unsafe civ* ConnRuleMgrGetRuleList(ConnRuleMgr* b)
         {
             return (civ*)((int*)b + 1);
         }
 
         /// <summary>
         /// apsi is called before walking the list whose head is at byte offset 8. Returns 1 at the
-        /// first stored rule that apsa matches with pNewRule. An empty list or no match returns 0.
+        /// first stored rule that ConnRuleInfoMatches matches with pNewRule. An empty list or no match returns 0.
         /// </summary>
-        internal static unsafe int apso(ConnRuleMgr* b, ConnRuleInfo* pNewRule)
+        internal static unsafe int ConnRuleMgrHasRule(ConnRuleMgr* b, ConnRuleInfo* pNewRule)
         {
             apsi(b);
             __POSITION* num = (__POSITION*)*((int*)b + 2);
@@ -301,7 +301,7 @@
                 CPtrList.CNode* node = (CPtrList.CNode*)num;
                 // GetNext: position = node->pNext;
                 num = (__POSITION*)*(int*)num;
-                if (apsa((ConnRuleInfo*)*((int*)node + 2), pNewRule) != 0)
+                if (ConnRuleInfoMatches((ConnRuleInfo*)*((int*)node + 2), pNewRule) != 0)
                 {
                     result = 1;
                     break;
@@ -310,16 +310,16 @@
             return result;
         }
 
-        internal static unsafe __POSITION* apsw(civ* b, ConnRuleInfo* newElement)
+        internal static unsafe __POSITION* RuleInfoListAddTail(civ* b, ConnRuleInfo* newElement)
         {
-            return asoe((CPtrList*)b, (void*)newElement);
+            return PtrListAddTail((CPtrList*)b, (void*)newElement);
         }
 
         /// <summary>
         /// A null position throws. Otherwise rPosition moves to the next node (null after the
         /// tail), and the stored rule pointer is returned.
         /// </summary>
-        internal static unsafe ConnRuleInfo* atav(cip* b, __POSITION** rPosition)
+        internal static unsafe ConnRuleInfo* ConnRuleListGetNextConst(cip* b, __POSITION** rPosition)
         {
             CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
             if (node == null)
@@ -330,7 +330,7 @@
             return *(ConnRuleInfo**)((int*)node + 2);
         }
 
-        internal static unsafe ConnRuleInfo** apsx(cip* b, __POSITION* position)
+        internal static unsafe ConnRuleInfo** ConnRuleListGetAt(cip* b, __POSITION* position)
         {
             if (position == null)
             {
@@ -339,79 +339,79 @@
             return (ConnRuleInfo**)((int*)position + 2);
         }
 
-        internal static unsafe __POSITION* apsy(cip* b, __POSITION* position, ConnRuleInfo* newElement)
+        internal static unsafe __POSITION* ConnRuleListInsertAfter(cip* b, __POSITION* position, ConnRuleInfo* newElement)
         {
-            return asxv((CPtrList*)b, position, (void*)newElement);
+            return PtrListInsertAfter((CPtrList*)b, position, (void*)newElement);
         }
 
         /// <summary>
         /// A CTimeSpan holds one 64-bit count; this overload sets it to zero.
         /// </summary>
-        internal static unsafe ATL.CTimeSpan* apuj(ATL.CTimeSpan* tss)
+        internal static unsafe ATL.CTimeSpan* CTimeSpanConstruct(ATL.CTimeSpan* tss)
         {
             *(long*)tss = 0L;
             return tss;
         }
 
-        internal static unsafe ATL.CTimeSpan* apuj(ATL.CTimeSpan* tss, long time)
+        internal static unsafe ATL.CTimeSpan* CTimeSpanConstruct(ATL.CTimeSpan* tss, long time)
         {
             *(long*)tss = time;
             return tss;
         }
 
-        internal static unsafe long apuk(ATL.CTimeSpan* ts)
+        internal static unsafe long CTimeSpanGetTimeSpan(ATL.CTimeSpan* ts)
         {
             return *(long*)ts;
         }
 
-        internal static unsafe void apup()
+        internal static unsafe void RegisterRuleCounterCleanup()
         {
-            _atexit_m((delegate*<void>)(&apuq));
+            _atexit_m((delegate*<void>)(&CleanupRuleCounter));
         }
 
         /// <summary>
-        /// The mark keeps a string at byte offset 0 and a CTime at byte offset 4 (see apuv and
-        /// apuu).
+        /// The mark keeps a string at byte offset 0 and a CTime at byte offset 4 (see RuleCounterMarkGetRuleUid and
+        /// RuleCounterMarkGetTime).
         /// </summary>
-        internal static unsafe int apus(CRuleCounterMark* b)
+        internal static unsafe int RuleCounterMarkIsValid(CRuleCounterMark* b)
         {
-            return (!asft((ATL.ew*)b)) ? 1 : 0;
+            return (!CSimpleStringIsEmpty((ATL.CSimpleStringT*)b)) ? 1 : 0;
         }
 
         /// <summary>
         /// This adds a second condition to the one-argument form: asis against strRuleUid must
         /// return 0.
         /// </summary>
-        internal static unsafe int apus(CRuleCounterMark* b, ATL.ck* strRuleUid)
+        internal static unsafe int RuleCounterMarkIsValid(CRuleCounterMark* b, ATL.CStringT* strRuleUid)
         {
-            return (!asft((ATL.ew*)b) && asis((ATL.ck*)b, aseu((ATL.ew*)strRuleUid)) == 0) ? 1 : 0;
+            return (!CSimpleStringIsEmpty((ATL.CSimpleStringT*)b) && CStringCompareNoCase((ATL.CStringT*)b, CSimpleStringGetString((ATL.CSimpleStringT*)strRuleUid)) == 0) ? 1 : 0;
         }
 
-        internal static unsafe void aput(CRuleCounterMark* b)
+        internal static unsafe void RuleCounterMarkClear(CRuleCounterMark* b)
         {
-            ashq((ATL.ew*)b);
+            CSimpleStringEmpty((ATL.CSimpleStringT*)b);
         }
 
-        internal static unsafe ATL.CTime* apuu(CRuleCounterMark* b)
+        internal static unsafe ATL.CTime* RuleCounterMarkGetTime(CRuleCounterMark* b)
         {
             return (ATL.CTime*)((int*)b + 1);
         }
 
-        internal static unsafe ATL.ck* apuv(CRuleCounterMark* b)
+        internal static unsafe ATL.CStringT* RuleCounterMarkGetRuleUid(CRuleCounterMark* b)
         {
-            return (ATL.ck*)b;
+            return (ATL.CStringT*)b;
         }
 
         /// <summary>
         /// Flags live in the first byte of counterData_t, so only the low 8 bits of nMask take
         /// part. A mask of 0x104 tests, sets or clears only 0x04.
         /// </summary>
-        internal static unsafe int apuw(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
+        internal static unsafe int RuleCounterTestFlag(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
         {
             return ((*(byte*)cd & nMask) == 0) ? 0 : 1;
         }
 
-        internal static unsafe void apux(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
+        internal static unsafe void RuleCounterSetFlag(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
         {
             *(sbyte*)cd = (sbyte)(*(byte*)cd | (byte)nMask);
         }
@@ -419,19 +419,19 @@
         /// <summary>
         /// The result is truncated back to one byte, so bits of nMask above 0xFF have no effect.
         /// </summary>
-        internal static unsafe void apuy(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
+        internal static unsafe void RuleCounterClearFlag(CRuleCounter* b, CRuleCounter.counterData_t* cd, uint nMask)
         {
             *(sbyte*)cd = (sbyte)(*(byte*)cd & ~(int)nMask);
         }
 
-        internal static unsafe void apve(jmf* b)
+        internal static unsafe void RuleMarkMapDestruct(jmf* b)
         {
-            ason((CMapStringToPtr*)b);
+            MapStringToPtrDestruct((CMapStringToPtr*)b);
         }
 
-        internal static unsafe void apvi(CRuleCounterMark* b)
+        internal static unsafe void RuleCounterMarkDestruct(CRuleCounterMark* b)
         {
-            asex((ATL.ck*)b);
+            CStringDestruct((ATL.CStringT*)b);
         }
 
         internal static unsafe int apvv(CRuleCounter* b)
@@ -450,84 +450,84 @@
         /// </summary>
         internal static unsafe int apwb(CRuleCounter* b, CRuleCounter.counterData_t* cd)
         {
-            return apwb(b, cd, (ATL.ck*)((int*)b + 2));
+            return apwb(b, cd, (ATL.CStringT*)((int*)b + 2));
         }
 
         internal static unsafe int apwc(CRuleCounter* b, CRuleCounter.counterData_t* cd)
         {
-            return apwc(b, cd, (ATL.ck*)((int*)b + 2));
+            return apwc(b, cd, (ATL.CStringT*)((int*)b + 2));
         }
 
-        internal static unsafe int apwj(jmf* b, char* key, CRuleCounterMark** rValue)
+        internal static unsafe int RuleMarkMapLookup(jmf* b, char* key, CRuleCounterMark** rValue)
         {
-            return asol((CMapStringToPtr*)b, key, (void**)rValue);
+            return MapStringToPtrLookup((CMapStringToPtr*)b, key, (void**)rValue);
         }
 
-        internal static unsafe void apxs()
+        internal static unsafe void RegisterShareInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&apxt));
+            _atexit_m((delegate*<void>)(&CleanupShareInfo));
         }
 
         /// <summary>
         /// Self-assignment returns b untouched. Otherwise the strings in slots 1 to 3 and the ints
-        /// in slots 4 and 5 are copied, the same fields apxw copies and apxx compares.
+        /// in slots 4 and 5 are copied, the same fields ShareDataCopy copies and ShareDataEquals compares.
         /// </summary>
-        internal static unsafe ShareData* apxv(ShareData* b, ShareData* Info)
+        internal static unsafe ShareData* ShareDataAssign(ShareData* b, ShareData* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
             *(int*)((int*)b + 4) = *(int*)((int*)Info + 4);
             *(int*)((int*)b + 5) = *(int*)((int*)Info + 5);
             return b;
         }
 
-        internal static unsafe void apxw(ShareData* b, ShareData* Info)
+        internal static unsafe void ShareDataCopy(ShareData* b, ShareData* Info)
         {
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
             *(int*)((int*)b + 4) = *(int*)((int*)Info + 4);
             *(int*)((int*)b + 5) = *(int*)((int*)Info + 5);
         }
 
         /// <summary>
-        /// Equal only when ashi returns 0 for all three strings and both ints match.
+        /// Equal only when CStringCompare returns 0 for all three strings and both ints match.
         /// </summary>
-        internal static unsafe int apxx(ShareData* b, ShareData* Info)
+        internal static unsafe int ShareDataEquals(ShareData* b, ShareData* Info)
         {
-            if (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) == 0 && ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) == 0 && ashi((ATL.ck*)((int*)b + 3), aseu((ATL.ew*)((int*)Info + 3))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4) && *(int*)((int*)b + 5) == *(int*)((int*)Info + 5))
+            if (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 3), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 3))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4) && *(int*)((int*)b + 5) == *(int*)((int*)Info + 5))
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe int apxy(ShareData* b, ShareData* Info)
+        internal static unsafe int ShareDataNotEquals(ShareData* b, ShareData* Info)
         {
-            return (apxx(b, Info) == 0) ? 1 : 0;
+            return (ShareDataEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe ShareInfo* apya(ShareInfo* b, ShareInfo* Info)
+        internal static unsafe ShareInfo* ShareInfoAssign(ShareInfo* b, ShareInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            apyb(b, Info);
+            ShareInfoCopy(b, Info);
             return b;
         }
 
-        internal static unsafe int apyd(ShareInfo* b, ShareInfo* Info)
+        internal static unsafe int ShareInfoNotEquals(ShareInfo* b, ShareInfo* Info)
         {
-            return (apyc(b, Info) == 0) ? 1 : 0;
+            return (ShareInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe int apyg(qz* b)
+        internal static unsafe int ShareListGetCount(qz* b)
         {
             return *(int*)((int*)b + 3);
         }
@@ -537,160 +537,160 @@
         /// the next node. The return value is the address of the ShareData inside the node, not a
         /// copy.
         /// </summary>
-        internal static unsafe ShareData* ataw(qz* b, __POSITION** rPosition)
+        internal static unsafe ShareData* ShareListGetNextConst(qz* b, __POSITION** rPosition)
         {
             qz.CNode* node = *(qz.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (ShareData*)((int*)node + 2);
         }
 
-        internal static unsafe void apzn()
+        internal static unsafe void RegisterVPNInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&apzo));
+            _atexit_m((delegate*<void>)(&CleanupVPNInfo));
         }
 
-        internal static unsafe VPNInfo* apzq(VPNInfo* b, VPNInfo* Info)
+        internal static unsafe VPNInfo* VPNInfoAssign(VPNInfo* b, VPNInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            apzr(b, Info);
+            VPNInfoCopy(b, Info);
             return b;
         }
 
-        internal static unsafe void apzr(VPNInfo* b, VPNInfo* Info)
+        internal static unsafe void VPNInfoCopy(VPNInfo* b, VPNInfo* Info)
         {
             *(int*)((int*)b + 1) = *(int*)((int*)Info + 1);
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
             *(int*)((int*)b + 3) = *(int*)((int*)Info + 3);
             *(int*)((int*)b + 4) = *(int*)((int*)Info + 4);
-            asfv((ATL.ck*)((int*)b + 5), (ATL.ck*)((int*)Info + 5));
-            asfv((ATL.ck*)((int*)b + 6), (ATL.ck*)((int*)Info + 6));
-            asfv((ATL.ck*)((int*)b + 9), (ATL.ck*)((int*)Info + 9));
-            asfv((ATL.ck*)((int*)b + 10), (ATL.ck*)((int*)Info + 10));
-            asfv((ATL.ck*)((int*)b + 7), (ATL.ck*)((int*)Info + 7));
-            asfv((ATL.ck*)((int*)b + 8), (ATL.ck*)((int*)Info + 8));
+            CStringAssign((ATL.CStringT*)((int*)b + 5), (ATL.CStringT*)((int*)Info + 5));
+            CStringAssign((ATL.CStringT*)((int*)b + 6), (ATL.CStringT*)((int*)Info + 6));
+            CStringAssign((ATL.CStringT*)((int*)b + 9), (ATL.CStringT*)((int*)Info + 9));
+            CStringAssign((ATL.CStringT*)((int*)b + 10), (ATL.CStringT*)((int*)Info + 10));
+            CStringAssign((ATL.CStringT*)((int*)b + 7), (ATL.CStringT*)((int*)Info + 7));
+            CStringAssign((ATL.CStringT*)((int*)b + 8), (ATL.CStringT*)((int*)Info + 8));
         }
 
         /// <summary>
-        /// apzr copies slots 9 and 10, but they are not compared here, so records that differ only
-        /// there are equal. Strings use three comparisons: ashi for slot 2, asis for slot 5 and
-        /// acvl for slots 6 to 8.
+        /// VPNInfoCopy copies slots 9 and 10, but they are not compared here, so records that differ only
+        /// there are equal. Strings use three comparisons: CStringCompare for slot 2, asis for slot 5 and
+        /// CStringOperatorEquals for slots 6 to 8.
         /// </summary>
-        internal static unsafe int apzs(VPNInfo* b, VPNInfo* Info)
+        internal static unsafe int VPNInfoEquals(VPNInfo* b, VPNInfo* Info)
         {
-            if (*(int*)((int*)b + 1) == *(int*)((int*)Info + 1) && ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4) && asis((ATL.ck*)((int*)b + 5), aseu((ATL.ew*)((int*)Info + 5))) == 0 && acvl((ATL.ck*)((int*)b + 6), (ATL.ck*)((int*)Info + 6)) && acvl((ATL.ck*)((int*)b + 7), (ATL.ck*)((int*)Info + 7)) && acvl((ATL.ck*)((int*)b + 8), (ATL.ck*)((int*)Info + 8)) && *(int*)((int*)b + 3) == *(int*)((int*)Info + 3))
+            if (*(int*)((int*)b + 1) == *(int*)((int*)Info + 1) && CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4) && CStringCompareNoCase((ATL.CStringT*)((int*)b + 5), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 5))) == 0 && CStringOperatorEquals((ATL.CStringT*)((int*)b + 6), (ATL.CStringT*)((int*)Info + 6)) && CStringOperatorEquals((ATL.CStringT*)((int*)b + 7), (ATL.CStringT*)((int*)Info + 7)) && CStringOperatorEquals((ATL.CStringT*)((int*)b + 8), (ATL.CStringT*)((int*)Info + 8)) && *(int*)((int*)b + 3) == *(int*)((int*)Info + 3))
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe int apzt(VPNInfo* b, VPNInfo* Info)
+        internal static unsafe int VPNInfoNotEquals(VPNInfo* b, VPNInfo* Info)
         {
-            return (apzs(b, Info) == 0) ? 1 : 0;
+            return (VPNInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe void aqba()
+        internal static unsafe void RegisterHotSpotInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&aqbb));
+            _atexit_m((delegate*<void>)(&CleanupHotSpotInfo));
         }
 
         /// <summary>
         /// Self-assignment returns b untouched. Otherwise the int in slot 1, the strings in slots 2
         /// and 3, and the int in slot 4 are copied.
         /// </summary>
-        internal static unsafe HotSpotInfo* aqbd(HotSpotInfo* b, HotSpotInfo* Info)
+        internal static unsafe HotSpotInfo* HotSpotInfoAssign(HotSpotInfo* b, HotSpotInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
             *(int*)((int*)b + 1) = *(int*)((int*)Info + 1);
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
             *(int*)((int*)b + 4) = *(int*)((int*)Info + 4);
             return b;
         }
 
-        internal static unsafe void aqbe(HotSpotInfo* b, HotSpotInfo* Info)
+        internal static unsafe void HotSpotInfoCopy(HotSpotInfo* b, HotSpotInfo* Info)
         {
             *(int*)((int*)b + 1) = *(int*)((int*)Info + 1);
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
             *(int*)((int*)b + 4) = *(int*)((int*)Info + 4);
         }
 
-        internal static unsafe int aqbf(HotSpotInfo* b, HotSpotInfo* Info)
+        internal static unsafe int HotSpotInfoEquals(HotSpotInfo* b, HotSpotInfo* Info)
         {
-            if (*(int*)((int*)b + 1) == *(int*)((int*)Info + 1) && ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) == 0 && ashi((ATL.ck*)((int*)b + 3), aseu((ATL.ew*)((int*)Info + 3))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4))
+            if (*(int*)((int*)b + 1) == *(int*)((int*)Info + 1) && CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 3), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 3))) == 0 && *(int*)((int*)b + 4) == *(int*)((int*)Info + 4))
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe int aqbg(HotSpotInfo* b, HotSpotInfo* Info)
+        internal static unsafe int HotSpotInfoNotEquals(HotSpotInfo* b, HotSpotInfo* Info)
         {
-            return (aqbf(b, Info) == 0) ? 1 : 0;
+            return (HotSpotInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe void aqcn()
+        internal static unsafe void RegisterPrinterInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&aqco));
+            _atexit_m((delegate*<void>)(&CleanupPrinterInfo));
         }
 
-        internal static unsafe PrinterInfo* aqcq(PrinterInfo* b, PrinterInfo* Info)
+        internal static unsafe PrinterInfo* PrinterInfoAssign(PrinterInfo* b, PrinterInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
             return b;
         }
 
-        internal static unsafe void aqcr(PrinterInfo* b, PrinterInfo* Info)
+        internal static unsafe void PrinterInfoCopy(PrinterInfo* b, PrinterInfo* Info)
         {
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
         }
 
-        internal static unsafe int aqcs(PrinterInfo* b, PrinterInfo* Info)
+        internal static unsafe int PrinterInfoEquals(PrinterInfo* b, PrinterInfo* Info)
         {
-            return (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) == 0) ? 1 : 0;
+            return (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) == 0) ? 1 : 0;
         }
 
-        internal static unsafe int aqct(PrinterInfo* b, PrinterInfo* Info)
+        internal static unsafe int PrinterInfoNotEquals(PrinterInfo* b, PrinterInfo* Info)
         {
-            return (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) == 0) ? 0 : 1;
+            return (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) == 0) ? 0 : 1;
         }
 
-        internal static unsafe void aqea()
+        internal static unsafe void RegisterScriptInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&aqeb));
+            _atexit_m((delegate*<void>)(&CleanupScriptInfo));
         }
 
-        internal static unsafe ScriptInfo* aqed(ScriptInfo* b, ScriptInfo* Info)
+        internal static unsafe ScriptInfo* ScriptInfoAssign(ScriptInfo* b, ScriptInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
             return b;
         }
 
-        internal static unsafe void aqee(ScriptInfo* b, ScriptInfo* Info)
+        internal static unsafe void ScriptInfoCopy(ScriptInfo* b, ScriptInfo* Info)
         {
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
         }
 
-        internal static unsafe int aqef(ScriptInfo* b, ScriptInfo* Info)
+        internal static unsafe int ScriptInfoEquals(ScriptInfo* b, ScriptInfo* Info)
         {
-            if (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) == 0 && ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) == 0)
+            if (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) == 0)
             {
                 return 1;
             }
@@ -698,100 +698,100 @@
         }
 
         /// <summary>
-        /// This is the logical inverse of aqef: it returns 1 when either string differs.
+        /// This is the logical inverse of ScriptInfoEquals: it returns 1 when either string differs.
         /// </summary>
-        internal static unsafe int aqeg(ScriptInfo* b, ScriptInfo* Info)
+        internal static unsafe int ScriptInfoNotEquals(ScriptInfo* b, ScriptInfo* Info)
         {
-            if (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) != 0 || ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) != 0)
+            if (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) != 0 || CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) != 0)
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe void aqfn()
+        internal static unsafe void RegisterMapDriveInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&aqfo));
+            _atexit_m((delegate*<void>)(&CleanupMapDriveInfo));
         }
 
-        internal static unsafe MapDriveData* aqfq(MapDriveData* b, MapDriveData* Info)
+        internal static unsafe MapDriveData* MapDriveDataAssign(MapDriveData* b, MapDriveData* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
-            asfv((ATL.ck*)((int*)b + 4), (ATL.ck*)((int*)Info + 4));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 4), (ATL.CStringT*)((int*)Info + 4));
             return b;
         }
 
-        internal static unsafe void aqfr(MapDriveData* b, MapDriveData* Info)
+        internal static unsafe void MapDriveDataCopy(MapDriveData* b, MapDriveData* Info)
         {
-            asfv((ATL.ck*)((int*)b + 1), (ATL.ck*)((int*)Info + 1));
-            asfv((ATL.ck*)((int*)b + 2), (ATL.ck*)((int*)Info + 2));
-            asfv((ATL.ck*)((int*)b + 3), (ATL.ck*)((int*)Info + 3));
-            asfv((ATL.ck*)((int*)b + 4), (ATL.ck*)((int*)Info + 4));
+            CStringAssign((ATL.CStringT*)((int*)b + 1), (ATL.CStringT*)((int*)Info + 1));
+            CStringAssign((ATL.CStringT*)((int*)b + 2), (ATL.CStringT*)((int*)Info + 2));
+            CStringAssign((ATL.CStringT*)((int*)b + 3), (ATL.CStringT*)((int*)Info + 3));
+            CStringAssign((ATL.CStringT*)((int*)b + 4), (ATL.CStringT*)((int*)Info + 4));
         }
 
-        internal static unsafe int aqfs(MapDriveData* b, MapDriveData* Info)
+        internal static unsafe int MapDriveDataEquals(MapDriveData* b, MapDriveData* Info)
         {
-            if (ashi((ATL.ck*)((int*)b + 1), aseu((ATL.ew*)((int*)Info + 1))) == 0 && ashi((ATL.ck*)((int*)b + 2), aseu((ATL.ew*)((int*)Info + 2))) == 0 && ashi((ATL.ck*)((int*)b + 3), aseu((ATL.ew*)((int*)Info + 3))) == 0 && ashi((ATL.ck*)((int*)b + 4), aseu((ATL.ew*)((int*)Info + 4))) == 0)
+            if (CStringCompare((ATL.CStringT*)((int*)b + 1), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 1))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 2), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 2))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 3), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 3))) == 0 && CStringCompare((ATL.CStringT*)((int*)b + 4), CSimpleStringGetString((ATL.CSimpleStringT*)((int*)Info + 4))) == 0)
             {
                 return 1;
             }
             return 0;
         }
 
-        internal static unsafe int aqft(MapDriveData* b, MapDriveData* Info)
+        internal static unsafe int MapDriveDataNotEquals(MapDriveData* b, MapDriveData* Info)
         {
-            return (aqfs(b, Info) == 0) ? 1 : 0;
+            return (MapDriveDataEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe MapDriveInfo* aqfv(MapDriveInfo* b, MapDriveInfo* Info)
+        internal static unsafe MapDriveInfo* MapDriveInfoAssign(MapDriveInfo* b, MapDriveInfo* Info)
         {
             if ((int*)b == (int*)Info)
             {
                 return b;
             }
-            aqfw(b, Info);
+            MapDriveInfoCopy(b, Info);
             return b;
         }
 
-        internal static unsafe int aqfy(MapDriveInfo* b, MapDriveInfo* Info)
+        internal static unsafe int MapDriveInfoNotEquals(MapDriveInfo* b, MapDriveInfo* Info)
         {
-            return (aqfx(b, Info) == 0) ? 1 : 0;
+            return (MapDriveInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe int aqgb(qy* b)
+        internal static unsafe int MapDriveListGetCount(qy* b)
         {
             return *(int*)((int*)b + 3);
         }
 
-        internal static unsafe __POSITION* aqgc(qy* b)
+        internal static unsafe __POSITION* MapDriveListGetHeadPosition(qy* b)
         {
             return (__POSITION*)*((int*)b + 1);
         }
 
         /// <summary>
-        /// rPosition must hold a non-null position, as in atbd.
+        /// rPosition must hold a non-null position, as in MapDriveListGetNextConst.
         /// </summary>
-        internal static unsafe MapDriveData* aqgd(qy* b, __POSITION** rPosition)
+        internal static unsafe MapDriveData* MapDriveListGetNext(qy* b, __POSITION** rPosition)
         {
             qy.CNode* node = *(qy.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (MapDriveData*)((int*)node + 2);
         }
 
-        internal static unsafe MapDriveData* atbd(qy* b, __POSITION** rPosition)
+        internal static unsafe MapDriveData* MapDriveListGetNextConst(qy* b, __POSITION** rPosition)
         {
             qy.CNode* node = *(qy.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (MapDriveData*)((int*)node + 2);
         }
 
-        internal static unsafe long aqhk(ATL.CTime* b)
+        internal static unsafe long CTimeGetTime(ATL.CTime* b)
         {
             return *(long*)b;
         }
@@ -799,47 +799,47 @@
         /// <summary>
         /// Returns bit 0 of the int at byte offset 24, so the result is only 0 or 1.
         /// </summary>
-        internal static unsafe int aqhl(CArchive* b)
+        internal static unsafe int ArchiveIsLoading(CArchive* b)
         {
             return *(int*)((int*)b + 6) & 1;
         }
 
-        internal static unsafe CArchive* aqho(CArchive* ar, CObject* pOb)
+        internal static unsafe CArchive* ArchiveStoreObject(CArchive* ar, CObject* pOb)
         {
-            asya(ar, pOb);
+            ArchiveWriteObject(ar, pOb);
             return ar;
         }
 
-        internal static unsafe void aqhp()
+        internal static unsafe void RegisterActionRecordCleanup()
         {
-            _atexit_m((delegate*<void>)(&aqhq));
+            _atexit_m((delegate*<void>)(&CleanupActionRecord));
         }
 
         /// <summary>
-        /// This allocates 0x70 (112) bytes and runs aqhs on them. It returns null when the
+        /// This allocates 0x70 (112) bytes and runs ActionRecordConstruct on them. It returns null when the
         /// allocation returns null.
         /// </summary>
-        internal static unsafe CObject* aqhu()
+        internal static unsafe CObject* ActionRecordCreateObject()
         {
             void* pvVar1 = @new(0x70);
             if (pvVar1 != null)
             {
-                ActionRecord* pAVar2 = aqhs((ActionRecord*)pvVar1);
+                ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
                 return (CObject*)pAVar2;
             }
             return null;
         }
 
-        internal static unsafe CRuntimeClass* aqhv()
+        internal static unsafe CRuntimeClass* ActionRecordGetBaseClass()
         {
-            return asyc();
+            return GetObjectClass();
         }
 
         /// <summary>
         /// A null pInfo returns null. A nonzero bNew builds a fresh record. A zero bNew looks one
-        /// up through aqif by the string at byte offset 4, and a failed lookup also returns null.
+        /// up through ActionRecordFindById by the string at byte offset 4, and a failed lookup also returns null.
         /// </summary>
-        internal static unsafe ActionRecord* aqib(ActDBInfo* pInfo, int bNew)
+        internal static unsafe ActionRecord* ActionRecordFromInfo(ActDBInfo* pInfo, int bNew)
         {
             if (pInfo == null)
             {
@@ -851,7 +851,7 @@
                 void* pvVar1 = @new(0x70);
                 if (pvVar1 != null)
                 {
-                    ActionRecord* pAVar2 = aqhs((ActionRecord*)pvVar1);
+                    ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
                     pActionRecord = pAVar2;
                 }
                 else
@@ -861,24 +861,24 @@
             }
             else
             {
-                pActionRecord = aqif(aseu((ATL.ew*)((int*)pInfo + 1)));
+                pActionRecord = ActionRecordFindById(CSimpleStringGetString((ATL.CSimpleStringT*)((int*)pInfo + 1)));
             }
             // The 16-bit field at byte offset 20 gets the low byte of pInfo's int at byte offset
-            // 16 as its high byte and 0 as its low byte. For example, 0x1234 gives 0x3400. apmn
+            // 16 as its high byte and 0 as its low byte. For example, 0x1234 gives 0x3400. ActionRecordIsType
             // reads that low byte as the record type. Bytes 12 and 13 of pInfo go to record bytes
             // 72 and 73.
             if (pActionRecord != null)
             {
-                asfv((ATL.ck*)((int*)pActionRecord + 3), (ATL.ck*)((int*)pInfo + 2));
+                CStringAssign((ATL.CStringT*)((int*)pActionRecord + 3), (ATL.CStringT*)((int*)pInfo + 2));
                 *(ushort*)((int*)pActionRecord + 5) = (ushort)((byte)*(int*)((int*)pInfo + 4) << 8);
-                asfv((ATL.ck*)((int*)pActionRecord + 19), (ATL.ck*)((int*)pInfo + 5));
+                CStringAssign((ATL.CStringT*)((int*)pActionRecord + 19), (ATL.CStringT*)((int*)pInfo + 5));
                 *((byte*)pActionRecord + 72) = *((byte*)pInfo + 12);
                 *((byte*)pActionRecord + 73) = *((byte*)pInfo + 13);
             }
             return pActionRecord;
         }
 
-        internal static unsafe ActionRecord* aqib(ContDBInfo* pInfo, int bNew)
+        internal static unsafe ActionRecord* ActionRecordFromInfo(ContDBInfo* pInfo, int bNew)
         {
             if (pInfo == null)
             {
@@ -890,7 +890,7 @@
                 void* pvVar1 = @new(0x70);
                 if (pvVar1 != null)
                 {
-                    ActionRecord* pAVar2 = aqhs((ActionRecord*)pvVar1);
+                    ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
                     pActionRecord = pAVar2;
                 }
                 else
@@ -900,34 +900,34 @@
             }
             else
             {
-                pActionRecord = aqif(aseu((ATL.ew*)((int*)pInfo + 1)));
+                pActionRecord = ActionRecordFindById(CSimpleStringGetString((ATL.CSimpleStringT*)((int*)pInfo + 1)));
             }
             // This follows the ActDBInfo form, but the low byte is 1 and the high byte comes from
             // the int at byte offset 76, so 0x07 gives 0x0701. The low byte of the int at byte
             // offset 72 goes to record byte 40. The string list at byte offset 16 is passed to
-            // aqiv with the list at record byte 84.
+            // HashListFromStringList with the list at record byte 84.
             if (pActionRecord != null)
             {
-                asfv((ATL.ck*)((int*)pActionRecord + 3), (ATL.ck*)((int*)pInfo + 2));
+                CStringAssign((ATL.CStringT*)((int*)pActionRecord + 3), (ATL.CStringT*)((int*)pInfo + 2));
                 *(ushort*)((int*)pActionRecord + 5) = (ushort)((byte)*(int*)((int*)pInfo + 19) << 8 | 1);
                 *((byte*)pActionRecord + 72) = *((byte*)pInfo + 12);
                 *((byte*)pActionRecord + 73) = *((byte*)pInfo + 13);
                 *(sbyte*)((int*)pActionRecord + 10) = (sbyte)(*(int*)((int*)pInfo + 18));
-                aqiv((jhn*)((int*)pActionRecord + 21), (CStringList*)((int*)pInfo + 4));
+                HashListFromStringList((jhn*)((int*)pActionRecord + 21), (CStringList*)((int*)pInfo + 4));
             }
             return pActionRecord;
         }
 
-        internal static unsafe ActionRecord* aqin(ushort* hash)
+        internal static unsafe ActionRecord* ActionRecordGetByHash(ushort* hash)
         {
-            return aqim(hash);
+            return ActionRecordFindByHash(hash);
         }
 
         /// <summary>
-        /// Head (slot 1, see aqjb) and count (slot 3, see apoe) are zeroed with slots 2 and 4. Then
-        /// the value in slot 5 is passed to asoj and cleared.
+        /// Head (slot 1, see UShortListGetHeadPosition) and count (slot 3, see UShortListIsEmpty) are zeroed with slots 2 and 4. Then
+        /// the value in slot 5 is passed to PlexFreeDataChain and cleared.
         /// </summary>
-        internal static unsafe void aqja(jhn* b)
+        internal static unsafe void UShortListRemoveAll(jhn* b)
         {
             jhn.CNode* pNode = (jhn.CNode*)*((int*)b + 1);
             if (pNode != null)
@@ -942,16 +942,16 @@
             *(int*)((int*)b + 4) = 0;
             *(int*)((int*)b + 2) = 0;
             *(int*)((int*)b + 1) = 0;
-            asoj(*(int*)((int*)b + 5));
+            PlexFreeDataChain(*(int*)((int*)b + 5));
             *(int*)((int*)b + 5) = 0;
         }
 
-        internal static unsafe __POSITION* aqjb(jhn* b)
+        internal static unsafe __POSITION* UShortListGetHeadPosition(jhn* b)
         {
             return (__POSITION*)*((int*)b + 1);
         }
 
-        internal static unsafe ushort* aqjc(jhn* b, __POSITION** rPosition)
+        internal static unsafe ushort* UShortListGetNext(jhn* b, __POSITION** rPosition)
         {
             jhn.CNode* pNode = *(jhn.CNode**)rPosition;
             *(int*)rPosition = *(int*)pNode; // 推进 position 指向下一节点
@@ -963,7 +963,7 @@
         /// Only the first 16-bit value of each node's data is compared. Passing the previous result
         /// continues past it. Returns null when nothing matches or the list is empty.
         /// </summary>
-        internal static unsafe __POSITION* aqje(jhn* b, ushort* searchValue, __POSITION* startAfter)
+        internal static unsafe __POSITION* UShortListFind(jhn* b, ushort* searchValue, __POSITION* startAfter)
         {
             jhn.CNode* pLoop;
             if (startAfter == null)
@@ -996,29 +996,29 @@
         /// UTF-16 characters. The byte count is the length shifted left by one, so 5 characters
         /// write 10 bytes.
         /// </summary>
-        internal static unsafe CArchive* aqjh(CArchive* b, ATL.ck* str)
+        internal static unsafe CArchive* ArchiveWriteCString(CArchive* b, ATL.CStringT* str)
         {
-            AfxWriteStringLength(b, (uint)asev((ATL.ew*)str), 1);
-            asiu(b, (void*)aseu((ATL.ew*)str), (uint)(asev((ATL.ew*)str) << 1));
+            AfxWriteStringLength(b, (uint)CSimpleStringGetLength((ATL.CSimpleStringT*)str), 1);
+            ArchiveWrite(b, (void*)CSimpleStringGetString((ATL.CSimpleStringT*)str), (uint)(CSimpleStringGetLength((ATL.CSimpleStringT*)str) << 1));
             return b;
         }
 
-        internal static unsafe int aqjk(jww* b)
+        internal static unsafe int DiffArrayGetSize(CArray_diff_t* b)
         {
             return *(int*)((int*)b + 2);
         }
 
         /// <summary>
-        /// asfn is called only when the value at byte offset 4 is non-zero, and that value is then
-        /// zeroed, so a second call skips asfn. The ints at byte offsets 8 and 12 are always
+        /// OperatorDeleteArray is called only when the value at byte offset 4 is non-zero, and that value is then
+        /// zeroed, so a second call skips OperatorDeleteArray. The ints at byte offsets 8 and 12 are always
         /// zeroed.
         /// </summary>
-        internal static unsafe void aqjl(jww* b)
+        internal static unsafe void DiffArrayRemoveAll(CArray_diff_t* b)
         {
             uint num = *(uint*)((int*)b + 1);
             if (num != 0)
             {
-                asfn(num);
+                OperatorDeleteArray(num);
                 *(int*)((int*)b + 1) = 0;
             }
             *(int*)((int*)b + 3) = 0;

@@ -18,10 +18,10 @@ public unsafe class ActionsChartsTests
     private static byte* ShareAction(byte* mgr, string name)
     {
         byte* a = Act(56, mgr), data = New(24);
-        apxz((ShareInfo*)(a + 24));
+        ShareInfoConstruct((ShareInfo*)(a + 24));
         Set(data, 4, name);
         Set(data, 12, "/srv/" + name);
-        apxw((ShareData*)ListAddTailInline(a + 28, 24), (ShareData*)data);
+        ShareDataCopy((ShareData*)ListAddTailInline(a + 28, 24), (ShareData*)data);
         return a;
     }
 
@@ -30,7 +30,7 @@ public unsafe class ActionsChartsTests
         byte* a = Act(56, mgr), data = New(20);
         Set(data, 4, local);
         Set(data, 8, remote);
-        aqfr((MapDriveData*)ListAddTailInline(a + 28, 20), (MapDriveData*)data);
+        MapDriveDataCopy((MapDriveData*)ListAddTailInline(a + 28, 20), (MapDriveData*)data);
         return a;
     }
 
@@ -40,43 +40,43 @@ public unsafe class ActionsChartsTests
         // A printer: the action's changed info is copied to the manager before the start.
         byte* printer = New(20), print = Act(56, printer);
         Set(print, 28, @"\\srv\laser");
-        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
-        afnz((ActionMapPrinter*)print);
+        Assert.Equal(Status.Action_notRun, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
+        ActionMapPrinterStart((ActionMapPrinter*)print);
         Assert.Equal(@"\\srv\laser", CStr((byte*)printer + 12));
         Assert.Contains(@"\\srv\laser", PrinterConnections);
-        Assert.Equal(Status.Action_running, afob((ActionMapPrinter*)print));
-        afoa((ActionMapPrinter*)print);
-        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
+        Assert.Equal(Status.Action_running, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
+        ActionMapPrinterStop((ActionMapPrinter*)print);
+        Assert.Equal(Status.Action_notRun, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
         Assert.DoesNotContain(@"\\srv\laser", PrinterConnections);
         byte* unnamed = Act(56, printer);
-        afnz((ActionMapPrinter*)unnamed);
-        Assert.Equal(Status.Action_failed, afob((ActionMapPrinter*)unnamed));
+        ActionMapPrinterStart((ActionMapPrinter*)unnamed);
+        Assert.Equal(Status.Action_failed, ActionMapPrinterGetStatus((ActionMapPrinter*)unnamed));
 
         // A script: a real process; a missing one fails.
         byte* scripts = New(80), script = Act(36, scripts);
         Set(script, 28, "/bin/sh");
         Set(script, 32, "-c \"exit 0\"");
-        afoc((ActionScript*)script);
-        Assert.Equal(Status.Action_running, afoe((ActionScript*)script));
-        afod((ActionScript*)script);
-        Assert.Equal(Status.Action_notRun, afoe((ActionScript*)script));
+        ActionScriptStart((ActionScript*)script);
+        Assert.Equal(Status.Action_running, ActionScriptGetStatus((ActionScript*)script));
+        ActionScriptStop((ActionScript*)script);
+        Assert.Equal(Status.Action_notRun, ActionScriptGetStatus((ActionScript*)script));
         Set(script, 28, "/nonexistent/logon.sh");
-        afoc((ActionScript*)script);
-        Assert.Equal(Status.Action_failed, afoe((ActionScript*)script));
+        ActionScriptStart((ActionScript*)script);
+        Assert.Equal(Status.Action_failed, ActionScriptGetStatus((ActionScript*)script));
 
         // A share: shared in the machine's list, unshared; a name already shared fails.
         NetShares.Clear();
         byte* shares = New(172), share = ShareAction(shares, "Docs");
-        apxz((ShareInfo*)(shares + 104));
-        afoi((ActionShare*)share);
-        Assert.Equal(Status.Action_running, afok((ActionShare*)share));
+        ShareInfoConstruct((ShareInfo*)(shares + 104));
+        ActionShareStart((ActionShare*)share);
+        Assert.Equal(Status.Action_running, ActionShareGetStatus((ActionShare*)share));
         Assert.Contains(NetShares, s => s.Item1 == "Docs" && s.Item4 == "/srv/Docs");
         byte* others = New(172), again = ShareAction(others, "Docs");
-        apxz((ShareInfo*)(others + 104));
-        afoi((ActionShare*)again);
-        Assert.Equal(Status.Action_failed, afok((ActionShare*)again));
-        afoj((ActionShare*)share);
-        Assert.Equal(Status.Action_notRun, afok((ActionShare*)share));
+        ShareInfoConstruct((ShareInfo*)(others + 104));
+        ActionShareStart((ActionShare*)again);
+        Assert.Equal(Status.Action_failed, ActionShareGetStatus((ActionShare*)again));
+        ActionShareStop((ActionShare*)share);
+        Assert.Equal(Status.Action_notRun, ActionShareGetStatus((ActionShare*)share));
         Assert.Empty(NetShares);
 
     }
@@ -86,18 +86,18 @@ public unsafe class ActionsChartsTests
     {
         MappedDrives.Clear();
         byte* drives = New(104), drive = DriveAction(drives, "Z:", @"\\srv\home");
-        afof((ActionMapDrive*)drive);
-        Assert.Equal(Status.Action_running, afoh((ActionMapDrive*)drive));
+        ActionMapDriveStart((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_running, ActionMapDriveGetStatus((ActionMapDrive*)drive));
         Assert.Equal(@"\\srv\home", MappedDrives["Z:"]);
         byte* others = New(104), taken = DriveAction(others, "Z:", @"\\srv\other");
-        afof((ActionMapDrive*)taken);
-        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)taken));
-        afog((ActionMapDrive*)drive);
-        Assert.Equal(Status.Action_notRun, afoh((ActionMapDrive*)drive));
+        ActionMapDriveStart((ActionMapDrive*)taken);
+        Assert.Equal(Status.Action_failed, ActionMapDriveGetStatus((ActionMapDrive*)taken));
+        ActionMapDriveStop((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_notRun, ActionMapDriveGetStatus((ActionMapDrive*)drive));
         Assert.Empty(MappedDrives);
         byte* none = Act(56, New(104));
-        afof((ActionMapDrive*)none);
-        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)none));
+        ActionMapDriveStart((ActionMapDrive*)none);
+        Assert.Equal(Status.Action_failed, ActionMapDriveGetStatus((ActionMapDrive*)none));
     }
 
     [Fact]
@@ -107,9 +107,9 @@ public unsafe class ActionsChartsTests
         byte* drive = DriveAction(New(104), "X:", @"\\nas\ok"), data = New(20);
         Set(data, 4, "");
         Set(data, 8, @"\\nas\other");
-        aqfr((MapDriveData*)ListAddTailInline(drive + 28, 20), (MapDriveData*)data);
-        afof((ActionMapDrive*)drive);
-        Assert.Equal(Status.Action_failed, afoh((ActionMapDrive*)drive));
+        MapDriveDataCopy((MapDriveData*)ListAddTailInline(drive + 28, 20), (MapDriveData*)data);
+        ActionMapDriveStart((ActionMapDrive*)drive);
+        Assert.Equal(Status.Action_failed, ActionMapDriveGetStatus((ActionMapDrive*)drive));
         Assert.Empty(MappedDrives);
     }
 
@@ -119,41 +119,41 @@ public unsafe class ActionsChartsTests
         byte* printer = New(20), print = Act(56, printer);
         *(int*)(printer + 4) = 1;
         *(int*)(printer + 16) = 1;
-        Assert.Equal(Status.Action_running, afob((ActionMapPrinter*)print));
+        Assert.Equal(Status.Action_running, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
         *(int*)(printer + 16) = 0;
-        Assert.Equal(Status.Action_failed, afob((ActionMapPrinter*)print));
+        Assert.Equal(Status.Action_failed, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
         *(int*)(printer + 4) = 2;
-        Assert.Equal(Status.Action_notRun, afob((ActionMapPrinter*)print));
+        Assert.Equal(Status.Action_notRun, ActionMapPrinterGetStatus((ActionMapPrinter*)print));
 
         // Hotspot and VPN: running (logged in, connected) over failed; stop only what runs.
         byte* hotspot = New(56), hsMgr = New(8), hs = Act(44, hsMgr);
         *(int*)(hsMgr + 4) = (int)hotspot;
         *(int*)(hotspot + 24) = 1;
-        Assert.Equal(Status.Action_failed, afnv((ActionHotspot*)hs));
+        Assert.Equal(Status.Action_failed, ActionHotspotGetStatus((ActionHotspot*)hs));
         *(int*)(hotspot + 52) = 1;
-        Assert.Equal(Status.Action_running, afnv((ActionHotspot*)hs));
-        afnu((ActionHotspot*)hs);
-        Assert.Equal(Status.Action_notRun, afnv((ActionHotspot*)hs));
+        Assert.Equal(Status.Action_running, ActionHotspotGetStatus((ActionHotspot*)hs));
+        ActionHotspotStop((ActionHotspot*)hs);
+        Assert.Equal(Status.Action_notRun, ActionHotspotGetStatus((ActionHotspot*)hs));
         byte* vpn = New(108), vpnMgr = New(8), v = Act(68, vpnMgr);
         *(int*)(vpnMgr + 4) = (int)vpn;
         *(int*)(vpn + 104) = 1;
         *(int*)(vpn + 48) = 1;
-        Assert.Equal(Status.Action_running, afny((ActionVpn*)v));
-        afnx((ActionVpn*)v);
-        Assert.Equal(Status.Action_notRun, afny((ActionVpn*)v));
-        Assert.Equal(Status.Action_notRun, afny((ActionVpn*)Act(68, New(8))));
+        Assert.Equal(Status.Action_running, ActionVpnGetStatus((ActionVpn*)v));
+        ActionVpnStop((ActionVpn*)v);
+        Assert.Equal(Status.Action_notRun, ActionVpnGetStatus((ActionVpn*)v));
+        Assert.Equal(Status.Action_notRun, ActionVpnGetStatus((ActionVpn*)Act(68, New(8))));
     }
 
     [Fact]
     public void ContainerHandsOverItsChildrenInOrder()
     {
         byte* cont = New(48), list = New(28);
-        for (int i = 1; i <= 3; i++) asoe((CPtrList*)(cont + 12), (void*)(i * 16));
-        afmc((ActionCont*)cont, (Action.actionList_t*)list);
+        for (int i = 1; i <= 3; i++) PtrListAddTail((CPtrList*)(cont + 12), (void*)(i * 16));
+        ActionContGetChildren((ActionCont*)cont, (Action.actionList_t*)list);
         Assert.Equal(3, *(int*)(list + 12));
         __POSITION* pos = (__POSITION*)*(int*)(list + 4);
-        for (int i = 1; i <= 3; i++) Assert.Equal(i * 16, (int)atax((cqy*)list, &pos));
-        afpo((ActionCont*)cont);
+        for (int i = 1; i <= 3; i++) Assert.Equal(i * 16, (int)ActionTypedListGetNextValue((cqy*)list, &pos));
+        ActionContDestruct((ActionCont*)cont);
         Assert.Equal(0, *(int*)(cont + 12 + 12));
     }
 
@@ -169,7 +169,7 @@ public unsafe class ActionsChartsTests
     {
         ConnectDlg* connect = NewConnectDlg();
         Set((byte*)connect, 156, "office");
-        Assert.Equal(1, aaan((CDialog*)connect, 210, 0));
+        Assert.Equal(1, DialogCreate((CDialog*)connect, 210, 0));
         Assert.Equal("office", Field(connect, 4208));
         Field(connect, 4209, "192.168.0.0");
         Assert.Equal(1, UpdateData((CWnd*)connect, 1));
@@ -177,11 +177,11 @@ public unsafe class ActionsChartsTests
 
         BannerDlg* banner = NewBannerDlg();
         Set((byte*)banner, 156, "welcome");
-        aaan((CDialog*)banner, 211, 0);
+        DialogCreate((CDialog*)banner, 211, 0);
         Assert.Equal("welcome", Field(banner, 4335));
 
         FirstTimeDlg* first = NewFirstTimeDlg();
-        aaan((CDialog*)first, 212, 0);
+        DialogCreate((CDialog*)first, 212, 0);
         Win32.W(Afx.DlgItem(*(int*)((byte*)first + 32), 4337)).Check = 1;
         UpdateData((CWnd*)first, 1);
         Assert.Equal(1, *(int*)((byte*)first + 156));
@@ -191,7 +191,7 @@ public unsafe class ActionsChartsTests
     public void LoginFieldsAreCappedAt255Characters()
     {
         LoginDlg* login = NewLoginDlg();
-        aaan((CDialog*)login, 213, 0);
+        DialogCreate((CDialog*)login, 213, 0);
         Field(login, 4200, new string('n', 255));
         Field(login, 4198, "secret");
         Assert.Equal(1, UpdateData((CWnd*)login, 1));
@@ -208,7 +208,7 @@ public unsafe class ActionsChartsTests
     public void OtherLoginsPollCloseOrEndOnTheirTimer()
     {
         OtherHSLoginDlg* hs = NewOtherHSLoginDlg();
-        aaan((CDialog*)hs, 214, 0);
+        DialogCreate((CDialog*)hs, 214, 0);
         int h = *(int*)((byte*)hs + 32);
         Win32.Send(h, WM_HSLOGIN_RESULT, 0, 0);
         Assert.True(Win32.W(h).Timers.ContainsKey(1));
@@ -222,7 +222,7 @@ public unsafe class ActionsChartsTests
         Win32.Queue.Clear();
 
         OtherVpnLoginDlg* vpn = NewOtherVpnLoginDlg();
-        aaan((CDialog*)vpn, 215, 0);
+        DialogCreate((CDialog*)vpn, 215, 0);
         int v = *(int*)((byte*)vpn + 32);
         SetTimer(v, 1, 1000, null);
         Afx.ModalDepth++;
@@ -245,29 +245,29 @@ public unsafe class ActionsChartsTests
     public void ChartDataKeepsItsMaximumAndHistory()
     {
         byte* data = New(64);
-        agnp((ChartData*)data, Entry(-5), 0, 0);
-        Assert.Equal(-5.0, agkz((ChartData*)data));
-        agnp((ChartData*)data, Entry(-7), 0, 0);
-        agnp((ChartData*)data, Entry(3), 0, 0);
-        Assert.Equal(3, agnu((ChartData*)data));
-        Assert.Equal(3.0, agkz((ChartData*)data));
-        agnt((ChartData*)data, 0);
-        Assert.Equal(0, agnu((ChartData*)data));
+        ChartDataAddEntry((ChartData*)data, Entry(-5), 0, 0);
+        Assert.Equal(-5.0, ChartDataGetMaxValue((ChartData*)data));
+        ChartDataAddEntry((ChartData*)data, Entry(-7), 0, 0);
+        ChartDataAddEntry((ChartData*)data, Entry(3), 0, 0);
+        Assert.Equal(3, ChartDataGetCount((ChartData*)data));
+        Assert.Equal(3.0, ChartDataGetMaxValue((ChartData*)data));
+        ChartDataClear((ChartData*)data, 0);
+        Assert.Equal(0, ChartDataGetCount((ChartData*)data));
 
         // History: the entry that closes a record ends its snapshot; the next one starts afresh.
         byte* history = New(96);
         *(int*)(history + 64) = 1;
-        agoj((ChartHistory*)history, Entry(4), 0, 0);
-        agoj((ChartHistory*)history, Entry(9), 1, 0);
-        Assert.Equal(1, agnc((CObArray*)(history + 76)));
+        ChartHistoryAddEntry((ChartHistory*)history, Entry(4), 0, 0);
+        ChartHistoryAddEntry((ChartHistory*)history, Entry(9), 1, 0);
+        Assert.Equal(1, ObArrayGetSize((CObArray*)(history + 76)));
         byte* record = (byte*)((int*)*(int*)(history + 80))[0];
         Assert.NotEqual(0L, *(long*)record);
-        Assert.Equal(2, agnu((ChartData*)(record + 8)));                    // the closing entry too
-        Assert.Equal(9.0, agkz((ChartData*)(record + 8)));
-        Assert.Equal(2, agnu((ChartData*)history));
-        agoj((ChartHistory*)history, Entry(1), 0, 0);
-        Assert.Equal(1, agnu((ChartData*)history));
-        Assert.Equal(1.0, agkz((ChartData*)history));
+        Assert.Equal(2, ChartDataGetCount((ChartData*)(record + 8)));                    // the closing entry too
+        Assert.Equal(9.0, ChartDataGetMaxValue((ChartData*)(record + 8)));
+        Assert.Equal(2, ChartDataGetCount((ChartData*)history));
+        ChartHistoryAddEntry((ChartHistory*)history, Entry(1), 0, 0);
+        Assert.Equal(1, ChartDataGetCount((ChartData*)history));
+        Assert.Equal(1.0, ChartDataGetMaxValue((ChartData*)history));
     }
 
     private static BarChartCtrl* BarChart(int width, int height)
@@ -275,7 +275,7 @@ public unsafe class ActionsChartsTests
         BarChartCtrl* b = (BarChartCtrl*)New(468);
         int h = Afx.CreateWindow(b, "ChartCtrl", 0, 0, 0);
         MoveWindow(h, 0, 0, width, height, 0);
-        aglg(b);
+        BarChartCtrlInit(b);
         return b;
     }
 
@@ -283,18 +283,18 @@ public unsafe class ActionsChartsTests
     public void BarChartLaysOutWholePointsAndScales()
     {
         BarChartCtrl* b = BarChart(205, 120);
-        agla(b, 10, 2, 10, 2);
+        BarChartCtrlSetBarSizes(b, 10, 2, 10, 2);
         int x, y;
-        aglh(b, &x, &y);
-        agix((ChartCtrlBase*)b, x, y);
-        agli(b);
+        BarChartCtrlGetPointSize(b, &x, &y);
+        ChartCtrlBaseSetPixelsPerPoint((ChartCtrlBase*)b, x, y);
+        BarChartCtrlCalcLayout(b);
         CRect plot = *(CRect*)((byte*)b + 172);
         Assert.Equal((0, 4, 204, 100), (plot.left, plot.top, plot.right, plot.bottom));
-        Assert.Equal(17, agga((ChartCtrlBase*)b));
-        Assert.Equal(8, aggb((ChartCtrlBase*)b));
-        agln(b, ChartCtrlBase.SCALE_TYPE.SCALE_ADJUST_X_AXIS);
+        Assert.Equal(17, ChartCtrlBaseGetFittingCountX((ChartCtrlBase*)b));
+        Assert.Equal(8, ChartCtrlBaseGetFittingCountY((ChartCtrlBase*)b));
+        BarChartCtrlSetScaleType(b, ChartCtrlBase.SCALE_TYPE.SCALE_ADJUST_X_AXIS);
         Assert.Equal(0, *(int*)((byte*)b + 464));
-        agln(b, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X);
+        BarChartCtrlSetScaleType(b, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X);
         Assert.Equal(1, *(int*)((byte*)b + 464));
         Assert.Equal(1, *(int*)((byte*)b + 460));
         DestroyWindow(*(int*)((byte*)b + 32));
@@ -305,29 +305,29 @@ public unsafe class ActionsChartsTests
     {
         BarChartCtrl* b = BarChart(200, 100);
         ChartCtrlBase* c = (ChartCtrlBase*)b;
-        agix(c, 4, 5);
-        aghn(c);
-        agiz(c, (CRect*)((byte*)b + 172));
+        ChartCtrlBaseSetPixelsPerPoint(c, 4, 5);
+        ChartCtrlBaseCalcLayout(c);
+        ChartCtrlBaseCountFittingPoints(c, (CRect*)((byte*)b + 172));
         byte* history = New(96);
-        for (int i = 0; i < 120; i++) agnp((ChartData*)history, Entry(i), 0, 0);
+        for (int i = 0; i < 120; i++) ChartDataAddEntry((ChartData*)history, Entry(i), 0, 0);
         *(int*)((byte*)b + 116) = (int)history;
         *(int*)((byte*)b + 412) = 1;
-        agjh(c);
+        ChartCtrlBaseScrollToEnd(c);
         Assert.Equal(70, *(int*)((byte*)b + 404));
-        Assert.Equal(50, agfy(c));
+        Assert.Equal(50, ChartCtrlBaseGetVisibleCountX(c));
         double sx, sy;
-        agin(c, &sx, &sy);
+        ChartCtrlBaseGetUnitsPerPixel(c, &sx, &sy);
         Assert.Equal((0.25, 0.2), (sx, sy));
-        agil(c, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X | ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_Y);
-        agin(c, &sx, &sy);
+        ChartCtrlBaseSetScaleType(c, ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X | ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_Y);
+        ChartCtrlBaseGetUnitsPerPixel(c, &sx, &sy);
         Assert.Equal((0.25, 1.0 / 5), (sx, sy));
-        agjb(c, 100);
+        ChartCtrlBaseSetXOrigin(c, 100);
         *(int*)((byte*)b + 404) = 100;
-        agjd(c);
-        agin(c, &sx, &sy);
+        ChartCtrlBaseUpdateVisibleCounts(c);
+        ChartCtrlBaseGetUnitsPerPixel(c, &sx, &sy);
         Assert.Equal(20.0 / 200, sx);
         int w, hgt;
-        agje(c, &w, &hgt);
+        ChartCtrlBaseGetBitmapSize(c, &w, &hgt);
         Assert.Equal((200, 100), (w, hgt));
         DestroyWindow(*(int*)((byte*)b + 32));
     }
@@ -336,14 +336,14 @@ public unsafe class ActionsChartsTests
     public void TickAreasSitBesideAndUnderTheBars()
     {
         GridObject* grid = (GridObject*)New(84);
-        aggx(grid, 1, GridObject.TICK_STYLE.TICK_MARKS | GridObject.TICK_STYLE.TICK_LABELS, 1, GridObject.TICK_STYLE.TICK_LABELS);
+        GridObjectSetTicks(grid, 1, GridObject.TICK_STYLE.TICK_MARKS | GridObject.TICK_STYLE.TICK_LABELS, 1, GridObject.TICK_STYLE.TICK_LABELS);
         *(int*)((byte*)grid + 64) = 12;
-        agfr(grid, 5);
+        GridObjectSetTickGap(grid, 5);
         CRect bars = new CRect { left = 100, top = 20, right = 300, bottom = 80 };
         CRect ticks = new CRect { left = 999, top = 999, right = 999, bottom = 999 };
-        aghe(grid, &bars, &ticks);
+        GridObjectGetXTickRect(grid, &bars, &ticks);
         Assert.Equal((100, 80, 300, 100), (ticks.left, ticks.top, ticks.right, ticks.bottom));
-        aghc(grid, &bars, &ticks);
+        GridObjectGetYTickRect(grid, &bars, &ticks);
         Assert.Equal((73, 20, 95, 80), (ticks.left, ticks.top, ticks.right, ticks.bottom));
     }
 }

@@ -93,17 +93,17 @@ public unsafe class AtlRuntimeTests
         Assert.Equal(0, *((byte*)guard + 4));
 
         var exe = (CExeModule*)New(60);
-        Module1.abdt((ATL.CAtlModule*)exe);
+        Module1.AtlModuleConstruct((ATL.CAtlModule*)exe);
         Assert.Equal(1, Module1.LockAtlModule((ATL.CAtlModule*)exe));
         Assert.Equal(2, Module1.LockAtlModule((ATL.CAtlModule*)exe));
         *(int*)((byte*)exe + 52) = Module1.CreateEventW(null, 0, 0, null);
         *(int*)((byte*)exe + 48) = 1;
-        Assert.Equal(1, Module1.abre(exe));                      // still locked: no signal
+        Assert.Equal(1, Module1.ExeModuleUnlock(exe));                      // still locked: no signal
         Assert.Equal(0, *((byte*)exe + 56));
         Win32.Queue.Clear();
-        Assert.Equal(0, Module1.abre(exe));
+        Assert.Equal(0, Module1.ExeModuleUnlock(exe));
         Assert.Equal(1, *((byte*)exe + 56));
-        Module1.abrd(exe);                                       // quiet after the signal: shuts down
+        Module1.ExeModuleMonitorProc(exe);                                       // quiet after the signal: shuts down
         Assert.Equal(18u, Assert.Single(Win32.Queue).message);
         Assert.Equal(0, Module1.SetEvent(*(int*)((byte*)exe + 52)));   // the event is closed
         Win32.Queue.Clear();
@@ -151,10 +151,10 @@ public unsafe class AtlRuntimeTests
         Assert.Equal(0, Module1.RegObjectFinalConstruct(reg));
         var replacements = (ATL.ez*)((byte*)reg + 4);
         char* k = Text("APPID"), val = (char*)Module1.CoTaskMemAlloc(8);
-        Assert.Equal(1, Module1.abti(replacements, &k, &val));
-        Assert.Equal(1, Module1.abth(replacements));
+        Assert.Equal(1, Module1.SimpleMapAdd(replacements, &k, &val));
+        Assert.Equal(1, Module1.SimpleMapGetSize(replacements));
         Assert.Equal(0, Module1.RegObjectClearReplacements(reg));
-        Assert.Equal(0, Module1.abth(replacements));
+        Assert.Equal(0, Module1.SimpleMapGetSize(replacements));
     }
 
     [Fact]
@@ -162,43 +162,43 @@ public unsafe class AtlRuntimeTests
     {
         byte* host = New(244);
         Wnd w = Win32.Create("control", "caption", 0x50000000, 0, 5);
-        Assert.Equal(0, Module1.ablb((ATL.CAxHostWindow*)(host + 36), null, (HWND__*)w.Handle));
+        Assert.Equal(0, Module1.HostWindowAttachControl((ATL.CAxHostWindow*)(host + 36), null, (HWND__*)w.Handle));
         Assert.Equal(w.Handle, *(int*)(host + 4));
         Assert.Equal(0x10, *(int*)(host + 200) & 0x10);          // subclassed by this call
 
         var amb = (ATL.CAxHostWindow*)(host + 76);
         short flag;
         uint colour;
-        Module1.ably(amb, -1);
-        Assert.Equal(0, Module1.ablz(amb, &flag));
+        Module1.HostWindowPutAllowWindowlessActivation(amb, -1);
+        Assert.Equal(0, Module1.HostWindowGetAllowWindowlessActivation(amb, &flag));
         Assert.Equal(-1, flag);
-        Module1.abmg(amb, 0);
+        Module1.HostWindowPutUserMode(amb, 0);
         Assert.Equal(-709, Module1.AmbientDispid);
-        Module1.abmh(amb, &flag);
+        Module1.HostWindowGetUserMode(amb, &flag);
         Assert.Equal(0, flag);
-        Module1.abmc(amb, 0x123456);
+        Module1.HostWindowPutForeColor(amb, 0x123456);
         Assert.Equal(-704, Module1.AmbientDispid);
-        Module1.abmd(amb, &colour);
+        Module1.HostWindowGetForeColor(amb, &colour);
         Assert.Equal(0x123456u, colour);
-        Assert.Equal(-2147467261, Module1.abmd(amb, null));
-        Assert.Equal(-2147467261, Module1.abmx(amb, null));
-        Module1.abmy(amb, Text("Software\\Opts"));
+        Assert.Equal(-2147467261, Module1.HostWindowGetForeColor(amb, null));
+        Assert.Equal(-2147467261, Module1.HostWindowGetAllowShowUI(amb, null));
+        Module1.HostWindowPutOptionKeyPath(amb, Text("Software\\Opts"));
         char* copy;
-        Module1.abmz(amb, &copy);
+        Module1.HostWindowGetOptionKeyPath(amb, &copy);
         Assert.Equal("Software\\Opts", Read(copy));
 
         var site = (ATL.CAxHostWindow*)(host + 44);
         HWND__* got;
-        Assert.Equal(0, Module1.abni(site, &got));
+        Assert.Equal(0, Module1.HostWindowGetWindow(site, &got));
         Assert.Equal(w.Handle, (int)got);
-        Assert.Equal(-2147467259, Module1.abni(site, null));
-        Module1.abnz(site, 1);
+        Assert.Equal(-2147467259, Module1.HostWindowGetWindow(site, null));
+        Module1.HostWindowSetCapture(site, 1);
         Assert.Equal(w.Handle, Win32.Capture);
-        Assert.Equal(0, Module1.abny(site));
-        Module1.abnz(site, 0);
-        Assert.Equal(1, Module1.abny(site));
+        Assert.Equal(0, Module1.HostWindowGetCapture(site));
+        Module1.HostWindowSetCapture(site, 0);
+        Assert.Equal(1, Module1.HostWindowGetCapture(site));
         int result;
-        Module1.aboi(site, 0x000E, 0, 0, &result);               // WM_GETTEXTLENGTH to the window's own procedure
+        Module1.HostWindowOnDefWindowMessage(site, 0x000E, 0, 0, &result);               // WM_GETTEXTLENGTH to the window's own procedure
         Assert.Equal(7, result);
         Win32.DestroyWindow(w.Handle);
     }
@@ -208,14 +208,14 @@ public unsafe class AtlRuntimeTests
     {
         byte* host = New(244);
         Wnd mine = Win32.Create("control", "", 0x50000000, 0, 6);
-        Assert.Equal(-2147467262, Module1.ablb((ATL.CAxHostWindow*)(host + 36), (IUnknown*)New(4), (HWND__*)mine.Handle));
+        Assert.Equal(-2147467262, Module1.HostWindowAttachControl((ATL.CAxHostWindow*)(host + 36), (IUnknown*)New(4), (HWND__*)mine.Handle));
         Assert.Equal(0, *(int*)(host + 4));                      // unsubclassed and let go, not destroyed
         Assert.Equal(0, *(int*)(host + 200) & 0x10);
         Assert.NotNull(Win32.W(mine.Handle));
 
         *(int*)(host + 4) = mine.Handle;                         // a window held, not subclassed
         Wnd next = Win32.Create("control", "", 0x50000000, 0, 7);
-        Assert.Equal(0, Module1.ablb((ATL.CAxHostWindow*)(host + 36), null, (HWND__*)next.Handle));
+        Assert.Equal(0, Module1.HostWindowAttachControl((ATL.CAxHostWindow*)(host + 36), null, (HWND__*)next.Handle));
         Assert.Null(Win32.W(mine.Handle));                       // the old one is destroyed
         Assert.Equal(next.Handle, *(int*)(host + 4));
         IUnknown* control;
@@ -228,28 +228,28 @@ public unsafe class AtlRuntimeTests
     public void SimpleArrayMapAndTempBuffers()
     {
         var arr = (ATL.ex*)New(12);
-        for (ushort c = 'a'; c <= 'c'; c++) Assert.Equal(1, Module1.abtc(arr, &c));
+        for (ushort c = 'a'; c <= 'c'; c++) Assert.Equal(1, Module1.SimpleArrayAdd(arr, &c));
         Assert.Equal(3, *(int*)((byte*)arr + 4));
         Assert.Equal(4, *(int*)((byte*)arr + 8));                // 0 -> 1 -> 2 -> 4
         Assert.Equal("abc", Read((char*)*(int*)arr, 3));
 
         var map = (ATL.ez*)New(12);
-        Module1.abtf(map);
+        Module1.ConstructSimpleMap(map);
         char* k1 = Text("k1"), v1 = Text("v1"), k2 = Text("k2"), v2 = Text("v2");
-        Module1.abti(map, &k1, &v1);
-        Module1.abti(map, &k2, &v2);
-        Assert.Equal("k2", Read(*(char**)Module1.abtl(map, 1)));
-        Assert.Equal("v1", Read((char*)*(int*)Module1.abtm(map, 0)));
-        Module1.abtj(map);
-        Assert.Equal(0, Module1.abth(map));
+        Module1.SimpleMapAdd(map, &k1, &v1);
+        Module1.SimpleMapAdd(map, &k2, &v2);
+        Assert.Equal("k2", Read(*(char**)Module1.SimpleMapGetKeyAt(map, 1)));
+        Assert.Equal("v1", Read((char*)*(int*)Module1.SimpleMapGetValueAt(map, 0)));
+        Module1.DestroySimpleMap(map);
+        Assert.Equal(0, Module1.SimpleMapGetSize(map));
 
         var small = (ATL.fc*)New(1028);
-        Assert.True(Module1.abtu(small, 512) == (char*)((byte*)small + 4));
-        Module1.abts(small);                                     // inline: nothing freed
+        Assert.True(Module1.AllocateElements(small, 512) == (char*)((byte*)small + 4));
+        Module1.ReleaseTempBuffer(small);                                     // inline: nothing freed
         var large = (ATL.fc*)New(1028);
-        char* heap = Module1.abtu(large, 513);
+        char* heap = Module1.AllocateElements(large, 513);
         Assert.True(LowHeap.SizeOf(heap) == 1026);
-        Module1.abts(large);
+        Module1.ReleaseTempBuffer(large);
         var bytes = (ATL.ff*)New(260);
         byte* inline = Module1.AllocateElements(bytes, 200);
         Assert.True(inline == (byte*)bytes + 4);
@@ -262,19 +262,19 @@ public unsafe class AtlRuntimeTests
     public void BoundsOverflowAndOutOfMemory()
     {
         var map = (ATL.ez*)New(12);
-        Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.abtl(map, 0)).ErrorCode);
-        Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.abtm(map, -1)).ErrorCode);
+        Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.SimpleMapGetKeyAt(map, 0)).ErrorCode);
+        Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.SimpleMapGetValueAt(map, -1)).ErrorCode);
 
         ushort c = 'x';
         var arr = (ATL.ex*)New(12);
         *(int*)arr = (int)New(16);
         *(int*)((byte*)arr + 4) = *(int*)((byte*)arr + 8) = 0x20000000;   // full; doubling passes 0x3FFFFFFF
-        Assert.Equal(0, Module1.abtc(arr, &c));
+        Assert.Equal(0, Module1.SimpleArrayAdd(arr, &c));
         Assert.Equal(0x20000000, *(int*)((byte*)arr + 4));
 
         var buf = (ATL.fe*)New(260);
-        Assert.Equal(unchecked((int)0x80070216), Assert.Throws<COMException>(() => Module1.abty(buf, 0x80000000u)).ErrorCode);
-        Assert.Throws<OutOfMemoryException>(() => Module1.abty(buf, 0x40000000u));
+        Assert.Equal(unchecked((int)0x80070216), Assert.Throws<COMException>(() => Module1.AllocateElements(buf, 0x80000000u)).ErrorCode);
+        Assert.Throws<OutOfMemoryException>(() => Module1.AllocateElements(buf, 0x40000000u));
         Assert.Equal(unchecked((int)0x80070216), Assert.Throws<COMException>(() => Module1.MultiplyChecked(65536, 65536)).ErrorCode);
     }
 
@@ -282,9 +282,9 @@ public unsafe class AtlRuntimeTests
     public void MediaShareDialogInitControlsBindsItsFourButtons()
     {
         var dlg = (HWHAdvMediaShareDlg*)New(1244);
-        *(int*)dlg = new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHAdvMediaShareDlg*, AFX_MSGMAP*>)&Module1.abrv }.Register().Id;
-        Assert.Equal(1, Module1.aaan((CDialog*)dlg, 1592, 0));
-        Module1.abry(dlg);
+        *(int*)dlg = new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<HWHAdvMediaShareDlg*, AFX_MSGMAP*>)&Module1.AdvMediaShareDlgGetMessageMap }.Register().Id;
+        Assert.Equal(1, Module1.DialogCreate((CDialog*)dlg, 1592, 0));
+        Module1.AdvMediaShareDlgInitControls(dlg);
         int[] ids = { 1593, 1596, 1594, 1601 };
         for (int i = 0; i < 4; i++)
         {

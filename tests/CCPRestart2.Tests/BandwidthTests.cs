@@ -158,7 +158,7 @@ public unsafe class BandwidthTests
     [Fact]
     public void ProcessMapFindsByNameWalksInOrderAndErasesEveryNode()
     {
-        var map = (std.hbm*)LowHeap.Alloc(12);
+        var map = (std.map_CString_ProcessInfo_ptr*)LowHeap.Alloc(12);
         Module1.ProcessMapInit(map);
         var keys = new[] { "mail", "chat", "sync", "browser", "zip" };
         var values = new Dictionary<string, int>();
@@ -167,18 +167,18 @@ public unsafe class BandwidthTests
             int key = 0;
             Module1.SetCStr(&key, k);
             values[k] = (int)LowHeap.Alloc(12);
-            Module1.ProcessMapInsert(map, (ATL.ck*)&key, (ProcessInfo*)values[k]);
+            Module1.ProcessMapInsert(map, (ATL.CStringT*)&key, (ProcessInfo*)values[k]);
         }
         int head = *(int*)((byte*)map + 4), found;
         foreach (string k in keys.Append("none"))
         {
             int key = 0;
             Module1.SetCStr(&key, k);
-            Module1.MapFind(map, (std.hbn*)&found, (ATL.ck*)&key);
+            Module1.MapFind(map, (std.map_CString_ProcessInfo_ptr_iterator*)&found, (ATL.CStringT*)&key);
             Assert.Equal(k == "none" ? head : values[k], k == "none" ? found : *(int*)(found + 16));
         }
         var walked = new List<string>();
-        for (int node = *(int*)head; node != head; Module1.ampx((std.hby*)&node)) walked.Add(Module1.CStr((void*)(node + 12)));
+        for (int node = *(int*)head; node != head; Module1.MapIteratorInc((std.hby*)&node)) walked.Add(Module1.CStr((void*)(node + 12)));
         Assert.Equal(new[] { "browser", "chat", "mail", "sync", "zip" }, walked);
         Assert.Equal(5, *(int*)((byte*)map + 8));
         Module1.ProcessInfoListDestruct((ProcessInfoList*)map);
@@ -218,7 +218,7 @@ public unsafe class BandwidthTests
     {
         StartTests.Run(adapters);
         RFAwareDlg* dialog = Module1.RfAwareDlgNew();
-        Module1.aaan((CDialog*)dialog, Module1.IDD_RFAWARE, 0);
+        Module1.DialogCreate((CDialog*)dialog, Module1.IDD_RFAWARE, 0);
         return dialog;
     }
 

@@ -37,7 +37,7 @@ public unsafe class EngineTests
         {
             byte* entry = New(4);
             Set(entry, 0, "entry " + i);
-            AddString((hpx*)uvk, (ATL.ck*)entry);
+            AddString((hpx*)uvk, (ATL.CStringT*)entry);
         }
         SetCStr(uvo, "text");
         ClearLogEntries();
@@ -52,15 +52,15 @@ public unsafe class EngineTests
     [Fact]
     public void LogViewTimerMovesPendingEntriesIntoTheView()
     {
-        var log = (LogDlg*)NewWnd(sizeof(LogDlg), P2PClass((void*)(delegate*<LogDlg*, AFX_MSGMAP*>)&adgu, null, (void*)(delegate*<LogDlg*, CDataExchange*, void>)&adgt, null));
-        adhm(log);
+        var log = (LogDlg*)NewWnd(sizeof(LogDlg), P2PClass((void*)(delegate*<LogDlg*, AFX_MSGMAP*>)&LogDlgGetMessageMap, null, (void*)(delegate*<LogDlg*, CDataExchange*, void>)&LogDlgDoDataExchange, null));
+        LogDlgCreate(log);
         Wnd view = Win32.W(*(int*)((byte*)log + 184));
         view.Text = "start\r\n";
         foreach (string line in new[] { "one\r\n", "two\r\n" })
         {
             byte* entry = New(4);
             Set(entry, 0, line);
-            AddString((hpx*)uvk, (ATL.ck*)entry);
+            AddString((hpx*)uvk, (ATL.CStringT*)entry);
         }
         Win32.Send(*(int*)((byte*)log + 32), 0x0113, 1, 0);
         Assert.Equal("start\r\none\r\ntwo\r\n", view.Text);
@@ -76,22 +76,22 @@ public unsafe class EngineTests
         byte* mgr = New(80), info = New(12);
         Set(info, 4, "logon.cmd");
         Set(info, 8, "/quiet");
-        aqvv((ScriptMgr*)mgr, 1);
-        aqvt((ScriptMgr*)mgr, (ScriptInfo*)info);
+        ScriptMgrSetStarted((ScriptMgr*)mgr, 1);
+        ScriptMgrSetInfo((ScriptMgr*)mgr, (ScriptInfo*)info);
         Assert.Equal(0, *(int*)(mgr + 76));
-        Assert.Equal(1, aqef((ScriptInfo*)(mgr + 56), (ScriptInfo*)info));
+        Assert.Equal(1, ScriptInfoEquals((ScriptInfo*)(mgr + 56), (ScriptInfo*)info));
 
         byte* share = New(160), shares = New(32), data = New(24);
-        apxz((ShareInfo*)shares);
-        apxz((ShareInfo*)(share + 104));
+        ShareInfoConstruct((ShareInfo*)shares);
+        ShareInfoConstruct((ShareInfo*)(share + 104));
         Set(data, 4, "Docs");
-        apxw((ShareData*)ListAddTailInline(shares + 4, 24), (ShareData*)data);
-        aqum((ShareMgr*)share, 1);
-        aquk((ShareMgr*)share, (ShareInfo*)shares);
+        ShareDataCopy((ShareData*)ListAddTailInline(shares + 4, 24), (ShareData*)data);
+        ShareMgrSetShared((ShareMgr*)share, 1);
+        ShareMgrSetInfo((ShareMgr*)share, (ShareInfo*)shares);
         Assert.Equal(0, *(int*)(share + 156));
-        Assert.Equal(0, apyd((ShareInfo*)(share + 104), (ShareInfo*)shares));
+        Assert.Equal(0, ShareInfoNotEquals((ShareInfo*)(share + 104), (ShareInfo*)shares));
         Set((byte*)*(int*)(share + 112), 12, "changed");
-        Assert.Equal(1, apyd((ShareInfo*)(share + 104), (ShareInfo*)shares));
+        Assert.Equal(1, ShareInfoNotEquals((ShareInfo*)(share + 104), (ShareInfo*)shares));
     }
 
     [Fact]
@@ -100,51 +100,51 @@ public unsafe class EngineTests
         byte* vpn = New(108), a = New(44);
         Set(a, 8, "office");
         Set(a, 36, "old");
-        aqpe((Vpn*)vpn, (VPNInfo*)a);
+        VpnSetInfo((Vpn*)vpn, (VPNInfo*)a);
         Set(a, 36, "new");
-        Assert.Equal(1, apzs((VPNInfo*)(vpn + 4), (VPNInfo*)a));
+        Assert.Equal(1, VPNInfoEquals((VPNInfo*)(vpn + 4), (VPNInfo*)a));
         *(int*)(a + 12) = 7;
-        Assert.Equal(1, apzt((VPNInfo*)(vpn + 4), (VPNInfo*)a));
+        Assert.Equal(1, VPNInfoNotEquals((VPNInfo*)(vpn + 4), (VPNInfo*)a));
     }
 
     [Fact]
     public void RulesRecordsSortedArrayAndJoinedList()
     {
         byte* mgr = New(32);
-        apsw((civ*)(mgr + 4), (ConnRuleInfo*)Rule(10, "Home", "a"));
-        apsw((civ*)(mgr + 4), (ConnRuleInfo*)Rule(20, "Work", "a"));
-        Assert.Equal(1, apso((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Work", "other note")));
-        Assert.Equal(0, apso((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Cafe", "a")));
+        RuleInfoListAddTail((civ*)(mgr + 4), (ConnRuleInfo*)Rule(10, "Home", "a"));
+        RuleInfoListAddTail((civ*)(mgr + 4), (ConnRuleInfo*)Rule(20, "Work", "a"));
+        Assert.Equal(1, ConnRuleMgrHasRule((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Work", "other note")));
+        Assert.Equal(0, ConnRuleMgrHasRule((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Cafe", "a")));
 
         byte* act = New(24);
         Set(act, 8, "Map drive");
         *(int*)(act + 16) = 0x34;
-        byte* record = (byte*)aqib((ActDBInfo*)act, 1);
+        byte* record = (byte*)ActionRecordFromInfo((ActDBInfo*)act, 1);
         Assert.Equal(("Map drive", 0x3400), (Get(record, 12), (int)*(ushort*)(record + 20)));
         byte* cont = New(80);
         *(int*)(cont + 76) = 7;
-        Assert.Equal(1, apmn(aqib((ContDBInfo*)cont, 1), 1));
-        Assert.True(aqib((ActDBInfo*)act, 0) == null);
+        Assert.Equal(1, ActionRecordIsType(ActionRecordFromInfo((ContDBInfo*)cont, 1), 1));
+        Assert.True(ActionRecordFromInfo((ActDBInfo*)act, 0) == null);
 
         byte* arr = New(20);
         string[] words = { "b", "C", "a" };
-        for (int i = 0; i < 3; i++) { byte* s = New(4); Set(s, 0, words[i]); asmx((CStringArray*)arr, i, (ATL.ck*)s); }
-        apqc((CSortStringArray*)arr);
-        Assert.Equal("a b C", string.Join(" ", Enumerable.Range(0, 3).Select(i => Module1.CStr(appq((CStringArray*)arr, i)))));
+        for (int i = 0; i < 3; i++) { byte* s = New(4); Set(s, 0, words[i]); StringArraySetAtGrow((CStringArray*)arr, i, (ATL.CStringT*)s); }
+        SortStringArraySort((CSortStringArray*)arr);
+        Assert.Equal("a b C", string.Join(" ", Enumerable.Range(0, 3).Select(i => Module1.CStr(StringArrayGetAt((CStringArray*)arr, i)))));
 
         byte* list = StrList(32), text = New(4), joined = New(4);
         Set(list, 28, ";");
         Set(text, 0, "x;y;z");
-        appz((CStrEncList*)list, (ATL.ck*)text);
-        apqa((CStrEncList*)list, (ATL.ck*)joined);
+        StrEncListSetString((CStrEncList*)list, (ATL.CStringT*)text);
+        StrEncListGetString((CStrEncList*)list, (ATL.CStringT*)joined);
         Assert.Equal("x;y;z;", Get(joined, 0));
         Set(text, 0, "y");
-        Assert.Equal((tagRESULTCODE)1, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
+        Assert.Equal((tagRESULTCODE)1, PolicyMgrMatchString(null, (CStrEncList*)list, (ATL.CStringT*)text));
         Set(text, 0, "Y");
-        Assert.Equal((tagRESULTCODE)0, aqzy(null, (CStrEncList*)list, (ATL.ck*)text));
+        Assert.Equal((tagRESULTCODE)0, PolicyMgrMatchString(null, (CStrEncList*)list, (ATL.CStringT*)text));
         Set(text, 0, "x;;z;");                                   // an empty string reads back as one
-        appz((CStrEncList*)list, (ATL.ck*)text);
-        apqa((CStrEncList*)list, (ATL.ck*)joined);
+        StrEncListSetString((CStrEncList*)list, (ATL.CStringT*)text);
+        StrEncListGetString((CStrEncList*)list, (ATL.CStringT*)joined);
         Assert.Equal("x;;z;", Get(joined, 0));
     }
 
@@ -153,41 +153,41 @@ public unsafe class EngineTests
     {
         byte* list = StrList(28);
         foreach (ushort v in new ushort[] { 7, 9 }) *(ushort*)ListAddTailInline(list, 2) = v;
-        __POSITION* pos = aqjb((jhn*)list);
-        Assert.Equal(7, *aqjc((jhn*)list, &pos));
-        Assert.Equal(9, *aqjc((jhn*)list, &pos));
+        __POSITION* pos = UShortListGetHeadPosition((jhn*)list);
+        Assert.Equal(7, *UShortListGetNext((jhn*)list, &pos));
+        Assert.Equal(9, *UShortListGetNext((jhn*)list, &pos));
         Assert.True(pos == null);
         ushort nine = 9;
-        __POSITION* found = aqje((jhn*)list, &nine, null);
+        __POSITION* found = UShortListFind((jhn*)list, &nine, null);
         Assert.Equal(*(int*)(list + 8), (int)found);
-        Assert.True(aqje((jhn*)list, &nine, found) == null);
-        aqja((jhn*)list);
-        Assert.Equal(1, apoe((jhn*)list));
-        Assert.True(aqjb((jhn*)list) == null);
+        Assert.True(UShortListFind((jhn*)list, &nine, found) == null);
+        UShortListRemoveAll((jhn*)list);
+        Assert.Equal(1, UShortListIsEmpty((jhn*)list));
+        Assert.True(UShortListGetHeadPosition((jhn*)list) == null);
     }
 
     [Fact]
     public void ExactAndLooseMatchCountersAndMarks()
     {
         byte* a = Rule(1, "Home", "x"), b = Rule(1, "Home", "y");
-        Assert.Equal(0, apry((ConnRuleInfo*)a, (ConnRuleInfo*)b));
-        Assert.Equal(1, apsa((ConnRuleInfo*)a, (ConnRuleInfo*)b));
+        Assert.Equal(0, ConnRuleInfoEquals((ConnRuleInfo*)a, (ConnRuleInfo*)b));
+        Assert.Equal(1, ConnRuleInfoMatches((ConnRuleInfo*)a, (ConnRuleInfo*)b));
         *(int*)(b + 44) = 9;
-        Assert.Equal(0, apsa((ConnRuleInfo*)a, (ConnRuleInfo*)b));
+        Assert.Equal(0, ConnRuleInfoMatches((ConnRuleInfo*)a, (ConnRuleInfo*)b));
 
         byte* cd = New(4);
-        apux(null, (CRuleCounter.counterData_t*)cd, 0x104);
+        RuleCounterSetFlag(null, (CRuleCounter.counterData_t*)cd, 0x104);
         Assert.Equal(4, *cd);
-        Assert.Equal(0, apuw(null, (CRuleCounter.counterData_t*)cd, 0x100));
-        apuy(null, (CRuleCounter.counterData_t*)cd, 0x104);
+        Assert.Equal(0, RuleCounterTestFlag(null, (CRuleCounter.counterData_t*)cd, 0x100));
+        RuleCounterClearFlag(null, (CRuleCounter.counterData_t*)cd, 0x104);
         Assert.Equal(0, *cd);
 
         byte* mark = New(12), uid = New(4);
-        Assert.Equal(0, apus((CRuleCounterMark*)mark));
+        Assert.Equal(0, RuleCounterMarkIsValid((CRuleCounterMark*)mark));
         Set(mark, 0, "rule-1");
         Set(uid, 0, "rule-2");
-        Assert.Equal(1, apus((CRuleCounterMark*)mark));
-        Assert.Equal(0, apus((CRuleCounterMark*)mark, (ATL.ck*)uid));
+        Assert.Equal(1, RuleCounterMarkIsValid((CRuleCounterMark*)mark));
+        Assert.Equal(0, RuleCounterMarkIsValid((CRuleCounterMark*)mark, (ATL.CStringT*)uid));
     }
 
     [Fact]
@@ -203,20 +203,20 @@ public unsafe class EngineTests
         byte* pm = New(1704);
         *(int*)(pm + 1648) = frame;
         int hwnd = Afx.CreateWindow(pm, "PolicyMgr", 0, 0, 0);
-        arar((PolicyMgr*)pm);
-        arat((PolicyMgr*)pm, 500);
-        arat((PolicyMgr*)pm, 900);
-        Assert.Equal(araq((PolicyMgr*)pm), Win32.W(hwnd).Timers[1]);
+        PolicyMgrStartFirstTimer((PolicyMgr*)pm);
+        PolicyMgrStartSecondTimer((PolicyMgr*)pm, 500);
+        PolicyMgrStartSecondTimer((PolicyMgr*)pm, 900);
+        Assert.Equal(PolicyMgrGetTimer1Interval((PolicyMgr*)pm), Win32.W(hwnd).Timers[1]);
         Assert.Equal(500u, Win32.W(hwnd).Timers[2]);
-        aras((PolicyMgr*)pm);
-        arau((PolicyMgr*)pm);
+        PolicyMgrStopFirstTimer((PolicyMgr*)pm);
+        PolicyMgrStopSecondTimer((PolicyMgr*)pm);
         Assert.Empty(Win32.W(hwnd).Timers);
 
-        aqzl((PolicyMgr*)pm, 0x10000 | ID_TRAY_STATUS);
+        PolicyMgrPostCommand((PolicyMgr*)pm, 0x10000 | ID_TRAY_STATUS);
         while (Win32.Queue.Count > 0) { tagMSG m = Win32.Queue.Dequeue(); DispatchMessageW(&m); }
         Assert.Contains(Win32.Windows, w => w.Class == "#32770" && w.Id == 100 && w.Visible);
         DestroyWindow(frame);
-        aqzm((PolicyMgr*)pm, WM_TRAYREFRESH);
+        PolicyMgrPostMessage((PolicyMgr*)pm, WM_TRAYREFRESH);
         Assert.Empty(Win32.Queue);
         DestroyWindow(hwnd);
     }
@@ -224,14 +224,14 @@ public unsafe class EngineTests
     [Fact]
     public void ConnectionManagerThreadStopsOnItsMessage()
     {
-        byte* t = (byte*)aqmj();
-        aqmq((ConnMgrThread*)t, new WLRemoting.Adapter { Name = "Wireless" }, null, null, null);
+        byte* t = (byte*)ConnMgrThreadCreateObject();
+        ConnMgrThreadInit((ConnMgrThread*)t, new WLRemoting.Adapter { Name = "Wireless" }, null, null, null);
         Assert.Equal(1, ConnMgrThreadStart((ConnMgrThread*)t));
-        Assert.True(Task.Run(() => aqmu((ConnMgrThread*)t)).Wait(5000));
+        Assert.True(Task.Run(() => ConnMgrThreadStop((ConnMgrThread*)t)).Wait(5000));
         Assert.Equal(0, *(int*)(t + 68));
         Assert.Equal(0u, WaitForSingleObject(*(int*)(t + 44), 0));
         Assert.Equal(0, PostThreadMessageW((uint)*(int*)(t + 48), 0x9388, 0, 0));
-        Assert.True(Task.Run(() => aqmu((ConnMgrThread*)t)).Wait(5000));
+        Assert.True(Task.Run(() => ConnMgrThreadStop((ConnMgrThread*)t)).Wait(5000));
         Assert.Equal("Wireless", AdapterRootGet((yb*)(t + 104)).Name);
     }
 
@@ -253,7 +253,7 @@ public unsafe class EngineTests
         Assert.Equal(0, RegistryCheckChanged((Registry*)reg));
         Set(path, 0, @"Software\RegistryTest\Name");
         Set(value, 0, "abc");
-        RegistrySetStringValue((Registry*)reg, (ATL.ck*)path, (ATL.ck*)value);
+        RegistrySetStringValue((Registry*)reg, (ATL.CStringT*)path, (ATL.CStringT*)value);
         Assert.Equal(0, *(int*)(reg + 4));
         Assert.Equal(1, RegistryCheckChanged((Registry*)reg));
         Assert.Equal(0, RegistryCheckChanged((Registry*)reg));
@@ -297,8 +297,8 @@ public unsafe class EngineTests
         }
         byte* reg = OpenUnder(null), path = New(4), arr = New(20);
         Set(path, 0, new string('k', 300) + @"\Value");
-        aokp((dyx*)arr, 2, -1);
-        RegistrySetBinaryValue((Registry*)reg, (ATL.ck*)path, (CByteArray*)arr);
+        DWordArraySetSize((CDWordArray*)arr, 2, -1);
+        RegistrySetBinaryValue((Registry*)reg, (ATL.CStringT*)path, (CByteArray*)arr);
         Assert.Equal(234, *(int*)(reg + 4));
 
         byte* bad = New(24), other = New(24);
@@ -439,11 +439,11 @@ public unsafe class EngineTests
         NetShares.Add(Tuple.Create("IPC$", 0x80000003u, "Remote IPC", ""));
         byte* s = New(40);
         Assert.Equal(0u, SharesOpen((Shares*)s));
-        Assert.Equal(1, aqtx((Shares*)s));
+        Assert.Equal(1, SharesGetNext((Shares*)s));
         Assert.Equal(("Public", "Shared files", @"C:\Users\Public", 0, 0, -1), (Get(s, 0), Get(s, 4), Get(s, 8), *(int*)(s + 12), *(int*)(s + 24), *(int*)(s + 20)));
-        Assert.Equal(1, aqtx((Shares*)s));
+        Assert.Equal(1, SharesGetNext((Shares*)s));
         Assert.Equal(("IPC$", 3, 1), (Get(s, 0), *(int*)(s + 12), *(int*)(s + 24)));
-        Assert.Equal(0, aqtx((Shares*)s));
+        Assert.Equal(0, SharesGetNext((Shares*)s));
         SharesClose((Shares*)s);
     }
 
@@ -452,18 +452,18 @@ public unsafe class EngineTests
     {
         var stream = new MemoryStream();
         byte* words = New(20), pairs = New(20);
-        for (int i = 0; i < 3; i++) DWordArrayAdd((dyx*)words, (uint)(0xA0 + i));
-        aqkk((jww*)pairs, 2, -1);
-        *(long*)aqjn((jww*)pairs, 1) = 0x1122334455667788;
-        DWordArraySerialize((dyx*)words, ArchiveOver(stream, false));
-        aqjp((jww*)pairs, ArchiveOver(stream, false));
+        for (int i = 0; i < 3; i++) DWordArrayAdd((CDWordArray*)words, (uint)(0xA0 + i));
+        DiffArraySetSize((CArray_diff_t*)pairs, 2, -1);
+        *(long*)DiffArrayElementAt((CArray_diff_t*)pairs, 1) = 0x1122334455667788;
+        DWordArraySerialize((CDWordArray*)words, ArchiveOver(stream, false));
+        DiffArraySerialize((CArray_diff_t*)pairs, ArchiveOver(stream, false));
         stream.Position = 0;
         byte* words2 = New(20), pairs2 = New(20);
-        DWordArraySerialize((dyx*)words2, ArchiveOver(stream, true));
-        aqjp((jww*)pairs2, ArchiveOver(stream, true));
-        Assert.Equal(new uint[] { 0xA0, 0xA1, 0xA2 }, Enumerable.Range(0, 3).Select(i => *DWordArrayElementAt((dyx*)words2, i)).ToArray());
-        Assert.Equal(0x1122334455667788, *(long*)aqjn((jww*)pairs2, 1));
-        Assert.Equal(2, aqjk((jww*)pairs2));
+        DWordArraySerialize((CDWordArray*)words2, ArchiveOver(stream, true));
+        DiffArraySerialize((CArray_diff_t*)pairs2, ArchiveOver(stream, true));
+        Assert.Equal(new uint[] { 0xA0, 0xA1, 0xA2 }, Enumerable.Range(0, 3).Select(i => *DWordArrayElementAt((CDWordArray*)words2, i)).ToArray());
+        Assert.Equal(0x1122334455667788, *(long*)DiffArrayElementAt((CArray_diff_t*)pairs2, 1));
+        Assert.Equal(2, DiffArrayGetSize((CArray_diff_t*)pairs2));
 
         // A column spec keeps its width and its title's text; the loaded title is a string of its own.
         var columns = new MemoryStream();
@@ -485,12 +485,12 @@ public unsafe class EngineTests
     {
         var stream = new MemoryStream(new byte[] { 3, 0, 1, 0, 0, 0 });
         byte* words = New(20);
-        var e = Assert.Throws<IOException>(() => DWordArraySerialize((dyx*)words, ArchiveOver(stream, true)));
+        var e = Assert.Throws<IOException>(() => DWordArraySerialize((CDWordArray*)words, ArchiveOver(stream, true)));
         Assert.EndsWith(" 3", e.Message);
         ushort* shorts = stackalloc ushort[4];
         var ar = ArchiveOver(new MemoryStream(new byte[] { 1, 0, 2 }), true);
-        Assert.Throws<IOException>(() => aqkj(ar, shorts, 2));
-        Assert.Throws<ArgumentException>(() => aqkj(ar, null, 1));
+        Assert.Throws<IOException>(() => SerializeUShortElements(ar, shorts, 2));
+        Assert.Throws<ArgumentException>(() => SerializeUShortElements(ar, null, 1));
     }
 
     [Fact]
@@ -499,15 +499,15 @@ public unsafe class EngineTests
         byte* pair = New(28), copy = New(24);
         var state = (bcmwlrmt.VpnEnums.States)4;
         fixed (byte* label = Encoding.ASCII.GetBytes("a label given here, longer than 15\0"))
-            MakePair((std.kgl*)pair, &state, (a.kcj*)label);
+            MakePair((std.pair_int_string*)pair, &state, (a.kcj*)label);
         Assert.Equal(4, *(int*)pair);
-        Assert.Equal(34u, aqtb((std.ws*)(pair + 4)));
-        aqta((std.ws*)copy, (std.ws*)(pair + 4));
+        Assert.Equal(34u, StdStringSize((std.basic_string_char*)(pair + 4)));
+        StdStringCopyConstruct((std.basic_string_char*)copy, (std.basic_string_char*)(pair + 4));
         Assert.NotEqual(*(int*)(pair + 4), *(int*)copy);
         Assert.Equal("a label given here, longer than 15", new string((sbyte*)*(int*)copy));
         var nat = (vpn_nat_mode_t)1;
         fixed (byte* label = new byte[] { (byte)'n', 0 })
-            MakePair((std.kgl*)pair, &nat, (a.be*)label);
-        Assert.Equal((1, 1u, "n"), (*(int*)pair, aqtb((std.ws*)(pair + 4)), new string((sbyte*)(pair + 4))));
+            MakePair((std.pair_int_string*)pair, &nat, (a.be*)label);
+        Assert.Equal((1, 1u, "n"), (*(int*)pair, StdStringSize((std.basic_string_char*)(pair + 4)), new string((sbyte*)(pair + 4))));
     }
 }

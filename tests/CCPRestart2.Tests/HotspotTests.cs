@@ -112,7 +112,7 @@ public unsafe class HotspotTests
         StartTests.Run("");                                             // its status tab reads the application's frames
         Reset();
         byte* adv = (byte*)Module1.HsmAdvancedPageCtor((HSMAdvancedPageDlg*)Module1.@new((uint)sizeof(HSMAdvancedPageDlg)), null);
-        Module1.aaan((CDialog*)adv, 301, 0);
+        Module1.DialogCreate((CDialog*)adv, 301, 0);
         return adv;
     }
 
@@ -136,8 +136,8 @@ public unsafe class HotspotTests
     {
         byte* adv = AdvancedPage();
         Assert.Equal(0, *(int*)(adv + 1264));
-        Module1.ajzh((HSMAdvancedPageDlg*)adv, 5);
-        foreach (int tab in new[] { 6, -1, 5 }) Module1.ajzh((HSMAdvancedPageDlg*)adv, tab);
+        Module1.HsmAdvancedPageOpenTabPage((HSMAdvancedPageDlg*)adv, 5);
+        foreach (int tab in new[] { 6, -1, 5 }) Module1.HsmAdvancedPageOpenTabPage((HSMAdvancedPageDlg*)adv, tab);
         Assert.Equal(5, *(int*)(adv + 1264));
         Assert.Equal(new[] { false, false, false, false, false, true }, Enumerable.Range(0, 6).Select(k => Find(304 + k).Visible));
         Assert.Equal(4, Find(1375).State);                               // its button pressed
@@ -165,9 +165,9 @@ public unsafe class HotspotTests
     public void InviteTimesOutOnceAndDiscoveredDevicesConnectByCommand()
     {
         Reset();
-        Module1.alat(null, null, 1);
+        Module1.HsmTrayFrameOnConnectionRequest(null, null, 1);
         Assert.Empty(Win32.Windows);                                    // silent: nobody is asked
-        Module1.alat(null, null, 0);
+        Module1.HsmTrayFrameOnConnectionRequest(null, null, 0);
         Wnd invite = Find(311);
         Module1.SendMessageW(invite.Handle, 0x0113, 1u, 0);
         Assert.Empty(invite.Timers);
@@ -195,7 +195,7 @@ public unsafe class HotspotTests
         adapter = new WLRemoting.Adapter { Kind = WLRemoting.AdapterKind.Ism, Name = "Bandwidth" };
         var frame = Module1.CreateTrayFrame(adapter, 1);
         byte* ism = (byte*)Module1.IsmMainDlgCtor((ISMMainDlg*)Module1.@new((uint)sizeof(ISMMainDlg)), frame);
-        Module1.aaan((CDialog*)ism, 320, 0);
+        Module1.DialogCreate((CDialog*)ism, 320, 0);
         return ism;
     }
 
@@ -216,7 +216,7 @@ public unsafe class HotspotTests
         Win32.Send(Find(1363).Handle, 0x00F5, 0, 0);
         Win32.Send(Find(1358).Handle, 0x00F5, 0, 0);                    // AP off shows the help
         Assert.True(visible(323) && visible(1309));
-        Module1.alsl((ISMMainDlg*)ism, 5);                               // out of range: stored only
+        Module1.IsmMainDlgOpenTabPage((ISMMainDlg*)ism, 5);                               // out of range: stored only
         Assert.Equal(2, Find(1304).Sel);
         Win32.Send(Find(1366).Handle, 0x00F5, 0, 0);
         Win32.Send(Find(1356).Handle, 0x00F5, 0, 0);
@@ -293,24 +293,24 @@ public unsafe class HotspotTests
         var (sb, _) = ScrollBar();
         Module1.SendMessageW(*(int*)((byte*)sb + 32), 0x00E0, 45u, 0);   // thumb at 20 + 72, 16 long
         var areas = new[] { (10, 5), (190, 5), (50, 5), (100, 5), (150, 5), (250, 5), (10, 30) }
-            .Select(p => (int)Module1.algk((CScrollBarBase*)sb, new CPoint { x = p.Item1, y = p.Item2 }));
+            .Select(p => (int)Module1.ScrollBarBaseHitTest((CScrollBarBase*)sb, new CPoint { x = p.Item1, y = p.Item2 }));
         Assert.Equal(new[] { 1, 2, 3, 5, 4, 0, 0 }, areas);
     }
 
     [Fact]
     public void PopupMenuVectorsGrowByHalfAndKeepAPushedOwnElement()
     {
-        var v = (std.fgi*)Module1.@new(16);
+        var v = (std.vector_CMenuData_ptr*)Module1.@new(16);
         var item = (CMenuData**)Module1.@new(4);                        // the code compares addresses as 32-bit
         *(int*)item = 0x1234;
-        for (int i = 0; i < 4; i++) Module1.ajsi(v, item);
-        Assert.Equal(4u, Module1.ajsg(v));
-        Assert.Equal(4u, Module1.ajtl(v));
-        Module1.ajsi(v, Module1.ajsh(v, 2));                             // its own element, at capacity
-        Assert.Equal(5u, Module1.ajsg(v));
-        Assert.Equal(6u, Module1.ajtl(v));
-        Assert.Equal(0x1234, *(int*)Module1.ajsh(v, 4));
-        Assert.Equal(9u, Module1.ajth((std.fgh*)v, 9));
-        Assert.Equal(20u, Module1.ajth((std.fgh*)v, 20));
+        for (int i = 0; i < 4; i++) Module1.MenuDataVectorPushBack(v, item);
+        Assert.Equal(4u, Module1.MenuDataVectorSize(v));
+        Assert.Equal(4u, Module1.MenuDataVectorCapacity(v));
+        Module1.MenuDataVectorPushBack(v, Module1.MenuDataVectorAt(v, 2));                             // its own element, at capacity
+        Assert.Equal(5u, Module1.MenuDataVectorSize(v));
+        Assert.Equal(6u, Module1.MenuDataVectorCapacity(v));
+        Assert.Equal(0x1234, *(int*)Module1.MenuDataVectorAt(v, 4));
+        Assert.Equal(9u, Module1.PopupMenuVectorGrowTo((std.vector_CBCMPopuMenu_ptr*)v, 9));
+        Assert.Equal(20u, Module1.PopupMenuVectorGrowTo((std.vector_CBCMPopuMenu_ptr*)v, 20));
     }
 }

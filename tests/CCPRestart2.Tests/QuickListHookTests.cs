@@ -30,7 +30,7 @@ public unsafe class QuickListHookTests
         s_asked.Clear();
         Win32.Focus = 0;
         byte* dlg = (byte*)LowHeap.Alloc(160);
-        Module1.aaan((CDialog*)dlg, 100, 0);
+        Module1.DialogCreate((CDialog*)dlg, 100, 0);
         int parent = *(int*)(dlg + 32);
         Win32.W(parent).Proc = Handles.Add(s_parentProc);
         int lv = ListView.Create(parent, 1000, 0x50000009);

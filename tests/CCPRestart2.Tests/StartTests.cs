@@ -17,7 +17,7 @@ public unsafe class StartTests
         Win32.Queue.Clear();
         Win32.QuitPosted = false;
         Win32.PopupMenu = 0;
-        Module1.adlx(0);   // not exiting, as in a fresh process
+        Module1.SetAppIsExiting(0);   // not exiting, as in a fresh process
         string path = Path.GetTempFileName();
         File.WriteAllText(path, adapters);
         var output = new StringWriter();

@@ -14,19 +14,19 @@ public unsafe class VirtualWlControlsTests
     public void WpsPinIsGeneratedWithItsChecksumAndAWrongChecksumFails()
     {
         char* pin = Pin("");
-        Assert.Equal(1, Module1.ajik(null, pin, 9));
+        Assert.Equal(1, Module1.PeernetPrivateAdapterGenerateWpsPin(null, pin, 9));
         Assert.Matches("^[0-9]{8}$", Win32.Str(pin));
-        Assert.Equal(1, Module1.ajil(null, pin));
-        Assert.Equal(1, Module1.ajil(null, Pin("12345670")));
-        Assert.Equal(0, Module1.ajil(null, Pin("12345678")));   // checksum digit should be 0
-        Assert.Equal(0, Module1.ajil(null, Pin("1234567")));
-        Assert.Equal(0, Module1.ajik(null, pin, 8));             // no room for 8 digits
+        Assert.Equal(1, Module1.PeernetPrivateAdapterValidateWpsPin(null, pin));
+        Assert.Equal(1, Module1.PeernetPrivateAdapterValidateWpsPin(null, Pin("12345670")));
+        Assert.Equal(0, Module1.PeernetPrivateAdapterValidateWpsPin(null, Pin("12345678")));   // checksum digit should be 0
+        Assert.Equal(0, Module1.PeernetPrivateAdapterValidateWpsPin(null, Pin("1234567")));
+        Assert.Equal(0, Module1.PeernetPrivateAdapterGenerateWpsPin(null, pin, 8));             // no room for 8 digits
     }
 
     private static byte* Dialog(int id)
     {
         byte* dlg = (byte*)LowHeap.Alloc(160);
-        Module1.aaan((CDialog*)dlg, (ushort)id, 0);
+        Module1.DialogCreate((CDialog*)dlg, (ushort)id, 0);
         return dlg;
     }
 
@@ -36,28 +36,28 @@ public unsafe class VirtualWlControlsTests
         var d = (PeerInfoDlg*)LowHeap.Alloc(736);
         Module1.PeerInfoDlgConstruct(d);
         var list = (PeerInfoDisplayList*)((byte*)d + 152);
-        aoh* peers = Module1.aivf(list);
-        Module1.acwa(peers, 3, -1);
+        CArray_PeerInfoData* peers = Module1.PeerInfoListGetPeers(list);
+        Module1.PeerInfoArraySetSize(peers, 3, -1);
         string[,] data = { { "alpha", "3", "x" }, { "bravo", "1", "y" }, { "charlie", "2", "z" } };
         for (int i = 0; i < 3; i++)
-            for (int c = 0; c < 3; c++) Module1.SetCStr((byte*)Module1.aith(peers, i) + 4 + c * 4, data[i, c]);
-        Module1.aiso(list, 1);
-        Module1.aisp(list, 1, 0);
-        Module1.aaan((CDialog*)d, 0, 0);
+            for (int c = 0; c < 3; c++) Module1.SetCStr((byte*)Module1.PeerInfoArrayGetAt(peers, i) + 4 + c * 4, data[i, c]);
+        Module1.PeerInfoListSetSortable(list, 1);
+        Module1.PeerInfoListSetSortColumn(list, 1, 0);
+        Module1.DialogCreate((CDialog*)d, 0, 0);
         int hwnd = *(int*)((byte*)d + 32);
         Assert.NotEqual(0, (int)Module1.GetDlgItem(hwnd, 1283));
         Wnd w = Win32.W(*(int*)((byte*)list + 32));
         Assert.Equal(new[] { "alpha", "charlie", "bravo" }, w.Items);   // listed and sorted on opening
         Assert.True(Win32.W(hwnd).Timers.ContainsKey(1));
-        Module1.aisp(list, 1, 1);
-        Module1.aivz(d, (PeerInfoDlg.tagPEERINFO_STATUS)1);
+        Module1.PeerInfoListSetSortColumn(list, 1, 1);
+        Module1.PeerInfoDlgSetStatus(d, (PeerInfoDlg.tagPEERINFO_STATUS)1);
         Win32.Send(hwnd, 0x0113, 1, 0);
         Assert.Equal(new[] { "alpha", "charlie", "bravo" }, w.Items);   // busy: no refresh
-        Module1.aivz(d, PeerInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
+        Module1.PeerInfoDlgSetStatus(d, PeerInfoDlg.tagPEERINFO_STATUS.PEERINFO_IDLE);
         Win32.Send(hwnd, 0x0113, 1, 0);
         Assert.Equal(new[] { "bravo", "charlie", "alpha" }, w.Items);
-        Module1.aiso(list, 0);
-        Module1.aisp(list, 0, 0);
+        Module1.PeerInfoListSetSortable(list, 0);
+        Module1.PeerInfoListSetSortColumn(list, 0, 0);
         Win32.Send(hwnd, 0x0113, 1, 0);
         Assert.Equal(new[] { "bravo", "charlie", "alpha" }, w.Items);   // not sortable: order kept
         Win32.DestroyWindow(hwnd);
@@ -69,10 +69,10 @@ public unsafe class VirtualWlControlsTests
         byte* dlg = Dialog(100);
         var btn = (CBCMBitmapButton*)LowHeap.Alloc(176);
         Module1.BcmBitmapButtonConstruct(btn);
-        Module1.ajmu(btn, 1500, (CWnd*)dlg);
+        Module1.BcmBitmapButtonSubclassDlgItem(btn, 1500, (CWnd*)dlg);
         int h = *(int*)((byte*)btn + 32);
-        Module1.ajnd(btn);
-        Module1.ajne(btn, true);
+        Module1.BcmBitmapButtonSetFaded(btn);
+        Module1.BcmBitmapButtonSetPressed(btn, true);
         Win32.Send(h, 0x02A1, 0, 0);   // WM_MOUSEHOVER
         Assert.Equal(1, *((byte*)btn + 156));
         Win32.Send(h, 0x02A3, 0, 0);   // WM_MOUSELEAVE
@@ -101,12 +101,12 @@ public unsafe class VirtualWlControlsTests
         *(int*)((byte*)box + 164) = 24;
         Win32.Send(parent, 0x002C, 1600, (int)mis);
         Assert.Equal(24, mis[4]);
-        Assert.Equal(-1, Module1.ajpo(box));
+        Assert.Equal(-1, Module1.BcmListBoxGetCurSel(box));
         Assert.Equal(-1, Win32.Send(parent, 0x002E, (2u << 16) | 40, lb.Handle));   // VK_DOWN at 2
-        Assert.Equal((2, 2), (Module1.ajpo(box), lb.Sel));
+        Assert.Equal((2, 2), (Module1.BcmListBoxGetCurSel(box), lb.Sel));
         Win32.Send(parent, 0x002E, 38, lb.Handle);                                 // VK_UP at 0: stays
         Win32.Send(parent, 0x002E, (3u << 16) | 40, lb.Handle);                    // VK_DOWN past the end: stays
-        Assert.Equal(2, Module1.ajpo(box));
+        Assert.Equal(2, Module1.BcmListBoxGetCurSel(box));
         Win32.DestroyWindow(parent);
     }
 }

@@ -41,7 +41,7 @@ public unsafe class WifiDirectTests
         var output = new StringWriter();
         Host.In = new StringReader(string.Join("\n", actions));
         Host.Out = output;
-        Module1.aaan((CDialog*)dlg, id, 0);
+        Module1.DialogCreate((CDialog*)dlg, id, 0);
         int hwnd = *(int*)((byte*)dlg + 32);
         Afx.DlgItem(hwnd, 1);   // the template's OK button
         Host.RunLoop(() => Win32.W(hwnd) == null);
