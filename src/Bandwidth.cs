@@ -1,4 +1,4 @@
-// The program's own code that Module1.16.cs and Module1.17.cs call but do not hold: the ISM and SAP
+// The program's own code that Module1.SoftApRfAwareAndNbm.cs and Module1.NbmDialogsAndProcessMap.cs call but do not hold: the ISM and SAP
 // tray frames' menus, dialogs and maps, the SoftAP and RF-aware dialogs' workers, the bandwidth
 // manager's (NBM) dialogs, pages and process list, the process map and vector, and their statics.
 using System;

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 // The bandwidth manager's, the SoftAP and RF-aware dialogs' and the ISM and SAP frames' own native
-// types (Module1.16.cs, Module1.17.cs), read by byte offset; each size is at least the largest
+// types (Module1.SoftApRfAwareAndNbm.cs, Module1.NbmDialogsAndProcessMap.cs), read by byte offset; each size is at least the largest
 // offset touched.
 [StructLayout(LayoutKind.Sequential, Size = 2756)] internal struct CVirtualWlISMTrayFrame { }
 [StructLayout(LayoutKind.Sequential, Size = 2752)] internal struct CVirtualWlSAPTrayFrame { }

@@ -254,7 +254,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Timer 1: under the debug log's lock (Module1.18.cs), each pending entry of uvk moves to the end
+    /// Timer 1: under the debug log's lock (Module1.RegistryLogAndNetwork.cs), each pending entry of uvk moves to the end
     /// of the rich edit, and the list is emptied; then the view goes to the last line.
     /// </summary>
     internal static unsafe void LogDlgFlushPendingEntries(LogDlg* @this)

@@ -1,4 +1,4 @@
-// The program's own code that Global_Functions.cs, Module1.14.cs and Module1.15.cs call but do not
+// The program's own code that Global_Functions.cs, Module1.PopupMenusAndHsmPages.cs and Module1.IsmDialogsAndScrollBar.cs call but do not
 // hold: the hotspot manager's (HSM) tray frame, main dialog, pages and advanced dialogs, the ISM
 // main dialog and pages, the skinned scroll bar, their constructors, message maps and helpers.
 using System;
@@ -723,7 +723,7 @@ internal unsafe partial class Module1
 /// <summary>The HSM dialogs' own code that Global_Functions.cs calls but does not hold.</summary>
 internal unsafe partial class Global_Functions
 {
-    // CBCMBitmapButton under Global_Functions' names: Module1.13.cs holds the routines.
+    // CBCMBitmapButton under Global_Functions' names: Module1.PeerInfoAndBcmFrame.cs holds the routines.
     internal static int BitmapButtonCreate(CBCMBitmapButton* b, uint id, CWnd* parent) => BcmBitmapButtonSubclassDlgItem(b, id, parent);
     internal static void BitmapButtonSetChecked(CBCMBitmapButton* b, bool bChecked) => BcmBitmapButtonSetPressed(b, bChecked);
     internal static void BitmapButtonSetMovedState(CBCMBitmapButton* b, bool bMove) => BcmBitmapButtonSetMove(b, bMove);

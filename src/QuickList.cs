@@ -1,4 +1,4 @@
-// The program's own types and code that Module1.8.cs calls but does not hold: the quick list's cell
+// The program's own types and code that Module1.QuickListAndSubclass.cs calls but does not hold: the quick list's cell
 // helpers, the message maps of FFListCtrl, CQuickList, CRetrySoftAPDlg and CStaticLink, the
 // CSubclassWnd hook chain, and the atexit targets of its RegisterStaticCleanup7..14.
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// The program's own code for the controls of Module1.8.cs and Module1.13.cs that the sources call
+// The program's own code for the controls of Module1.QuickListAndSubclass.cs and Module1.PeerInfoAndBcmFrame.cs that the sources call
 // but do not hold: the constructors that give each window class its message map (quick list, static
 // link, retry-SoftAP dialog, bitmap button, skinned list box, peer info dialog and its list), the
 // peer list's sorted display and the peer info dialog's refresh, and the skinned list box's

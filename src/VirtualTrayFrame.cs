@@ -1,4 +1,4 @@
-// The program's own code that Module1.13.cs needs: the virtual Wi-Fi tray frames' helpers, the peer info dialog and list, the BCM list box, and their types.
+// The program's own code that Module1.PeerInfoAndBcmFrame.cs needs: the virtual Wi-Fi tray frames' helpers, the peer info dialog and list, the BCM list box, and their types.
 using System;
 using System.Runtime.InteropServices;
 
@@ -23,7 +23,7 @@ internal enum E_CRYPT { E_CRYPT_NONE, E_CRYPT_WEP, E_CRYPT_TKIP, E_CRYPT_AES }
 
 internal unsafe partial class Module1
 {
-    // PeerInfoData's assignment (readable in Module1.12.cs).
+    // PeerInfoData's assignment (readable in Module1.P2PDialogs.cs).
 
     // PeerInfoDisplayList
     /// <summary>ColumnSpec's destructor: its CString at +4.</summary>
@@ -35,7 +35,7 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    // P2PDiscoverResultDlg: OnStateChanged and CloseDialog (readable in Module1.12.cs).
+    // P2PDiscoverResultDlg: OnStateChanged and CloseDialog (readable in Module1.P2PDialogs.cs).
     internal static void NotifyP2PDiscoverResultDlgState(uint dialog, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason) => P2PDiscoverResultDlg_OnStateChanged((P2PDiscoverResultDlg*)dialog, state, stateChangeReason);
     internal static void CloseP2PDiscoverResultDlg(uint dialog) => P2PDiscoverResultDlg_CloseDialog((P2PDiscoverResultDlg*)dialog);
 

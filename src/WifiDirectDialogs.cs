@@ -1,4 +1,4 @@
-// The program's own code that Module1.5.cs and Module1.12.cs need: the Wi-Fi Direct (HWH) main
+// The program's own code that Module1.WifiDirectPages.cs and Module1.P2PDialogs.cs need: the Wi-Fi Direct (HWH) main
 // windows' constructors and pages, the CusBaseDlg base OnInitDialog, the pages' bodies and message
 // maps, the P2P dialogs' helpers, constructors and message maps, and their types.
 using System;
@@ -335,7 +335,7 @@ internal unsafe partial class Module1
 
     internal static void DevListPage_UpdateScrollBar(HWHDevListPageDlg* b) => DevListPage_SyncScrollBar(b);
 
-    // ---- atexit destructors of Module1.5.cs's statics: those objects are not in the sources ----
+    // ---- atexit destructors of Module1.WifiDirectPages.cs's statics: those objects are not in the sources ----
     internal static void DestroyAdvWfdSettingsStatics() { }
     internal static void DestroyConfigurePageStatics() { }
     internal static void DestroyConnSettsPageStatics() { }
@@ -667,7 +667,7 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* PinDisplayDlg_GetThisMessageMap() => s_pinDisplayMap != null ? s_pinDisplayMap : s_pinDisplayMap = Afx.Map(&BaseDlgGetThisMessageMap);
     internal static AFX_MSGMAP* PinKeypadDlg_GetThisMessageMap() => s_pinKeypadMap != null ? s_pinKeypadMap : s_pinKeypadMap = Afx.Map(&BaseDlgGetThisMessageMap);
 
-    // atexit destructors of Module1.12.cs's statics: those objects are not in the sources.
+    // atexit destructors of Module1.P2PDialogs.cs's statics: those objects are not in the sources.
     internal static void DestroyP2PConfDlgStatics() { }
     internal static void DestroyP2PConnectDlgStatics() { }
     internal static void DestroyP2PDiscoverResultDlgStatics() { }

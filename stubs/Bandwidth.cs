@@ -1,5 +1,5 @@
 // Stand-in for the MFC routines and types that the bandwidth manager, SoftAP and RF-aware dialogs
-// call under readable names (Module1.16.cs, Module1.17.cs), and for the wireless service's report of
+// call under readable names (Module1.SoftApRfAwareAndNbm.cs, Module1.NbmDialogsAndProcessMap.cs), and for the wireless service's report of
 // the processes that use the network (this program, and those a typed "process" action reports) and
 // of the access points its adapters see.
 using System.Collections.Generic;
@@ -71,7 +71,7 @@ namespace WLRemoting
 
 internal unsafe partial class Module1
 {
-    // CWnd, CDialog and CDC routines under the readable names Module1.16.cs calls them by.
+    // CWnd::EnableWindow under the readable name Module1.SoftApRfAwareAndNbm.cs calls it by.
     internal static int WndEnableWindow(CWnd* w, int bEnable) => EnableWindow(Hwnd(w), bEnable);
     /// <summary>CWnd::FromHandlePermanent: the MFC object attached to the window, or null.</summary>
     internal static CWnd* WndFromHandlePermanent(H hwnd) => Afx.Permanent.TryGetValue(hwnd, out int p) ? (CWnd*)p : null;

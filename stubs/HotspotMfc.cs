@@ -1,5 +1,5 @@
 // Stand-in for the MFC, Windows, HTML Help and C runtime routines that Global_Functions.cs,
-// Module1.14.cs and Module1.15.cs call: Global_Functions' readable names point at the routines of
+// Module1.PopupMenusAndHsmPages.cs and Module1.IsmDialogsAndScrollBar.cs call: Global_Functions' readable names point at the routines of
 // Mfc.cs and MfcWnd.cs; the rest are CWnd, CDC, CMap, DDX/DDV and rectangle routines.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Wi-Fi Direct library (Peernet), the file-share server and the MFC routines that Module1.13.cs calls.
+// Stand-in for the Wi-Fi Direct library (Peernet), the file-share server and the MFC routines that Module1.PeerInfoAndBcmFrame.cs calls.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,9 +1,9 @@
 // Stand-in for the MFC controls, the common-control types and the Wi-Fi Direct library calls that
-// the Wi-Fi Direct dialogs and pages (Module1.5.cs, Module1.12.cs) use.
+// the Wi-Fi Direct dialogs and pages (Module1.WifiDirectPages.cs, Module1.P2PDialogs.cs) use.
 using System;
 using System.Runtime.InteropServices;
 
-// The HotspotHelper assembly that Module1.5.cs imports; nothing of it is used.
+// The HotspotHelper assembly that Module1.WifiDirectPages.cs imports; nothing of it is used.
 namespace HotspotHelper { internal static class Imported { } }
 namespace ATL
 {
@@ -71,7 +71,7 @@ internal static unsafe class CommonControls
 
 internal unsafe partial class Module1
 {
-    // CWnd and CDialog under their readable names, and the obfuscated ones Module1.5.cs calls.
+    // CWnd and CDialog under their readable names, and the obfuscated ones Module1.WifiDirectPages.cs calls.
     internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => WndGetDlgItem(w, id);
     internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => WndEnableWindow(w, bEnable);
     internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => WndShowWindow(w, nCmdShow);
@@ -124,7 +124,7 @@ internal unsafe partial class Module1
         return sign * v;
     }
 
-    // CString, CArchive and CMapStringToString under the names Module1.12.cs and Module1.5.cs use.
+    // CString, CArchive and CMapStringToString under the names Module1.P2PDialogs.cs and Module1.WifiDirectPages.cs use.
     internal static ATL.CString* CString_Assign(ATL.CString* s, ATL.CString* src) => (ATL.CString*)CStringAssign((ATL.CStringT*)s, (ATL.CStringT*)src);
     internal static int CString_Compare(ATL.CString* s, char* psz) => CStringCompare((ATL.CStringT*)s, psz);
     internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => CSimpleStringGetString((ATL.CSimpleStringT*)s);
