@@ -7,10 +7,10 @@ using System.IO;
 internal unsafe partial class Module1
 {
     // Statics of the module
-    internal static int kxs;          // the application is exiting
-    internal static H nuc;           // set to null by MarkUninitialized, tested against 0 by IsUninitialized
-    internal static int uvp, uwc, uwr;
-    internal static CWnd* uwb;
+    internal static int s_appIsExiting;          // the application is exiting
+    internal static H s_initHandle;           // set to null by MarkUninitialized, tested against 0 by IsUninitialized
+    internal static int s_listRequired, s_count, s_errorMsg;
+    internal static CWnd* s_errorCallbackWnd;
 
     internal static int Main(string[] args)
     {

@@ -254,21 +254,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Timer 1: under the debug log's lock (Module1.RegistryLogAndNetwork.cs), each pending entry of uvk moves to the end
+    /// Timer 1: under the debug log's lock (Module1.RegistryLogAndNetwork.cs), each pending entry of s_debugLogEntries moves to the end
     /// of the rich edit, and the list is emptied; then the view goes to the last line.
     /// </summary>
     internal static unsafe void LogDlgFlushPendingEntries(LogDlg* @this)
     {
         LockLog();
-        for (__POSITION* pos = (__POSITION*)*(int*)((byte*)uvk + 4); pos != null;)
+        for (__POSITION* pos = (__POSITION*)*(int*)((byte*)s_debugLogEntries + 4); pos != null;)
         {
-            ATL.CStringT* entry = *GetNextString((hpy*)uvk, &pos);
+            ATL.CStringT* entry = *GetNextString((hpy*)s_debugLogEntries, &pos);
             LogDlgScrollToEnd(@this);
             RichEditReplaceSel((CRichEditCtrl*)((byte*)@this + 152), CSimpleStringGetString((ATL.CSimpleStringT*)entry), 0);
             CStringDestruct(entry);
             delete(entry);
         }
-        PtrListRemoveAll(uvk);
+        PtrListRemoveAll(s_debugLogEntries);
         UnlockLog();
         LogDlgScrollToEnd(@this);
     }

@@ -10,11 +10,11 @@ internal unsafe partial class Module1
     // Statics: the debug log (+4 its lock, an auto-reset event that is signalled while free), its
     // entries (a CPtrList of CString*) and its text; the registry view used when an object sets none;
     // the one-time init flag and result; the shared value.
-    internal static byte* uwa = NewDebugLog();
-    internal static CPtrList* uvk = (CPtrList*)@new(28u);
-    internal static ATL.CStringT* uvo = CStringConstruct((ATL.CStringT*)@new(4u));
-    internal static uint vdo;
-    internal static int vlf, vlr, vyq;
+    internal static byte* s_debugLog = NewDebugLog();
+    internal static CPtrList* s_debugLogEntries = (CPtrList*)@new(28u);
+    internal static ATL.CStringT* s_debugLogText = CStringConstruct((ATL.CStringT*)@new(4u));
+    internal static uint s_defaultRegistryView;
+    internal static int s_oneTimeInitStarted, s_oneTimeInitResult, s_sharedValue;
 
     private static byte* NewDebugLog()
     {

@@ -435,7 +435,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Reason 1 is a load. The kpq flag makes the load return 0 before any init. If init fails, the
+	/// Reason 1 is a load. The s_atlInitFailed flag makes the load return 0 before any init. If init fails, the
 	/// module is torn down and the load is refused. Reason 0 tears down. Every other reason returns
 	/// 1.
 	/// </summary>
@@ -443,7 +443,7 @@ internal partial class Module1
 	{
 		if (dwReason == 1)
 		{
-			if (kpq)
+			if (s_atlInitFailed)
 			{
 				return 0;
 			}
@@ -767,7 +767,7 @@ internal partial class Module1
 		{
 			return -2147467261;
 		}
-		*pbEnabled = kqq;
+		*pbEnabled = s_perUserRegistration;
 		return 0;
 	}
 

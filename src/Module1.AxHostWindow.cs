@@ -711,9 +711,9 @@ internal partial class Module1 {
             return -2147467261;
         }
 
-        // The window answers the registered message lkc with the control pointer. A 0 reply still
+        // The window answers the registered message s_atlGetControlMessage with the control pointer. A 0 reply still
         // writes 0 to *pp and returns E_FAIL.
-        int num = SendMessageW(h, lkc, 0u, 0);
+        int num = SendMessageW(h, s_atlGetControlMessage, 0u, 0);
         *(int*)pp = num;
         return (num != 0) ? 0 : (-2147467259);
     }
@@ -725,8 +725,8 @@ internal partial class Module1 {
             return -2147467261;
         }
 
-        // Same contract as AtlAxGetControl, using the registered message lka for the host.
-        int num = SendMessageW(h, lka, 0u, 0);
+        // Same contract as AtlAxGetControl, using the registered message s_atlGetHostMessage for the host.
+        int num = SendMessageW(h, s_atlGetHostMessage, 0u, 0);
         *(int*)pp = num;
         return (num != 0) ? 0 : (-2147467259);
     }

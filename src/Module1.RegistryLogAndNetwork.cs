@@ -218,12 +218,12 @@ internal partial class Module1
     {
         // The wait has no timeout, so every LockLog must be matched by UnlockLog or later callers
         // block for good.
-        WaitForSingleObject(*(int*)((nint)uwa + 4), uint.MaxValue);
+        WaitForSingleObject(*(int*)((nint)s_debugLog + 4), uint.MaxValue);
     }
 
     internal static unsafe void UnlockLog()
     {
-        SetEvent(*(int*)((nint)uwa + 4));
+        SetEvent(*(int*)((nint)s_debugLog + 4));
     }
 
     internal static unsafe void OpenLogFile(char* lpszLogFile, int bEnhanced, char* lpszPrefix)
@@ -233,9 +233,9 @@ internal partial class Module1
     internal static unsafe void ClearLogEntries()
     {
         // Runs under the log lock. The next position is read before the node's string is
-        // destroyed, and only then are the list and uvo emptied.
+        // destroyed, and only then are the list and s_debugLogText emptied.
         LockLog();
-        __POSITION* position = (__POSITION*)(*(int*)((nint)uvk + 4));
+        __POSITION* position = (__POSITION*)(*(int*)((nint)s_debugLogEntries + 4));
         while (position != null)
         {
             CPtrList.CNode* node = (CPtrList.CNode*)position;
@@ -247,8 +247,8 @@ internal partial class Module1
                 delete(entry);
             }
         }
-        PtrListRemoveAll((CPtrList*)uvk);
-        CSimpleStringEmpty((ATL.CSimpleStringT*)uvo);
+        PtrListRemoveAll((CPtrList*)s_debugLogEntries);
+        CSimpleStringEmpty((ATL.CSimpleStringT*)s_debugLogText);
         UnlockLog();
     }
 
@@ -519,8 +519,8 @@ internal partial class Module1
     internal static unsafe uint RegistryGetView(Registry* self)
     {
         uint view = (uint)(*(int*)((nint)self + (nint)20));
-        // A stored view of 0 means the vdo default is used.
-        return (view != 0) ? view : vdo;
+        // A stored view of 0 means the s_defaultRegistryView default is used.
+        return (view != 0) ? view : s_defaultRegistryView;
     }
 
     internal static unsafe Registry* RegistryAssign(Registry* self, Registry* reg)
@@ -528,9 +528,9 @@ internal partial class Module1
         if (self != reg)
         {
             uint storedView = (uint)(*(int*)((nint)self + (nint)20));
-            uint view = ((storedView != 0) ? storedView : vdo);
+            uint view = ((storedView != 0) ? storedView : s_defaultRegistryView);
             // The key this object held is closed. Opening reg's key with a null subkey gives this
-            // object its own handle to the same key. It uses this object's view (or the vdo
+            // object its own handle to the same key. It uses this object's view (or the s_defaultRegistryView
             // default) with 0xF003F access. The status is kept at offset 4, and a failed open
             // closes this object.
             RegistryClose(self);
@@ -834,10 +834,10 @@ internal partial class Module1
     {
         // The flag is set before OneTimeInit runs, so a call that re-enters during OneTimeInit returns without
         // running it again.
-        if (vlf == 0)
+        if (s_oneTimeInitStarted == 0)
         {
-            vlf = 1;
-            vlr = OneTimeInit();
+            s_oneTimeInitStarted = 1;
+            s_oneTimeInitResult = OneTimeInit();
         }
     }
 
@@ -1012,7 +1012,7 @@ internal partial class Module1
 
     internal static int GetSharedValue()
     {
-        return vyq;
+        return s_sharedValue;
     }
 
     internal static uint SwapBytes32(uint val)

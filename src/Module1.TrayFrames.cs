@@ -86,10 +86,10 @@ internal partial class Module1 {
         TrayFrameOpenStatusWindow(b, 2);
     }
     /// <summary>
-    /// Returns 1 when nuc is zero, otherwise 0.
+    /// Returns 1 when s_initHandle is zero, otherwise 0.
     /// </summary>
     internal static int IsUninitialized() {
-        return nuc == 0 ? 1 : 0;
+        return s_initHandle == 0 ? 1 : 0;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]

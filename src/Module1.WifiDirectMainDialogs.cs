@@ -1037,8 +1037,8 @@ internal unsafe partial class Module1
 
     internal unsafe static void SetErrorCallback(CWnd* pCallbackWnd, int iErrorMsg)
     {
-        uwb = pCallbackWnd;
-        uwr = iErrorMsg;
+        s_errorCallbackWnd = pCallbackWnd;
+        s_errorMsg = iErrorMsg;
     }
 
     internal unsafe static int adlv(ClientApp* @this)
@@ -1053,12 +1053,12 @@ internal unsafe partial class Module1
 
     internal static void SetAppIsExiting(int bAppIsExiting)
     {
-        kxs = bAppIsExiting;
+        s_appIsExiting = bAppIsExiting;
     }
 
     internal static int IsAppExiting()
     {
-        return kxs;
+        return s_appIsExiting;
     }
 
     unsafe internal static WLRemoting.IServerAppObject HsmSessionGetServerApp(HsmSession* @this)
@@ -1088,7 +1088,7 @@ internal unsafe partial class Module1
 
     internal static void MarkUninitialized()
     {
-        nuc = null;
+        s_initHandle = null;
     }
 
     /// <summary>
@@ -1135,13 +1135,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The notification is dropped while the app is exiting (kxs), when there is no context, or
+    /// The notification is dropped while the app is exiting (s_appIsExiting), when there is no context, or
     /// when the target window no longer exists. Posting instead of sending keeps the calling thread
     /// from waiting on the UI thread.
     /// </summary>
     internal unsafe static void PeernetNotificationCallback(_PEERNET_NOTIFICATION_DATA* pNotification, void* pClientContext)
     {
-        if (kxs == 0 && pClientContext != null && IsWindow(*(int*)((byte*)pClientContext + 32)) != 0)
+        if (s_appIsExiting == 0 && pClientContext != null && IsWindow(*(int*)((byte*)pClientContext + 32)) != 0)
         {
             _PEERNET_NOTIFICATION_DATA* lParam = CopyPeernetNotification(pNotification);
             PostMessageW(*(int*)((byte*)pClientContext + 32), 33796u, 0u, lParam);

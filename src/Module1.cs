@@ -784,12 +784,12 @@ internal partial class Module1
 
 	internal static void SetCount(int iCount)
 	{
-		uwc = iCount;
+		s_count = iCount;
 	}
 
 	internal static void SetListRequired(int bListRequired)
 	{
-		uvp = bListRequired;
+		s_listRequired = bListRequired;
 	}
 
 	internal unsafe static AppParam* GetAppParam(ClientApp* b)

@@ -269,10 +269,10 @@ internal unsafe partial class Module1
     }
 
     // ---- ATL ----
-    internal static bool kpq;          // CAtlBaseModule::m_bInitFailed
-    internal static bool kqq;          // per-user registration
-    internal static uint lka = 0xC001; // registered WM_ATLGETHOST
-    internal static uint lkc = 0xC002; // registered WM_ATLGETCONTROL
+    internal static bool s_atlInitFailed;          // CAtlBaseModule::m_bInitFailed
+    internal static bool s_perUserRegistration;          // per-user registration
+    internal static uint s_atlGetHostMessage = 0xC001; // registered WM_ATLGETHOST
+    internal static uint s_atlGetControlMessage = 0xC002; // registered WM_ATLGETCONTROL
     internal static void* AllocStdCallThunk() => LowHeap.Alloc(13);
     internal static void FreeStdCallThunk(H pThunk) => LowHeap.Free(pThunk);
     internal static void OperatorDeleteArray(H p) => LowHeap.Free(p);

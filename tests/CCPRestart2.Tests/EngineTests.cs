@@ -37,13 +37,13 @@ public unsafe class EngineTests
         {
             byte* entry = New(4);
             Set(entry, 0, "entry " + i);
-            AddString((hpx*)uvk, (ATL.CStringT*)entry);
+            AddString((hpx*)s_debugLogEntries, (ATL.CStringT*)entry);
         }
-        SetCStr(uvo, "text");
+        SetCStr(s_debugLogText, "text");
         ClearLogEntries();
-        Assert.Equal(0, *(int*)((byte*)uvk + 12) | *(int*)((byte*)uvk + 4));
-        Assert.Equal("", CStr(uvo));
-        int lockEvent = *(int*)(uwa + 4);
+        Assert.Equal(0, *(int*)((byte*)s_debugLogEntries + 12) | *(int*)((byte*)s_debugLogEntries + 4));
+        Assert.Equal("", CStr(s_debugLogText));
+        int lockEvent = *(int*)(s_debugLog + 4);
         LockLog();
         Assert.Equal(0x102u, WaitForSingleObject(lockEvent, 0));
         UnlockLog();
@@ -60,12 +60,12 @@ public unsafe class EngineTests
         {
             byte* entry = New(4);
             Set(entry, 0, line);
-            AddString((hpx*)uvk, (ATL.CStringT*)entry);
+            AddString((hpx*)s_debugLogEntries, (ATL.CStringT*)entry);
         }
         Win32.Send(*(int*)((byte*)log + 32), 0x0113, 1, 0);
         Assert.Equal("start\r\none\r\ntwo\r\n", view.Text);
-        Assert.Equal(0, *(int*)((byte*)uvk + 12));
-        Assert.Equal(0u, WaitForSingleObject(*(int*)(uwa + 4), 0));   // the lock is free again
+        Assert.Equal(0, *(int*)((byte*)s_debugLogEntries + 12));
+        Assert.Equal(0u, WaitForSingleObject(*(int*)(s_debugLog + 4), 0));   // the lock is free again
         UnlockLog();
         Win32.DestroyWindow(*(int*)((byte*)log + 32));
     }
