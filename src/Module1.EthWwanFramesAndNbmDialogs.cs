@@ -19,8 +19,8 @@ internal partial class Module1 {
     
     internal static unsafe std.vector_CTrayFrame_ptr* TrayFrameVectorConstruct(std.vector_CTrayFrame_ptr* self) {
         *(int*)self = 0;
-        *(int*)(((nint)self) + 4) = 0;
-        *(int*)(((nint)self) + 8) = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
         return self;
     }
     
@@ -28,12 +28,12 @@ internal partial class Module1 {
         // Storage is released only when first is non-null. All three pointers are then zeroed, so
         // a second call finds nothing to free.
         if (*(int*)self != 0) {
-            ContainerBaseOrphanAll(((std._Container_base0*)self));
+            ContainerBaseOrphanAll((std._Container_base0*)self);
             delete(*(int*)self);
         }
         *(int*)self = 0;
-        *(int*)(((nint)self) + 4) = 0;
-        *(int*)(((nint)self) + 8) = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
     }
 
     internal static unsafe void TrayFrameVectorPushBack(std.vector_CTrayFrame_ptr* self, CTrayFrame** _Val) {
@@ -95,12 +95,12 @@ internal partial class Module1 {
         // Same release as TrayFrameVectorDestruct: free when first is non-null, then zero first, last and end so
         // repeating the call is harmless.
         if (*(int*)self != 0) {
-            ContainerBaseOrphanAll(((std._Container_base0*)self));
+            ContainerBaseOrphanAll((std._Container_base0*)self);
             delete(*(int*)self);
         }
         *(int*)self = 0;
-        *(int*)(((nint)self) + 4) = 0;
-        *(int*)(((nint)self) + 8) = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
     }
     
     internal static unsafe void TrayFrameVectorDestroyRange(std.vector_CTrayFrame_ptr* self, CTrayFrame** _First, CTrayFrame** _Last) {
@@ -108,8 +108,8 @@ internal partial class Module1 {
     
     internal static unsafe std.bns* TrayFrameVectorValConstruct(std.bns* self, std.allocator_CTrayFrame_ptr* _Al) {
         *(int*)self = 0;
-        *(int*)(((nint)self) + 4) = 0;
-        *(int*)(((nint)self) + 8) = 0;
+        *(int*)((nint)self + 4) = 0;
+        *(int*)((nint)self + 8) = 0;
         return self;
     }
     
@@ -339,7 +339,7 @@ internal partial class Module1 {
     
     internal static unsafe void RegisterNbmErrorDlgCleanup() {
         // DestroyNbmErrorDlgStatics is registered with _atexit_m to run when the module shuts down.
-        _atexit_m((delegate*<void>)(&DestroyNbmErrorDlgStatics));
+        _atexit_m(&DestroyNbmErrorDlgStatics);
     }
 
     
@@ -381,7 +381,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void RegisterNbmOptionsDlgCleanup() {
-        _atexit_m((delegate*<void>)(&DestroyNbmOptionsDlgStatics));
+        _atexit_m(&DestroyNbmOptionsDlgStatics);
     }
     
     
@@ -499,7 +499,7 @@ internal partial class Module1 {
     
     
     internal static unsafe void RegisterEthTrayFrameCleanup() {
-        _atexit_m((delegate*<void>)(&DestroyEthTrayFrameStatics));
+        _atexit_m(&DestroyEthTrayFrameStatics);
     }
     
     internal static unsafe int MenuLoadMenu(CMenu* self, uint nIDResource) {
@@ -528,7 +528,7 @@ internal partial class Module1 {
     
     internal static unsafe void EthTrayFrameLoadMenu(CEthTrayFrame* self) {
         // Menu resource 129 is loaded into the CMenu member at offset 120.
-        MenuAttach(((CMenu*)(((nint)self) + 120)), LoadMenuW(AfxFindResourceHandle(((ushort)(129)), 4), ((ushort)(129))));
+        MenuAttach((CMenu*)((nint)self + 120), LoadMenuW(AfxFindResourceHandle((ushort)129, 4), (ushort)129));
     }
     
     internal static unsafe int EthTrayFrameUpdateIcon(CEthTrayFrame* self) {
@@ -582,7 +582,7 @@ internal partial class Module1 {
     
     internal static unsafe void WWanTrayFrameLoadMenu(CWWanTrayFrame* self) {
         // Menu resource 129 is loaded into the CMenu member at offset 120, as in the wired frame.
-        MenuAttach(((CMenu*)(((nint)self) + 120)), LoadMenuW(AfxFindResourceHandle(((ushort)(129)), 4), ((ushort)(129))));
+        MenuAttach((CMenu*)((nint)self + 120), LoadMenuW(AfxFindResourceHandle((ushort)129, 4), (ushort)129));
     }
     
     internal static unsafe void WWanTrayFrameUpdateIcon(CWWanTrayFrame* self) {
@@ -634,7 +634,7 @@ internal partial class Module1 {
         // A normal handle with a null target is allocated here, and its value goes into the 32-bit
         // slot at offset 0. The slot holds this same handle until EthAdapterGcRootDestruct frees it, and EthAdapterGcRootAssign only
         // replaces the target.
-        IntPtr handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(((object)(null)));
+        IntPtr handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(int*)self = (int)handlePtr.ToPointer();
         return self;
     }
@@ -657,7 +657,7 @@ internal partial class Module1 {
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         // The target is set on the existing handle, so the slot value never changes. Null is
         // accepted and simply clears the reference.
-        handle.Target = ((object)(t));
+        handle.Target = t;
         return self;
     }
     
@@ -672,7 +672,7 @@ internal partial class Module1 {
     [System.Security.SecuritySafeCritical]
     internal static unsafe bnp* WWanAdapterGcRootConstruct(bnp* self) {
         // Same pattern as EthAdapterGcRootConstruct, for the wide-area adapter object.
-        IntPtr handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(((object)(null)));
+        IntPtr handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(int*)self = (int)handlePtr.ToPointer();
         return self;
     }
@@ -691,7 +691,7 @@ internal partial class Module1 {
     internal static unsafe bnp* WWanAdapterGcRootAssign(bnp* self, WLRemoting.IWWanAdapterObject t) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
-        handle.Target = ((object)(t));
+        handle.Target = t;
         return self;
     }
     
@@ -715,60 +715,60 @@ internal partial class Module1 {
     
     internal static unsafe CSize* SizeConstruct(CSize* self, int initCX, int initCY) {
         *(int*)self = initCX;
-        *(int*)(((nint)self) + 4) = initCY;
+        *(int*)((nint)self + 4) = initCY;
         return self;
     }
     
     internal static unsafe CPoint* PointConstruct(CPoint* self) {
         *(int*)self = 0;
-        *(int*)(((nint)self) + 4) = 0;
+        *(int*)((nint)self + 4) = 0;
         return self;
     }
     
     internal static unsafe CPoint* PointConstruct(CPoint* self, int dwPoint) {
         *(int*)self = (short)dwPoint;
-        *(int*)(((nint)self) + 4) = (short)((uint)dwPoint >> 16);
+        *(int*)((nint)self + 4) = (short)((uint)dwPoint >> 16);
         return self;
     }
     
     internal static unsafe CSize* RectSize(CRect* self, CSize* result) {
-        *(int*)result = *(int*)(((nint)self) + 8) - *(int*)self;
-        *(int*)(((nint)result) + 4) = *(int*)(((nint)self) + 12) - *(int*)(((nint)self) + 4);
+        *(int*)result = *(int*)((nint)self + 8) - *(int*)self;
+        *(int*)((nint)result + 4) = *(int*)((nint)self + 12) - *(int*)((nint)self + 4);
         return result;
     }
     
     internal static unsafe CPoint* RectTopLeft(CRect* self) {
         // This returns a pointer into the rect, not a copy, so writing through it moves left and
         // top.
-        return (CPoint*)(self);
+        return (CPoint*)self;
     }
     
     internal static unsafe CPoint* RectCenterPoint(CRect* self, CPoint* result) {
-        *(int*)result = (*(int*)(((nint)self) + 8) + *(int*)self) / 2;
-        *(int*)(((nint)result) + 4) = (*(int*)(((nint)self) + 12) + *(int*)(((nint)self) + 4)) / 2;
+        *(int*)result = (*(int*)((nint)self + 8) + *(int*)self) / 2;
+        *(int*)((nint)result + 4) = (*(int*)((nint)self + 12) + *(int*)((nint)self + 4)) / 2;
         return result;
     }
     
     internal static unsafe tagRECT* RectAsLpRect(CRect* self) {
-        return (tagRECT*)(self);
+        return (tagRECT*)self;
     }
     
     internal static unsafe int RectPtInRect(CRect* self, tagPOINT point) {
-        return PtInRect((tagRECT*)(self), point);
+        return PtInRect((tagRECT*)self, point);
     }
     
     internal static unsafe void RectDeflateRect(CRect* self, int x, int y) {
         // The values are negated, so positive x and y shrink the rect. Example: x 2 narrows it by
         // 4.
-        InflateRect((tagRECT*)(self), -x, -y);
+        InflateRect((tagRECT*)self, -x, -y);
     }
     
     internal static unsafe int RectUnionRect(CRect* self, tagRECT* lpRect1, tagRECT* lpRect2) {
-        return UnionRect((tagRECT*)(self), lpRect1, lpRect2);
+        return UnionRect((tagRECT*)self, lpRect1, lpRect2);
     }
     
     internal static unsafe void RegisterMfcWrapperCleanup() {
-        _atexit_m((delegate*<void>)(&aeal));
+        _atexit_m(&aeal);
     }
     
     internal static unsafe HINSTANCE__* DllIsolationWrapperGetModuleHandle(CDllIsolationWrapperBase* self) {
@@ -818,92 +818,92 @@ internal partial class Module1 {
     
     
     internal static unsafe CFont* FontFromHandle(HFONT__* hFont) {
-        return (CFont*)GdiObjectFromHandle((void*)(hFont));
+        return (CFont*)GdiObjectFromHandle((void*)hFont);
     }
     
     internal static unsafe int FontCreateFontIndirect(CFont* self, tagLOGFONTW* lpLogFont) {
-        return GdiObjectAttach(((CGdiObject*)self), (void*)(CreateFontIndirectW(lpLogFont)));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateFontIndirectW(lpLogFont));
     }
     
     internal static unsafe int FontGetLogFont(CFont* self, tagLOGFONTW* pLogFont) {
         // 92 is the byte size of LOGFONTW: five 4-byte fields, eight bytes, and 32 wide
         // characters.
-        return GetObjectW(*(int*)(((nint)self) + 4), 92, (void*)pLogFont);
+        return GetObjectW(*(int*)((nint)self + 4), 92, (void*)pLogFont);
     }
     
     internal static unsafe int BitmapCreateCompatibleBitmap(CBitmap* self, CDC* pDC, int nWidth, int nHeight) {
-        return GdiObjectAttach(((CGdiObject*)self), (void*)(CreateCompatibleBitmap(*(int*)(((nint)pDC) + 4), nWidth, nHeight)));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateCompatibleBitmap(*(int*)((nint)pDC + 4), nWidth, nHeight));
     }
     
     internal static unsafe uint DcGetBkColor(CDC* self) {
         // Colour and current-object queries use the handle at offset 8, while drawing calls use
         // offset 4. The two handles can differ.
-        return GetBkColor(*(int*)(((nint)self) + 8));
+        return GetBkColor(*(int*)((nint)self + 8));
     }
     
     internal static unsafe int DcPtVisible(CDC* self, int x, int y) {
-        return PtVisible(*(int*)(((nint)self) + 4), x, y);
+        return PtVisible(*(int*)((nint)self + 4), x, y);
     }
     
     internal static unsafe int DcRectVisible(CDC* self, tagRECT* lpRect) {
-        return RectVisible(*(int*)(((nint)self) + 4), lpRect);
+        return RectVisible(*(int*)((nint)self + 4), lpRect);
     }
     
     internal static unsafe int DcDrawEdge(CDC* self, tagRECT* lpRect, uint nEdge, uint nFlags) {
-        return DrawEdge(*(int*)(((nint)self) + 4), lpRect, nEdge, nFlags);
+        return DrawEdge(*(int*)((nint)self + 4), lpRect, nEdge, nFlags);
     }
     
     internal static unsafe int DcDrawFrameControl(CDC* self, tagRECT* lpRect, uint nType, uint nState) {
-        return DrawFrameControl(*(int*)(((nint)self) + 4), lpRect, nType, nState);
+        return DrawFrameControl(*(int*)((nint)self + 4), lpRect, nType, nState);
     }
     
     internal static unsafe int DcTextOut(CDC* self, int x, int y, char* lpszString, int nCount) {
-        return TextOutW(*(int*)(((nint)self) + 4), x, y, lpszString, nCount);
+        return TextOutW(*(int*)((nint)self + 4), x, y, lpszString, nCount);
     }
     
     internal static unsafe int DcExtTextOut(CDC* self, int x, int y, uint nOptions, tagRECT* lpRect, char* lpszString, uint nCount, int* lpDxWidths) {
-        return ExtTextOutW(*(int*)(((nint)self) + 4), x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
+        return ExtTextOutW(*(int*)((nint)self + 4), x, y, nOptions, lpRect, lpszString, nCount, lpDxWidths);
     }
     
     internal static unsafe CSize* DcTabbedTextOut(CDC* self, CSize* result, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin) {
-        uint extent = (uint)TabbedTextOutW(*(int*)(((nint)self) + 4), x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
+        uint extent = (uint)TabbedTextOutW(*(int*)((nint)self + 4), x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
         *(int*)result = (short)extent;
         *(int*)(((nint)result) + 4) = (short)(extent >> 16);
         return result;
     }
     
     internal static unsafe int DcDrawText(CDC* self, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat) {
-        return DrawTextW(*(int*)(((nint)self) + 4), lpszString, nCount, lpRect, nFormat);
+        return DrawTextW(*(int*)((nint)self + 4), lpszString, nCount, lpRect, nFormat);
     }
     
     internal static unsafe int DcDrawTextEx(CDC* self, char* lpszString, int nCount, tagRECT* lpRect, uint nFormat, tagDRAWTEXTPARAMS* lpDTParams) {
-        return DrawTextExW(*(int*)(((nint)self) + 4), lpszString, nCount, lpRect, nFormat, lpDTParams);
+        return DrawTextExW(*(int*)((nint)self + 4), lpszString, nCount, lpRect, nFormat, lpDTParams);
     }
     
     internal static unsafe int DcEscape(CDC* self, int nEscape, int nCount, sbyte* lpszInData, void* lpOutData) {
-        return Escape(*(int*)(((nint)self) + 4), nEscape, nCount, lpszInData, lpOutData);
+        return Escape(*(int*)((nint)self + 4), nEscape, nCount, lpszInData, lpOutData);
     }
     
     internal static unsafe CFont* DcGetCurrentFont(CDC* self) {
         // 6 is OBJ_FONT.
-        return (CFont*)GdiObjectFromHandle(GetCurrentObject(*(int*)(((nint)self) + 8), 6u));
+        return (CFont*)GdiObjectFromHandle(GetCurrentObject(*(int*)((nint)self + 8), 6u));
     }
     
     internal static unsafe void WndClientToScreen(CWnd* self, tagPOINT* lpPoint) {
         // Offset 32 holds the window handle, and every wrapper here passes it straight to user32.
-        ClientToScreen(*(int*)(((nint)self) + 32), lpPoint);
+        ClientToScreen(*(int*)((nint)self + 32), lpPoint);
     }
     
     internal static unsafe void WndScreenToClient(CWnd* self, tagPOINT* lpPoint) {
-        ScreenToClient(*(int*)(((nint)self) + 32), lpPoint);
+        ScreenToClient(*(int*)((nint)self + 32), lpPoint);
     }
     
     internal static unsafe void WndInvalidateRect(CWnd* self, tagRECT* lpRect, int bErase) {
-        InvalidateRect(*(int*)(((nint)self) + 32), lpRect, bErase);
+        InvalidateRect(*(int*)((nint)self + 32), lpRect, bErase);
     }
     
     internal static unsafe int WndIsWindowVisible(CWnd* self) {
-        return IsWindowVisible(*(int*)(((nint)self) + 32));
+        return IsWindowVisible(*(int*)((nint)self + 32));
     }
     
     
@@ -912,7 +912,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe CWnd* WndGetParent(CWnd* self) {
-        return CWnd_FromHandle(GetParent(*(int*)(((nint)self) + 32)));
+        return CWnd_FromHandle(GetParent(*(int*)((nint)self + 32)));
     }
     
     internal static unsafe void WndOnKeyDown(CWnd* self, uint nChar, uint nRepCnt, uint nFlags) {

@@ -391,18 +391,14 @@ internal partial class Module1 {
     internal static unsafe CQuickList.CListItemData* QuickListGetItemData(CQuickList* b, int item, int subitem) {
         CQuickList.CListItemData* id;
         CWnd* owner;
-        int imgList;
-        int selected;
 
         id = (CQuickList.CListItemData*)*((int*)b + 33);
         ItemDataReset(id);
         *((int*)id + 34) = item;
         *((int*)id + 35) = subitem;
         *((bool*)id + 144) = QuickListIsSelected(b, item, subitem);
-        selected = SendMessageW((HWND__*)*((int*)b + 8), 4157u, 0u, 0) == *((int*)id + 34) ? 1 : 0;
-        *((bool*)id + 145) = selected != 0;
-        imgList = SendMessageW((HWND__*)*((int*)b + 8), 4098u, 1u, 0);
-        *((int*)id + 16) = (int)ImageListFromHandle(imgList);
+        *((bool*)id + 145) = SendMessageW((HWND__*)*((int*)b + 8), 4157u, 0u, 0) == *((int*)id + 34);
+        *((int*)id + 16) = (int)ImageListFromHandle(SendMessageW((HWND__*)*((int*)b + 8), 4098u, 1u, 0));
         if (!QuickListHasFullRowSelect(b)) {
             *((bool*)id + 68) = true;
         }
@@ -574,17 +570,11 @@ internal partial class Module1 {
     /// Registers a cleanup function to run at process exit.
     /// </summary>
     internal static unsafe void RegisterStaticCleanup9() {
-        delegate*<void> func;
-
-        func = &StaticCleanup9;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup9);
     }
 
     internal static unsafe void RegisterStaticCleanup10() {
-        delegate*<void> func;
-
-        func = &StaticCleanup10;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup10);
     }
 
     internal static void UninitializeRemotingClient() {
@@ -598,10 +588,7 @@ internal partial class Module1 {
     /// Appends a null-terminated string; its length comes from lstrlenW.
     /// </summary>
     internal static unsafe int BstrAppend(ATL.CComBSTR* b, char* lpsz) {
-        int nLen;
-
-        nLen = lstrlenW(lpsz);
-        return BstrAppend(b, lpsz, nLen);
+        return BstrAppend(b, lpsz, lstrlenW(lpsz));
     }
 
     /// <summary>
@@ -672,10 +659,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RegisterStaticCleanup11() {
-        delegate*<void> func;
-
-        func = &StaticCleanup11;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup11);
     }
 
     internal static unsafe IWMPRemoteMediaServices* RemoteMediaServicesSelf(IWMPRemoteMediaServices* b) {
@@ -700,10 +684,8 @@ internal partial class Module1 {
     /// it unchanged.
     /// </summary>
     internal static unsafe int UIntAdd(uint* ptResult, uint tLeft, uint tRight) {
-        uint sum1;
         if (uint.MaxValue - tLeft >= tRight) {
-            sum1 = tLeft + tRight;
-            *ptResult = sum1;
+            *ptResult = tLeft + tRight;
             return 0;
         } else {
             return -2147024362;
@@ -711,10 +693,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RegisterStaticCleanup12() {
-        delegate*<void> func;
-
-        func = &StaticCleanup12;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup12);
     }
 
     internal static unsafe CRuntimeClass* RetrySoftApDlgGetRuntimeClass() {
@@ -734,10 +713,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RegisterStaticCleanup13() {
-        delegate*<void> func;
-
-        func = &StaticCleanup13;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup13);
     }
 
     internal static unsafe int GdiGetObject(CGdiObject* b, int nCount, void* lpObject) {
@@ -800,10 +776,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RegisterStaticCleanup14() {
-        delegate*<void> func;
-
-        func = &StaticCleanup14;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup14);
     }
 
     internal static unsafe void PtrMapSetAt(CMapPtrToPtr* b, void* key, void* newValue) {
@@ -811,10 +784,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void RegisterStaticCleanup7() {
-        delegate*<void> func;
-
-        func = &StaticCleanup7;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup7);
     }
 
     internal static unsafe CRuntimeClass* SubclassWndGetRuntimeClass() {
@@ -930,19 +900,16 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void** PtrListGetNext(CPtrList* b, __POSITION** rPosition) {
         CPtrList.CNode* node;
-        node = (CPtrList.CNode*)*((int*)rPosition);
+        node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null) {
             AfxThrowInvalidArgException();
         }
-        *((int*)rPosition) = *((int*)node);
+        *(int*)rPosition = *(int*)node;
         return (void**)((nint)node + 8);
     }
 
     internal static unsafe void RegisterStaticCleanup8() {
-        delegate*<void> func;
-
-        func = &StaticCleanup8;
-        _atexit_m(func);
+        _atexit_m(&StaticCleanup8);
     }
 
     internal static unsafe int MenuDeleteMenu(CMenu* b, uint nPosition, uint nFlags) {

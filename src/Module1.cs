@@ -24,27 +24,27 @@ internal partial class Module1
 	internal unsafe static ATL.CComBSTR* CopyBstr(ATL.CComBSTR* b, ATL.CComBSTR* src)
 	{
 		char* bstr;
-		if (*(int*)(int*)src == 0)
+		if (*(int*)src == 0)
 		{
 			bstr = null;
 		}
 		else
 		{
-			uint num = (uint)(*(int*)(int*)src);
+			uint num = (uint)(*(int*)src);
 			if (num != 0)
 			{
 				// The copy uses the byte length, not the text up to the first zero, so BSTRs with
 				// embedded zeros or odd byte counts copy whole.
-				bstr = SysAllocStringByteLen((char*)(*(int*)(int*)src), SysStringByteLen(num));
+				bstr = SysAllocStringByteLen((char*)(*(int*)src), SysStringByteLen(num));
 			}
 			else
 			{
 				bstr = SysAllocStringByteLen(null, 0u);
 			}
 		}
-		*(int*)(int*)b = (int)bstr;
+		*(int*)b = (int)bstr;
 		// A null source stays null. Only a failed allocation for a non-null source throws.
-		if (*(int*)(int*)src != 0 && bstr == null)
+		if (*(int*)src != 0 && bstr == null)
 		{
 			AtlThrow(-2147024882);
 		}
@@ -53,14 +53,14 @@ internal partial class Module1
 
 	internal unsafe static char* CopyBstrValue(ATL.CComBSTR* b)
 	{
-		if (*(int*)(int*)b == 0)
+		if (*(int*)b == 0)
 		{
 			return null;
 		}
-		uint num = (uint)(*(int*)(int*)b);
+		uint num = (uint)(*(int*)b);
 		if (num != 0)
 		{
-			return SysAllocStringByteLen((char*)(*(int*)(int*)b), SysStringByteLen(num));
+			return SysAllocStringByteLen((char*)(*(int*)b), SysStringByteLen(num));
 		}
 		return SysAllocStringByteLen(null, 0u);
 	}
@@ -68,17 +68,17 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsBstrNull(ATL.CComBSTR* b)
 	{
-		return *(int*)(int*)b == 0;
+		return *(int*)b == 0;
 	}
 
 	[SpecialName]
 	internal unsafe static ATL.CComVariant* CopyVariant(ATL.CComVariant* b, ATL.CComVariant* varSrc)
 	{
-		*(short*)(short*)b = 0;
+		*(short*)b = 0;
 		int num = VariantCopy((tagVARIANT*)b, (tagVARIANT*)varSrc);
 		if (num < 0)
 		{
-			*(short*)(short*)b = 10;
+			*(short*)b = 10;
 			*(int*)((int)b + 8) = num;
 			AtlThrow(num);
 		}
@@ -97,7 +97,7 @@ internal partial class Module1
 		int num = VariantCopy((tagVARIANT*)b, pSrc);
 		if (num < 0)
 		{
-			*(short*)(short*)b = 10;
+			*(short*)b = 10;
 			*(int*)((int)b + 8) = num;
 			AtlThrow(num);
 		}
@@ -107,15 +107,14 @@ internal partial class Module1
 	internal unsafe static ATL.CFileTimeSpan* CopyFileTimeSpan(ATL.CFileTimeSpan* b, ATL.CFileTimeSpan* span)
 	{
 		void* ptr = span;
-		*(int*)(int*)b = *(int*)ptr;
-		int num = *(int*)((int)ptr + 4);
-		*(int*)((int)b + 4) = num;
+		*(int*)b = *(int*)ptr;
+		*(int*)((int)b + 4) = *(int*)((int)ptr + 4);
 		return b;
 	}
 
 	internal unsafe static CRect* InitRect(CRect* b)
 	{
-		*(int*)(int*)b = 0;
+		*(int*)b = 0;
 		*(int*)((int)b + 4) = 0;
 		*(int*)((int)b + 8) = 0;
 		*(int*)((int)b + 12) = 0;
@@ -124,7 +123,7 @@ internal partial class Module1
 
 	internal unsafe static CRect* InitRect(CRect* c, int l, int t, int r, int b)
 	{
-		*(int*)(int*)c = l;
+		*(int*)c = l;
 		*(int*)((int)c + 4) = t;
 		*(int*)((int)c + 8) = r;
 		*(int*)((int)c + 12) = b;
@@ -135,7 +134,7 @@ internal partial class Module1
 	{
 		// Width is right minus left: (10, 20, 110, 70) gives 100. Height from the same rect is 50.
 		// Neither is clamped, so an unnormalised rect gives a negative value.
-		return *(int*)((int)b + 8) - *(int*)(int*)b;
+		return *(int*)((int)b + 8) - *(int*)b;
 	}
 
 	internal unsafe static int RectHeight(CRect* b)
@@ -192,16 +191,15 @@ internal partial class Module1
 	{
 		// The source handle is read before it is cleared. If b and h are the same object, the
 		// handle survives.
-		void* num = (void*)(*(int*)(int*)h);
-		void* ptr = b;
-		*(int*)(int*)h = 0;
-		*(int*)ptr = (int)num;
+		void* num = (void*)(*(int*)h);
+		*(int*)h = 0;
+		*(int*)b = (int)num;
 		return b;
 	}
 
 	internal unsafe static void AttachHandle(ATL.CHandle* b, void* h)
 	{
-		*(int*)(int*)b = (int)h;
+		*(int*)b = (int)h;
 	}
 
 	/// <summary>
@@ -209,8 +207,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DetachHandle(ATL.CHandle* b)
 	{
-		int num = *(int*)(int*)b;
-		*(int*)(int*)b = 0;
+		int num = *(int*)b;
+		*(int*)b = 0;
 		return (void*)num;
 	}
 
@@ -229,11 +227,11 @@ internal partial class Module1
 	{
 		// The key is read before the source is cleared, so moving a key onto itself keeps it. Both
 		// sides get zero in their other two fields.
-		void* ptr = (void*)(*(int*)(int*)key);
-		*(int*)(int*)key = 0;
+		void* ptr = (void*)(*(int*)key);
+		*(int*)key = 0;
 		*(int*)((int)key + 4) = 0;
 		*(int*)((int)key + 8) = 0;
-		*(int*)(int*)b = (int)ptr;
+		*(int*)b = (int)ptr;
 		*(int*)((int)b + 4) = 0;
 		*(int*)((int)b + 8) = 0;
 		return b;
@@ -241,8 +239,8 @@ internal partial class Module1
 
 	internal unsafe static HKEY__* DetachRegKey(ATL.CRegKey* b)
 	{
-		int num = *(int*)(int*)b;
-		*(int*)(int*)b = 0;
+		int num = *(int*)b;
+		*(int*)b = 0;
 		*(int*)((int)b + 4) = 0;
 		*(int*)((int)b + 8) = 0;
 		return (HKEY__*)num;
@@ -250,7 +248,7 @@ internal partial class Module1
 
 	internal unsafe static void AttachRegKey(ATL.CRegKey* b, HKEY__* hKey)
 	{
-		*(int*)(int*)b = (int)hKey;
+		*(int*)b = (int)hKey;
 		*(int*)((int)b + 4) = 0;
 		*(int*)((int)b + 8) = 0;
 	}
@@ -408,8 +406,7 @@ internal partial class Module1
 		HWND__* ptr2 = (HWND__*)(*(int*)((int)ptr + 32));
 		// GWL_STYLE is read and the owner-draw static value 13 is OR-ed in, so the other style
 		// bits stay as they are.
-		int style = GetWindowLongW(ptr2, -16) | 13;
-		SetWindowLongW(ptr2, -16, style);
+		SetWindowLongW(ptr2, -16, GetWindowLongW(ptr2, -16) | 13);
 	}
 
 	internal unsafe static void RegisterStaticCleanup2()
@@ -593,8 +590,7 @@ internal partial class Module1
 			ptr2 = LoadResource(c, ptr);
 			if (ptr2 != null)
 			{
-				void* ptr3 = LockResource(ptr2);
-				return AboutDlgCreateBitmapAndPalette(b, (byte*)ptr3, h, i);
+				return AboutDlgCreateBitmapAndPalette(b, (byte*)LockResource(ptr2), h, i);
 			}
 			return 0;
 		}
@@ -814,7 +810,7 @@ internal partial class Module1
 
 	internal unsafe static void AssignChar(char* _Left, char* _Right)
 	{
-		*(short*)(short*)_Left = *(short*)_Right;
+		*(short*)_Left = *(short*)_Right;
 	}
 
 	internal unsafe static void AdoptIterator(std._Iterator_base12* b, std._Container_base12* _Parent)
@@ -822,7 +818,7 @@ internal partial class Module1
 		// A null container leaves the iterator as it was.
 		if (_Parent != null)
 		{
-			*(int*)(int*)b = *(int*)_Parent;
+			*(int*)b = *(int*)_Parent;
 		}
 	}
 
@@ -843,7 +839,7 @@ internal partial class Module1
 		// The new locale shares the same implementation pointer as _Right. LocaleIncref is called on that
 		// pointer right after.
 		int _Newp = *(int*)_Right;
-		*(int*)(int*)b = _Newp;
+		*(int*)b = _Newp;
 		LocaleIncref(_Newp);
 		return b;
 	}
@@ -898,10 +894,9 @@ internal partial class Module1
 	{
 		// The target is first made a valid empty inline string (capacity 7, size 0, terminator) so
 		// that WstringAssign assigns into a consistent object. uint.MaxValue asks for the whole of _Right.
-		std.wstring* ptr = (std.wstring*)((int)b + 20);
-		*(int*)(int*)ptr = 7;
+		*(int*)((int)b + 20) = 7;
 		*(int*)((int)b + 16) = 0;
-		*(short*)(short*)b = 0;
+		*(short*)b = 0;
 		WstringAssign(b, _Right, 0u, uint.MaxValue);
 		return b;
 	}
@@ -916,7 +911,7 @@ internal partial class Module1
 		}
 		*(int*)((int)b + 20) = 7;
 		*(int*)((int)b + 16) = 0;
-		*(short*)(short*)b = 0;
+		*(short*)b = 0;
 	}
 
 	internal unsafe static uint WStringSize(std.wstring* b)
@@ -1020,7 +1015,7 @@ internal partial class Module1
 	{
 		// Count and capacity are byte distances divided by the 16-byte element size: 64 bytes
 		// apart means 4 elements.
-		return (uint)(*(int*)((int)b + 4) - *(int*)((int*)b) >> 4);
+		return (uint)(*(int*)((int)b + 4) - *(int*)b >> 4);
 	}
 
 	internal unsafe static void PushBackSupplicant(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _Val)
@@ -1029,17 +1024,16 @@ internal partial class Module1
 		// because growing can move the storage. The element is then read again at that index in
 		// the new block.
 		uint num = (uint)(*(int*)((int)b + 4));
-		bool flag = ((uint)_Val < num) && ((uint)(*(int*)b) <= (uint)_Val);
-		if (flag)
+		if (((uint)_Val < num) && ((uint)(*(int*)b) <= (uint)_Val))
 		{
 			// The index is in elements of 16 bytes: an address 48 bytes past the start gives index
 			// 3.
-			uint num2 = (uint)((int)_Val - *(int*)((int*)b) >> 4);
+			uint num2 = (uint)((int)_Val - *(int*)b >> 4);
 			if (num == *(int*)((int)b + 8))
 			{
 				SupplicantVectorReserve(b, 1u);
 			}
-			ConstructSupplicant((std.allocator_SUPPLICANT_INFO_t*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), (SUPPLICANT_INFO_t*)((int)(num2 * 16u) + *(int*)(int*)b));
+			ConstructSupplicant((std.allocator_SUPPLICANT_INFO_t*)((int)b + 12), (SUPPLICANT_INFO_t*)(*(int*)((int)b + 4)), (SUPPLICANT_INFO_t*)((int)(num2 * 16u) + *(int*)b));
 			*(int*)((int)b + 4) = *(int*)((int)b + 4) + 16;
 		}
 		else
@@ -1055,13 +1049,13 @@ internal partial class Module1
 
 	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantBegin(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
 	{
-		*(int*)(int*)c = *(int*)(int*)((int*)b);
+		*(int*)c = *(int*)b;
 		return c;
 	}
 
 	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantEnd(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
 	{
-		*(int*)(int*)c = *(int*)((int)b + 4);
+		*(int*)c = *(int*)((int)b + 4);
 		return c;
 	}
 
@@ -1069,8 +1063,7 @@ internal partial class Module1
 	internal unsafe static bool IsInsideSupplicants(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _Ptr)
 	{
 		// The range is half-open: the first element counts as inside, the end address does not.
-		bool flag = ((uint)_Ptr < (uint)(*(int*)((int)b + 4))) && ((uint)(*(int*)b) <= (uint)_Ptr);
-		return flag;
+		return ((uint)_Ptr < (uint)(*(int*)((int)b + 4))) && ((uint)(*(int*)b) <= (uint)_Ptr);
 	}
 
 	internal unsafe static void DestroySupplicantRange(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* c, SUPPLICANT_INFO_t* e)
@@ -1079,7 +1072,7 @@ internal partial class Module1
 
 	internal unsafe static uint SupplicantCapacity(std.vector_SUPPLICANT_INFO_t* b)
 	{
-		return (uint)(*(int*)((int)b + 8) - *(int*)(int*)b >> 4);
+		return (uint)(*(int*)((int)b + 8) - *(int*)b >> 4);
 	}
 
 	internal unsafe static uint SupplicantMaxSize(std.vector_SUPPLICANT_INFO_t* b)
@@ -1108,7 +1101,7 @@ internal partial class Module1
 	{
 		// Growth adds half the current capacity: capacity 10 becomes 15. If that would pass the
 		// maximum of 268435455 elements it gives 0. Either way a larger requested count wins.
-		uint result = (uint)(*(int*)((int)b + 8) - *(int*)(int*)b >> 4);
+		uint result = (uint)(*(int*)((int)b + 8) - *(int*)b >> 4);
 		uint num = result >> 1;
 		uint num2;
 		// This test is written as a subtraction so the check itself cannot overflow.
@@ -1130,7 +1123,7 @@ internal partial class Module1
 
 	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* InitSupplicantIterator(std.vector_SUPPLICANT_INFO_t_iterator* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)(int*)b = (int)_Parg;
+		*(int*)b = (int)_Parg;
 		return b;
 	}
 
@@ -1157,7 +1150,7 @@ internal partial class Module1
 
 	internal unsafe static std.vector_SUPPLICANT_INFO_t_const_iterator* InitSupplicantConstIterator(std.vector_SUPPLICANT_INFO_t_const_iterator* b, SUPPLICANT_INFO_t* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)(int*)b = (int)_Parg;
+		*(int*)b = (int)_Parg;
 		return b;
 	}
 
@@ -1227,8 +1220,6 @@ internal partial class Module1
 
 	internal unsafe static SUPPLICANT_INFO_t* UninitializedMoveSupplicants(SUPPLICANT_INFO_t* _First, SUPPLICANT_INFO_t* _Last, SUPPLICANT_INFO_t* _Dest)
 	{
-		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		std._Nonscalar_ptr_iterator_tag _DstCat = tag;
-		return SupplicantUninitializedMove(_First, _Last, _Dest, _DstCat);
+		return SupplicantUninitializedMove(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
 	}
 }
