@@ -85,7 +85,7 @@ internal partial class Module1
 		if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)_pThis, 0u) == 0)
 		{
 			num = GetLastError();
-			int result = ((int)num <= 0) ? ((int)num) : (((int)num & 0xFFFF) | -2147024896);
+			int result = (int)num <= 0 ? (int)num : ((int)num & 0xFFFF) | -2147024896;
 			if (result < 0)
 			{
 				return result;
@@ -109,12 +109,12 @@ internal partial class Module1
 	internal static int HResultFromLastError()
 	{
 		uint num = GetLastError();
-		return (int)((((int)num <= 0) ? num : ((num & 0xFFFF) | 2147942400u)));
+		return (int)((int)num <= 0 ? num : (num & 0xFFFF) | 2147942400u);
 	}
 
 	internal static int HResultFromWin32(uint nError)
 	{
-		return (int)((((int)nError <= 0) ? nError : ((nError & 0xFFFF) | 2147942400u)));
+		return (int)((int)nError <= 0 ? nError : (nError & 0xFFFF) | 2147942400u);
 	}
 
 	internal unsafe static ATL.CComPtr_IDispatch* InitializePointerHolder(ATL.CComPtr_IDispatch* _this)
@@ -295,14 +295,14 @@ internal partial class Module1
 	{
 		int num = *p;
 		*p = num + 1;
-		return (uint)(*p);
+		return (uint)*p;
 	}
 
 	internal unsafe static uint SingleThreadDecrement(int* p)
 	{
 		int num = *p;
 		*p = num + -1;
-		return (uint)(*p);
+		return (uint)*p;
 	}
 
 	internal unsafe static int IsIUnknownGuid(_GUID* rguid1)
@@ -326,7 +326,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleTermination()
 	{
-		_atexit_m((delegate*<void>)(&DestroyAtlModuleStatic));
+		_atexit_m((delegate*<void>)&DestroyAtlModuleStatic);
 	}
 
 	internal unsafe static void TermAtlModule(ATL.CAtlModule* _pThis)
@@ -365,16 +365,16 @@ internal partial class Module1
 		{
 			while (true)
 			{
-				char c = *(char*)lp;
+				char c = *lp;
 				if (c == '\0')
 				{
 					break;
 				}
-				*(char*)lpDest = c;
+				*lpDest = c;
 				lpDest = (char*)((int)lpDest + 2);
-				if (*(char*)lp == '\'' && ++num < destSizeInChars - 1)
+				if (*lp == '\'' && ++num < destSizeInChars - 1)
 				{
-					*(char*)lpDest = '\'';
+					*lpDest = '\'';
 					lpDest = (char*)((int)lpDest + 2);
 				}
 				lp = (char*)((int)lp + 2);
@@ -384,7 +384,7 @@ internal partial class Module1
 				}
 			}
 		}
-		*(char*)lpDest = '\0';
+		*lpDest = '\0';
 	}
 
 	/// <summary>
@@ -518,7 +518,7 @@ internal partial class Module1
 			return 13;
 		}
 		// The byte count includes the terminator: "abc" gives 3*2+2 = 8.
-		return RegSetValueExW(*(HKEY__**)_this, pszValueName, 0u, dwType, (byte*)pszValue, (uint)((lstrlenW(pszValue) * 2) + 2));
+		return RegSetValueExW(*(HKEY__**)_this, pszValueName, 0u, dwType, (byte*)pszValue, (uint)(lstrlenW(pszValue) * 2 + 2));
 	}
 
 	/// <summary>
@@ -538,7 +538,7 @@ internal partial class Module1
 		do
 		{
 			num2 = (uint)((lstrlenW(ptr) + 1) * 2);
-			ptr = (char*)((int)(num2 + (uint)((int)ptr)));
+			ptr = (char*)(int)(num2 + (uint)(int)ptr);
 			num3 = num2 + num;
 			num = num3;
 		}
@@ -570,12 +570,11 @@ internal partial class Module1
 		}
 		*(int*)_pThis = 0;
 		*(int*)((int)_pThis + 4) = nInitial;
-		ulong num = (ulong)((uint)nInitial * 2uL);
+		ulong num = (uint)nInitial * 2uL;
 		void* n;
 		if (num <= uint.MaxValue)
 		{
-			uint size = (uint)num;
-			n = CoTaskMemAlloc(size);
+			n = CoTaskMemAlloc((uint)num);
 		}
 		else
 		{
@@ -638,7 +637,7 @@ internal partial class Module1
 		if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)_pThis2, 0u) == 0)
 		{
 			num = GetLastError();
-			int result = ((int)num <= 0) ? ((int)num) : (((int)num & 0xFFFF) | -2147024896);
+			int result = (int)num <= 0 ? (int)num : ((int)num & 0xFFFF) | -2147024896;
 			if (result < 0)
 			{
 				return result;
@@ -703,7 +702,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		char c = *(char*)lpsz;
+		char c = *lpsz;
 		while (c != '\0')
 		{
 			if (c == ch)
@@ -711,7 +710,7 @@ internal partial class Module1
 				return lpsz;
 			}
 			lpsz = CharNextW(lpsz);
-			c = *(char*)lpsz;
+			c = *lpsz;
 		}
 		return null;
 	}
@@ -888,13 +887,13 @@ internal partial class Module1
 	internal unsafe static uint ObjectRootExAddRef(ATL.akh* _this)
 	{
 		*(int*)_this = *(int*)_this + 1;
-		return (uint)(*(int*)_this);
+		return (uint)*(int*)_this;
 	}
 
 	internal unsafe static uint ObjectRootExRelease(ATL.akh* _this)
 	{
 		*(int*)_this = *(int*)_this + -1;
-		return (uint)(*(int*)_this);
+		return (uint)*(int*)_this;
 	}
 
 	internal unsafe static int ObjectRootExInitialConstruct(ATL.akh* _pThis)

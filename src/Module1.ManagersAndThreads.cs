@@ -215,7 +215,7 @@ internal unsafe partial class Module1
                 // returns.
                 if (ArchiveRead(ar, pElements, chunk * 2U) != chunk * 2U)
                 {
-                    AfxThrowArchiveException(3, null);
+                    AfxThrowArchiveException(ArchiveEndOfFile, null);
                     break;
                 }
 
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
                 uint chunk = index < 268435455U ? index : 268435455U;
                 if (ArchiveRead(ar, (void*)pElements, chunk * 8U) != chunk * 8U)
                 {
-                    AfxThrowArchiveException(3, null);
+                    AfxThrowArchiveException(ArchiveEndOfFile, null);
                     break;
                 }
 
@@ -302,14 +302,14 @@ internal unsafe partial class Module1
 
     internal static void CEvGThDestruct(CEvGTh* b) => WinThreadDestruct((CWinThread*)b);
 
-    internal static void CEvGObSetSink(CEvGOb* b, CEvGSink* pSink) => *(int*)((nint)b + 4) = (int)(nint)pSink;
+    internal static void CEvGObSetSink(CEvGOb* b, CEvGSink* pSink) => *(int*)((nint)b + 4) = (int)pSink;
 
     internal static void CEvGThWorkSetEvent(CEvGThWork* b) => SetEvent(*(void**)((nint)b + 100));
 
     internal static void CEvGThOnQuit(CEvGTh* b, uint wParam, int lParam) => PostQuitMessage(0);
 
     internal static int WinThreadPostThreadMessage(CWinThread* b, uint message, uint wParam, int lParam) =>
-        PostThreadMessageW((uint)(*(int*)((nint)b + 48)), message, wParam, lParam);
+        PostThreadMessageW((uint)*(int*)((nint)b + 48), message, wParam, lParam);
 
     internal static int Event_ResetEvent(CEvent* b) => ResetEvent(*(void**)((nint)b + 4));
 
@@ -377,7 +377,7 @@ internal unsafe partial class Module1
         if (*(int*)((nint)b + 68) != 0)
         {
             *(int*)((nint)b + 68) = 0;
-            PostThreadMessageW((uint)(*(int*)((nint)b + 48)), 37768U, 0U, 0);
+            PostThreadMessageW((uint)*(int*)((nint)b + 48), 37768U, 0U, 0);
             // The wait has no timeout and runs while the lock is held. Other callers of this
             // method block until the handle at +44 is signalled.
             WaitForSingleObject(*(void**)((nint)b + 44), uint.MaxValue);
@@ -467,7 +467,7 @@ internal unsafe partial class Module1
     {
         *(int*)((nint)b + 20) = 15;
         *(int*)((nint)b + 16) = 0;
-        *(sbyte*)b = (sbyte)0;
+        *(sbyte*)b = 0;
         StdStringAssign(b, _Right, 0U, uint.MaxValue);
         return b;
     }
@@ -507,8 +507,7 @@ internal unsafe partial class Module1
             CStringAssign((ATL.CStringT*)((nint)b + 8), siInfo2Ptr->shi2_path);
             CStringAssign((ATL.CStringT*)((nint)b + 4), siInfo2Ptr->shi2_remark);
             *(int*)((nint)b + 12) = *(int*)((nint)siInfo2Ptr + 4) & 15;
-            int num3 = ((*(int*)((nint)siInfo2Ptr + 4) & int.MinValue) != 0 ? 1 : 0);
-            *(int*)((nint)b + 24) = num3;
+            *(int*)((nint)b + 24) = (*(int*)((nint)siInfo2Ptr + 4) & int.MinValue) != 0 ? 1 : 0;
             *(int*)((nint)b + 20) = *(int*)((nint)siInfo2Ptr + 16);
             *(int*)((nint)b + 16) = *(int*)((nint)siInfo2Ptr + 20);
         }
@@ -793,11 +792,11 @@ internal unsafe partial class Module1
             position != null;
             position = (__POSITION*)*(int*)position)
         {
-            if (PolicyMgrMatchString(b, (ATL.CStringT*)((nint)position + 8), str) == (tagRESULTCODE)1)
-                return (tagRESULTCODE)1;
+            if (PolicyMgrMatchString(b, (ATL.CStringT*)((nint)position + 8), str) == tagRESULTCODE.Match)
+                return tagRESULTCODE.Match;
         }
 
-        return (tagRESULTCODE)0;
+        return tagRESULTCODE.NoMatch;
     }
 
     internal static int aqzz(PolicyMgr* b)
@@ -817,12 +816,7 @@ internal unsafe partial class Module1
 
     internal static int arah(PolicyMgr* b, AdapterInfo* info)
     {
-        int num;
-        if (arad(b, info) != 0 && arad(b, info) != 0 && arag(b, info) != 0)
-            num = 1;
-        else
-            num = 0;
-        return num;
+        return arad(b, info) != 0 && arad(b, info) != 0 && arag(b, info) != 0 ? 1 : 0;
     }
 
     internal static void PolicyMgrStartFirstTimer(PolicyMgr* b)

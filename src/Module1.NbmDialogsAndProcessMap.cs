@@ -86,7 +86,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool MapConstIteratorNotEqual(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.map_CString_ProcessInfo_ptr_const_iterator* _Right)
     {
-        return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)iterator != *(int*)_Right;
     }
     internal static ProcessItem* VectorConstIteratorDeref(std.vector_ProcessItem_const_iterator* iterator)
     {
@@ -95,7 +95,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool VectorConstIteratorLess(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
-        return (byte)((uint)(((int*)iterator)[0]) < (uint)(((int*)_Right)[0]) ? 1 : 0) != 0;
+        return (uint)((int*)iterator)[0] < (uint)((int*)_Right)[0];
     }
     internal static std.pair_const_CString_ProcessInfo_ptr* MapIteratorArrow(std.map_CString_ProcessInfo_ptr_iterator* iterator)
     {
@@ -126,7 +126,7 @@ internal unsafe partial class Module1
                 node = (std.hbu._Node*)((int*)node)[0];
                 // The stored value is destroyed before its node is deleted.
                 DestroyValue((std.hca*)allocator, (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Rootnode + 12));
-                delete((void*)_Rootnode);
+                delete(_Rootnode);
                 _Rootnode = node;
             }
             while (*(sbyte*)((nint)node + 21) == 0);
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.hbu._Node** MapLeftmost(std.map_CString_ProcessInfo_ptr* tree)
     {
-        return (std.hbu._Node**)(((int*)tree)[1]);
+        return (std.hbu._Node**)((int*)tree)[1];
     }
     internal static std.hbu._Node** MapRightmost(std.map_CString_ProcessInfo_ptr* tree)
     {
@@ -160,7 +160,7 @@ internal unsafe partial class Module1
     internal static bool KeyLess(std.hbw* comparer, ATL.CStringT* _Left, ATL.CStringT* _Right)
     {
         // A negative result from asis means _Left orders before _Right.
-        return (byte)(CStringCompareNoCase(_Left, CSimpleStringGetString((ATL.CSimpleStringT*)_Right)) < 0 ? 1 : 0) != 0;
+        return CStringCompareNoCase(_Left, CSimpleStringGetString((ATL.CSimpleStringT*)_Right)) < 0;
     }
     internal static void VectorTidy(std.vector_ProcessItem* vector)
     {
@@ -172,7 +172,7 @@ internal unsafe partial class Module1
             ProcessItem* item;
             ProcessItem* end = (ProcessItem*)((int*)vector)[1];
             item = (ProcessItem*)((int*)vector)[0];
-            if ((nint)item != (nint)end)
+            if (item != end)
             {
                 std.vector_ProcessItem* allocator = (std.vector_ProcessItem*)((nint)vector + 12);
                 do
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
                     // do-loop runs only because begin differs from end.
                     item = (ProcessItem*)((nint)item + 12);
                 }
-                while ((nint)item != (nint)end);
+                while (item != end);
             }
             delete((void*)((int*)vector)[0]);
         }
@@ -212,7 +212,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool MapConstIteratorEqual(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.map_CString_ProcessInfo_ptr_const_iterator* _Right)
     {
-        return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)iterator == *(int*)_Right;
     }
     internal static std.hby* TreeIteratorInit(std.hby* iterator)
     {
@@ -276,12 +276,12 @@ internal unsafe partial class Module1
     }
     internal static void NodeAllocatorDeallocate(std.hbz* allocator, std.hbu._Node* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static void VectorDestroyRange(std.vector_ProcessItem* vector, ProcessItem* _First, ProcessItem* _Last)
     {
         ProcessItem* item = _First;
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             std.vector_ProcessItem* allocator = (std.vector_ProcessItem*)((nint)vector + 12);
             do
@@ -289,12 +289,12 @@ internal unsafe partial class Module1
                 DestroyProcessItem((std.allocator_ProcessItem*)allocator, item);
                 item = (ProcessItem*)((nint)item + 12);
             }
-            while ((nint)item != (nint)_Last);
+            while (item != _Last);
         }
     }
     internal static void AllocatorDeallocate(std.allocator_ProcessItem* allocator, ProcessItem* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorInit(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
     {
@@ -339,14 +339,14 @@ internal unsafe partial class Module1
     internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.allocator_ProcessItem* _Al)
     {
         ProcessItem* item = _First;
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             do
             {
                 DestroyProcessItem(_Al, item);
                 item = (ProcessItem*)((nint)item + 12);
             }
-            while ((nint)item != (nint)_Last);
+            while (item != _Last);
         }
     }
     internal static void SwapBytes(sbyte* _Left, sbyte* _Right)
@@ -367,14 +367,14 @@ internal unsafe partial class Module1
     }
     internal static void DestroyRange(ProcessItem* _First, ProcessItem* _Last, std.allocator_ProcessItem* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             do
             {
                 DestroyProcessItem(_Al, _First);
                 _First = (ProcessItem*)((nint)_First + 12);
             }
-            while ((nint)_First != (nint)_Last);
+            while (_First != _Last);
         }
     }
     internal static sbyte* ForwardBytePointer(sbyte* _Arg)
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
         // key is destroyed.
         if ((flags & 1u) != 0u)
         {
-            delete((void*)pair);
+            delete(pair);
         }
         return pair;
     }
@@ -407,7 +407,7 @@ internal unsafe partial class Module1
     internal static void RegisterConfigurePageCleanup()
     {
         // CleanupConfigurePage is registered to run at process exit.
-        _atexit_m((delegate*<void>)(&CleanupConfigurePage));
+        _atexit_m((delegate*<void>)&CleanupConfigurePage);
     }
     internal static CRuntimeClass* ConfigurePageGetRuntimeClass()
     {
@@ -465,11 +465,11 @@ internal unsafe partial class Module1
     }
     internal static void VectorPushBack(std.vector_ProcessItem* vector, ProcessItem* _Val)
     {
-        uint end = (uint)(((int*)vector)[1]);
+        uint end = (uint)((int*)vector)[1];
         int inside;
         // This tests whether _Val points into this vector's own storage. Addresses are compared
         // unsigned, and end is excluded.
-        if (!((nuint)_Val >= end) && !((uint)(((int*)vector)[0]) > (nuint)_Val))
+        if (!((nuint)_Val >= end) && !((uint)((int*)vector)[0] > (nuint)_Val))
         {
             inside = 1;
         }
@@ -477,7 +477,7 @@ internal unsafe partial class Module1
         {
             inside = 0;
         }
-        if ((byte)inside != 0)
+        if (inside != 0)
         {
             // The index is taken before VectorReserve may reallocate, because a reallocation would leave
             // _Val pointing at freed storage. The source is then found again from the new begin
@@ -485,7 +485,7 @@ internal unsafe partial class Module1
             uint index = (uint)((int)(((nint)_Val - ((int*)vector)[0]) / 12));
             if ((int)end == ((int*)vector)[2])
             {
-                VectorReserve((std.vector_ProcessItem*)vector, 1u);
+                VectorReserve(vector, 1u);
             }
             // After any growth, the copy source is rebuilt from the index, never from the old _Val
             // pointer.
@@ -496,7 +496,7 @@ internal unsafe partial class Module1
         {
             if ((int)end == ((int*)vector)[2])
             {
-                VectorReserve((std.vector_ProcessItem*)vector, 1u);
+                VectorReserve(vector, 1u);
             }
             ConstructValue((std.allocator_ProcessItem*)((nint)vector + 12), (ProcessItem*)((int*)vector)[1], _Val);
             ((int*)vector)[1] = ((int*)vector)[1] + 12;
@@ -505,16 +505,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool VectorInside(std.vector_ProcessItem* vector, ProcessItem* _Ptr)
     {
-        int inside;
-        if (!((nuint)_Ptr >= (uint)(((int*)vector)[1])) && !((uint)(((int*)vector)[0]) > (nuint)_Ptr))
-        {
-            inside = 1;
-        }
-        else
-        {
-            inside = 0;
-        }
-        return (byte)inside != 0;
+        return !((nuint)_Ptr >= (uint)((int*)vector)[1]) && !((uint)((int*)vector)[0] > (nuint)_Ptr);
     }
     internal static void VectorOrphanRange(std.vector_ProcessItem* vector, ProcessItem* first, ProcessItem* last)
     {
@@ -565,7 +556,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool VectorConstIteratorNotEqual(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
-        return (byte)((byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)iterator != *(int*)_Right;
     }
     internal static ProcessItem* AllocatorAllocate(std.allocator_ProcessItem* allocator, uint _Count)
     {
@@ -578,7 +569,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool VectorConstIteratorEqual(std.vector_ProcessItem_const_iterator* iterator, std.vector_ProcessItem_const_iterator* _Right)
     {
-        return (byte)(*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)iterator == *(int*)_Right;
     }
     internal static ProcessItem* ForwardItem(ProcessItem* _Val)
     {
@@ -614,7 +605,7 @@ internal unsafe partial class Module1
     }
     internal static ProcessItem* CopyItems(ProcessItem* _First, ProcessItem* _Last, ProcessItem* _Dest, std._Nonscalar_ptr_iterator_tag tag)
     {
-        if ((nint)_First != (nint)_Last)
+        if (_First != _Last)
         {
             do
             {
@@ -626,7 +617,7 @@ internal unsafe partial class Module1
                 _Dest = (ProcessItem*)((nint)_Dest + 12);
                 _First = (ProcessItem*)((nint)_First + 12);
             }
-            while ((nint)_First != (nint)_Last);
+            while (_First != _Last);
         }
         return _Dest;
     }
@@ -659,7 +650,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterHelpPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&CleanupHelpPage));
+        _atexit_m((delegate*<void>)&CleanupHelpPage);
     }
     internal static CRuntimeClass* HelpPageGetRuntimeClass()
     {
@@ -678,7 +669,6 @@ internal unsafe partial class Module1
     }
     internal static void HelpPageShowDetails(NBMHelpPageDlg* dialog, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bShow)
     {
-        bool visible = true;
         CStatic* third;
         CStatic* second;
         CStatic* first = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1445);
@@ -686,7 +676,7 @@ internal unsafe partial class Module1
         third = (CStatic*)WndGetDlgItem((CWnd*)dialog, 1447);
         *(bool*)((nint)dialog + 340) = bShow;
         // All three statics get 5 when bShow is true and 0 otherwise.
-        if (visible == bShow)
+        if (bShow)
         {
             WndShowWindow((CWnd*)first, 5);
             WndShowWindow((CWnd*)second, 5);
@@ -708,7 +698,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&CleanupMainDlg));
+        _atexit_m((delegate*<void>)&CleanupMainDlg);
     }
     internal static void MainDlgDoDataExchange(NBMMainDlg* dialog, CDataExchange* pDX)
     {
@@ -728,7 +718,7 @@ internal unsafe partial class Module1
             HWND__* tabWindow = (HWND__*)*(int*)((nint)tabControl + 32);
             // The unsigned cast makes negative pages fail the check as well. For example, -1
             // becomes 4294967295, which is greater than 2.
-            if (!(0 == (nint)tabWindow) && (uint)nOpenTabPage <= 2u)
+            if (tabWindow != null && (uint)nOpenTabPage <= 2u)
             {
                 // 4876 is TCM_SETCURSEL. After MainDlgShowCurrentPage, exactly one button is set highlighted for the
                 // page: 0 is at offset 1296, 1 at 1120 and 2 at 1472.
@@ -922,7 +912,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterProcessDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&CleanupProcessDlg));
+        _atexit_m((delegate*<void>)&CleanupProcessDlg);
     }
     internal static CRuntimeClass* ProcessDlgGetRuntimeClass()
     {
@@ -940,7 +930,7 @@ internal unsafe partial class Module1
         DialogOnDestroy((CWnd*)dialog);
         // Int index 181 is offset 724. The handle is zeroed after DestroyIcon so it is not
         // destroyed a second time.
-        uint icon = (uint)(((int*)dialog)[181]);
+        uint icon = (uint)((int*)dialog)[181];
         if (icon != 0u)
         {
             DestroyIcon(icon);
@@ -1005,7 +995,7 @@ internal unsafe partial class Module1
         CListBox* list = (CListBox*)WndGetDlgItem((CWnd*)dialog, 1301);
         // Message 392 is LB_GETCURSEL. It returns -1 when no item is selected, and in that case
         // nothing is copied into offset 152.
-        selection = (int)SendMessageW(*(int*)((nint)list + 32), 392u, 0u, 0);
+        selection = SendMessageW(*(int*)((nint)list + 32), 392u, 0u, 0);
         if (selection != -1)
         {
             ListBox_GetText(list, selection, (ATL.CStringT*)((nint)dialog + 152));
