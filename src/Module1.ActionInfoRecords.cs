@@ -18,7 +18,7 @@
                 {
                     // The low 16 bits of the Win32 code go under the 0x80070000 prefix, so error 8
                     // becomes 0x80070008. Codes of zero or below are returned unchanged.
-                    result = (num & 65535 | -2147024896);
+                    result = num & 65535 | -2147024896;
                 }
                 return result;
             }
@@ -218,7 +218,7 @@
         /// </summary>
         internal static unsafe ConnRuleInfo* ConnRuleInfoAssign(ConnRuleInfo* p, ConnRuleInfo* info)
         {
-            if ((int*)p == (int*)info)
+            if (p == info)
             {
                 return p;
             }
@@ -312,7 +312,7 @@
 
         internal static unsafe __POSITION* RuleInfoListAddTail(civ* b, ConnRuleInfo* newElement)
         {
-            return PtrListAddTail((CPtrList*)b, (void*)newElement);
+            return PtrListAddTail((CPtrList*)b, newElement);
         }
 
         /// <summary>
@@ -341,7 +341,7 @@
 
         internal static unsafe __POSITION* ConnRuleListInsertAfter(cip* b, __POSITION* position, ConnRuleInfo* newElement)
         {
-            return PtrListInsertAfter((CPtrList*)b, position, (void*)newElement);
+            return PtrListInsertAfter((CPtrList*)b, position, newElement);
         }
 
         /// <summary>
@@ -375,7 +375,7 @@
         /// </summary>
         internal static unsafe int RuleCounterMarkIsValid(CRuleCounterMark* b)
         {
-            return (!CSimpleStringIsEmpty((ATL.CSimpleStringT*)b)) ? 1 : 0;
+            return !CSimpleStringIsEmpty((ATL.CSimpleStringT*)b) ? 1 : 0;
         }
 
         /// <summary>
@@ -474,7 +474,7 @@
         /// </summary>
         internal static unsafe ShareData* ShareDataAssign(ShareData* b, ShareData* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -514,7 +514,7 @@
 
         internal static unsafe ShareInfo* ShareInfoAssign(ShareInfo* b, ShareInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -551,7 +551,7 @@
 
         internal static unsafe VPNInfo* VPNInfoAssign(VPNInfo* b, VPNInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -603,7 +603,7 @@
         /// </summary>
         internal static unsafe HotSpotInfo* HotSpotInfoAssign(HotSpotInfo* b, HotSpotInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -643,7 +643,7 @@
 
         internal static unsafe PrinterInfo* PrinterInfoAssign(PrinterInfo* b, PrinterInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -673,7 +673,7 @@
 
         internal static unsafe ScriptInfo* ScriptInfoAssign(ScriptInfo* b, ScriptInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -716,7 +716,7 @@
 
         internal static unsafe MapDriveData* MapDriveDataAssign(MapDriveData* b, MapDriveData* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -751,7 +751,7 @@
 
         internal static unsafe MapDriveInfo* MapDriveInfoAssign(MapDriveInfo* b, MapDriveInfo* Info)
         {
-            if ((int*)b == (int*)Info)
+            if (b == Info)
             {
                 return b;
             }
@@ -824,8 +824,7 @@
             void* pvVar1 = @new(0x70);
             if (pvVar1 != null)
             {
-                ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
-                return (CObject*)pAVar2;
+                return (CObject*)ActionRecordConstruct((ActionRecord*)pvVar1);
             }
             return null;
         }
@@ -851,8 +850,7 @@
                 void* pvVar1 = @new(0x70);
                 if (pvVar1 != null)
                 {
-                    ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
-                    pActionRecord = pAVar2;
+                    pActionRecord = ActionRecordConstruct((ActionRecord*)pvVar1);
                 }
                 else
                 {
@@ -890,8 +888,7 @@
                 void* pvVar1 = @new(0x70);
                 if (pvVar1 != null)
                 {
-                    ActionRecord* pAVar2 = ActionRecordConstruct((ActionRecord*)pvVar1);
-                    pActionRecord = pAVar2;
+                    pActionRecord = ActionRecordConstruct((ActionRecord*)pvVar1);
                 }
                 else
                 {
@@ -912,7 +909,7 @@
                 *(ushort*)((int*)pActionRecord + 5) = (ushort)((byte)*(int*)((int*)pInfo + 19) << 8 | 1);
                 *((byte*)pActionRecord + 72) = *((byte*)pInfo + 12);
                 *((byte*)pActionRecord + 73) = *((byte*)pInfo + 13);
-                *(sbyte*)((int*)pActionRecord + 10) = (sbyte)(*(int*)((int*)pInfo + 18));
+                *(sbyte*)((int*)pActionRecord + 10) = (sbyte)*(int*)((int*)pInfo + 18);
                 HashListFromStringList((jhn*)((int*)pActionRecord + 21), (CStringList*)((int*)pInfo + 4));
             }
             return pActionRecord;
@@ -999,7 +996,7 @@
         internal static unsafe CArchive* ArchiveWriteCString(CArchive* b, ATL.CStringT* str)
         {
             AfxWriteStringLength(b, (uint)CSimpleStringGetLength((ATL.CSimpleStringT*)str), 1);
-            ArchiveWrite(b, (void*)CSimpleStringGetString((ATL.CSimpleStringT*)str), (uint)(CSimpleStringGetLength((ATL.CSimpleStringT*)str) << 1));
+            ArchiveWrite(b, CSimpleStringGetString((ATL.CSimpleStringT*)str), (uint)(CSimpleStringGetLength((ATL.CSimpleStringT*)str) << 1));
             return b;
         }
 

@@ -38,7 +38,7 @@ internal partial class Module1
     internal static unsafe global::CMenuData* MenuDataConstruct(global::CMenuData* b)
     {
         global::Module1.CStringConstruct((global::ATL.CStringT*)b);
-        return (b);
+        return b;
     }
 
     internal static unsafe void MenuDataDestruct(global::CMenuData* b)
@@ -55,9 +55,9 @@ internal partial class Module1
         global::Module1.CStringDestruct((global::ATL.CStringT*)b);
         if ((c & 1) != 0)
         {
-            Module1.delete((void *)b);
+            Module1.delete(b);
         }
-        return (b);
+        return b;
     }
 
     internal static unsafe global::std.vector_CBCMPopuMenu_ptr* PopupMenuVectorInit(global::std.vector_CBCMPopuMenu_ptr* b)
@@ -65,7 +65,7 @@ internal partial class Module1
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
         *(int*)((nint)b + 8) = 0;
-        return (b);
+        return b;
     }
 
     /// <summary>
@@ -104,10 +104,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void PopupMenuVectorPushBack(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Val)
     {
-        uint num = (uint)(*(int*)((nint)b + 4));
+        uint num = (uint)*(int*)((nint)b + 4);
         // When _Val points inside this vector's own buffer, its index is taken before PopupMenuVectorReserve may
         // reallocate, so the copy reads the element from the new buffer and not from freed memory.
-        if ((uint)_Val >= num == false && (uint)(*(int*)b) <= (uint)_Val)
+        if ((uint)_Val < num && (uint)*(int*)b <= (uint)_Val)
         {
             uint num2 = (uint)((int)((nint)_Val - *(int*)b) >> 2);
             if (num == *(int*)((nint)b + 8))
@@ -131,7 +131,7 @@ internal partial class Module1
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
         *(int*)((nint)b + 8) = 0;
-        return (b);
+        return b;
     }
 
     /// <summary>
@@ -155,7 +155,7 @@ internal partial class Module1
     internal static unsafe global::std.fgj* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.fgj* c)
     {
         *(int*)c = *(int*)b;
-        return (c);
+        return c;
     }
 
     internal static unsafe uint MenuDataVectorSize(global::std.vector_CMenuData_ptr* b)
@@ -174,10 +174,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void MenuDataVectorPushBack(global::std.vector_CMenuData_ptr* b, global::CMenuData** _Val)
     {
-        uint num = (uint)(*(int*)((nint)b + 4));
+        uint num = (uint)*(int*)((nint)b + 4);
         // An element of this vector is re-read through its index after a possible MenuDataVectorReserve
         // reallocation.
-        if ((uint)_Val >= num == false && (uint)(*(int*)b) <= (uint)_Val)
+        if ((uint)_Val < num && (uint)*(int*)b <= (uint)_Val)
         {
             uint num2 = (uint)((int)((nint)_Val - *(int*)b) >> 2);
             if (num == *(int*)((nint)b + 8))
@@ -198,7 +198,7 @@ internal partial class Module1
 
     internal static unsafe bool PopupMenuVectorInside(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Ptr)
     {
-        return (uint)_Ptr >= (uint)(*(int*)((nint)b + 4)) == false && (uint)(*(int*)b) <= (uint)_Ptr;
+        return (uint)_Ptr < (uint)*(int*)((nint)b + 4) && (uint)*(int*)b <= (uint)_Ptr;
     }
 
     internal static unsafe void PopupMenuVectorTidy(global::std.vector_CBCMPopuMenu_ptr* b)
@@ -222,7 +222,7 @@ internal partial class Module1
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
         *(int*)((nint)b + 8) = 0;
-        return (b);
+        return b;
     }
 
     internal static unsafe void PopupMenuVectorValDestroy(global::std.fgo* b)
@@ -231,13 +231,13 @@ internal partial class Module1
 
     internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b)
     {
-        return (b);
+        return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b, global::std.allocator_CBCMPopuMenu_ptr* c)
     {
-        return (b);
+        return b;
     }
 
     internal static unsafe void MenuDataVectorDestroyRange(global::std.vector_CMenuData_ptr* b, global::CMenuData** _First, global::CMenuData** _Last)
@@ -246,7 +246,7 @@ internal partial class Module1
 
     internal static unsafe bool MenuDataVectorInside(global::std.vector_CMenuData_ptr* b, global::CMenuData** _Ptr)
     {
-        return (uint)_Ptr >= (uint)(*(int*)((nint)b + 4)) == false && (uint)(*(int*)b) <= (uint)_Ptr;
+        return (uint)_Ptr < (uint)*(int*)((nint)b + 4) && (uint)*(int*)b <= (uint)_Ptr;
     }
 
     internal static unsafe void MenuDataVectorTidy(global::std.vector_CMenuData_ptr* b)
@@ -270,7 +270,7 @@ internal partial class Module1
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
         *(int*)((nint)b + 8) = 0;
-        return (b);
+        return b;
     }
 
     internal static unsafe void MenuDataVectorValDestroy(global::std.fgp* b)
@@ -279,19 +279,19 @@ internal partial class Module1
 
     internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b)
     {
-        return (b);
+        return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b, global::std.allocator_CMenuData_ptr* c)
     {
-        return (b);
+        return b;
     }
 
     internal static unsafe global::std.fgj* MenuDataVectorIteratorInit(global::std.fgj* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
     {
         *(int*)b = (int)_Parg;
-        return (b);
+        return b;
     }
 
     /// <summary>
@@ -301,7 +301,7 @@ internal partial class Module1
     internal static unsafe global::std.fgj* MenuDataVectorIteratorAdvance(global::std.fgj* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
-        return (b);
+        return b;
     }
 
     /// <summary>
@@ -358,7 +358,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void PopupMenuPtrAllocatorDeallocate(global::std.allocator_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _Ptr, uint __unnamed001)
     {
-        Module1.delete((void *)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     internal static unsafe uint MenuDataVectorCapacity(global::std.vector_CMenuData_ptr* b)
@@ -398,19 +398,19 @@ internal partial class Module1
 
     internal static unsafe void MenuDataPtrAllocatorDeallocate(global::std.allocator_CMenuData_ptr* b, global::CMenuData** _Ptr, uint __unnamed001)
     {
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     internal static unsafe global::std.ffo* MenuDataVectorConstIteratorInit(global::std.ffo* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
     {
         *(int*)b = (int)_Parg;
-        return (b);
+        return b;
     }
 
     internal static unsafe global::std.ffo* MenuDataVectorConstIteratorAdvance(global::std.ffo* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
-        return (b);
+        return b;
     }
 
     internal static unsafe global::CBCMPopuMenu** PopupMenuPtrAllocatorAllocate(global::std.allocator_CBCMPopuMenu_ptr* b, uint _Count)
@@ -435,7 +435,7 @@ internal partial class Module1
 
     internal static unsafe global::CBCMPopuMenu** PopupMenuPtrAddressOf(global::CBCMPopuMenu** _Val)
     {
-        return (_Val);
+        return _Val;
     }
 
     /// <summary>
@@ -466,7 +466,7 @@ internal partial class Module1
 
             if (!flag)
             {
-                Module1.delete((void *)ptr, (void *)_Pdest);
+                Module1.delete(ptr, _Pdest);
             }
         }
     }
@@ -477,7 +477,7 @@ internal partial class Module1
         global::CBCMPopuMenu** _Src)
     {
         global::CBCMPopuMenu** ptr;
-        void* ptr2 = (void *)_Pdest;
+        void* ptr2 = _Pdest;
 
         ptr = _Pdest;
         bool flag = false;
@@ -497,14 +497,14 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
 
     internal static unsafe global::CMenuData** MenuDataPtrAddressOf(global::CMenuData** _Val)
     {
-        return (_Val);
+        return _Val;
     }
 
     internal static unsafe void MenuDataPtrConsValRef(
@@ -531,7 +531,7 @@ internal partial class Module1
 
             if (!flag)
             {
-                Module1.delete((void *)ptr, (void *)_Pdest);
+                Module1.delete(ptr, _Pdest);
             }
         }
     }
@@ -542,7 +542,7 @@ internal partial class Module1
         global::CMenuData** _Src)
     {
         global::CMenuData** ptr;
-        void* ptr2 = (void *)_Pdest;
+        void* ptr2 = _Pdest;
 
         ptr = _Pdest;
         bool flag = false;
@@ -562,7 +562,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
@@ -575,7 +575,7 @@ internal partial class Module1
     internal static unsafe global::CMenuData** MenuDataPtrMove(global::CMenuData** _First, global::CMenuData** _Last, global::CMenuData** _Dest)
     {
         uint num = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        memmove((void *)_Dest, (void *)_First, num);
+        memmove(_Dest, _First, num);
         return (global::CMenuData**)((int)num + (nint)_Dest);
     }
 
@@ -597,7 +597,7 @@ internal partial class Module1
         global::CBCMPopuMenu** _Ptr)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return((global::CBCMPopuMenu**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size));
+        return (global::CBCMPopuMenu**)((nint)memmove(_Ptr, _First, size) + (int)size);
     }
 
     internal static unsafe void PopupMenuPtrDestroyRange(
@@ -614,7 +614,7 @@ internal partial class Module1
         global::CMenuData** _Ptr)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return ((global::CMenuData**)((nint)memmove((void*)_Ptr, (void*)_First, size) + (int)size));
+        return (global::CMenuData**)((nint)memmove(_Ptr, _First, size) + (int)size);
     }
 
     internal static unsafe void PopupMenuPtrAllocatorConstruct(
@@ -623,7 +623,7 @@ internal partial class Module1
         global::CBCMPopuMenu** _Val)
     {
         global::CBCMPopuMenu** ptr;
-        void* ptr2 = (void *)_Ptr;
+        void* ptr2 = _Ptr;
 
         ptr = _Ptr;
         bool flag = false;
@@ -643,7 +643,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
@@ -654,7 +654,7 @@ internal partial class Module1
         global::CMenuData** _Val)
     {
         global::CMenuData** ptr;
-        void* ptr2 = (void *)_Ptr;
+        void* ptr2 = _Ptr;
 
         ptr = _Ptr;
         bool flag = false;
@@ -674,14 +674,14 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
 
     internal static unsafe global::CBCMPopuMenu** PopupMenuPtrForward(global::CBCMPopuMenu** _Arg)
     {
-        return (_Arg);
+        return _Arg;
     }
 
     internal static unsafe void PopupMenuPtrAllocatorConstructRef(
@@ -708,19 +708,19 @@ internal partial class Module1
 
             if (!flag)
             {
-                Module1.delete((void *)ptr, (void *)_Ptr);
+                Module1.delete(ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe global::CBCMPopuMenu** PopupMenuPtrForwardConst(global::CBCMPopuMenu** _Arg)
     {
-        return (_Arg);
+        return _Arg;
     }
 
     internal static unsafe global::CMenuData** MenuDataPtrForward(global::CMenuData** _Arg)
     {
-        return (_Arg);
+        return _Arg;
     }
 
     internal static unsafe void MenuDataPtrAllocatorConstructRef(
@@ -747,22 +747,21 @@ internal partial class Module1
 
             if (!flag)
             {
-                Module1.delete((void *)ptr, (void *)_Ptr);
+                Module1.delete(ptr, _Ptr);
             }
         }
     }
 
     internal static unsafe global::CMenuData** MenuDataPtrForwardConst(global::CMenuData** _Arg)
     {
-        return (_Arg);
+        return _Arg;
     }
 
     internal static unsafe global::std._Scalar_ptr_iterator_tag MenuDataPtrPtrCat(
         global::CMenuData** b,
         global::CMenuData** c)
     {
-        global::std._Scalar_ptr_iterator_tag result = default(global::std._Scalar_ptr_iterator_tag);
-        return (result);
+        return default(global::std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe global::CMenuData** MenuDataPtrMove(
@@ -772,7 +771,7 @@ internal partial class Module1
         global::std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint num = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        memmove((void *)_Dest, (void *)_First, num);
+        memmove(_Dest, _First, num);
         return (global::CMenuData**)((int)num + (nint)_Dest);
     }
 
@@ -791,15 +790,14 @@ internal partial class Module1
         global::std.allocator_CBCMPopuMenu_ptr* _Al)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return((global::CBCMPopuMenu**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
+        return (global::CBCMPopuMenu**)((nint)memmove(_Dest, _First, size) + (int)size);
     }
 
     internal static unsafe global::std._Scalar_ptr_iterator_tag PopupMenuPtrPtrCat(
         global::CBCMPopuMenu** b,
         global::CBCMPopuMenu** c)
     {
-        global::std._Scalar_ptr_iterator_tag result = default(global::std._Scalar_ptr_iterator_tag);
-        return (result);
+        return default(global::std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe void PopupMenuPtrDestroyRange(
@@ -817,7 +815,7 @@ internal partial class Module1
         global::std.allocator_CMenuData_ptr* _Al)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return ((global::CMenuData**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
+        return (global::CMenuData**)((nint)memmove(_Dest, _First, size) + (int)size);
     }
 
     internal static unsafe void PopupMenuPtrConstruct(
@@ -825,7 +823,7 @@ internal partial class Module1
         global::CBCMPopuMenu** _Val)
     {
         global::CBCMPopuMenu** ptr;
-        void* ptr2 = (void *)_Ptr;
+        void* ptr2 = _Ptr;
 
         ptr = _Ptr;
         bool flag = false;
@@ -845,7 +843,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
@@ -855,7 +853,7 @@ internal partial class Module1
         global::CMenuData** _Val)
     {
         global::CMenuData** ptr;
-        void* ptr2 = (void *)_Ptr;
+        void* ptr2 = _Ptr;
 
         ptr = _Ptr;
         bool flag = false;
@@ -875,7 +873,7 @@ internal partial class Module1
         {
             if (!flag)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
@@ -894,7 +892,7 @@ internal partial class Module1
         global::std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return((global::CBCMPopuMenu**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
+        return (global::CBCMPopuMenu**)((nint)memmove(_Dest, _First, size) + (int)size);
     }
 
     internal static unsafe global::CMenuData** MenuDataPtrValType(global::CMenuData** b)
@@ -911,7 +909,7 @@ internal partial class Module1
         global::std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint size = (uint)(((int)_Last - (int)_First >> 2) * 4);
-        return ((global::CMenuData**)((nint)memmove((void*)_Dest, (void*)_First, size) + (int)size));
+        return (global::CMenuData**)((nint)memmove(_Dest, _First, size) + (int)size);
     }
 
     internal static unsafe void RegisterHsmErrorDlgCleanup()
@@ -952,7 +950,7 @@ internal partial class Module1
     internal static unsafe void HsmErrorDlgOnDestroy(global::IHSMErrorDlg* b)
     {
         global::Module1.DialogOnDestroy((global::CWnd*)b);
-        uint num = (uint)(*(int*)((nint)b + 172));
+        uint num = (uint)*(int*)((nint)b + 172);
         if (num != 0)
         {
             DestroyIcon(num);
@@ -1086,7 +1084,7 @@ internal partial class Module1
             uint num = 6;
             do
             {
-                uint num2 = (uint)(*(int*)ptr);
+                uint num2 = (uint)*(int*)ptr;
                 if (num2 != 0)
                 {
                     Module1.WndShowWindow(num2, 0);
@@ -1219,11 +1217,11 @@ internal partial class Module1
         uint nCtlColor)
     {
         global::HBRUSH__* hBRUSH = Module1.WndOnCtlColor((global::CWnd*)b, pDC, pWnd, nCtlColor);
-        if (Module1.WndGetDlgCtrlId(pWnd) == 1389 || Module1.WndGetDlgCtrlId(pWnd) == 1390)
+        if (Module1.WndGetDlgCtrlId(pWnd) == IDC_CLIENT_LIST || Module1.WndGetDlgCtrlId(pWnd) == 1390)
         {
             hBRUSH = (global::HBRUSH__*)*(int*)((nint)b + 164);
         }
-        return (hBRUSH);
+        return hBRUSH;
     }
 
     internal static unsafe void HsmClientInfoOnContextMenu(
@@ -1254,15 +1252,15 @@ internal partial class Module1
     internal static unsafe void HsmClientInfoSyncScrollBar(global::HSMAdvClientInfoDlg* b)
     {
         int num;
-        global::CWnd* ptr = (global::CWnd*)Module1.WndGetDlgItem((global::CWnd*)b, 1389);
-        if (SendMessageW((*(int*)((nint)ptr + 32)), 395u, 0u, 0) > 0)
+        global::CWnd* ptr = (global::CWnd*)Module1.WndGetDlgItem((global::CWnd*)b, IDC_CLIENT_LIST);
+        if (SendMessageW(*(int*)((nint)ptr + 32), 395u, 0u, 0) > 0)
         {
-            num = SendMessageW((*(int*)((nint)ptr + 32)), 398u, 0u, 0);
+            num = SendMessageW(*(int*)((nint)ptr + 32), 398u, 0u, 0);
             if (-1 != num)
             {
                 // Bar 2 is SB_CTL, which addresses the scroll bar control itself. The last
                 // argument 1 redraws it at once.
-                SetScrollPos(*(int*)((nint)Module1.WndGetDlgItem((global::CWnd*)b, 1417) + 32), 2, num, 1);
+                SetScrollPos(*(int*)((nint)Module1.WndGetDlgItem((global::CWnd*)b, IDC_CLIENT_SCROLL) + 32), 2, num, 1);
             }
         }
     }
@@ -1287,8 +1285,7 @@ internal partial class Module1
         global::atv* b,
         global::atv* r)
     {
-        IntPtr intPtr = new IntPtr(*(int*)b);
-        System.Runtime.InteropServices.GCHandle gchandle = (GCHandle)intPtr;
+        System.Runtime.InteropServices.GCHandle gchandle = (GCHandle)new IntPtr(*(int*)b);
         gchandle.Target =Module1.VirtualAdapterRootGet(r);
         return b;
     }
