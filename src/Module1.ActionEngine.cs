@@ -95,7 +95,7 @@ internal partial class Module1
     {
         // The common part sits 4 bytes into the stored ActDBInfo. The null test keeps a missing
         // record null instead of turning it into address 4.
-        ulong val = (ulong)(*(int*)((nint)self + 12));
+        ulong val = (ulong)*(int*)((nint)self + 12);
         int res;
         if (val != 0)
         {
@@ -141,7 +141,7 @@ internal partial class Module1
     internal static unsafe void ActionContGetDBInfo(ActionCont* self, CommonDBInfo** pInfo)
     {
         // Same offset-by-4 rule as ActionIntGetDBInfo, applied to the ContDBInfo held at +40.
-        ulong val = (ulong)(*(int*)((nint)self + 40));
+        ulong val = (ulong)*(int*)((nint)self + 40);
         int res;
         if (val != 0)
         {
@@ -645,7 +645,7 @@ internal partial class Module1
                 // end-of-file code. Records copied before it stay in the buffer.
                 if (ArchiveRead(ar, data, length) != length)
                 {
-                    AfxThrowArchiveException(3, 0);
+                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
                 count -= chunk;
@@ -686,7 +686,7 @@ internal partial class Module1
                 uint length = chunk * 24u;
                 if (ArchiveRead(ar, data, length) != length)
                 {
-                    AfxThrowArchiveException(3, 0);
+                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
                 count -= chunk;
@@ -928,7 +928,7 @@ internal partial class Module1
     internal static unsafe int PenGetLogPen(CPen* self, tagLOGPEN* pLogPen)
     {
         // 16 is the size of LOGPEN: a style, a POINT width and a COLORREF.
-        return GetObjectW(*(int*)((nint)self + 4), 16, (void*)pLogPen);
+        return GetObjectW(*(int*)((nint)self + 4), 16, pLogPen);
     }
 
     internal static unsafe int BrushCreateHatchBrush(CBrush* self, int nIndex, uint crColor)
@@ -1012,12 +1012,12 @@ internal partial class Module1
 
     internal static unsafe uint GridObjectGetUnitWidth(GridObject* self)
     {
-        return (uint)(*(int*)self);
+        return (uint)*(int*)self;
     }
 
     internal static unsafe uint GridObjectGetUnitHeight(GridObject* self)
     {
-        return (uint)(*(int*)((nint)self + 4));
+        return (uint)*(int*)((nint)self + 4);
     }
 
     internal static unsafe int GridObjectHasXGap(GridObject* self)
@@ -1182,9 +1182,9 @@ internal partial class Module1
     internal static uint BlendColors(uint colFore, uint colBK, uint nForePercent)
     {
         byte red, green, blue;
-        green = (byte)((uint)(ushort)colBK >> 8);
+        green = (byte)((ushort)colBK >> 8);
         blue = (byte)(colBK >> 16);
-        red = (byte)(colBK);
+        red = (byte)colBK;
 
         // Blue is shifted up twice and red stays in the low byte, so the top byte of the result is
         // always 0.
@@ -1325,7 +1325,7 @@ internal partial class Module1
                 padding = *(int*)((nint)self + 64) + padding + 2;
             }
             *(int*)((nint)rcTickRect + 4) = *(int*)((nint)rcBoundBars + 12);
-            *(int*)((nint)rcTickRect + 12) = (int)(padding + *(int*)((nint)rcBoundBars + 12));
+            *(int*)((nint)rcTickRect + 12) = padding + *(int*)((nint)rcBoundBars + 12);
         }
     }
 

@@ -22,8 +22,7 @@ internal unsafe partial class Module1
             {
                 gridX = *(int*)((byte*)b + 256);
                 extent = *(int*)((byte*)b + 172 + 8) - *(int*)((byte*)b + 172);
-                int cells = extent / gridX;
-                int used = cells * gridX;
+                int used = extent / gridX * gridX;
                 extent = *(int*)((byte*)b + 172 + 8) - *(int*)((byte*)b + 172);
                 int rest = extent - used;
                 if (rest > 0)
@@ -38,8 +37,7 @@ internal unsafe partial class Module1
             {
                 gridY = *(int*)((byte*)b + 260);
                 extent = *(int*)((byte*)b + 172 + 12) - *(int*)((byte*)b + 172 + 4);
-                int cells = extent / gridY;
-                int used = cells * gridY;
+                int used = extent / gridY * gridY;
                 extent = *(int*)((byte*)b + 172 + 12) - *(int*)((byte*)b + 172 + 4);
                 int rest = extent - used;
                 if (rest > 0)
@@ -106,7 +104,7 @@ internal unsafe partial class Module1
                 // The previous mode returned by DcSetBkMode is restored right after the fill, so the
                 // caller's device context keeps its state.
                 int brushFillMode = DcSetBkMode(pDC, 2);
-                DcFillSolidRect(pDC, (tagRECT*)((byte*)b + 156), (uint)(*(int*)((byte*)b + 244)));
+                DcFillSolidRect(pDC, (tagRECT*)((byte*)b + 156), (uint)*(int*)((byte*)b + 244));
                 DcSetBkMode(pDC, brushFillMode);
                 ChartCtrlBaseDrawUnderGrid(b, pDC);
                 ChartCtrlBase.SCALE_TYPE scaleType = (ChartCtrlBase.SCALE_TYPE)(*(int*)((byte*)b + 248));
@@ -118,7 +116,7 @@ internal unsafe partial class Module1
                     count = *(int*)((byte*)b + 140);
                     if (count != 0)
                     {
-                        scale = (float)(*(int*)((byte*)b + 132)) / (float)count;
+                        scale = (float)*(int*)((byte*)b + 132) / count;
                     }
                     else
                     {
@@ -134,7 +132,7 @@ internal unsafe partial class Module1
                     count = *(int*)((byte*)b + 144);
                     if (count != 0)
                     {
-                        scale = (float)(*(int*)((byte*)b + 136)) / (float)count;
+                        scale = (float)*(int*)((byte*)b + 136) / count;
                     }
                     else
                     {
@@ -191,7 +189,7 @@ internal unsafe partial class Module1
         // When CSimpleStringIsEmpty holds for the object at 208, the title rect is given zero height at the top.
         if (CSimpleStringIsEmpty((ATL.CSimpleStringT*)((byte*)b + 208)))
         {
-            *(int*)((byte*)rcTitle + 12) = (*(int*)((byte*)rcTitle + 4) = *(int*)((byte*)b + 160));
+            *(int*)((byte*)rcTitle + 12) = *(int*)((byte*)rcTitle + 4) = *(int*)((byte*)b + 160);
         }
         else if (*(int*)((byte*)b + 212) != 0)
         {
@@ -202,8 +200,7 @@ internal unsafe partial class Module1
         {
             *(int*)((byte*)rcTitle + 12) = *(int*)((byte*)b + 168) - 12;
             // Example: outer bottom 300 and title height 20 give bottom 288 and top 268.
-            int bottom = *(int*)((byte*)rcTitle + 12);
-            *(int*)((byte*)rcTitle + 4) = bottom - *(int*)((byte*)b + 204);
+            *(int*)((byte*)rcTitle + 4) = *(int*)((byte*)rcTitle + 12) - *(int*)((byte*)b + 204);
         }
     }
 
@@ -223,8 +220,7 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)yAxisRect + 12) = *(int*)((byte*)yAxisRect + 12) - 4;
-        int bottom = *(int*)((byte*)yAxisRect + 12);
-        *(int*)((byte*)yAxisRect + 4) = bottom - *(int*)((byte*)b + 240);
+        *(int*)((byte*)yAxisRect + 4) = *(int*)((byte*)yAxisRect + 12) - *(int*)((byte*)b + 240);
     }
 
     /// <summary>
@@ -270,34 +266,34 @@ internal unsafe partial class Module1
         int pixelsX = *(int*)((byte*)b + 124);
         int pixelsY = *(int*)((byte*)b + 128);
         int width = *(int*)((byte*)b + 172 + 8) - *(int*)((byte*)b + 172);
-        if ((*(int*)((byte*)b + 248) & 2) != 0 && width != 0)
+        if ((*(int*)((byte*)b + 248) & (int)ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_X) != 0 && width != 0)
         {
-            double scaleX = (double)(*(int*)((byte*)b + 132)) / (double)width;
+            double scaleX = (double)*(int*)((byte*)b + 132) / width;
             *xScale = scaleX;
             // A zero count falls back to the pixel-based scale, so the result is never 0.
             if (scaleX == 0.0)
             {
-                *xScale = 1.0 / (double)pixelsX;
+                *xScale = 1.0 / pixelsX;
             }
         }
         else
         {
-            *xScale = 1.0 / (double)pixelsX;
+            *xScale = 1.0 / pixelsX;
         }
         *yScale = 1.0;
         int height = *(int*)((byte*)b + 172 + 12) - *(int*)((byte*)b + 172 + 4);
-        if ((*(int*)((byte*)b + 248) & 4) != 0 && height != 0)
+        if ((*(int*)((byte*)b + 248) & (int)ChartCtrlBase.SCALE_TYPE.SCALE_FIXED_Y) != 0 && height != 0)
         {
-            double scaleY = (double)(*(int*)((byte*)b + 136)) / (double)height;
+            double scaleY = (double)*(int*)((byte*)b + 136) / height;
             *yScale = scaleY;
             if (scaleY == 0.0)
             {
-                *yScale = 1.0 / (double)pixelsY;
+                *yScale = 1.0 / pixelsY;
             }
         }
         else
         {
-            *yScale = 1.0 / (double)pixelsY;
+            *yScale = 1.0 / pixelsY;
         }
     }
 
@@ -312,7 +308,7 @@ internal unsafe partial class Module1
             if (*(int*)((byte*)b + 32) != 0)
             {
                 int brushFillMode = DcSetBkMode(pDC, 2);
-                DcFillSolidRect(pDC, (tagRECT*)rcBoundBars, (uint)(*(int*)((byte*)b + 244)));
+                DcFillSolidRect(pDC, (tagRECT*)rcBoundBars, (uint)*(int*)((byte*)b + 244));
                 DcSetBkMode(pDC, brushFillMode);
                 if (*(int*)((byte*)b + 252) != 0)
                 {
@@ -324,7 +320,7 @@ internal unsafe partial class Module1
 
     internal static unsafe ChartHistory* ChartCtrlBaseGetHistory(ChartCtrlBase* b)
     {
-        return (ChartHistory*)(*(int*)((byte*)b + 116));
+        return (ChartHistory*)*(int*)((byte*)b + 116);
     }
 
     /// <summary>
@@ -333,7 +329,7 @@ internal unsafe partial class Module1
     internal static unsafe ChartHistory* ChartCtrlBaseGetHistory(ChartCtrlBase* b, int* bAutoDelete)
     {
         *bAutoDelete = *(int*)((byte*)b + 120);
-        return (ChartHistory*)(*(int*)((byte*)b + 116));
+        return (ChartHistory*)*(int*)((byte*)b + 116);
     }
 
     /// <summary>
@@ -465,7 +461,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void RegisterChartCtrlCleanup()
     {
-        _atexit_m((delegate*<void>)(&CleanupChartCtrl));
+        _atexit_m(&CleanupChartCtrl);
     }
 
     internal static unsafe int RgnCreateRectRgn(CRgn* b, int x1, int y1, int x2, int y2)
@@ -563,12 +559,12 @@ internal unsafe partial class Module1
         uint frameColor = ScaleColorPercent(areaColor, 100u);
         DcFillSolidRect(pDC, x, y, areaWidth, areaHeight, frameColor);
         uint darkColor = ScaleColorPercent(areaColor, 86u);
-        int darkRed = (int)((byte)darkColor);
-        int darkGreen = (int)((byte)((ushort)darkColor >> 8));
-        int darkBlue = (int)((byte)(darkColor >> 16));
-        int baseRed = (int)((byte)areaColor);
-        int baseGreen = (int)((byte)((ushort)areaColor >> 8));
-        int baseBlue = (int)((byte)(areaColor >> 16));
+        int darkRed = (byte)darkColor;
+        int darkGreen = (byte)((ushort)darkColor >> 8);
+        int darkBlue = (byte)(darkColor >> 16);
+        int baseRed = (byte)areaColor;
+        int baseGreen = (byte)((ushort)areaColor >> 8);
+        int baseBlue = (byte)(areaColor >> 16);
         if (bVert != 0)
         {
             // The interior is narrowed by one pixel each side, so the frame stays visible.
@@ -601,12 +597,12 @@ internal unsafe partial class Module1
                     if (i > half)
                     {
                         int amount = (highlight > 100) ? 100 : highlight;
-                        uint shadeColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
+                        uint shadeColor = ((uint)(byte)blue << 8 | (uint)(byte)green) << 8 | (uint)(byte)red;
                         lineColor = BlendColors(shadeColor, 16777215u, (uint)amount);
                     }
                     else
                     {
-                        lineColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
+                        lineColor = ((uint)(byte)blue << 8 | (uint)(byte)green) << 8 | (uint)(byte)red;
                     }
                     DcFillSolidRect(pDC, x, i + y, lineWidth, 1, lineColor);
                     i--;
@@ -648,12 +644,12 @@ internal unsafe partial class Module1
                     if (i < half)
                     {
                         int amount = (highlight > 100) ? 100 : highlight;
-                        uint shadeColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
+                        uint shadeColor = ((uint)(byte)blue << 8 | (uint)(byte)green) << 8 | (uint)(byte)red;
                         lineColor = BlendColors(shadeColor, 16777215u, (uint)amount);
                     }
                     else
                     {
-                        lineColor = ((uint)((byte)blue) << 8 | (uint)((byte)green)) << 8 | (uint)((byte)red);
+                        lineColor = ((uint)(byte)blue << 8 | (uint)(byte)green) << 8 | (uint)(byte)red;
                     }
                     DcFillSolidRect(pDC, i + x, y, 1, areaHeight, lineColor);
                     i++;
@@ -710,7 +706,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void RegisterChartDataCleanup()
     {
-        _atexit_m((delegate*<void>)(&CleanupChartData));
+        _atexit_m(&CleanupChartData);
     }
 
     internal static unsafe int ChartHistoryIsKeepingRecords(ChartHistory* b)
@@ -868,7 +864,7 @@ internal unsafe partial class Module1
         if (*(int*)b != 0)
         {
             ContainerBaseOrphanAll((std._Container_base0*)b);
-            delete((void*)(*(int*)b));
+            delete((void*)*(int*)b);
         }
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
@@ -893,8 +889,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void ChartVectorPushBack(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _Val)
     {
-        uint end = (uint)(*(int*)((byte*)b + 4));
-        if ((uint)_Val < end && (uint)(*(int*)b) <= (uint)_Val)
+        uint end = (uint)*(int*)((byte*)b + 4);
+        if ((uint)_Val < end && (uint)*(int*)b <= (uint)_Val)
         {
             uint index = (uint)(((int)_Val - *(int*)b) >> 2);
             // The storage is full when the last pointer reaches the end of capacity.
@@ -902,7 +898,7 @@ internal unsafe partial class Module1
             {
                 ChartCtrlVectorReserve(b, 1u);
             }
-            ChartVectorConsValFromStorage((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), (ChartCtrlBase**)((int)(index * 4u) + *(int*)b));
+            ChartVectorConsValFromStorage((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)*(int*)((byte*)b + 4), (ChartCtrlBase**)((int)(index * 4u) + *(int*)b));
             *(int*)((byte*)b + 4) = *(int*)((byte*)b + 4) + 4;
             return;
         }
@@ -910,13 +906,13 @@ internal unsafe partial class Module1
         {
             ChartCtrlVectorReserve(b, 1u);
         }
-        ChartVectorConsVal((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)(*(int*)((byte*)b + 4)), _Val);
+        ChartVectorConsVal((std.allocator_ChartCtrlBase_ptr*)((byte*)b + 12), (ChartCtrlBase**)*(int*)((byte*)b + 4), _Val);
         *(int*)((byte*)b + 4) = *(int*)((byte*)b + 4) + 4;
     }
 
     internal static unsafe ChartCtrlBase** ChartVectorIteratorDeref(std.vector_ChartCtrlBase_ptr_iterator* b)
     {
-        return (ChartCtrlBase**)(*(int*)b);
+        return (ChartCtrlBase**)*(int*)b;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -932,18 +928,9 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ChartVectorInside(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _Ptr)
     {
-        int inRange;
         // True only for addresses in the used range, from the first element up to but not
         // including the last.
-        if ((uint)_Ptr < (uint)(*(int*)((byte*)b + 4)) && (uint)(*(int*)b) <= (uint)_Ptr)
-        {
-            inRange = 1;
-        }
-        else
-        {
-            inRange = 0;
-        }
-        return (byte)inRange != 0;
+        return (uint)_Ptr < (uint)*(int*)((byte*)b + 4) && (uint)*(int*)b <= (uint)_Ptr;
     }
 
     internal static unsafe void ChartVectorTidy(std.vector_ChartCtrlBase_ptr* b)
@@ -951,7 +938,7 @@ internal unsafe partial class Module1
         if (*(int*)b != 0)
         {
             ContainerBaseOrphanAll((std._Container_base0*)b);
-            delete((void*)(*(int*)b));
+            delete((void*)*(int*)b);
         }
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
@@ -999,7 +986,7 @@ internal unsafe partial class Module1
 
     internal static unsafe ChartCtrlBase** ChartVectorConstIteratorDeref(std.vector_ChartCtrlBase_ptr_const_iterator* b)
     {
-        return (ChartCtrlBase**)(*(int*)b);
+        return (ChartCtrlBase**)*(int*)b;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1040,9 +1027,7 @@ internal unsafe partial class Module1
         unchecked
         {
             uint grown = (1073741823u - half < capacity) ? 0u : (half + capacity);
-            uint candidate = grown;
-            uint result = (candidate >= _Count) ? candidate : _Count;
-            return result;
+            return (grown >= _Count) ? grown : _Count;
         }
     }
 
