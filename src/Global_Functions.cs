@@ -208,22 +208,20 @@ internal partial class Global_Functions
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsDifferent(ATL.CStringW* str1, ATL.CStringW* str2)
     {
-        int different;
         // Returns true whenever the comparison is nonzero. Equal strings give false.
-        if (StringCompare(str1, StringGetString((ATL.CSimpleStringW*)str2)) == 0) { different = 0; } else { different = 1; }
-        return (byte)different != 0;
+        return StringCompare(str1, StringGetString((ATL.CSimpleStringW*)str2)) != 0;
     }
     [SecuritySafeCritical]
-    internal static unsafe WLRemoting.IEthAdapterObject GetEthAdapterObject(EthAdapterRoot* root) { var i_ptr = new IntPtr(*(int*)root); var i_h = (GCHandle)i_ptr; return (WLRemoting.IEthAdapterObject)(i_h.Target); }
+    internal static unsafe WLRemoting.IEthAdapterObject GetEthAdapterObject(EthAdapterRoot* root) { return (WLRemoting.IEthAdapterObject)((GCHandle)new IntPtr(*(int*)root)).Target; }
     [SecuritySafeCritical]
-    internal static unsafe WLRemoting.IWWanAdapterObject GetWWanAdapterObject(WWanAdapterRoot* root) { var i_ptr = new IntPtr(*(int*)root); var i_h = (GCHandle)i_ptr; return (WLRemoting.IWWanAdapterObject)(i_h.Target); }
+    internal static unsafe WLRemoting.IWWanAdapterObject GetWWanAdapterObject(WWanAdapterRoot* root) { return (WLRemoting.IWWanAdapterObject)((GCHandle)new IntPtr(*(int*)root)).Target; }
     internal static unsafe CRuntimeClass* GetSharedBaseClass() { return GetDialogBaseClass(); }
     internal static unsafe void DoDataExchange(HSMAdvSharedDlg* this_, CDataExchange* pDX)
     {
         uint* e = (uint*)((nint)this_ + SharedPortValue);
         // DDX_Text runs before DDV_MinMaxUInt, so the range check sees the value just exchanged.
         // Non-numeric text fails in DDX_Text first.
-        DDX_Text(pDX, 1339, e);
+        DDX_Text(pDX, IDC_SHARED_PORT, e);
         // Accepted range is 1 to 65535. 0 and anything above 16 bits fail validation, and MFC then
         // stops the exchange.
         DDV_MinMaxUInt(pDX, *e, 1, 65535);
@@ -252,7 +250,7 @@ internal partial class Global_Functions
         BitmapButtonSetChecked(ButtonAt(this_, Aps2WpsMethodsRadio), false);
         // Control 1356 is enabled only in the Aps2Wps mode. 1329 is enabled in both modes.
         CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1356), 0);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1329), 1);
+        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
         *(sbyte*)((nint)this_ + WpsIsAps2Wps) = 0;
     }
     internal static unsafe void OnBnClickedBtnAps2Wps(HSMAdvWpsSettingsDlg* this_)
@@ -263,14 +261,14 @@ internal partial class Global_Functions
         BitmapButtonSetChecked(ButtonAt(this_, WpsMethodsRadio), false);
         // Unlike the WPS mode, 1356 is enabled here.
         CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1356), 1);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1329), 1);
+        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
         *(sbyte*)((nint)this_ + WpsIsAps2Wps) = 1;
     }
     /// <summary>
     /// bShow is normalized to 0 or 1, which are SW_HIDE and SW_SHOWNORMAL. A missing control is
     /// skipped rather than dereferenced.
     /// </summary>
-    internal static unsafe void ShowCtrls(HSMAdvWpsSettingsDlg* this_, int bShow) { int _36; if (bShow == 0) { _36 = 0; } else { _36 = 1; } CWnd* pStaticForApPin; CWnd* pApPin; int nShow = _36; pApPin = CWndGetDlgItem((CWnd*)this_, 1333); if (pApPin != null) { CWndShowWindow(pApPin, nShow); } pStaticForApPin = CWndGetDlgItem((CWnd*)this_, 1356); if (pStaticForApPin != null) { CWndShowWindow(pStaticForApPin, nShow); } }
+    internal static unsafe void ShowCtrls(HSMAdvWpsSettingsDlg* this_, int bShow) { CWnd* pStaticForApPin; CWnd* pApPin; int nShow = bShow != 0 ? 1 : 0; pApPin = CWndGetDlgItem((CWnd*)this_, 1333); if (pApPin != null) { CWndShowWindow(pApPin, nShow); } pStaticForApPin = CWndGetDlgItem((CWnd*)this_, 1356); if (pStaticForApPin != null) { CWndShowWindow(pStaticForApPin, nShow); } }
     internal static unsafe void m_pBtnWPS_EnableWindow(HSMMainDlg* this_) { *IntAt(this_, MainWps) = 1; }
     internal static unsafe int GetEnableId(CVirtualWlBaseTrayFrame* this_) { return *IntAt(this_, TrayFrameEnableId); }
     internal static unsafe int GetWiFiDirectReady(HSMDiscoveredDeviceDlg* this_) { return *IntAt(this_, DiscoveredWiFiDirectReady); }
@@ -433,7 +431,7 @@ internal partial class Global_Functions
     /// <summary>
     /// The last requested state is stored before the three controls are shown or hidden together.
     /// </summary>
-    internal static unsafe void RefreshSimpleConfigHelpMessage(HSMHelpPageDlg* this_, [MarshalAs(UnmanagedType.U1)] bool bShow) { CWnd* pFirstHBar; CWnd* pSimpleContet; CWnd* pstaForSimle1 = CWndGetDlgItem((CWnd*)this_, 1309); pFirstHBar = CWndGetDlgItem((CWnd*)this_, 1307); pSimpleContet = CWndGetDlgItem((CWnd*)this_, 1308); *(bool*)((nint)this_ + HelpLastState) = bShow; if (true == bShow) { CWndShowWindow(pstaForSimle1, 5); CWndShowWindow(pFirstHBar, 5); CWndShowWindow(pSimpleContet, 5); } else { CWndShowWindow(pstaForSimle1, 0); CWndShowWindow(pFirstHBar, 0); CWndShowWindow(pSimpleContet, 0); } }
+    internal static unsafe void RefreshSimpleConfigHelpMessage(HSMHelpPageDlg* this_, [MarshalAs(UnmanagedType.U1)] bool bShow) { CWnd* pFirstHBar; CWnd* pSimpleContet; CWnd* pstaForSimle1 = CWndGetDlgItem((CWnd*)this_, 1309); pFirstHBar = CWndGetDlgItem((CWnd*)this_, 1307); pSimpleContet = CWndGetDlgItem((CWnd*)this_, 1308); *(bool*)((nint)this_ + HelpLastState) = bShow; if (bShow) { CWndShowWindow(pstaForSimle1, 5); CWndShowWindow(pFirstHBar, 5); CWndShowWindow(pSimpleContet, 5); } else { CWndShowWindow(pstaForSimle1, 0); CWndShowWindow(pFirstHBar, 0); CWndShowWindow(pSimpleContet, 0); } }
     internal static unsafe void SelectApOff(HSMHelpPageDlg* this_)
     {
         // Radio states go off for AP-on and on for AP-off, then the simple-config help is always
@@ -604,5 +602,5 @@ internal partial class Global_Functions
     /// The icon is destroyed at most once. The field is zeroed afterwards, so a second destroy
     /// finds 0 and skips it.
     /// </summary>
-    internal static unsafe void OnDestroy(HSMWiFiDirectInviteDlg* this_) { CWndOnDestroy((CWnd*)this_); uint icon = (uint)(*IntAt(this_, InviteIcon)); if (icon != 0) { DestroyIcon((HICON__*)(nint)icon); *IntAt(this_, InviteIcon) = 0; } }
+    internal static unsafe void OnDestroy(HSMWiFiDirectInviteDlg* this_) { CWndOnDestroy((CWnd*)this_); uint icon = (uint)*IntAt(this_, InviteIcon); if (icon != 0) { DestroyIcon((HICON__*)(nint)icon); *IntAt(this_, InviteIcon) = 0; } }
 }

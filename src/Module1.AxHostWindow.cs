@@ -10,7 +10,7 @@ internal partial class Module1 {
         int num2 = 1;
         AxHostWindowReleaseAll((ATL.CAxHostWindow*)((nint)b - 36));
         bool flag = false;
-        num = (uint)(*(int*)((nint)b - 32));
+        num = (uint)*(int*)((nint)b - 32);
         // A current window that differs from the new one is repainted and released before the new
         // one is taken.
         if (num != 0 && (int)num != (nint)hWnd)
@@ -37,7 +37,7 @@ internal partial class Module1 {
             if (num2 < 0)
             {
                 AxHostWindowReleaseAll((ATL.CAxHostWindow*)((nint)b - 36));
-                num = (uint)(*(int*)((nint)b - 32));
+                num = (uint)*(int*)((nint)b - 32);
                 if (num != 0)
                 {
                     RedrawWindow(num, 0, 0, 1287u);
@@ -91,8 +91,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbAllowWindowless = num2;
+        *pbAllowWindowless = (short)num;
         return 0;
     }
 
@@ -166,8 +165,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbUserMode = num2;
+        *pbUserMode = (short)num;
         return 0;
     }
 
@@ -191,8 +189,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbDisplayAsDefault = num2;
+        *pbDisplayAsDefault = (short)num;
         return 0;
     }
 
@@ -223,8 +220,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbMessageReflect = num2;
+        *pbMessageReflect = (short)num;
         return 0;
     }
 
@@ -302,8 +298,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbAllowContextMenu = num2;
+        *pbAllowContextMenu = (short)num;
         return 0;
     }
 
@@ -326,8 +321,7 @@ internal partial class Module1 {
             num = ~num;
         }
 
-        short num2 = (short)num;
-        *pbAllowShowUI = num2;
+        *pbAllowShowUI = (short)num;
         return 0;
     }
 
@@ -345,8 +339,7 @@ internal partial class Module1 {
         }
 
         // SysAllocString copies the stored string, so the caller owns and frees the returned copy.
-        char* value = (char*)(*(int*)((nint)b + 156));
-        *(int*)pbstrOptionKeyPath = (int)SysAllocString(value);
+        *(int*)pbstrOptionKeyPath = (int)SysAllocString((char*)*(int*)((nint)b + 156));
         return 0;
     }
 
@@ -639,8 +632,7 @@ internal partial class Module1 {
 
     internal unsafe static ATL.akw* InitNull(ATL.akw* b)
     {
-        ATL.cc* ptr = (ATL.cc*)((nint)b + 4);
-        *(int*)ptr = 0;
+        *(int*)((nint)b + 4) = 0;
         return b;
     }
 
@@ -838,7 +830,7 @@ internal partial class Module1 {
         // Only after the loop is the event closed and WM_QUIT (18) posted to the thread id stored
         // at b + 48.
         CloseHandle(*(int*)((nint)b + 52));
-        PostThreadMessageW((uint)(*(int*)((nint)b + 48)), 18u, 0u, 0);
+        PostThreadMessageW((uint)*(int*)((nint)b + 48), 18u, 0u, 0);
     }
 
     internal unsafe static CRuntimeClass* AdvMediaShareDlgGetBaseClass()
@@ -862,31 +854,31 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void AdvMediaShareDlgInitControls(HWHAdvMediaShareDlg* b)
     {
-        HWHAdvMediaShareDlg* ptr = (HWHAdvMediaShareDlg*)((nint)b + 540);
-        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr, 1593u, (CWnd*)b);
+        CBCMBitmapButton* ptr = (CBCMBitmapButton*)((nint)b + 540);
+        BcmBitmapButtonSubclassDlgItem(ptr, 1593u, (CWnd*)b);
         BitmapButtonLoadBitmaps((CBitmapButton*)ptr, 168, 168, 2310, 2311);
-        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr, true);
-        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr, true);
-        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr, true);
-        HWHAdvMediaShareDlg* ptr2 = (HWHAdvMediaShareDlg*)((nint)b + 716);
-        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr2, 1596u, (CWnd*)b);
+        BcmBitmapButtonSetResizeBitmap(ptr, true);
+        BcmBitmapButtonSetDrawText(ptr, true);
+        BcmBitmapButtonSetTextColorWhite(ptr, true);
+        CBCMBitmapButton* ptr2 = (CBCMBitmapButton*)((nint)b + 716);
+        BcmBitmapButtonSubclassDlgItem(ptr2, 1596u, (CWnd*)b);
         BitmapButtonLoadBitmaps((CBitmapButton*)ptr2, 168, 168, 2310, 2311);
-        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr2, true);
-        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr2, true);
-        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr2, true);
-        HWHAdvMediaShareDlg* ptr3 = (HWHAdvMediaShareDlg*)((nint)b + 892);
-        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr3, 1594u, (CWnd*)b);
+        BcmBitmapButtonSetResizeBitmap(ptr2, true);
+        BcmBitmapButtonSetDrawText(ptr2, true);
+        BcmBitmapButtonSetTextColorWhite(ptr2, true);
+        CBCMBitmapButton* ptr3 = (CBCMBitmapButton*)((nint)b + 892);
+        BcmBitmapButtonSubclassDlgItem(ptr3, 1594u, (CWnd*)b);
         BitmapButtonLoadBitmaps((CBitmapButton*)ptr3, 168, 168, 2310, 2311);
-        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr3, true);
-        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr3, true);
-        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr3, true);
+        BcmBitmapButtonSetResizeBitmap(ptr3, true);
+        BcmBitmapButtonSetDrawText(ptr3, true);
+        BcmBitmapButtonSetTextColorWhite(ptr3, true);
         CusBaseDlgInitControls((CusBaseDlg*)b);
-        HWHAdvMediaShareDlg* ptr4 = (HWHAdvMediaShareDlg*)((nint)b + 1068);
-        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)ptr4, 1601u, (CWnd*)b);
+        CBCMBitmapButton* ptr4 = (CBCMBitmapButton*)((nint)b + 1068);
+        BcmBitmapButtonSubclassDlgItem(ptr4, 1601u, (CWnd*)b);
         BitmapButtonLoadBitmaps((CBitmapButton*)ptr4, 168, 168, 2310, 2311);
-        BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)ptr4, true);
-        BcmBitmapButtonSetDrawText((CBCMBitmapButton*)ptr4, true);
-        BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)ptr4, true);
+        BcmBitmapButtonSetResizeBitmap(ptr4, true);
+        BcmBitmapButtonSetDrawText(ptr4, true);
+        BcmBitmapButtonSetTextColorWhite(ptr4, true);
     }
 
     internal unsafe static HBRUSH__* AdvMediaShareDlgOnCtlColor(HWHAdvMediaShareDlg* b, CDC* pDC, CWnd* pWnd, uint nCtlColor)
@@ -920,14 +912,14 @@ internal partial class Module1 {
 
     internal unsafe static IDispatch* GetPointer(ATL.eo* b)
     {
-        return (IDispatch*)(*(int*)b);
+        return (IDispatch*)*(int*)b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool NotEqual(ATL.eo* b, IDispatch* pT)
     {
         // True when the stored pointer differs from pT. Equal is the equality form.
-        return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
+        return *(int*)b != (nint)pT;
     }
 
     internal unsafe static ATL.cc* InitNull(ATL.cc* b)
@@ -938,7 +930,7 @@ internal partial class Module1 {
 
     internal unsafe static IUnknown* GetPointer(ATL.ep* b)
     {
-        return (IUnknown*)(*(int*)b);
+        return (IUnknown*)*(int*)b;
     }
 
     internal unsafe static IUnknown** AddressOf(ATL.ep* b)
@@ -948,19 +940,19 @@ internal partial class Module1 {
 
     internal unsafe static ATL.eq* Arrow(ATL.ep* b)
     {
-        return (ATL.eq*)(*(int*)b);
+        return (ATL.eq*)*(int*)b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool NotEqual(ATL.ep* b, IUnknown* pT)
     {
-        return (((*(int*)b == (nint)pT) ? 1u : 0u) == 0 ? 1u : 0u) != 0;
+        return *(int*)b != (nint)pT;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool Equal(ATL.ep* b, IUnknown* pT)
     {
-        return ((*(int*)b == (nint)pT) ? 1u : 0u) != 0;
+        return *(int*)b == (nint)pT;
     }
 
     internal unsafe static ATL.ce* InitNull(ATL.ce* b)
@@ -971,12 +963,12 @@ internal partial class Module1 {
 
     internal unsafe static IPersistStream* GetPointer(ATL.er* b)
     {
-        return (IPersistStream*)(*(int*)b);
+        return (IPersistStream*)*(int*)b;
     }
 
     internal unsafe static ATL.et* Arrow(ATL.er* b)
     {
-        return (ATL.et*)(*(int*)b);
+        return (ATL.et*)*(int*)b;
     }
 
     /// <summary>
@@ -990,7 +982,7 @@ internal partial class Module1 {
         int num2 = *(int*)((nint)b + 8);
         if (num == num2)
         {
-            uint num3 = (uint)(*(int*)b);
+            uint num3 = (uint)*(int*)b;
             // When the array is full, t must not point into the current buffer, because _recalloc
             // may move the buffer and t would then refer to the freed block.
             if ((nuint)t >= num3 && (nuint)t < (uint)(num2 * 2 + (int)num3))
@@ -1047,14 +1039,14 @@ internal partial class Module1 {
 
     internal unsafe static void SimpleMapRemoveAll(ATL.ez* b)
     {
-        uint num = (uint)(*(int*)b);
+        uint num = (uint)*(int*)b;
         if (num != 0)
         {
             free(num);
             *(int*)b = 0;
         }
 
-        num = (uint)(*(int*)((nint)b + 4));
+        num = (uint)*(int*)((nint)b + 4);
         if (num != 0)
         {
             free(num);
@@ -1098,14 +1090,14 @@ internal partial class Module1 {
 
     internal unsafe static void DestroySimpleMap(ATL.ez* b)
     {
-        uint num = (uint)(*(int*)b);
+        uint num = (uint)*(int*)b;
         if (num != 0)
         {
             free(num);
             *(int*)b = 0;
         }
 
-        num = (uint)(*(int*)((nint)b + 4));
+        num = (uint)*(int*)((nint)b + 4);
         if (num != 0)
         {
             free(num);
@@ -1122,7 +1114,7 @@ internal partial class Module1 {
         if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
         {
             // The index is multiplied by 4 because entries are 32-bit pointers.
-            return (char**)(nIndex * 4 + (*(int*)b));
+            return (char**)(nIndex * 4 + *(int*)b);
         }
 
         RaiseException(3221225612u, 1u, 0u, 0);
@@ -1133,7 +1125,7 @@ internal partial class Module1 {
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
         {
-            return (char**)(nIndex * 4 + (*(int*)((nint)b + 4)));
+            return (char**)(nIndex * 4 + *(int*)((nint)b + 4));
         }
 
         RaiseException(3221225612u, 1u, 0u, 0);
@@ -1187,7 +1179,7 @@ internal partial class Module1 {
 
     internal unsafe static char* GetPointer(ATL.fc* b)
     {
-        return (char*)(*(int*)b);
+        return (char*)*(int*)b;
     }
 
     internal unsafe static char* AllocateElements(ATL.fc* b, uint nElements)
@@ -1216,7 +1208,7 @@ internal partial class Module1 {
             *(int*)b = (int)((nint)b + 4);
         }
 
-        return (char*)(*(int*)b);
+        return (char*)*(int*)b;
     }
 
     internal unsafe static ATL.fe* InitNull(ATL.fe* b)
@@ -1236,7 +1228,7 @@ internal partial class Module1 {
 
     internal unsafe static char* GetPointer(ATL.fe* b)
     {
-        return (char*)(*(int*)b);
+        return (char*)*(int*)b;
     }
 
     internal unsafe static char* AllocateElements(ATL.fe* b, uint nElements)
@@ -1262,6 +1254,6 @@ internal partial class Module1 {
             *(int*)b = (int)((nint)b + 4);
         }
 
-        return (char*)(*(int*)b);
+        return (char*)*(int*)b;
     }
 }

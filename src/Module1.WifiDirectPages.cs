@@ -13,8 +13,8 @@ internal partial class Module1
 		CusBaseDlgOnInitDialog((CusBaseDlg*)b);
 		*(int*)((byte*)b + 552) = Module1.CreateSolidBrush(14145495u);
 		*(int*)((byte*)b + 556) = Module1.LoadImageW(Module1.GetModuleHandleW(0), 187, 1u, 0, 0, 32u);
-		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1561) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
-		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1545) + 32), 368u, (uint)(*(int*)((byte*)b + 556)), 0);
+		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1561) + 32), 368u, (uint)*(int*)((byte*)b + 556), 0);
+		Module1.SendMessageW(*(int*)((byte*)Module1.WndGetDlgItem((CWnd*)b, 1545) + 32), 368u, (uint)*(int*)((byte*)b + 556), 0);
 		CWnd* cwnd = Module1.WndGetDlgItem((CWnd*)b, 1544);
 		// ORs bits into GWL_STYLE (-16) and keeps the existing style bits; the same change is
 		// repeated for nine controls.
@@ -238,18 +238,18 @@ internal partial class Module1
 
     unsafe internal static void AdvWfdSettings_InitControls(HWHAdvWFDSettingsDlg* b)
     {
-		HWHAdvWFDSettingsDlg* firstButton = (HWHAdvWFDSettingsDlg*)((byte*)b + 540);
-		Module1.BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)firstButton, 1590u, (CWnd*)b);
+		CBCMBitmapButton* firstButton = (CBCMBitmapButton*)((byte*)b + 540);
+		Module1.BcmBitmapButtonSubclassDlgItem(firstButton, 1590u, (CWnd*)b);
 		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)firstButton, 168, 168, 2310, 2311);
-		Module1.BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)firstButton, true);
-		Module1.BcmBitmapButtonSetDrawText((CBCMBitmapButton*)firstButton, true);
-		Module1.BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)firstButton, true);
-		HWHAdvWFDSettingsDlg* secondButton = (HWHAdvWFDSettingsDlg*)((byte*)b + 716);
-		Module1.BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)secondButton, 1589u, (CWnd*)b);
+		Module1.BcmBitmapButtonSetResizeBitmap(firstButton, true);
+		Module1.BcmBitmapButtonSetDrawText(firstButton, true);
+		Module1.BcmBitmapButtonSetTextColorWhite(firstButton, true);
+		CBCMBitmapButton* secondButton = (CBCMBitmapButton*)((byte*)b + 716);
+		Module1.BcmBitmapButtonSubclassDlgItem(secondButton, 1589u, (CWnd*)b);
 		Module1.BitmapButtonLoadBitmaps((CBitmapButton*)secondButton, 168, 168, 2310, 2311);
-		Module1.BcmBitmapButtonSetResizeBitmap((CBCMBitmapButton*)secondButton, true);
-		Module1.BcmBitmapButtonSetDrawText((CBCMBitmapButton*)secondButton, true);
-		Module1.BcmBitmapButtonSetTextColorWhite((CBCMBitmapButton*)secondButton, true);
+		Module1.BcmBitmapButtonSetResizeBitmap(secondButton, true);
+		Module1.BcmBitmapButtonSetDrawText(secondButton, true);
+		Module1.BcmBitmapButtonSetTextColorWhite(secondButton, true);
 		Module1.CusBaseDlgInitControls((CusBaseDlg*)b);
     }
 
@@ -273,35 +273,35 @@ internal partial class Module1
 
     unsafe internal static void AdvWfdSettings_ToggleFirstPanel(HWHAdvWFDSettingsDlg* b)
     {
-		HWHAdvWFDSettingsDlg* panel = (HWHAdvWFDSettingsDlg*)((byte*)b + 1244);
-		Module1.WndShowWindow((CWnd*)panel, 0);
+		CWnd* panel = (CWnd*)((byte*)b + 1244);
+		Module1.WndShowWindow(panel, 0);
 		// Flag value 1 means hidden. The panel is hidden first, then shown again only when it was
 		// hidden, and the flag records the new state.
 		if (*(int*)((byte*)b + 1604) == 1)
 		{
-			Module1.WndShowWindow((CWnd*)panel, 5);
+			Module1.WndShowWindow(panel, 5);
 			*(int*)((byte*)b + 1604) = 0;
 		}
 		else
 		{
-			Module1.WndShowWindow((CWnd*)panel, 0);
+			Module1.WndShowWindow(panel, 0);
 			*(int*)((byte*)b + 1604) = 1;
 		}
     }
 
     unsafe internal static void AdvWfdSettings_ToggleSecondPanel(HWHAdvWFDSettingsDlg* b)
     {
-		HWHAdvWFDSettingsDlg* panel = (HWHAdvWFDSettingsDlg*)((byte*)b + 1424);
-		Module1.WndShowWindow((CWnd*)panel, 0);
+		CWnd* panel = (CWnd*)((byte*)b + 1424);
+		Module1.WndShowWindow(panel, 0);
 		// Same rule as the first panel, with the flag at offset 1608.
 		if (*(int*)((byte*)b + 1608) == 1)
 		{
-			Module1.WndShowWindow((CWnd*)panel, 5);
+			Module1.WndShowWindow(panel, 5);
 			*(int*)((byte*)b + 1608) = 0;
 		}
 		else
 		{
-			Module1.WndShowWindow((CWnd*)panel, 0);
+			Module1.WndShowWindow(panel, 0);
 			*(int*)((byte*)b + 1608) = 1;
 		}
     }
@@ -626,10 +626,10 @@ internal partial class Module1
     {
         // The lock at offset 1088 guards the status field, so anyone holding the same lock sees
         // each write complete.
-        HWHConnSettsPageDlg* criticalSection = (HWHConnSettsPageDlg*)((byte*)b + 1088);
-        Module1.EnterCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
+        _RTL_CRITICAL_SECTION* criticalSection = (_RTL_CRITICAL_SECTION*)((byte*)b + 1088);
+        Module1.EnterCriticalSection(criticalSection);
 		*(int*)((byte*)b + 1084) = (int)eAction;
-        Module1.LeaveCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
+        Module1.LeaveCriticalSection(criticalSection);
     }
 
     unsafe internal static void ConnSettsPage_ClearPeerList(HWHConnSettsPageDlg* b)
@@ -768,8 +768,7 @@ internal partial class Module1
 
     unsafe internal static void MapStringToString_SetAt(CMapStringToString* b, char* key, char* newValue)
     {
-		CString* str = Module1.MapStringToStringIndex(b, key);
-		Module1.CStringAssign(str, newValue);
+		Module1.CStringAssign(Module1.MapStringToStringIndex(b, key), newValue);
     }
 
     unsafe internal static __POSITION* MapStringToString_GetStartPosition(CMapStringToString* b)
@@ -787,7 +786,7 @@ internal partial class Module1
     unsafe internal static int Archive_IsStoring(CArchive* b)
     {
         // Bit 0 of the mode field is the load flag, so the result is 1 only while it is clear.
-        return ~(*(int*)((byte*)b + 24)) & 1;
+        return ~*(int*)((byte*)b + 24) & 1;
     }
 
     unsafe internal static void Archive_EnsureRead(CArchive* b, void* lpBuf, uint nCount)
@@ -796,7 +795,7 @@ internal partial class Module1
         // for and 5 read throws.
         if (Module1.ArchiveRead(b, lpBuf, nCount) != nCount)
         {
-            Module1.AfxThrowArchiveException(3, 0);
+            Module1.AfxThrowArchiveException(ArchiveEndOfFile, 0);
         }
     }
 
@@ -817,7 +816,7 @@ internal partial class Module1
 
     unsafe internal static int DevListPage_IsPeerInfoIdle(HWHDevListPageDlg* b)
     {
-        return ((*(int*)((byte*)b + 892) == 0) ? 1 : 0);
+        return (*(int*)((byte*)b + 892) == 0) ? 1 : 0;
     }
 
     unsafe internal static CRuntimeClass* DevListPage_GetBaseClass()
@@ -879,10 +878,10 @@ internal partial class Module1
     {
         // Same lock pattern as the connection page, with the lock at offset 896 and the status at
         // 892.
-        HWHDevListPageDlg* criticalSection = (HWHDevListPageDlg*)((byte*)b + 896);
-        Module1.EnterCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
+        _RTL_CRITICAL_SECTION* criticalSection = (_RTL_CRITICAL_SECTION*)((byte*)b + 896);
+        Module1.EnterCriticalSection(criticalSection);
 		*(int*)((byte*)b + 892) = (int)eAction;
-        Module1.LeaveCriticalSection((_RTL_CRITICAL_SECTION*)criticalSection);
+        Module1.LeaveCriticalSection(criticalSection);
     }
 
     unsafe internal static void DevListPage_SyncScrollBar(HWHDevListPageDlg* b)
@@ -902,28 +901,19 @@ internal partial class Module1
     unsafe internal static bool StringEquals(ATL.CStringT* str1, ATL.CStringT* str2)
     {
         // asis returns 0 when the strings are equal.
-        return ((Module1.CStringCompareNoCase(str1, Module1.CSimpleStringGetString((CSimpleStringT*)str2)) == 0) ? 1 : 0) != 0;
+        return Module1.CStringCompareNoCase(str1, Module1.CSimpleStringGetString((CSimpleStringT*)str2)) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringEquals(ATL.CStringT* str1, char* psz2)
     {
-        return ((Module1.CStringCompareNoCase(str1, psz2) == 0) ? 1 : 0) != 0;
+        return Module1.CStringCompareNoCase(str1, psz2) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     unsafe internal static bool StringNotEquals(ATL.CStringT* str1, char* psz2)
     {
-        int result;
-		if (Module1.CStringCompareNoCase(str1, psz2) == 0)
-		{
-            result = 0;
-		}
-		else
-		{
-            result = 1;
-		}
-		return result != 0;
+        return Module1.CStringCompareNoCase(str1, psz2) != 0;
     }
 
     [SecuritySafeCritical]
