@@ -21,7 +21,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmWpsExchangeCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmWpsExchangeStatics));
+        _atexit_m(&DestroyHsmWpsExchangeStatics);
     }
 
     internal static unsafe CRuntimeClass* HsmWpsExchangeGetBaseClass()
@@ -75,7 +75,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterScrollBarCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyScrollBarBaseStatics));
+        _atexit_m(&DestroyScrollBarBaseStatics);
     }
 
     internal static unsafe void aleh(CWnd* b)
@@ -197,7 +197,7 @@ internal partial class Module1
         }
 
         int num3 = (int)dbl;
-        if (dbl - (double)num3 > 0.5)
+        if (dbl - num3 > 0.5)
         {
             num3++;
         }
@@ -322,8 +322,7 @@ internal partial class Module1
         ScrollBarRecalcLayout(b);
         // Returns the old position only when the clamp changed it, and 0 otherwise. A caller
         // cannot tell "unchanged" from "was 0".
-        int result = ((num6 != *(int*)((nint)b + 136)) ? num6 : 0);
-        return result;
+        return (num6 != *(int*)((nint)b + 136)) ? num6 : 0;
     }
 
     internal static unsafe int ScrollBarBaseOnSetRangeRedraw(CScrollBarBase* b, uint wparam, int lparam)
@@ -339,8 +338,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int ScrollBarBaseOnEnableArrows(CScrollBarBase* b, uint wparam, int lparam)
     {
-        int num = (((wparam & 3) == 0) ? 1 : 0);
-        WndEnableWindow((CWnd*)b, num);
+        WndEnableWindow((CWnd*)b, ((wparam & 3) == 0) ? 1 : 0);
         return 1;
     }
 
@@ -529,41 +527,35 @@ internal partial class Module1
     /// </summary>
     internal static unsafe tagXSB_EAREA ScrollBarBaseHitTest(CScrollBarBase* b, CPoint point)
     {
-        tagPOINT pt = point;
-        if (PtInRect((tagRECT*)((nint)b + 192), pt) == 0)
+        if (PtInRect((tagRECT*)((nint)b + 192), point) == 0)
         {
-            return (tagXSB_EAREA)0;
+            return tagXSB_EAREA.eNone;
         }
 
-        tagPOINT pt2 = point;
-        if (PtInRect((tagRECT*)((nint)b + 208), pt2) != 0)
+        if (PtInRect((tagRECT*)((nint)b + 208), point) != 0)
         {
-            return (tagXSB_EAREA)5;
+            return tagXSB_EAREA.eThumb;
         }
 
-        tagPOINT pt3 = point;
-        if (PtInRect((tagRECT*)((nint)b + 224), pt3) != 0)
+        if (PtInRect((tagRECT*)((nint)b + 224), point) != 0)
         {
-            return (tagXSB_EAREA)1;
+            return tagXSB_EAREA.eTLbutton;
         }
 
-        tagPOINT pt4 = point;
-        if (PtInRect((tagRECT*)((nint)b + 240), pt4) != 0)
+        if (PtInRect((tagRECT*)((nint)b + 240), point) != 0)
         {
-            return (tagXSB_EAREA)2;
+            return tagXSB_EAREA.eBRbutton;
         }
 
-        tagPOINT pt5 = point;
-        if (PtInRect((tagRECT*)((nint)b + 256), pt5) != 0)
+        if (PtInRect((tagRECT*)((nint)b + 256), point) != 0)
         {
-            return (tagXSB_EAREA)3;
+            return tagXSB_EAREA.eTLchannel;
         }
 
-        tagPOINT pt6 = point;
-        return PtInRect((tagRECT*)((nint)b + 272), pt6) switch
+        return PtInRect((tagRECT*)((nint)b + 272), point) switch
         {
-            0 => (tagXSB_EAREA)0,
-            _ => (tagXSB_EAREA)4,
+            0 => tagXSB_EAREA.eNone,
+            _ => tagXSB_EAREA.eBRchannel,
         };
     }
 
@@ -578,19 +570,19 @@ internal partial class Module1
         *(int*)eState = 0;
         switch (eElem)
         {
-            case (tagXSB_EAREA)1:
+            case tagXSB_EAREA.eTLbutton:
                 ptr = (CRect*)((nint)b + 224);
                 break;
-            case (tagXSB_EAREA)2:
+            case tagXSB_EAREA.eBRbutton:
                 ptr = (CRect*)((nint)b + 240);
                 break;
-            case (tagXSB_EAREA)3:
+            case tagXSB_EAREA.eTLchannel:
                 ptr = (CRect*)((nint)b + 256);
                 break;
-            case (tagXSB_EAREA)4:
+            case tagXSB_EAREA.eBRchannel:
                 ptr = (CRect*)((nint)b + 272);
                 break;
-            case (tagXSB_EAREA)5:
+            case tagXSB_EAREA.eThumb:
                 ptr = (CRect*)((nint)b + 208);
                 break;
         }
@@ -610,9 +602,7 @@ internal partial class Module1
         }
         else
         {
-            tagXSB_EDRAWELEM* intPtr = eState;
-            int num = ((*(int*)((nint)b + 176) == (int)eElem) ? 4 : 2);
-            *(int*)intPtr = num;
+            *(int*)eState = (*(int*)((nint)b + 176) == (int)eElem) ? 4 : 2;
         }
 
         return ptr;
@@ -633,12 +623,12 @@ internal partial class Module1
             // Worked example: range 0..99 gives a span of 100, so a 200 pixel channel is 2 pixels
             // per unit. Position 45 gives an offset of 90, and a page of 10 gives a length of 20.
             double num3 = cxyChannel;
-            double num4 = num3 / (double)num2;
+            double num4 = num3 / num2;
             *(double*)((nint)b + 288) = num4;
             double num5 = (*(int*)((nint)b + 136) - num) * num4;
             int num6 = (int)num5;
             *xyThumb = num6;
-            if (fabs_dbl(num5 - (double)num6) > 0.5)
+            if (fabs_dbl(num5 - num6) > 0.5)
             {
                 *xyThumb = num6 + 1;
             }
@@ -646,7 +636,7 @@ internal partial class Module1
             double num7 = (double)(uint)(*(int*)((nint)b + 144)) * *(double*)((nint)b + 288);
             int num8 = (int)num7;
             *cxyThumb = num8;
-            if (fabs_dbl(num7 - (double)num8) > 0.5)
+            if (fabs_dbl(num7 - num8) > 0.5)
             {
                 *cxyThumb = num8 + 1;
             }
@@ -664,7 +654,7 @@ internal partial class Module1
                 int num12 = *xyThumb;
                 double num13 = num11 / num3 * num12;
                 int num14 = (int)num13;
-                if (fabs_dbl(num13 - (double)num14) > 0.5)
+                if (fabs_dbl(num13 - num14) > 0.5)
                 {
                     num14++;
                 }
@@ -736,7 +726,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmTrayFrameCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmTrayFrameStatics));
+        _atexit_m(&DestroyHsmTrayFrameStatics);
     }
 
     internal static unsafe int HsmMainDlgIsConfigureOnly(HSMMainDlg* b)
@@ -805,8 +795,7 @@ internal partial class Module1
         int num = VirtualTrayFramePreparePopupMenu((CVirtualWlBaseTrayFrame*)b, pPopupMenu);
         if (num != 0)
         {
-            int num2 = ((*(int*)((nint)b + 2340) == 0) ? 4421 : 4507);
-            *(int*)((nint)b + 2696) = num2;
+            *(int*)((nint)b + 2696) = (*(int*)((nint)b + 2340) == 0) ? 4421 : 4507;
         }
 
         HsmTrayFrameUpdateSessionItems(b, pPopupMenu, num);
@@ -847,7 +836,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterIsmAdvancedPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyIsmAdvancedPageStatics));
+        _atexit_m(&DestroyIsmAdvancedPageStatics);
     }
 
     internal static unsafe void IsmMainDlgSetConfigureOnly(ISMMainDlg* b, int bConFigureOnly)
@@ -893,7 +882,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterIsmConfigurePageCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyIsmConfigurePageStatics));
+        _atexit_m(&DestroyIsmConfigurePageStatics);
     }
 
     internal static unsafe void IsmMainDlgSetApplyPending(ISMMainDlg* b)
@@ -962,15 +951,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void IsmConfigurePageOnToggle(ISMConfigurePageDlg* b)
     {
-        byte b2 = *((byte*)((nint)b + 168));
+        byte b2 = *(byte*)((nint)b + 168);
         b2 = (byte)(b2 ^ 1u);
-        *((byte*)((nint)b + 168)) = b2;
+        *(byte*)((nint)b + 168) = b2;
         IsmConfigurePageSetToggle(b, b2 != 0);
     }
 
     internal static unsafe void RegisterIsmHelpPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyIsmHelpPageStatics));
+        _atexit_m(&DestroyIsmHelpPageStatics);
     }
 
     internal static unsafe CRuntimeClass* IsmHelpPageGetBaseClass()
@@ -998,12 +987,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void IsmHelpPageShowDetails(ISMHelpPageDlg* b, [MarshalAs(UnmanagedType.U1)] bool bShow)
     {
-        bool num = true;
         CStatic* ptr = (CStatic*)WndGetDlgItem((CWnd*)b, 1309);
         CStatic* ptr2 = (CStatic*)WndGetDlgItem((CWnd*)b, 1307);
         CStatic* ptr3 = (CStatic*)WndGetDlgItem((CWnd*)b, 1308);
         *(bool*)((nint)b + 516) = bShow;
-        if (num == bShow)
+        if (bShow)
         {
             WndShowWindow((CWnd*)ptr, 5);
             WndShowWindow((CWnd*)ptr2, 5);
@@ -1031,7 +1019,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterIsmMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyIsmMainDlgStatics));
+        _atexit_m(&DestroyIsmMainDlgStatics);
     }
 
     internal static unsafe void IsmMainDlgDoDataExchange(ISMMainDlg* b, CDataExchange* pDX)
@@ -1055,7 +1043,7 @@ internal partial class Module1
         if (ptr != null)
         {
             HWND__* window_handle = (HWND__*)(*(int*)((nint)ptr + 32));
-            if (!(0 == (nint)window_handle) && (uint)nOpenTabPage <= 2u)
+            if ((nint)window_handle != 0 && (uint)nOpenTabPage <= 2u)
             {
                 // 4876 is TCM_SETCURSEL and 243 is BM_SETSTATE. The buttons at 1312, 1488 and 1664
                 // belong to pages 0, 1 and 2. The other two are unhighlighted before the selected

@@ -13,7 +13,7 @@ internal partial class Module1 {
         CWnd_Default((CWnd*)dialog);
     }
     internal static unsafe void InitP2PConfDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyP2PConfDlgStatics));
+        _atexit_m(&DestroyP2PConfDlgStatics);
     }
     internal static unsafe int CComboBox_SelectString(CComboBox* comboBox, int nStartAfter, char* lpszString) {
         // Each control wrapper sends the message to the window handle stored at +32 of the control
@@ -231,8 +231,7 @@ internal partial class Module1 {
         if (button != null) {
             // Only BST_CHECKED (1) counts as checked, so an indeterminate state (2) is stored as
             // 0.
-            int isChecked = SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) == 1 ? 1 : 0;
-            *(int*)((nint)dialog + 624) = isChecked;
+            *(int*)((nint)dialog + 624) = SendMessageW(*(int*)((nint)button + 32), 240u, 0u, 0) == 1 ? 1 : 0;
         } else {
             *(int*)((nint)dialog + 624) = 0;
         }
@@ -383,7 +382,7 @@ internal partial class Module1 {
                 // A short read throws an archive exception with cause 3, which is end-of-file in
                 // MFC. The elements read before it stay written.
                 if (CArchive_Read(ar, (void*)current, bytes) != bytes) {
-                    AfxThrowArchiveException(3, 0);
+                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
                 remaining = remaining - chunk;
@@ -392,7 +391,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void InitP2PConnectDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyP2PConnectDlgStatics));
+        _atexit_m(&DestroyP2PConnectDlgStatics);
     }
     internal static unsafe char* CWlNet_GetName(CWlNet* net) {
         return CSimpleString_GetString((ATL.CSimpleString*)((nint)net + 8));
@@ -584,7 +583,7 @@ internal partial class Module1 {
                 uint chunk = remaining < 21474836u ? remaining : 21474836u;
                 uint bytes = chunk * 100u;
                 if (CArchive_Read(ar, (void*)current, bytes) != bytes) {
-                    AfxThrowArchiveException(3, 0);
+                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
                 remaining = remaining - chunk;
@@ -593,7 +592,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void InitP2PDiscoverResultDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyP2PDiscoverResultDlgStatics));
+        _atexit_m(&DestroyP2PDiscoverResultDlgStatics);
     }
     internal static unsafe int CListCtrl_DeleteAllItems(CListCtrl* listCtrl) {
         return SendMessageW(*(int*)((nint)listCtrl + 32), 4105u, 0u, 0);
@@ -693,7 +692,7 @@ internal partial class Module1 {
         PostMessageW(*(int*)((nint)dialog + 32), 16u, 0u, 0);
     }
     internal static unsafe void InitP2PICSPrefDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyP2PICSPrefDlgStatics));
+        _atexit_m(&DestroyP2PICSPrefDlgStatics);
     }
     internal static unsafe int CListBox_SetCurSel(CListBox* listBox, int nSelect) {
         return SendMessageW(*(int*)((nint)listBox + 32), 390u, (uint)nSelect, 0);
@@ -773,7 +772,7 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void InitP2POpenWPSDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyP2POpenWPSDlgStatics));
+        _atexit_m(&DestroyP2POpenWPSDlgStatics);
     }
     internal static unsafe CRuntimeClass* P2POpenWPSDlg_GetBaseClass() {
         return CBaseDlg_GetThisClass();
@@ -784,7 +783,7 @@ internal partial class Module1 {
         return P2POpenWPSDlg_GetThisMessageMap();
     }
     internal static unsafe void InitPinDisplayDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyPinDisplayDlgStatics));
+        _atexit_m(&DestroyPinDisplayDlgStatics);
     }
     internal static unsafe CRuntimeClass* PinDisplayDlg_GetBaseClass() {
         return CBaseDlg_GetThisClass();
@@ -796,7 +795,7 @@ internal partial class Module1 {
         return PinDisplayDlg_GetThisMessageMap();
     }
     internal static unsafe void InitPinKeypadDlgStatics() {
-        _atexit_m((delegate*<void>)(&DestroyPinKeypadDlgStatics));
+        _atexit_m(&DestroyPinKeypadDlgStatics);
     }
     internal static unsafe CRuntimeClass* PinKeypadDlg_GetBaseClass() {
         return CBaseDlg_GetThisClass();
@@ -808,7 +807,7 @@ internal partial class Module1 {
         return PinKeypadDlg_GetThisMessageMap();
     }
     internal static unsafe void InitPeerInfoStatics() {
-        _atexit_m((delegate*<void>)(&DestroyPeerInfoStatics));
+        _atexit_m(&DestroyPeerInfoStatics);
     }
     internal static unsafe int CListCtrl_SetColumn(CListCtrl* listCtrl, int nCol, tagLVCOLUMNW* pColumn) {
         return SendMessageW(*(int*)((nint)listCtrl + 32), 4192u, (uint)nCol, pColumn);

@@ -23,7 +23,7 @@ internal partial class Module1
     {
         // Swaps the two bytes, so 0x1234 becomes 0x3412. The mask keeps the moved low byte within
         // 16 bits, so the checked cast cannot overflow.
-        return checked((ushort)((uint)(int)(unchecked((ushort)((uint)val << 8 & 65280u))) | (uint)val >> 8));
+        return checked((ushort)((uint)unchecked((ushort)((uint)val << 8 & 65280u)) | (uint)val >> 8));
     }
 
     internal static unsafe void DestroyEntry(std.hlc* self)
@@ -190,7 +190,7 @@ internal partial class Module1
         {
             do
             {
-                int handle = ((child == null) ? 0 : (*(int*)((nint)child + 32)));
+                int handle = (child == null) ? 0 : *(int*)((nint)child + 32);
                 switch (GetWindowLongW(handle, -16) & 0xF)
                 {
                     case 2:
@@ -264,7 +264,7 @@ internal partial class Module1
 
     internal static unsafe ATL.CStringT** GetHeadString(hpy* self)
     {
-        return (ATL.CStringT**)((*(int*)((nint)self + 4)) + 8);
+        return (ATL.CStringT**)(*(int*)((nint)self + 4) + 8);
     }
 
     internal static unsafe ATL.CStringT* RemoveHeadString(hpy* self)
@@ -325,7 +325,7 @@ internal partial class Module1
 
     internal static unsafe int ByteArraySize(CByteArray* self)
     {
-        return *(int*)((nint)self + (nint)8);
+        return *(int*)((nint)self + 8);
     }
 
     internal static unsafe void RegisterCleanup06()
@@ -385,7 +385,7 @@ internal partial class Module1
 
     internal static unsafe void DeleteBogusMenuSeparators(CMenu* pMenu)
     {
-        if (pMenu != null && IsMenu(*(int*)((nint)pMenu + (nint)4)) != 0)
+        if (pMenu != null && IsMenu(*(int*)((nint)pMenu + 4)) != 0)
         {
             uint position = 0u;
             int previousWasSeparator = 0;
@@ -503,7 +503,7 @@ internal partial class Module1
 
     internal static unsafe byte* ByteArrayData(CByteArray* self)
     {
-        return (byte*)(*(int*)((nint)self + (nint)4));
+        return (byte*)(*(int*)((nint)self + 4));
     }
 
     internal static unsafe void RegisterCleanup08()
@@ -513,12 +513,12 @@ internal partial class Module1
 
     internal static unsafe void RegistrySetView(Registry* self, uint view)
     {
-        *(int*)((nint)self + (nint)20) = (int)view;
+        *(int*)((nint)self + 20) = (int)view;
     }
 
     internal static unsafe uint RegistryGetView(Registry* self)
     {
-        uint view = (uint)(*(int*)((nint)self + (nint)20));
+        uint view = (uint)(*(int*)((nint)self + 20));
         // A stored view of 0 means the s_defaultRegistryView default is used.
         return (view != 0) ? view : s_defaultRegistryView;
     }
@@ -527,7 +527,7 @@ internal partial class Module1
     {
         if (self != reg)
         {
-            uint storedView = (uint)(*(int*)((nint)self + (nint)20));
+            uint storedView = (uint)(*(int*)((nint)self + 20));
             uint view = ((storedView != 0) ? storedView : s_defaultRegistryView);
             // The key this object held is closed. Opening reg's key with a null subkey gives this
             // object its own handle to the same key. It uses this object's view (or the s_defaultRegistryView
@@ -584,19 +584,19 @@ internal partial class Module1
 
     internal static unsafe void RegistryClose(Registry* self)
     {
-        uint changeEvent = (uint)(*(int*)((nint)self + (nint)12));
+        uint changeEvent = (uint)(*(int*)((nint)self + 12));
         if (changeEvent != 0)
         {
             CloseHandle(changeEvent);
-            *(int*)((nint)self + (nint)12) = 0;
+            *(int*)((nint)self + 12) = 0;
         }
         // The key field is zeroed even when no key was open. Offset 4 keeps RegCloseKey's result.
-        uint key = (uint)(*(int*)((nint)self + (nint)8));
+        uint key = (uint)(*(int*)((nint)self + 8));
         if (key != 0)
         {
-            *(int*)((nint)self + (nint)4) = RegCloseKey(key);
+            *(int*)((nint)self + 4) = RegCloseKey(key);
         }
-        *(int*)((nint)self + (nint)8) = 0;
+        *(int*)((nint)self + 8) = 0;
     }
 
     internal static unsafe void RegistrySetStringValue(Registry* self, HKEY__* hKey, char* name, ATL.CStringT* value)
@@ -604,7 +604,7 @@ internal partial class Module1
         // The byte count includes the terminator, so "abc" is written as 8 bytes of type 1
         // (REG_SZ).
         int length = CSimpleStringGetLength((ATL.CSimpleStringT*)value);
-        *(int*)((nint)self + (nint)4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)CSimpleStringGetString((ATL.CSimpleStringT*)value), (uint)(length * 2 + 2));
+        *(int*)((nint)self + 4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)CSimpleStringGetString((ATL.CSimpleStringT*)value), (uint)(length * 2 + 2));
     }
 
     internal static unsafe void RegistrySetStringValue(Registry* self, ATL.CStringT* path, ATL.CStringT* value)
@@ -619,12 +619,12 @@ internal partial class Module1
 
     internal static unsafe void RegistrySetBinaryValue(Registry* self, ATL.CStringT* path, CByteArray* value)
     {
-        RegistrySetPathValue(self, path, (byte*)(*(int*)((nint)value + (nint)4)), (uint)(*(int*)((nint)value + (nint)8)));
+        RegistrySetPathValue(self, path, (byte*)(*(int*)((nint)value + 4)), (uint)(*(int*)((nint)value + 8)));
     }
 
     internal static unsafe void RegistrySetBinaryValue(Registry* self, HKEY__* hKey, char* vName, byte* pData, uint dwDataLen)
     {
-        *(int*)((nint)self + (nint)4) = RegSetValueExW(hKey, vName, 0u, 3u, pData, dwDataLen);
+        *(int*)((nint)self + 4) = RegSetValueExW(hKey, vName, 0u, 3u, pData, dwDataLen);
     }
 
     internal static unsafe void RegistryDeleteValue(Registry* self, HKEY__* hKey, char* vName)
@@ -632,10 +632,10 @@ internal partial class Module1
         // When no value of that name can be deleted, a subkey of the same name is tried. Offset 4
         // ends with the last call's status.
         int status = RegDeleteValueW(hKey, vName);
-        *(int*)((nint)self + (nint)4) = status;
+        *(int*)((nint)self + 4) = status;
         if (status != 0)
         {
-            *(int*)((nint)self + (nint)4) = RegDeleteKeyW(hKey, vName);
+            *(int*)((nint)self + 4) = RegDeleteKeyW(hKey, vName);
         }
     }
 
@@ -644,56 +644,56 @@ internal partial class Module1
         // Auto-reset event, created signalled; a successful zero-timeout wait in
         // RegistryCheckChanged clears it again.
         void* changeEvent = CreateEventW(null, 0, 1, null);
-        *(int*)((nint)self + (nint)12) = (int)changeEvent;
+        *(int*)((nint)self + 12) = (int)changeEvent;
         if (changeEvent != null)
         {
             // Filter 5 asks for name and last-set changes across the whole subtree, and the final
             // 1 makes the call return at once and signal the event later. Each request fires only
             // once, so RegistryCheckChanged has to re-arm it.
-            int status = RegNotifyChangeKeyValue(*(int*)((nint)self + (nint)8), 1, 5u, changeEvent, 1);
-            *(int*)((nint)self + (nint)4) = status;
+            int status = RegNotifyChangeKeyValue(*(int*)((nint)self + 8), 1, 5u, changeEvent, 1);
+            *(int*)((nint)self + 4) = status;
             // On failure the event is closed and its field zeroed, so RegistryCheckChanged always
             // returns 0 for this key.
             if (status != 0)
             {
-                CloseHandle(*(int*)((nint)self + (nint)12));
-                *(int*)((nint)self + (nint)12) = 0;
+                CloseHandle(*(int*)((nint)self + 12));
+                *(int*)((nint)self + 12) = 0;
             }
             else
             {
                 // Signalling right after arming makes the first RegistryCheckChanged report a
                 // change, so callers read the settings once before any real edit happens.
-                SetEvent(*(int*)((nint)self + (nint)12));
+                SetEvent(*(int*)((nint)self + 12));
             }
         }
         else
         {
-            *(int*)((nint)self + (nint)4) = (int)GetLastError();
+            *(int*)((nint)self + 4) = (int)GetLastError();
         }
     }
 
     internal static unsafe void* RegistryGetChangeEvent(Registry* self)
     {
-        return (void*)(*(int*)((nint)self + (nint)12));
+        return (void*)(*(int*)((nint)self + 12));
     }
 
     internal static unsafe int RegistryCheckChanged(Registry* self)
     {
         int result = 0;
-        uint changeEvent = (uint)(*(int*)((nint)self + (nint)12));
+        uint changeEvent = (uint)(*(int*)((nint)self + 12));
         // A zero timeout polls without blocking. The successful wait resets the auto-reset event,
         // and the notification is re-armed before 1 is returned.
         if (changeEvent != 0 && WaitForSingleObject(changeEvent, 0u) == 0)
         {
             result = 1;
-            *(int*)((nint)self + (nint)4) = RegNotifyChangeKeyValue(*(int*)((nint)self + (nint)8), 1, 5u, *(int*)((nint)self + (nint)12), 1);
+            *(int*)((nint)self + 4) = RegNotifyChangeKeyValue(*(int*)((nint)self + 8), 1, 5u, *(int*)((nint)self + 12), 1);
         }
         return result;
     }
 
     internal static unsafe uint RegistryQueryInfo(Registry* self, char* lpClass, uint* lpcClass, uint* lpcSubKeys, uint* lpcMaxSubKeyLen, uint* lpcMaxClassLen, uint* lpcValues, uint* lpcMaxValueNameLen, uint* lpcMaxValueLen, uint* lpcbSecurityDescriptor, _FILETIME* lpftLastWriteTime)
     {
-        return (uint)RegQueryInfoKeyW(*(int*)((nint)self + (nint)8), lpClass, lpcClass, null, lpcSubKeys, lpcMaxSubKeyLen, lpcMaxClassLen, lpcValues, lpcMaxValueNameLen, lpcMaxValueLen, lpcbSecurityDescriptor, lpftLastWriteTime);
+        return (uint)RegQueryInfoKeyW(*(int*)((nint)self + 8), lpClass, lpcClass, null, lpcSubKeys, lpcMaxSubKeyLen, lpcMaxClassLen, lpcValues, lpcMaxValueNameLen, lpcMaxValueLen, lpcbSecurityDescriptor, lpftLastWriteTime);
     }
 
     internal static unsafe void RegisterCleanup09()
@@ -757,7 +757,7 @@ internal partial class Module1
     internal static unsafe byte GetTransitionDepth(Hsm* self, State* target)
     {
         byte depth = 0;
-        State* current = (State*)(*(int*)((nint)self + (nint)20));
+        State* current = (State*)(*(int*)((nint)self + 20));
         if (current == target)
         {
             return 1;
@@ -805,8 +805,8 @@ internal partial class Module1
     internal static unsafe CFileStatus* InitFileStatus(CFileStatus* self)
     {
         *(long*)self = 0L;
-        *(long*)((nint)self + (nint)8) = 0L;
-        *(long*)((nint)self + (nint)16) = 0L;
+        *(long*)((nint)self + 8) = 0L;
+        *(long*)((nint)self + 16) = 0L;
         return self;
     }
 
@@ -850,7 +850,7 @@ internal partial class Module1
     {
         // The current length doubles as the buffer size, so the decoded data must fit within the
         // input's own size.
-        return EncodeDecodeBuffer(0, data, dataLength, (uint)(*(int*)dataLength), pszKey);
+        return EncodeDecodeBuffer(0, data, dataLength, *dataLength, pszKey);
     }
 
     internal static unsafe void RegisterCleanup15()
@@ -865,7 +865,7 @@ internal partial class Module1
 
     internal static unsafe void SetAdapterErrorCode(AdapterBase* self, uint dwErrCode)
     {
-        *(int*)((nint)self + (nint)44) = (int)dwErrCode;
+        *(int*)((nint)self + 44) = (int)dwErrCode;
     }
 
     internal static unsafe AdapterInfo* AssignAdapterInfo(AdapterInfo* self, AdapterInfo* info)
@@ -889,28 +889,28 @@ internal partial class Module1
         CStringAssign((ATL.CStringT*)((nint)self + 16), (ATL.CStringT*)((nint)info + 16));
         CStringAssign((ATL.CStringT*)((nint)self + 20), (ATL.CStringT*)((nint)info + 20));
         CStringAssign((ATL.CStringT*)((nint)self + 32), (ATL.CStringT*)((nint)info + 32));
-        *(int*)((nint)self + (nint)24) = *(int*)((nint)info + (nint)24);
-        *(int*)((nint)self + (nint)28) = *(int*)((nint)info + (nint)28);
+        *(int*)((nint)self + 24) = *(int*)((nint)info + 24);
+        *(int*)((nint)self + 28) = *(int*)((nint)info + 28);
     }
 
     internal static unsafe uint GetDriverDate(AdapterBase* self, ATL.CStringT* DriverDate)
     {
-        return QueryDriverDate(*(int*)((nint)self + (nint)4), DriverDate);
+        return QueryDriverDate(*(int*)((nint)self + 4), DriverDate);
     }
 
     internal static unsafe int GetDriverName(AdapterBase* self, ATL.CStringT* Driver)
     {
-        return QueryDriverName(*(int*)((nint)self + (nint)4), Driver);
+        return QueryDriverName(*(int*)((nint)self + 4), Driver);
     }
 
     internal static unsafe int GetDriverVersion(AdapterBase* self, ATL.CStringT* strDriverVersion)
     {
-        return (int)QueryDriverVersion(*(int*)((nint)self + (nint)4), strDriverVersion);
+        return (int)QueryDriverVersion(*(int*)((nint)self + 4), strDriverVersion);
     }
 
     internal static unsafe int GetAdapterDescription(AdapterBase* self, ATL.CStringT* Desc, ushort subvendor, ushort subdevice)
     {
-        return QueryAdapterDescription(*(int*)((nint)self + (nint)4), Desc, subvendor, subdevice);
+        return QueryAdapterDescription(*(int*)((nint)self + 4), Desc, subvendor, subdevice);
     }
 
     internal static unsafe int __insecure__vswprintf(char* _Dest, char* _Format, sbyte* _ArgList)
@@ -936,7 +936,7 @@ internal partial class Module1
     internal static unsafe void CopyHttpInfo(HttpInfo* self, HttpInfo* Info)
     {
         CStringAssign((ATL.CStringT*)((nint)self + 4), (ATL.CStringT*)((nint)Info + 4));
-        *(int*)((nint)self + (nint)8) = *(int*)((nint)Info + (nint)8);
+        *(int*)((nint)self + 8) = *(int*)((nint)Info + 8);
         CStringAssign((ATL.CStringT*)((nint)self + 12), (ATL.CStringT*)((nint)Info + 12));
         CStringAssign((ATL.CStringT*)((nint)self + 16), (ATL.CStringT*)((nint)Info + 16));
         CStringAssign((ATL.CStringT*)((nint)self + 20), (ATL.CStringT*)((nint)Info + 20));
@@ -968,7 +968,7 @@ internal partial class Module1
         {
             if (pInfo != null)
             {
-                AssignHttpInfo((HttpInfo*)((nint)self + (nint)4), pInfo);
+                AssignHttpInfo((HttpInfo*)((nint)self + 4), pInfo);
             }
             result = HttpDownloadFile(self, pFile);
         }
@@ -982,7 +982,7 @@ internal partial class Module1
         {
             if (pInfo != null)
             {
-                AssignHttpInfo((HttpInfo*)((nint)self + (nint)4), pInfo);
+                AssignHttpInfo((HttpInfo*)((nint)self + 4), pInfo);
             }
             result = HttpUploadFile(self, pFile);
         }
@@ -1060,18 +1060,18 @@ internal partial class Module1
 
     internal static unsafe int IsPrivacyEnabled(CAvailNet* self)
     {
-        return *(int*)((nint)self + (nint)12);
+        return *(int*)((nint)self + 12);
     }
 
     internal static unsafe int GetMappedMode(CAvailNet* self)
     {
-        return MapNetworkMode(*(int*)((nint)self + (nint)20));
+        return MapNetworkMode(*(int*)((nint)self + 20));
     }
 
     internal static unsafe int GetSignalLevel(CAvailNet* self)
     {
         // The level is read as a signed byte, so stored values above 127 arrive negative.
-        return RssiToSignalLevel(*(sbyte*)((nint)self + (nint)16));
+        return RssiToSignalLevel(*(sbyte*)((nint)self + 16));
     }
 
     internal static unsafe void DestroyEnumerator(IEEnumerator* self)
@@ -1081,7 +1081,7 @@ internal partial class Module1
 
     internal static unsafe uint GetAttributeValue(CAvailNet* self)
     {
-        return (uint)(*(int*)((nint)self + (nint)84));
+        return (uint)(*(int*)((nint)self + 84));
     }
 
     internal static unsafe ushort GetShortAttribute(CAvailNet* self)
@@ -1104,14 +1104,14 @@ internal partial class Module1
 
     internal static unsafe int DWordArrayGetCount(CDWordArray* self)
     {
-        return *(int*)((nint)self + (nint)8);
+        return *(int*)((nint)self + 8);
     }
 
     internal static unsafe int DWordArrayAdd(CDWordArray* self, uint newElement)
     {
         // The new element goes at the old count, which is also the returned index. With 3
         // elements, it is stored and returned at index 3.
-        int index = *(int*)((nint)self + (nint)8);
+        int index = *(int*)((nint)self + 8);
         DWordArraySetAtGrow(self, index, newElement);
         return index;
     }
@@ -1124,10 +1124,10 @@ internal partial class Module1
         }
         // The array is resized first. The destination pointer is read only afterwards because
         // resizing can move the storage. Copying an empty source leaves this array empty.
-        DWordArraySetSize(self, *(int*)((nint)src + (nint)8), -1);
-        uint* source = (uint*)(*(int*)((nint)src + (nint)4));
-        int count = *(int*)((nint)src + (nint)8);
-        uint* target = (uint*)(*(int*)((nint)self + (nint)4));
+        DWordArraySetSize(self, *(int*)((nint)src + 8), -1);
+        uint* source = (uint*)(*(int*)((nint)src + 4));
+        int count = *(int*)((nint)src + 8);
+        uint* target = (uint*)(*(int*)((nint)self + 4));
         if (count == 0)
         {
             return;
@@ -1152,9 +1152,9 @@ internal partial class Module1
     {
         // Negative or out-of-range indexes throw, so the null return below is never reached after
         // the throw.
-        if (nIndex >= 0 && nIndex < *(int*)((nint)self + (nint)8))
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
-            return (uint*)(nIndex * 4 + *(int*)((nint)self + (nint)4));
+            return (uint*)(nIndex * 4 + *(int*)((nint)self + 4));
         }
         AfxThrowInvalidArgException();
         return null;
@@ -1165,15 +1165,15 @@ internal partial class Module1
         // Bit 1 of the archive mode marks loading. The format is the element count followed by
         // that many 32-bit values. When loading, the count is read and the array resized before
         // DWordArraySerializeElements fills it, so this order must stay.
-        if ((*(int*)((nint)archive + (nint)24) & 1) != 0)
+        if ((*(int*)((nint)archive + 24) & 1) != 0)
         {
             int nNewSize = (int)ArchiveReadCount(archive);
             DWordArraySetSize(self, nNewSize, -1);
         }
         else
         {
-            ArchiveWriteCount(archive, (uint)(*(int*)((nint)self + (nint)8)));
+            ArchiveWriteCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
-        DWordArraySerializeElements(archive, *(int*)((nint)self + (nint)4), *(int*)((nint)self + (nint)8));
+        DWordArraySerializeElements(archive, *(int*)((nint)self + 4), *(int*)((nint)self + 8));
     }
 }

@@ -1326,7 +1326,7 @@ internal partial class Module1
     {
         // The status is reset to its zero value before either path. A nonzero lParam updates just
         // that process, while zero reloads the whole list.
-        BandwidthPageSetProcessStatus(page, default(NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS));
+        BandwidthPageSetProcessStatus(page, NBMBandwidthCtrlPageDlg.tagPROCESS_INFO_STATUS.PROCESS_INFO_RESET);
 
         if (lParam != 0)
         {
