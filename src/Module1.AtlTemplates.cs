@@ -180,7 +180,7 @@ internal partial class Module1
     internal static unsafe int CallDefaultWindowProc(ATL.aks* b)
     {
         ATL._ATL_MSG* pm = *(ATL._ATL_MSG**)((byte*)b + 24);
-        int lResult = (int)0;
+        int lResult = 0;
         // With no current message there is nothing to forward, and 0 is returned.
         if (pm != null)
         {
@@ -195,11 +195,11 @@ internal partial class Module1
             lResult = CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), _uMsg, _wParam, _lParam);
         }
 
-        return (int)lResult;
+        return lResult;
     }
     internal static unsafe int CallDefaultWindowProc(ATL.aks* b, uint uMsg, uint wParam, int lParam)
     {
-        return CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), uMsg, wParam, (int)lParam);
+        return CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), uMsg, wParam, lParam);
     }
     internal static unsafe void OnFinalMessage(ATL.aks* b, HWND__* c)
     {
@@ -226,7 +226,7 @@ internal partial class Module1
         }
 
         *pctinfo = 1;
-        return (int)0;
+        return 0;
     }
     internal static unsafe ATL.aky* InitNull(ATL.aky* b)
     {
@@ -249,7 +249,7 @@ internal partial class Module1
     {
         // This compares raw interface pointers without QueryInterface. Two different interface
         // pointers to the same object therefore count as not equal.
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe ATL.akz* InitNull(ATL.akz* b)
     {
@@ -280,7 +280,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.amy* b, IViewObjectEx* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe bool IsEqual(ATL.amy* b, IViewObjectEx* pT)
     {
@@ -306,7 +306,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.anc* b, IDocHostUIHandlerDispatch* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe ATL.CComPtr_IFontDisp* InitNull(ATL.CComPtr_IFontDisp* b)
     {
@@ -337,7 +337,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.ani* b, IObjectWithSite* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe ATL.alj* InitNull(ATL.alj* b)
     {
@@ -354,7 +354,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.ank* b, IOleClientSite* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe ATL.alk* InitNull(ATL.alk* b)
     {
@@ -388,7 +388,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.anq* b, IOleControl* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe uint AddRef(ATL.ans* b)
     {
@@ -407,7 +407,7 @@ internal partial class Module1
     internal static unsafe int Reset(ATL.anv* b)
     {
         *(byte**)((byte*)b + 16) = *(byte**)((byte*)b + 8);
-        return (int)0;
+        return 0;
     }
     internal static unsafe IAdviseSink* GetPointer(ATL.anw* b)
     {
@@ -570,7 +570,7 @@ internal partial class Module1
             // PlacementDelete before the exception propagates.
             if (constructed == false)
             {
-                PlacementDelete((void*)pElement, (ushort*)((byte*)*(int*)b + nIndex * 2));
+                PlacementDelete(pElement, (ushort*)((byte*)*(int*)b + nIndex * 2));
             }
         }
     }
@@ -599,7 +599,7 @@ internal partial class Module1
         {
             if (keyConstructed == false)
             {
-                PlacementDelete((void*)pElement, (char**)((byte*)*(int*)b + nIndex * 4));
+                PlacementDelete(pElement, (char**)((byte*)*(int*)b + nIndex * 4));
             }
         }
 
@@ -620,7 +620,7 @@ internal partial class Module1
         {
             if (valConstructed == false)
             {
-                PlacementDelete((void*)pval, (char**)((byte*)*(int*)((byte*)b + 4) + nIndex * 4));
+                PlacementDelete(pval, (char**)((byte*)*(int*)((byte*)b + 4) + nIndex * 4));
             }
         }
     }
@@ -715,7 +715,7 @@ internal partial class Module1
     {
         // A style of zero is replaced by a fixed default, while any nonzero style is used as
         // given.
-        return (dwStyle == 0) ? unchecked((uint)((int)0x56000000)) : dwStyle;
+        return (dwStyle == 0) ? 0x56000000u : dwStyle;
     }
     internal static uint GetWindowExStyle(uint dwExStyle)
     {
@@ -728,7 +728,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.ams* b, IOleInPlaceActiveObject* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe char* GetControlCaption()
     {
@@ -787,7 +787,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsNotEqual(ATL.anf* b, IFontDisp* pT)
     {
-        return !(*(void**)b == (void*)pT);
+        return *(void**)b != (void*)pT;
     }
     internal static unsafe ATL.ang* InitNull(ATL.ang* b)
     {
@@ -884,7 +884,7 @@ internal partial class Module1
     }
     internal static unsafe int FinalConstruct(ATL.aoe* b)
     {
-        return (int)0;
+        return 0;
     }
     internal static unsafe int InternalFinalConstruct(ATL.aoe* b)
     {
@@ -892,7 +892,7 @@ internal partial class Module1
         // always returns 0.
         ++*(int*)((byte*)b + 4);
         --*(int*)((byte*)b + 4);
-        return (int)0;
+        return 0;
     }
     internal static unsafe uint AddRef(ATL.aoe* b)
     {
@@ -982,7 +982,7 @@ internal partial class Module1
     internal static uint GetControlStyle(uint dwStyle)
     {
         // The same zero-means-default rule as GetWindowStyle applies to hosted controls.
-        return (dwStyle == 0) ? unchecked((uint)((int)0x56000000)) : dwStyle;
+        return (dwStyle == 0) ? 0x56000000u : dwStyle;
     }
     internal static uint GetControlExStyle(uint dwExStyle)
     {
@@ -1018,7 +1018,7 @@ internal partial class Module1
     {
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
         *((byte*)b + 4) = 1;
-        return (int)0;
+        return 0;
     }
     internal static unsafe int Skip(ATL.anv* b, uint celt)
     {
@@ -1038,7 +1038,7 @@ internal partial class Module1
             celtActual = celtSkipped;
         }
 
-        *(byte**)((byte*)b + 16) = rgelt + ((int)celtActual) * 4;
+        *(byte**)((byte*)b + 16) = rgelt + (int)celtActual * 4;
         return (celt == celtActual) ? 0 : 1;
     }
     internal static uint MultiplyChecked(uint tLeft, uint tRight)
@@ -1046,7 +1046,7 @@ internal partial class Module1
         // The product is formed in 64 bits so it cannot wrap before the check. For example, 65536
         // × 65536 = 4294967296 exceeds the uint range and goes to AtlThrow instead of returning 0.
         ulong _B = (ulong)tLeft * tRight;
-        uint _ = (uint)0;
+        uint _ = 0;
         if (_B <= 4294967295)
         {
             _ = (uint)_B;
@@ -1077,20 +1077,20 @@ internal partial class Module1
         uint dwError;
         int hr;
         ATL.CComSafeDeleteCriticalSection* pcs = (ATL.CComSafeDeleteCriticalSection*)((byte*)b + 4);
-        hr = (int)0;
+        hr = 0;
         // A spin count of 0 means waiting threads block at once instead of spinning.
-        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)pcs, (uint)0) == 0)
+        if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)pcs, 0) == 0)
         {
             dwError = GetLastError();
             if ((int)dwError > 0)
             {
                 // A positive Win32 error is folded into a failure HRESULT. For example, error 8
                 // becomes 0x80070008, and only the low 16 bits of the error are kept.
-                hr = ((int)dwError) & 0xffff | unchecked((int)0x80070000);
+                hr = (int)dwError & 0xffff | unchecked((int)0x80070000);
             }
             else
             {
-                hr = ((int)dwError);
+                hr = (int)dwError;
             }
         }
 
@@ -1132,7 +1132,7 @@ internal partial class Module1
     {
         // The new pen handle is attached to the CGdiObject through GdiObjectAttach, and its result is
         // returned.
-        return GdiObjectAttach((CGdiObject*)b, ((void*)CreatePen(nPenStyle, nWidth, crColor)));
+        return GdiObjectAttach((CGdiObject*)b, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
     internal static unsafe void FillRectangle(CDC* b, tagRECT* lpRect, CBrush* pBrush)
     {
@@ -1141,7 +1141,7 @@ internal partial class Module1
         // offset 4 of the CBrush.
         if (pBrush == null)
         {
-            _ = (HBRUSH__*)0;
+            _ = null;
         }
         else
         {
@@ -1162,7 +1162,7 @@ internal partial class Module1
     {
         // bHighlight is sent as the wParam of message 243 to the button's window handle at offset
         // 32.
-        SendMessageW(*(HWND__**)((byte*)b + 32), (uint)243, (uint)bHighlight, (int)0);
+        SendMessageW(*(HWND__**)((byte*)b + 32), 243, (uint)bHighlight, 0);
     }
     internal static unsafe PeernetPrivateAdapter* GetWlAdapter(CVirtualWlBaseTrayFrame* b)
     {

@@ -61,9 +61,9 @@ internal static unsafe AFX_MSGMAP* PeerInfoListGetMessageMap(PeerInfoDisplayList
 /// </summary>
 internal static unsafe void PeerInfoListOnKeyUp(PeerInfoDisplayList* self, uint nChar, uint nRepCnt, uint nFlags)
 {
-	CWnd* parent = CWnd_FromHandle(GetParent((HWND__*)(*(int*)((nint)self + 32))));
+	CWnd* parent = CWnd_FromHandle(GetParent((HWND__*)*(int*)((nint)self + 32)));
 	if (parent != null) {
-		SendMessageW((HWND__*)(*(int*)((nint)parent + 32)), 257u, nChar, (int)nFlags);
+		SendMessageW((HWND__*)*(int*)((nint)parent + 32), 257u, nChar, (int)nFlags);
 	}
 }
 internal static unsafe void PeerInfoListSetSortable(PeerInfoDisplayList* self, int bSortable)
@@ -83,7 +83,7 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* PeerColumnSpecAssign(Peer
 {
 	*(int*)self = *(int*)source;
 	CStringAssign((ATL.CStringT*)((nint)self + 4),(ATL.CStringT*)((nint)source + 4));
-	return (PeerInfoDisplayList.ColumnSpec*)self;
+	return self;
 }
 internal static unsafe int PeerInfoListOnShowPeers(PeerInfoDisplayList* self, uint wParam, int lParam)
 {
@@ -92,7 +92,7 @@ internal static unsafe int PeerInfoListOnShowPeers(PeerInfoDisplayList* self, ui
 }
 internal static unsafe void PeerInfoListOnClickHeader(PeerInfoDisplayList* self, tagNMHDR* pNMHDR, int* pResult)
 {
-	*(int*)pResult = 0;
+	*pResult = 0;
 }
 internal static unsafe void PeerInfoListOnDestroy(PeerInfoDisplayList* self)
 {
@@ -105,19 +105,11 @@ internal static unsafe int PeerInfoListDefWindowProc(PeerInfoDisplayList* self, 
 [return: MarshalAs(UnmanagedType.U1)]
 internal static unsafe bool CString_LessThan(ATL.CStringT* str1, ATL.CStringT* str2)
 {
-	bool result;
-	int compare = CStringCompareNoCase(str1,CSimpleStringGetString((ATL.CSimpleStringT*)str2));
-	if (compare < 0) {
-		result = true;
-	}
-	else {
-		result = false;
-	}
-	return result;
+	return CStringCompareNoCase(str1,CSimpleStringGetString((ATL.CSimpleStringT*)str2)) < 0;
 }
 internal static unsafe PeerInfoData* PeerInfoArrayGetData(CArray_PeerInfoData* self)
 {
-	return (PeerInfoData*)(*(int*)((nint)self + 4));
+	return (PeerInfoData*)*(int*)((nint)self + 4);
 }
 /// <summary>
 /// Assigning an array to itself is skipped. Otherwise self is resized to src's count and elements
@@ -125,7 +117,7 @@ internal static unsafe PeerInfoData* PeerInfoArrayGetData(CArray_PeerInfoData* s
 /// </summary>
 internal static unsafe void PeerInfoArrayCopy(CArray_PeerInfoData* self, CArray_PeerInfoData* src)
 {
-	if ((nint)self != (nint)src) {
+	if (self != src) {
 		PeerInfoArraySetSize(self, *(int*)((nint)src + 8), -1);
 		PeerInfoData* target;
 		PeerInfoData* source;
@@ -138,7 +130,7 @@ internal static unsafe void PeerInfoArrayCopy(CArray_PeerInfoData* self, CArray_
 			}
 			do {
 				remaining = remaining - 1;
-				PeerInfoData* current = (PeerInfoData*)target;
+				PeerInfoData* current = target;
 				target = (PeerInfoData*)((nint)target + 16);
 				PeerInfoData_Assign(current, source);
 				source = (PeerInfoData*)((nint)source + 16);
@@ -185,13 +177,13 @@ internal static unsafe PeerInfoDisplayList.ColumnSpec* PeerColumnSpecArrayGetAt(
 internal static unsafe void PeerColumnSpecArraySerialize(CArray_PeerInfoDisplayList_ColumnSpec* self, CArchive* archive)
 {
 	if ((*(int*)((nint)archive + 24) & 1) == 0) {
-		ArchiveWriteCount(archive, (uint)(*(int*)((nint)self + 8)));
+		ArchiveWriteCount(archive, (uint)*(int*)((nint)self + 8));
 	}
 	else {
 		uint count = ArchiveReadCount(archive);
 		PeerInfoColumnSpecArraySetSize(self, (int)count, -1);
 	}
-	SerializePeerColumnSpecElements(archive, (PeerInfoDisplayList.ColumnSpec*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+	SerializePeerColumnSpecElements(archive, (PeerInfoDisplayList.ColumnSpec*)*(int*)((nint)self + 4), *(int*)((nint)self + 8));
 }
 /// <summary>
 /// Always destroys the element, but frees its memory only when bit 0 of flags is set. The pointer
@@ -201,7 +193,7 @@ internal static unsafe void* PeerColumnSpecDeletingDestructor(PeerInfoDisplayLis
 {
 	DestroyColumnSpec(self);
 	if ((flags & 1) != 0) {
-		delete((void*)self);
+		delete(self);
 	}
 	return self;
 }
@@ -257,7 +249,7 @@ internal static unsafe void SerializePeerColumnSpecElements(CArchive* ar, PeerIn
 	PeerInfoDisplayList.ColumnSpec* readPosition;
 	if ((*(int*)((nint)ar + 24) & 1) == 0) {
 		writeRemaining = (uint)nCount;
-		PeerInfoDisplayList.ColumnSpec* writePosition = (PeerInfoDisplayList.ColumnSpec*)pElements;
+		PeerInfoDisplayList.ColumnSpec* writePosition = pElements;
 		if ((uint)nCount > 0) {
 			do {
 				if (writeRemaining < 268435455) {
@@ -290,7 +282,7 @@ internal static unsafe void SerializePeerColumnSpecElements(CArchive* ar, PeerIn
 				// A short read stops the loop with an archive exception.
 				for (uint i = 0; i < readChunk; i++) {
 					if (ArchiveRead(ar, (void*)((nint)readPosition + i * 8), 4) != 4) {
-						AfxThrowArchiveException(3, 0);
+						AfxThrowArchiveException(ArchiveEndOfFile, 0);
 						return;
 					}
 					ArchiveReadString(ar, (ATL.CStringW*)((nint)readPosition + i * 8 + 4));
@@ -389,15 +381,15 @@ internal static unsafe int P2PDiscoverResultDlg_IsClosing(P2PDiscoverResultDlg* 
 }
 internal static unsafe uint P2PConfDlg_GetFirstMode(P2PConfDlg* self)
 {
-	return (uint)(*(int*)((nint)self + 1240));
+	return (uint)*(int*)((nint)self + 1240);
 }
 internal static unsafe uint P2PConfDlg_GetSecondMode(P2PConfDlg* self)
 {
-	return (uint)(*(int*)((nint)self + 1244));
+	return (uint)*(int*)((nint)self + 1244);
 }
 internal static unsafe uint aixs(P2PConfDlg* self)
 {
-	return (uint)(*(int*)((nint)self + 1248));
+	return (uint)*(int*)((nint)self + 1248);
 }
 internal static unsafe int P2PConfDlg_GetSecurityEnabled(P2PConfDlg* self)
 {
@@ -405,11 +397,11 @@ internal static unsafe int P2PConfDlg_GetSecurityEnabled(P2PConfDlg* self)
 }
 internal static unsafe uint P2PConfDlg_GetIpAddress(P2PConfDlg* self)
 {
-	return (uint)(*(int*)((nint)self + 1104));
+	return (uint)*(int*)((nint)self + 1104);
 }
 internal static unsafe uint aixv(P2PConfDlg* self)
 {
-	return (uint)(*(int*)((nint)self + 1112));
+	return (uint)*(int*)((nint)self + 1112);
 }
 internal static unsafe int aixw(P2PConfDlg* self)
 {
@@ -425,8 +417,7 @@ internal static unsafe AFX_MSGMAP* BcmTrayFrameGetMessageMap(CVirtualWlBCMTrayFr
 }
 internal static unsafe void BcmTrayFrameLoadMenu(CVirtualWlBCMTrayFrame* self)
 {
-	HMENU__* menu = LoadMenuW(AfxFindResourceHandle(130, 4), 130);
-	MenuAttach((CMenu*)((nint)self + 120), menu);
+	MenuAttach((CMenu*)((nint)self + 120), LoadMenuW(AfxFindResourceHandle(130, 4), 130));
 }
 internal static unsafe void aiyk(CVirtualWlBCMTrayFrame* self)
 {
@@ -479,8 +470,7 @@ internal static unsafe int BcmTrayFramePreparePopupMenu(CVirtualWlBCMTrayFrame* 
 		else {
 			menuItem = 4431;
 		}
-		int selectedItem = menuItem;
-		*(int*)((nint)self + 2720) = selectedItem;
+		*(int*)((nint)self + 2720) = menuItem;
 	}
 	BcmTrayFrameUpdateSessionItems(self, pPopupMenu, shown);
 	return shown;
@@ -496,14 +486,14 @@ internal static unsafe WLRemoting.P2PConfigurationInfo BcmTrayFrameGetP2PConfig(
 internal static unsafe void BcmTrayFrameOnWfdStateChanged(CVirtualWlBCMTrayFrame* self, _PEERNET_WFD_STATE state, _PEERNET_WFD_STATE_CHANGE_REASON stateChangeReason)
 {
 	VirtualTrayFrameOnWfdStateChanged((CVirtualWlBaseTrayFrame*)self, state, stateChangeReason);
-	uint dialog = (uint)(*(int*)((nint)self + 2700));
+	uint dialog = (uint)*(int*)((nint)self + 2700);
 	if (dialog != 0) {
 		NotifyP2PDiscoverResultDlgState(dialog, state, stateChangeReason);
 	}
 }
 internal static unsafe void BcmTrayFrameCloseDiscoverDialog(CVirtualWlBCMTrayFrame* self)
 {
-	uint dialog = (uint)(*(int*)((nint)self + 2700));
+	uint dialog = (uint)*(int*)((nint)self + 2700);
 	if (dialog != 0) {
 		CloseP2PDiscoverResultDlg(dialog);
 	}
@@ -539,8 +529,7 @@ internal static unsafe AFX_MSGMAP* VirtualTrayFrameGetMessageMap(CVirtualWlBaseT
 }
 internal static unsafe HICON__* VirtualTrayFrameGetIcon(CVirtualWlBaseTrayFrame* self)
 {
-	int linkIsUp = *(int*)((nint)self + 2200);
-	return VirtualTrayFrameGetIcon(self, linkIsUp);
+	return VirtualTrayFrameGetIcon(self, *(int*)((nint)self + 2200));
 }
 /// <summary>
 /// The state indexes a table of 4-byte icon handles at offset 1168, so state 4 reads offset 1184.
@@ -550,7 +539,7 @@ internal static unsafe HICON__* VirtualTrayFrameGetIcon(CVirtualWlBaseTrayFrame*
 {
 	int icon = 0;
 	P2P_UI_STATE state = VirtualTrayFrameGetUiState(self);
-	if (state != (P2P_UI_STATE)(-1)) {
+	if (state != P2P_UI_STATE.P2P_UI_NONE) {
 		icon = *(int*)((int)state * 4 + (nint)self + 1168);
 	}
 	return (HICON__*)icon;
@@ -568,12 +557,12 @@ internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTra
 		atv* adapter = (atv*)((nint)self + 2304);
 		int adapterAvailable = VirtualAdapterRootArrow(adapter).IsPhysicalAdapterAvailable();
 		if (adapterAvailable == 0) {
-			state = (P2P_UI_STATE)5;
+			state = P2P_UI_STATE.P2P_UI_NO_ADAPTER;
 		}
 		else {
 			int radioEnabled = VirtualAdapterRootArrow(adapter).IsRadioEnabled();
 			if (radioEnabled == 0) {
-				state = (P2P_UI_STATE)2;
+				state = P2P_UI_STATE.P2P_UI_RADIO_OFF;
 			}
 			else {
 				int firstFlag = *(int*)((nint)self + 2364);
@@ -582,35 +571,35 @@ internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTra
 					if (secondFlag != 0) {
 						int busy = VirtualTrayFrameIsBusy(self);
 						if (busy != 0) {
-							state = (P2P_UI_STATE)6;
+							state = P2P_UI_STATE.P2P_UI_BUSY;
 						}
 						else {
 							int ready = *(int*)((nint)self + 2312);
 							if (ready != 0) {
-								state = (P2P_UI_STATE)0;
+								state = P2P_UI_STATE.P2P_UI_READY;
 							}
 							else {
-								state = (P2P_UI_STATE)(-1);
+								state = P2P_UI_STATE.P2P_UI_NONE;
 							}
 						}
 					}
 					else {
 						int ready = *(int*)((nint)self + 2312);
 						if (ready != 0) {
-							state = (P2P_UI_STATE)0;
+							state = P2P_UI_STATE.P2P_UI_READY;
 						}
 						else {
-							state = (P2P_UI_STATE)(-1);
+							state = P2P_UI_STATE.P2P_UI_NONE;
 						}
 					}
 				}
 				else {
 					int ready = *(int*)((nint)self + 2312);
 					if (ready != 0) {
-						state = (P2P_UI_STATE)0;
+						state = P2P_UI_STATE.P2P_UI_READY;
 					}
 					else {
-						state = (P2P_UI_STATE)(-1);
+						state = P2P_UI_STATE.P2P_UI_NONE;
 					}
 				}
 			}
@@ -620,7 +609,7 @@ internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTra
 		atv* adapter = (atv*)((nint)self + 2304);
 		int wpsWindowOpen = VirtualAdapterRootArrow(adapter).IsWPSWindowOpen();
 		if (wpsWindowOpen != 0) {
-			state = (P2P_UI_STATE)3;
+			state = P2P_UI_STATE.P2P_UI_WPS;
 		}
 		else {
 			uint peersConnected = VirtualAdapterRootArrow(adapter).GetPeerConnected();
@@ -767,7 +756,7 @@ internal static unsafe void InitPeernetBaseStatics()
 /// </summary>
 internal static unsafe void PeernetBaseClose(PeernetBase* self)
 {
-	uint peernetHandle = (uint)(*(int*)((nint)self + 4));
+	uint peernetHandle = (uint)*(int*)((nint)self + 4);
 	if (peernetHandle != 0) {
 		PeernetCloseHandle(peernetHandle, 0);
 		*(int*)((nint)self + 4) = 0;
@@ -791,12 +780,12 @@ internal static unsafe int PeernetBaseIsOpen(PeernetBase* self)
 internal static unsafe void PeernetFreeNotificationData(_PEERNET_NOTIFICATION_DATA* pNotifyData)
 {
 	if (pNotifyData != null) {
-		uint extraData = (uint)(*(int*)((nint)pNotifyData + 28));
+		uint extraData = (uint)*(int*)((nint)pNotifyData + 28);
 		if (extraData != 0) {
 			delete((void*)extraData);
 			*(int*)((nint)pNotifyData + 28) = 0;
 		}
-		delete((_PEERNET_NOTIFICATION_DATA*)pNotifyData);
+		delete(pNotifyData);
 	}
 }
 internal static unsafe int ajfa(PeernetAdapter* self)
@@ -1083,7 +1072,7 @@ internal static unsafe __POSITION* ListItemPtrList_AddTail(feo* self, CListItemD
 /// </summary>
 internal static unsafe CListItemData** ListItemPtrList2_GetHead(fep* self)
 {
-	return ((CListItemData**)(*(int*)((nint)self + 4) + 8));
+	return (CListItemData**)(*(int*)((nint)self + 4) + 8);
 }
 internal static unsafe CListItemData* ListItemPtrList2_RemoveHead(fep* self)
 {

@@ -36,26 +36,26 @@ internal partial class Module1 {
     }
     internal static unsafe void StartMonitor(CTrayFrame* b) {
         // A zero at +2276 means there is no monitor, and then each of these methods does nothing.
-        uint monitor = (uint)(*(int*)((nint)b + 2276));
+        uint monitor = (uint)*(int*)((nint)b + 2276);
         if (monitor != 0u) {
             ConnMgrStart(monitor);
         }
     }
     internal static unsafe void StopMonitor(CTrayFrame* b) {
-        uint monitor = (uint)(*(int*)((nint)b + 2276));
+        uint monitor = (uint)*(int*)((nint)b + 2276);
         if (monitor != 0u) {
             ConnMgrStop(monitor, 1);
         }
     }
     internal static unsafe void RefreshMonitor(CTrayFrame* b) {
-        uint monitor = (uint)(*(int*)((nint)b + 2276));
+        uint monitor = (uint)*(int*)((nint)b + 2276);
         if (monitor != 0u) {
             ConnMgrRefresh(monitor);
         }
     }
     internal static unsafe int IsMonitorActive(CTrayFrame* b) {
         int active = 0;
-        uint monitor = (uint)(*(int*)((nint)b + 2276));
+        uint monitor = (uint)*(int*)((nint)b + 2276);
         if (monitor != 0u && ConnMgrIsActive(monitor) != 0) {
             active = 1;
         }
@@ -65,7 +65,7 @@ internal partial class Module1 {
         ToggleMonitor(b);
     }
     internal static unsafe void ToggleMonitor(CTrayFrame* b) {
-        uint monitor = (uint)(*(int*)((nint)b + 2276));
+        uint monitor = (uint)*(int*)((nint)b + 2276);
         if (monitor != 0u) {
             // When ConnMgrIsRunning reports zero, this makes the StartMonitor call; otherwise it makes the
             // StopMonitor call.
@@ -97,7 +97,7 @@ internal partial class Module1 {
         // Alloc(null) creates a normal handle that has no target yet. AdapterRootAssign sets the
         // target, and AdapterRootGet returns it, or null before any assignment. The target stays
         // reachable until AdapterRootFree.
-        System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+        System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *(System.IntPtr*)b = handle;
         return b;
     }
@@ -114,7 +114,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe yb* AdapterRootAssign(yb* b, WLRemoting.IAdapterObject t) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
-        handle.Target = (object)t;
+        handle.Target = t;
         return b;
     }
     [System.Security.SecuritySafeCritical]
@@ -407,7 +407,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe uint UpdateRadioState(CWlTrayFrame* b) {
         uint radioState = (uint)WlAdapterRootGet((bld*)((nint)b + 2328)).GetRadioState();
-        uint previousState = (uint)(*(int*)((nint)b + 2336));
+        uint previousState = (uint)*(int*)((nint)b + 2336);
         if (radioState != previousState) {
             *(int*)((nint)b + 2336) = (int)radioState;
             if ((radioState & 3u) != 0u) {
@@ -438,7 +438,7 @@ internal partial class Module1 {
     internal static unsafe bld* WlAdapterRootInit(bld* b) {
         // Same pattern as AdapterRootInit, here for the IWlAdapterObject slot that
         // UpdateRadioState reads at +2328.
-        System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object)null));
+        System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
         *(System.IntPtr*)b = handle;
         return b;
     }
@@ -453,7 +453,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe bld* WlAdapterRootAssign(bld* b, WLRemoting.IWlAdapterObject t) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
-        handle.Target = (object)t;
+        handle.Target = t;
         return b;
     }
     [System.Security.SecuritySafeCritical]
@@ -588,7 +588,7 @@ internal partial class Module1 {
         return grown < _Count ? _Count : grown;
     }
     internal static unsafe void StringAllocatorDeallocate(std.allocator_CString* b, ATL.CStringT* _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe std.vector_CString_iterator* StringIteratorInit(std.vector_CString_iterator* b, ATL.CStringT* _Parg, std._Container_base0* _Pvector) {
         *(ATL.CStringT**)b = _Parg;
@@ -621,7 +621,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Pdest);
+                delete(target, _Pdest);
             }
         }
     }
@@ -652,7 +652,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed) {
-                delete((void*)target, (void*)_Ptr);
+                delete(target, _Ptr);
             }
         }
     }

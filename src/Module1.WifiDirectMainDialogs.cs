@@ -18,7 +18,7 @@ internal unsafe partial class Module1
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
         handle.Free();
-        *(int*)@this = default(int);
+        *(int*)@this = 0;
     }
 
     /// <summary>
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)@this + 8))
         {
-            return (PeerInfoData*)((nIndex * 16) + *(int*)((byte*)@this + 4));
+            return (PeerInfoData*)(nIndex * 16 + *(int*)((byte*)@this + 4));
         }
 
         AfxThrowInvalidArgException();
@@ -99,7 +99,7 @@ internal unsafe partial class Module1
     {
         if ((*(int*)((byte*)ar + 24) & 1) == 0)
         {
-            ArchiveWriteCount(ar, (uint)(*(int*)((byte*)@this + 8)));
+            ArchiveWriteCount(ar, (uint)*(int*)((byte*)@this + 8));
         }
         else
         {
@@ -150,7 +150,7 @@ internal unsafe partial class Module1
                     // Work is done in chunks of at most 134217727 elements, so the byte count
                     // stays below 2^31. 134217727*16 = 2147483632 fits in an int, while one more
                     // element would not.
-                    uint chunk = ((remaining >= 134217727) ? 134217727u : remaining);
+                    uint chunk = remaining >= 134217727 ? 134217727u : remaining;
                     uint bytes = chunk * 16;
                     ArchiveWrite(ar, cursor, bytes);
                     remaining -= chunk;
@@ -164,13 +164,13 @@ internal unsafe partial class Module1
             PeerInfoData* cursor = pElements;
             while (remaining > 0)
             {
-                uint chunk = ((remaining >= 134217727) ? 134217727u : remaining);
+                uint chunk = remaining >= 134217727 ? 134217727u : remaining;
                 uint bytes = chunk * 16;
                 // A short read raises the MFC end-of-file archive exception (code 3) and leaves
                 // the remaining elements unfilled.
                 if (ArchiveRead(ar, cursor, bytes) != bytes)
                 {
-                    AfxThrowArchiveException(3, 0);
+                    AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
 
@@ -675,7 +675,7 @@ internal unsafe partial class Module1
     internal unsafe static void HwhOpenAppDlgOnDestroy(HWHOpenAppDlg* @this)
     {
         DialogOnDestroy((CWnd*)@this);
-        uint icon = (uint)(*(int*)((byte*)@this + 948));
+        uint icon = (uint)*(int*)((byte*)@this + 948);
         if (icon != 0)
         {
             DestroyIcon(icon);
@@ -915,7 +915,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool TrayFrameConstIteratorLess(std.vector_CTrayFrame_ptr_const_iterator* @this, std.vector_CTrayFrame_ptr_const_iterator* _Right)
     {
-        return ((byte)(((uint)(*(int*)@this) < (uint)(*(int*)_Right)) ? 1u : 0u)) != 0;
+        return (uint)*(int*)@this < (uint)*(int*)_Right;
     }
 
     internal unsafe static std.vector_SUPPLICANT_INFO_t* SupplicantVectorConstruct(std.vector_SUPPLICANT_INFO_t* @this)
@@ -947,7 +947,7 @@ internal unsafe partial class Module1
 
     internal unsafe static std.vector_CTrayFrame_ptr_iterator* TrayFrameIteratorIncrement(std.vector_CTrayFrame_ptr_iterator* @this)
     {
-        *(int*)@this = (*(int*)@this) + 4;
+        *(int*)@this = *(int*)@this + 4;
         return @this;
     }
 
@@ -1021,7 +1021,7 @@ internal unsafe partial class Module1
 
     internal unsafe static std.vector_CTrayFrame_ptr_const_iterator* TrayFrameConstIteratorIncrement(std.vector_CTrayFrame_ptr_const_iterator* @this)
     {
-        *(int*)@this = (*(int*)@this) + 4;
+        *(int*)@this = *(int*)@this + 4;
         return @this;
     }
 
@@ -1198,7 +1198,7 @@ internal unsafe partial class Module1
         CStringDestruct(@this);
         if ((c & 1) != 0)
         {
-            delete((void*)@this);
+            delete(@this);
         }
 
         return @this;
