@@ -28,14 +28,14 @@ internal partial struct Action
 [StructLayout(LayoutKind.Sequential, Size = 56)] internal struct ActionMapDrive { }
 [StructLayout(LayoutKind.Sequential, Size = 56)] internal struct ActionShare { }
 // The bases of ActionHotspot, ActionScript and ActionShare.
-[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct cqr { }
-[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct cqu { }
-[StructLayout(LayoutKind.Sequential, Size = 56)] internal struct cqw { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct ActionHotspotBase { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct ActionScriptBase { }
+[StructLayout(LayoutKind.Sequential, Size = 56)] internal struct ActionShareBase { }
 // CMapStringToPtr of drive and share managers; CPtrList of actions.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cqp { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cqq { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cqx { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cqy { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrMap_CMapStringToPtr_CString_MapDriveMgr_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrMap_CMapStringToPtr_CString_ShareMgr_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrList_CPtrList_Action_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct _CTypedPtrList_CPtrList_Action_ptr { }
 
 // Dialogs: CDialog is 152 bytes, +152 the CBaseCMDlg flag, the fields from +156.
 [StructLayout(LayoutKind.Sequential, Size = 156)] internal struct CBaseCMDlg { }

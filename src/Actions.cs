@@ -131,17 +131,17 @@ internal unsafe partial class Module1
     internal static void ActionContDestruct(ActionCont* self) => PtrListDestruct((CPtrList*)((byte*)self + 12));
 
     // The bases' destructors: the info held at +24.
-    internal static void ActionHotspotBaseDestruct(cqr* self)
+    internal static void ActionHotspotBaseDestruct(ActionHotspotBase* self)
     {
     }
 
-    internal static void ActionScriptBaseDestruct(cqu* self)
+    internal static void ActionScriptBaseDestruct(ActionScriptBase* self)
     {
         CStringDestruct((ATL.CStringT*)((byte*)self + 28));
         CStringDestruct((ATL.CStringT*)((byte*)self + 32));
     }
 
-    internal static void ActionShareBaseDestruct(cqw* self) => PtrListDestruct((CPtrList*)((byte*)self + 28));
+    internal static void ActionShareBaseDestruct(ActionShareBase* self) => PtrListDestruct((CPtrList*)((byte*)self + 28));
 
     // ---- CBaseCMDlg and the login and connection dialogs ----
     // 0x113 WM_TIMER. The other-hotspot login's result comes as a message of its own, whose number

@@ -476,7 +476,7 @@ internal unsafe partial class Module1
     {
         std.map_CString_ProcessInfo_ptr* map = (std.map_CString_ProcessInfo_ptr*)((byte*)page + 296);
         ProcessMapFreeValues(map);
-        DestroyProcessMap((std.hbl*)map);
+        DestroyProcessMap((std.map_CString_ProcessInfo_ptr_less_CString*)map);
         ProcessMapInit(map);
         foreach (NetProcess p in Bandwidth.Processes)
         {
@@ -521,7 +521,7 @@ internal unsafe partial class Module1
         std.map_CString_ProcessInfo_ptr* map = (std.map_CString_ProcessInfo_ptr*)((byte*)page + 296);
         SendMessageW(list, 0x0184, 0u, 0);   // LB_RESETCONTENT
         int head = *(int*)((byte*)map + 4);
-        for (int node = *(int*)head; node != head; MapIteratorInc((std.hby*)&node))
+        for (int node = *(int*)head; node != head; MapIteratorInc((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)&node))
         {
             _PROCESS_INFO* record = ProcessInfoGetData((ProcessInfo*)*(int*)(node + 16));
             string line = $"{CStr((void*)(node + 12))} {*(uint*)((byte*)record + 4)} {*(uint*)((byte*)record + 8)}";
@@ -682,7 +682,7 @@ internal unsafe partial class Module1
     {
         int head = *(int*)((byte*)map + 4);
         if (head == 0) return;
-        for (int node = *(int*)head; node != head; MapIteratorInc((std.hby*)&node))
+        for (int node = *(int*)head; node != head; MapIteratorInc((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)&node))
         {
             var info = (ProcessInfo*)*(int*)(node + 16);
             delete(*(int*)((byte*)info + 8));
@@ -696,7 +696,7 @@ internal unsafe partial class Module1
     {
         int head = *(int*)((byte*)map + 4);
         if (head == 0) return;
-        MapEraseSubtree(map, (std.hbu._Node*)*(int*)(head + 4));
+        MapEraseSubtree(map, (std._Tree_nod_CString_ProcessInfo_ptr._Node*)*(int*)(head + 4));
         delete(head);
         *(int*)((byte*)map + 4) = 0;
         *(int*)((byte*)map + 8) = 0;
@@ -715,7 +715,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Iterator ++: the next node in key order (the head after the last).</summary>
-    internal static void MapIteratorInc(std.hby* iterator)
+    internal static void MapIteratorInc(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* iterator)
     {
         int node = *(int*)iterator;
         if (*(byte*)(node + 21) != 0) return;

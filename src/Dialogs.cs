@@ -262,7 +262,7 @@ internal unsafe partial class Module1
         LockLog();
         for (__POSITION* pos = (__POSITION*)*(int*)((byte*)s_debugLogEntries + 4); pos != null;)
         {
-            ATL.CStringT* entry = *GetNextString((hpy*)s_debugLogEntries, &pos);
+            ATL.CStringT* entry = *GetNextString((_CTypedPtrList_CPtrList_CString_ptr*)s_debugLogEntries, &pos);
             LogDlgScrollToEnd(@this);
             RichEditReplaceSel((CRichEditCtrl*)((byte*)@this + 152), CSimpleStringGetString((ATL.CSimpleStringT*)entry), 0);
             CStringDestruct(entry);

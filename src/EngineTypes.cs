@@ -17,8 +17,8 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 80)] internal struct ContDBInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ActDBRsImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ContDBRsImpl { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cjl { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct jhm { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ActDBRsBase { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ContDBRsBase { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ProfDBInt { }
 // Rules, counters and string lists.
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ConnRuleMgr { }

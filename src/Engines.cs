@@ -243,7 +243,7 @@ internal unsafe partial class Module1
         *(int*)b = (s_connMgrThread ??= new Vtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<ConnMgrThread*, AFX_MSGMAP*>)&ConnMgrThreadGetMessageMap }.Register()).Id;
         *(int*)((byte*)b + 68) = 0;
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)b + 80));
-        AdapterRootInit((yb*)((byte*)b + 104));
+        AdapterRootInit((gcroot_IAdapterObject*)((byte*)b + 104));
         return b;
     }
 
@@ -284,9 +284,9 @@ internal unsafe partial class Module1
     // Rule records: the databases and rule stores behind them are not in the sources.
     internal static ContDBInfo* ProfDBIntGetContainerInfo(ProfDBInt* b, ATL.CStringT* strID) => null;
 
-    internal static void ActDBRsBaseDestruct(cjl* b) => ActDBRsBaseReset(b);
+    internal static void ActDBRsBaseDestruct(ActDBRsBase* b) => ActDBRsBaseReset(b);
 
-    internal static void ContDBRsBaseDestruct(jhm* b) => ContDBRsBaseReset(b);
+    internal static void ContDBRsBaseDestruct(ContDBRsBase* b) => ContDBRsBaseReset(b);
 
     internal static void apsi(ConnRuleMgr* b)
     {
@@ -304,7 +304,7 @@ internal unsafe partial class Module1
 
     internal static ActionRecord* ActionRecordFindByHash(ushort* hash) => null;
 
-    internal static void HashListFromStringList(jhn* b, CStringList* list)
+    internal static void HashListFromStringList(CList_ushort* b, CStringList* list)
     {
     }
 
@@ -444,10 +444,10 @@ internal unsafe partial class Module1
     {
         int mapped = 0, failed = 0;
         var added = new System.Collections.Generic.List<string>();
-        __POSITION* pos = MapDriveListGetHeadPosition((qy*)((byte*)pInfo + 4));
+        __POSITION* pos = MapDriveListGetHeadPosition((CList_MapDriveData*)((byte*)pInfo + 4));
         while (pos != null)
         {
-            MapDriveData* data = MapDriveListGetNext((qy*)((byte*)pInfo + 4), &pos);
+            MapDriveData* data = MapDriveListGetNext((CList_MapDriveData*)((byte*)pInfo + 4), &pos);
             string local = CStr((byte*)data + 4), remote = CStr((byte*)data + 8);
             bool held = WNetGetConnectionW(local) == remote;
             if (bStart == 0)

@@ -256,7 +256,7 @@ internal unsafe partial class Module1
     {
         byte* dlg = page == null ? null : (byte*)*(int*)((byte*)page + 152);
         byte* frame = dlg == null ? null : (byte*)*(int*)(dlg + 152);
-        return frame == null ? null : VirtualAdapterRootGet((atv*)(frame + 2304));
+        return frame == null ? null : VirtualAdapterRootGet((gcroot_IVirtualWlAdapterObject*)(frame + 2304));
     }
 
     // Network mode: radios 1380 (start) and 1381 (stop), the mode's content 1382.
@@ -866,7 +866,7 @@ internal unsafe partial class Global_Functions
         int* first = (int*)*(int*)(main + 272), last = (int*)*(int*)(main + 276);
         for (int* p = first; p < last; p++)
         {
-            WLRemoting.IAdapterObject adapter = AdapterRootGet((yb*)(*p + 128));
+            WLRemoting.IAdapterObject adapter = AdapterRootGet((gcroot_IAdapterObject*)(*p + 128));
             if (adapter.Kind == WLRemoting.AdapterKind.Eth) eth |= EthObject((CEthTrayFrame*)*p).IsLinkUp();
             if (adapter.Kind == WLRemoting.AdapterKind.WWan) wwan |= WWanObject((CWWanTrayFrame*)*p).IsLinkUp();
         }

@@ -179,29 +179,29 @@ internal partial class Module1
         return (ActionData*)*(int*)((nint)self + 216);
     }
 
-    internal static unsafe void DriveMgrMapDestruct(cqp* self)
+    internal static unsafe void DriveMgrMapDestruct(CTypedPtrMap_CMapStringToPtr_CString_MapDriveMgr_ptr* self)
     {
         MapStringToPtrDestruct((CMapStringToPtr*)self);
     }
 
-    internal static unsafe void ShareMgrMapDestruct(cqq* self)
+    internal static unsafe void ShareMgrMapDestruct(CTypedPtrMap_CMapStringToPtr_CString_ShareMgr_ptr* self)
     {
         MapStringToPtrDestruct((CMapStringToPtr*)self);
     }
 
     internal static unsafe void ActionHotspotDestruct(ActionHotspot* self)
     {
-        ActionHotspotBaseDestruct((cqr*)self);
+        ActionHotspotBaseDestruct((ActionHotspotBase*)self);
     }
 
     internal static unsafe void ActionScriptDestruct(ActionScript* self)
     {
-        ActionScriptBaseDestruct((cqu*)self);
+        ActionScriptBaseDestruct((ActionScriptBase*)self);
     }
 
     internal static unsafe void ActionShareDestruct(ActionShare* self)
     {
-        ActionShareBaseDestruct((cqw*)self);
+        ActionShareBaseDestruct((ActionShareBase*)self);
     }
 
     /// <summary>
@@ -527,12 +527,12 @@ internal partial class Module1
         PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe void ActionPtrListDestruct(cqx* self)
+    internal static unsafe void ActionPtrListDestruct(CTypedPtrList_CPtrList_Action_ptr* self)
     {
         PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe void ActionTypedListDestruct(cqy* self)
+    internal static unsafe void ActionTypedListDestruct(_CTypedPtrList_CPtrList_Action_ptr* self)
     {
         PtrListDestruct((CPtrList*)self);
     }
@@ -542,12 +542,12 @@ internal partial class Module1
         return (Action.status_t)(*(int*)((nint)self + 44));
     }
 
-    internal static unsafe __POSITION* ActionPtrListAddTail(cqx* self, Action* newElement)
+    internal static unsafe __POSITION* ActionPtrListAddTail(CTypedPtrList_CPtrList_Action_ptr* self, Action* newElement)
     {
         return PtrListAddTail((CPtrList*)self, newElement);
     }
 
-    internal static unsafe Action* ActionTypedListRemoveHead(cqy* self)
+    internal static unsafe Action* ActionTypedListRemoveHead(_CTypedPtrList_CPtrList_Action_ptr* self)
     {
         return (Action*)PtrListRemoveHead((CPtrList*)self);
     }
@@ -556,7 +556,7 @@ internal partial class Module1
     /// Node layout used here: next link at 0, previous link at 4, element at 8. A null position
     /// throws instead of being dereferenced.
     /// </summary>
-    internal static unsafe Action** ActionTypedListGetNext(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action** ActionTypedListGetNext(_CTypedPtrList_CPtrList_Action_ptr* self, __POSITION** rPosition)
     {
         // The position moves to the next node before the element slot is returned. After the last
         // node it becomes null, which ends a forward walk.
@@ -572,7 +572,7 @@ internal partial class Module1
     /// <summary>
     /// Same walk as ActionTypedListGetNext, but it returns the element itself instead of its slot.
     /// </summary>
-    internal static unsafe Action* ActionTypedListGetNextValue(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action* ActionTypedListGetNextValue(_CTypedPtrList_CPtrList_Action_ptr* self, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -586,7 +586,7 @@ internal partial class Module1
     /// <summary>
     /// Walks backward: the position takes the previous link at offset 4.
     /// </summary>
-    internal static unsafe Action** ActionTypedListGetPrev(cqy* self, __POSITION** rPosition)
+    internal static unsafe Action** ActionTypedListGetPrev(_CTypedPtrList_CPtrList_Action_ptr* self, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)*(int*)rPosition;
         if (node == null)
@@ -597,12 +597,12 @@ internal partial class Module1
         return (Action**)((nint)node + 8);
     }
 
-    internal static unsafe int DriveMgrMapLookup(cqp* self, char* key, MapDriveMgr** rValue)
+    internal static unsafe int DriveMgrMapLookup(CTypedPtrMap_CMapStringToPtr_CString_MapDriveMgr_ptr* self, char* key, MapDriveMgr** rValue)
     {
         return MapStringToPtrLookup((CMapStringToPtr*)self, key, (void**)rValue);
     }
 
-    internal static unsafe int ShareMgrMapLookup(cqq* self, char* key, ShareMgr** rValue)
+    internal static unsafe int ShareMgrMapLookup(CTypedPtrMap_CMapStringToPtr_CString_ShareMgr_ptr* self, char* key, ShareMgr** rValue)
     {
         return MapStringToPtrLookup((CMapStringToPtr*)self, key, (void**)rValue);
     }

@@ -43,7 +43,7 @@
 
         internal static unsafe void ActDBRsImplDestruct(ActDBRsImpl* b)
         {
-            ActDBRsBaseDestruct((cjl*)b);
+            ActDBRsBaseDestruct((ActDBRsBase*)b);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@
 
         internal static unsafe void ContDBRsImplDestruct(ContDBRsImpl* b)
         {
-            ContDBRsBaseDestruct((jhm*)b);
+            ContDBRsBaseDestruct((ContDBRsBase*)b);
         }
 
         /// <summary>
@@ -74,17 +74,17 @@
             return (*(int*)((int*)info + 14) > 0) ? 1 : 0;
         }
 
-        internal static unsafe void ActDBRsBaseReset(cjl* b)
+        internal static unsafe void ActDBRsBaseReset(ActDBRsBase* b)
         {
             *(int*)((int*)b + 2) = 0;
         }
 
-        internal static unsafe void ContDBRsBaseReset(jhm* b)
+        internal static unsafe void ContDBRsBaseReset(ContDBRsBase* b)
         {
             *(int*)((int*)b + 2) = 0;
         }
 
-        internal static unsafe int UShortListIsEmpty(jhn* b)
+        internal static unsafe int UShortListIsEmpty(CList_ushort* b)
         {
             return (*(int*)((int*)b + 3) == 0) ? 1 : 0;
         }
@@ -203,12 +203,12 @@
             _atexit_m((delegate*<void>)(&CleanupConnRuleMgr));
         }
 
-        internal static unsafe void RuleInfoListDestruct(civ* b)
+        internal static unsafe void RuleInfoListDestruct(CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b)
         {
             PtrListDestruct((CPtrList*)b);
         }
 
-        internal static unsafe void ConnRuleListDestruct(cip* b)
+        internal static unsafe void ConnRuleListDestruct(_CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b)
         {
             PtrListDestruct((CPtrList*)b);
         }
@@ -282,9 +282,9 @@
         /// <summary>
         /// Returns the address of the list embedded at byte offset 4, not a copy.
         /// </summary>
-        internal static unsafe civ* ConnRuleMgrGetRuleList(ConnRuleMgr* b)
+        internal static unsafe CTypedPtrList_CPtrList_ConnRuleInfo_ptr* ConnRuleMgrGetRuleList(ConnRuleMgr* b)
         {
-            return (civ*)((int*)b + 1);
+            return (CTypedPtrList_CPtrList_ConnRuleInfo_ptr*)((int*)b + 1);
         }
 
         /// <summary>
@@ -310,7 +310,7 @@
             return result;
         }
 
-        internal static unsafe __POSITION* RuleInfoListAddTail(civ* b, ConnRuleInfo* newElement)
+        internal static unsafe __POSITION* RuleInfoListAddTail(CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b, ConnRuleInfo* newElement)
         {
             return PtrListAddTail((CPtrList*)b, newElement);
         }
@@ -319,7 +319,7 @@
         /// A null position throws. Otherwise rPosition moves to the next node (null after the
         /// tail), and the stored rule pointer is returned.
         /// </summary>
-        internal static unsafe ConnRuleInfo* ConnRuleListGetNextConst(cip* b, __POSITION** rPosition)
+        internal static unsafe ConnRuleInfo* ConnRuleListGetNextConst(_CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b, __POSITION** rPosition)
         {
             CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
             if (node == null)
@@ -330,7 +330,7 @@
             return *(ConnRuleInfo**)((int*)node + 2);
         }
 
-        internal static unsafe ConnRuleInfo** ConnRuleListGetAt(cip* b, __POSITION* position)
+        internal static unsafe ConnRuleInfo** ConnRuleListGetAt(_CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b, __POSITION* position)
         {
             if (position == null)
             {
@@ -339,7 +339,7 @@
             return (ConnRuleInfo**)((int*)position + 2);
         }
 
-        internal static unsafe __POSITION* ConnRuleListInsertAfter(cip* b, __POSITION* position, ConnRuleInfo* newElement)
+        internal static unsafe __POSITION* ConnRuleListInsertAfter(_CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b, __POSITION* position, ConnRuleInfo* newElement)
         {
             return PtrListInsertAfter((CPtrList*)b, position, newElement);
         }
@@ -424,7 +424,7 @@
             *(sbyte*)cd = (sbyte)(*(byte*)cd & ~(int)nMask);
         }
 
-        internal static unsafe void RuleMarkMapDestruct(jmf* b)
+        internal static unsafe void RuleMarkMapDestruct(CTypedPtrMap_CMapStringToPtr_CString_CRuleCounterMark_ptr* b)
         {
             MapStringToPtrDestruct((CMapStringToPtr*)b);
         }
@@ -458,7 +458,7 @@
             return apwc(b, cd, (ATL.CStringT*)((int*)b + 2));
         }
 
-        internal static unsafe int RuleMarkMapLookup(jmf* b, char* key, CRuleCounterMark** rValue)
+        internal static unsafe int RuleMarkMapLookup(CTypedPtrMap_CMapStringToPtr_CString_CRuleCounterMark_ptr* b, char* key, CRuleCounterMark** rValue)
         {
             return MapStringToPtrLookup((CMapStringToPtr*)b, key, (void**)rValue);
         }
@@ -527,7 +527,7 @@
             return (ShareInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe int ShareListGetCount(qz* b)
+        internal static unsafe int ShareListGetCount(CList_ShareData* b)
         {
             return *(int*)((int*)b + 3);
         }
@@ -537,9 +537,9 @@
         /// the next node. The return value is the address of the ShareData inside the node, not a
         /// copy.
         /// </summary>
-        internal static unsafe ShareData* ShareListGetNextConst(qz* b, __POSITION** rPosition)
+        internal static unsafe ShareData* ShareListGetNextConst(CList_ShareData* b, __POSITION** rPosition)
         {
-            qz.CNode* node = *(qz.CNode**)rPosition;
+            CList_ShareData.CNode* node = *(CList_ShareData.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (ShareData*)((int*)node + 2);
         }
@@ -764,12 +764,12 @@
             return (MapDriveInfoEquals(b, Info) == 0) ? 1 : 0;
         }
 
-        internal static unsafe int MapDriveListGetCount(qy* b)
+        internal static unsafe int MapDriveListGetCount(CList_MapDriveData* b)
         {
             return *(int*)((int*)b + 3);
         }
 
-        internal static unsafe __POSITION* MapDriveListGetHeadPosition(qy* b)
+        internal static unsafe __POSITION* MapDriveListGetHeadPosition(CList_MapDriveData* b)
         {
             return (__POSITION*)*((int*)b + 1);
         }
@@ -777,16 +777,16 @@
         /// <summary>
         /// rPosition must hold a non-null position, as in MapDriveListGetNextConst.
         /// </summary>
-        internal static unsafe MapDriveData* MapDriveListGetNext(qy* b, __POSITION** rPosition)
+        internal static unsafe MapDriveData* MapDriveListGetNext(CList_MapDriveData* b, __POSITION** rPosition)
         {
-            qy.CNode* node = *(qy.CNode**)rPosition;
+            CList_MapDriveData.CNode* node = *(CList_MapDriveData.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (MapDriveData*)((int*)node + 2);
         }
 
-        internal static unsafe MapDriveData* MapDriveListGetNextConst(qy* b, __POSITION** rPosition)
+        internal static unsafe MapDriveData* MapDriveListGetNextConst(CList_MapDriveData* b, __POSITION** rPosition)
         {
-            qy.CNode* node = *(qy.CNode**)rPosition;
+            CList_MapDriveData.CNode* node = *(CList_MapDriveData.CNode**)rPosition;
             *(int*)rPosition = *(int*)node;
             return (MapDriveData*)((int*)node + 2);
         }
@@ -910,7 +910,7 @@
                 *((byte*)pActionRecord + 72) = *((byte*)pInfo + 12);
                 *((byte*)pActionRecord + 73) = *((byte*)pInfo + 13);
                 *(sbyte*)((int*)pActionRecord + 10) = (sbyte)*(int*)((int*)pInfo + 18);
-                HashListFromStringList((jhn*)((int*)pActionRecord + 21), (CStringList*)((int*)pInfo + 4));
+                HashListFromStringList((CList_ushort*)((int*)pActionRecord + 21), (CStringList*)((int*)pInfo + 4));
             }
             return pActionRecord;
         }
@@ -924,14 +924,14 @@
         /// Head (slot 1, see UShortListGetHeadPosition) and count (slot 3, see UShortListIsEmpty) are zeroed with slots 2 and 4. Then
         /// the value in slot 5 is passed to PlexFreeDataChain and cleared.
         /// </summary>
-        internal static unsafe void UShortListRemoveAll(jhn* b)
+        internal static unsafe void UShortListRemoveAll(CList_ushort* b)
         {
-            jhn.CNode* pNode = (jhn.CNode*)*((int*)b + 1);
+            CList_ushort.CNode* pNode = (CList_ushort.CNode*)*((int*)b + 1);
             if (pNode != null)
             {
                 do
                 {
-                    pNode = (jhn.CNode*)*(int*)pNode;
+                    pNode = (CList_ushort.CNode*)*(int*)pNode;
                 }
                 while (pNode != null);
             }
@@ -943,14 +943,14 @@
             *(int*)((int*)b + 5) = 0;
         }
 
-        internal static unsafe __POSITION* UShortListGetHeadPosition(jhn* b)
+        internal static unsafe __POSITION* UShortListGetHeadPosition(CList_ushort* b)
         {
             return (__POSITION*)*((int*)b + 1);
         }
 
-        internal static unsafe ushort* UShortListGetNext(jhn* b, __POSITION** rPosition)
+        internal static unsafe ushort* UShortListGetNext(CList_ushort* b, __POSITION** rPosition)
         {
-            jhn.CNode* pNode = *(jhn.CNode**)rPosition;
+            CList_ushort.CNode* pNode = *(CList_ushort.CNode**)rPosition;
             *(int*)rPosition = *(int*)pNode; // 推进 position 指向下一节点
             return (ushort*)((int*)pNode + 2);
         }
@@ -960,16 +960,16 @@
         /// Only the first 16-bit value of each node's data is compared. Passing the previous result
         /// continues past it. Returns null when nothing matches or the list is empty.
         /// </summary>
-        internal static unsafe __POSITION* UShortListFind(jhn* b, ushort* searchValue, __POSITION* startAfter)
+        internal static unsafe __POSITION* UShortListFind(CList_ushort* b, ushort* searchValue, __POSITION* startAfter)
         {
-            jhn.CNode* pLoop;
+            CList_ushort.CNode* pLoop;
             if (startAfter == null)
             {
-                pLoop = (jhn.CNode*)*((int*)b + 1);
+                pLoop = (CList_ushort.CNode*)*((int*)b + 1);
             }
             else
             {
-                pLoop = (jhn.CNode*)*(int*)startAfter;
+                pLoop = (CList_ushort.CNode*)*(int*)startAfter;
             }
             while (pLoop != null)
             {
@@ -983,7 +983,7 @@
                 {
                     return (__POSITION*)pLoop;
                 }
-                pLoop = (jhn.CNode*)*(int*)pLoop;
+                pLoop = (CList_ushort.CNode*)*(int*)pLoop;
             }
             return null;
         }

@@ -460,7 +460,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static void TermComModule(ATL.cm* pM)
+	internal unsafe static void TermComModule(ATL.CAtlModuleT_CComModule* pM)
 	{
 		AtlModuleTerm((ATL.CAtlModule*)pM);
 	}
@@ -880,23 +880,23 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ObjectRootExDestroy(ATL.akh* _this)
+	internal unsafe static void ObjectRootExDestroy(ATL.CComObjectRootEx_CComSingleThreadModel* _this)
 	{
 	}
 
-	internal unsafe static uint ObjectRootExAddRef(ATL.akh* _this)
+	internal unsafe static uint ObjectRootExAddRef(ATL.CComObjectRootEx_CComSingleThreadModel* _this)
 	{
 		*(int*)_this = *(int*)_this + 1;
 		return (uint)*(int*)_this;
 	}
 
-	internal unsafe static uint ObjectRootExRelease(ATL.akh* _this)
+	internal unsafe static uint ObjectRootExRelease(ATL.CComObjectRootEx_CComSingleThreadModel* _this)
 	{
 		*(int*)_this = *(int*)_this + -1;
 		return (uint)*(int*)_this;
 	}
 
-	internal unsafe static int ObjectRootExInitialConstruct(ATL.akh* _pThis)
+	internal unsafe static int ObjectRootExInitialConstruct(ATL.CComObjectRootEx_CComSingleThreadModel* _pThis)
 	{
 		return 0;
 	}
@@ -1059,16 +1059,16 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static ATL.akq* ConstructFrameWindowImpl(ATL.akq* _this)
+	internal unsafe static ATL.CWindowImpl_CAxFrameWindow* ConstructFrameWindowImpl(ATL.CWindowImpl_CAxFrameWindow* _this)
 	{
-		WindowImplBaseConstruct((ATL.aks*)_this);
+		WindowImplBaseConstruct((ATL.CWindowImplBaseT_CWindow*)_this);
 		return _this;
 	}
 
 	/// <summary>
 	/// Frees the window thunk at offset 12 of the CWndProcThunk only if one was allocated.
 	/// </summary>
-	internal unsafe static void DestroyFrameWindowImpl(ATL.akq* _this)
+	internal unsafe static void DestroyFrameWindowImpl(ATL.CWindowImpl_CAxFrameWindow* _this)
 	{
 		ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((int)_this + 8);
 		void* num = *(void**)((int)ptr + 12);
@@ -1083,7 +1083,7 @@ internal partial class Module1
 		return _pThis;
 	}
 
-	internal unsafe static void DestroyWindowImpl(ATL.aks* _this)
+	internal unsafe static void DestroyWindowImpl(ATL.CWindowImplBaseT_CWindow* _this)
 	{
 		ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((int)_this + 8);
 		void* num = *(void**)((int)ptr + 12);
@@ -1134,13 +1134,13 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static ATL.akt* ConstructUIWindowImpl(ATL.akt* _this)
+	internal unsafe static ATL.CWindowImpl_CAxUIWindow* ConstructUIWindowImpl(ATL.CWindowImpl_CAxUIWindow* _this)
 	{
-		WindowImplBaseConstruct((ATL.aks*)_this);
+		WindowImplBaseConstruct((ATL.CWindowImplBaseT_CWindow*)_this);
 		return _this;
 	}
 
-	internal unsafe static void DestroyUIWindowImpl(ATL.akt* _this)
+	internal unsafe static void DestroyUIWindowImpl(ATL.CWindowImpl_CAxUIWindow* _this)
 	{
 		ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((int)_this + 8);
 		void* num = *(void**)((int)ptr + 12);

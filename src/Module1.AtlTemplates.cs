@@ -4,12 +4,12 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe ATL.ff* InitNull(ATL.ff* b)
+    internal static unsafe ATL.CTempBuffer_BYTE_256* InitNull(ATL.CTempBuffer_BYTE_256* b)
     {
         *(byte**)b = null;
         return b;
     }
-    internal static unsafe void ReleaseTempBuffer(ATL.ff* b)
+    internal static unsafe void ReleaseTempBuffer(ATL.CTempBuffer_BYTE_256* b)
     {
         // The slot points at the inline buffer at b + 4 when the request was small, and that
         // buffer must not reach free. Only a pointer that AllocateHeap stored is released.
@@ -18,11 +18,11 @@ internal partial class Module1
             FreeHeap(b);
         }
     }
-    internal static unsafe byte* GetPointer(ATL.ff* b)
+    internal static unsafe byte* GetPointer(ATL.CTempBuffer_BYTE_256* b)
     {
         return (byte*)*(int*)b;
     }
-    internal static unsafe byte* AllocateElements(ATL.ff* b, uint nElements)
+    internal static unsafe byte* AllocateElements(ATL.CTempBuffer_BYTE_256* b, uint nElements)
     {
         uint _nBytes = 0;
         // Widening a uint to ulong keeps every value within the uint range. The element count is
@@ -56,55 +56,55 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IConnectionPointContainer** AddressOf(ATL.fk* b)
+    internal static unsafe IConnectionPointContainer** AddressOf(ATL.CComPtrBase_IConnectionPointContainer* b)
     {
         return (IConnectionPointContainer**)b;
     }
-    internal static unsafe ATL.fl* Arrow(ATL.fk* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IConnectionPointContainer* Arrow(ATL.CComPtrBase_IConnectionPointContainer* b)
     {
-        return *(ATL.fl**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IConnectionPointContainer**)b;
     }
     internal static unsafe ATL.ct* InitNull(ATL.ct* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IConnectionPoint** AddressOf(ATL.fm* b)
+    internal static unsafe IConnectionPoint** AddressOf(ATL.CComPtrBase_IConnectionPoint* b)
     {
         return (IConnectionPoint**)b;
     }
-    internal static unsafe ATL.fn* Arrow(ATL.fm* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IConnectionPoint* Arrow(ATL.CComPtrBase_IConnectionPoint* b)
     {
-        return *(ATL.fn**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IConnectionPoint**)b;
     }
     internal static unsafe ATL.akf* InitNull(ATL.akf* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ITypeInfo* GetPointer(ATL.aly* b)
+    internal static unsafe ITypeInfo* GetPointer(ATL.CComPtrBase_ITypeInfo* b)
     {
         return *(ITypeInfo**)b;
     }
-    internal static unsafe ITypeInfo** AddressOf(ATL.aly* b)
+    internal static unsafe ITypeInfo** AddressOf(ATL.CComPtrBase_ITypeInfo* b)
     {
         return (ITypeInfo**)b;
     }
-    internal static unsafe ATL.alz* Arrow(ATL.aly* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_ITypeInfo* Arrow(ATL.CComPtrBase_ITypeInfo* b)
     {
-        return *(ATL.alz**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_ITypeInfo**)b;
     }
     /// <summary>
     /// The slot is nulled after the pointer is read. The reference moves to the caller, and later
     /// clean-up of b will not see it.
     /// </summary>
-    internal static unsafe ITypeInfo* Detach(ATL.aly* b)
+    internal static unsafe ITypeInfo* Detach(ATL.CComPtrBase_ITypeInfo* b)
     {
         ITypeInfo* pT = *(ITypeInfo**)b;
         *(ITypeInfo**)b = null;
         return pT;
     }
-    internal static unsafe void TermCriticalSection(ATL.akp* b)
+    internal static unsafe void TermCriticalSection(ATL.CComObjectRootEx_CComMultiThreadModel* b)
     {
         ATL.CComAutoDeleteCriticalSection* pT;
         ATL.CComAutoDeleteCriticalSection* pcs = (ATL.CComAutoDeleteCriticalSection*)((byte*)b + 4);
@@ -123,7 +123,7 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ITypeInfo2** AddressOf(ATL.ama* b)
+    internal static unsafe ITypeInfo2** AddressOf(ATL.CComPtrBase_ITypeInfo2* b)
     {
         return (ITypeInfo2**)b;
     }
@@ -138,7 +138,7 @@ internal partial class Module1
             FreeStdCallThunk(_dwStyle);
         }
     }
-    internal static unsafe ATL.amn* InitAxWindow(ATL.amn* b, HWND__* hWnd)
+    internal static unsafe ATL.CAxWindowT_CWindow* InitAxWindow(ATL.CAxWindowT_CWindow* b, HWND__* hWnd)
     {
         *(HWND__**)b = hWnd;
 
@@ -146,15 +146,15 @@ internal partial class Module1
         AtlAxWinInit();
         return b;
     }
-    internal static unsafe ATL.amp* InitWindowClass(ATL.amp* b, char* psz)
+    internal static unsafe ATL.CW2CWEX_128* InitWindowClass(ATL.CW2CWEX_128* b, char* psz)
     {
         *(char**)b = psz;
         return b;
     }
-    internal static unsafe void ReleaseWindowClass(ATL.amp* b)
+    internal static unsafe void ReleaseWindowClass(ATL.CW2CWEX_128* b)
     {
     }
-    internal static unsafe char* GetWindowClassName(ATL.amp* b)
+    internal static unsafe char* GetWindowClassName(ATL.CW2CWEX_128* b)
     {
         return *(char**)b;
     }
@@ -163,21 +163,21 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IClassFactory2** AddressOf(ATL.amq* b)
+    internal static unsafe IClassFactory2** AddressOf(ATL.CComPtrBase_IClassFactory2* b)
     {
         return (IClassFactory2**)b;
     }
-    internal static unsafe ATL.amr* Arrow(ATL.amq* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IClassFactory2* Arrow(ATL.CComPtrBase_IClassFactory2* b)
     {
-        return *(ATL.amr**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IClassFactory2**)b;
     }
-    internal static unsafe int DestroyHostWindow(ATL.aks* b)
+    internal static unsafe int DestroyHostWindow(ATL.CWindowImplBaseT_CWindow* b)
     {
         int _ = DestroyWindow(*(HWND__**)((byte*)b + 4));
         // DestroyWindow's nonzero result is reduced to exactly 1.
         return (_ != 0) ? 1 : 0;
     }
-    internal static unsafe int CallDefaultWindowProc(ATL.aks* b)
+    internal static unsafe int CallDefaultWindowProc(ATL.CWindowImplBaseT_CWindow* b)
     {
         ATL._ATL_MSG* pm = *(ATL._ATL_MSG**)((byte*)b + 24);
         int lResult = 0;
@@ -197,11 +197,11 @@ internal partial class Module1
 
         return lResult;
     }
-    internal static unsafe int CallDefaultWindowProc(ATL.aks* b, uint uMsg, uint wParam, int lParam)
+    internal static unsafe int CallDefaultWindowProc(ATL.CWindowImplBaseT_CWindow* b, uint uMsg, uint wParam, int lParam)
     {
         return CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), uMsg, wParam, lParam);
     }
-    internal static unsafe void OnFinalMessage(ATL.aks* b, HWND__* c)
+    internal static unsafe void OnFinalMessage(ATL.CWindowImplBaseT_CWindow* b, HWND__* c)
     {
     }
     internal static unsafe ATL.CComPtr_IOleInPlaceActiveObject* InitNull(ATL.CComPtr_IOleInPlaceActiveObject* b)
@@ -209,15 +209,15 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IOleInPlaceActiveObject* GetPointer(ATL.ams* b)
+    internal static unsafe IOleInPlaceActiveObject* GetPointer(ATL.CComPtrBase_IOleInPlaceActiveObject* b)
     {
         return *(IOleInPlaceActiveObject**)b;
     }
-    internal static unsafe ATL.amt* Arrow(ATL.ams* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IOleInPlaceActiveObject* Arrow(ATL.CComPtrBase_IOleInPlaceActiveObject* b)
     {
-        return *(ATL.amt**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IOleInPlaceActiveObject**)b;
     }
-    internal static unsafe int GetTypeInfoCount(ATL.akx* b, uint* pctinfo)
+    internal static unsafe int GetTypeInfoCount(ATL.IDispatchImpl_IAxWinAmbientDispatchEx* b, uint* pctinfo)
     {
         // A null out-pointer returns the COM E_POINTER code and writes nothing.
         if (pctinfo == null)
@@ -233,19 +233,19 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IOleObject* GetPointer(ATL.amu* b)
+    internal static unsafe IOleObject* GetPointer(ATL.CComPtrBase_IOleObject* b)
     {
         return *(IOleObject**)b;
     }
-    internal static unsafe IOleObject** AddressOf(ATL.amu* b)
+    internal static unsafe IOleObject** AddressOf(ATL.CComPtrBase_IOleObject* b)
     {
         return (IOleObject**)b;
     }
-    internal static unsafe ATL.amv* Arrow(ATL.amu* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IOleObject* Arrow(ATL.CComPtrBase_IOleObject* b)
     {
-        return *(ATL.amv**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IOleObject**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.amu* b, IOleObject* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IOleObject* b, IOleObject* pT)
     {
         // This compares raw interface pointers without QueryInterface. Two different interface
         // pointers to the same object therefore count as not equal.
@@ -266,23 +266,23 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IViewObjectEx* GetPointer(ATL.amy* b)
+    internal static unsafe IViewObjectEx* GetPointer(ATL.CComPtrBase_IViewObjectEx* b)
     {
         return *(IViewObjectEx**)b;
     }
-    internal static unsafe IViewObjectEx** AddressOf(ATL.amy* b)
+    internal static unsafe IViewObjectEx** AddressOf(ATL.CComPtrBase_IViewObjectEx* b)
     {
         return (IViewObjectEx**)b;
     }
-    internal static unsafe ATL.amz* Arrow(ATL.amy* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IViewObjectEx* Arrow(ATL.CComPtrBase_IViewObjectEx* b)
     {
-        return *(ATL.amz**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IViewObjectEx**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.amy* b, IViewObjectEx* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IViewObjectEx* b, IViewObjectEx* pT)
     {
         return *(void**)b != (void*)pT;
     }
-    internal static unsafe bool IsEqual(ATL.amy* b, IViewObjectEx* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IViewObjectEx* b, IViewObjectEx* pT)
     {
         return *(void**)b == (void*)pT;
     }
@@ -291,20 +291,20 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IOleInPlaceObjectWindowless* GetPointer(ATL.ana* b)
+    internal static unsafe IOleInPlaceObjectWindowless* GetPointer(ATL.CComPtrBase_IOleInPlaceObjectWindowless* b)
     {
         return *(IOleInPlaceObjectWindowless**)b;
     }
-    internal static unsafe ATL.anb* Arrow(ATL.ana* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IOleInPlaceObjectWindowless* Arrow(ATL.CComPtrBase_IOleInPlaceObjectWindowless* b)
     {
-        return *(ATL.anb**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IOleInPlaceObjectWindowless**)b;
     }
     internal static unsafe ATL.CComPtr_IDocHostUIHandlerDispatch* InitNull(ATL.CComPtr_IDocHostUIHandlerDispatch* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsNotEqual(ATL.anc* b, IDocHostUIHandlerDispatch* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IDocHostUIHandlerDispatch* b, IDocHostUIHandlerDispatch* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -313,7 +313,7 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsEqual(ATL.anf* b, IFontDisp* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IFontDisp* b, IFontDisp* pT)
     {
         return *(void**)b == (void*)pT;
     }
@@ -327,15 +327,15 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IObjectWithSite** AddressOf(ATL.ani* b)
+    internal static unsafe IObjectWithSite** AddressOf(ATL.CComPtrBase_IObjectWithSite* b)
     {
         return (IObjectWithSite**)b;
     }
-    internal static unsafe ATL.anj* Arrow(ATL.ani* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IObjectWithSite* Arrow(ATL.CComPtrBase_IObjectWithSite* b)
     {
-        return *(ATL.anj**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IObjectWithSite**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.ani* b, IObjectWithSite* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IObjectWithSite* b, IObjectWithSite* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -344,15 +344,15 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IOleClientSite* GetPointer(ATL.ank* b)
+    internal static unsafe IOleClientSite* GetPointer(ATL.CComPtrBase_IOleClientSite* b)
     {
         return *(IOleClientSite**)b;
     }
-    internal static unsafe IOleClientSite** AddressOf(ATL.ank* b)
+    internal static unsafe IOleClientSite** AddressOf(ATL.CComPtrBase_IOleClientSite* b)
     {
         return (IOleClientSite**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.ank* b, IOleClientSite* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IOleClientSite* b, IOleClientSite* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -361,11 +361,11 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IStream* GetPointer(ATL.anl* b)
+    internal static unsafe IStream* GetPointer(ATL.CComPtrBase_IStream* b)
     {
         return *(IStream**)b;
     }
-    internal static unsafe IStream** AddressOf(ATL.anl* b)
+    internal static unsafe IStream** AddressOf(ATL.CComPtrBase_IStream* b)
     {
         return (IStream**)b;
     }
@@ -374,19 +374,19 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IPersistStreamInit* GetPointer(ATL.anm* b)
+    internal static unsafe IPersistStreamInit* GetPointer(ATL.CComPtrBase_IPersistStreamInit* b)
     {
         return *(IPersistStreamInit**)b;
     }
-    internal static unsafe ATL.ann* Arrow(ATL.anm* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IPersistStreamInit* Arrow(ATL.CComPtrBase_IPersistStreamInit* b)
     {
-        return *(ATL.ann**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IPersistStreamInit**)b;
     }
-    internal static unsafe ATL.anr* Arrow(ATL.anq* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IOleControl* Arrow(ATL.CComPtrBase_IOleControl* b)
     {
-        return *(ATL.anr**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IOleControl**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.anq* b, IOleControl* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IOleControl* b, IOleControl* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -404,21 +404,21 @@ internal partial class Module1
     {
         return (uint)InterlockedIncrement((int*)((byte*)b + 24));
     }
-    internal static unsafe int Reset(ATL.anv* b)
+    internal static unsafe int Reset(ATL.CComEnumImpl_IEnumUnknown_IUnknown_ptr* b)
     {
         *(byte**)((byte*)b + 16) = *(byte**)((byte*)b + 8);
         return 0;
     }
-    internal static unsafe IAdviseSink* GetPointer(ATL.anw* b)
+    internal static unsafe IAdviseSink* GetPointer(ATL.CComPtrBase_IAdviseSink* b)
     {
         return *(IAdviseSink**)b;
     }
-    internal static unsafe ATL.anx* InitConversion(ATL.anx* b, char* p)
+    internal static unsafe ATL.CAutoStackPtr_wchar_t* InitConversion(ATL.CAutoStackPtr_wchar_t* b, char* p)
     {
         *(char**)b = p;
         return b;
     }
-    internal static unsafe void FreeConversion(ATL.anx* b)
+    internal static unsafe void FreeConversion(ATL.CAutoStackPtr_wchar_t* b)
     {
         void* v = *(void**)b;
         if (v != null)
@@ -436,7 +436,7 @@ internal partial class Module1
 
         *(void**)b = null;
     }
-    internal static unsafe char* GetPointer(ATL.anx* b)
+    internal static unsafe char* GetPointer(ATL.CAutoStackPtr_wchar_t* b)
     {
         return *(char**)b;
     }
@@ -445,82 +445,82 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IAxWinHostWindowLic** AddressOf(ATL.anz* b)
+    internal static unsafe IAxWinHostWindowLic** AddressOf(ATL.CComPtrBase_IAxWinHostWindowLic* b)
     {
         return (IAxWinHostWindowLic**)b;
     }
-    internal static unsafe ATL.aoa* Arrow(ATL.anz* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IAxWinHostWindowLic* Arrow(ATL.CComPtrBase_IAxWinHostWindowLic* b)
     {
-        return *(ATL.aoa**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IAxWinHostWindowLic**)b;
     }
     internal static unsafe ATL.alv* InitNull(ATL.alv* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IAxWinHostWindow** AddressOf(ATL.aob* b)
+    internal static unsafe IAxWinHostWindow** AddressOf(ATL.CComPtrBase_IAxWinHostWindow* b)
     {
         return (IAxWinHostWindow**)b;
     }
-    internal static unsafe ATL.aoc* Arrow(ATL.aob* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IAxWinHostWindow* Arrow(ATL.CComPtrBase_IAxWinHostWindow* b)
     {
-        return *(ATL.aoc**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IAxWinHostWindow**)b;
     }
     internal static unsafe ATL.arl* InitNull(ATL.arl* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IWMPPlayer4* GetPointer(ATL.arp* b)
+    internal static unsafe IWMPPlayer4* GetPointer(ATL.CComPtrBase_IWMPPlayer4* b)
     {
         return *(IWMPPlayer4**)b;
     }
-    internal static unsafe IWMPPlayer4** AddressOf(ATL.arp* b)
+    internal static unsafe IWMPPlayer4** AddressOf(ATL.CComPtrBase_IWMPPlayer4* b)
     {
         return (IWMPPlayer4**)b;
     }
-    internal static unsafe ATL.arq* Arrow(ATL.arp* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IWMPPlayer4* Arrow(ATL.CComPtrBase_IWMPPlayer4* b)
     {
-        return *(ATL.arq**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IWMPPlayer4**)b;
     }
     internal static unsafe ATL.arm* InitNull(ATL.arm* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IWindowsMediaLibrarySharingServices* GetPointer(ATL.ars* b)
+    internal static unsafe IWindowsMediaLibrarySharingServices* GetPointer(ATL.CComPtrBase_IWindowsMediaLibrarySharingServices* b)
     {
         return *(IWindowsMediaLibrarySharingServices**)b;
     }
-    internal static unsafe ATL.art* Arrow(ATL.ars* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IWindowsMediaLibrarySharingServices* Arrow(ATL.CComPtrBase_IWindowsMediaLibrarySharingServices* b)
     {
-        return *(ATL.art**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IWindowsMediaLibrarySharingServices**)b;
     }
     internal static unsafe ATL.arn* InitNull(ATL.arn* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IWMPLibrarySharingServices** AddressOf(ATL.aru* b)
+    internal static unsafe IWMPLibrarySharingServices** AddressOf(ATL.CComPtrBase_IWMPLibrarySharingServices* b)
     {
         return (IWMPLibrarySharingServices**)b;
     }
-    internal static unsafe ATL.arv* Arrow(ATL.aru* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IWMPLibrarySharingServices* Arrow(ATL.CComPtrBase_IWMPLibrarySharingServices* b)
     {
-        return *(ATL.arv**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IWMPLibrarySharingServices**)b;
     }
     internal static unsafe ATL.aro* InitNull(ATL.aro* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IWMPFolderMonitorServices** AddressOf(ATL.arw* b)
+    internal static unsafe IWMPFolderMonitorServices** AddressOf(ATL.CComPtrBase_IWMPFolderMonitorServices* b)
     {
         return (IWMPFolderMonitorServices**)b;
     }
-    internal static unsafe ATL.arx* Arrow(ATL.arw* b)
+    internal static unsafe ATL._NoAddRefReleaseOnCComPtr_IWMPFolderMonitorServices* Arrow(ATL.CComPtrBase_IWMPFolderMonitorServices* b)
     {
-        return *(ATL.arx**)b;
+        return *(ATL._NoAddRefReleaseOnCComPtr_IWMPFolderMonitorServices**)b;
     }
     internal static unsafe uint AddRef(ATL.ary* b)
     {
@@ -536,21 +536,21 @@ internal partial class Module1
             FreeStdCallThunk(_dwStyle);
         }
     }
-    internal static unsafe bool IsEqual(ATL.eo* b, IDispatch* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IDispatch* b, IDispatch* pT)
     {
         return *(void**)b == (void*)pT;
     }
-    internal static unsafe ATL.ep* InitNull(ATL.ep* b)
+    internal static unsafe ATL.CComPtrBase_IUnknown* InitNull(ATL.CComPtrBase_IUnknown* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.er* InitNull(ATL.er* b)
+    internal static unsafe ATL.CComPtrBase_IPersistStream* InitNull(ATL.CComPtrBase_IPersistStream* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe void SetElement(ATL.ex* b, int nIndex, ushort* t)
+    internal static unsafe void SetElement(ATL.CSimpleArray_wchar_t* b, int nIndex, ushort* t)
     {
         // Each element is 2 bytes wide, so index n lives at byte 2n of the array held at b.
         ushort* pElement = (ushort*)((byte*)*(int*)b + nIndex * 2);
@@ -559,7 +559,7 @@ internal partial class Module1
         {
             if (pElement != null)
             {
-                InitWrapper((ATL.ex.Wrapper*)pElement, t);
+                InitWrapper((ATL.CSimpleArray_wchar_t.Wrapper*)pElement, t);
             }
 
             constructed = true;
@@ -577,14 +577,14 @@ internal partial class Module1
     internal static void EmptyFunction()
     {
     }
-    internal static unsafe void SetElement(ATL.ez* b, int nIndex, char** key, char** val)
+    internal static unsafe void SetElement(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b, int nIndex, char** key, char** val)
     {
-        ATL.ez.fa* pElement;
-        ATL.ez.fa* pval;
+        ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper* pElement;
+        ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper* pval;
         // Keys are read from the array at b and values from the array at b + 4. Both use the same
         // 4-byte stride, so index n pairs key n with value n.
         int offset = nIndex * 4;
-        pElement = (ATL.ez.fa*)((byte*)*(int*)b + offset);
+        pElement = (ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper*)((byte*)*(int*)b + offset);
         bool keyConstructed = false;
         try
         {
@@ -605,7 +605,7 @@ internal partial class Module1
 
         // The value is written only after the key wrapper has been built. A throw while building
         // the key leaves the value slot untouched.
-        pval = (ATL.ez.fa*)((byte*)*(int*)((byte*)b + 4) + offset);
+        pval = (ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper*)((byte*)*(int*)((byte*)b + 4) + offset);
         bool valConstructed = false;
         try
         {
@@ -624,15 +624,16 @@ internal partial class Module1
             }
         }
     }
-    internal static unsafe void FreeHeapPointer(ATL.fb* b)
+    internal static unsafe void FreeHeapPointer(ATL.CAutoVectorPtr_wchar_t* b)
     {
         OperatorDeleteArray(*(void**)b);
         *(void**)b = null;
     }
-    internal static unsafe char* AllocateBytes(ATL.fc* b, uint nBytes)
+    internal static unsafe char* AllocateBytes(ATL.CTempBuffer_wchar_t_1024* b, uint nBytes)
     {
         // This buffer type keeps up to 1024 bytes inline at b + 4, unlike the 256-byte limit of
-        // the fe and ff variants. A request of 1025 bytes is the first to reach malloc.
+        // the CTempBuffer_wchar_t_256 and CTempBuffer_BYTE_256 variants. A request of 1025 bytes
+        // is the first to reach malloc.
         if (nBytes > 1024)
         {
             AllocateHeap(b, nBytes);
@@ -644,11 +645,11 @@ internal partial class Module1
 
         return *(char**)b;
     }
-    internal static unsafe void FreeHeap(ATL.fc* b)
+    internal static unsafe void FreeHeap(ATL.CTempBuffer_wchar_t_1024* b)
     {
         free(*(void**)b);
     }
-    internal static unsafe char* AllocateBytes(ATL.fe* b, uint nBytes)
+    internal static unsafe char* AllocateBytes(ATL.CTempBuffer_wchar_t_256* b, uint nBytes)
     {
         if (nBytes > 256)
         {
@@ -661,11 +662,11 @@ internal partial class Module1
 
         return *(char**)b;
     }
-    internal static unsafe void FreeHeap(ATL.fe* b)
+    internal static unsafe void FreeHeap(ATL.CTempBuffer_wchar_t_256* b)
     {
         free(*(void**)b);
     }
-    internal static unsafe byte* AllocateBytes(ATL.ff* b, uint nBytes)
+    internal static unsafe byte* AllocateBytes(ATL.CTempBuffer_BYTE_256* b, uint nBytes)
     {
         if (nBytes > 256)
         {
@@ -678,31 +679,31 @@ internal partial class Module1
 
         return *(byte**)b;
     }
-    internal static unsafe void FreeHeap(ATL.ff* b)
+    internal static unsafe void FreeHeap(ATL.CTempBuffer_BYTE_256* b)
     {
         free(*(void**)b);
     }
-    internal static unsafe ATL.fk* InitNull(ATL.fk* b)
+    internal static unsafe ATL.CComPtrBase_IConnectionPointContainer* InitNull(ATL.CComPtrBase_IConnectionPointContainer* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.fm* InitNull(ATL.fm* b)
+    internal static unsafe ATL.CComPtrBase_IConnectionPoint* InitNull(ATL.CComPtrBase_IConnectionPoint* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.aly* InitNull(ATL.aly* b)
+    internal static unsafe ATL.CComPtrBase_ITypeInfo* InitNull(ATL.CComPtrBase_ITypeInfo* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.ama* InitNull(ATL.ama* b)
+    internal static unsafe ATL.CComPtrBase_ITypeInfo2* InitNull(ATL.CComPtrBase_ITypeInfo2* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.amq* InitNull(ATL.amq* b)
+    internal static unsafe ATL.CComPtrBase_IClassFactory2* InitNull(ATL.CComPtrBase_IClassFactory2* b)
     {
         *(void**)b = null;
         return b;
@@ -721,12 +722,12 @@ internal partial class Module1
     {
         return dwExStyle;
     }
-    internal static unsafe ATL.ams* InitNull(ATL.ams* b)
+    internal static unsafe ATL.CComPtrBase_IOleInPlaceActiveObject* InitNull(ATL.CComPtrBase_IOleInPlaceActiveObject* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsNotEqual(ATL.ams* b, IOleInPlaceActiveObject* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IOleInPlaceActiveObject* b, IOleInPlaceActiveObject* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -734,12 +735,12 @@ internal partial class Module1
     {
         return null;
     }
-    internal static unsafe ATL.amu* InitNull(ATL.amu* b)
+    internal static unsafe ATL.CComPtrBase_IOleObject* InitNull(ATL.CComPtrBase_IOleObject* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsEqual(ATL.amu* b, IOleObject* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IOleObject* b, IOleObject* pT)
     {
         return *(void**)b == (void*)pT;
     }
@@ -753,39 +754,39 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.amy* InitNull(ATL.amy* b)
+    internal static unsafe ATL.CComPtrBase_IViewObjectEx* InitNull(ATL.CComPtrBase_IViewObjectEx* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.ana* InitNull(ATL.ana* b)
+    internal static unsafe ATL.CComPtrBase_IOleInPlaceObjectWindowless* InitNull(ATL.CComPtrBase_IOleInPlaceObjectWindowless* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.anc* InitNull(ATL.anc* b)
+    internal static unsafe ATL.CComPtrBase_IDocHostUIHandlerDispatch* InitNull(ATL.CComPtrBase_IDocHostUIHandlerDispatch* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IDocHostUIHandlerDispatch* GetPointer(ATL.anc* b)
+    internal static unsafe IDocHostUIHandlerDispatch* GetPointer(ATL.CComPtrBase_IDocHostUIHandlerDispatch* b)
     {
         return *(IDocHostUIHandlerDispatch**)b;
     }
-    internal static unsafe bool IsEqual(ATL.anc* b, IDocHostUIHandlerDispatch* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IDocHostUIHandlerDispatch* b, IDocHostUIHandlerDispatch* pT)
     {
         return *(void**)b == (void*)pT;
     }
-    internal static unsafe ATL.anf* InitNull(ATL.anf* b)
+    internal static unsafe ATL.CComPtrBase_IFontDisp* InitNull(ATL.CComPtrBase_IFontDisp* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe IFontDisp* GetPointer(ATL.anf* b)
+    internal static unsafe IFontDisp* GetPointer(ATL.CComPtrBase_IFontDisp* b)
     {
         return *(IFontDisp**)b;
     }
-    internal static unsafe bool IsNotEqual(ATL.anf* b, IFontDisp* pT)
+    internal static unsafe bool IsNotEqual(ATL.CComPtrBase_IFontDisp* b, IFontDisp* pT)
     {
         return *(void**)b != (void*)pT;
     }
@@ -794,30 +795,30 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.ani* InitNull(ATL.ani* b)
+    internal static unsafe ATL.CComPtrBase_IObjectWithSite* InitNull(ATL.CComPtrBase_IObjectWithSite* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsEqual(ATL.ani* b, IObjectWithSite* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IObjectWithSite* b, IObjectWithSite* pT)
     {
         return *(void**)b == (void*)pT;
     }
-    internal static unsafe ATL.ank* InitNull(ATL.ank* b)
+    internal static unsafe ATL.CComPtrBase_IOleClientSite* InitNull(ATL.CComPtrBase_IOleClientSite* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsEqual(ATL.ank* b, IOleClientSite* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IOleClientSite* b, IOleClientSite* pT)
     {
         return *(void**)b == (void*)pT;
     }
-    internal static unsafe ATL.anl* InitNull(ATL.anl* b)
+    internal static unsafe ATL.CComPtrBase_IStream* InitNull(ATL.CComPtrBase_IStream* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.anm* InitNull(ATL.anm* b)
+    internal static unsafe ATL.CComPtrBase_IPersistStreamInit* InitNull(ATL.CComPtrBase_IPersistStreamInit* b)
     {
         *(void**)b = null;
         return b;
@@ -827,7 +828,7 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe bool IsEqual(ATL.anq* b, IOleControl* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IOleControl* b, IOleControl* pT)
     {
         return *(void**)b == (void*)pT;
     }
@@ -836,7 +837,7 @@ internal partial class Module1
         *(void**)b = null;
         return b;
     }
-    internal static unsafe void FreeConversionBuffer(ATL.anx* b)
+    internal static unsafe void FreeConversionBuffer(ATL.CAutoStackPtr_wchar_t* b)
     {
         void* v = *(void**)b;
         if (v != null)
@@ -852,41 +853,41 @@ internal partial class Module1
 
         *(void**)b = null;
     }
-    internal static unsafe ATL.anz* InitNull(ATL.anz* b)
+    internal static unsafe ATL.CComPtrBase_IAxWinHostWindowLic* InitNull(ATL.CComPtrBase_IAxWinHostWindowLic* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.aob* InitNull(ATL.aob* b)
+    internal static unsafe ATL.CComPtrBase_IAxWinHostWindow* InitNull(ATL.CComPtrBase_IAxWinHostWindow* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.arp* InitNull(ATL.arp* b)
+    internal static unsafe ATL.CComPtrBase_IWMPPlayer4* InitNull(ATL.CComPtrBase_IWMPPlayer4* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.ars* InitNull(ATL.ars* b)
+    internal static unsafe ATL.CComPtrBase_IWindowsMediaLibrarySharingServices* InitNull(ATL.CComPtrBase_IWindowsMediaLibrarySharingServices* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.aru* InitNull(ATL.aru* b)
+    internal static unsafe ATL.CComPtrBase_IWMPLibrarySharingServices* InitNull(ATL.CComPtrBase_IWMPLibrarySharingServices* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.arw* InitNull(ATL.arw* b)
+    internal static unsafe ATL.CComPtrBase_IWMPFolderMonitorServices* InitNull(ATL.CComPtrBase_IWMPFolderMonitorServices* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe int FinalConstruct(ATL.aoe* b)
+    internal static unsafe int FinalConstruct(ATL.CComPolyObject_CAxHostWindow* b)
     {
         return 0;
     }
-    internal static unsafe int InternalFinalConstruct(ATL.aoe* b)
+    internal static unsafe int InternalFinalConstruct(ATL.CComPolyObject_CAxHostWindow* b)
     {
         // The count at +4 is raised and lowered again, so it ends where it started and the method
         // always returns 0.
@@ -894,11 +895,11 @@ internal partial class Module1
         --*(int*)((byte*)b + 4);
         return 0;
     }
-    internal static unsafe uint AddRef(ATL.aoe* b)
+    internal static unsafe uint AddRef(ATL.CComPolyObject_CAxHostWindow* b)
     {
         return (uint)++*(int*)((byte*)b + 4);
     }
-    internal static unsafe IUnknown* GetPaletteContainer(ATL.aof* b)
+    internal static unsafe IUnknown* GetPaletteContainer(ATL.CComContainedObject_CAxHostWindow* b)
     {
         return *(IUnknown**)((byte*)b + 80);
     }
@@ -915,11 +916,11 @@ internal partial class Module1
     {
         return b;
     }
-    internal static unsafe void ReleaseHostWindow(ATL.aof* b)
+    internal static unsafe void ReleaseHostWindow(ATL.CComContainedObject_CAxHostWindow* b)
     {
         AxHostWindowDestruct((ATL.CAxHostWindow*)b);
     }
-    internal static unsafe void AllocateHeap(ATL.fc* b, uint nBytes)
+    internal static unsafe void AllocateHeap(ATL.CTempBuffer_wchar_t_1024* b, uint nBytes)
     {
         // A failed malloc is passed to AtlThrow with the out-of-memory HRESULT before the pointer is
         // stored.
@@ -931,7 +932,7 @@ internal partial class Module1
 
         *(char**)b = pOldData;
     }
-    internal static unsafe void AllocateHeap(ATL.fe* b, uint nBytes)
+    internal static unsafe void AllocateHeap(ATL.CTempBuffer_wchar_t_256* b, uint nBytes)
     {
         char* psz = (char*)malloc(nBytes);
         if (psz == null)
@@ -941,7 +942,7 @@ internal partial class Module1
 
         *(char**)b = psz;
     }
-    internal static unsafe void AllocateHeap(ATL.ff* b, uint nBytes)
+    internal static unsafe void AllocateHeap(ATL.CTempBuffer_BYTE_256* b, uint nBytes)
     {
         byte* pData = (byte*)malloc(nBytes);
         if (pData == null)
@@ -951,30 +952,30 @@ internal partial class Module1
 
         *(byte**)b = pData;
     }
-    internal static unsafe bool IsEqual(ATL.ams* b, IOleInPlaceActiveObject* pT)
+    internal static unsafe bool IsEqual(ATL.CComPtrBase_IOleInPlaceActiveObject* b, IOleInPlaceActiveObject* pT)
     {
         return *(void**)b == (void*)pT;
     }
-    internal static unsafe ATL.anq* InitNull(ATL.anq* b)
+    internal static unsafe ATL.CComPtrBase_IOleControl* InitNull(ATL.CComPtrBase_IOleControl* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe ATL.anw* InitNull(ATL.anw* b)
+    internal static unsafe ATL.CComPtrBase_IAdviseSink* InitNull(ATL.CComPtrBase_IAdviseSink* b)
     {
         *(void**)b = null;
         return b;
     }
-    internal static unsafe void FinalRelease(ATL.aoe* b)
+    internal static unsafe void FinalRelease(ATL.CComPolyObject_CAxHostWindow* b)
     {
         AxHostWindowReleaseAll((ATL.CAxHostWindow*)((byte*)b + 8));
     }
-    internal static unsafe ATL.ex.Wrapper* InitWrapper(ATL.ex.Wrapper* b, ushort* _t)
+    internal static unsafe ATL.CSimpleArray_wchar_t.Wrapper* InitWrapper(ATL.CSimpleArray_wchar_t.Wrapper* b, ushort* _t)
     {
         *(ushort*)b = *_t;
         return b;
     }
-    internal static unsafe ATL.ez.fa* InitWrapper(ATL.ez.fa* b, char** _t)
+    internal static unsafe ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper* InitWrapper(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr.Wrapper* b, char** _t)
     {
         *(char**)b = *_t;
         return b;
@@ -992,7 +993,7 @@ internal partial class Module1
     /// The byte at +4 records whether this guard currently holds the section. ReleaseLock and
     /// Unlock keep it in step, so a guard never leaves a section it did not enter.
     /// </summary>
-    internal static unsafe ATL.gf* InitLock(ATL.gf* b, ATL.CComCriticalSection* cs, bool bInitialLock)
+    internal static unsafe ATL.CComCritSecLock_CComCriticalSection* InitLock(ATL.CComCritSecLock_CComCriticalSection* b, ATL.CComCriticalSection* cs, bool bInitialLock)
     {
         *(int*)b = (int)cs;
         *((byte*)b + 4) = 0;
@@ -1004,7 +1005,7 @@ internal partial class Module1
 
         return b;
     }
-    internal static unsafe void ReleaseLock(ATL.gf* b)
+    internal static unsafe void ReleaseLock(ATL.CComCritSecLock_CComCriticalSection* b)
     {
         // The lock is left only if it is held. This lets a guard built with bInitialLock false, or
         // already unlocked, be released without unbalancing the section.
@@ -1014,13 +1015,13 @@ internal partial class Module1
             *((byte*)b + 4) = 0;
         }
     }
-    internal static unsafe int Lock(ATL.gf* b)
+    internal static unsafe int Lock(ATL.CComCritSecLock_CComCriticalSection* b)
     {
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)*(int*)b);
         *((byte*)b + 4) = 1;
         return 0;
     }
-    internal static unsafe int Skip(ATL.anv* b, uint celt)
+    internal static unsafe int Skip(ATL.CComEnumImpl_IEnumUnknown_IUnknown_ptr* b, uint celt)
     {
         uint celtActual;
         byte* rgelt = *(byte**)((byte*)b + 16);
@@ -1072,7 +1073,7 @@ internal partial class Module1
     internal static unsafe void PlacementDelete(void* b, char** c)
     {
     }
-    internal static unsafe int InitCriticalSection(ATL.akp* b)
+    internal static unsafe int InitCriticalSection(ATL.CComObjectRootEx_CComMultiThreadModel* b)
     {
         uint dwError;
         int hr;
@@ -1103,14 +1104,14 @@ internal partial class Module1
 
         return hr;
     }
-    internal static unsafe ITypeInfo2* GetPointer(ATL.ama* b)
+    internal static unsafe ITypeInfo2* GetPointer(ATL.CComPtrBase_ITypeInfo2* b)
     {
         return *(ITypeInfo2**)b;
     }
     internal static unsafe void ReleaseNothing(IUnknown** b)
     {
     }
-    internal static unsafe void Unlock(ATL.gf* b)
+    internal static unsafe void Unlock(ATL.CComCritSecLock_CComCriticalSection* b)
     {
         // This leaves the section without checking the held flag, so it may only follow a Lock or
         // an initial lock on the same guard.

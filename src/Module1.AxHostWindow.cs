@@ -24,7 +24,7 @@ internal partial class Module1 {
             {
                 // WindowImplBaseSubclassWindow's result is stored in bit 0x10 at base + 200. HostWindowReleaseWindow reads that bit to choose
                 // WindowImplBaseUnsubclassWindow over DestroyWindow, so it must be set before any later release.
-                int num3 = WindowImplBaseSubclassWindow((ATL.aks*)((nint)b - 36), hWnd);
+                int num3 = WindowImplBaseSubclassWindow((ATL.CWindowImplBaseT_CWindow*)((nint)b - 36), hWnd);
                 *(int*)((nint)b - 36 + 200) ^= (num3 << 4 ^ *(int*)((nint)b - 36 + 200)) & 0x10;
                 // Records that this call took hWnd, so a failed AxHostWindowActivateAx releases only a window taken
                 // here.
@@ -572,7 +572,7 @@ internal partial class Module1 {
         // WindowImplBaseUnsubclassWindow returns non-null. With the bit clear, the window at base + 4 is destroyed.
         if ((*(int*)((nint)b + 200) & 0x10) != 0)
         {
-            if (WindowImplBaseUnsubclassWindow((ATL.aks*)b, 1) != null)
+            if (WindowImplBaseUnsubclassWindow((ATL.CWindowImplBaseT_CWindow*)b, 1) != null)
             {
                 *(int*)((nint)b + 200) &= -17;
             }
@@ -583,19 +583,19 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static ATL.akh* InitNull(ATL.akh* b)
+    internal unsafe static ATL.CComObjectRootEx_CComSingleThreadModel* InitNull(ATL.CComObjectRootEx_CComSingleThreadModel* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static ATL.akv* ConstructWindowImpl(ATL.akv* b)
+    internal unsafe static ATL.CWindowImpl_CAxHostWindow* ConstructWindowImpl(ATL.CWindowImpl_CAxHostWindow* b)
     {
-        WindowImplBaseConstruct((ATL.aks*)b);
+        WindowImplBaseConstruct((ATL.CWindowImplBaseT_CWindow*)b);
         return b;
     }
 
-    internal unsafe static void FreeThunk(ATL.akv* b)
+    internal unsafe static void FreeThunk(ATL.CWindowImpl_CAxHostWindow* b)
     {
         ATL.CWndProcThunk* ptr = (ATL.CWndProcThunk*)((nint)b + 8);
         uint num = (uint)(*(int*)((nint)ptr + 12));
@@ -651,7 +651,7 @@ internal partial class Module1 {
         return b;
     }
 
-    internal unsafe static ATL.akx* AsObjectWithSiteImpl(ATL.akx* b)
+    internal unsafe static ATL.IDispatchImpl_IAxWinAmbientDispatchEx* AsObjectWithSiteImpl(ATL.IDispatchImpl_IAxWinAmbientDispatchEx* b)
     {
         return b;
     }
@@ -898,25 +898,25 @@ internal partial class Module1 {
     {
     }
 
-    internal unsafe static ATL._ATL_SAFE_ALLOCA_IMPL.en* InitNull(ATL._ATL_SAFE_ALLOCA_IMPL.en* b)
+    internal unsafe static ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager_CCRTAllocator* InitNull(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager_CCRTAllocator* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static ATL.eo* InitNull(ATL.eo* b)
+    internal unsafe static ATL.CComPtrBase_IDispatch* InitNull(ATL.CComPtrBase_IDispatch* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static IDispatch* GetPointer(ATL.eo* b)
+    internal unsafe static IDispatch* GetPointer(ATL.CComPtrBase_IDispatch* b)
     {
         return (IDispatch*)*(int*)b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool NotEqual(ATL.eo* b, IDispatch* pT)
+    internal unsafe static bool NotEqual(ATL.CComPtrBase_IDispatch* b, IDispatch* pT)
     {
         // True when the stored pointer differs from pT. Equal is the equality form.
         return *(int*)b != (nint)pT;
@@ -928,29 +928,29 @@ internal partial class Module1 {
         return b;
     }
 
-    internal unsafe static IUnknown* GetPointer(ATL.ep* b)
+    internal unsafe static IUnknown* GetPointer(ATL.CComPtrBase_IUnknown* b)
     {
         return (IUnknown*)*(int*)b;
     }
 
-    internal unsafe static IUnknown** AddressOf(ATL.ep* b)
+    internal unsafe static IUnknown** AddressOf(ATL.CComPtrBase_IUnknown* b)
     {
         return (IUnknown**)b;
     }
 
-    internal unsafe static ATL.eq* Arrow(ATL.ep* b)
+    internal unsafe static ATL._NoAddRefReleaseOnCComPtr_IUnknown* Arrow(ATL.CComPtrBase_IUnknown* b)
     {
-        return (ATL.eq*)*(int*)b;
+        return (ATL._NoAddRefReleaseOnCComPtr_IUnknown*)*(int*)b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool NotEqual(ATL.ep* b, IUnknown* pT)
+    internal unsafe static bool NotEqual(ATL.CComPtrBase_IUnknown* b, IUnknown* pT)
     {
         return *(int*)b != (nint)pT;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool Equal(ATL.ep* b, IUnknown* pT)
+    internal unsafe static bool Equal(ATL.CComPtrBase_IUnknown* b, IUnknown* pT)
     {
         return *(int*)b == (nint)pT;
     }
@@ -961,14 +961,14 @@ internal partial class Module1 {
         return b;
     }
 
-    internal unsafe static IPersistStream* GetPointer(ATL.er* b)
+    internal unsafe static IPersistStream* GetPointer(ATL.CComPtrBase_IPersistStream* b)
     {
         return (IPersistStream*)*(int*)b;
     }
 
-    internal unsafe static ATL.et* Arrow(ATL.er* b)
+    internal unsafe static ATL._NoAddRefReleaseOnCComPtr_IPersistStream* Arrow(ATL.CComPtrBase_IPersistStream* b)
     {
-        return (ATL.et*)*(int*)b;
+        return (ATL._NoAddRefReleaseOnCComPtr_IPersistStream*)*(int*)b;
     }
 
     /// <summary>
@@ -976,7 +976,7 @@ internal partial class Module1 {
     /// Returns 1 after appending *t, or 0 when growth overflows or allocation fails, leaving the
     /// array as it was.
     /// </summary>
-    internal unsafe static int SimpleArrayAdd(ATL.ex* b, ushort* t)
+    internal unsafe static int SimpleArrayAdd(ATL.CSimpleArray_wchar_t* b, ushort* t)
     {
         int num = *(int*)((nint)b + 4);
         int num2 = *(int*)((nint)b + 8);
@@ -1023,13 +1023,13 @@ internal partial class Module1 {
         return 1;
     }
 
-    internal unsafe static ATL.cm* ConstructAtlModuleBase(ATL.cm* b)
+    internal unsafe static ATL.CAtlModuleT_CComModule* ConstructAtlModuleBase(ATL.CAtlModuleT_CComModule* b)
     {
         AtlModuleConstruct((ATL.CAtlModule*)b);
         return b;
     }
 
-    internal unsafe static ATL.ez* ConstructSimpleMap(ATL.ez* b)
+    internal unsafe static ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* ConstructSimpleMap(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -1037,7 +1037,7 @@ internal partial class Module1 {
         return b;
     }
 
-    internal unsafe static void SimpleMapRemoveAll(ATL.ez* b)
+    internal unsafe static void SimpleMapRemoveAll(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b)
     {
         uint num = (uint)*(int*)b;
         if (num != 0)
@@ -1056,7 +1056,7 @@ internal partial class Module1 {
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal unsafe static int SimpleMapGetSize(ATL.ez* b)
+    internal unsafe static int SimpleMapGetSize(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b)
     {
         return *(int*)((nint)b + 8);
     }
@@ -1065,7 +1065,7 @@ internal partial class Module1 {
     /// Keys live at +0 and values at +4, in parallel arrays of 4-byte pointers, with the count at
     /// +8. Each add grows both arrays by exactly one slot.
     /// </summary>
-    internal unsafe static int SimpleMapAdd(ATL.ez* b, char** key, char** val)
+    internal unsafe static int SimpleMapAdd(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b, char** key, char** val)
     {
         char** ptr = (char**)_recalloc(*(int*)b, (uint)(*(int*)((nint)b + 8) + 1), 4u);
         if (ptr == null)
@@ -1088,7 +1088,7 @@ internal partial class Module1 {
         return 1;
     }
 
-    internal unsafe static void DestroySimpleMap(ATL.ez* b)
+    internal unsafe static void DestroySimpleMap(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b)
     {
         uint num = (uint)*(int*)b;
         if (num != 0)
@@ -1107,7 +1107,7 @@ internal partial class Module1 {
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal unsafe static char** SimpleMapGetKeyAt(ATL.ez* b, int nIndex)
+    internal unsafe static char** SimpleMapGetKeyAt(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b, int nIndex)
     {
         // An out-of-range index raises the non-continuable EXCEPTION_ARRAY_BOUNDS_EXCEEDED
         // (3221225612) structured exception.
@@ -1121,7 +1121,7 @@ internal partial class Module1 {
         return null;
     }
 
-    internal unsafe static char** SimpleMapGetValueAt(ATL.ez* b, int nIndex)
+    internal unsafe static char** SimpleMapGetValueAt(ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr* b, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)b + 8))
         {
@@ -1132,13 +1132,13 @@ internal partial class Module1 {
         return null;
     }
 
-    internal unsafe static ATL.fb* InitNull(ATL.fb* b)
+    internal unsafe static ATL.CAutoVectorPtr_wchar_t* InitNull(ATL.CAutoVectorPtr_wchar_t* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void DeleteHeapPointer(ATL.fb* b)
+    internal unsafe static void DeleteHeapPointer(ATL.CAutoVectorPtr_wchar_t* b)
     {
         OperatorDeleteArray(*(int*)b);
         *(int*)b = 0;
@@ -1147,7 +1147,7 @@ internal partial class Module1 {
     /// <summary>
     /// Takes over p without freeing any pointer already held.
     /// </summary>
-    internal unsafe static void AttachHeapPointer(ATL.fb* b, char* p)
+    internal unsafe static void AttachHeapPointer(ATL.CAutoVectorPtr_wchar_t* b, char* p)
     {
         *(int*)b = (int)p;
     }
@@ -1155,20 +1155,20 @@ internal partial class Module1 {
     /// <summary>
     /// Hands the pointer to the caller and clears the field, so the caller now owns it.
     /// </summary>
-    internal unsafe static char* DetachHeapPointer(ATL.fb* b)
+    internal unsafe static char* DetachHeapPointer(ATL.CAutoVectorPtr_wchar_t* b)
     {
         int result = *(int*)b;
         *(int*)b = 0;
         return (char*)result;
     }
 
-    internal unsafe static ATL.fc* InitNull(ATL.fc* b)
+    internal unsafe static ATL.CTempBuffer_wchar_t_1024* InitNull(ATL.CTempBuffer_wchar_t_1024* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void ReleaseTempBuffer(ATL.fc* b)
+    internal unsafe static void ReleaseTempBuffer(ATL.CTempBuffer_wchar_t_1024* b)
     {
         // The buffer goes to FreeHeap only when it is not the inline storage at b + 4.
         if (*(int*)b != (nint)b + 4)
@@ -1177,12 +1177,12 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static char* GetPointer(ATL.fc* b)
+    internal unsafe static char* GetPointer(ATL.CTempBuffer_wchar_t_1024* b)
     {
         return (char*)*(int*)b;
     }
 
-    internal unsafe static char* AllocateElements(ATL.fc* b, uint nElements)
+    internal unsafe static char* AllocateElements(ATL.CTempBuffer_wchar_t_1024* b, uint nElements)
     {
         uint num = default(uint);
         // The byte size is computed in 64 bits so nElements * 2 cannot wrap. Above uint.MaxValue,
@@ -1211,13 +1211,13 @@ internal partial class Module1 {
         return (char*)*(int*)b;
     }
 
-    internal unsafe static ATL.fe* InitNull(ATL.fe* b)
+    internal unsafe static ATL.CTempBuffer_wchar_t_256* InitNull(ATL.CTempBuffer_wchar_t_256* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void ReleaseTempBuffer(ATL.fe* b)
+    internal unsafe static void ReleaseTempBuffer(ATL.CTempBuffer_wchar_t_256* b)
     {
         // The buffer goes to FreeHeap only when it is not the inline storage at b + 4.
         if (*(int*)b != (nint)b + 4)
@@ -1226,12 +1226,12 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static char* GetPointer(ATL.fe* b)
+    internal unsafe static char* GetPointer(ATL.CTempBuffer_wchar_t_256* b)
     {
         return (char*)*(int*)b;
     }
 
-    internal unsafe static char* AllocateElements(ATL.fe* b, uint nElements)
+    internal unsafe static char* AllocateElements(ATL.CTempBuffer_wchar_t_256* b, uint nElements)
     {
         uint num = default(uint);
         ulong num2 = nElements * 2ul;

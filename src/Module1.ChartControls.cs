@@ -949,7 +949,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static unsafe std.dhh* ChartVectorValInit(std.dhh* b, std.allocator_ChartCtrlBase_ptr* _Al)
+    internal static unsafe std._Vector_val_ChartCtrlBase_ptr* ChartVectorValInit(std._Vector_val_ChartCtrlBase_ptr* b, std.allocator_ChartCtrlBase_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
@@ -957,7 +957,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void ChartVectorValDestroy(std.dhh* b)
+    internal static unsafe void ChartVectorValDestroy(std._Vector_val_ChartCtrlBase_ptr* b)
     {
     }
 

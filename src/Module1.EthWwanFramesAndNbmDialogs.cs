@@ -9,7 +9,7 @@ internal partial class Module1 {
     }
     
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.IServerAppObject ServerAppGcRootGet(xf* self) {
+    internal static unsafe WLRemoting.IServerAppObject ServerAppGcRootGet(gcroot_IServerAppObject* self) {
         // Offset 0 holds a GCHandle value. Reading Target returns null for an empty handle, and
         // the cast throws if the target is not this interface.
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
@@ -106,14 +106,14 @@ internal partial class Module1 {
     internal static unsafe void TrayFrameVectorDestroyRange(std.vector_CTrayFrame_ptr* self, CTrayFrame** _First, CTrayFrame** _Last) {
     }
     
-    internal static unsafe std.bns* TrayFrameVectorValConstruct(std.bns* self, std.allocator_CTrayFrame_ptr* _Al) {
+    internal static unsafe std._Vector_val_CTrayFrame_ptr* TrayFrameVectorValConstruct(std._Vector_val_CTrayFrame_ptr* self, std.allocator_CTrayFrame_ptr* _Al) {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         *(int*)((nint)self + 8) = 0;
         return self;
     }
     
-    internal static unsafe void TrayFrameVectorValDestruct(std.bns* self) {
+    internal static unsafe void TrayFrameVectorValDestruct(std._Vector_val_CTrayFrame_ptr* self) {
     }
     
     
@@ -630,7 +630,7 @@ internal partial class Module1 {
     
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe bno* EthAdapterGcRootConstruct(bno* self) {
+    internal static unsafe gcroot_IEthAdapterObject* EthAdapterGcRootConstruct(gcroot_IEthAdapterObject* self) {
         // A normal handle with a null target is allocated here, and its value goes into the 32-bit
         // slot at offset 0. The slot holds this same handle until EthAdapterGcRootDestruct frees it, and EthAdapterGcRootAssign only
         // replaces the target.
@@ -641,7 +641,7 @@ internal partial class Module1 {
     
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void EthAdapterGcRootDestruct(bno* self) {
+    internal static unsafe void EthAdapterGcRootDestruct(gcroot_IEthAdapterObject* self) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         // After Free the slot is zeroed. A later EthAdapterGcRootAssign or EthAdapterGcRootGet then converts zero to a GCHandle,
@@ -652,7 +652,7 @@ internal partial class Module1 {
     
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bno* EthAdapterGcRootAssign(bno* self, WLRemoting.IEthAdapterObject t) {
+    internal static unsafe gcroot_IEthAdapterObject* EthAdapterGcRootAssign(gcroot_IEthAdapterObject* self, WLRemoting.IEthAdapterObject t) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         // The target is set on the existing handle, so the slot value never changes. Null is
@@ -662,7 +662,7 @@ internal partial class Module1 {
     }
     
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.IEthAdapterObject EthAdapterGcRootGet(bno* self) {
+    internal static unsafe WLRemoting.IEthAdapterObject EthAdapterGcRootGet(gcroot_IEthAdapterObject* self) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         return (WLRemoting.IEthAdapterObject)handle.Target;
@@ -670,7 +670,7 @@ internal partial class Module1 {
     
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe bnp* WWanAdapterGcRootConstruct(bnp* self) {
+    internal static unsafe gcroot_IWWanAdapterObject* WWanAdapterGcRootConstruct(gcroot_IWWanAdapterObject* self) {
         // Same pattern as EthAdapterGcRootConstruct, for the wide-area adapter object.
         IntPtr handlePtr = (nint)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(int*)self = (int)handlePtr.ToPointer();
@@ -679,7 +679,7 @@ internal partial class Module1 {
     
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void WWanAdapterGcRootDestruct(bnp* self) {
+    internal static unsafe void WWanAdapterGcRootDestruct(gcroot_IWWanAdapterObject* self) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Free();
@@ -688,7 +688,7 @@ internal partial class Module1 {
     
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bnp* WWanAdapterGcRootAssign(bnp* self, WLRemoting.IWWanAdapterObject t) {
+    internal static unsafe gcroot_IWWanAdapterObject* WWanAdapterGcRootAssign(gcroot_IWWanAdapterObject* self, WLRemoting.IWWanAdapterObject t) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         handle.Target = t;
@@ -696,7 +696,7 @@ internal partial class Module1 {
     }
     
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.IWWanAdapterObject WWanAdapterGcRootGet(bnp* self) {
+    internal static unsafe WLRemoting.IWWanAdapterObject WWanAdapterGcRootGet(gcroot_IWWanAdapterObject* self) {
         IntPtr handlePtr = new System.IntPtr(*(int*)self);
         GCHandle handle = (System.Runtime.InteropServices.GCHandle)handlePtr;
         return (WLRemoting.IWWanAdapterObject)handle.Target;

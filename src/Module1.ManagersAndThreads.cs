@@ -165,19 +165,19 @@ internal unsafe partial class Module1
     /// The node is pushed onto the free list at +16 and the count at +12 goes down. The list is
     /// reset only when the last element is removed.
     /// </summary>
-    internal static void UShortListFreeNode(jhn* b, jhn.CNode* c)
+    internal static void UShortListFreeNode(CList_ushort* b, CList_ushort.CNode* c)
     {
         *(int*)c = *(int*)((nint)b + 16);
         *(int*)((nint)b + 16) = (int)c;
         *(int*)((nint)b + 12) = *(int*)((nint)b + 12) - 1;
         if (*(int*)((nint)b + 12) != 0)
             return;
-        jhn.CNode* cnodePtr = (jhn.CNode*)*(int*)((nint)b + 4);
+        CList_ushort.CNode* cnodePtr = (CList_ushort.CNode*)*(int*)((nint)b + 4);
         if (cnodePtr != null)
         {
             do
             {
-                cnodePtr = (jhn.CNode*)*(int*)cnodePtr;
+                cnodePtr = (CList_ushort.CNode*)*(int*)cnodePtr;
             }
             while (cnodePtr != null);
         }
@@ -362,7 +362,7 @@ internal unsafe partial class Module1
         HWND__* hTrayFrame,
         COMMAND_NOTIFY* pNotify)
     {
-        AdapterRootAssign((yb*)((nint)b + 104), pAdapter);
+        AdapterRootAssign((gcroot_IAdapterObject*)((nint)b + 104), pAdapter);
         *(int*)((nint)b + 108) = (int)pActionMgr;
         *(HWND__**)((nint)b + 112) = hTrayFrame;
         *(int*)((nint)b + 116) = (int)pNotify;
@@ -474,17 +474,17 @@ internal unsafe partial class Module1
 
     internal static uint StdStringSize(std.basic_string_char* b) => (uint)*(int*)((nint)b + 16);
 
-    internal static std.yh* StdStringValInit(std.yh* b, std.yc* _Al) => b;
+    internal static std._String_val_char* StdStringValInit(std._String_val_char* b, std.allocator_char* _Al) => b;
 
-    internal static void StdStringValDestroy(std.yh* b)
+    internal static void StdStringValDestroy(std._String_val_char* b)
     {
     }
 
-    internal static void StdCharAllocatorDeallocate(std.yc* b, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
+    internal static void StdCharAllocatorDeallocate(std.allocator_char* b, sbyte* _Ptr, uint __unnamed001) => delete(_Ptr);
 
     internal static uint StdStringMaxSize(std.basic_string_char* b) => uint.MaxValue - 1U;
 
-    internal static uint StdCharAllocatorMaxSize(std.yc* b) => uint.MaxValue;
+    internal static uint StdCharAllocatorMaxSize(std.allocator_char* b) => uint.MaxValue;
 
     internal static ATL.CStringT* StringListGetAt(CStringList* b, __POSITION* position)
     {
@@ -515,7 +515,7 @@ internal unsafe partial class Module1
         return num1;
     }
 
-    internal static void ShareInfoMapDestruct(jyg* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
+    internal static void ShareInfoMapDestruct(CTypedPtrMap_CMapStringToPtr_CString_ShareInfo_ptr* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
 
     internal static int ShareMgrInit(ShareMgr* b) => 1;
 
@@ -571,7 +571,7 @@ internal unsafe partial class Module1
     }
 
     internal static void ShareInfoMapGetNextAssoc(
-        jyg* b,
+        CTypedPtrMap_CMapStringToPtr_CString_ShareInfo_ptr* b,
         __POSITION** rPosition,
         ATL.CStringT* rKey,
         ShareInfo** rValue)
@@ -647,7 +647,7 @@ internal unsafe partial class Module1
 
     internal static void LaunchScriptsThreadInfoDestruct(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b) => CStringDestruct((ATL.CStringT*)b);
 
-    internal static void MapDriveInfoMapDestruct(jyj* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
+    internal static void MapDriveInfoMapDestruct(CTypedPtrMap_CMapStringToPtr_CString_MapDriveInfo_ptr* b) => MapStringToPtrDestruct((CMapStringToPtr*)b);
 
     internal static int MapDriveMgrInit(MapDriveMgr* b) => 1;
 
@@ -700,7 +700,7 @@ internal unsafe partial class Module1
     }
 
     internal static void MapDriveInfoMapGetNextAssoc(
-        jyj* b,
+        CTypedPtrMap_CMapStringToPtr_CString_MapDriveInfo_ptr* b,
         __POSITION** rPosition,
         ATL.CStringT* rKey,
         MapDriveInfo** rValue)

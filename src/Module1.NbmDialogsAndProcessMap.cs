@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    internal static void DestroyProcessMap(std.hbl* map)
+    internal static void DestroyProcessMap(std.map_CString_ProcessInfo_ptr_less_CString* map)
     {
         MapDestruct((std.map_CString_ProcessInfo_ptr*)map);
     }
@@ -108,9 +108,9 @@ internal unsafe partial class Module1
         *(int*)result = MapFindNode(tree, _Keyval);
         return result;
     }
-    internal static void MapEraseSubtree(std.map_CString_ProcessInfo_ptr* tree, std.hbu._Node* _Rootnode)
+    internal static void MapEraseSubtree(std.map_CString_ProcessInfo_ptr* tree, std._Tree_nod_CString_ProcessInfo_ptr._Node* _Rootnode)
     {
-        std.hbu._Node* node = _Rootnode;
+        std._Tree_nod_CString_ProcessInfo_ptr._Node* node = _Rootnode;
         // The byte at offset 21 is the nil flag (see NodeIsNil). A nil root means there is nothing
         // to erase.
         if (*(sbyte*)((nint)_Rootnode + 21) == 0)
@@ -120,12 +120,12 @@ internal unsafe partial class Module1
             {
                 // The right subtree is erased by recursion, and the left spine is walked by the
                 // loop. This way recursion depth follows right links only.
-                MapEraseSubtree(tree, (std.hbu._Node*)((int*)node)[2]);
+                MapEraseSubtree(tree, (std._Tree_nod_CString_ProcessInfo_ptr._Node*)((int*)node)[2]);
                 // The left child is read before the node is freed, because the node's memory
                 // cannot be read after delete.
-                node = (std.hbu._Node*)((int*)node)[0];
+                node = (std._Tree_nod_CString_ProcessInfo_ptr._Node*)((int*)node)[0];
                 // The stored value is destroyed before its node is deleted.
-                DestroyValue((std.hca*)allocator, (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Rootnode + 12));
+                DestroyValue((std.allocator_pair_const_CString_ProcessInfo_ptr*)allocator, (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Rootnode + 12));
                 delete(_Rootnode);
                 _Rootnode = node;
             }
@@ -136,28 +136,28 @@ internal unsafe partial class Module1
     /// The head node is at tree[1]. Its left link holds the leftmost node, its parent link holds
     /// the root, and its right link holds the rightmost node.
     /// </summary>
-    internal static std.hbu._Node** MapLeftmost(std.map_CString_ProcessInfo_ptr* tree)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** MapLeftmost(std.map_CString_ProcessInfo_ptr* tree)
     {
-        return (std.hbu._Node**)((int*)tree)[1];
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)((int*)tree)[1];
     }
-    internal static std.hbu._Node** MapRightmost(std.map_CString_ProcessInfo_ptr* tree)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** MapRightmost(std.map_CString_ProcessInfo_ptr* tree)
     {
-        return (std.hbu._Node**)(((int*)tree)[1] + 8);
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)(((int*)tree)[1] + 8);
     }
-    internal static std.hbu._Node** MapRoot(std.map_CString_ProcessInfo_ptr* tree)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** MapRoot(std.map_CString_ProcessInfo_ptr* tree)
     {
-        return (std.hbu._Node**)(((int*)tree)[1] + 4);
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)(((int*)tree)[1] + 4);
     }
-    internal static void MapFreeHead(std.hbv* list)
+    internal static void MapFreeHead(std._Tree_val_CString_ProcessInfo_ptr* list)
     {
         delete((void*)((int*)list)[1]);
     }
-    internal static ATL.CStringT* NodeKey(std.hbu._Node* _Pnode)
+    internal static ATL.CStringT* NodeKey(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
         return (ATL.CStringT*)((nint)_Pnode + 12);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool KeyLess(std.hbw* comparer, ATL.CStringT* _Left, ATL.CStringT* _Right)
+    internal static bool KeyLess(std.less_CString* comparer, ATL.CStringT* _Left, ATL.CStringT* _Right)
     {
         // A negative result from asis means _Left orders before _Right.
         return CStringCompareNoCase(_Left, CSimpleStringGetString((ATL.CSimpleStringT*)_Right)) < 0;
@@ -190,14 +190,14 @@ internal unsafe partial class Module1
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
-    internal static std.hbx* VectorValInit(std.hbx* value, std.allocator_ProcessItem* _Al)
+    internal static std._Vector_val_ProcessItem* VectorValInit(std._Vector_val_ProcessItem* value, std.allocator_ProcessItem* _Al)
     {
         *(int*)value = 0;
         *(int*)((nint)value + 4) = 0;
         *(int*)((nint)value + 8) = 0;
         return value;
     }
-    internal static void VectorValDestroy(std.hbx* value)
+    internal static void VectorValDestroy(std._Vector_val_ProcessItem* value)
     {
     }
     internal static std.allocator_ProcessItem* AllocatorInit(std.allocator_ProcessItem* allocator)
@@ -214,14 +214,14 @@ internal unsafe partial class Module1
     {
         return *(int*)iterator == *(int*)_Right;
     }
-    internal static std.hby* TreeIteratorInit(std.hby* iterator)
+    internal static std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* TreeIteratorInit(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
-    internal static std.hbu._Node* TreeIteratorNode(std.hby* iterator)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node* TreeIteratorNode(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* iterator)
     {
-        return (std.hbu._Node*)((int*)iterator)[0];
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node*)((int*)iterator)[0];
     }
     internal static ProcessItem* VectorConstIteratorArrow(std.vector_ProcessItem_const_iterator* iterator)
     {
@@ -240,7 +240,7 @@ internal unsafe partial class Module1
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
-    internal static std.map_CString_ProcessInfo_ptr_iterator* MapIteratorInit(std.map_CString_ProcessInfo_ptr_iterator* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    internal static std.map_CString_ProcessInfo_ptr_iterator* MapIteratorInit(std.map_CString_ProcessInfo_ptr_iterator* iterator, std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode, std._Tree_val_CString_ProcessInfo_ptr* _Plist)
     {
         *(int*)iterator = (int)_Pnode;
         return iterator;
@@ -251,30 +251,30 @@ internal unsafe partial class Module1
     }
     internal static std.map_CString_ProcessInfo_ptr_iterator* MapIteratorIncrement(std.map_CString_ProcessInfo_ptr_iterator* iterator)
     {
-        MapIteratorInc((std.hby*)iterator);
+        MapIteratorInc((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)iterator);
         return iterator;
     }
-    internal static sbyte* NodeIsNil(std.hbu._Node* _Pnode)
+    internal static sbyte* NodeIsNil(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 21);
     }
-    internal static std.hbu._Node** NodeLeft(std.hbu._Node* _Pnode)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** NodeLeft(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
-        return (std.hbu._Node**)_Pnode;
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)_Pnode;
     }
-    internal static std.hbu._Node** NodeParent(std.hbu._Node* _Pnode)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** NodeParent(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
-        return (std.hbu._Node**)((nint)_Pnode + 4);
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)((nint)_Pnode + 4);
     }
-    internal static std.hbu._Node** NodeRight(std.hbu._Node* _Pnode)
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node** NodeRight(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
-        return (std.hbu._Node**)((nint)_Pnode + 8);
+        return (std._Tree_nod_CString_ProcessInfo_ptr._Node**)((nint)_Pnode + 8);
     }
-    internal static std.pair_const_CString_ProcessInfo_ptr* NodeValue(std.hbu._Node* _Pnode)
+    internal static std.pair_const_CString_ProcessInfo_ptr* NodeValue(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
         return (std.pair_const_CString_ProcessInfo_ptr*)((nint)_Pnode + 12);
     }
-    internal static void NodeAllocatorDeallocate(std.hbz* allocator, std.hbu._Node* _Ptr, uint count)
+    internal static void NodeAllocatorDeallocate(std.allocator_Tree_nod_CString_ProcessInfo_ptr_Node* allocator, std._Tree_nod_CString_ProcessInfo_ptr._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -296,7 +296,7 @@ internal unsafe partial class Module1
     {
         delete(_Ptr);
     }
-    internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorInit(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorInit(std.map_CString_ProcessInfo_ptr_const_iterator* iterator, std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode, std._Tree_val_CString_ProcessInfo_ptr* _Plist)
     {
         *(int*)iterator = (int)_Pnode;
         return iterator;
@@ -307,7 +307,7 @@ internal unsafe partial class Module1
     }
     internal static std.map_CString_ProcessInfo_ptr_const_iterator* MapConstIteratorIncrement(std.map_CString_ProcessInfo_ptr_const_iterator* iterator)
     {
-        MapIteratorInc((std.hby*)iterator);
+        MapIteratorInc((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)iterator);
         return iterator;
     }
     internal static std.vector_ProcessItem_const_iterator* VectorConstIteratorInit(std.vector_ProcessItem_const_iterator* iterator, ProcessItem* _Parg, std._Container_base0* _Pvector)
@@ -315,12 +315,12 @@ internal unsafe partial class Module1
         *(int*)iterator = (int)_Parg;
         return iterator;
     }
-    internal static std.hby* TreeIteratorInit(std.hby* iterator, std.hbu._Node* _Pnode, std.hbv* _Plist)
+    internal static std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* TreeIteratorInit(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* iterator, std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode, std._Tree_val_CString_ProcessInfo_ptr* _Plist)
     {
         *(int*)iterator = (int)_Pnode;
         return iterator;
     }
-    internal static sbyte* NodeColor(std.hbu._Node* _Pnode)
+    internal static sbyte* NodeColor(std._Tree_nod_CString_ProcessInfo_ptr._Node* _Pnode)
     {
         return (sbyte*)((nint)_Pnode + 20);
     }
@@ -328,7 +328,7 @@ internal unsafe partial class Module1
     {
         return _Val;
     }
-    internal static void DestroyValue(std.hca* _Alval, std.pair_const_CString_ProcessInfo_ptr* _Pdest)
+    internal static void DestroyValue(std.allocator_pair_const_CString_ProcessInfo_ptr* _Alval, std.pair_const_CString_ProcessInfo_ptr* _Pdest)
     {
         CStringDestruct((ATL.CStringT*)_Pdest);
     }
@@ -355,7 +355,7 @@ internal unsafe partial class Module1
         *_Left = *_Right;
         *_Right = temp;
     }
-    internal static void PairAllocatorDestroy(std.hca* allocator, std.pair_const_CString_ProcessInfo_ptr* _Ptr)
+    internal static void PairAllocatorDestroy(std.allocator_pair_const_CString_ProcessInfo_ptr* allocator, std.pair_const_CString_ProcessInfo_ptr* _Ptr)
     {
         CStringDestruct((ATL.CStringT*)_Ptr);
     }
@@ -1001,7 +1001,7 @@ internal unsafe partial class Module1
             ListBox_GetText(list, selection, (ATL.CStringT*)((nint)dialog + 152));
         }
     }
-    internal static std.pair_const_CString_ProcessInfo_ptr* TreeIteratorValue(std.hby* iterator)
+    internal static std.pair_const_CString_ProcessInfo_ptr* TreeIteratorValue(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* iterator)
     {
         return (std.pair_const_CString_ProcessInfo_ptr*)(((int*)iterator)[0] + 12);
     }

@@ -499,7 +499,7 @@ internal static unsafe void BcmTrayFrameCloseDiscoverDialog(CVirtualWlBCMTrayFra
 	}
 }
 [SecuritySafeCritical]
-internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGetTarget(cmo* self)
+internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGetTarget(gcroot_P2PConfigurationInfo* self)
 {
 	nint handlePointer = new IntPtr(*(int*)self);
 	GCHandle handle = (GCHandle)handlePointer;
@@ -554,7 +554,7 @@ internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTra
 	P2P_UI_STATE state;
 	int linkIsUp = *(int*)((nint)self + 2200);
 	if (linkIsUp == 0) {
-		atv* adapter = (atv*)((nint)self + 2304);
+		gcroot_IVirtualWlAdapterObject* adapter = (gcroot_IVirtualWlAdapterObject*)((nint)self + 2304);
 		int adapterAvailable = VirtualAdapterRootArrow(adapter).IsPhysicalAdapterAvailable();
 		if (adapterAvailable == 0) {
 			state = P2P_UI_STATE.P2P_UI_NO_ADAPTER;
@@ -606,7 +606,7 @@ internal static unsafe P2P_UI_STATE VirtualTrayFrameGetUiState(CVirtualWlBaseTra
 		}
 	}
 	else {
-		atv* adapter = (atv*)((nint)self + 2304);
+		gcroot_IVirtualWlAdapterObject* adapter = (gcroot_IVirtualWlAdapterObject*)((nint)self + 2304);
 		int wpsWindowOpen = VirtualAdapterRootArrow(adapter).IsWPSWindowOpen();
 		if (wpsWindowOpen != 0) {
 			state = P2P_UI_STATE.P2P_UI_WPS;
@@ -719,7 +719,7 @@ internal static unsafe void VirtualTrayFrameStopServer(CVirtualWlBaseTrayFrame* 
 }
 [SecuritySafeCritical]
 [DebuggerStepThrough]
-internal static unsafe cmo* P2PConfigRootConstruct(cmo* self)
+internal static unsafe gcroot_P2PConfigurationInfo* P2PConfigRootConstruct(gcroot_P2PConfigurationInfo* self)
 {
 	// Allocates a GCHandle with no target and keeps it as an int inside the native object. P2PConfigRootAssign
 	// and P2PConfigRootGetTarget require this to have run first.
@@ -729,7 +729,7 @@ internal static unsafe cmo* P2PConfigRootConstruct(cmo* self)
 }
 [SecurityCritical]
 [DebuggerStepThrough]
-internal static unsafe void P2PConfigRootFree(cmo* self)
+internal static unsafe void P2PConfigRootFree(gcroot_P2PConfigurationInfo* self)
 {
 	// Frees the handle and zeroes the slot. After this, P2PConfigRootGetTarget or P2PConfigRootAssign would turn a zero pointer
 	// into a GCHandle, which throws.
@@ -740,7 +740,7 @@ internal static unsafe void P2PConfigRootFree(cmo* self)
 }
 [SecurityCritical]
 [DebuggerStepThrough]
-internal static unsafe cmo* P2PConfigRootAssign(cmo* self, WLRemoting.P2PConfigurationInfo t)
+internal static unsafe gcroot_P2PConfigurationInfo* P2PConfigRootAssign(gcroot_P2PConfigurationInfo* self, WLRemoting.P2PConfigurationInfo t)
 {
 	nint handlePointer = new IntPtr(*(int*)self);
 	GCHandle handle = (GCHandle)handlePointer;
@@ -968,11 +968,11 @@ internal static unsafe int CListBox_GetItemRect(CListBox* self, int nIndex, tagR
 {
 	return SendMessageW(*(int*)((nint)self + 32), 408, (uint)nIndex, lpRect);
 }
-internal static unsafe void ListItemPtrList_Destruct(feo* self)
+internal static unsafe void ListItemPtrList_Destruct(CTypedPtrList_CPtrList_CListItemData_ptr* self)
 {
 	PtrListDestruct((CPtrList*)self);
 }
-internal static unsafe void ListItemPtrList2_Destruct(fep* self)
+internal static unsafe void ListItemPtrList2_Destruct(_CTypedPtrList_CPtrList_CListItemData_ptr* self)
 {
 	PtrListDestruct((CPtrList*)self);
 }
@@ -1063,18 +1063,18 @@ internal static unsafe int BcmListBoxOnVKeyToItem(CBCMListBox* self, uint nKey, 
 	}
 	return -1;
 }
-internal static unsafe __POSITION* ListItemPtrList_AddTail(feo* self, CListItemData* newElement)
+internal static unsafe __POSITION* ListItemPtrList_AddTail(CTypedPtrList_CPtrList_CListItemData_ptr* self, CListItemData* newElement)
 {
 	return PtrListAddTail((CPtrList*)self, newElement);
 }
 /// <summary>
 /// The same head-data access as CPtrList_GetHead, so the list must not be empty.
 /// </summary>
-internal static unsafe CListItemData** ListItemPtrList2_GetHead(fep* self)
+internal static unsafe CListItemData** ListItemPtrList2_GetHead(_CTypedPtrList_CPtrList_CListItemData_ptr* self)
 {
 	return (CListItemData**)(*(int*)((nint)self + 4) + 8);
 }
-internal static unsafe CListItemData* ListItemPtrList2_RemoveHead(fep* self)
+internal static unsafe CListItemData* ListItemPtrList2_RemoveHead(_CTypedPtrList_CPtrList_CListItemData_ptr* self)
 {
 	return (CListItemData*)PtrListRemoveHead((CPtrList*)self);
 }

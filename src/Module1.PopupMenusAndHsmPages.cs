@@ -152,7 +152,7 @@ internal partial class Module1
     /// <summary>
     /// Copies only the first-element pointer, which gives an iterator to the vector's beginning.
     /// </summary>
-    internal static unsafe global::std.fgj* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.fgj* c)
+    internal static unsafe global::std.vector_CMenuData_ptr_iterator* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.vector_CMenuData_ptr_iterator* c)
     {
         *(int*)c = *(int*)b;
         return c;
@@ -217,7 +217,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe global::std.fgo* PopupMenuVectorValInit(global::std.fgo* b, global::std.allocator_CBCMPopuMenu_ptr* _Al)
+    internal static unsafe global::std._Vector_val_CBCMPopuMenu_ptr* PopupMenuVectorValInit(global::std._Vector_val_CBCMPopuMenu_ptr* b, global::std.allocator_CBCMPopuMenu_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -225,7 +225,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void PopupMenuVectorValDestroy(global::std.fgo* b)
+    internal static unsafe void PopupMenuVectorValDestroy(global::std._Vector_val_CBCMPopuMenu_ptr* b)
     {
     }
 
@@ -265,7 +265,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe global::std.fgp* MenuDataVectorValInit(global::std.fgp* b, global::std.allocator_CMenuData_ptr* _Al)
+    internal static unsafe global::std._Vector_val_CMenuData_ptr* MenuDataVectorValInit(global::std._Vector_val_CMenuData_ptr* b, global::std.allocator_CMenuData_ptr* _Al)
     {
         *(int*)b = 0;
         *(int*)((nint)b + 4) = 0;
@@ -273,7 +273,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void MenuDataVectorValDestroy(global::std.fgp* b)
+    internal static unsafe void MenuDataVectorValDestroy(global::std._Vector_val_CMenuData_ptr* b)
     {
     }
 
@@ -288,7 +288,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe global::std.fgj* MenuDataVectorIteratorInit(global::std.fgj* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
+    internal static unsafe global::std.vector_CMenuData_ptr_iterator* MenuDataVectorIteratorInit(global::std.vector_CMenuData_ptr_iterator* b, global::CMenuData** _Parg, global::std._Container_base0 *_Pvector)
     {
         *(int*)b = (int)_Parg;
         return b;
@@ -298,7 +298,7 @@ internal partial class Module1
     /// Moves the iterator by _Off elements. The shift by 2 scales to 4-byte slots, so _Off 3
     /// advances 12 bytes.
     /// </summary>
-    internal static unsafe global::std.fgj* MenuDataVectorIteratorAdvance(global::std.fgj* b, int _Off)
+    internal static unsafe global::std.vector_CMenuData_ptr_iterator* MenuDataVectorIteratorAdvance(global::std.vector_CMenuData_ptr_iterator* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
         return b;
@@ -401,13 +401,13 @@ internal partial class Module1
         Module1.delete(_Ptr);
     }
 
-    internal static unsafe global::std.ffo* MenuDataVectorConstIteratorInit(global::std.ffo* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
+    internal static unsafe global::std.vector_CMenuData_ptr_const_iterator* MenuDataVectorConstIteratorInit(global::std.vector_CMenuData_ptr_const_iterator* b, global::CMenuData** _Parg, global::std._Container_base0* _Pvector)
     {
         *(int*)b = (int)_Parg;
         return b;
     }
 
-    internal static unsafe global::std.ffo* MenuDataVectorConstIteratorAdvance(global::std.ffo* b, int _Off)
+    internal static unsafe global::std.vector_CMenuData_ptr_const_iterator* MenuDataVectorConstIteratorAdvance(global::std.vector_CMenuData_ptr_const_iterator* b, int _Off)
     {
         *(int*)b = *(int*)b + (_Off << 2);
         return b;
@@ -1281,9 +1281,9 @@ internal partial class Module1
     /// The int at b is a GCHandle. Its target is replaced with VirtualAdapterRootGet(r) and no new handle is made,
     /// so b keeps owning the same handle slot.
     /// </summary>
-    internal static unsafe global::atv* VirtualAdapterRootAssign(
-        global::atv* b,
-        global::atv* r)
+    internal static unsafe global::gcroot_IVirtualWlAdapterObject* VirtualAdapterRootAssign(
+        global::gcroot_IVirtualWlAdapterObject* b,
+        global::gcroot_IVirtualWlAdapterObject* r)
     {
         System.Runtime.InteropServices.GCHandle gchandle = (GCHandle)new IntPtr(*(int*)b);
         gchandle.Target =Module1.VirtualAdapterRootGet(r);

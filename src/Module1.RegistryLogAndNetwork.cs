@@ -2,7 +2,7 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe std.pair_const_CString_ProcessInfo_ptr* TreeHeadValue(std.hby* self)
+    internal static unsafe std.pair_const_CString_ProcessInfo_ptr* TreeHeadValue(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* self)
     {
         return (std.pair_const_CString_ProcessInfo_ptr*)(*(int*)self + 12);
     }
@@ -26,7 +26,7 @@ internal partial class Module1
         return checked((ushort)((uint)unchecked((ushort)((uint)val << 8 & 65280u)) | (uint)val >> 8));
     }
 
-    internal static unsafe void DestroyEntry(std.hlc* self)
+    internal static unsafe void DestroyEntry(std.pair_CString_ProcessInfo_ptr* self)
     {
         CStringDestruct((ATL.CStringT*)self);
     }
@@ -36,33 +36,33 @@ internal partial class Module1
         CStringDestruct((ATL.CStringT*)self);
     }
 
-    internal static unsafe std.hca* InitAllocator(std.hca* self)
+    internal static unsafe std.allocator_pair_const_CString_ProcessInfo_ptr* InitAllocator(std.allocator_pair_const_CString_ProcessInfo_ptr* self)
     {
         return self;
     }
 
-    internal static unsafe std.hca* InitAllocator(std.hca* self, std.hca* other)
+    internal static unsafe std.allocator_pair_const_CString_ProcessInfo_ptr* InitAllocator(std.allocator_pair_const_CString_ProcessInfo_ptr* self, std.allocator_pair_const_CString_ProcessInfo_ptr* other)
     {
         return self;
     }
 
-    internal static unsafe std.hbu* ConstructList(std.hbu* self, std.hbw* _Parg, std.hca* _Al)
+    internal static unsafe std._Tree_nod_CString_ProcessInfo_ptr* ConstructList(std._Tree_nod_CString_ProcessInfo_ptr* self, std.less_CString* _Parg, std.allocator_pair_const_CString_ProcessInfo_ptr* _Al)
     {
-        std.hbw _Parg2 = *_Parg;
+        std.less_CString _Parg2 = *_Parg;
         return self;
     }
 
-    internal static unsafe std.hbu._Node* AllocateNodes(std.hbz* self, uint _Count)
+    internal static unsafe std._Tree_nod_CString_ProcessInfo_ptr._Node* AllocateNodes(std.allocator_Tree_nod_CString_ProcessInfo_ptr_Node* self, uint _Count)
     {
         return StdAllocateTreeNodes(_Count, 0);
     }
 
-    internal static unsafe std.hcd* InitListValue(std.hcd* self, std.hbw _Parg)
+    internal static unsafe std._Tmap_traits_CString_ProcessInfo_ptr* InitListValue(std._Tmap_traits_CString_ProcessInfo_ptr* self, std.less_CString _Parg)
     {
         return self;
     }
 
-    internal static unsafe std.hbz* InitNodeAllocator(std.hbz* self, std.hca* allocator)
+    internal static unsafe std.allocator_Tree_nod_CString_ProcessInfo_ptr_Node* InitNodeAllocator(std.allocator_Tree_nod_CString_ProcessInfo_ptr_Node* self, std.allocator_pair_const_CString_ProcessInfo_ptr* allocator)
     {
         return self;
     }
@@ -77,20 +77,20 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hlc* AddressOfEntry(std.hlc* _Arg)
+    internal static unsafe std.pair_CString_ProcessInfo_ptr* AddressOfEntry(std.pair_CString_ProcessInfo_ptr* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.hle* InsertEntry(std.map_CString_ProcessInfo_ptr* self, std.hle* result, std.hlc* _Val)
+    internal static unsafe std.pair_map_CString_ProcessInfo_ptr_iterator_bool* InsertEntry(std.map_CString_ProcessInfo_ptr* self, std.pair_map_CString_ProcessInfo_ptr_iterator_bool* result, std.pair_CString_ProcessInfo_ptr* _Val)
     {
-        TreeInsertNoHint(self, result, TreeBuyNode((std.hbv*)self, _Val), false);
+        TreeInsertNoHint(self, result, TreeBuyNode((std._Tree_val_CString_ProcessInfo_ptr*)self, _Val), false);
         return result;
     }
 
     internal static unsafe std.map_CString_ProcessInfo_ptr_iterator* InitTree(std.map_CString_ProcessInfo_ptr_iterator* self)
     {
-        TreeInit((std.hby*)self);
+        TreeInit((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)self);
         return self;
     }
 
@@ -102,11 +102,11 @@ internal partial class Module1
 
     internal static unsafe std.map_CString_ProcessInfo_ptr_const_iterator* InitTree(std.map_CString_ProcessInfo_ptr_const_iterator* self)
     {
-        TreeInit((std.hby*)self);
+        TreeInit((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)self);
         return self;
     }
 
-    internal static unsafe uint MaxSize(std.hca* self)
+    internal static unsafe uint MaxSize(std.allocator_pair_const_CString_ProcessInfo_ptr* self)
     {
         return 536870911u;
     }
@@ -257,22 +257,22 @@ internal partial class Module1
         DebugTrace(inStr);
     }
 
-    internal static unsafe __POSITION* AddString(hpx* self, ATL.CStringT* newElement)
+    internal static unsafe __POSITION* AddString(CTypedPtrList_CPtrList_CString_ptr* self, ATL.CStringT* newElement)
     {
         return PtrListAddTail((CPtrList*)self, (void*)newElement);
     }
 
-    internal static unsafe ATL.CStringT** GetHeadString(hpy* self)
+    internal static unsafe ATL.CStringT** GetHeadString(_CTypedPtrList_CPtrList_CString_ptr* self)
     {
         return (ATL.CStringT**)(*(int*)((nint)self + 4) + 8);
     }
 
-    internal static unsafe ATL.CStringT* RemoveHeadString(hpy* self)
+    internal static unsafe ATL.CStringT* RemoveHeadString(_CTypedPtrList_CPtrList_CString_ptr* self)
     {
         return (ATL.CStringT*)PtrListRemoveHead((CPtrList*)self);
     }
 
-    internal static unsafe ATL.CStringT** GetNextString(hpy* self, __POSITION** rPosition)
+    internal static unsafe ATL.CStringT** GetNextString(_CTypedPtrList_CPtrList_CString_ptr* self, __POSITION** rPosition)
     {
         // A null position throws. The position moves to the next node before the node's data slot
         // at offset 8 is returned, and it is null after the last element.
@@ -285,12 +285,12 @@ internal partial class Module1
         return (ATL.CStringT**)((nint)node + 8);
     }
 
-    internal static unsafe void ClearStrings(hpy* self)
+    internal static unsafe void ClearStrings(_CTypedPtrList_CPtrList_CString_ptr* self)
     {
         PtrListDestruct((CPtrList*)self);
     }
 
-    internal static unsafe void ClearStrings(hpx* self)
+    internal static unsafe void ClearStrings(CTypedPtrList_CPtrList_CString_ptr* self)
     {
         PtrListDestruct((CPtrList*)self);
     }

@@ -1346,7 +1346,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ProcessInfoListDeletingDestructor(ProcessInfoList* list, uint flags)
     {
-        DestroyProcessMap((std.hbl*)list);
+        DestroyProcessMap((std.map_CString_ProcessInfo_ptr_less_CString*)list);
         if ((flags & 1u) != 0u)
         {
             delete((void*)list);
@@ -1357,6 +1357,6 @@ internal partial class Module1
 
     internal static unsafe void ProcessInfoListDestruct(ProcessInfoList* list)
     {
-        DestroyProcessMap((std.hbl*)list);
+        DestroyProcessMap((std.map_CString_ProcessInfo_ptr_less_CString*)list);
     }
 }

@@ -93,7 +93,7 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe yb* AdapterRootInit(yb* b) {
+    internal static unsafe gcroot_IAdapterObject* AdapterRootInit(gcroot_IAdapterObject* b) {
         // Alloc(null) creates a normal handle that has no target yet. AdapterRootAssign sets the
         // target, and AdapterRootGet returns it, or null before any assignment. The target stays
         // reachable until AdapterRootFree.
@@ -103,7 +103,7 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void AdapterRootFree(yb* b) {
+    internal static unsafe void AdapterRootFree(gcroot_IAdapterObject* b) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         // GCHandle.Free throws if it runs twice on one handle. The slot is zeroed afterwards, and
         // FromIntPtr on zero throws InvalidOperationException, so Get or Assign after Free fails.
@@ -112,13 +112,13 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe yb* AdapterRootAssign(yb* b, WLRemoting.IAdapterObject t) {
+    internal static unsafe gcroot_IAdapterObject* AdapterRootAssign(gcroot_IAdapterObject* b, WLRemoting.IAdapterObject t) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         handle.Target = t;
         return b;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.IAdapterObject AdapterRootGet(yb* b) {
+    internal static unsafe WLRemoting.IAdapterObject AdapterRootGet(gcroot_IAdapterObject* b) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         return (WLRemoting.IAdapterObject)handle.Target;
     }
@@ -126,7 +126,7 @@ internal partial class Module1 {
     /// Node layout is next at +0, prev at +4 and data at +8. A null position throws through
     /// AfxThrowInvalidArgException, so callers must stop once the position becomes null.
     /// </summary>
-    internal static unsafe ConnRuleInfo** ConnRuleListGetNext(cip* b, __POSITION** rPosition) {
+    internal static unsafe ConnRuleInfo** ConnRuleListGetNext(_CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b, __POSITION** rPosition) {
         CPtrList.CNode* node = (CPtrList.CNode*)*rPosition;
         if (node == null) {
             AfxThrowInvalidArgException();
@@ -134,11 +134,11 @@ internal partial class Module1 {
         *rPosition = *(__POSITION**)node;
         return (ConnRuleInfo**)((nint)node + 8);
     }
-    internal static unsafe __POSITION* ShareListGetHeadPosition(qz* b) {
+    internal static unsafe __POSITION* ShareListGetHeadPosition(CList_ShareData* b) {
         return *(__POSITION**)((nint)b + 4);
     }
-    internal static unsafe ShareData* ShareListGetNext(qz* b, __POSITION** rPosition) {
-        qz.CNode* node = (qz.CNode*)*rPosition;
+    internal static unsafe ShareData* ShareListGetNext(CList_ShareData* b, __POSITION** rPosition) {
+        CList_ShareData.CNode* node = (CList_ShareData.CNode*)*rPosition;
         *rPosition = *(__POSITION**)node;
         return (ShareData*)((nint)node + 8);
     }
@@ -369,7 +369,7 @@ internal partial class Module1 {
         return VirtualTrayFrameGetConnectionState((CVirtualWlBaseTrayFrame*)b);
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGet(cmo* b) {
+    internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGet(gcroot_P2PConfigurationInfo* b) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         return (WLRemoting.P2PConfigurationInfo)handle.Target;
     }
@@ -406,7 +406,7 @@ internal partial class Module1 {
     /// going from 0 to 2 refreshes and returns 0.
     /// </summary>
     internal static unsafe uint UpdateRadioState(CWlTrayFrame* b) {
-        uint radioState = (uint)WlAdapterRootGet((bld*)((nint)b + 2328)).GetRadioState();
+        uint radioState = (uint)WlAdapterRootGet((gcroot_IWlAdapterObject*)((nint)b + 2328)).GetRadioState();
         uint previousState = (uint)*(int*)((nint)b + 2336);
         if (radioState != previousState) {
             *(int*)((nint)b + 2336) = (int)radioState;
@@ -435,7 +435,7 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bld* WlAdapterRootInit(bld* b) {
+    internal static unsafe gcroot_IWlAdapterObject* WlAdapterRootInit(gcroot_IWlAdapterObject* b) {
         // Same pattern as AdapterRootInit, here for the IWlAdapterObject slot that
         // UpdateRadioState reads at +2328.
         System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
@@ -444,20 +444,20 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void WlAdapterRootFree(bld* b) {
+    internal static unsafe void WlAdapterRootFree(gcroot_IWlAdapterObject* b) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         handle.Free();
         *(System.IntPtr*)b = System.IntPtr.Zero;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe bld* WlAdapterRootAssign(bld* b, WLRemoting.IWlAdapterObject t) {
+    internal static unsafe gcroot_IWlAdapterObject* WlAdapterRootAssign(gcroot_IWlAdapterObject* b, WLRemoting.IWlAdapterObject t) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         handle.Target = t;
         return b;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe WLRemoting.IWlAdapterObject WlAdapterRootGet(bld* b) {
+    internal static unsafe WLRemoting.IWlAdapterObject WlAdapterRootGet(gcroot_IWlAdapterObject* b) {
         System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(*(System.IntPtr*)b);
         return (WLRemoting.IWlAdapterObject)handle.Target;
     }
@@ -538,13 +538,13 @@ internal partial class Module1 {
     }
     internal static unsafe void StringVectorOrphanRange(std.vector_CString* b, ATL.CStringT* first, ATL.CStringT* last) {
     }
-    internal static unsafe std.cop* StringVectorValInit(std.cop* b, std.allocator_CString* _Al) {
+    internal static unsafe std._Vector_val_CString* StringVectorValInit(std._Vector_val_CString* b, std.allocator_CString* _Al) {
         *(nint*)b = 0;
         *(nint*)((nint)b + 4) = 0;
         *(nint*)((nint)b + 8) = 0;
         return b;
     }
-    internal static unsafe void StringVectorValDestroy(std.cop* b) {
+    internal static unsafe void StringVectorValDestroy(std._Vector_val_CString* b) {
     }
     internal static unsafe std.allocator_CString* StringAllocatorInit(std.allocator_CString* b) {
         return b;

@@ -13,7 +13,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void VirtualAdapterRootFree(atv* @this)
+    internal unsafe static void VirtualAdapterRootFree(gcroot_IVirtualWlAdapterObject* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -27,7 +27,7 @@ internal unsafe partial class Module1
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static atv* VirtualAdapterRootAssign(atv* @this, WLRemoting.IVirtualWlAdapterObject pWlAdapter)
+    internal unsafe static gcroot_IVirtualWlAdapterObject* VirtualAdapterRootAssign(gcroot_IVirtualWlAdapterObject* @this, WLRemoting.IVirtualWlAdapterObject pWlAdapter)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -36,7 +36,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootGet(atv* @this)
+    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootGet(gcroot_IVirtualWlAdapterObject* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -44,7 +44,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootArrow(atv* @this)
+    internal unsafe static WLRemoting.IVirtualWlAdapterObject VirtualAdapterRootArrow(gcroot_IVirtualWlAdapterObject* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         global::System.Runtime.InteropServices.GCHandle handle = global::System.Runtime.InteropServices.GCHandle.FromIntPtr(hGCHandle);
@@ -856,12 +856,12 @@ internal unsafe partial class Module1
 
     internal unsafe static WLRemoting.IAdapterObject CTrayFrame_GetAdapterObject(CTrayFrame* @this)
     {
-        return AdapterRootArrow((yb*)((byte*)@this + 128));
+        return AdapterRootArrow((gcroot_IAdapterObject*)((byte*)@this + 128));
     }
 
     internal unsafe static WLRemoting.IWlAdapterObject CWlTrayFrame_GetWlAdapterObject(CWlTrayFrame* @this)
     {
-        return WlAdapterRootArrow((bld*)((byte*)@this + 2328));
+        return WlAdapterRootArrow((gcroot_IWlAdapterObject*)((byte*)@this + 2328));
     }
 
     /// <summary>
@@ -877,7 +877,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IAdapterObject AdapterRootArrow(yb* @this)
+    internal unsafe static WLRemoting.IAdapterObject AdapterRootArrow(gcroot_IAdapterObject* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         GCHandle handle = GCHandle.FromIntPtr(hGCHandle);
@@ -885,7 +885,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static WLRemoting.IWlAdapterObject WlAdapterRootArrow(bld* @this)
+    internal unsafe static WLRemoting.IWlAdapterObject WlAdapterRootArrow(gcroot_IWlAdapterObject* @this)
     {
         IntPtr hGCHandle = new IntPtr(*(int*)@this);
         GCHandle handle = GCHandle.FromIntPtr(hGCHandle);
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)@this + 8) = 0;
     }
 
-    internal unsafe static std.blg* SupplicantVectorValConstruct(std.blg* @this, std.allocator_SUPPLICANT_INFO_t* _Al)
+    internal unsafe static std._Vector_val_SUPPLICANT_INFO_t* SupplicantVectorValConstruct(std._Vector_val_SUPPLICANT_INFO_t* @this, std.allocator_SUPPLICANT_INFO_t* _Al)
     {
         *(int*)@this = 0;
         *(int*)((byte*)@this + 4) = 0;
@@ -998,7 +998,7 @@ internal unsafe partial class Module1
         return @this;
     }
 
-    internal unsafe static void SupplicantVectorValDestruct(std.blg* @this)
+    internal unsafe static void SupplicantVectorValDestruct(std._Vector_val_SUPPLICANT_INFO_t* @this)
     {
     }
 
@@ -1063,7 +1063,7 @@ internal unsafe partial class Module1
 
     unsafe internal static WLRemoting.IServerAppObject HsmSessionGetServerApp(HsmSession* @this)
     {
-        return ServerAppGcRootGet((xf*)((byte*)@this + 240));
+        return ServerAppGcRootGet((gcroot_IServerAppObject*)((byte*)@this + 240));
     }
 
     unsafe internal static void FirstTimeDlgSetHint(FirstTimeDlg* @this, tagFIRSTHINT eHint)
@@ -1239,13 +1239,13 @@ internal unsafe partial class Module1
 
     unsafe internal static int MainFrameOnMWNCPNamespace(CMainFrame* @this, uint c, int e)
     {
-        ServerAppGcRootGet((xf*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(e);
+        ServerAppGcRootGet((gcroot_IServerAppObject*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(e);
         return 1;
     }
 
     unsafe internal static int MainFrameDoesMWNCPNamespaceExist(CMainFrame* @this)
     {
-        return ServerAppGcRootGet((xf*)(*(int*)((byte*)@this + 292) + 240)).DoesMWNCPNamespaceExist();
+        return ServerAppGcRootGet((gcroot_IServerAppObject*)(*(int*)((byte*)@this + 292) + 240)).DoesMWNCPNamespaceExist();
     }
 
     /// <summary>

@@ -811,7 +811,7 @@ internal partial class Module1
 
     unsafe internal static IVirtualWlAdapterObject TrayFrame_GetAdapterObject(CVirtualWlBaseTrayFrame* b)
     {
-        return Module1.VirtualAdapterRootGet((atv*)((byte*)b + 2304));
+        return Module1.VirtualAdapterRootGet((gcroot_IVirtualWlAdapterObject*)((byte*)b + 2304));
     }
 
     unsafe internal static int DevListPage_IsPeerInfoIdle(HWHDevListPageDlg* b)
@@ -918,7 +918,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    unsafe internal static atv* GcRoot_Construct(atv* b)
+    unsafe internal static gcroot_IVirtualWlAdapterObject* GcRoot_Construct(gcroot_IVirtualWlAdapterObject* b)
     {
         // Allocates a normal GCHandle to null and stores it in the native slot; the handle stays
         // allocated until something frees it.

@@ -925,17 +925,17 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.yc* AssignYc(std.yc* b, std.yc* c)
+	internal unsafe static std.allocator_char* AssignYc(std.allocator_char* b, std.allocator_char* c)
 	{
 		return b;
 	}
 
-	internal unsafe static std.yi* InitYi(std.yi* b, std.allocator_wchar_t* _Al)
+	internal unsafe static std._String_val_wchar_t* InitYi(std._String_val_wchar_t* b, std.allocator_wchar_t* _Al)
 	{
 		return b;
 	}
 
-	internal unsafe static void DestroyYi(std.yi* b)
+	internal unsafe static void DestroyYi(std._String_val_wchar_t* b)
 	{
 	}
 

@@ -39,14 +39,14 @@ internal unsafe partial class Module1
         {
             case WLRemoting.AdapterKind.Eth:
                 frame = (CTrayFrame*)@new((uint)sizeof(CEthTrayFrame));
-                EthAdapterGcRootConstruct((bno*)((byte*)frame + 2304));
-                EthAdapterGcRootAssign((bno*)((byte*)frame + 2304), (WLRemoting.IEthAdapterObject)adapter);
+                EthAdapterGcRootConstruct((gcroot_IEthAdapterObject*)((byte*)frame + 2304));
+                EthAdapterGcRootAssign((gcroot_IEthAdapterObject*)((byte*)frame + 2304), (WLRemoting.IEthAdapterObject)adapter);
                 *(int*)frame = (s_ethFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CEthTrayFrame*, AFX_MSGMAP*>)&EthTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CEthTrayFrame*, void>)&EthTrayFrameLoadMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CEthTrayFrame*, HICON__*>)&EthTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CEthTrayFrame*, int, void>)&EthTrayFrameOnLinkChanged }.Register()).Id;
                 break;
             case WLRemoting.AdapterKind.WWan:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWWanTrayFrame));
-                WWanAdapterGcRootConstruct((bnp*)((byte*)frame + 2304));
-                WWanAdapterGcRootAssign((bnp*)((byte*)frame + 2304), (WLRemoting.IWWanAdapterObject)adapter);
+                WWanAdapterGcRootConstruct((gcroot_IWWanAdapterObject*)((byte*)frame + 2304));
+                WWanAdapterGcRootAssign((gcroot_IWWanAdapterObject*)((byte*)frame + 2304), (WLRemoting.IWWanAdapterObject)adapter);
                 *(int*)frame = (s_wwanFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWWanTrayFrame*, AFX_MSGMAP*>)&WWanTrayFrameGetMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWWanTrayFrame*, void>)&WWanTrayFrameLoadMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWWanTrayFrame*, HICON__*>)&WWanTrayFrameGetIcon, OnLinkChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&WWanTrayFrameOnLinkChanged, OnRadioChanged = (delegate*<CTrayFrame*, int, void>)(delegate*<CWWanTrayFrame*, int, void>)&WWanTrayFrameOnRadioChanged }.Register()).Id;
                 *(int*)((byte*)frame + 2296) = ((WLRemoting.IWWanAdapterObject)adapter).IsRadioEnabled();
                 break;
@@ -69,14 +69,14 @@ internal unsafe partial class Module1
             case WLRemoting.AdapterKind.Hwh: frame = CreateHwhFrame((WLRemoting.IVirtualWlAdapterObject)adapter); break;
             default:
                 frame = (CTrayFrame*)@new((uint)sizeof(CWlTrayFrame));
-                WlAdapterRootInit((bld*)((byte*)frame + 2328));
-                WlAdapterRootAssign((bld*)((byte*)frame + 2328), (WLRemoting.IWlAdapterObject)adapter);
+                WlAdapterRootInit((gcroot_IWlAdapterObject*)((byte*)frame + 2328));
+                WlAdapterRootAssign((gcroot_IWlAdapterObject*)((byte*)frame + 2328), (WLRemoting.IWlAdapterObject)adapter);
                 *(int*)((byte*)frame + 2276) = (int)ConnMgrConstruct(frame);
                 *(int*)frame = (s_wlFrame ??= (TrayVtbl)new TrayVtbl { GetMessageMap = (delegate*<void*, AFX_MSGMAP*>)(delegate*<CWlTrayFrame*, AFX_MSGMAP*>)&GetTrayFrameMessageMap, LoadMenu = (delegate*<CTrayFrame*, void>)(delegate*<CWlTrayFrame*, void>)&LoadTrayMenu, GetIcon = (delegate*<CTrayFrame*, HICON__*>)(delegate*<CWlTrayFrame*, HICON__*>)&WlGetIcon }.Register()).Id;
                 break;
         }
-        AdapterRootInit((yb*)((byte*)frame + 128));
-        AdapterRootAssign((yb*)((byte*)frame + 128), adapter);
+        AdapterRootInit((gcroot_IAdapterObject*)((byte*)frame + 128));
+        AdapterRootAssign((gcroot_IAdapterObject*)((byte*)frame + 128), adapter);
         CStringConstruct((ATL.CStringT*)((byte*)frame + 116));
         SetCStr((ATL.CStringT*)((byte*)frame + 116), adapter.Name);
         *(int*)((byte*)frame + TrayIconOffset + 40) = id;
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
     internal static CTrayFrame* CreateVirtualFrame(uint size, WLRemoting.IVirtualWlAdapterObject adapter)
     {
         CTrayFrame* frame = (CTrayFrame*)@new(size);
-        VirtualAdapterRootAssign(GcRoot_Construct((atv*)((byte*)frame + 2304)), adapter);
+        VirtualAdapterRootAssign(GcRoot_Construct((gcroot_IVirtualWlAdapterObject*)((byte*)frame + 2304)), adapter);
         *(int*)((byte*)frame + 2312) = 1;
         return frame;
     }
@@ -158,7 +158,7 @@ internal unsafe partial class Module1
     /// nonzero nPage then opens the status window on that page.</summary>
     internal static void TrayFrameRefresh(CTrayFrame* b, uint nPage)
     {
-        WLRemoting.IAdapterObject adapter = AdapterRootGet((yb*)((byte*)b + 128));
+        WLRemoting.IAdapterObject adapter = AdapterRootGet((gcroot_IAdapterObject*)((byte*)b + 128));
         TrayVtbl vt = TrayClass(b);
         int link = adapter.IsLinkUp();
         if (link != *(int*)((byte*)b + 2200))
@@ -303,7 +303,7 @@ internal unsafe partial class Module1
         if (*(int*)(m + 8) != 0) return;
         CTrayFrame* frame = (CTrayFrame*)*(int*)(m + 4);
         ConnMgrThread* thread = (ConnMgrThread*)ConnMgrThreadCreateObject();
-        ConnMgrThreadInit(thread, AdapterRootGet((yb*)((byte*)frame + 128)), (ActMgr*)*(int*)(m + 16), (HWND__*)*(int*)((byte*)frame + 32), null);
+        ConnMgrThreadInit(thread, AdapterRootGet((gcroot_IAdapterObject*)((byte*)frame + 128)), (ActMgr*)*(int*)(m + 16), (HWND__*)*(int*)((byte*)frame + 32), null);
         ConnMgrThreadStart(thread);
         *(int*)(m + 12) = (int)thread;
         *(int*)(m + 8) = 1;

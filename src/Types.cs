@@ -43,13 +43,13 @@ internal struct PrintMgr { }
 internal partial struct MapDriveMgr { }
 internal partial struct Action { internal struct actionList_t { } }
 // gcroot<T> slots: one GCHandle value in 4 bytes.
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct atv { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bld { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bno { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bnp { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cmo { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xf { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct yb { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IVirtualWlAdapterObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IWlAdapterObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IEthAdapterObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IWWanAdapterObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_P2PConfigurationInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IServerAppObject { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot_IAdapterObject { }
 
 internal enum QUERY_EAP_DLL_TYPE { }
 internal enum tagFIRSTHINT { }

@@ -63,7 +63,7 @@ internal unsafe partial class Module1
         if (peernet == null) *(int*)((byte*)self + 2336) = (int)(peernet = (PeernetBase*)@new((uint)sizeof(PeernetPrivateAdapter)));
         *(int*)((byte*)peernet + 4) = *(int*)((byte*)self + 2304);
         if (bListenOnly != 0) return PeernetIsHandleOpen((int)peernet);
-        return *(int*)((byte*)self + 2340) = VirtualAdapterRootArrow((atv*)((byte*)self + 2304)).StartWiFiDirect(1);
+        return *(int*)((byte*)self + 2340) = VirtualAdapterRootArrow((gcroot_IVirtualWlAdapterObject*)((byte*)self + 2304)).StartWiFiDirect(1);
     }
     /// <summary>The disconnect item: a connected session ends, its library handle closes and the service takes the link down.</summary>
     internal static void OnVirtualDisconnect(CVirtualWlBaseTrayFrame* self)
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
         if (VirtualTrayFrameIsSessionOpen(self) == 0) return;
         PeernetBaseClose((PeernetBase*)*(int*)((byte*)self + 2336));
         *(int*)((byte*)self + 2340) = 0;
-        VirtualAdapterRootArrow((atv*)((byte*)self + 2304)).StartWiFiDirect(0);
+        VirtualAdapterRootArrow((gcroot_IVirtualWlAdapterObject*)((byte*)self + 2304)).StartWiFiDirect(0);
     }
     internal static int PeernetIsHandleOpen(int pAdapter) => pAdapter != 0 ? PeernetBaseIsOpen((PeernetBase*)pAdapter) : 0;
     /// <summary>The connect item is usable unless the adapter is missing, its radio off, or it is busy.</summary>

@@ -37,17 +37,17 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _U_RECT { }
     [StructLayout(LayoutKind.Sequential, Size = 13)] internal struct _stdcallthunk { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akf { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akh { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComObjectRootEx_CComSingleThreadModel { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aki { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ako { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct akp { }
-    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akq { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CComObjectRootEx_CComMultiThreadModel { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CWindowImpl_CAxFrameWindow { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IOleInPlaceActiveObject { }
-    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct aks { }
-    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct akt { }
-    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct akv { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CWindowImplBaseT_CWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CWindowImpl_CAxUIWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct CWindowImpl_CAxHostWindow { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct akw { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct IDispatchImpl_IAxWinAmbientDispatchEx { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aky { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akz { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ala { }
@@ -64,86 +64,86 @@ namespace ATL
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alt { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alu { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alv { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aly { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct alz { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ama { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_ITypeInfo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_ITypeInfo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_ITypeInfo2 { }
     [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct aml { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amn { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amp { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amr { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ams { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amt { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amu { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amv { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAxWindowT_CWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CW2CWEX_128 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IClassFactory2 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IClassFactory2 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IOleInPlaceActiveObject { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IOleInPlaceActiveObject { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IOleObject { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IOleObject { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amw { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amx { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amy { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct amz { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ana { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anb { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anc { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IViewObjectEx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IViewObjectEx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IOleInPlaceObjectWindowless { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IOleInPlaceObjectWindowless { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IDocHostUIHandlerDispatch { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IFontDisp { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ang { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ani { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ank { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anl { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anm { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ann { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anr { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IObjectWithSite { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IObjectWithSite { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IOleClientSite { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IStream { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IPersistStreamInit { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IPersistStreamInit { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IOleControl { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IOleControl { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ans { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ant { }
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct anu { }
-    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct anv { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anw { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anx { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct anz { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aoa { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aob { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aoc { }
-    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct aoe { }
-    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct aof { }
+    [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CComEnumImpl_IEnumUnknown_IUnknown_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IAdviseSink { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAutoStackPtr_wchar_t { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IAxWinHostWindowLic { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IAxWinHostWindowLic { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IAxWinHostWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IAxWinHostWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct CComPolyObject_CAxHostWindow { }
+    [StructLayout(LayoutKind.Sequential, Size = 244)] internal struct CComContainedObject_CAxHostWindow { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arl { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arm { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arn { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aro { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arp { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ars { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct art { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct aru { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arv { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arw { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct arx { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IWMPPlayer4 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IWMPPlayer4 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IWindowsMediaLibrarySharingServices { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IWindowsMediaLibrarySharingServices { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IWMPLibrarySharingServices { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IWMPLibrarySharingServices { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IWMPFolderMonitorServices { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IWMPFolderMonitorServices { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ary { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtr_IDispatch { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cc { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ce { }
-    [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct cm { }
+    [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct CAtlModuleT_CComModule { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cq { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ct { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct eo { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ep { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct eq { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct er { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct et { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fb { }
-    [StructLayout(LayoutKind.Sequential, Size = 1028)] internal struct fc { }
-    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct fe { }
-    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct ff { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fk { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fl { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fm { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fn { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gf { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IDispatch { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IUnknown { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IUnknown { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IPersistStream { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IPersistStream { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAutoVectorPtr_wchar_t { }
+    [StructLayout(LayoutKind.Sequential, Size = 1028)] internal struct CTempBuffer_wchar_t_1024 { }
+    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct CTempBuffer_wchar_t_256 { }
+    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct CTempBuffer_BYTE_256 { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IConnectionPointContainer { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IConnectionPointContainer { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComPtrBase_IConnectionPoint { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _NoAddRefReleaseOnCComPtr_IConnectionPoint { }
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CComCritSecLock_CComCriticalSection { }
     // CSimpleArray<wchar_t> and CSimpleMap<LPWSTR, LPWSTR>: data +0, count/values +4, capacity/count +8.
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ex { [StructLayout(LayoutKind.Sequential, Size = 2)] internal struct Wrapper { } }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ez { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fa { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CSimpleArray_wchar_t { [StructLayout(LayoutKind.Sequential, Size = 2)] internal struct Wrapper { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CSimpleMap_wchar_t_ptr_wchar_t_ptr { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct Wrapper { } }
     // CRegParser: cursor +0, CRegObject* +4; its parse buffer: position +0, size +4, text +8.
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CRegParser { [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CParseBuffer { } }
-    internal struct _ATL_SAFE_ALLOCA_IMPL { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct en { } }
+    internal struct _ATL_SAFE_ALLOCA_IMPL { [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAtlSafeAllocBufferManager_CCRTAllocator { } }
 }
 
 // COM interfaces: opaque, never dereferenced here.
@@ -293,14 +293,14 @@ internal unsafe partial class Module1
     internal static void* ComPtrAssignFontDisp(ATL.CComPtr_IFontDisp* p, IFontDisp* lp) { *(int*)p = (int)lp; return lp; }
 
     /// <summary>CWindowImplBaseT constructor: hwnd +4, thunk +8 (its block +20), message +24, state +28, super proc +32.</summary>
-    internal static void WindowImplBaseConstruct(ATL.aks* b)
+    internal static void WindowImplBaseConstruct(ATL.CWindowImplBaseT_CWindow* b)
     {
         *(int*)((byte*)b + 4) = 0; *(int*)((byte*)b + 20) = 0; *(int*)((byte*)b + 24) = 0; *(int*)((byte*)b + 28) = 0;
         *(int*)((byte*)b + 32) = Win32.DefProc;
     }
     /// <summary>SubclassWindow: the x86 thunk that would route the window's messages cannot run here;
     /// the window and its procedure are recorded as ATL records them.</summary>
-    internal static int WindowImplBaseSubclassWindow(ATL.aks* b, H hWnd)
+    internal static int WindowImplBaseSubclassWindow(ATL.CWindowImplBaseT_CWindow* b, H hWnd)
     {
         if (IsWindow(hWnd) == 0) return 0;
         *(int*)((byte*)b + 32) = GetWindowLongW(hWnd, -4);
@@ -308,7 +308,7 @@ internal unsafe partial class Module1
         return 1;
     }
     /// <summary>UnsubclassWindow: our thunk is never the active procedure, so only a forced call succeeds.</summary>
-    internal static HWND__* WindowImplBaseUnsubclassWindow(ATL.aks* b, int bForce)
+    internal static HWND__* WindowImplBaseUnsubclassWindow(ATL.CWindowImplBaseT_CWindow* b, int bForce)
     {
         int h = *(int*)((byte*)b + 4);
         if (h == 0 || bForce == 0) return null;
@@ -384,7 +384,7 @@ internal unsafe partial class Module1
     {
         int* f = (int*)b;
         for (int i = 0; i < f[2]; i++) { delete(((int*)f[0])[i]); CoTaskMemFree((void*)((int*)f[1])[i]); }
-        DestroySimpleMap((ATL.ez*)b);
+        DestroySimpleMap((ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr*)b);
         return 0;
     }
 }

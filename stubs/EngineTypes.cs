@@ -37,12 +37,12 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string_char { }
     // pair<int, string>: code +0, string +4.
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct pair_int_string { }
-    internal struct yh { }
+    internal struct _String_val_char { }
     // map<CString, ProcessInfo*> internals, as the tree shims of Module1.18 name them.
-    internal struct hcd { }
-    internal struct hlc { }
+    internal struct _Tmap_traits_CString_ProcessInfo_ptr { }
+    internal struct pair_CString_ProcessInfo_ptr { }
     internal struct hld { }
-    internal struct hle { }
+    internal struct pair_map_CString_ProcessInfo_ptr_iterator_bool { }
 }
 
 namespace bcmwlrmt

@@ -415,10 +415,10 @@ internal unsafe partial class Module1
         return StdStringAssign(s, WsText(right) + pos, Math.Min(n, size - pos));
     }
     // std::map internals of the uncalled tree shims of Module1.18: not stood in.
-    internal static std.hbu._Node* StdAllocateTreeNodes(uint count, int hint) => throw new NotSupportedException("std::map");
-    internal static void TreeInit(std.hby* tree) => throw new NotSupportedException("std::map");
-    internal static std.pair_const_CString_ProcessInfo_ptr* TreeBuyNode(std.hbv* tree, std.hlc* val) => throw new NotSupportedException("std::map");
-    internal static std.hle* TreeInsertNoHint(std.map_CString_ProcessInfo_ptr* tree, std.hle* result, std.pair_const_CString_ProcessInfo_ptr* node, bool left) => throw new NotSupportedException("std::map");
+    internal static std._Tree_nod_CString_ProcessInfo_ptr._Node* StdAllocateTreeNodes(uint count, int hint) => throw new NotSupportedException("std::map");
+    internal static void TreeInit(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* tree) => throw new NotSupportedException("std::map");
+    internal static std.pair_const_CString_ProcessInfo_ptr* TreeBuyNode(std._Tree_val_CString_ProcessInfo_ptr* tree, std.pair_CString_ProcessInfo_ptr* val) => throw new NotSupportedException("std::map");
+    internal static std.pair_map_CString_ProcessInfo_ptr_iterator_bool* TreeInsertNoHint(std.map_CString_ProcessInfo_ptr* tree, std.pair_map_CString_ProcessInfo_ptr_iterator_bool* result, std.pair_const_CString_ProcessInfo_ptr* node, bool left) => throw new NotSupportedException("std::map");
 
     // WinInet over System.Net: one request a handle, sent by HttpSendRequestW, bounded by a timeout.
     private sealed class NetHandle { internal string Host, Object, Verb, User, Password; internal int Port; internal HttpWebResponse Response; internal Stream Body; }

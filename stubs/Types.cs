@@ -74,28 +74,28 @@ internal struct CSize { internal int cx, cy; }
 }
 // CArray<ColumnSpec>: data +4, size +8, capacity +12; CTypedPtrList<CPtrList, CListItemData*> twice.
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_PeerInfoDisplayList_ColumnSpec { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct feo { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct fep { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrList_CPtrList_CListItemData_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct _CTypedPtrList_CPtrList_CListItemData_ptr { }
 // CDWordArray, CArray<diff_t>: data +4, size +8, capacity +12, grow-by +16.
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CDWordArray { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_diff_t { }
 // CStringList-like lists: head +4, tail +8, count +12, free list +16, blocks +20, block size +24.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpx { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct hpy { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct civ { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jhn { internal struct CNode { } }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qy { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrList_CPtrList_CString_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct _CTypedPtrList_CPtrList_CString_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrList_CPtrList_ConnRuleInfo_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CList_ushort { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CList_MapDriveData { internal struct CNode { } }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzt { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzv { }
 // CMapStringToPtr-like maps.
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyg { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jyj { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrMap_CMapStringToPtr_CString_ShareInfo_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrMap_CMapStringToPtr_CString_MapDriveInfo_ptr { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jzu { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct jmf { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CTypedPtrMap_CMapStringToPtr_CString_CRuleCounterMark_ptr { }
 // CArray<PeerInfoData>, the rule list and the share list.
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CArray_PeerInfoData { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct cip { }
-[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct qz { internal struct CNode { } }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct _CTypedPtrList_CPtrList_ConnRuleInfo_ptr { }
+[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CList_ShareData { internal struct CNode { } }
 internal struct CComCtlWrapper
 {
     internal struct ImageList_SetBkColor_Type { }
@@ -142,52 +142,52 @@ namespace std
     internal struct allocator_SUPPLICANT_INFO_t { }
     internal struct vector_CTrayFrame_ptr_iterator { }
     internal struct vector_CTrayFrame_ptr_const_iterator { }
-    internal struct blg { }
+    internal struct _Vector_val_SUPPLICANT_INFO_t { }
     internal struct allocator_CTrayFrame_ptr { }
-    internal struct bns { }
+    internal struct _Vector_val_CTrayFrame_ptr { }
     internal struct vector_CString_iterator { }
     internal struct vector_CString_const_iterator { }
     internal struct allocator_CString { }
-    internal struct cop { }
+    internal struct _Vector_val_CString { }
     internal struct wr { }
-    internal struct yc { }
+    internal struct allocator_char { }
     internal struct allocator_wchar_t { }
-    internal struct yi { }
+    internal struct _String_val_wchar_t { }
     // vector<CBCMPopuMenu*> and vector<CMenuData*>: first, last, end, allocator; their iterators,
     // allocators and value holders.
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CBCMPopuMenu_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_CMenuData_ptr { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct fgj { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ffo { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_CMenuData_ptr_iterator { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_CMenuData_ptr_const_iterator { }
     internal struct allocator_CBCMPopuMenu_ptr { }
     internal struct allocator_CMenuData_ptr { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgo { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fgp { }
-    // The process map std::map<CStringW, ProcessInfo*> (its bases hbl, hbu, hbv) and its
-    // iterators (hby too): a node's links left +0, parent +4, right +8, value +12 (key CString,
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _Vector_val_CBCMPopuMenu_ptr { }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _Vector_val_CMenuData_ptr { }
+    // The process map std::map<CStringW, ProcessInfo*> (its tree, node and value types) and its
+    // iterators: a node's links left +0, parent +4, right +8, value +12 (key CString,
     // ProcessInfo* at +16), colour +20, nil +21.
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbl { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct map_CString_ProcessInfo_ptr_less_CString { }
     [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct map_CString_ProcessInfo_ptr { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbu { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbv { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Tree_nod_CString_ProcessInfo_ptr { [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Node { } }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Tree_val_CString_ProcessInfo_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct map_CString_ProcessInfo_ptr_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct map_CString_ProcessInfo_ptr_const_iterator { }
-    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hby { }
+    [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_unchecked_const_iterator_CString_ProcessInfo_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct pair_const_CString_ProcessInfo_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hce { }
-    internal struct hbw { }
-    internal struct hbz { }
-    internal struct hca { }
+    internal struct less_CString { }
+    internal struct allocator_Tree_nod_CString_ProcessInfo_ptr_Node { }
+    internal struct allocator_pair_const_CString_ProcessInfo_ptr { }
     // std::vector<ProcessItem> (first, last, end, allocator), its iterators and values.
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_ProcessItem { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ProcessItem_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ProcessItem_const_iterator { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct hbx { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_ProcessItem { }
     internal struct allocator_ProcessItem { }
     // std::vector<ChartCtrlBase*>: first +0, last +4, end of storage +8, allocator +12; iterators.
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct vector_ChartCtrlBase_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ChartCtrlBase_ptr_iterator { }
     [StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_ChartCtrlBase_ptr { }
-    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct dhh { }
+    [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_ChartCtrlBase_ptr { }
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vector_ChartCtrlBase_ptr_const_iterator { }
 }

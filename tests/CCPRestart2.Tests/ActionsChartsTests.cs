@@ -152,7 +152,7 @@ public unsafe class ActionsChartsTests
         ActionContGetChildren((ActionCont*)cont, (Action.actionList_t*)list);
         Assert.Equal(3, *(int*)(list + 12));
         __POSITION* pos = (__POSITION*)*(int*)(list + 4);
-        for (int i = 1; i <= 3; i++) Assert.Equal(i * 16, (int)ActionTypedListGetNextValue((cqy*)list, &pos));
+        for (int i = 1; i <= 3; i++) Assert.Equal(i * 16, (int)ActionTypedListGetNextValue((_CTypedPtrList_CPtrList_Action_ptr*)list, &pos));
         ActionContDestruct((ActionCont*)cont);
         Assert.Equal(0, *(int*)(cont + 12 + 12));
     }

@@ -82,7 +82,7 @@ public unsafe class AtlRuntimeTests
         Module1.SafeDeleteCriticalSectionTerm(cs);
         Module1.SafeDeleteCriticalSectionTerm(cs);                // a second term deletes nothing
         Assert.Equal(0, *((byte*)cs + 24));
-        var guard = (ATL.gf*)New(8);
+        var guard = (ATL.CComCritSecLock_CComCriticalSection*)New(8);
         var plain = (ATL.CComCriticalSection*)New(28);
         Module1.CriticalSectionInit(plain);
         Module1.InitLock(guard, plain, false);
@@ -149,7 +149,7 @@ public unsafe class AtlRuntimeTests
 
         var reg = (ATL.CRegObject*)New(44);
         Assert.Equal(0, Module1.RegObjectFinalConstruct(reg));
-        var replacements = (ATL.ez*)((byte*)reg + 4);
+        var replacements = (ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr*)((byte*)reg + 4);
         char* k = Text("APPID"), val = (char*)Module1.CoTaskMemAlloc(8);
         Assert.Equal(1, Module1.SimpleMapAdd(replacements, &k, &val));
         Assert.Equal(1, Module1.SimpleMapGetSize(replacements));
@@ -227,13 +227,13 @@ public unsafe class AtlRuntimeTests
     [Fact]
     public void SimpleArrayMapAndTempBuffers()
     {
-        var arr = (ATL.ex*)New(12);
+        var arr = (ATL.CSimpleArray_wchar_t*)New(12);
         for (ushort c = 'a'; c <= 'c'; c++) Assert.Equal(1, Module1.SimpleArrayAdd(arr, &c));
         Assert.Equal(3, *(int*)((byte*)arr + 4));
         Assert.Equal(4, *(int*)((byte*)arr + 8));                // 0 -> 1 -> 2 -> 4
         Assert.Equal("abc", Read((char*)*(int*)arr, 3));
 
-        var map = (ATL.ez*)New(12);
+        var map = (ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr*)New(12);
         Module1.ConstructSimpleMap(map);
         char* k1 = Text("k1"), v1 = Text("v1"), k2 = Text("k2"), v2 = Text("v2");
         Module1.SimpleMapAdd(map, &k1, &v1);
@@ -243,14 +243,14 @@ public unsafe class AtlRuntimeTests
         Module1.DestroySimpleMap(map);
         Assert.Equal(0, Module1.SimpleMapGetSize(map));
 
-        var small = (ATL.fc*)New(1028);
+        var small = (ATL.CTempBuffer_wchar_t_1024*)New(1028);
         Assert.True(Module1.AllocateElements(small, 512) == (char*)((byte*)small + 4));
         Module1.ReleaseTempBuffer(small);                                     // inline: nothing freed
-        var large = (ATL.fc*)New(1028);
+        var large = (ATL.CTempBuffer_wchar_t_1024*)New(1028);
         char* heap = Module1.AllocateElements(large, 513);
         Assert.True(LowHeap.SizeOf(heap) == 1026);
         Module1.ReleaseTempBuffer(large);
-        var bytes = (ATL.ff*)New(260);
+        var bytes = (ATL.CTempBuffer_BYTE_256*)New(260);
         byte* inline = Module1.AllocateElements(bytes, 200);
         Assert.True(inline == (byte*)bytes + 4);
         for (int i = 0; i < 200; i++) inline[i] = 0xAB;
@@ -261,18 +261,18 @@ public unsafe class AtlRuntimeTests
     [Fact]
     public void BoundsOverflowAndOutOfMemory()
     {
-        var map = (ATL.ez*)New(12);
+        var map = (ATL.CSimpleMap_wchar_t_ptr_wchar_t_ptr*)New(12);
         Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.SimpleMapGetKeyAt(map, 0)).ErrorCode);
         Assert.Equal(unchecked((int)0xC000008C), Assert.ThrowsAny<ExternalException>(() => Module1.SimpleMapGetValueAt(map, -1)).ErrorCode);
 
         ushort c = 'x';
-        var arr = (ATL.ex*)New(12);
+        var arr = (ATL.CSimpleArray_wchar_t*)New(12);
         *(int*)arr = (int)New(16);
         *(int*)((byte*)arr + 4) = *(int*)((byte*)arr + 8) = 0x20000000;   // full; doubling passes 0x3FFFFFFF
         Assert.Equal(0, Module1.SimpleArrayAdd(arr, &c));
         Assert.Equal(0x20000000, *(int*)((byte*)arr + 4));
 
-        var buf = (ATL.fe*)New(260);
+        var buf = (ATL.CTempBuffer_wchar_t_256*)New(260);
         Assert.Equal(unchecked((int)0x80070216), Assert.Throws<COMException>(() => Module1.AllocateElements(buf, 0x80000000u)).ErrorCode);
         Assert.Throws<OutOfMemoryException>(() => Module1.AllocateElements(buf, 0x40000000u));
         Assert.Equal(unchecked((int)0x80070216), Assert.Throws<COMException>(() => Module1.MultiplyChecked(65536, 65536)).ErrorCode);

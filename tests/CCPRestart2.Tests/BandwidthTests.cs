@@ -178,7 +178,7 @@ public unsafe class BandwidthTests
             Assert.Equal(k == "none" ? head : values[k], k == "none" ? found : *(int*)(found + 16));
         }
         var walked = new List<string>();
-        for (int node = *(int*)head; node != head; Module1.MapIteratorInc((std.hby*)&node)) walked.Add(Module1.CStr((void*)(node + 12)));
+        for (int node = *(int*)head; node != head; Module1.MapIteratorInc((std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr*)&node)) walked.Add(Module1.CStr((void*)(node + 12)));
         Assert.Equal(new[] { "browser", "chat", "mail", "sync", "zip" }, walked);
         Assert.Equal(5, *(int*)((byte*)map + 8));
         Module1.ProcessInfoListDestruct((ProcessInfoList*)map);

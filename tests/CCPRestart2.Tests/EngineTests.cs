@@ -37,7 +37,7 @@ public unsafe class EngineTests
         {
             byte* entry = New(4);
             Set(entry, 0, "entry " + i);
-            AddString((hpx*)s_debugLogEntries, (ATL.CStringT*)entry);
+            AddString((CTypedPtrList_CPtrList_CString_ptr*)s_debugLogEntries, (ATL.CStringT*)entry);
         }
         SetCStr(s_debugLogText, "text");
         ClearLogEntries();
@@ -60,7 +60,7 @@ public unsafe class EngineTests
         {
             byte* entry = New(4);
             Set(entry, 0, line);
-            AddString((hpx*)s_debugLogEntries, (ATL.CStringT*)entry);
+            AddString((CTypedPtrList_CPtrList_CString_ptr*)s_debugLogEntries, (ATL.CStringT*)entry);
         }
         Win32.Send(*(int*)((byte*)log + 32), 0x0113, 1, 0);
         Assert.Equal("start\r\none\r\ntwo\r\n", view.Text);
@@ -111,8 +111,8 @@ public unsafe class EngineTests
     public void RulesRecordsSortedArrayAndJoinedList()
     {
         byte* mgr = New(32);
-        RuleInfoListAddTail((civ*)(mgr + 4), (ConnRuleInfo*)Rule(10, "Home", "a"));
-        RuleInfoListAddTail((civ*)(mgr + 4), (ConnRuleInfo*)Rule(20, "Work", "a"));
+        RuleInfoListAddTail((CTypedPtrList_CPtrList_ConnRuleInfo_ptr*)(mgr + 4), (ConnRuleInfo*)Rule(10, "Home", "a"));
+        RuleInfoListAddTail((CTypedPtrList_CPtrList_ConnRuleInfo_ptr*)(mgr + 4), (ConnRuleInfo*)Rule(20, "Work", "a"));
         Assert.Equal(1, ConnRuleMgrHasRule((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Work", "other note")));
         Assert.Equal(0, ConnRuleMgrHasRule((ConnRuleMgr*)mgr, (ConnRuleInfo*)Rule(20, "Cafe", "a")));
 
@@ -153,17 +153,17 @@ public unsafe class EngineTests
     {
         byte* list = StrList(28);
         foreach (ushort v in new ushort[] { 7, 9 }) *(ushort*)ListAddTailInline(list, 2) = v;
-        __POSITION* pos = UShortListGetHeadPosition((jhn*)list);
-        Assert.Equal(7, *UShortListGetNext((jhn*)list, &pos));
-        Assert.Equal(9, *UShortListGetNext((jhn*)list, &pos));
+        __POSITION* pos = UShortListGetHeadPosition((CList_ushort*)list);
+        Assert.Equal(7, *UShortListGetNext((CList_ushort*)list, &pos));
+        Assert.Equal(9, *UShortListGetNext((CList_ushort*)list, &pos));
         Assert.True(pos == null);
         ushort nine = 9;
-        __POSITION* found = UShortListFind((jhn*)list, &nine, null);
+        __POSITION* found = UShortListFind((CList_ushort*)list, &nine, null);
         Assert.Equal(*(int*)(list + 8), (int)found);
-        Assert.True(UShortListFind((jhn*)list, &nine, found) == null);
-        UShortListRemoveAll((jhn*)list);
-        Assert.Equal(1, UShortListIsEmpty((jhn*)list));
-        Assert.True(UShortListGetHeadPosition((jhn*)list) == null);
+        Assert.True(UShortListFind((CList_ushort*)list, &nine, found) == null);
+        UShortListRemoveAll((CList_ushort*)list);
+        Assert.Equal(1, UShortListIsEmpty((CList_ushort*)list));
+        Assert.True(UShortListGetHeadPosition((CList_ushort*)list) == null);
     }
 
     [Fact]
@@ -232,7 +232,7 @@ public unsafe class EngineTests
         Assert.Equal(0u, WaitForSingleObject(*(int*)(t + 44), 0));
         Assert.Equal(0, PostThreadMessageW((uint)*(int*)(t + 48), 0x9388, 0, 0));
         Assert.True(Task.Run(() => ConnMgrThreadStop((ConnMgrThread*)t)).Wait(5000));
-        Assert.Equal("Wireless", AdapterRootGet((yb*)(t + 104)).Name);
+        Assert.Equal("Wireless", AdapterRootGet((gcroot_IAdapterObject*)(t + 104)).Name);
     }
 
     private static byte* OpenUnder(string sub)
