@@ -37,7 +37,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void TrayFrameVectorPushBack(std.vector_CTrayFrame_ptr* self, CTrayFrame** _Val) {
-        uint last = (uint)(*(int*)(((nint)self) + 4));
+        uint last = (uint)(*(int*)((nint)self + 4));
         int isInside;
         // _Val counts as inside only for first <= _Val < last, where first is at offset 0, last at
         // 4 and the end of storage at 8. A pointer equal to last is treated as outside.
@@ -54,18 +54,18 @@ internal partial class Module1 {
             uint index = (uint)(int)(((nint)_Val - *(int*)self) >> 2);
             // A full buffer has last equal to the storage end; TrayFrameVectorReserve is asked for room for one more
             // element before the slot at last is written.
-            if ((int)last == *(int*)(((nint)self) + 8)) {
+            if ((int)last == *(int*)((nint)self + 8)) {
                 TrayFrameVectorReserve(self, 1u);
             }
-            TrayFrameConsVal(((std.allocator_CTrayFrame_ptr*)(((nint)self) + 12)), (CTrayFrame**)(*(int*)(((nint)self) + 4)), (CTrayFrame**)((int)(index * 4u) + *(int*)self));
-            *(int*)(((nint)self) + 4) = *(int*)(((nint)self) + 4) + 4;
+            TrayFrameConsVal(((std.allocator_CTrayFrame_ptr*)((nint)self + 12)), (CTrayFrame**)(*(int*)((nint)self + 4)), (CTrayFrame**)((int)(index * 4u) + *(int*)self));
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
         }
         else {
-            if ((int)last == *(int*)(((nint)self) + 8)) {
+            if ((int)last == *(int*)((nint)self + 8)) {
                 TrayFrameVectorReserve(self, 1u);
             }
-            TrayFrameConsValConst(((std.allocator_CTrayFrame_ptr*)(((nint)self) + 12)), (CTrayFrame**)(*(int*)(((nint)self) + 4)), _Val);
-            *(int*)(((nint)self) + 4) = *(int*)(((nint)self) + 4) + 4;
+            TrayFrameConsValConst(((std.allocator_CTrayFrame_ptr*)((nint)self + 12)), (CTrayFrame**)(*(int*)((nint)self + 4)), _Val);
+            *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 4;
         }
     }
     
@@ -82,7 +82,7 @@ internal partial class Module1 {
     internal static unsafe bool TrayFrameVectorInside(std.vector_CTrayFrame_ptr* self, CTrayFrame** _Ptr) {
         int isInside;
         // The range is half-open: first <= _Ptr < last.
-        if (!(((nuint)(nint)_Ptr) >= (uint)(*(int*)(((nint)self) + 4))) && !(((uint)(*(int*)self)) > ((nuint)(nint)_Ptr))) {
+        if (!(((nuint)(nint)_Ptr) >= (uint)(*(int*)((nint)self + 4))) && !(((uint)(*(int*)self)) > ((nuint)(nint)_Ptr))) {
             isInside = 1;
         }
         else {
@@ -134,7 +134,7 @@ internal partial class Module1 {
     
     internal static unsafe uint TrayFrameVectorCapacity(std.vector_CTrayFrame_ptr* self) {
         // This is capacity, not size: (end - first) / 4. Example: a 40-byte span gives 10.
-        return (uint)((*(int*)(((nint)self) + 8) - *(int*)self) >> 2);
+        return (uint)((*(int*)((nint)self + 8) - *(int*)self) >> 2);
     }
 
     
@@ -151,7 +151,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe uint TrayFrameVectorGrowTo(std.vector_CTrayFrame_ptr* self, uint _Count) {
         uint grown;
-        uint capacity = (uint)((*(int*)(((nint)self) + 8) - *(int*)self) >> 2);
+        uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) >> 2);
         uint half = capacity >> 1;
         // This tests whether capacity + capacity/2 would go past the limit without computing the
         // sum, so the sum cannot wrap. When the limit would be passed, grown becomes 0 and _Count
@@ -363,10 +363,10 @@ internal partial class Module1 {
         DialogOnDestroy(((CWnd*)self));
         // The base handler runs first. The icon at offset 168 is then destroyed and its slot
         // zeroed, so a repeated call does not destroy it twice.
-        uint icon = (uint)(*(int*)(((nint)self) + 168));
+        uint icon = (uint)(*(int*)((nint)self + 168));
         if (icon != 0) {
             DestroyIcon(icon);
-            *(int*)(((nint)self) + 168) = 0;
+            *(int*)((nint)self + 168) = 0;
         }
     }
 
@@ -404,19 +404,19 @@ internal partial class Module1 {
         // The header button at offset 696 gets bitmaps 2308 and 2309 and is set up with false in
         // the second flag. The two buttons below share bitmaps 2310 and 2311 and also set a third
         // flag.
-        NBMOptionsDlg* headerButton = (NBMOptionsDlg*)(((nint)self) + 696);
+        NBMOptionsDlg* headerButton = (NBMOptionsDlg*)((nint)self + 696);
         BcmBitmapButtonSubclassDlgItem(((CBCMBitmapButton*)headerButton), 1313u, ((CWnd*)self));
         BitmapButtonLoadBitmaps(((CBitmapButton*)headerButton), 2308, 2309, 0, 0);
         BcmBitmapButtonSetResizeBitmap(((CBCMBitmapButton*)headerButton), true);
         BcmBitmapButtonSetDrawText(((CBCMBitmapButton*)headerButton), false);
-        *(int*)(((nint)self) + 680) = CreateSolidBrush(3355443u);
-        NBMOptionsDlg* firstButton = (NBMOptionsDlg*)(((nint)self) + 328);
+        *(int*)((nint)self + 680) = CreateSolidBrush(3355443u);
+        NBMOptionsDlg* firstButton = (NBMOptionsDlg*)((nint)self + 328);
         BcmBitmapButtonSubclassDlgItem(((CBCMBitmapButton*)firstButton), 1518u, ((CWnd*)self));
         BitmapButtonLoadBitmaps(((CBitmapButton*)firstButton), 168, 168, 2310, 2311);
         BcmBitmapButtonSetResizeBitmap(((CBCMBitmapButton*)firstButton), true);
         BcmBitmapButtonSetDrawText(((CBCMBitmapButton*)firstButton), true);
         BcmBitmapButtonSetTextColorWhite(((CBCMBitmapButton*)firstButton), true);
-        NBMOptionsDlg* secondButton = (NBMOptionsDlg*)(((nint)self) + 504);
+        NBMOptionsDlg* secondButton = (NBMOptionsDlg*)((nint)self + 504);
         BcmBitmapButtonSubclassDlgItem(((CBCMBitmapButton*)secondButton), 1519u, ((CWnd*)self));
         BitmapButtonLoadBitmaps(((CBitmapButton*)secondButton), 168, 168, 2310, 2311);
         BcmBitmapButtonSetResizeBitmap(((CBCMBitmapButton*)secondButton), true);
@@ -436,10 +436,10 @@ internal partial class Module1 {
         DialogOnDestroy(((CWnd*)self));
         // The icon at offset 692 is destroyed only once, and zeroing the slot guards against a
         // second call.
-        uint icon = (uint)(*(int*)(((nint)self) + 692));
+        uint icon = (uint)(*(int*)((nint)self + 692));
         if (icon != 0) {
             DestroyIcon(icon);
-            *(int*)(((nint)self) + 692) = 0;
+            *(int*)((nint)self + 692) = 0;
         }
     }
     
@@ -447,7 +447,7 @@ internal partial class Module1 {
         // Capture from the click is released first. Sending 161 (WM_NCLBUTTONDOWN) with 2
         // (HTCAPTION) then makes Windows drag the dialog as if its caption had been grabbed.
         ReleaseCapture();
-        SendMessageW(*(int*)(((nint)self) + 32), 161u, 2u, 0);
+        SendMessageW(*(int*)((nint)self + 32), 161u, 2u, 0);
         WndDefault(((CWnd*)self));
     }
     
@@ -460,41 +460,41 @@ internal partial class Module1 {
         CStatic* label1459 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1459));
         // -16 is GWL_STYLE. The value 13 is OR-ed into the existing style rather than replacing
         // it, so the other style bits of each static are kept.
-        int style1459 = GetWindowLongW(*(int*)(((nint)label1459) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1459) + 32), -16, style1459);
-        button = (NBMOptionsDlg*)(((nint)self) + 152);
+        int style1459 = GetWindowLongW(*(int*)((nint)label1459 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1459 + 32), -16, style1459);
+        button = (NBMOptionsDlg*)((nint)self + 152);
         BcmBitmapButtonSubclassDlgItem(((CBCMBitmapButton*)button), 1513u, ((CWnd*)self));
         BitmapButtonLoadBitmaps(((CBitmapButton*)button), 168, 168, 2310, 2311);
         BcmBitmapButtonSetResizeBitmap(((CBCMBitmapButton*)button), true);
         BcmBitmapButtonSetDrawText(((CBCMBitmapButton*)button), true);
         BcmBitmapButtonSetTextColorWhite(((CBCMBitmapButton*)button), true);
         CStatic* label1514 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1514));
-        int style1514 = GetWindowLongW(*(int*)(((nint)label1514) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1514) + 32), -16, style1514);
+        int style1514 = GetWindowLongW(*(int*)((nint)label1514 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1514 + 32), -16, style1514);
         CStatic* label1516 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1516));
-        int style1516 = GetWindowLongW(*(int*)(((nint)label1516) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1516) + 32), -16, style1516);
+        int style1516 = GetWindowLongW(*(int*)((nint)label1516 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1516 + 32), -16, style1516);
         CStatic* label1517 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1517));
-        int style1517 = GetWindowLongW(*(int*)(((nint)label1517) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1517) + 32), -16, style1517);
+        int style1517 = GetWindowLongW(*(int*)((nint)label1517 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1517 + 32), -16, style1517);
         CStatic* label1520 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1520));
-        int style1520 = GetWindowLongW(*(int*)(((nint)label1520) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1520) + 32), -16, style1520);
+        int style1520 = GetWindowLongW(*(int*)((nint)label1520 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1520 + 32), -16, style1520);
         CStatic* label1515 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1515));
-        int style1515 = GetWindowLongW(*(int*)(((nint)label1515) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1515) + 32), -16, style1515);
+        int style1515 = GetWindowLongW(*(int*)((nint)label1515 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1515 + 32), -16, style1515);
         CStatic* label1523 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1523));
-        int style1523 = GetWindowLongW(*(int*)(((nint)label1523) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1523) + 32), -16, style1523);
+        int style1523 = GetWindowLongW(*(int*)((nint)label1523 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1523 + 32), -16, style1523);
         CStatic* label1532 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1532));
-        int style1532 = GetWindowLongW(*(int*)(((nint)label1532) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1532) + 32), -16, style1532);
+        int style1532 = GetWindowLongW(*(int*)((nint)label1532 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1532 + 32), -16, style1532);
         CStatic* label1534 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1534));
-        int style1534 = GetWindowLongW(*(int*)(((nint)label1534) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1534) + 32), -16, style1534);
+        int style1534 = GetWindowLongW(*(int*)((nint)label1534 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1534 + 32), -16, style1534);
         CStatic* label1521 = (CStatic*)(WndGetDlgItem(((CWnd*)self), 1521));
-        int style1521 = GetWindowLongW(*(int*)(((nint)label1521) + 32), -16) | 13;
-        SetWindowLongW(*(int*)(((nint)label1521) + 32), -16, style1521);
+        int style1521 = GetWindowLongW(*(int*)((nint)label1521 + 32), -16) | 13;
+        SetWindowLongW(*(int*)((nint)label1521 + 32), -16, style1521);
     }
     
     
@@ -543,7 +543,7 @@ internal partial class Module1 {
     
     internal static unsafe HICON__* EthTrayFrameGetIcon(CEthTrayFrame* self) {
         // The no-argument form uses the link state stored at offset 2200.
-        return EthTrayFrameGetIcon(self, *(int*)(((nint)self) + 2200));
+        return EthTrayFrameGetIcon(self, *(int*)((nint)self + 2200));
     }
     
     internal static unsafe HICON__* EthTrayFrameGetIcon(CEthTrayFrame* self, int LinkIsUp) {
@@ -554,8 +554,8 @@ internal partial class Module1 {
         if (LinkIsUp != 0) {
             icon = (HICON__*)(*(int*)((int)TrayFrameGetLinkIconIndex(((CTrayFrame*)self)) * 4 + ((nint)self) + 1168));
         }
-        else if (*(int*)(((nint)self) + 2308) != 0) {
-            icon = (HICON__*)(*(int*)(((nint)self) + 1168));
+        else if (*(int*)((nint)self + 2308) != 0) {
+            icon = (HICON__*)(*(int*)((nint)self + 1168));
         }
         return icon;
     }
@@ -563,7 +563,7 @@ internal partial class Module1 {
     internal static unsafe void EthTrayFrameOnLButtonUp(CEthTrayFrame* self, uint nFlags, CPoint point) {
         // 33770 is 0x83EA, WM_APP + 1002. It is posted rather than sent, so its handler runs after
         // this mouse handler has returned.
-        PostMessageW(*(int*)(((nint)self) + 32), 33770u, 0u, 0);
+        PostMessageW(*(int*)((nint)self + 32), 33770u, 0u, 0);
     }
     
     internal static unsafe void EthTrayFrameOnClickTaskBarIcon(CEthTrayFrame* self) {
@@ -602,7 +602,7 @@ internal partial class Module1 {
     
     internal static unsafe HICON__* WWanTrayFrameGetIcon(CWWanTrayFrame* self) {
         // The no-argument form uses the link state stored at offset 2200.
-        return WWanTrayFrameGetIcon(self, *(int*)(((nint)self) + 2200));
+        return WWanTrayFrameGetIcon(self, *(int*)((nint)self + 2200));
     }
     
     internal static unsafe HICON__* WWanTrayFrameGetIcon(CWWanTrayFrame* self, int LinkIsUp) {
@@ -612,8 +612,8 @@ internal partial class Module1 {
         if (LinkIsUp != 0) {
             icon = (HICON__*)(*(int*)((int)TrayFrameGetLinkIconIndex(((CTrayFrame*)self)) * 4 + ((nint)self) + 1168));
         }
-        else if (*(int*)(((nint)self) + 2308) != 0) {
-            icon = (HICON__*)(*(int*)(((nint)self) + 1168));
+        else if (*(int*)((nint)self + 2308) != 0) {
+            icon = (HICON__*)(*(int*)((nint)self + 1168));
         }
         return icon;
     }
@@ -621,7 +621,7 @@ internal partial class Module1 {
     internal static unsafe void WWanTrayFrameOnLButtonUp(CWWanTrayFrame* self, uint nFlags, CPoint point) {
         // The same WM_APP + 1002 message as the wired frame, posted to the window handle at offset
         // 32.
-        PostMessageW(*(int*)(((nint)self) + 32), 33770u, 0u, 0);
+        PostMessageW(*(int*)((nint)self + 32), 33770u, 0u, 0);
     }
     
     internal static unsafe void WWanTrayFrameOnClickTaskBarIcon(CWWanTrayFrame* self) {
@@ -774,16 +774,16 @@ internal partial class Module1 {
     internal static unsafe HINSTANCE__* DllIsolationWrapperGetModuleHandle(CDllIsolationWrapperBase* self) {
         // A null handle at offset 4 means nothing has been found yet, so a failed load is retried
         // on every call.
-        if (*(int*)(((nint)self) + 4) == 0) {
+        if (*(int*)((nint)self + 4) == 0) {
             HINSTANCE__* module;
-            CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)(((nint)self) + 12);
+            CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)((nint)self + 12);
             // GetModuleHandleW is tried first so that a module already in the process is reused
             // without taking a load reference.
             module = GetModuleHandleW(CSimpleStringOperatorPCXSTR(((ATL.CSimpleStringT*)dllName)));
-            *(int*)(((nint)self) + 4) = (int)module;
+            *(int*)((nint)self + 4) = (int)module;
             if (module == null) {
                 module = LoadLibraryW(CSimpleStringOperatorPCXSTR(((ATL.CSimpleStringT*)dllName)));
-                *(int*)(((nint)self) + 4) = (int)module;
+                *(int*)((nint)self + 4) = (int)module;
                 int loaded;
                 if (module == null) {
                     loaded = 0;
@@ -791,10 +791,10 @@ internal partial class Module1 {
                 else {
                     loaded = 1;
                 }
-                *(sbyte*)(((nint)self) + 8) = (sbyte)loaded;
+                *(sbyte*)((nint)self + 8) = (sbyte)loaded;
             }
         }
-        return (HINSTANCE__*)(*(int*)(((nint)self) + 4));
+        return (HINSTANCE__*)(*(int*)((nint)self + 4));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -868,7 +868,7 @@ internal partial class Module1 {
     internal static unsafe CSize* DcTabbedTextOut(CDC* self, CSize* result, int x, int y, char* lpszString, int nCount, int nTabPositions, int* lpnTabStopPositions, int nTabOrigin) {
         uint extent = (uint)TabbedTextOutW(*(int*)((nint)self + 4), x, y, lpszString, nCount, nTabPositions, lpnTabStopPositions, nTabOrigin);
         *(int*)result = (short)extent;
-        *(int*)(((nint)result) + 4) = (short)(extent >> 16);
+        *(int*)((nint)result + 4) = (short)(extent >> 16);
         return result;
     }
     
