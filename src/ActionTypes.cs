@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
 // The native types of the profile action engine, the login and connection dialogs and the charts
-// (Module1.10, Module1.11), opaque to the code, which reads them by byte offset. Each size is at
-// least the largest offset the code touches.
+// (Module1.ActionEngine.cs, Module1.ChartControls.cs), opaque to the code, which reads them by byte
+// offset. Each size is at least the largest offset the code touches.
 internal partial struct Action
 {
     // ActionIntGetType answers for a leaf action, ActionContGetType for a container.

@@ -1,6 +1,6 @@
-// The profile action engine's own code that Module1.10 calls but does not hold: the managers' start,
-// stop and state functions, the action bases' destructors, the login and connection dialogs'
-// message maps and helpers, and the atexit destructors of their statics.
+// The profile action engine's own code that Module1.ActionEngine.cs calls but does not hold: the
+// managers' start, stop and state functions, the action bases' destructors, the login and
+// connection dialogs' message maps and helpers, and the atexit destructors of their statics.
 internal unsafe partial class Module1
 {
     // ---- Action managers ----

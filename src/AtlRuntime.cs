@@ -1,8 +1,9 @@
 using System.Runtime.InteropServices;
 
-// The program's own code around the ATL runtime files (Module1.2-1.4): the media-share dialog's
-// type and message map, the COM EXE module's type, the names those files call for routines they
-// define under readable names, and the atexit destructors of their static objects.
+// The program's own code around the ATL runtime files (Module1.AtlRuntime.cs,
+// Module1.AxHostWindow.cs, Module1.AtlTemplates.cs): the media-share dialog's type and message map,
+// the COM EXE module's type, the names those files call for routines they define under readable
+// names, and the atexit destructors of their static objects.
 [StructLayout(LayoutKind.Sequential, Size = 1244)] internal struct HWHAdvMediaShareDlg { }
 // CComModule (lock count +8) with the shutdown monitor's thread id +48, event +52, activity byte +56.
 [StructLayout(LayoutKind.Sequential, Size = 60)] internal struct CExeModule { }
@@ -18,7 +19,7 @@ internal unsafe partial class Module1
     }
 
 
-    // atexit destructors of the ATL module object and of Module1.4's static object: not in the
+    // atexit destructors of the ATL module object and of Module1.AtlTemplates.cs's static object: not in the
     // sources, nothing to destroy.
     internal static void DestroyAtlModuleStatic() { }
     internal static void DestroyAtlRuntimeStatic() { }

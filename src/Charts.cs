@@ -1,6 +1,7 @@
-// The charts' own code that Module1.10 and Module1.11 call but do not hold: the grid's colours and
-// lines, the chart control's set-up, layout, point counts and paint passes, the chart data's clear,
-// destructor and history records, and the chart control's message map.
+// The charts' own code that Module1.ActionEngine.cs and Module1.ChartControls.cs call but do not
+// hold: the grid's colours and lines, the chart control's set-up, layout, point counts and paint
+// passes, the chart data's clear, destructor and history records, and the chart control's message
+// map.
 internal unsafe partial class Module1
 {
     // ---- GridObject ----

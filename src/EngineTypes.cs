@@ -1,7 +1,8 @@
 using System.Runtime.InteropServices;
 
-// The engines' own native types (Module1.18-Module1.20, Module1.ActionInfoRecords.cs), opaque to the code, which reads
-// them by byte offset. Each size is at least the largest offset the code touches.
+// The engines' own native types (Module1.RegistryLogAndNetwork.cs, Module1.ManagersAndThreads.cs,
+// Module1.MakePair.cs, Module1.ActionInfoRecords.cs), opaque to the code, which reads them by byte
+// offset. Each size is at least the largest offset the code touches.
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Registry { }
 [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct AdapterInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct AdapterBase { }

@@ -1,7 +1,8 @@
-// The engines' own code that Module1.18-Module1.20 and Module1.ActionInfoRecords.cs call but do not hold: the debug log
-// and registry statics, the registry path writer, HTTP fetch and transfer, the network model's
-// lookups, the share enumerator's open and close, the connection-manager thread's constructor, start
-// and message map, the policy manager's message map and rule predicates, the info records'
+// The engines' own code that Module1.RegistryLogAndNetwork.cs, Module1.ManagersAndThreads.cs,
+// Module1.MakePair.cs and Module1.ActionInfoRecords.cs call but do not hold: the debug log and
+// registry statics, the registry path writer, HTTP fetch and transfer, the network model's lookups,
+// the share enumerator's open and close, the connection-manager thread's constructor, start and
+// message map, the policy manager's message map and rule predicates, the info records'
 // constructors, copies and comparisons, the string lists' split and sort step, and the destructors
 // the RegisterCleanup functions register.
 

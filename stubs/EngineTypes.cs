@@ -38,7 +38,7 @@ namespace std
     // pair<int, string>: code +0, string +4.
     [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct pair_int_string { }
     internal struct _String_val_char { }
-    // map<CString, ProcessInfo*> internals, as the tree shims of Module1.18 name them.
+    // map<CString, ProcessInfo*> internals, as the tree shims of Module1.RegistryLogAndNetwork.cs name them.
     internal struct _Tmap_traits_CString_ProcessInfo_ptr { }
     internal struct pair_CString_ProcessInfo_ptr { }
     internal struct hld { }

@@ -1,7 +1,7 @@
-// Stand-in for what the engines call in Windows, MFC, ATL, the C runtime and the C++ library: kernel
-// events and worker threads with their own message queues, console and help calls, CString, list,
-// map, array and archive routines under their obfuscated names, std::string assign, WinInet over
-// System.Net (bounded by a timeout), and NetShareEnum over a list of shares kept here.
+// Stand-in for what the engines call in Windows, MFC, ATL, the C runtime and the C++ library:
+// kernel events and worker threads with their own message queues, console and help calls, CString,
+// list, map, array and archive routines under their obfuscated names, std::string assign, WinInet
+// over System.Net (bounded by a timeout), and NetShareEnum over a list of shares kept here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
         if (pos > size) throw new ArgumentOutOfRangeException(nameof(pos));
         return StdStringAssign(s, WsText(right) + pos, Math.Min(n, size - pos));
     }
-    // std::map internals of the uncalled tree shims of Module1.18: not stood in.
+    // std::map internals of the uncalled tree shims of Module1.RegistryLogAndNetwork.cs: not stood in.
     internal static std._Tree_nod_CString_ProcessInfo_ptr._Node* StdAllocateTreeNodes(uint count, int hint) => throw new NotSupportedException("std::map");
     internal static void TreeInit(std._Tree_unchecked_const_iterator_CString_ProcessInfo_ptr* tree) => throw new NotSupportedException("std::map");
     internal static std.pair_const_CString_ProcessInfo_ptr* TreeBuyNode(std._Tree_val_CString_ProcessInfo_ptr* tree, std.pair_CString_ProcessInfo_ptr* val) => throw new NotSupportedException("std::map");
