@@ -338,17 +338,17 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>Swaps elements i and i + 1 when they are out of order, case ignored: 1 when swapped.</summary>
-    internal static int SortStringArraySwapIfGreater(CSortStringArray* b, int i)
+    /// <summary>Swaps the elements at index and index + 1 when they are out of order, case ignored: 1 when swapped.</summary>
+    internal static int SortStringArraySwapIfGreater(CSortStringArray* b, int index)
     {
         int* data = (int*)*(int*)((byte*)b + 4);
-        if (string.Compare(CStr(data + i), CStr(data + i + 1), System.StringComparison.OrdinalIgnoreCase) <= 0)
+        if (string.Compare(CStr(data + index), CStr(data + index + 1), System.StringComparison.OrdinalIgnoreCase) <= 0)
         {
             return 0;
         }
-        int t = data[i];
-        data[i] = data[i + 1];
-        data[i + 1] = t;
+        int t = data[index];
+        data[index] = data[index + 1];
+        data[index + 1] = t;
         return 1;
     }
 

@@ -940,11 +940,11 @@ internal unsafe partial class Global_Functions
         return (HSMDiscoveredDeviceDlg*)d;
     }
 
-    /// <summary>Device i chosen: the connection is asked of the Wi-Fi Direct library, whose state
+    /// <summary>The device at deviceIndex is chosen: the connection is asked of the Wi-Fi Direct library, whose state
     /// changes come back through OnEnumDeviceStateChanged.</summary>
-    internal static void CompleteConnect(HSMDiscoveredDeviceDlg* b, int i)
+    internal static void CompleteConnect(HSMDiscoveredDeviceDlg* b, int deviceIndex)
     {
-        *IntAt(b, 856) = i;
+        *IntAt(b, 856) = deviceIndex;
         *IntAt(b, DiscoveredTimerCount) = 0;
     }
 

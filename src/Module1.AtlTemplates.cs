@@ -201,7 +201,7 @@ internal partial class Module1
     {
         return CallWindowProcW(*(WNDPROC*)((byte*)b + 32), *(HWND__**)((byte*)b + 4), uMsg, wParam, lParam);
     }
-    internal static unsafe void OnFinalMessage(ATL.CWindowImplBaseT_CWindow* b, HWND__* c)
+    internal static unsafe void OnFinalMessage(ATL.CWindowImplBaseT_CWindow* b, HWND__* hWnd)
     {
     }
     internal static unsafe ATL.CComPtr_IOleInPlaceActiveObject* InitNull(ATL.CComPtr_IOleInPlaceActiveObject* b)
@@ -1063,14 +1063,14 @@ internal partial class Module1
     {
         return (void*)p;
     }
-    internal static unsafe void PlacementDelete(void* b, ushort* c)
+    internal static unsafe void PlacementDelete(void* b, ushort* _Where)
     {
     }
     internal static unsafe void* PlacementNew(uint __unnamed000, char** p)
     {
         return (void*)p;
     }
-    internal static unsafe void PlacementDelete(void* b, char** c)
+    internal static unsafe void PlacementDelete(void* b, char** _Where)
     {
     }
     internal static unsafe int InitCriticalSection(ATL.CComObjectRootEx_CComMultiThreadModel* b)

@@ -355,12 +355,12 @@ internal partial class Module1 {
         return -2147467263;
     }
 
-    internal unsafe static int HostWindowGetMoniker(ATL.CAxHostWindow* b, uint c, uint e, IMoniker** h)
+    internal unsafe static int HostWindowGetMoniker(ATL.CAxHostWindow* b, uint dwAssign, uint dwWhichMoniker, IMoniker** ppmk)
     {
         return -2147467263;
     }
 
-    internal unsafe static int HostWindowOnShowWindow(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowOnShowWindow(ATL.CAxHostWindow* b, int fShow)
     {
         return -2147467263;
     }
@@ -385,7 +385,7 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int HostWindowContextSensitiveHelp(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowContextSensitiveHelp(ATL.CAxHostWindow* b, int fEnterMode)
     {
         return -2147467263;
     }
@@ -405,12 +405,12 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int HostWindowScroll(ATL.CAxHostWindow* b, tagSIZE c)
+    internal unsafe static int HostWindowScroll(ATL.CAxHostWindow* b, tagSIZE scrollExtant)
     {
         return -2147467263;
     }
 
-    internal unsafe static int HostWindowOnUIDeactivate(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowOnUIDeactivate(ATL.CAxHostWindow* b, int fUndoable)
     {
         *(int*)((nint)b + 108) &= -3;
         return 0;
@@ -484,12 +484,12 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int HostWindowScrollRect(ATL.CAxHostWindow* b, int c, int e, tagRECT* h, tagRECT* i)
+    internal unsafe static int HostWindowScrollRect(ATL.CAxHostWindow* b, int dx, int dy, tagRECT* pRectScroll, tagRECT* pRectClip)
     {
         return 0;
     }
 
-    internal unsafe static int HostWindowAdjustRect(ATL.CAxHostWindow* b, tagRECT* c)
+    internal unsafe static int HostWindowAdjustRect(ATL.CAxHostWindow* b, tagRECT* prc)
     {
         return 0;
     }
@@ -509,17 +509,17 @@ internal partial class Module1 {
         return 0;
     }
 
-    internal unsafe static int HostWindowLockInPlaceActive(ATL.CAxHostWindow* b, int c)
+    internal unsafe static int HostWindowLockInPlaceActive(ATL.CAxHostWindow* b, int fLock)
     {
         return 0;
     }
 
-    internal unsafe static int HostWindowTransformCoords(ATL.CAxHostWindow* b, _POINTL* c, tagPOINTF* e, uint h)
+    internal unsafe static int HostWindowTransformCoords(ATL.CAxHostWindow* b, _POINTL* pPtlHimetric, tagPOINTF* pPtfContainer, uint dwFlags)
     {
         return -2147467263;
     }
 
-    internal unsafe static int HostWindowTranslateAccelerator(ATL.CAxHostWindow* b, tagMSG* c, uint e)
+    internal unsafe static int HostWindowTranslateAccelerator(ATL.CAxHostWindow* b, tagMSG* pMsg, uint grfModifiers)
     {
         return 1;
     }
@@ -535,15 +535,15 @@ internal partial class Module1 {
         return -2147467263;
     }
 
-    internal unsafe static void HostWindowOnDataChange(ATL.CAxHostWindow* b, tagFORMATETC* c, tagSTGMEDIUM* e)
+    internal unsafe static void HostWindowOnDataChange(ATL.CAxHostWindow* b, tagFORMATETC* pFormatetc, tagSTGMEDIUM* pStgmed)
     {
     }
 
-    internal unsafe static void HostWindowOnViewChange(ATL.CAxHostWindow* b, uint c, int e)
+    internal unsafe static void HostWindowOnViewChange(ATL.CAxHostWindow* b, uint dwAspect, int lindex)
     {
     }
 
-    internal unsafe static void HostWindowOnRename(ATL.CAxHostWindow* b, IMoniker* c)
+    internal unsafe static void HostWindowOnRename(ATL.CAxHostWindow* b, IMoniker* pmk)
     {
     }
 
@@ -555,7 +555,7 @@ internal partial class Module1 {
     {
     }
 
-    internal unsafe static int HostWindowParseDisplayName(ATL.CAxHostWindow* b, IBindCtx* c, char* e, uint* h, IMoniker** i)
+    internal unsafe static int HostWindowParseDisplayName(ATL.CAxHostWindow* b, IBindCtx* pbc, char* pszDisplayName, uint* pchEaten, IMoniker** ppmkOut)
     {
         return -2147467263;
     }

@@ -761,13 +761,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Destroys the entry, and frees its memory only when bit 0 of c is set. ChartHistoryRecordDeletingDestructor follows the same
+    /// Destroys the entry, and frees its memory only when bit 0 of flags is set. ChartHistoryRecordDeletingDestructor follows the same
     /// rule.
     /// </summary>
-    internal static unsafe void* ChartDataEntryDeletingDestructor(ChartData._tChartDataEntry* b, uint c)
+    internal static unsafe void* ChartDataEntryDeletingDestructor(ChartData._tChartDataEntry* b, uint flags)
     {
         CStringDestruct((ATL.CStringT*)b);
-        if ((c & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
@@ -841,10 +841,10 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void* ChartHistoryRecordDeletingDestructor(ChartHistoryRecord* b, uint c)
+    internal static unsafe void* ChartHistoryRecordDeletingDestructor(ChartHistoryRecord* b, uint flags)
     {
         ChartHistoryRecordDestruct(b);
-        if ((c & 1u) != 0u)
+        if ((flags & 1u) != 0u)
         {
             delete((void*)b);
         }
@@ -871,16 +871,16 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 8) = 0;
     }
 
-    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorBegin(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* c)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorBegin(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* result)
     {
-        *(int*)c = *(int*)b;
-        return c;
+        *(int*)result = *(int*)b;
+        return result;
     }
 
-    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorEnd(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* c)
+    internal static unsafe std.vector_ChartCtrlBase_ptr_iterator* ChartVectorEnd(std.vector_ChartCtrlBase_ptr* b, std.vector_ChartCtrlBase_ptr_iterator* result)
     {
-        *(int*)c = *(int*)((byte*)b + 4);
-        return c;
+        *(int*)result = *(int*)((byte*)b + 4);
+        return result;
     }
 
     /// <summary>
@@ -945,7 +945,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)b + 8) = 0;
     }
 
-    internal static unsafe void ChartVectorDestroyRange(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** c, ChartCtrlBase** e)
+    internal static unsafe void ChartVectorDestroyRange(std.vector_ChartCtrlBase_ptr* b, ChartCtrlBase** _First, ChartCtrlBase** _Last)
     {
     }
 
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe std.allocator_ChartCtrlBase_ptr* ChartAllocatorInit(std.allocator_ChartCtrlBase_ptr* b, std.allocator_ChartCtrlBase_ptr* c)
+    internal static unsafe std.allocator_ChartCtrlBase_ptr* ChartAllocatorInit(std.allocator_ChartCtrlBase_ptr* b, std.allocator_ChartCtrlBase_ptr* _Right)
     {
         return b;
     }
@@ -1048,7 +1048,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static unsafe void ChartVectorConstIteratorCompat(std.vector_ChartCtrlBase_ptr_const_iterator* b, std.vector_ChartCtrlBase_ptr_const_iterator* c)
+    internal static unsafe void ChartVectorConstIteratorCompat(std.vector_ChartCtrlBase_ptr_const_iterator* b, std.vector_ChartCtrlBase_ptr_const_iterator* _Right)
     {
     }
 

@@ -104,9 +104,9 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void XsbAreaAssign(tagXSB_STAREA* b, tagXSB_EAREA e)
+    internal static unsafe void XsbAreaAssign(tagXSB_STAREA* b, tagXSB_EAREA eArea)
     {
-        *(int*)b = (int)e;
+        *(int*)b = (int)eArea;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -13,21 +13,21 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static void DiffArraySerialize(CArray_diff_t* b, CArchive* c)
+    internal static void DiffArraySerialize(CArray_diff_t* b, CArchive* ar)
     {
         // Bit 0 of the archive mode means loading. The count is read or written before the
         // elements, and the two branches must stay in the same order.
-        if ((*(uint*)((nint)c + 24) & 1u) == 0)
-            ArchiveWriteCount(c, (uint)*(int*)((nint)b + 8));
+        if ((*(uint*)((nint)ar + 24) & 1u) == 0)
+            ArchiveWriteCount(ar, (uint)*(int*)((nint)b + 8));
         else
         {
-            uint num = ArchiveReadCount(c);
+            uint num = ArchiveReadCount(ar);
             // On load, the array is resized to the stored count before SerializeDiffElements fills it, so SerializeDiffElements's
             // writes stay inside the buffer.
             DiffArraySetSize(b, (int)num, -1);
         }
 
-        SerializeDiffElements(c, (ActionRecord.diff_t*)*(int*)((nint)b + 4), *(int*)((nint)b + 8));
+        SerializeDiffElements(ar, (ActionRecord.diff_t*)*(int*)((nint)b + 4), *(int*)((nint)b + 8));
     }
 
     internal static ATL.CTempBuffer_char* TempBufferCharConstruct(ATL.CTempBuffer_char* b, uint nElements)
@@ -165,10 +165,10 @@ internal unsafe partial class Module1
     /// The node is pushed onto the free list at +16 and the count at +12 goes down. The list is
     /// reset only when the last element is removed.
     /// </summary>
-    internal static void UShortListFreeNode(CList_ushort* b, CList_ushort.CNode* c)
+    internal static void UShortListFreeNode(CList_ushort* b, CList_ushort.CNode* pNode)
     {
-        *(int*)c = *(int*)((nint)b + 16);
-        *(int*)((nint)b + 16) = (int)c;
+        *(int*)pNode = *(int*)((nint)b + 16);
+        *(int*)((nint)b + 16) = (int)pNode;
         *(int*)((nint)b + 12) = *(int*)((nint)b + 12) - 1;
         if (*(int*)((nint)b + 12) != 0)
             return;
@@ -561,11 +561,11 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static void* LaunchShareThreadInfoDeletingDestructor(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b, uint c)
+    internal static void* LaunchShareThreadInfoDeletingDestructor(ShareMgr.tagLAUNCH_SHARE_THREAD_INFO* b, uint flags)
     {
         LaunchShareThreadInfoDestruct(b);
-        // Bit 0 of c decides whether the memory is freed as well as destroyed.
-        if ((c & 1U) != 0U)
+        // Bit 0 of flags decides whether the memory is freed as well as destroyed.
+        if ((flags & 1U) != 0U)
             delete(b);
         return b;
     }
@@ -637,10 +637,10 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static void* LaunchScriptsThreadInfoDeletingDestructor(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b, uint c)
+    internal static void* LaunchScriptsThreadInfoDeletingDestructor(ScriptMgr.tagLAUNCH_SCRIPTS_THREAD_INFO* b, uint flags)
     {
         CStringDestruct((ATL.CStringT*)b);
-        if ((c & 1U) != 0U)
+        if ((flags & 1U) != 0U)
             delete(b);
         return b;
     }

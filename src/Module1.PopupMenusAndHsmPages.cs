@@ -47,13 +47,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Destructor with a flags word: CStringDestruct always runs, and bit 0 of c also frees the memory. A
+    /// Destructor with a flags word: CStringDestruct always runs, and bit 0 of flags also frees the memory. A
     /// caller that passes 0 keeps ownership of the storage.
     /// </summary>
-    internal static unsafe void* MenuDataDeletingDestructor(global::CMenuData* b, uint c)
+    internal static unsafe void* MenuDataDeletingDestructor(global::CMenuData* b, uint flags)
     {
         global::Module1.CStringDestruct((global::ATL.CStringT*)b);
-        if ((c & 1) != 0)
+        if ((flags & 1) != 0)
         {
             Module1.delete(b);
         }
@@ -152,10 +152,10 @@ internal partial class Module1
     /// <summary>
     /// Copies only the first-element pointer, which gives an iterator to the vector's beginning.
     /// </summary>
-    internal static unsafe global::std.vector_CMenuData_ptr_iterator* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.vector_CMenuData_ptr_iterator* c)
+    internal static unsafe global::std.vector_CMenuData_ptr_iterator* MenuDataVectorBegin(global::std.vector_CMenuData_ptr* b, global::std.vector_CMenuData_ptr_iterator* result)
     {
-        *(int*)c = *(int*)b;
-        return c;
+        *(int*)result = *(int*)b;
+        return result;
     }
 
     internal static unsafe uint MenuDataVectorSize(global::std.vector_CMenuData_ptr* b)
@@ -213,7 +213,7 @@ internal partial class Module1
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal static unsafe void PopupMenuVectorOrphanRange(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** c, global::CBCMPopuMenu** e)
+    internal static unsafe void PopupMenuVectorOrphanRange(global::std.vector_CBCMPopuMenu_ptr* b, global::CBCMPopuMenu** _First, global::CBCMPopuMenu** _Last)
     {
     }
 
@@ -235,7 +235,7 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b, global::std.allocator_CBCMPopuMenu_ptr* c)
+    internal static unsafe global::std.allocator_CBCMPopuMenu_ptr* PopupMenuPtrAllocatorInit(global::std.allocator_CBCMPopuMenu_ptr* b, global::std.allocator_CBCMPopuMenu_ptr* _Right)
     {
         return b;
     }
@@ -261,7 +261,7 @@ internal partial class Module1
         *(int*)((nint)b + 8) = 0;
     }
 
-    internal static unsafe void MenuDataVectorOrphanRange(global::std.vector_CMenuData_ptr* b, global::CMenuData** c, global::CMenuData** e)
+    internal static unsafe void MenuDataVectorOrphanRange(global::std.vector_CMenuData_ptr* b, global::CMenuData** _First, global::CMenuData** _Last)
     {
     }
 
@@ -283,7 +283,7 @@ internal partial class Module1
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b, global::std.allocator_CMenuData_ptr* c)
+    internal static unsafe global::std.allocator_CMenuData_ptr* MenuDataPtrAllocatorInit(global::std.allocator_CMenuData_ptr* b, global::std.allocator_CMenuData_ptr* _Right)
     {
         return b;
     }

@@ -492,13 +492,13 @@ internal partial class Module1 {
     internal static unsafe void StringVectorDestroy(std.vector_CString* b) {
         StringVectorTidy(b);
     }
-    internal static unsafe std.vector_CString_const_iterator* StringVectorBegin(std.vector_CString* b, std.vector_CString_const_iterator* c) {
-        *(nint*)c = *(nint*)b;
-        return c;
+    internal static unsafe std.vector_CString_const_iterator* StringVectorBegin(std.vector_CString* b, std.vector_CString_const_iterator* result) {
+        *(nint*)result = *(nint*)b;
+        return result;
     }
-    internal static unsafe std.vector_CString_const_iterator* StringVectorEnd(std.vector_CString* b, std.vector_CString_const_iterator* c) {
-        *(nint*)c = *(nint*)((nint)b + 4);
-        return c;
+    internal static unsafe std.vector_CString_const_iterator* StringVectorEnd(std.vector_CString* b, std.vector_CString_const_iterator* result) {
+        *(nint*)result = *(nint*)((nint)b + 4);
+        return result;
     }
     internal static unsafe uint StringVectorSize(std.vector_CString* b) {
         return (uint)((*(nint*)((nint)b + 4) - *(nint*)b) >> 2);

@@ -1190,13 +1190,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Bit 0 of c asks for the memory to be freed after destruction. Without it, only the
+    /// Bit 0 of flags asks for the memory to be freed after destruction. Without it, only the
     /// destructor runs, which suits objects not allocated with new.
     /// </summary>
-    unsafe internal static void* StringDeletingDestructor(ATL.CStringT* @this, uint c)
+    unsafe internal static void* StringDeletingDestructor(ATL.CStringT* @this, uint flags)
     {
         CStringDestruct(@this);
-        if ((c & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(@this);
         }
@@ -1204,42 +1204,42 @@ internal unsafe partial class Module1
         return @this;
     }
 
-    unsafe internal static int adns(CMainFrame* @this, uint c, int e)
+    unsafe internal static int adns(CMainFrame* @this, uint wParam, int lParam)
     {
         return 1;
     }
 
-    unsafe internal static int adnt(CMainFrame* @this, uint c, int e)
+    unsafe internal static int adnt(CMainFrame* @this, uint wParam, int lParam)
     {
         return 1;
     }
 
     /// <summary>
-    /// A nonzero e is freed here and not used again.
+    /// A nonzero lParam is freed here and not used again.
     /// </summary>
-    unsafe internal static int MainFrameOnPeernetNotification(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameOnPeernetNotification(CMainFrame* @this, uint wParam, int lParam)
     {
-        if (e != 0)
+        if (lParam != 0)
         {
-            delete(e);
+            delete(lParam);
         }
 
         return 1;
     }
 
-    unsafe internal static int MainFrameFreeMessageData(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameFreeMessageData(CMainFrame* @this, uint wParam, int lParam)
     {
-        if (e != 0)
+        if (lParam != 0)
         {
-            delete(e);
+            delete(lParam);
         }
 
         return 1;
     }
 
-    unsafe internal static int MainFrameOnMWNCPNamespace(CMainFrame* @this, uint c, int e)
+    unsafe internal static int MainFrameOnMWNCPNamespace(CMainFrame* @this, uint wParam, int lParam)
     {
-        ServerAppGcRootGet((gcroot_IServerAppObject*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(e);
+        ServerAppGcRootGet((gcroot_IServerAppObject*)(*(int*)((byte*)@this + 292) + 240)).MWNCPNamespace(lParam);
         return 1;
     }
 

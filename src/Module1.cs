@@ -121,13 +121,13 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static CRect* InitRect(CRect* c, int l, int t, int r, int b)
+	internal unsafe static CRect* InitRect(CRect* rect, int l, int t, int r, int b)
 	{
-		*(int*)c = l;
-		*(int*)((int)c + 4) = t;
-		*(int*)((int)c + 8) = r;
-		*(int*)((int)c + 12) = b;
-		return c;
+		*(int*)rect = l;
+		*(int*)((int)rect + 4) = t;
+		*(int*)((int)rect + 8) = r;
+		*(int*)((int)rect + 12) = b;
+		return rect;
 	}
 
 	internal unsafe static int RectWidth(CRect* b)
@@ -567,30 +567,30 @@ internal partial class Module1
 		return AboutDlgGetThisMessageMap();
 	}
 
-	internal unsafe static int LoadBitmapResource(CAboutDlg* b, uint c, CBitmap* e, CPalette* h)
+	internal unsafe static int LoadBitmapResource(CAboutDlg* b, uint nIDResource, CBitmap* bitmap, CPalette* palette)
 	{
 		int num = 0;
 		// Resource type 2 is RT_BITMAP. If no module holds the ID, the result is 0 and nothing is
 		// loaded.
-		HINSTANCE__* ptr = AfxFindResourceHandle((char*)(ushort)c, (char*)2);
+		HINSTANCE__* ptr = AfxFindResourceHandle((char*)(ushort)nIDResource, (char*)2);
 		if (ptr != null)
 		{
-			num = LoadBitmapResource(b, ptr, c, e, h);
+			num = LoadBitmapResource(b, ptr, nIDResource, bitmap, palette);
 		}
 		return num;
 	}
 
-	internal unsafe static int LoadBitmapResource(CAboutDlg* b, HINSTANCE__* c, uint e, CBitmap* h, CPalette* i)
+	internal unsafe static int LoadBitmapResource(CAboutDlg* b, HINSTANCE__* hInstance, uint nIDResource, CBitmap* bitmap, CPalette* palette)
 	{
 		// Each failure step returns 0, so callers only see success or failure.
-		HRSRC__* ptr = FindResourceW(c, (char*)(ushort)e, (char*)2);
+		HRSRC__* ptr = FindResourceW(hInstance, (char*)(ushort)nIDResource, (char*)2);
 		void* ptr2;
 		if (ptr != null)
 		{
-			ptr2 = LoadResource(c, ptr);
+			ptr2 = LoadResource(hInstance, ptr);
 			if (ptr2 != null)
 			{
-				return AboutDlgCreateBitmapAndPalette(b, (byte*)LockResource(ptr2), h, i);
+				return AboutDlgCreateBitmapAndPalette(b, (byte*)LockResource(ptr2), bitmap, palette);
 			}
 			return 0;
 		}
@@ -823,7 +823,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.wr* AssignWr(std.wr* b, std.wr* c)
+	internal unsafe static std.wr* AssignWr(std.wr* b, std.wr* _Right)
 	{
 		return b;
 	}
@@ -925,7 +925,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.allocator_char* AssignYc(std.allocator_char* b, std.allocator_char* c)
+	internal unsafe static std.allocator_char* AssignYc(std.allocator_char* b, std.allocator_char* _Right)
 	{
 		return b;
 	}
@@ -940,7 +940,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.allocator_wchar_t* AssignYe(std.allocator_wchar_t* b, std.allocator_wchar_t* c)
+	internal unsafe static std.allocator_wchar_t* AssignYe(std.allocator_wchar_t* b, std.allocator_wchar_t* _Right)
 	{
 		return b;
 	}
@@ -989,7 +989,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void delete(void* b, void* c)
+	internal unsafe static void delete(void* b, void* _Where)
 	{
 	}
 
@@ -998,7 +998,7 @@ internal partial class Module1
 		_atexit_m(&DestroyEapQueryStatics);
 	}
 
-	internal unsafe static void AdoptIteratorBase(std._Iterator_base0* b, void* c)
+	internal unsafe static void AdoptIteratorBase(std._Iterator_base0* b, void* _Parent)
 	{
 	}
 
@@ -1047,16 +1047,16 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantBegin(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantBegin(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* result)
 	{
-		*(int*)c = *(int*)b;
-		return c;
+		*(int*)result = *(int*)b;
+		return result;
 	}
 
-	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantEnd(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* c)
+	internal unsafe static std.vector_SUPPLICANT_INFO_t_iterator* SupplicantEnd(std.vector_SUPPLICANT_INFO_t* b, std.vector_SUPPLICANT_INFO_t_iterator* result)
 	{
-		*(int*)c = *(int*)((int)b + 4);
-		return c;
+		*(int*)result = *(int*)((int)b + 4);
+		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1066,7 +1066,7 @@ internal partial class Module1
 		return ((uint)_Ptr < (uint)(*(int*)((int)b + 4))) && ((uint)(*(int*)b) <= (uint)_Ptr);
 	}
 
-	internal unsafe static void DestroySupplicantRange(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* c, SUPPLICANT_INFO_t* e)
+	internal unsafe static void DestroySupplicantRange(std.vector_SUPPLICANT_INFO_t* b, SUPPLICANT_INFO_t* _First, SUPPLICANT_INFO_t* _Last)
 	{
 	}
 
@@ -1160,7 +1160,7 @@ internal partial class Module1
 		return *(int*)b == *(int*)_Right;
 	}
 
-	internal unsafe static void CopyConstIterator(std.vector_SUPPLICANT_INFO_t_const_iterator* b, std.vector_SUPPLICANT_INFO_t_const_iterator* c)
+	internal unsafe static void CopyConstIterator(std.vector_SUPPLICANT_INFO_t_const_iterator* b, std.vector_SUPPLICANT_INFO_t_const_iterator* _Right)
 	{
 	}
 
