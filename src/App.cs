@@ -102,8 +102,6 @@ internal unsafe partial class Module1
         for (int* p = first; p < last; p++) TrayFrameRefresh((CTrayFrame*)*p);
     }
 
-    internal static void aajc(void* p) => delete(p);
-
     /// <summary>A heap copy of a Wi-Fi Direct notification, posted to the main frame.</summary>
     internal static _PEERNET_NOTIFICATION_DATA* CopyPeernetNotification(_PEERNET_NOTIFICATION_DATA* p)
     {

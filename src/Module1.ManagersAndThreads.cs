@@ -347,7 +347,7 @@ internal unsafe partial class Module1
         finally
         {
             if (!flag)
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&aajc, pObject);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&delete, pObject);
         }
 
         return (CObject*)connMgrThreadPtr;

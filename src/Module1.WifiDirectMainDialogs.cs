@@ -1093,7 +1093,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// If the allocation returns null, the result is null. If the constructor throws, the finally
-    /// block frees the raw memory through aajc, because constructed is still false.
+    /// block frees the raw memory through delete, because constructed is still false.
     /// </summary>
     unsafe internal static CObject* MainFrameCreateObject()
     {
@@ -1117,7 +1117,7 @@ internal unsafe partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&aajc), frame);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&delete), frame);
             }
         }
 
