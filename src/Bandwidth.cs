@@ -23,12 +23,6 @@ internal unsafe partial class Module1
 
     // ---- The virtual Wi-Fi base frame under its readable names ----
     internal static int BaseTrayFrameOnCreate(CVirtualWlBaseTrayFrame* frame, tagCREATESTRUCTW* lpCreateStruct) => TrayFrameOnCreate((CTrayFrame*)frame, lpCreateStruct);
-    internal static void BaseTrayFrameOnInitMenuPopup(CVirtualWlBaseTrayFrame* frame, CMenu* pPopupMenu, uint nIndex, int bSysMenu) => VirtualTrayFrameOnInitMenuPopup(frame, pPopupMenu, nIndex, bSysMenu);
-    internal static int BaseTrayFrameOnUpdateCommand(CVirtualWlBaseTrayFrame* frame) => VirtualTrayFrameOnQueryEndSession(frame);
-    internal static int BaseTrayFrameOnClose(CVirtualWlBaseTrayFrame* frame, int bShow) => VirtualTrayFrameStartWiFiDirect(frame, bShow);
-    internal static int BaseTrayFrameIsDialogOpen(CVirtualWlBaseTrayFrame* frame) => VirtualTrayFrameHasOpenDialog(frame);
-    internal static int IsTrayDialogOpen(CTrayFrame* frame, int wnd) => TrayFrameIsWindowOpen(frame, wnd);
-    internal static CRuntimeClass* GetBaseTrayFrameClass() => VirtualTrayFrameGetThisClass();
 
     // ---- CBCMBitmapButton under its readable names ----
     internal static void ButtonAttachActionListener(CBCMBitmapButton* button, uint id, CWnd* listener) => BcmBitmapButtonSubclassDlgItem(button, id, listener);

@@ -85,22 +85,22 @@ internal partial class Global_Functions
     {
         // Each Hidden field mirrors its panel's visibility: 1 after SW_HIDE (0), 0 after SW_SHOW
         // (5). Every ShowWindow below updates its field so later toggles read the right state.
-        CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
+        WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
         *IntAt(this_, FolderSyncSendEmptyHidden) = 1;
         // The under-two and under-zero panels are kept mutually exclusive. Each call shows the one
         // that was hidden and hides the other.
         if (*IntAt(this_, FolderSyncUnderTwoHidden) == 1)
         {
-            CWndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 5);
+            WndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 5);
             *IntAt(this_, FolderSyncUnderTwoHidden) = 0;
-            CWndShowWindow(WndAt(this_, FolderSyncUnderZeroPanel), 0);
+            WndShowWindow(WndAt(this_, FolderSyncUnderZeroPanel), 0);
             *IntAt(this_, FolderSyncUnderZeroHidden) = 1;
         }
         else
         {
-            CWndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
+            WndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
             *IntAt(this_, FolderSyncUnderTwoHidden) = 1;
-            CWndShowWindow(WndAt(this_, FolderSyncUnderZeroPanel), 5);
+            WndShowWindow(WndAt(this_, FolderSyncUnderZeroPanel), 5);
             *IntAt(this_, FolderSyncUnderZeroHidden) = 0;
         }
     }
@@ -109,33 +109,33 @@ internal partial class Global_Functions
         // Toggles the send-empty panel alone, using its mirrored flag as the current state.
         if (*IntAt(this_, FolderSyncSendEmptyHidden) == 1)
         {
-            CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 5);
+            WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 5);
             *IntAt(this_, FolderSyncSendEmptyHidden) = 0;
         }
         else
         {
-            CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
+            WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
             *IntAt(this_, FolderSyncSendEmptyHidden) = 1;
         }
     }
     internal static unsafe void OnSendReceive(HSMAdvFolderSyncDlg* this_)
     {
-        CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
+        WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
         *IntAt(this_, FolderSyncSendEmptyHidden) = 1;
     }
     internal static unsafe void StatusUpdataAndSwitchFunc(HSMAdvFolderSyncDlg* this_)
     {
-        CWndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
+        WndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
         *IntAt(this_, FolderSyncUnderTwoHidden) = 1;
     }
     internal static unsafe void HidePopups(HSMAdvFolderSyncDlg* this_)
     {
         // Enabling the under-zero panel leaves its Hidden flag unchanged, because no ShowWindow is
         // called for it here.
-        CWndEnableWindow(WndAt(this_, FolderSyncUnderZeroPanel), 1);
-        CWndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
+        WndEnableWindow(WndAt(this_, FolderSyncUnderZeroPanel), 1);
+        WndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
         *IntAt(this_, FolderSyncUnderTwoHidden) = 1;
-        CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
+        WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
         *IntAt(this_, FolderSyncSendEmptyHidden) = 1;
     }
     internal static unsafe int OnSetCursor(HSMAdvFolderSyncDlg* this_, CWnd* pWnd, uint nHitTest, uint message)
@@ -154,21 +154,21 @@ internal partial class Global_Functions
                 if (*IntAt(this_, FolderSyncUnderZeroHidden) != 0)
                 {
                     CWnd* pUnderZero = WndAt(this_, FolderSyncUnderZeroPanel);
-                    CWndEnableWindow(pUnderZero, 1);
-                    CWndShowWindow(pUnderZero, 5);
+                    WndEnableWindow(pUnderZero, 1);
+                    WndShowWindow(pUnderZero, 5);
                     *IntAt(this_, FolderSyncUnderZeroHidden) = 0;
                 }
-                CWndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
+                WndShowWindow(WndAt(this_, FolderSyncUnderTwoPanel), 0);
                 *IntAt(this_, FolderSyncUnderTwoHidden) = 1;
-                CWndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
+                WndShowWindow(WndAt(this_, FolderSyncSendEmptyPanel), 0);
                 *IntAt(this_, FolderSyncSendEmptyHidden) = 1;
             }
         }
         // The default handler's result is returned whichever branch ran.
-        return CWndDefault((CWnd*)this_);
+        return WndDefault((CWnd*)this_);
     }
     internal static unsafe void set_configure_only(HSMMainDlg* this_, int bConFigureOnly) { *IntAt(this_, MainConfigureOnly) = bConFigureOnly; }
-    internal static unsafe CRuntimeClass* GetNetworkModeBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetNetworkModeBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMAdvNetworkModeDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMAdvNetworkModeDlg* this_) { return GetNetworkModeMessageMap(); }
     internal static unsafe void OnRadioModeStart(HSMAdvNetworkModeDlg* this_) { EnableModeContent(this_); m_pBtnSettings_EnableWindow(this_); }
@@ -190,7 +190,7 @@ internal partial class Global_Functions
     internal static unsafe int CompareElements(int* pElement1, int* pElement2) { if (pElement1 == null || pElement2 == null) { AfxThrowInvalidArgException(); } return *pElement1 == *pElement2 ? 1 : 0; }
     internal static unsafe WLRemoting.IEthAdapterObject EthObject(CEthTrayFrame* this_) { return GetEthAdapterObject((EthAdapterRoot*)((nint)this_ + TrayFrameAdapterRoot)); }
     internal static unsafe WLRemoting.IWWanAdapterObject WWanObject(CWWanTrayFrame* this_) { return GetWWanAdapterObject((WWanAdapterRoot*)((nint)this_ + TrayFrameAdapterRoot)); }
-    internal static unsafe CRuntimeClass* GetNetworkStatusBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetNetworkStatusBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMAdvNetworkStatusDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMAdvNetworkStatusDlg* this_) { return GetNetworkStatusMessageMap(); }
     internal static unsafe void OnTimer(HSMAdvNetworkStatusDlg* this_, uint nIDEvent)
@@ -203,7 +203,7 @@ internal partial class Global_Functions
             InitViewEthStatus(this_);
             SetTimer(WindowHandleOf(this_), 1001, 5000, null);
         }
-        CWndDefault((CWnd*)this_);
+        WndDefault((CWnd*)this_);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsDifferent(ATL.CStringW* str1, ATL.CStringW* str2)
@@ -215,7 +215,7 @@ internal partial class Global_Functions
     internal static unsafe WLRemoting.IEthAdapterObject GetEthAdapterObject(EthAdapterRoot* root) { return (WLRemoting.IEthAdapterObject)((GCHandle)new IntPtr(*(int*)root)).Target; }
     [SecuritySafeCritical]
     internal static unsafe WLRemoting.IWWanAdapterObject GetWWanAdapterObject(WWanAdapterRoot* root) { return (WLRemoting.IWWanAdapterObject)((GCHandle)new IntPtr(*(int*)root)).Target; }
-    internal static unsafe CRuntimeClass* GetSharedBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetSharedBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMAdvSharedDlg* this_, CDataExchange* pDX)
     {
         uint* e = (uint*)((nint)this_ + SharedPortValue);
@@ -227,7 +227,7 @@ internal partial class Global_Functions
         DDV_MinMaxUInt(pDX, *e, 1, 65535);
     }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMAdvSharedDlg* this_) { return GetSharedMessageMap(); }
-    internal static unsafe HBRUSH__* OnCtlColor(HSMAdvSharedDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { HBRUSH__* hbr = DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); if ((CWndGetDlgCtrlID(pWnd) == 1334) || (CWndGetDlgCtrlID(pWnd) == 1335) || (CWndGetDlgCtrlID(pWnd) == 1336)) { DcSetBkMode(pDC, 1); } return hbr; }
+    internal static unsafe HBRUSH__* OnCtlColor(HSMAdvSharedDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { HBRUSH__* hbr = DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); if ((WndGetDlgCtrlId(pWnd) == 1334) || (WndGetDlgCtrlId(pWnd) == 1335) || (WndGetDlgCtrlId(pWnd) == 1336)) { DcSetBkMode(pDC, 1); } return hbr; }
     /// <summary>
     /// XOR with 1 flips the stored byte, so 0 becomes 1 and the button is checked, while 1 becomes
     /// 0 and it is unchecked. This stays a boolean only while the byte holds 0 or 1.
@@ -237,7 +237,7 @@ internal partial class Global_Functions
     internal static unsafe void UpdateW70Enable(HSMAdvSharedDlg* this_) { byte _74 = (byte)(*ByteAt(this_, SharedW70Enabled) ^ 1u); *ByteAt(this_, SharedW70Enabled) = _74; if (_74 != 0) { BitmapButtonSetChecked(ButtonAt(this_, SharedW70Button), true); } else { BitmapButtonSetChecked(ButtonAt(this_, SharedW70Button), false); } }
     internal static unsafe void m_pBtnOK_EnableWindow(HSMAdvSharedDlg* this_) { ApplySharedSettings(this_); }
     internal static unsafe void OnBnClickedBtnTabInband(HSMAdvSharedDlg* this_) { }
-    internal static unsafe CRuntimeClass* GetWpsSettingsBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetWpsSettingsBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMAdvWpsSettingsDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMAdvWpsSettingsDlg* this_) { return GetWpsSettingsMessageMap(); }
     internal static unsafe void OnBnClickedBtnWps(HSMAdvWpsSettingsDlg* this_)
@@ -249,8 +249,8 @@ internal partial class Global_Functions
         BitmapButtonSetChecked(ButtonAt(this_, WpsMethodsRadio), true);
         BitmapButtonSetChecked(ButtonAt(this_, Aps2WpsMethodsRadio), false);
         // Control 1356 is enabled only in the Aps2Wps mode. 1329 is enabled in both modes.
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1356), 0);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)this_, 1356), 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
         *(sbyte*)((nint)this_ + WpsIsAps2Wps) = 0;
     }
     internal static unsafe void OnBnClickedBtnAps2Wps(HSMAdvWpsSettingsDlg* this_)
@@ -260,19 +260,19 @@ internal partial class Global_Functions
         BitmapButtonSetChecked(ButtonAt(this_, Aps2WpsMethodsRadio), true);
         BitmapButtonSetChecked(ButtonAt(this_, WpsMethodsRadio), false);
         // Unlike the WPS mode, 1356 is enabled here.
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1356), 1);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)this_, 1356), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
         *(sbyte*)((nint)this_ + WpsIsAps2Wps) = 1;
     }
     /// <summary>
     /// bShow is normalized to 0 or 1, which are SW_HIDE and SW_SHOWNORMAL. A missing control is
     /// skipped rather than dereferenced.
     /// </summary>
-    internal static unsafe void ShowCtrls(HSMAdvWpsSettingsDlg* this_, int bShow) { CWnd* pStaticForApPin; CWnd* pApPin; int nShow = bShow != 0 ? 1 : 0; pApPin = CWndGetDlgItem((CWnd*)this_, 1333); if (pApPin != null) { CWndShowWindow(pApPin, nShow); } pStaticForApPin = CWndGetDlgItem((CWnd*)this_, 1356); if (pStaticForApPin != null) { CWndShowWindow(pStaticForApPin, nShow); } }
+    internal static unsafe void ShowCtrls(HSMAdvWpsSettingsDlg* this_, int bShow) { CWnd* pStaticForApPin; CWnd* pApPin; int nShow = bShow != 0 ? 1 : 0; pApPin = WndGetDlgItem((CWnd*)this_, 1333); if (pApPin != null) { WndShowWindow(pApPin, nShow); } pStaticForApPin = WndGetDlgItem((CWnd*)this_, 1356); if (pStaticForApPin != null) { WndShowWindow(pStaticForApPin, nShow); } }
     internal static unsafe void m_pBtnWPS_EnableWindow(HSMMainDlg* this_) { *IntAt(this_, MainWps) = 1; }
     internal static unsafe int GetEnableId(CVirtualWlBaseTrayFrame* this_) { return *IntAt(this_, TrayFrameEnableId); }
     internal static unsafe int GetWiFiDirectReady(HSMDiscoveredDeviceDlg* this_) { return *IntAt(this_, DiscoveredWiFiDirectReady); }
-    internal static unsafe CRuntimeClass* GetConfigurePageBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetConfigurePageBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMConfigurePageDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMConfigurePageDlg* this_) { return GetConfigurePageMessageMap(); }
     internal static unsafe void OnInitDialog(HSMConfigurePageDlg* this_)
@@ -335,7 +335,7 @@ internal partial class Global_Functions
 
         void AddStaticStyle(int nID)
         {
-            CWnd* pStatic = CWndGetDlgItem((CWnd*)this_, nID);
+            CWnd* pStatic = WndGetDlgItem((CWnd*)this_, nID);
             // The bits are ORed into GWL_STYLE (-16) and never cleared. This runs once per control
             // ID after the buttons are created.
             int winStyle = GetWindowLongW(WindowHandleOf(pStatic), -16) | 13;
@@ -359,16 +359,16 @@ internal partial class Global_Functions
         // Controls 1296 and 1301 paint with a transparent background over the brush created in
         // OnInitDialog. Every other kind except CTLCOLOR_EDIT (1) also gets that brush, and edits
         // keep the default brush.
-        if ((CWndGetDlgCtrlID(pWnd) == 1296) || (CWndGetDlgCtrlID(pWnd) == 1301)) { DcSetBkMode(pDC, 1); return hBrushStatusStatic; }
+        if ((WndGetDlgCtrlId(pWnd) == 1296) || (WndGetDlgCtrlId(pWnd) == 1301)) { DcSetBkMode(pDC, 1); return hBrushStatusStatic; }
         if (nCtlColor != 1) { return hBrushStatusStatic; }
         return hbr;
     }
     internal static unsafe void UpdateOtherGUIWhenSimpleConfigOpen(HSMConfigurePageDlg* this_) { SwitchtoSimpleConfigResult(this_); }
-    internal static unsafe void OnTimer(HSMConfigurePageDlg* this_, uint nIDEvent) { if (nIDEvent == 1001) { OnFailed(this_); } CWndDefault((CWnd*)this_); }
+    internal static unsafe void OnTimer(HSMConfigurePageDlg* this_, uint nIDEvent) { if (nIDEvent == 1001) { OnFailed(this_); } WndDefault((CWnd*)this_); }
     internal static unsafe void ToggleRegDomainEditCtrlStatus(HSMConfigurePageDlg* this_)
     {
-        CWnd* pRegDomainEditCtrl = CWndGetDlgItem((CWnd*)this_, 1299);
-        CWnd* pRegDomainButtonCtrl = CWndGetDlgItem((CWnd*)this_, 1323);
+        CWnd* pRegDomainEditCtrl = WndGetDlgItem((CWnd*)this_, 1299);
+        CWnd* pRegDomainButtonCtrl = WndGetDlgItem((CWnd*)this_, 1323);
         // Same XOR toggle as the shared-dialog flags. The edit 1299 and button 1323 are enabled
         // exactly when the flag becomes 1.
         byte bChecked = (byte)(*ByteAt(this_, ConfigPageRegDomainShown) ^ 1u);
@@ -376,17 +376,17 @@ internal partial class Global_Functions
         if (bChecked != 0)
         {
             BitmapButtonSetChecked(ButtonAt(this_, ConfigPageChannelDownButton), true);
-            CWndEnableWindow(pRegDomainEditCtrl, 1);
-            CWndEnableWindow(pRegDomainButtonCtrl, 1);
+            WndEnableWindow(pRegDomainEditCtrl, 1);
+            WndEnableWindow(pRegDomainButtonCtrl, 1);
         }
         else
         {
             BitmapButtonSetChecked(ButtonAt(this_, ConfigPageChannelDownButton), false);
-            CWndEnableWindow(pRegDomainEditCtrl, 0);
-            CWndEnableWindow(pRegDomainButtonCtrl, 0);
+            WndEnableWindow(pRegDomainEditCtrl, 0);
+            WndEnableWindow(pRegDomainButtonCtrl, 0);
         }
         // The owner's control 1311 is enabled on every toggle, in either direction.
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)(nint)(*IntAt(this_, ConfigPageOwner)), 1311), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)(nint)(*IntAt(this_, ConfigPageOwner)), 1311), 1);
     }
     /// <summary>
     /// Opens tab 1 on the owning main dialog with sub page 4. The simple-tab handler below uses sub
@@ -394,11 +394,11 @@ internal partial class Global_Functions
     /// </summary>
     internal static unsafe void OnAdvSettingsTabHightlight(HSMConfigurePageDlg* this_) { OnSelChangedTabDialogs((HSMMainDlg*)(nint)(*IntAt(this_, ConfigPageOwner)), 1, 4); }
     internal static unsafe void OnSimpleTabHighlight(HSMConfigurePageDlg* this_) { OnSelChangedTabDialogs((HSMMainDlg*)(nint)(*IntAt(this_, ConfigPageOwner)), 1, 5); }
-    internal static unsafe CRuntimeClass* GetDiscoveredDeviceBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetDiscoveredDeviceBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMDiscoveredDeviceDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMDiscoveredDeviceDlg* this_) { return GetDiscoveredDeviceMessageMap(); }
-    internal static unsafe void OnDestroy(HSMDiscoveredDeviceDlg* this_) { CWndOnDestroy((CWnd*)this_); }
-    internal static unsafe HBRUSH__* OnCtlColor(HSMDiscoveredDeviceDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { HBRUSH__* hbr = DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); if ((CWndGetDlgCtrlID(pWnd) == 1389) || (CWndGetDlgCtrlID(pWnd) == 1430)) { hbr = (HBRUSH__*)(nint)(*IntAt(this_, DiscoveredTitleBrush)); } return hbr; }
+    internal static unsafe void OnDestroy(HSMDiscoveredDeviceDlg* this_) { WndOnDestroy((CWnd*)this_); }
+    internal static unsafe HBRUSH__* OnCtlColor(HSMDiscoveredDeviceDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { HBRUSH__* hbr = DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); if ((WndGetDlgCtrlId(pWnd) == 1389) || (WndGetDlgCtrlId(pWnd) == 1430)) { hbr = (HBRUSH__*)(nint)(*IntAt(this_, DiscoveredTitleBrush)); } return hbr; }
     /// <summary>
     /// Only WM_COMMAND (273) with a zero high word of wParam is taken, which excludes accelerators
     /// and control notifications. Command IDs from 5000 up select a device by offset, so 5003
@@ -424,14 +424,14 @@ internal partial class Global_Functions
     /// after the current handler returns, and readers of GetWiFiDirectReady see 1 by then.
     /// </summary>
     internal static unsafe void HandleOneSecondTimer(HSMDiscoveredDeviceDlg* this_) { UpdateConnectionStatus(this_); *IntAt(this_, DiscoveredWiFiDirectReady) = 1; PostMessageW(WindowHandleOf(this_), 16, 0, 0); }
-    internal static unsafe CRuntimeClass* GetHelpPageBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetHelpPageBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMHelpPageDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMHelpPageDlg* this_) { return GetHelpPageMessageMap(); }
     internal static unsafe HBRUSH__* OnCtlColor(HSMHelpPageDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { return DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); }
     /// <summary>
     /// The last requested state is stored before the three controls are shown or hidden together.
     /// </summary>
-    internal static unsafe void RefreshSimpleConfigHelpMessage(HSMHelpPageDlg* this_, [MarshalAs(UnmanagedType.U1)] bool bShow) { CWnd* pFirstHBar; CWnd* pSimpleContet; CWnd* pstaForSimle1 = CWndGetDlgItem((CWnd*)this_, 1309); pFirstHBar = CWndGetDlgItem((CWnd*)this_, 1307); pSimpleContet = CWndGetDlgItem((CWnd*)this_, 1308); *(bool*)((nint)this_ + HelpLastState) = bShow; if (bShow) { CWndShowWindow(pstaForSimle1, 5); CWndShowWindow(pFirstHBar, 5); CWndShowWindow(pSimpleContet, 5); } else { CWndShowWindow(pstaForSimle1, 0); CWndShowWindow(pFirstHBar, 0); CWndShowWindow(pSimpleContet, 0); } }
+    internal static unsafe void RefreshSimpleConfigHelpMessage(HSMHelpPageDlg* this_, [MarshalAs(UnmanagedType.U1)] bool bShow) { CWnd* pFirstHBar; CWnd* pSimpleContet; CWnd* pstaForSimle1 = WndGetDlgItem((CWnd*)this_, 1309); pFirstHBar = WndGetDlgItem((CWnd*)this_, 1307); pSimpleContet = WndGetDlgItem((CWnd*)this_, 1308); *(bool*)((nint)this_ + HelpLastState) = bShow; if (bShow) { WndShowWindow(pstaForSimle1, 5); WndShowWindow(pFirstHBar, 5); WndShowWindow(pSimpleContet, 5); } else { WndShowWindow(pstaForSimle1, 0); WndShowWindow(pFirstHBar, 0); WndShowWindow(pSimpleContet, 0); } }
     internal static unsafe void SelectApOff(HSMHelpPageDlg* this_)
     {
         // Radio states go off for AP-on and on for AP-off, then the simple-config help is always
@@ -489,7 +489,7 @@ internal partial class Global_Functions
             }
         }
     }
-    internal static unsafe void UpdateShowTabDialog(HSMMainDlg* this_) { m_pBtnHelp_EnableWindow(this_); CWnd* pStaTitle = CWndGetDlgItem((CWnd*)this_, 1302); int winStyle = GetWindowLongW(WindowHandleOf(pStaTitle), -16) | 13; SetWindowLongW(WindowHandleOf(pStaTitle), -16, winStyle); InitTabDialogs(this_); }
+    internal static unsafe void UpdateShowTabDialog(HSMMainDlg* this_) { m_pBtnHelp_EnableWindow(this_); CWnd* pStaTitle = WndGetDlgItem((CWnd*)this_, 1302); int winStyle = GetWindowLongW(WindowHandleOf(pStaTitle), -16) | 13; SetWindowLongW(WindowHandleOf(pStaTitle), -16, winStyle); InitTabDialogs(this_); }
     internal static unsafe HICON__* m_GetMainIcon(HSMMainDlg* this_) { return (HICON__*)(nint)(*IntAt(this_, MainIcon)); }
     internal static unsafe void OnSelChangingTabDialogs(HSMMainDlg* this_, tagNMHDR* pNMHDR, int* pResult)
     {
@@ -502,7 +502,7 @@ internal partial class Global_Functions
         // window like its title bar. Capture must be released first, or the system move loop does
         // not start.
         SendMessageW(WindowHandleOf(this_), 161, 2, 0);
-        CWndDefault((CWnd*)this_);
+        WndDefault((CWnd*)this_);
     }
     internal static unsafe HBRUSH__* OnCtlColor(HSMMainDlg* this_, CDC* pDC, CWnd* pWnd, uint nCtlColor) { return DialogOnCtlColor((CWnd*)this_, pDC, pWnd, nCtlColor); }
     internal static unsafe void OnBnClickedButtonConnections(HSMMainDlg* this_)
@@ -563,7 +563,7 @@ internal partial class Global_Functions
     /// <summary>
     /// SW_MINIMIZE (6).
     /// </summary>
-    internal static unsafe void OnBnClickedMinimize(HSMMainDlg* this_) { CWndShowWindow((CWnd*)this_, 6); }
+    internal static unsafe void OnBnClickedMinimize(HSMMainDlg* this_) { WndShowWindow((CWnd*)this_, 6); }
     internal static unsafe void OnBnClickedClose(HSMMainDlg* this_) { DialogOnCancel((CDialog*)this_); }
     internal static unsafe void OnClose(HSMMainDlg* this_) { DialogOnCancel((CDialog*)this_); }
     /// <summary>
@@ -587,20 +587,20 @@ internal partial class Global_Functions
             else if (1 == nCurSel) { SendMessageW(WindowHandleOf(ButtonAt(this_, MainSettingButton)), 243, 1, 0); }
             else if (0 == nCurSel) { SendMessageW(WindowHandleOf(ButtonAt(this_, MainConnectionsButton)), 243, 1, 0); }
         }
-        CWndDefault((CWnd*)this_);
+        WndDefault((CWnd*)this_);
     }
     /// <summary>
     /// MainWps is a one-shot flag. m_pBtnWPS_EnableWindow sets it, and the first query enables 1311
     /// and clears it.
     /// </summary>
-    internal static unsafe void OnQuerySimpleConfigFromOthers(HSMMainDlg* this_) { if (1 == *IntAt(this_, MainWps)) { CWndEnableWindow(CWndGetDlgItem((CWnd*)this_, 1311), 1); *IntAt(this_, MainWps) = 0; } }
+    internal static unsafe void OnQuerySimpleConfigFromOthers(HSMMainDlg* this_) { if (1 == *IntAt(this_, MainWps)) { WndEnableWindow(WndGetDlgItem((CWnd*)this_, 1311), 1); *IntAt(this_, MainWps) = 0; } }
     internal static unsafe void SwitchToSimpleConfig(HSMMainDlg* this_) { OnSelChangedTabDialogs(this_, 2, -1); }
-    internal static unsafe CRuntimeClass* GetWiFiDirectInviteBaseClass() { return GetDialogBaseClass(); }
+    internal static unsafe CRuntimeClass* GetWiFiDirectInviteBaseClass() { return GetDialogClass(); }
     internal static unsafe void DoDataExchange(HSMWiFiDirectInviteDlg* this_, CDataExchange* pDX) { }
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMWiFiDirectInviteDlg* this_) { return GetWiFiDirectInviteMessageMap(); }
     /// <summary>
     /// The icon is destroyed at most once. The field is zeroed afterwards, so a second destroy
     /// finds 0 and skips it.
     /// </summary>
-    internal static unsafe void OnDestroy(HSMWiFiDirectInviteDlg* this_) { CWndOnDestroy((CWnd*)this_); uint icon = (uint)*IntAt(this_, InviteIcon); if (icon != 0) { DestroyIcon((HICON__*)(nint)icon); *IntAt(this_, InviteIcon) = 0; } }
+    internal static unsafe void OnDestroy(HSMWiFiDirectInviteDlg* this_) { WndOnDestroy((CWnd*)this_); uint icon = (uint)*IntAt(this_, InviteIcon); if (icon != 0) { DestroyIcon((HICON__*)(nint)icon); *IntAt(this_, InviteIcon) = 0; } }
 }

@@ -737,7 +737,7 @@ internal unsafe partial class Global_Functions
     /// <summary>The help button is usable once the dialog is up.</summary>
     internal static void m_pBtnHelp_EnableWindow(HSMMainDlg* b)
     {
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_HELP), 1);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_HELP), 1);
     }
 
     /// <summary>The three pages, hidden children of the dialog, and the tab control's three tabs.</summary>
@@ -778,7 +778,7 @@ internal unsafe partial class Global_Functions
     internal static void OnSavedProfile(HSMMainDlg* b)
     {
         KillTimer(WindowHandleOf(b), 1002);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)b, 1311), 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, 1311), 0);
     }
 
     private static int m_GetMainIconMsg(HSMMainDlg* b, uint wParam, int lParam) => (int)m_GetMainIcon(b);
@@ -803,7 +803,7 @@ internal unsafe partial class Global_Functions
     {
         DialogOnInitDialog((CDialog*)b);
         OnInitDialog(b);
-        CWndGetDlgItem((CWnd*)b, 1299);
+        WndGetDlgItem((CWnd*)b, 1299);
         return 1;
     }
 
@@ -828,7 +828,7 @@ internal unsafe partial class Global_Functions
         DialogOnInitDialog((CDialog*)b);
         BitmapButtonCreate(ButtonAt(b, HelpApOnButton), 1305, (CWnd*)b);
         BitmapButtonCreate(ButtonAt(b, HelpApOffButton), 1306, (CWnd*)b);
-        CWndGetDlgItem((CWnd*)b, 1303);
+        WndGetDlgItem((CWnd*)b, 1303);
         RefreshSimpleConfigHelpMessage(b, false);
         return 1;
     }
@@ -841,15 +841,15 @@ internal unsafe partial class Global_Functions
     // ---- Advanced pages ----
 
     /// <summary>The network mode's content (1382) is usable while the mode is started.</summary>
-    internal static void EnableModeContent(HSMAdvNetworkModeDlg* b) => CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_MODE_CONTENT), 1);
-    internal static void DisableModeContent(HSMAdvNetworkModeDlg* b) => CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_MODE_CONTENT), 0);
+    internal static void EnableModeContent(HSMAdvNetworkModeDlg* b) => WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_MODE_CONTENT), 1);
+    internal static void DisableModeContent(HSMAdvNetworkModeDlg* b) => WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_MODE_CONTENT), 0);
 
     /// <summary>A setting changed: the main dialog's apply (1311) becomes usable.</summary>
     internal static void m_pBtnSettings_EnableWindow(HSMAdvNetworkModeDlg* b)
     {
         byte* adv = (byte*)*IntAt(b, 152);
         CWnd* main = adv == null ? null : (CWnd*)*IntAt(adv, 152);
-        if (main != null) CWndEnableWindow(CWndGetDlgItem(main, 1311), 1);
+        if (main != null) WndEnableWindow(WndGetDlgItem(main, 1311), 1);
     }
 
     private static AFX_MSGMAP* s_netMode, s_netStatus, s_shared, s_wps, s_discovered, s_invite;
@@ -870,8 +870,8 @@ internal unsafe partial class Global_Functions
             if (adapter.Kind == WLRemoting.AdapterKind.Eth) eth |= EthObject((CEthTrayFrame*)*p).IsLinkUp();
             if (adapter.Kind == WLRemoting.AdapterKind.WWan) wwan |= WWanObject((CWWanTrayFrame*)*p).IsLinkUp();
         }
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_STATUS_ETH), eth);
-        CWndEnableWindow(CWndGetDlgItem((CWnd*)b, IDC_STATUS_WWAN), wwan);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_STATUS_ETH), eth);
+        WndEnableWindow(WndGetDlgItem((CWnd*)b, IDC_STATUS_WWAN), wwan);
     }
 
     internal static AFX_MSGMAP* GetNetworkStatusMessageMap() => s_netStatus != null ? s_netStatus : s_netStatus = Afx.Map(&BaseDlgGetThisMessageMap,

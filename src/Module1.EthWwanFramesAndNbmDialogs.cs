@@ -779,10 +779,10 @@ internal partial class Module1 {
             CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)((nint)self + 12);
             // GetModuleHandleW is tried first so that a module already in the process is reused
             // without taking a load reference.
-            module = GetModuleHandleW(CSimpleStringOperatorPCXSTR(((ATL.CSimpleStringT*)dllName)));
+            module = GetModuleHandleW(CSimpleStringGetString(((ATL.CSimpleStringT*)dllName)));
             *(int*)((nint)self + 4) = (int)module;
             if (module == null) {
-                module = LoadLibraryW(CSimpleStringOperatorPCXSTR(((ATL.CSimpleStringT*)dllName)));
+                module = LoadLibraryW(CSimpleStringGetString(((ATL.CSimpleStringT*)dllName)));
                 *(int*)((nint)self + 4) = (int)module;
                 int loaded;
                 if (module == null) {

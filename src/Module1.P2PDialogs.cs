@@ -10,7 +10,7 @@ internal partial class Module1 {
             *(int*)((nint)dialog + 164) = 0;
             P2PAcceptRejectDlg_OnTimeout(dialog);
         }
-        CWnd_Default((CWnd*)dialog);
+        WndDefault((CWnd*)dialog);
     }
     internal static unsafe void InitP2PConfDlgStatics() {
         _atexit_m(&DestroyP2PConfDlgStatics);
@@ -102,13 +102,13 @@ internal partial class Module1 {
         } else {
             show = 1;
         }
-        CWnd* keyLabel = CWnd_GetDlgItem((CWnd*)dialog, 1247);
+        CWnd* keyLabel = WndGetDlgItem((CWnd*)dialog, 1247);
         if (keyLabel != null) {
-            CWnd_ShowWindow(keyLabel, show);
+            WndShowWindow(keyLabel, show);
         }
-        CWnd* keyEdit = CWnd_GetDlgItem((CWnd*)dialog, 1246);
+        CWnd* keyEdit = WndGetDlgItem((CWnd*)dialog, 1246);
         if (keyEdit != null) {
-            CWnd_ShowWindow(keyEdit, show);
+            WndShowWindow(keyEdit, show);
         }
     }
     internal static unsafe void P2PConfDlg_UpdateKeyControls(P2PConfDlg* dialog) {
@@ -122,8 +122,8 @@ internal partial class Module1 {
             } else {
                 enable = 0;
             }
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1246), enable);
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1247), enable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1246), enable);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1247), enable);
         }
     }
     internal static unsafe void P2PConfDlg_OnAutoKeyClicked(P2PConfDlg* dialog) {
@@ -165,19 +165,19 @@ internal partial class Module1 {
         if (enable != 0 && *(int*)((nint)dialog + 1252) != 0) {
             show = 0;
         }
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1254), enable);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1256), enable);
-        CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)dialog, 1257), show);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1258), enable);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1259), enable);
-        CWnd_ShowWindow(CWnd_GetDlgItem((CWnd*)dialog, 1260), show);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1254), enable);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1256), enable);
+        WndShowWindow(WndGetDlgItem((CWnd*)dialog, 1257), show);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1258), enable);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1259), enable);
+        WndShowWindow(WndGetDlgItem((CWnd*)dialog, 1260), show);
         int enableLast;
         if (enable != 0 && *(int*)((nint)dialog + 1252) == 0) {
             enableLast = 1;
         } else {
             enableLast = 0;
         }
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1261), enableLast);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1261), enableLast);
     }
     internal static unsafe void P2PConfDlg_OnFocusFirstEdit(P2PConfDlg* dialog) {
         // EM_SETSEL with 0 and -1 selects all the text. It is posted, so it runs after the edit's
@@ -219,7 +219,7 @@ internal partial class Module1 {
         // 1237, 1256, 1259 or 1246.
         if (*(int*)((nint)pMsg + 4) == 256 && *(int*)((nint)pMsg + 8) == 13) {
             CWnd* target = CWnd_FromHandle(*(int*)pMsg);
-            if (target != CWnd_GetDlgItem((CWnd*)dialog, 1237) && target != CWnd_GetDlgItem((CWnd*)dialog, 1256) && target != CWnd_GetDlgItem((CWnd*)dialog, 1259) && target != CWnd_GetDlgItem((CWnd*)dialog, 1246)) {
+            if (target != WndGetDlgItem((CWnd*)dialog, 1237) && target != WndGetDlgItem((CWnd*)dialog, 1256) && target != WndGetDlgItem((CWnd*)dialog, 1259) && target != WndGetDlgItem((CWnd*)dialog, 1246)) {
                 return 0;
             }
             return 1;
@@ -227,7 +227,7 @@ internal partial class Module1 {
         return 0;
     }
     internal static unsafe void P2PConfDlg_OnSecurityCheckClicked(P2PConfDlg* dialog) {
-        CButton* button = (CButton*)CWnd_GetDlgItem((CWnd*)dialog, 1262);
+        CButton* button = (CButton*)WndGetDlgItem((CWnd*)dialog, 1262);
         if (button != null) {
             // Only BST_CHECKED (1) counts as checked, so an indeterminate state (2) is stored as
             // 0.
@@ -288,7 +288,7 @@ internal partial class Module1 {
         if (*(int*)((nint)dialog + 620) != 0) {
             return 1;
         }
-        CIPAddressCtrl* addressCtrl = (CIPAddressCtrl*)CWnd_GetDlgItem((CWnd*)dialog, 1269);
+        CIPAddressCtrl* addressCtrl = (CIPAddressCtrl*)WndGetDlgItem((CWnd*)dialog, 1269);
         if (addressCtrl != null) {
             SendMessageW(*(int*)((nint)addressCtrl + 32), 1126u, 0u, (int)((nint)dialog + 1104));
         }
@@ -345,9 +345,9 @@ internal partial class Module1 {
         // When loading, the array is resized to the stored count before the raw bytes are read
         // over its elements.
         if ((*(int*)((nint)ar + 24) & 1) == 0) {
-            CArchive_WriteCount(ar, (uint)(*(int*)((nint)array + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = CArchive_ReadCount(ar);
+            uint count = ArchiveReadCount(ar);
             ControlInfoArray_SetSize(array, (int)count, -1);
         }
         SerializeControlInfos(ar, (P2PConfDlg.ControlInfo*)(*(int*)((nint)array + 4)), *(int*)((nint)array + 8));
@@ -371,7 +371,7 @@ internal partial class Module1 {
                 // count therefore stays positive when it is cast to int to advance the pointer.
                 uint chunk = remaining < 59652323u ? remaining : 59652323u;
                 uint bytes = chunk * 36u;
-                CArchive_Write(ar, (void*)current, bytes);
+                ArchiveWrite(ar, (void*)current, bytes);
                 remaining = remaining - chunk;
                 current = (P2PConfDlg.ControlInfo*)((int)bytes + (nint)current);
             }
@@ -381,7 +381,7 @@ internal partial class Module1 {
                 uint bytes = chunk * 36u;
                 // A short read throws an archive exception with cause 3, which is end-of-file in
                 // MFC. The elements read before it stay written.
-                if (CArchive_Read(ar, (void*)current, bytes) != bytes) {
+                if (ArchiveRead(ar, (void*)current, bytes) != bytes) {
                     AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
@@ -498,7 +498,7 @@ internal partial class Module1 {
     internal static unsafe void P2PConnectDlg_BeginConnect(P2PConnectDlg* dialog) {
         // The control bound at +152 is disabled and the timer is stopped before the scan state
         // changes, so no timer tick arrives while the state is connecting.
-        CWnd_EnableWindow((CWnd*)((nint)dialog + 152), 0);
+        WndEnableWindow((CWnd*)((nint)dialog + 152), 0);
         P2PConnectDlg_StopTimer(dialog);
         *(int*)((nint)dialog + 932) = (int)P2PConnectDlg_SetScanState(dialog, P2PConnectDlg.SCAN_STATE.SCAN_CONNECTING);
     }
@@ -535,9 +535,9 @@ internal partial class Module1 {
     }
     internal static unsafe void AvailNetArray_Serialize(AvailNetArray* array, CArchive* ar) {
         if ((*(int*)((nint)ar + 24) & 1) == 0) {
-            CArchive_WriteCount(ar, (uint)(*(int*)((nint)array + 8)));
+            ArchiveWriteCount(ar, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = CArchive_ReadCount(ar);
+            uint count = ArchiveReadCount(ar);
             AvailNetArray_SetSize(array, (int)count, -1);
         }
         SerializeAvailNets(ar, (CAvailNet*)(*(int*)((nint)array + 4)), *(int*)((nint)array + 8));
@@ -574,7 +574,7 @@ internal partial class Module1 {
                 // fits in a signed int.
                 uint chunk = remaining < 21474836u ? remaining : 21474836u;
                 uint bytes = chunk * 100u;
-                CArchive_Write(ar, (void*)current, bytes);
+                ArchiveWrite(ar, (void*)current, bytes);
                 remaining = remaining - chunk;
                 current = (CAvailNet*)((int)bytes + (nint)current);
             }
@@ -582,7 +582,7 @@ internal partial class Module1 {
             while (remaining > 0u) {
                 uint chunk = remaining < 21474836u ? remaining : 21474836u;
                 uint bytes = chunk * 100u;
-                if (CArchive_Read(ar, (void*)current, bytes) != bytes) {
+                if (ArchiveRead(ar, (void*)current, bytes) != bytes) {
                     AfxThrowArchiveException(ArchiveEndOfFile, 0);
                     return;
                 }
@@ -610,9 +610,9 @@ internal partial class Module1 {
         return P2PDiscoverResultDlg_GetThisMessageMap();
     }
     internal static unsafe int P2PDiscoverResultDlg_OnInitDialog(P2PDiscoverResultDlg* dialog) {
-        CBaseDlg_OnInitDialog((CBaseDlg*)dialog);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1026), 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1027), 0);
+        BaseDlgOnInitDialog((CBaseDlg*)dialog);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1026), 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1027), 0);
         P2PDiscoverResultDlg_InitList(dialog);
         // Buttons 1026 and 1027 stay disabled until a selection or connection enables them. The
         // 5-second refresh timer (id 1) starts only when the field at +164 is set, and its id is
@@ -634,8 +634,8 @@ internal partial class Module1 {
         // LVM_GETNEXTITEM starting from -1 with LVNI_SELECTED (2) yields the first selected row,
         // or -1 when none is selected. +212 is the handle of the list bound at +180.
         int selected = SendMessageW(*(int*)((nint)dialog + 212), 4108u, uint.MaxValue, 2);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1026), selected != -1 ? 1 : 0);
-        CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1027), 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1026), selected != -1 ? 1 : 0);
+        WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1027), 0);
         if (selected != -1) {
             _PEERNET_WFD_PEER_INFO* peerInfo = CListCtrl_GetItemPeerInfo((CListCtrl*)((nint)dialog + 180), selected);
             P2PDiscoverResultDlg_ShowPeerInfo(dialog, peerInfo);
@@ -654,8 +654,8 @@ internal partial class Module1 {
                 }
                 // The close is only posted, so the dialog still exists here and the button states
                 // can still be changed.
-                CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1026), 0);
-                CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1027), 1);
+                WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1026), 0);
+                WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1027), 1);
             }
         } else {
             *(int*)((nint)dialog + 168) = 0;
@@ -714,7 +714,7 @@ internal partial class Module1 {
         return P2PICSPrefDlg_GetThisMessageMap();
     }
     internal static unsafe int P2PICSPrefDlg_OnInitDialog(P2PICSPrefDlg* dialog) {
-        CBaseDlg_OnInitDialog((CBaseDlg*)dialog);
+        BaseDlgOnInitDialog((CBaseDlg*)dialog);
         P2PICSPrefDlg_FillList(dialog);
         int check;
         // Check box 1284 (handle at +188) is checked when the string at +152 is empty. While it is
@@ -737,16 +737,16 @@ internal partial class Module1 {
     }
     internal static unsafe void P2PICSPrefDlg_UpdateControls(P2PICSPrefDlg* dialog) {
         if (SendMessageW(*(int*)((nint)dialog + 188), 240u, 0u, 0) == 1) {
-            CWnd_EnableWindow((CWnd*)((nint)dialog + 272), 0);
+            WndEnableWindow((CWnd*)((nint)dialog + 272), 0);
         } else {
-            CWnd_EnableWindow((CWnd*)((nint)dialog + 272), 1);
+            WndEnableWindow((CWnd*)((nint)dialog + 272), 1);
         }
         P2PICSPrefDlg_UpdateMoveButtons(dialog);
     }
     internal static unsafe void P2PICSPrefDlg_UpdateMoveButtons(P2PICSPrefDlg* dialog) {
         // UpdateData(TRUE) copies the control values into the members before the buttons are
         // decided.
-        CWnd_UpdateData((CWnd*)dialog, 1);
+        UpdateData((CWnd*)dialog, 1);
         // 392 is LB_GETCURSEL and 395 is LB_GETCOUNT, and +304 is the list's handle. Up is
         // disabled on the first row and Down on the last. With a single row both are disabled, and
         // both are disabled when there is no selection or the list is disabled.
@@ -757,7 +757,7 @@ internal partial class Module1 {
             } else {
                 enableUp = 1;
             }
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1286), enableUp);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1286), enableUp);
             int selected = SendMessageW(*(int*)((nint)dialog + 304), 392u, 0u, 0);
             int enableDown;
             if (selected == SendMessageW(*(int*)((nint)dialog + 304), 395u, 0u, 0) - 1) {
@@ -765,10 +765,10 @@ internal partial class Module1 {
             } else {
                 enableDown = 1;
             }
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1287), enableDown);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1287), enableDown);
         } else {
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1286), 0);
-            CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)dialog, 1287), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1286), 0);
+            WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1287), 0);
         }
     }
     internal static unsafe void InitP2POpenWPSDlgStatics() {

@@ -21,7 +21,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* IsmTrayFrameGetBaseClass()
     {
-        return GetBaseTrayFrameClass();
+        return VirtualTrayFrameGetThisClass();
     }
 
     internal static unsafe AFX_MSGMAP* IsmTrayFrameGetMessageMap(CVirtualWlISMTrayFrame* frame)
@@ -44,7 +44,7 @@ internal partial class Module1
 
     internal static unsafe void IsmTrayFrameOnInitMenuPopup(CVirtualWlISMTrayFrame* frame, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
     {
-        BaseTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)frame, pPopupMenu, nIndex, bSysMenu);
+        VirtualTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)frame, pPopupMenu, nIndex, bSysMenu);
         AfxGetThreadState();
     }
 
@@ -60,7 +60,7 @@ internal partial class Module1
 
     internal static unsafe int IsmTrayFrameOnUpdateCommand(CVirtualWlISMTrayFrame* frame)
     {
-        return BaseTrayFrameOnUpdateCommand((CVirtualWlBaseTrayFrame*)frame);
+        return VirtualTrayFrameOnQueryEndSession((CVirtualWlBaseTrayFrame*)frame);
     }
 
     internal static unsafe void IsmTrayFrameOpenMainDialog(CVirtualWlISMTrayFrame* frame)
@@ -71,15 +71,15 @@ internal partial class Module1
     internal static unsafe int IsmTrayFrameHasOpenDialog(CVirtualWlISMTrayFrame* frame)
     {
         int hasOpenDialog;
-        // All child dialog slots are probed before the test, so each IsTrayDialogOpen call runs
+        // All child dialog slots are probed before the test, so each TrayFrameIsWindowOpen call runs
         // even when the base already reports an open dialog. This frame has four slots at 2736 to
         // 2748, and its state lives at 2752.
-        int firstOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2748));
-        int secondOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2744));
-        int thirdOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2736));
-        int fourthOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2740));
+        int firstOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2748));
+        int secondOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2744));
+        int thirdOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2736));
+        int fourthOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2740));
 
-        if (BaseTrayFrameIsDialogOpen((CVirtualWlBaseTrayFrame*)frame) == 0 && firstOpen == 0 && secondOpen == 0 && thirdOpen == 0 && fourthOpen == 0)
+        if (VirtualTrayFrameHasOpenDialog((CVirtualWlBaseTrayFrame*)frame) == 0 && firstOpen == 0 && secondOpen == 0 && thirdOpen == 0 && fourthOpen == 0)
         {
             hasOpenDialog = 0;
         }
@@ -98,7 +98,7 @@ internal partial class Module1
 
     internal static unsafe int IsmTrayFrameOnClose(CVirtualWlISMTrayFrame* frame)
     {
-        return BaseTrayFrameOnClose((CVirtualWlBaseTrayFrame*)frame, 1);
+        return VirtualTrayFrameStartWiFiDirect((CVirtualWlBaseTrayFrame*)frame, 1);
     }
 
     internal static unsafe void IsmTrayFrameOnClickTaskBarIcon(CVirtualWlISMTrayFrame* frame)
@@ -378,7 +378,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* SapTrayFrameGetBaseClass()
     {
-        return GetBaseTrayFrameClass();
+        return VirtualTrayFrameGetThisClass();
     }
 
     internal static unsafe AFX_MSGMAP* SapTrayFrameGetMessageMap(CVirtualWlSAPTrayFrame* frame)
@@ -404,7 +404,7 @@ internal partial class Module1
 
     internal static unsafe void SapTrayFrameOnInitMenuPopup(CVirtualWlSAPTrayFrame* frame, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
     {
-        BaseTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)frame, pPopupMenu, nIndex, bSysMenu);
+        VirtualTrayFrameOnInitMenuPopup((CVirtualWlBaseTrayFrame*)frame, pPopupMenu, nIndex, bSysMenu);
         AfxGetThreadState();
     }
 
@@ -420,7 +420,7 @@ internal partial class Module1
 
     internal static unsafe int SapTrayFrameOnUpdateCommand(CVirtualWlSAPTrayFrame* frame)
     {
-        return BaseTrayFrameOnUpdateCommand((CVirtualWlBaseTrayFrame*)frame);
+        return VirtualTrayFrameOnQueryEndSession((CVirtualWlBaseTrayFrame*)frame);
     }
 
     internal static unsafe void SapTrayFrameOpenMainDialog(CVirtualWlSAPTrayFrame* frame)
@@ -433,11 +433,11 @@ internal partial class Module1
         int hasOpenDialog;
         // This frame has three slots, 2736 to 2744. Here offset 2748 holds the state read by
         // SapTrayFrameGetState, not a dialog.
-        int firstOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2744));
-        int secondOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2736));
-        int thirdOpen = IsTrayDialogOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2740));
+        int firstOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2744));
+        int secondOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2736));
+        int thirdOpen = TrayFrameIsWindowOpen((CTrayFrame*)frame, *(int*)((nint)frame + 2740));
 
-        if (BaseTrayFrameIsDialogOpen((CVirtualWlBaseTrayFrame*)frame) == 0 && firstOpen == 0 && secondOpen == 0 && thirdOpen == 0)
+        if (VirtualTrayFrameHasOpenDialog((CVirtualWlBaseTrayFrame*)frame) == 0 && firstOpen == 0 && secondOpen == 0 && thirdOpen == 0)
         {
             hasOpenDialog = 0;
         }
@@ -456,7 +456,7 @@ internal partial class Module1
 
     internal static unsafe int SapTrayFrameOnClose(CVirtualWlSAPTrayFrame* frame)
     {
-        return BaseTrayFrameOnClose((CVirtualWlBaseTrayFrame*)frame, 1);
+        return VirtualTrayFrameStartWiFiDirect((CVirtualWlBaseTrayFrame*)frame, 1);
     }
 
     internal static unsafe void SapTrayFrameOnClickTaskBarIcon(CVirtualWlSAPTrayFrame* frame)

@@ -68,8 +68,6 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int CBaseDlg_OnInitDialog(CBaseDlg* @this) => BaseDlgOnInitDialog(@this);
-
     /// <summary>A zeroed object of the class (its Vtbl id at +0).</summary>
     internal static byte* NewWnd(int size, Vtbl vt)
     {
@@ -375,7 +373,7 @@ internal unsafe partial class Module1
 
     internal static int P2PConfDlg_OnInitDialog(P2PConfDlg* d)
     {
-        CBaseDlg_OnInitDialog((CBaseDlg*)d);
+        BaseDlgOnInitDialog((CBaseDlg*)d);
         CommonControls.IpAddress(Afx.DlgItem(*(int*)((byte*)d + 32), 1269));
         P2PConfDlg_InitLayout(d);
         *(int*)((byte*)d + 1324) = 1;
@@ -402,7 +400,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The automatic-key check 1244 is usable only while security is on.</summary>
-    internal static void P2PConfDlg_UpdateSecurityState(P2PConfDlg* d) => CWnd_EnableWindow(CWnd_GetDlgItem((CWnd*)d, 1244), *(int*)((byte*)d + 624));
+    internal static void P2PConfDlg_UpdateSecurityState(P2PConfDlg* d) => WndEnableWindow(WndGetDlgItem((CWnd*)d, 1244), *(int*)((byte*)d + 624));
 
     /// <summary>Moves the anchored controls with the window; windows here keep their size, so
     /// nothing moves.</summary>
@@ -448,7 +446,7 @@ internal unsafe partial class Module1
     /// <summary>The list: invalid and repeated networks go, the rest are listed by name.</summary>
     internal static int P2PConnectDlg_OnInitDialog(P2PConnectDlg* d)
     {
-        CBaseDlg_OnInitDialog((CBaseDlg*)d);
+        BaseDlgOnInitDialog((CBaseDlg*)d);
         AvailNetArray* nets = (AvailNetArray*)((byte*)d + 696);
         P2PConnectDlg_RemoveInvalidNetworks(d, nets);
         P2PConnectDlg_RemoveDuplicateNetworks(d, nets);
@@ -557,7 +555,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)d + 160) = (int)PeerServiceWFDGetResultList((uint)*(int*)((byte*)d + 152));
             P2PDiscoverResultDlg_FillList(d, (_PEERNET_WFD_DISCOVER_INFO_LIST*)*(int*)((byte*)d + 160));
         }
-        CWnd_Default((CWnd*)d);
+        WndDefault((CWnd*)d);
     }
 
     /// <summary>The list stand-in reports a chosen row as a command: the row change follows.</summary>
@@ -628,7 +626,7 @@ internal unsafe partial class Module1
 
     internal static int P2PAcceptRejectDlg_OnInitDialog(P2PAcceptRejectDlg* d)
     {
-        CBaseDlg_OnInitDialog((CBaseDlg*)d);
+        BaseDlgOnInitDialog((CBaseDlg*)d);
         *(int*)((byte*)d + 164) = (int)SetTimer(*(int*)((byte*)d + 32), 1u, P2P_ACCEPT_TIMEOUT, 0);
         return 1;
     }
@@ -647,7 +645,7 @@ internal unsafe partial class Module1
     /// <summary>A new WPS PIN in 1044.</summary>
     internal static int PinDisplayDlg_OnInitDialog(PinDisplayDlg* d)
     {
-        CBaseDlg_OnInitDialog((CBaseDlg*)d);
+        BaseDlgOnInitDialog((CBaseDlg*)d);
         char* pin = stackalloc char[9];
         if (PeernetPrivateAdapterGenerateWpsPin(null, pin, 9) != 0) Win32.W(*(int*)((byte*)d + 188)).Text = new string(pin);
         return 1;

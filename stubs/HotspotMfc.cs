@@ -7,14 +7,7 @@ using System.Collections.Generic;
 /// <summary>Global_Functions reaches the Windows and MFC stand-ins as Module1's members.</summary>
 internal unsafe partial class Global_Functions : Module1
 {
-    internal static int CWndShowWindow(CWnd* w, int nCmdShow) => WndShowWindow(w, nCmdShow);
-    internal static CWnd* CWndGetDlgItem(CWnd* w, int id) => WndGetDlgItem(w, id);
-    internal static int CWndEnableWindow(CWnd* w, int bEnable) => WndEnableWindow(w, bEnable);
-    internal static int CWndGetDlgCtrlID(CWnd* w) => WndGetDlgCtrlId(w);
-    internal static int CWndDefault(CWnd* w) => WndDefault(w);
-    internal static void CWndOnDestroy(CWnd* w) => WndOnDestroy(w);
     internal static HBRUSH__* DialogOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => WndOnCtlColor(w, pDC, pWnd, nCtlColor);
-    internal static CRuntimeClass* GetDialogBaseClass() => GetDialogClass();
     /// <summary>CWnd::WindowProc: the message through the window's message map, else its default.</summary>
     internal static int CWndWindowProc(CWnd* w, uint message, uint wParam, int lParam) => Afx.AfxWndProc(*(int*)((byte*)w + 32), message, wParam, lParam);
 

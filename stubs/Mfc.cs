@@ -344,7 +344,6 @@ internal unsafe partial class Module1
     internal static ATL.CStringT* CStringConstruct(ATL.CStringT* s, char* text) { *(int*)s = 0; SetCStr(s, Win32.Str(text) ?? ""); return s; }
     internal static void CStringDestruct(ATL.CStringT* s) { if (*(int*)s != 0) LowHeap.Free((byte*)*(int*)s - 16); *(int*)s = 0; }
     internal static ATL.CStringT* CStringAssign(ATL.CStringT* s, ATL.CStringT* src) { SetCStr(s, CStr(src)); return s; }
-    internal static char* CSimpleStringOperatorPCXSTR(ATL.CSimpleStringT* s) => CSimpleStringGetString(s);
     internal static ATL.CStringT* CStringConstruct(ATL.CStringT* s, ATL.CStringT* src) { *(int*)s = 0; SetCStr(s, CStr(src)); return s; }
 
     // Collections: CPtrList (head +4, tail +8, count +12; node next +0, prev +4, data +8) and

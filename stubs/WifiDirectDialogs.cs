@@ -71,14 +71,9 @@ internal static unsafe class CommonControls
 
 internal unsafe partial class Module1
 {
-    // CWnd and CDialog under their readable names, and the obfuscated ones Module1.WifiDirectPages.cs calls.
-    internal static CWnd* CWnd_GetDlgItem(CWnd* w, int id) => WndGetDlgItem(w, id);
-    internal static int CWnd_EnableWindow(CWnd* w, int bEnable) => WndEnableWindow(w, bEnable);
-    internal static int CWnd_ShowWindow(CWnd* w, int nCmdShow) => WndShowWindow(w, nCmdShow);
+    // CWnd and CDialog routines that Module1.WifiDirectPages.cs calls under these names.
     internal static uint CWnd_IsDlgButtonChecked(CWnd* w, int id) => (uint)SendMessageW(Afx.DlgItem(Hwnd(w), id), 0x00F0, 0u, 0);
     internal static int CWnd_IsWindowEnabled(CWnd* w) => Win32.W(Hwnd(w))?.Enabled == true ? 1 : 0;
-    internal static int CWnd_UpdateData(CWnd* w, int bSave) => UpdateData(w, bSave);
-    internal static int CWnd_Default(CWnd* w) => WndDefault(w);
     internal static CRuntimeClass* CBaseDlg_GetThisClass() => GetDialogClass();
     /// <summary>CWnd::ModifyStyle: removes, then adds style bits.</summary>
     internal static int WndModifyStyle(CWnd* w, uint remove, uint add, uint flags)
@@ -130,10 +125,6 @@ internal unsafe partial class Module1
     internal static char* CSimpleString_GetString(ATL.CSimpleString* s) => CSimpleStringGetString((ATL.CSimpleStringT*)s);
     internal static bool CSimpleString_IsEmpty(ATL.CSimpleString* s) => CSimpleStringIsEmpty((ATL.CSimpleStringT*)s);
     internal static ATL.CString* CStringAssign(ATL.CString* s, char* text) => (ATL.CString*)CStringAssign((ATL.CStringT*)s, text);
-    internal static uint CArchive_Read(CArchive* ar, void* buf, uint n) => ArchiveRead(ar, buf, n);
-    internal static void CArchive_Write(CArchive* ar, void* buf, uint n) => ArchiveWrite(ar, buf, n);
-    internal static uint CArchive_ReadCount(CArchive* ar) => ArchiveReadCount(ar);
-    internal static void CArchive_WriteCount(CArchive* ar, uint n) => ArchiveWriteCount(ar, n);
     /// <summary>CMapStringToString::operator[]: the value slot of key, kept like CMapStringToPtr's.</summary>
     internal static ATL.CString* MapStringToStringIndex(CMapStringToString* map, char* key)
     {
