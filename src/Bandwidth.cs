@@ -21,12 +21,10 @@ internal unsafe partial class Module1
     private static TrayVtbl s_ismFrame, s_sapFrame;
     private static Vtbl s_nbmMain, s_nbmBandwidth, s_nbmConfigure, s_nbmHelp, s_nbmProcess, s_nbmAddApp, s_nbmOptions, s_softAp, s_rfAware, s_rfList;
 
-    // ---- The virtual Wi-Fi base frame under its readable names ----
+    // ---- The virtual Wi-Fi base frame's OnCreate ----
     internal static int BaseTrayFrameOnCreate(CVirtualWlBaseTrayFrame* frame, tagCREATESTRUCTW* lpCreateStruct) => TrayFrameOnCreate((CTrayFrame*)frame, lpCreateStruct);
 
-    // ---- CBCMBitmapButton under its readable names ----
-    internal static void ButtonAttachActionListener(CBCMBitmapButton* button, uint id, CWnd* listener) => BcmBitmapButtonSubclassDlgItem(button, id, listener);
-    internal static void ButtonSetRedraw(CBCMBitmapButton* button, bool bRedraw) => BcmBitmapButtonSetResizeBitmap(button, bRedraw);
+    // ---- CBCMBitmapButton's EnableWindow ----
     internal static void ButtonEnable(CBCMBitmapButton* button, bool bEnable) => EnableWindow(*(int*)((byte*)button + 32), bEnable ? 1 : 0);
 
     // ---- ISM and SAP tray frames: their dialog at +2736 ----
@@ -121,7 +119,7 @@ internal unsafe partial class Module1
     /// change; the minimise button.</summary>
     internal static void SoftApDlgInitControls(SoftAPMainDlg* dialog)
     {
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 740), IDC_SOFTAP_SHOWKEY, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)dialog + 740), IDC_SOFTAP_SHOWKEY, (CWnd*)dialog);
         SetControlText(dialog, IDC_SOFTAP_SSID, Bandwidth.SoftApSsid);
         SetControlText(dialog, IDC_SOFTAP_KEY, Bandwidth.SoftApKey);
         SoftApDlgShowPasswordChars(dialog, *(byte*)((byte*)dialog + 208) != 0);
@@ -390,9 +388,9 @@ internal unsafe partial class Module1
     internal static void MainDlgInitTitleButtons(NBMMainDlg* dialog)
     {
         *(int*)((byte*)dialog + 1624) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1264), IDC_NBM_PAGE0, (CWnd*)dialog);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1088), IDC_NBM_PAGE1, (CWnd*)dialog);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 1440), IDC_NBM_PAGE2, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)dialog + 1264), IDC_NBM_PAGE0, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)dialog + 1088), IDC_NBM_PAGE1, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)dialog + 1440), IDC_NBM_PAGE2, (CWnd*)dialog);
         WndGetDlgItem((CWnd*)dialog, IDC_MINIMIZE);
         WndGetDlgItem((CWnd*)dialog, IDC_CLOSE);
         WndEnableWindow(WndGetDlgItem((CWnd*)dialog, 1311), 0);
@@ -548,7 +546,7 @@ internal unsafe partial class Module1
     {
         DialogOnInitDialog((CDialog*)page);
         *(int*)((byte*)page + 172) = CreateSolidBrush(0x333333u);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)page + 880), IDC_NBM_CONFIGURE, (CWnd*)page);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)page + 880), IDC_NBM_CONFIGURE, (CWnd*)page);
         WndEnableWindow(WndGetDlgItem((CWnd*)page, 1321), 0);
         return 1;
     }
@@ -556,7 +554,7 @@ internal unsafe partial class Module1
     internal static int HelpPageOnInitDialog(NBMHelpPageDlg* page)
     {
         DialogOnInitDialog((CDialog*)page);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)page + 164), IDC_NBM_DETAILS, (CWnd*)page);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)page + 164), IDC_NBM_DETAILS, (CWnd*)page);
         HelpPageShowDetails(page, false);
         return 1;
     }
@@ -575,7 +573,7 @@ internal unsafe partial class Module1
         CStringConstruct((ATL.CStringT*)((byte*)dialog + 152));
         *(int*)((byte*)dialog + 188) = CreateSolidBrush(0x333333u);
         *(int*)((byte*)dialog + 724) = LoadIconW(AfxFindResourceHandle(232, 14), 232);
-        ButtonAttachActionListener((CBCMBitmapButton*)((byte*)dialog + 192), IDC_PROCESS_TOGGLE, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)dialog + 192), IDC_PROCESS_TOGGLE, (CWnd*)dialog);
         ProcessDlgFillProcessList(dialog);
         SetTimer(*(int*)((byte*)dialog + 32), 1u, 5000u, null);
         return 1;

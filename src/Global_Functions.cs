@@ -232,9 +232,9 @@ internal partial class Global_Functions
     /// XOR with 1 flips the stored byte, so 0 becomes 1 and the button is checked, while 1 becomes
     /// 0 and it is unchecked. This stays a boolean only while the byte holds 0 or 1.
     /// </summary>
-    internal static unsafe void UpdateGuestEnable(HSMAdvSharedDlg* this_) { byte _30 = (byte)(*ByteAt(this_, SharedGuestEnabled) ^ 1u); *ByteAt(this_, SharedGuestEnabled) = _30; if (_30 != 0) { BitmapButtonSetChecked(ButtonAt(this_, SharedGuestButton), true); } else { BitmapButtonSetChecked(ButtonAt(this_, SharedGuestButton), false); } }
-    internal static unsafe void UpdateInbanEnable(HSMAdvSharedDlg* this_) { byte _52 = (byte)(*ByteAt(this_, SharedInbandEnabled) ^ 1u); *ByteAt(this_, SharedInbandEnabled) = _52; if (_52 != 0) { BitmapButtonSetChecked(ButtonAt(this_, SharedInbandButton), true); } else { BitmapButtonSetChecked(ButtonAt(this_, SharedInbandButton), false); } }
-    internal static unsafe void UpdateW70Enable(HSMAdvSharedDlg* this_) { byte _74 = (byte)(*ByteAt(this_, SharedW70Enabled) ^ 1u); *ByteAt(this_, SharedW70Enabled) = _74; if (_74 != 0) { BitmapButtonSetChecked(ButtonAt(this_, SharedW70Button), true); } else { BitmapButtonSetChecked(ButtonAt(this_, SharedW70Button), false); } }
+    internal static unsafe void UpdateGuestEnable(HSMAdvSharedDlg* this_) { byte _30 = (byte)(*ByteAt(this_, SharedGuestEnabled) ^ 1u); *ByteAt(this_, SharedGuestEnabled) = _30; if (_30 != 0) { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedGuestButton), true); } else { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedGuestButton), false); } }
+    internal static unsafe void UpdateInbanEnable(HSMAdvSharedDlg* this_) { byte _52 = (byte)(*ByteAt(this_, SharedInbandEnabled) ^ 1u); *ByteAt(this_, SharedInbandEnabled) = _52; if (_52 != 0) { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedInbandButton), true); } else { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedInbandButton), false); } }
+    internal static unsafe void UpdateW70Enable(HSMAdvSharedDlg* this_) { byte _74 = (byte)(*ByteAt(this_, SharedW70Enabled) ^ 1u); *ByteAt(this_, SharedW70Enabled) = _74; if (_74 != 0) { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedW70Button), true); } else { BcmBitmapButtonSetPressed(ButtonAt(this_, SharedW70Button), false); } }
     internal static unsafe void m_pBtnOK_EnableWindow(HSMAdvSharedDlg* this_) { ApplySharedSettings(this_); }
     internal static unsafe void OnBnClickedBtnTabInband(HSMAdvSharedDlg* this_) { }
     internal static unsafe CRuntimeClass* GetWpsSettingsBaseClass() { return GetDialogClass(); }
@@ -242,12 +242,12 @@ internal partial class Global_Functions
     internal static unsafe AFX_MSGMAP* _get_this_message_map(HSMAdvWpsSettingsDlg* this_) { return GetWpsSettingsMessageMap(); }
     internal static unsafe void OnBnClickedBtnWps(HSMAdvWpsSettingsDlg* this_)
     {
-        // BM_SETCHECK (243) sets the native radio state, and BitmapButtonSetChecked keeps the
+        // BM_SETCHECK (243) sets the native radio state, and BcmBitmapButtonSetPressed keeps the
         // bitmap drawing in step. Both pairs must agree.
         SendMessageW(WindowHandleOf(ButtonAt(this_, WpsMethodsRadio)), 243, 1, 0);
         SendMessageW(WindowHandleOf(ButtonAt(this_, Aps2WpsMethodsRadio)), 243, 0, 0);
-        BitmapButtonSetChecked(ButtonAt(this_, WpsMethodsRadio), true);
-        BitmapButtonSetChecked(ButtonAt(this_, Aps2WpsMethodsRadio), false);
+        BcmBitmapButtonSetPressed(ButtonAt(this_, WpsMethodsRadio), true);
+        BcmBitmapButtonSetPressed(ButtonAt(this_, Aps2WpsMethodsRadio), false);
         // Control 1356 is enabled only in the Aps2Wps mode. 1329 is enabled in both modes.
         WndEnableWindow(WndGetDlgItem((CWnd*)this_, 1356), 0);
         WndEnableWindow(WndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
@@ -257,8 +257,8 @@ internal partial class Global_Functions
     {
         SendMessageW(WindowHandleOf(ButtonAt(this_, WpsMethodsRadio)), 243, 0, 0);
         SendMessageW(WindowHandleOf(ButtonAt(this_, Aps2WpsMethodsRadio)), 243, 1, 0);
-        BitmapButtonSetChecked(ButtonAt(this_, Aps2WpsMethodsRadio), true);
-        BitmapButtonSetChecked(ButtonAt(this_, WpsMethodsRadio), false);
+        BcmBitmapButtonSetPressed(ButtonAt(this_, Aps2WpsMethodsRadio), true);
+        BcmBitmapButtonSetPressed(ButtonAt(this_, WpsMethodsRadio), false);
         // Unlike the WPS mode, 1356 is enabled here.
         WndEnableWindow(WndGetDlgItem((CWnd*)this_, 1356), 1);
         WndEnableWindow(WndGetDlgItem((CWnd*)this_, IDC_WPS_START), 1);
@@ -280,58 +280,58 @@ internal partial class Global_Functions
         *IntAt(this_, ConfigPageBrush) = (int)(nint)CreateSolidBrush(0xE3E3E3);
 
         CBCMBitmapButton* pChannelDown = ButtonAt(this_, ConfigPageChannelDownButton);
-        BitmapButtonCreate(pChannelDown, 1296, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pChannelDown, 1296, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pChannelDown, 184, 185, 0, 0);
-        BitmapButtonSetMovedState(pChannelDown, false);
-        BitmapButtonSetDownState(pChannelDown, false);
+        BcmBitmapButtonSetMove(pChannelDown, false);
+        BcmBitmapButtonSetResizeBitmap(pChannelDown, false);
 
         CBCMBitmapButton* pApDown = ButtonAt(this_, ConfigPageApDownButton);
-        BitmapButtonCreate(pApDown, 1301, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pApDown, 1301, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pApDown, 184, 185, 0, 0);
-        BitmapButtonSetMovedState(pApDown, false);
-        BitmapButtonSetDownState(pApDown, false);
+        BcmBitmapButtonSetMove(pApDown, false);
+        BcmBitmapButtonSetResizeBitmap(pApDown, false);
 
         CBCMBitmapButton* pDeleteProfile = ButtonAt(this_, ConfigPageDeleteProfileButton);
-        BitmapButtonCreate(pDeleteProfile, 1294, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pDeleteProfile, 1294, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pDeleteProfile, 172, 188, 0, 0);
-        BitmapButtonSetFadedState(pDeleteProfile, 15);
-        BitmapButtonSetStable(pDeleteProfile, 600);
-        BitmapButtonSetMovedState(pDeleteProfile, true);
+        BcmBitmapButtonSetFontHeight(pDeleteProfile, 15);
+        BcmBitmapButtonSetFontWeight(pDeleteProfile, 600);
+        BcmBitmapButtonSetMove(pDeleteProfile, true);
 
         CBCMBitmapButton* pSimpleConfig = ButtonAt(this_, ConfigPageSimpleConfigButton);
-        BitmapButtonCreate(pSimpleConfig, 1323, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pSimpleConfig, 1323, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pSimpleConfig, 210, 210, 209, 208);
-        BitmapButtonSetMovedState(pSimpleConfig, true);
-        BitmapButtonSetStable(pSimpleConfig, 600);
-        BitmapButtonSetDownState(pSimpleConfig, false);
+        BcmBitmapButtonSetMove(pSimpleConfig, true);
+        BcmBitmapButtonSetFontWeight(pSimpleConfig, 600);
+        BcmBitmapButtonSetResizeBitmap(pSimpleConfig, false);
 
         CBCMBitmapButton* pAdvSettings = ButtonAt(this_, ConfigPageAdvSettingsButton);
-        BitmapButtonCreate(pAdvSettings, 1325, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pAdvSettings, 1325, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pAdvSettings, 210, 210, 209, 208);
-        BitmapButtonSetMovedState(pAdvSettings, true);
-        BitmapButtonSetStable(pAdvSettings, 600);
-        BitmapButtonSetDownState(pAdvSettings, false);
+        BcmBitmapButtonSetMove(pAdvSettings, true);
+        BcmBitmapButtonSetFontWeight(pAdvSettings, 600);
+        BcmBitmapButtonSetResizeBitmap(pAdvSettings, false);
 
         CBCMBitmapButton* pDefaultSettings = ButtonAt(this_, ConfigPageDefaultSettingsButton);
-        BitmapButtonCreate(pDefaultSettings, 1327, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pDefaultSettings, 1327, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pDefaultSettings, 168, 168, 2310, 2311);
-        BitmapButtonSetMovedState(pDefaultSettings, true);
-        BitmapButtonSetDownState(pDefaultSettings, true);
-        BitmapButtonSetFaded(pDefaultSettings, true);
+        BcmBitmapButtonSetMove(pDefaultSettings, true);
+        BcmBitmapButtonSetResizeBitmap(pDefaultSettings, true);
+        BcmBitmapButtonSetTextColorWhite(pDefaultSettings, true);
 
         CBCMBitmapButton* pReset = ButtonAt(this_, ConfigPageResetButton);
-        BitmapButtonCreate(pReset, 1324, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pReset, 1324, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pReset, 168, 168, 2310, 2311);
-        BitmapButtonSetMovedState(pReset, true);
-        BitmapButtonSetDownState(pReset, true);
-        BitmapButtonSetFaded(pReset, true);
+        BcmBitmapButtonSetMove(pReset, true);
+        BcmBitmapButtonSetResizeBitmap(pReset, true);
+        BcmBitmapButtonSetTextColorWhite(pReset, true);
 
         CBCMBitmapButton* pCustomSettingsOk = ButtonAt(this_, ConfigPageCustomSettingsOkButton);
-        BitmapButtonCreate(pCustomSettingsOk, 1326, (CWnd*)this_);
+        BcmBitmapButtonSubclassDlgItem(pCustomSettingsOk, 1326, (CWnd*)this_);
         BitmapButtonLoadBitmaps((CBitmapButton*)pCustomSettingsOk, 168, 168, 2310, 2311);
-        BitmapButtonSetMovedState(pCustomSettingsOk, true);
-        BitmapButtonSetDownState(pCustomSettingsOk, true);
-        BitmapButtonSetFaded(pCustomSettingsOk, true);
+        BcmBitmapButtonSetMove(pCustomSettingsOk, true);
+        BcmBitmapButtonSetResizeBitmap(pCustomSettingsOk, true);
+        BcmBitmapButtonSetTextColorWhite(pCustomSettingsOk, true);
 
         void AddStaticStyle(int nID)
         {
@@ -375,13 +375,13 @@ internal partial class Global_Functions
         *ByteAt(this_, ConfigPageRegDomainShown) = bChecked;
         if (bChecked != 0)
         {
-            BitmapButtonSetChecked(ButtonAt(this_, ConfigPageChannelDownButton), true);
+            BcmBitmapButtonSetPressed(ButtonAt(this_, ConfigPageChannelDownButton), true);
             WndEnableWindow(pRegDomainEditCtrl, 1);
             WndEnableWindow(pRegDomainButtonCtrl, 1);
         }
         else
         {
-            BitmapButtonSetChecked(ButtonAt(this_, ConfigPageChannelDownButton), false);
+            BcmBitmapButtonSetPressed(ButtonAt(this_, ConfigPageChannelDownButton), false);
             WndEnableWindow(pRegDomainEditCtrl, 0);
             WndEnableWindow(pRegDomainButtonCtrl, 0);
         }

@@ -167,7 +167,7 @@ internal unsafe partial class Module1
         DialogOnInitDialog((CDialog*)b);
         *(int*)((byte*)b + 1832) = LoadIconW(AfxGetInstanceHandle(), 128);
         Global_Functions.CBCMBitmapButton_InitIcon((CWnd*)b, (HICON__*)*(int*)((byte*)b + 1832), 1);
-        for (int k = 0; k < 3; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 1296 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
+        for (int k = 0; k < 3; k++) BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 1296 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
         WndGetDlgItem((CWnd*)b, IDC_MINIMIZE);
         WndGetDlgItem((CWnd*)b, IDC_CLOSE);
         WndEnableWindow(WndGetDlgItem((CWnd*)b, 1311), 0);
@@ -227,7 +227,7 @@ internal unsafe partial class Module1
     /// <summary>The six tab buttons.</summary>
     internal static void HsmAdvancedPageCreateTabButtons(HSMAdvancedPageDlg* b)
     {
-        for (int k = 0; k < 6; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 184 + 176 * k), (uint)(IDC_ADV_TAB0 + k), (CWnd*)b);
+        for (int k = 0; k < 6; k++) BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 184 + 176 * k), (uint)(IDC_ADV_TAB0 + k), (CWnd*)b);
     }
 
     /// <summary>OnDestroy: the brush at +180 goes.</summary>
@@ -285,9 +285,9 @@ internal unsafe partial class Module1
     private static int SharedOnInitDialog(HSMAdvSharedDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 152), IDC_SHARED_GUEST, (CWnd*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 328), IDC_SHARED_INBAND, (CWnd*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 504), IDC_SHARED_W70, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 152), IDC_SHARED_GUEST, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 328), IDC_SHARED_INBAND, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 504), IDC_SHARED_W70, (CWnd*)b);
         WndGetDlgItem((CWnd*)b, IDC_SHARED_OK);
         Global_Functions.LoadSharedSettings(b);
         return 1;
@@ -298,8 +298,8 @@ internal unsafe partial class Module1
     private static int WpsSettingsOnInitDialog(HSMAdvWpsSettingsDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 520), IDC_WPS_PIN, (CWnd*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 696), IDC_WPS_APS2WPS, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 520), IDC_WPS_PIN, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 696), IDC_WPS_APS2WPS, (CWnd*)b);
         Global_Functions.OnBnClickedBtnWps(b);
         return 1;
     }
@@ -555,7 +555,7 @@ internal unsafe partial class Module1
     /// <summary>The title's buttons: the three tab buttons, minimise, close, help; apply 1311 off.</summary>
     internal static void IsmMainDlgInitButtons(ISMMainDlg* b)
     {
-        for (int k = 0; k < 3; k++) Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 1280 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
+        for (int k = 0; k < 3; k++) BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 1280 + 176 * k), (uint)(IDC_TAB0 + k), (CWnd*)b);
         WndGetDlgItem((CWnd*)b, IDC_MINIMIZE);
         WndGetDlgItem((CWnd*)b, IDC_CLOSE);
         WndGetDlgItem((CWnd*)b, IDC_HELP);
@@ -695,8 +695,8 @@ internal unsafe partial class Module1
     private static int IsmHelpOnInitDialog(ISMHelpPageDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 164), IDC_ISM_APON, (CWnd*)b);
-        Global_Functions.BitmapButtonCreate((CBCMBitmapButton*)((byte*)b + 340), IDC_ISM_APOFF, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 164), IDC_ISM_APON, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem((CBCMBitmapButton*)((byte*)b + 340), IDC_ISM_APOFF, (CWnd*)b);
         WndGetDlgItem((CWnd*)b, IDC_ISM_HELPLINK);
         IsmHelpPageShowDetails(b, false);
         return 1;
@@ -723,15 +723,6 @@ internal unsafe partial class Module1
 /// <summary>The HSM dialogs' own code that Global_Functions.cs calls but does not hold.</summary>
 internal unsafe partial class Global_Functions
 {
-    // CBCMBitmapButton under Global_Functions' names: Module1.PeerInfoAndBcmFrame.cs holds the routines.
-    internal static int BitmapButtonCreate(CBCMBitmapButton* b, uint id, CWnd* parent) => BcmBitmapButtonSubclassDlgItem(b, id, parent);
-    internal static void BitmapButtonSetChecked(CBCMBitmapButton* b, bool bChecked) => BcmBitmapButtonSetPressed(b, bChecked);
-    internal static void BitmapButtonSetMovedState(CBCMBitmapButton* b, bool bMove) => BcmBitmapButtonSetMove(b, bMove);
-    internal static void BitmapButtonSetDownState(CBCMBitmapButton* b, bool bResize) => BcmBitmapButtonSetResizeBitmap(b, bResize);
-    internal static void BitmapButtonSetFaded(CBCMBitmapButton* b, bool bWhite) => BcmBitmapButtonSetTextColorWhite(b, bWhite);
-    internal static void BitmapButtonSetFadedState(CBCMBitmapButton* b, int nHeight) => BcmBitmapButtonSetFontHeight(b, nHeight);
-    internal static void BitmapButtonSetStable(CBCMBitmapButton* b, int nWeight) => BcmBitmapButtonSetFontWeight(b, nWeight);
-
     // ---- HSMMainDlg: pages at +156 (advanced), +160 (configure), +164 (help) ----
 
     /// <summary>The help button is usable once the dialog is up.</summary>
@@ -826,8 +817,8 @@ internal unsafe partial class Global_Functions
     private static int HelpPageOnInitDialog(HSMHelpPageDlg* b)
     {
         DialogOnInitDialog((CDialog*)b);
-        BitmapButtonCreate(ButtonAt(b, HelpApOnButton), 1305, (CWnd*)b);
-        BitmapButtonCreate(ButtonAt(b, HelpApOffButton), 1306, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem(ButtonAt(b, HelpApOnButton), 1305, (CWnd*)b);
+        BcmBitmapButtonSubclassDlgItem(ButtonAt(b, HelpApOffButton), 1306, (CWnd*)b);
         WndGetDlgItem((CWnd*)b, 1303);
         RefreshSimpleConfigHelpMessage(b, false);
         return 1;
@@ -906,7 +897,7 @@ internal unsafe partial class Global_Functions
         for (int k = 0; k < 3; k++)
         {
             *ByteAt(b, s_sharedFlags[k, 0]) = (byte)adapter.GetSetting(WLRemoting.AdapterSetting.SharedGuest + k);
-            BitmapButtonSetChecked(ButtonAt(b, s_sharedFlags[k, 1]), *ByteAt(b, s_sharedFlags[k, 0]) != 0);
+            BcmBitmapButtonSetPressed(ButtonAt(b, s_sharedFlags[k, 1]), *ByteAt(b, s_sharedFlags[k, 0]) != 0);
         }
         UpdateData((CWnd*)b, 0);
     }

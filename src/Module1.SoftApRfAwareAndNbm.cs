@@ -335,9 +335,9 @@ internal partial class Module1
 
         // All four buttons start disabled whatever the connection state.
         CBCMBitmapButton* startButton = (CBCMBitmapButton*)((nint)dialog + 916);
-        ButtonAttachActionListener(startButton, 1492u, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem(startButton, 1492u, (CWnd*)dialog);
         BitmapButtonLoadBitmaps((CBitmapButton*)startButton, (ushort)startBitmap, 0, 0, 0);
-        ButtonSetRedraw(startButton, true);
+        BcmBitmapButtonSetResizeBitmap(startButton, true);
         ButtonEnable(startButton, false);
         // Each button is invalidated through the handle 32 bytes past the button itself. For
         // example, 916 + 32 = 948, and likewise 1972 + 32 = 2004, 1092 + 32 = 1124 and 1268 + 32 =
@@ -345,23 +345,23 @@ internal partial class Module1
         InvalidateRect(*(int*)((nint)dialog + 948), 0, 1);
 
         CBCMBitmapButton* stopButton = (CBCMBitmapButton*)((nint)dialog + 1972);
-        ButtonAttachActionListener(stopButton, 1479u, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem(stopButton, 1479u, (CWnd*)dialog);
         BitmapButtonLoadBitmaps((CBitmapButton*)stopButton, (ushort)stopBitmap, 0, 0, 0);
-        ButtonSetRedraw(stopButton, true);
+        BcmBitmapButtonSetResizeBitmap(stopButton, true);
         ButtonEnable(stopButton, false);
         InvalidateRect(*(int*)((nint)dialog + 2004), 0, 1);
 
         CBCMBitmapButton* ssidButton = (CBCMBitmapButton*)((nint)dialog + 1092);
-        ButtonAttachActionListener(ssidButton, 1494u, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem(ssidButton, 1494u, (CWnd*)dialog);
         BitmapButtonLoadBitmaps((CBitmapButton*)ssidButton, (ushort)ssidBitmap, 0, 0, 0);
-        ButtonSetRedraw(ssidButton, true);
+        BcmBitmapButtonSetResizeBitmap(ssidButton, true);
         ButtonEnable(ssidButton, false);
         InvalidateRect(*(int*)((nint)dialog + 1124), 0, 1);
 
         CBCMBitmapButton* passwordButton = (CBCMBitmapButton*)((nint)dialog + 1268);
-        ButtonAttachActionListener(passwordButton, 1496u, (CWnd*)dialog);
+        BcmBitmapButtonSubclassDlgItem(passwordButton, 1496u, (CWnd*)dialog);
         BitmapButtonLoadBitmaps((CBitmapButton*)passwordButton, (ushort)passwordBitmap, 0, 0, 0);
-        ButtonSetRedraw(passwordButton, true);
+        BcmBitmapButtonSetResizeBitmap(passwordButton, true);
         ButtonEnable(passwordButton, false);
         InvalidateRect(*(int*)((nint)dialog + 1300), 0, 1);
     }

@@ -56,7 +56,7 @@ internal partial class Module1 {
     internal static unsafe int IsMonitorActive(CTrayFrame* b) {
         int active = 0;
         uint monitor = (uint)*(int*)((nint)b + 2276);
-        if (monitor != 0u && ConnMgrIsActive(monitor) != 0) {
+        if (monitor != 0u && ConnMgrIsRunning(monitor) != 0) {
             active = 1;
         }
         return active;

@@ -739,7 +739,7 @@ internal partial class Module1
 
     unsafe internal static void ConnSettsPage_ResetConnection(HWHConnSettsPageDlg* b)
     {
-		Module1.ConnSettsPage_ResetPeers(b);
+		Module1.ConnSettsPage_ClearPeerList(b);
 		*(int*)((byte*)b + 1048) = 1;
     }
 
@@ -852,7 +852,7 @@ internal partial class Module1
 			// Both refresh steps run while the timer is stopped, and it restarts only after both
 			// finish.
 			Module1.DevListPage_RefreshList(b);
-			Module1.DevListPage_UpdateScrollBar(b);
+			Module1.DevListPage_SyncScrollBar(b);
 			Module1.SetTimer(*(int*)((byte*)b + 32), 1u, 5000u, 0);
 		}
 		Module1.WndDefault((CWnd*)b);

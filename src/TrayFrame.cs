@@ -325,6 +325,5 @@ internal unsafe partial class Module1
 
     /// <summary>What the thread re-checks on a refresh is not in the sources.</summary>
     internal static void ConnMgrRefresh(H mgr) { }
-    internal static int ConnMgrIsActive(H mgr) => ConnMgrIsRunning(mgr);
     internal static int ConnMgrIsRunning(H mgr) => ConnMgrIsRunning((ConnMgr*)(void*)mgr);
 }

@@ -292,7 +292,6 @@ internal unsafe partial class Module1
     internal static void ConnSettsPage_FillPeerList(HWHConnSettsPageDlg* b) => FillPeerListBox((CWnd*)b);
 
     /// <summary>The reset: the peers go.</summary>
-    internal static void ConnSettsPage_ResetPeers(HWHConnSettsPageDlg* b) => ConnSettsPage_ClearPeerList(b);
 
     private static void FillPeerListBox(CWnd* page)
     {
@@ -331,7 +330,6 @@ internal unsafe partial class Module1
         if (DevListPage_IsPeerInfoIdle(b) != 0) FillPeerListBox((CWnd*)b);
     }
 
-    internal static void DevListPage_UpdateScrollBar(HWHDevListPageDlg* b) => DevListPage_SyncScrollBar(b);
 
     // ---- atexit destructors of Module1.WifiDirectPages.cs's statics: those objects are not in the sources ----
     internal static void DestroyAdvWfdSettingsStatics() { }
