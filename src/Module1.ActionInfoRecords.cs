@@ -132,7 +132,7 @@
         /// </summary>
         internal static unsafe void RegisterStrEncListCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupStrEncList));
+            _atexit_m(&CleanupStrEncList);
         }
 
         internal static unsafe void StrEncListSetString(CStrEncList* b, ATL.CStringT* strEnc)
@@ -200,7 +200,7 @@
 
         internal static unsafe void RegisterConnRuleMgrCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupConnRuleMgr));
+            _atexit_m(&CleanupConnRuleMgr);
         }
 
         internal static unsafe void RuleInfoListDestruct(CTypedPtrList_CPtrList_ConnRuleInfo_ptr* b)
@@ -366,7 +366,7 @@
 
         internal static unsafe void RegisterRuleCounterCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupRuleCounter));
+            _atexit_m(&CleanupRuleCounter);
         }
 
         /// <summary>
@@ -465,7 +465,7 @@
 
         internal static unsafe void RegisterShareInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupShareInfo));
+            _atexit_m(&CleanupShareInfo);
         }
 
         /// <summary>
@@ -546,7 +546,7 @@
 
         internal static unsafe void RegisterVPNInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupVPNInfo));
+            _atexit_m(&CleanupVPNInfo);
         }
 
         internal static unsafe VPNInfo* VPNInfoAssign(VPNInfo* b, VPNInfo* Info)
@@ -594,7 +594,7 @@
 
         internal static unsafe void RegisterHotSpotInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupHotSpotInfo));
+            _atexit_m(&CleanupHotSpotInfo);
         }
 
         /// <summary>
@@ -638,7 +638,7 @@
 
         internal static unsafe void RegisterPrinterInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupPrinterInfo));
+            _atexit_m(&CleanupPrinterInfo);
         }
 
         internal static unsafe PrinterInfo* PrinterInfoAssign(PrinterInfo* b, PrinterInfo* Info)
@@ -668,7 +668,7 @@
 
         internal static unsafe void RegisterScriptInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupScriptInfo));
+            _atexit_m(&CleanupScriptInfo);
         }
 
         internal static unsafe ScriptInfo* ScriptInfoAssign(ScriptInfo* b, ScriptInfo* Info)
@@ -711,7 +711,7 @@
 
         internal static unsafe void RegisterMapDriveInfoCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupMapDriveInfo));
+            _atexit_m(&CleanupMapDriveInfo);
         }
 
         internal static unsafe MapDriveData* MapDriveDataAssign(MapDriveData* b, MapDriveData* Info)
@@ -812,7 +812,7 @@
 
         internal static unsafe void RegisterActionRecordCleanup()
         {
-            _atexit_m((delegate*<void>)(&CleanupActionRecord));
+            _atexit_m(&CleanupActionRecord);
         }
 
         /// <summary>

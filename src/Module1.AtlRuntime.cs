@@ -326,7 +326,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterModuleTermination()
 	{
-		_atexit_m((delegate*<void>)&DestroyAtlModuleStatic);
+		_atexit_m(&DestroyAtlModuleStatic);
 	}
 
 	internal unsafe static void TermAtlModule(ATL.CAtlModule* _pThis)

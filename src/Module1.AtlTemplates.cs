@@ -1127,7 +1127,7 @@ internal partial class Module1
     internal static unsafe void RegisterExitHandler()
     {
         // DestroyAtlRuntimeStatic is registered to run when the module's atexit handlers run.
-        _atexit_m((delegate*<void>)(&DestroyAtlRuntimeStatic));
+        _atexit_m(&DestroyAtlRuntimeStatic);
     }
     internal static unsafe int CreatePenObject(CPen* b, int nPenStyle, int nWidth, uint crColor)
     {

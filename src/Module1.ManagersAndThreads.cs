@@ -708,7 +708,7 @@ internal unsafe partial class Module1
         MapStringToPtrGetNextAssoc((CMapStringToPtr*)b, rPosition, rKey, (void**)rValue);
     }
 
-    internal static void RegisterPolicyMgrCleanup() => _atexit_m((delegate*<void>)&CleanupPolicyMgr);
+    internal static void RegisterPolicyMgrCleanup() => _atexit_m(&CleanupPolicyMgr);
 
     internal static void PolicyHsmSetPolicyMgr(PolicyHsm* b, PolicyMgr* pPolicyMgr) => *(int*)((nint)b + 56) = (int)pPolicyMgr;
 

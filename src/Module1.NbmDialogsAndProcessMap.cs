@@ -407,7 +407,7 @@ internal unsafe partial class Module1
     internal static void RegisterConfigurePageCleanup()
     {
         // CleanupConfigurePage is registered to run at process exit.
-        _atexit_m((delegate*<void>)&CleanupConfigurePage);
+        _atexit_m(&CleanupConfigurePage);
     }
     internal static CRuntimeClass* ConfigurePageGetRuntimeClass()
     {
@@ -650,7 +650,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterHelpPageCleanup()
     {
-        _atexit_m((delegate*<void>)&CleanupHelpPage);
+        _atexit_m(&CleanupHelpPage);
     }
     internal static CRuntimeClass* HelpPageGetRuntimeClass()
     {
@@ -698,7 +698,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)&CleanupMainDlg);
+        _atexit_m(&CleanupMainDlg);
     }
     internal static void MainDlgDoDataExchange(NBMMainDlg* dialog, CDataExchange* pDX)
     {
@@ -912,7 +912,7 @@ internal unsafe partial class Module1
     }
     internal static void RegisterProcessDlgCleanup()
     {
-        _atexit_m((delegate*<void>)&CleanupProcessDlg);
+        _atexit_m(&CleanupProcessDlg);
     }
     internal static CRuntimeClass* ProcessDlgGetRuntimeClass()
     {

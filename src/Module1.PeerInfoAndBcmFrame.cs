@@ -295,7 +295,7 @@ internal static unsafe void SerializePeerColumnSpecElements(CArchive* ar, PeerIn
 }
 internal static unsafe void InitPeerInfoDlgStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyPeerInfoDlgStatics));
+	_atexit_m(&DestroyPeerInfoDlgStatics);
 }
 internal static unsafe CArray_PeerInfoData* PeerInfoListGetPeers(PeerInfoDisplayList* self)
 {
@@ -373,7 +373,7 @@ internal static unsafe int PeerInfoArrayGetSize(CArray_PeerInfoData* self)
 }
 internal static unsafe void InitBcmTrayFrameStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyBcmTrayFrameStatics));
+	_atexit_m(&DestroyBcmTrayFrameStatics);
 }
 internal static unsafe int P2PDiscoverResultDlg_IsClosing(P2PDiscoverResultDlg* self)
 {
@@ -507,7 +507,7 @@ internal static unsafe WLRemoting.P2PConfigurationInfo P2PConfigRootGetTarget(gc
 }
 internal static unsafe void InitVirtualTrayFrameStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyVirtualTrayFrameStatics));
+	_atexit_m(&DestroyVirtualTrayFrameStatics);
 }
 internal static unsafe void ajar(EnterPSKDlg* self)
 {
@@ -749,7 +749,7 @@ internal static unsafe gcroot_P2PConfigurationInfo* P2PConfigRootAssign(gcroot_P
 }
 internal static unsafe void InitPeernetBaseStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyPeernetBaseStatics));
+	_atexit_m(&DestroyPeernetBaseStatics);
 }
 /// <summary>
 /// Zeroing the handle after closing it makes repeated calls no-ops.
@@ -794,7 +794,7 @@ internal static unsafe int ajfa(PeernetAdapter* self)
 }
 internal static unsafe void InitPeernetPrivateAdapterStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyPeernetPrivateAdapterStatics));
+	_atexit_m(&DestroyPeernetPrivateAdapterStatics);
 }
 /// <summary>
 /// Maps the API status to BOOL: 0 from the API means success, which is returned as 1, and any other
@@ -820,11 +820,11 @@ internal static unsafe int PeernetPrivateAdapterValidateWpsPin(PeernetPrivateAda
 }
 internal static unsafe void ajjs()
 {
-	_atexit_m((delegate*<void>)(&ajjt));
+	_atexit_m(&ajjt);
 }
 internal static unsafe void InitSecurityMappingStatics()
 {
-	_atexit_m((delegate*<void>)(&ajlb));
+	_atexit_m(&ajlb);
 }
 	/// <summary>
 	/// Values without a case fall to the enum's default value.
@@ -870,7 +870,7 @@ internal static unsafe void CRect_CopyRect(CRect* self, tagRECT* lpSrcRect)
 }
 internal static unsafe void InitBcmBitmapButtonStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyBcmBitmapButtonStatics));
+	_atexit_m(&DestroyBcmBitmapButtonStatics);
 }
 internal static unsafe CRuntimeClass* BcmBitmapButtonGetBaseClass()
 {
@@ -954,7 +954,7 @@ internal static unsafe void** CPtrList_GetHead(CPtrList* self)
 }
 internal static unsafe void InitBcmListBoxStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyBcmListBoxStatics));
+	_atexit_m(&DestroyBcmListBoxStatics);
 }
 internal static unsafe void* CListBox_GetItemDataPtr(CListBox* self, int nIndex)
 {
@@ -1080,6 +1080,6 @@ internal static unsafe CListItemData* ListItemPtrList2_RemoveHead(_CTypedPtrList
 }
 internal static unsafe void InitBcmPopupMenuStatics()
 {
-	_atexit_m((delegate*<void>)(&DestroyBcmPopupMenuStatics));
+	_atexit_m(&DestroyBcmPopupMenuStatics);
 }
 }

@@ -914,7 +914,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmErrorDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmErrorDlgStatics));
+        _atexit_m(&DestroyHsmErrorDlgStatics);
     }
 
     internal static unsafe int CVirtualWlBaseTrayFrame_GetStatus(global::CVirtualWlBaseTrayFrame* b)
@@ -996,7 +996,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmAdvancedPageCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmAdvancedPageStatics));
+        _atexit_m(&DestroyHsmAdvancedPageStatics);
     }
 
     internal static unsafe global::CRuntimeClass* HsmAdvancedPageGetBaseClass()
@@ -1155,7 +1155,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmClientInfoCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmClientInfoStatics));
+        _atexit_m(&DestroyHsmClientInfoStatics);
     }
 
     internal static unsafe int WndMessageBox(
@@ -1292,7 +1292,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterHsmFolderSyncCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHsmFolderSyncStatics));
+        _atexit_m(&DestroyHsmFolderSyncStatics);
     }
 
     /// <summary>

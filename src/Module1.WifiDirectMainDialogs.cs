@@ -192,7 +192,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterHwhMainDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHwhMainDlgStatics));
+        _atexit_m(&DestroyHwhMainDlgStatics);
     }
 
     internal unsafe static int BrushCreateSolidBrush(CBrush* @this, uint crColor)
@@ -450,7 +450,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterHwhMainWfdDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHwhMainWfdDlgStatics));
+        _atexit_m(&DestroyHwhMainWfdDlgStatics);
     }
 
     internal unsafe static AppParam* VirtualWlBaseTrayFrameGetAppParam(CVirtualWlBaseTrayFrame* @this)
@@ -621,7 +621,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterHwhOpenAppDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyHwhOpenAppDlgStatics));
+        _atexit_m(&DestroyHwhOpenAppDlgStatics);
     }
 
     internal unsafe static CRuntimeClass* HwhOpenAppDlgGetBaseClass()
@@ -702,7 +702,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterLogDlgCleanup()
     {
-        _atexit_m((delegate*<void>)(&adga));
+        _atexit_m(&adga);
     }
 
     /// <summary>
@@ -851,7 +851,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterTrayListCleanup()
     {
-        _atexit_m((delegate*<void>)(&DestroyMainFrameStatics));
+        _atexit_m(&DestroyMainFrameStatics);
     }
 
     internal unsafe static WLRemoting.IAdapterObject CTrayFrame_GetAdapterObject(CTrayFrame* @this)
@@ -1027,7 +1027,7 @@ internal unsafe partial class Module1
 
     internal unsafe static void RegisterClientAppCleanup()
     {
-        _atexit_m((delegate*<void>)(&adlt));
+        _atexit_m(&adlt);
     }
 
     internal unsafe static HINSTANCE__* AfxGetInstanceHandle()

@@ -172,7 +172,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterFirstExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&DestroyAdvWfdSettingsStatics));
+        Module1._atexit_m(&DestroyAdvWfdSettingsStatics);
     }
 
     unsafe internal static int ListBox_GetCount(CListBox* b)
@@ -332,7 +332,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterSecondExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&DestroyConfigurePageStatics));
+        Module1._atexit_m(&DestroyConfigurePageStatics);
     }
 
     unsafe internal static HBITMAP__* Static_SetBitmap(CStatic* b, HBITMAP__* hBitmap)
@@ -458,7 +458,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterThirdExitHandler()
     {
-		Module1._atexit_m((delegate*<void>)(&DestroyConnSettsPageStatics));
+		Module1._atexit_m(&DestroyConnSettsPageStatics);
     }
 
     unsafe internal static void DC_DrawFocusRect(CDC* b, tagRECT* lpRect)
@@ -801,7 +801,7 @@ internal partial class Module1
 
     unsafe internal static void RegisterFourthExitHandler()
     {
-        Module1._atexit_m((delegate*<void>)(&DestroyDevListPageStatics));
+        Module1._atexit_m(&DestroyDevListPageStatics);
     }
 
     unsafe internal static int Event_SetEvent(CEvent* b)
