@@ -360,7 +360,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void NbmErrorDlgOnDestroy(NBMErrorDlg* self) {
-        DialogOnDestroy(((CWnd*)self));
+        WndOnDestroy(((CWnd*)self));
         // The base handler runs first. The icon at offset 168 is then destroyed and its slot
         // zeroed, so a repeated call does not destroy it twice.
         uint icon = (uint)(*(int*)((nint)self + 168));
@@ -433,7 +433,7 @@ internal partial class Module1 {
     }
     
     internal static unsafe void NbmOptionsDlgOnDestroy(NBMOptionsDlg* self) {
-        DialogOnDestroy(((CWnd*)self));
+        WndOnDestroy(((CWnd*)self));
         // The icon at offset 692 is destroyed only once, and zeroing the slot guards against a
         // second call.
         uint icon = (uint)(*(int*)((nint)self + 692));

@@ -43,7 +43,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void HsmWpsExchangeOnDestroy(HSMWpsExchangeDlg* b)
     {
-        DialogOnDestroy((CWnd*)b);
+        WndOnDestroy((CWnd*)b);
         uint num = (uint)(*(int*)((nint)b + 508));
         if (num != 0)
         {

@@ -927,7 +927,7 @@ internal unsafe partial class Module1
     }
     internal static void ProcessDlgOnDestroy(NBMProcessDlg* dialog)
     {
-        DialogOnDestroy((CWnd*)dialog);
+        WndOnDestroy((CWnd*)dialog);
         // Int index 181 is offset 724. The handle is zeroed after DestroyIcon so it is not
         // destroyed a second time.
         uint icon = (uint)((int*)dialog)[181];

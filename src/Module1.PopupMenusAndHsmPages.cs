@@ -949,7 +949,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void HsmErrorDlgOnDestroy(global::IHSMErrorDlg* b)
     {
-        global::Module1.DialogOnDestroy((global::CWnd*)b);
+        global::Module1.WndOnDestroy((global::CWnd*)b);
         uint num = (uint)*(int*)((nint)b + 172);
         if (num != 0)
         {

@@ -192,7 +192,7 @@ internal partial class Module1
 
     internal static unsafe void SoftApDlgOnDestroy(SoftAPMainDlg* dialog)
     {
-        DialogOnDestroy((CWnd*)dialog);
+        WndOnDestroy((CWnd*)dialog);
 
         // The icon is destroyed once and the slot is zeroed, so a second OnDestroy leaves it
         // alone.
@@ -1213,7 +1213,7 @@ internal partial class Module1
 
     internal static unsafe void AddAppDlgOnDestroy(NBMAddAppDlg* dialog)
     {
-        DialogOnDestroy((CWnd*)dialog);
+        WndOnDestroy((CWnd*)dialog);
 
         // This is the same once-only icon release, here for the slot at +1064.
         uint icon = (uint)(*(int*)((nint)dialog + 1064));

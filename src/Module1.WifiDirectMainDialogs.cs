@@ -674,7 +674,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal unsafe static void HwhOpenAppDlgOnDestroy(HWHOpenAppDlg* @this)
     {
-        DialogOnDestroy((CWnd*)@this);
+        WndOnDestroy((CWnd*)@this);
         uint icon = (uint)*(int*)((byte*)@this + 948);
         if (icon != 0)
         {

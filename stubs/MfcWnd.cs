@@ -29,7 +29,6 @@ internal unsafe partial class Module1
         return (CWnd*)Afx.FromHandle(h);
     }
     internal static HBRUSH__* WndOnCtlColor(CWnd* w, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
-    internal static void DialogOnDestroy(CWnd* w) => WndDefault(w);
     internal static void WndOnDestroy(CWnd* w) => WndDefault(w);
     internal static void DialogOnCancel(CDialog* d) => EndDialog(Hwnd(d), 2);
     internal static void DialogDestruct(CDialog* d) { }
